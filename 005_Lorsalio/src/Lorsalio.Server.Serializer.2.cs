@@ -1,0 +1,695 @@
+namespace Lorsalio
+{
+    using Lorsalio.Server;
+    using pb = global::ProtoBuf;
+    using pbd = global::ProtoBuf.DataFormat;
+    using pbm = global::ProtoBuf.Meta;
+    
+    
+    public sealed partial class ServerSerializer : ProtoBuf.Meta.TypeModel {
+        
+#pragma warning disable CS0169, CS0649, CS1591, RCS1036, RCS1057, RCS1085, RCS1102, RCS1156, RCS1163, RCS1170, RCS1175
+        
+        /// <summary>
+        /// Builds a BattleLogReport from a protobuf stream, field by field. An empty message still
+        /// yields a new report, so callers never get null back. Each field is applied as it
+        /// arrives, so a field that repeats ends with its last value.
+        /// </summary>
+        private static Lorsalio.Server.BattleLogReport Read(Lorsalio.Server.BattleLogReport obj, ProtoBuf.ProtoReader reader)
+        {
+            int num;
+            // ReadFieldHeader returns zero at the end of the current message or sub-item, which
+            // ends the loop. When this runs inside a parent's StartSubItem, the end is the limit
+            // set by that length prefix.
+            while ((num = reader.ReadFieldHeader()) > 0)
+                switch (num)
+                {
+                    case 1:
+                        {
+                            // The report is created only when the first field arrives. It is
+                            // registered with NoteObject before any of its members are read, so
+                            // reference tracking can see it while its children are built.
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            
+                            string tmp14 = reader.ReadString();
+                            // A null result leaves the existing value in place, so reading into an
+                            // existing report merges rather than clears.
+                            if (tmp14 is not null) obj.battleLogId = tmp14;
+                            continue;
+                        }
+                    case 2:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            
+                            // The current map location is passed in, so an incoming Coord merges
+                            // into the existing object instead of replacing it.
+                            Lorsalio.Server.Coord tmp17 = obj.mapLocation;
+                            // The sub-message is length-prefixed. StartSubItem limits the nested
+                            // Read to those bytes, and EndSubItem checks that they were all used
+                            // before the outer loop continues.
+                            ProtoBuf.SubItemToken tmp18 = ProtoBuf.ProtoReader.StartSubItem(reader);
+                            Lorsalio.Server.Coord tmp16 = Lorsalio.ServerSerializer.Read(tmp17, reader);
+                            ProtoBuf.ProtoReader.EndSubItem(tmp18, reader);
+
+                            Lorsalio.Server.Coord tmp15 = tmp16;
+                            // The field is assigned only when the nested Read returns an object,
+                            // so the existing location is kept otherwise.
+                            if (tmp15 is not null) obj.mapLocation = tmp15;
+                            continue;
+                        }
+                    case 3:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            // The value is read as an int32 after hinting the Variant wire type.
+                            // It is stored as it comes, with no range check against any enum.
+                            reader.Hint(ProtoBuf.WireType.Variant);
+                            int tmp19 = reader.ReadInt32();
+                            ((Lorsalio.Server.BattleLogReport)obj).cityEntity = tmp19;
+                            continue;
+                        }
+                    case 4:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            
+                            string tmp20 = reader.ReadString();
+                            if (tmp20 is not null) obj.deploymentId = tmp20;
+                            continue;
+                        }
+                    case 5:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            
+                            string tmp21 = reader.ReadString();
+                            if (tmp21 is not null) obj.attackerPlayerId = tmp21;
+                            continue;
+                        }
+                    case 6:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            
+                            string tmp22 = reader.ReadString();
+                            if (tmp22 is not null) obj.attackerSquadId = tmp22;
+                            continue;
+                        }
+                    case 7:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            
+                            string tmp23 = reader.ReadString();
+                            if (tmp23 is not null) obj.attackerName = tmp23;
+                            continue;
+                        }
+                    case 8:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            
+                            string tmp24 = reader.ReadString();
+                            if (tmp24 is not null) obj.defenderPlayerId = tmp24;
+                            continue;
+                        }
+                    case 9:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            
+                            string tmp25 = reader.ReadString();
+                            if (tmp25 is not null) obj.defenderSquadId = tmp25;
+                            continue;
+                        }
+                    case 10:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            
+                            string tmp26 = reader.ReadString();
+                            if (tmp26 is not null) obj.defenderName = tmp26;
+                            continue;
+                        }
+                    case 11:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            
+                            string tmp27 = reader.ReadString();
+                            if (tmp27 is not null) obj.victorId = tmp27;
+                            continue;
+                        }
+                    case 12:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            reader.Hint(ProtoBuf.WireType.Variant);
+                            int tmp28 = reader.ReadInt32();
+                            ((Lorsalio.Server.BattleLogReport)obj).attackerCommanderImage = tmp28;
+                            continue;
+                        }
+                    case 13:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            reader.Hint(ProtoBuf.WireType.Variant);
+                            int tmp29 = reader.ReadInt32();
+                            ((Lorsalio.Server.BattleLogReport)obj).defenderCommanderImage = tmp29;
+                            continue;
+                        }
+                    case 14:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            // No hint here, unlike the Variant-hinted integers, so the int32 is
+                            // read in whatever wire type the field header carried. Both writer and
+                            // reader must agree on that encoding.
+                            int tmp30 = reader.ReadInt32();
+                            ((Lorsalio.Server.BattleLogReport)obj).battleNumber = tmp30;
+                            continue;
+                        }
+                    case 15:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            // Read the same way as battleNumber, with no wire-type hint.
+                            int tmp31 = reader.ReadInt32();
+                            ((Lorsalio.Server.BattleLogReport)obj).numBattlesThatHappened = tmp31;
+                            continue;
+                        }
+                    // No case exists for field 16. A field 16 on the wire falls to the default
+                    // branch and is kept as extension data.
+                    case 17:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            reader.Hint(ProtoBuf.WireType.Variant);
+                            int tmp32 = reader.ReadInt32();
+                            ((Lorsalio.Server.BattleLogReport)obj).mapLocationTerrainType = tmp32;
+                            continue;
+                        }
+                    case 18:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            reader.Hint(ProtoBuf.WireType.Variant);
+                            int tmp33 = reader.ReadInt32();
+                            ((Lorsalio.Server.BattleLogReport)obj).mapLocationEntityType = tmp33;
+                            continue;
+                        }
+                    case 19:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            reader.Hint(ProtoBuf.WireType.Variant);
+                            int tmp34 = reader.ReadInt32();
+                            ((Lorsalio.Server.BattleLogReport)obj).mapLocationEntityLevel = tmp34;
+                            continue;
+                        }
+                    case 20:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            // Read as a varint boolean, where a nonzero value means true.
+                            bool tmp35 = reader.ReadBoolean();
+                            ((Lorsalio.Server.BattleLogReport)obj).defenderEntrenched = tmp35;
+                            continue;
+                        }
+                    case 21:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            bool tmp36 = reader.ReadBoolean();
+                            ((Lorsalio.Server.BattleLogReport)obj).defenderSubjugated = tmp36;
+                            continue;
+                        }
+                    case 22:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            bool tmp37 = reader.ReadBoolean();
+                            ((Lorsalio.Server.BattleLogReport)obj).defenderProtected = tmp37;
+                            continue;
+                        }
+                    case 23:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            bool tmp38 = reader.ReadBoolean();
+                            ((Lorsalio.Server.BattleLogReport)obj).defenderAllied = tmp38;
+                            continue;
+                        }
+                    case 24:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            bool tmp39 = reader.ReadBoolean();
+                            ((Lorsalio.Server.BattleLogReport)obj).defenderConqueror = tmp39;
+                            continue;
+                        }
+                    case 25:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            bool tmp40 = reader.ReadBoolean();
+                            ((Lorsalio.Server.BattleLogReport)obj).defenderMonstersDefeated = tmp40;
+                            continue;
+                        }
+                    case 26:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            bool tmp41 = reader.ReadBoolean();
+                            ((Lorsalio.Server.BattleLogReport)obj).attackerExceedsCost = tmp41;
+                            continue;
+                        }
+                    case 27:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            bool tmp42 = reader.ReadBoolean();
+                            ((Lorsalio.Server.BattleLogReport)obj).attackerReignInsufficient = tmp42;
+                            continue;
+                        }
+                    case 28:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            bool tmp43 = reader.ReadBoolean();
+                            ((Lorsalio.Server.BattleLogReport)obj).linkedLand = tmp43;
+                            continue;
+                        }
+                    case 29:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            bool tmp44 = reader.ReadBoolean();
+                            ((Lorsalio.Server.BattleLogReport)obj).nonTraversableLand = tmp44;
+                            continue;
+                        }
+                    case 30:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            bool tmp45 = reader.ReadBoolean();
+                            ((Lorsalio.Server.BattleLogReport)obj).guardianAbsent = tmp45;
+                            continue;
+                        }
+                    case 31:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            bool tmp46 = reader.ReadBoolean();
+                            ((Lorsalio.Server.BattleLogReport)obj).unexpectedError = tmp46;
+                            continue;
+                        }
+                    case 32:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            reader.Hint(ProtoBuf.WireType.Variant);
+                            int tmp47 = reader.ReadInt32();
+                            ((Lorsalio.Server.BattleLogReport)obj).battleObjectiveType = tmp47;
+                            continue;
+                        }
+                    case 33:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            bool tmp48 = reader.ReadBoolean();
+                            ((Lorsalio.Server.BattleLogReport)obj).battleObjectiveDamaged = tmp48;
+                            continue;
+                        }
+                    case 34:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            // Same unhinted int32 read as battleNumber. The damage and HP values
+                            // are stored without checking them against each other.
+                            int tmp49 = reader.ReadInt32();
+                            ((Lorsalio.Server.BattleLogReport)obj).battleObjectiveDamageReceived = tmp49;
+                            continue;
+                        }
+                    case 35:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            int tmp50 = reader.ReadInt32();
+                            ((Lorsalio.Server.BattleLogReport)obj).battleObjectiveRemainingHP = tmp50;
+                            continue;
+                        }
+                    case 36:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            int tmp51 = reader.ReadInt32();
+                            ((Lorsalio.Server.BattleLogReport)obj).battleObjectiveTotalHP = tmp51;
+                            continue;
+                        }
+                    case 37:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            reader.Hint(ProtoBuf.WireType.Variant);
+                            int tmp52 = reader.ReadInt32();
+                            ((Lorsalio.Server.BattleLogReport)obj).attackerHeroAvatarType = tmp52;
+                            continue;
+                        }
+                    case 38:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            reader.Hint(ProtoBuf.WireType.Variant);
+                            int tmp53 = reader.ReadInt32();
+                            ((Lorsalio.Server.BattleLogReport)obj).defenderHeroAvatarType = tmp53;
+                            continue;
+                        }
+                    case 39:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            reader.Hint(ProtoBuf.WireType.Variant);
+                            int tmp54 = reader.ReadInt32();
+                            ((Lorsalio.Server.BattleLogReport)obj).attackerHeroStateType = tmp54;
+                            continue;
+                        }
+                    case 40:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            reader.Hint(ProtoBuf.WireType.Variant);
+                            int tmp55 = reader.ReadInt32();
+                            ((Lorsalio.Server.BattleLogReport)obj).defenderHeroStateType = tmp55;
+                            continue;
+                        }
+                    case 41:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            
+                            string tmp56 = reader.ReadString();
+                            if (tmp56 is not null) obj.attackerAllianceName = tmp56;
+                            continue;
+                        }
+                    case 42:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            
+                            string tmp57 = reader.ReadString();
+                            if (tmp57 is not null) obj.defenderAllianceName = tmp57;
+                            continue;
+                        }
+                    case 43:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            bool tmp58 = reader.ReadBoolean();
+                            ((Lorsalio.Server.BattleLogReport)obj).defenderNPC = tmp58;
+                            continue;
+                        }
+                    case 44:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            bool tmp59 = reader.ReadBoolean();
+                            ((Lorsalio.Server.BattleLogReport)obj).darkShrineOwned = tmp59;
+                            continue;
+                        }
+                    case 45:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            reader.Hint(ProtoBuf.WireType.Variant);
+                            int tmp60 = reader.ReadInt32();
+                            ((Lorsalio.Server.BattleLogReport)obj).battleType = tmp60;
+                            continue;
+                        }
+                    case 46:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            reader.Hint(ProtoBuf.WireType.Variant);
+                            int tmp61 = reader.ReadInt32();
+                            ((Lorsalio.Server.BattleLogReport)obj).mapLocationBattleTerrainType = tmp61;
+                            continue;
+                        }
+                    case 47:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            
+                            // An existing title is handed to the nested Read so that partial data
+                            // merges into it.
+                            Lorsalio.Server.OptionallyLocalisedString tmp65 = obj.title;
+                            ProtoBuf.SubItemToken tmp66 = ProtoBuf.ProtoReader.StartSubItem(reader);
+                            Lorsalio.Server.OptionallyLocalisedString tmp64 = Lorsalio.ServerSerializer.Read(tmp65, reader);
+                            ProtoBuf.ProtoReader.EndSubItem(tmp66, reader);
+
+                            Lorsalio.Server.OptionallyLocalisedString tmp63 = tmp64;
+                            // A null result keeps the current title.
+                            if (tmp63 is not null) obj.title = tmp63;
+                            continue;
+                        }
+                    case 48:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            reader.Hint(ProtoBuf.WireType.Variant);
+                            int tmp67 = reader.ReadInt32();
+                            ((Lorsalio.Server.BattleLogReport)obj).titleColourType = tmp67;
+                            continue;
+                        }
+                    case 49:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            
+                            // Merges into any existing subtitle, the same way as the title.
+                            Lorsalio.Server.OptionallyLocalisedString tmp70 = obj.subTitle;
+                            ProtoBuf.SubItemToken tmp71 = ProtoBuf.ProtoReader.StartSubItem(reader);
+                            Lorsalio.Server.OptionallyLocalisedString tmp69 = Lorsalio.ServerSerializer.Read(tmp70, reader);
+                            ProtoBuf.ProtoReader.EndSubItem(tmp71, reader);
+
+                            Lorsalio.Server.OptionallyLocalisedString tmp68 = tmp69;
+                            if (tmp68 is not null) obj.subTitle = tmp68;
+                            continue;
+                        }
+                    case 50:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            reader.Hint(ProtoBuf.WireType.Variant);
+                            int tmp72 = reader.ReadInt32();
+                            ((Lorsalio.Server.BattleLogReport)obj).subTitleColourType = tmp72;
+                            continue;
+                        }
+                    case 51:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            bool tmp73 = reader.ReadBoolean();
+                            ((Lorsalio.Server.BattleLogReport)obj).defenderVassal = tmp73;
+                            continue;
+                        }
+                    case 52:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            bool tmp74 = reader.ReadBoolean();
+                            ((Lorsalio.Server.BattleLogReport)obj).attackersPerspective = tmp74;
+                            continue;
+                        }
+                    case 53:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            bool tmp75 = reader.ReadBoolean();
+                            ((Lorsalio.Server.BattleLogReport)obj).expectedError = tmp75;
+                            continue;
+                        }
+                    case 54:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            
+                            // The start location merges into any existing Coord, the same way as
+                            // mapLocation in field 2.
+                            Lorsalio.Server.Coord tmp78 = obj.mapStartLocation;
+                            ProtoBuf.SubItemToken tmp79 = ProtoBuf.ProtoReader.StartSubItem(reader);
+                            Lorsalio.Server.Coord tmp77 = Lorsalio.ServerSerializer.Read(tmp78, reader);
+                            ProtoBuf.ProtoReader.EndSubItem(tmp79, reader);
+
+                            Lorsalio.Server.Coord tmp76 = tmp77;
+                            if (tmp76 is not null) obj.mapStartLocation = tmp76;
+                            continue;
+                        }
+                    // Unknown field numbers, field 16 included, are not dropped. Once the report
+                    // exists, the raw field is appended to its extension data, so a later write
+                    // can emit it again.
+                    default:
+                        if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                        reader.AppendExtensionData(obj);
+                        continue;
+                }
+            
+            // Reached with no object only when the message had no fields at all. The report is
+            // still created and registered, so the result is never null.
+            if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+            return obj;
+        }
+
+        /// <summary>
+        /// Writes a BattleMonsterNestSquad as protobuf fields 1 and 2, followed by any stored
+        /// unknown fields.
+        /// </summary>
+        private static void Write(Lorsalio.Server.BattleMonsterNestSquad obj, ProtoBuf.ProtoWriter writer)
+        {
+            // Only the exact type is accepted. A derived instance throws here rather than being
+            // written without its extra members.
+            if ((object) obj.GetType() != typeof(Lorsalio.Server.BattleMonsterNestSquad)) {
+                pbm::TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.BattleMonsterNestSquad), obj.GetType());
+            }
+            
+            string tmp0 = obj.squadId;
+            // A null squadId is left out of the stream. On read, a missing field leaves the
+            // squadId as it was.
+            if (tmp0 is not null)
+            {
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
+                ProtoBuf.ProtoWriter.WriteString(tmp0, writer);
+            }
+
+            // The tile is written every time, even when it is zero, so the field is always present
+            // on the wire.
+            int tmp1 = obj.monsterNestCityTile;
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(tmp1, writer);
+            // Unknown fields kept from an earlier read go out after the known ones, which lets
+            // data from newer senders survive a round trip.
+            ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
+        }
+
+        /// <summary>
+        /// Reads a BattleMonsterNestSquad. It follows the same lazy-create and merge rules as the
+        /// BattleLogReport reader.
+        /// </summary>
+        private static Lorsalio.Server.BattleMonsterNestSquad Read(Lorsalio.Server.BattleMonsterNestSquad obj, ProtoBuf.ProtoReader reader)
+        {
+            int num;
+            while ((num = reader.ReadFieldHeader()) > 0)
+                switch (num)
+                {
+                    case 1:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleMonsterNestSquad(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            
+                            string tmp0 = reader.ReadString();
+                            // A null string keeps any squadId already set.
+                            if (tmp0 is not null) obj.squadId = tmp0;
+                            continue;
+                        }
+                    case 2:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleMonsterNestSquad(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            reader.Hint(ProtoBuf.WireType.Variant);
+                            // Read as a Variant-hinted int32, matching the Variant header the
+                            // writer uses for field 2.
+                            int tmp1 = reader.ReadInt32();
+                            ((Lorsalio.Server.BattleMonsterNestSquad)obj).monsterNestCityTile = tmp1;
+                            continue;
+                        }
+                    default:
+                        // Fields other than 1 and 2 are stored as extension data on the squad.
+                        if (obj is null) { obj = new Lorsalio.Server.BattleMonsterNestSquad(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                        reader.AppendExtensionData(obj);
+                        continue;
+                }
+            
+            // An empty message still returns a new, registered squad.
+            if (obj is null) { obj = new Lorsalio.Server.BattleMonsterNestSquad(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+            return obj;
+        }
+
+        /// <summary>
+        /// Writes the type as field 1, then each label as its own field 2 entry, then the extension
+        /// data.
+        /// </summary>
+        private static void Write(Lorsalio.Server.BattleReportContextTypeDefinition obj, ProtoBuf.ProtoWriter writer)
+        {
+            // Derived types are rejected here so their extra data is never silently lost.
+            if ((object) obj.GetType() != typeof(Lorsalio.Server.BattleReportContextTypeDefinition)) {
+                pbm::TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.BattleReportContextTypeDefinition), obj.GetType());
+            }
+            
+            int tmp0 = obj.type;
+                // The type is always written, even when it is zero.
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(tmp0, writer);
+            System.Collections.Generic.List<Lorsalio.Server.Label> tmp1 = obj.label;
+            // A null label list writes nothing for field 2. An empty list also writes nothing, so
+            // the two look the same on the wire.
+            if (tmp1 is not null)
+            {
+                System.Collections.Generic.List<Lorsalio.Server.Label>.Enumerator enumerator = tmp1.GetEnumerator();
+                while (enumerator.MoveNext())
+                {
+                    Lorsalio.Server.Label tmp2 = enumerator.Current;
+                    // Each label is written as a separate length-prefixed field 2 rather than as
+                    // one packed block. Two labels, for example, produce two field 2 headers.
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
+                    // StartSubItem receives the label itself so the writer can track it while the
+                    // nested message is open.
+                    ProtoBuf.SubItemToken tmp3 = ProtoBuf.ProtoWriter.StartSubItem(tmp2, writer);
+                    Lorsalio.ServerSerializer.Write(tmp2, writer);
+                    ProtoBuf.ProtoWriter.EndSubItem(tmp3, writer);
+                }
+            }
+
+            ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
+        }
+
+        /// <summary>
+        /// Reads a BattleReportContextTypeDefinition. Field 1 sets the type, and each field 2 entry
+        /// adds a label.
+        /// </summary>
+        private static Lorsalio.Server.BattleReportContextTypeDefinition Read(Lorsalio.Server.BattleReportContextTypeDefinition obj, ProtoBuf.ProtoReader reader)
+        {
+            int num;
+            while ((num = reader.ReadFieldHeader()) > 0)
+                switch (num)
+                {
+                    case 1:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleReportContextTypeDefinition(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            reader.Hint(ProtoBuf.WireType.Variant);
+                            int tmp0 = reader.ReadInt32();
+                            ((Lorsalio.Server.BattleReportContextTypeDefinition)obj).type = tmp0;
+                            continue;
+                        }
+                    case 2:
+                        {
+                            if (obj is null) { obj = new Lorsalio.Server.BattleReportContextTypeDefinition(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                            
+                            // New labels are added after any already in the list, so reading into
+                            // an existing object extends its labels rather than replacing them.
+                            System.Collections.Generic.List<Lorsalio.Server.Label> tmp1 = obj.label;
+                            if (tmp1 is null) tmp1 = new System.Collections.Generic.List<Lorsalio.Server.Label>();
+                            
+                            // Remembers field number 2, so that the loop below can keep reading
+                            // while the next header is the same field.
+                            int next = reader.FieldNumber;
+                            // Reads one label per pass. It keeps going while the next header is
+                            // also field 2, so a run of three entries becomes three labels without
+                            // going back through the switch.
+                            do {
+                                System.Collections.Generic.List<Lorsalio.Server.Label> tmp3 = tmp1;
+                                ProtoBuf.SubItemToken tmp4 = ProtoBuf.ProtoReader.StartSubItem(reader);
+                                // Passing null makes the nested Read create a fresh Label for each
+                                // entry. No entry is merged into an earlier one.
+                                Lorsalio.Server.Label tmp5 = Lorsalio.ServerSerializer.Read((Lorsalio.Server.Label)null, reader);
+                                ProtoBuf.ProtoReader.EndSubItem(tmp4, reader);
+                                // Whatever the nested Read returns is added to the list.
+                                tmp3.Add(tmp5);
+                                
+                            } while (reader.TryReadFieldHeader(next));
+                            continue;
+                        }
+                    default:
+                        // Unknown fields are kept as extension data.
+                        if (obj is null) { obj = new Lorsalio.Server.BattleReportContextTypeDefinition(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                        reader.AppendExtensionData(obj);
+                        continue;
+                }
+            
+            // An empty message still returns a new, registered definition.
+            if (obj is null) { obj = new Lorsalio.Server.BattleReportContextTypeDefinition(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+            return obj;
+        }
+
+        /// <summary>
+        /// Uses the same layout as the context type definition: type as field 1, labels as repeated
+        /// field 2, then extension data.
+        /// </summary>
+        private static void Write(Lorsalio.Server.BattleReportTypeDefinition obj, ProtoBuf.ProtoWriter writer)
+        {
+            // Only the exact type is accepted. A subtype throws here.
+            if ((object) obj.GetType() != typeof(Lorsalio.Server.BattleReportTypeDefinition)) {
+                pbm::TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.BattleReportTypeDefinition), obj.GetType());
+            }
+            
+            int tmp0 = obj.type;
+                // The type is written even when it is zero.
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(tmp0, writer);
+            System.Collections.Generic.List<Lorsalio.Server.Label> tmp1 = obj.label;
+            // A null list and an empty list both write no field 2 entries.
+            if (tmp1 is not null)
+            {
+                System.Collections.Generic.List<Lorsalio.Server.Label>.Enumerator enumerator = tmp1.GetEnumerator();
+                while (enumerator.MoveNext())
+                {
+                    Lorsalio.Server.Label tmp2 = enumerator.Current;
+                    // Each label is written as its own length-prefixed field 2 entry.
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
+                    ProtoBuf.SubItemToken tmp3 = ProtoBuf.ProtoWriter.StartSubItem(tmp2, writer);
+                    Lorsalio.ServerSerializer.Write(tmp2, writer);
+                    ProtoBuf.ProtoWriter.EndSubItem(tmp3, writer);
+                }
+            }
+
+            // Stored unknown fields are written last, after the labels.
+            ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
+        }
+    }
+}

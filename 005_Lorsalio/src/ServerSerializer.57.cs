@@ -1,0 +1,37 @@
+namespace Lorsalio {
+    public sealed partial class ServerSerializer : ProtoBuf.Meta.TypeModel {
+        internal static object _3(object value, ProtoBuf.ProtoReader reader) {
+            if (value == null) {
+                // A null value means no existing instance, so reading starts from the enum's
+                // default, which is the zero value.
+                return Read(default(Lorsalio.Server.AccountType), reader);
+            } else {
+                // Unboxing needs the exact enum type, so a boxed value of any other type throws
+                // InvalidCastException.
+                return Read(((Lorsalio.Server.AccountType)(value)), reader);
+            }
+        }
+
+        internal static object _89(object value, ProtoBuf.ProtoReader reader) {
+            if (value == null) {
+                return Read(default(Lorsalio.Server.CloseReason), reader);
+            } else {
+                return Read(((Lorsalio.Server.CloseReason)(value)), reader);
+            }
+        }
+
+        internal static object _383(object value, ProtoBuf.ProtoReader reader) {
+            if (value == null) {
+                return Read(default(Lorsalio.Server.StatusCode), reader);
+            } else {
+                return Read(((Lorsalio.Server.StatusCode)(value)), reader);
+            }
+        }
+
+        /// <summary>
+        /// Needs no setup because all three readers are static.
+        /// </summary>
+        public ServerSerializer() {
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+
+namespace Lorsalio.UI.Binding.Nodes
+{
+	[AddComponentMenu("")]
+	[AddNodeMenu("Logic/Equals", int.MaxValue)]
+	public class Equality : BinderNode 
+	{
+		[NodeInput]
+		public BindReference First = new BindReference();
+
+		[NodeInput]
+		public BindReference Second = new BindReference();
+
+		[NodeOutput]
+		public readonly Bindable<bool> Output = new Bindable<bool>();
+		
+		public override void Refresh()
+		{
+			object obj1 = First.GetValue<object>();
+			object obj2 = Second.GetValue<object>();
+			// Two nulls count as equal; otherwise First's own Equals decides, so a boxed int never
+			// equals a boxed long.
+			Output.Value = obj1 == null ? obj2 == null : obj1.Equals(obj2);
+		}
+		
+		protected override void SetUpBindReferenceFields()
+		{
+			bindReferences = new List<BindReference>(new BindReference[] {First, Second});
+		}
+	}
+	
+}

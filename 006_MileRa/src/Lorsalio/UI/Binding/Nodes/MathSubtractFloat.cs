@@ -1,0 +1,30 @@
+using System;
+using System.Collections.Generic;
+
+using UnityEngine;
+
+namespace Lorsalio.UI.Binding.Nodes {
+  [AddComponentMenu("")]
+  [AddNodeMenu("Math/Subtract (Float)")]
+  public class MathSubtractFloat : BinderNode {
+    [NodeInput]
+    [RestrictType(typeof(float))]
+    public BindReference First = new BindReference();
+
+    [NodeInput]
+    [RestrictType(typeof(float))]
+    public BindReference Second = new BindReference();
+
+    [NodeOutput]
+    public readonly Bindable<float> Output = new Bindable<float>();
+
+    public override void Refresh() {
+      // Result is First minus Second; swapping the inputs flips the sign.
+      Output.Value = First.GetValue<float>() - Second.GetValue<float>();
+    }
+
+    protected override void SetUpBindReferenceFields() {
+      bindReferences = new List<BindReference> { First, Second };
+    }
+  }
+}

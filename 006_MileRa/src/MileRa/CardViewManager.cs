@@ -1,0 +1,13 @@
+using UnityEngine;
+using MileRa.Net;
+
+namespace MileRa
+{
+    /// <summary>
+    /// Binds Card items to CardView instances; all behaviour comes from the generic ViewManager
+    /// base.
+    /// </summary>
+    public class CardViewManager : ViewManager<CardView, Card, CardViewManager>
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace MileRa
+{
+    /// <summary>
+    /// List of player views, each filled from a player id.
+    /// </summary>
+    public class DeferredPlayerListView : DynamicListView<DeferredPlayerView, string>
+    {
+        
+    }
+}

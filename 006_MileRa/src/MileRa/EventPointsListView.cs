@@ -1,0 +1,11 @@
+#if HL4X
+using Lorsalio.UI;
+using MileRa;
+#endif
+namespace MileRa
+{
+
+    public class EventPointsListView : DynamicListView<EventPointsView, EventPoints>
+    {
+    }
+}

@@ -1,0 +1,47 @@
+using System.Collections.Generic;
+using Lorsalio.Localisation;
+using Lorsalio.UI;
+using Lorsalio.UI.Binding;
+using Lorsalio.Utils;
+using MileRa;
+using UnityEngine;
+
+/// <summary>
+/// Short notice with a message, labels, images and a map location to jump to.
+/// </summary>
+public class SmallInterstitialDialog : GuiPageContent
+{
+    public readonly Bindable<InterstitialTypes> Type = new Bindable<InterstitialTypes>();
+    public readonly Bindable<string> Message = new Bindable<string>();
+    public readonly DictionaryWithNew<LabelTypes, Bindable<string>> Labels = new DictionaryWithNew<LabelTypes, Bindable<string>>(EnumComparers.LabelTypesComparer);
+    public readonly DictionaryWithNew<ImageTypes, BindableAsset<Sprite>> Images = new DictionaryWithNew<ImageTypes, BindableAsset<Sprite>>(EnumComparers.ImageTypesComparer);
+
+    private Vector2 location;
+
+    public override void OnShow(GuiPageParameters parameters)
+    {
+        SmallInterstitialsDialogParameters parameters1 = parameters as SmallInterstitialsDialogParameters;
+
+        if (parameters1 != null)
+        {
+            Type.Value = parameters1.type;
+            // The message is turned into a string once, when the dialog is shown.
+            Message.Value = parameters1.message.ToString();
+            location = parameters1.location;
+            PopulateLabels(parameters1.labels);
+            DialogUtilities.PopulateImages(parameters1.images, Images);
+        }
+    }
+    public void GoToLocation()
+    {
+        // Uses the location from the last shown parameters, or the zero vector if none were given.
+        MapView.ViewCoordinates(location);
+    }
+
+    private void PopulateLabels(Dictionary<LabelTypes, Strings> strings)
+    {
+        // Labels missing from the parameters get Strings.NONE.
+        BindingUtils.PopulateStringsWithDefault(Labels, strings, Strings.NONE);
+    }
+
+}
