@@ -276,44 +276,44 @@ public class GameServer4X : MonoSingleton<GameServer4X>, IDispatchReceiver
 	public void OnRegionResponse(int messageId, RegionResponse regionResponse, DispatchComplete done)
 	{	
 		_regionResponse(regionResponse);
-		done();
+		done(null);
 	}
 
 	public void OnTileListResponse(int messageId, TileListResponse tileList, DispatchComplete done)
 	{
 		_tileListResponse(tileList);
-		done();
+		done(null);
 	}
 
 	public void OnMapChunksDirty(int messageId, MapChunksDirty chunks, DispatchComplete done)
 	{
 		_mapChunksDirty(chunks);
-		done();
+		done(null);
 	}
 
 	public void OnMapOverviewResponse(int messageId, MapOverviewResponse response, DispatchComplete done)
 	{
 		_mapOverviewResponse(response);
-		done();
+		done(null);
 	}
 	
 	public void OnUpdateDetailedTileInfo(int messageId, UpdateDetailedTileInfo response, DispatchComplete done)
 	{
 		_onUpdateDetailedTileInfo(response);
-		done();
+		done(null);
 	}
 	
 	public void OnUpdateTileSquadDataForOwnedTiles(int messageId, UpdateTileSquadDataForOwnedTiles response, DispatchComplete done)
 	{
 		_onUpdateTileSquadDataForOwnedTiles(response);
-		done();
+		done(null);
 	}
 
 	public void OnSimpleStatus(int messageId, SimpleStatus status, DispatchComplete done)
 	{
 		_onSimpleStatus(status);
 		
-		done();
+		done(null);
 		
 	}
 	
@@ -327,7 +327,7 @@ public class GameServer4X : MonoSingleton<GameServer4X>, IDispatchReceiver
 		nextLoginQueuePollTime = System.DateTime.Now.AddSeconds(LoginQueuePollInterval);
 		LoadingPage.BumpProgress(0, string.Format("You are currently position {0} in the login queue", inQueueResponse.position));
 		
-		done();
+		done(null);
 	}
 
 	/// <summary>
@@ -345,7 +345,7 @@ public class GameServer4X : MonoSingleton<GameServer4X>, IDispatchReceiver
 			_onAuthorised();
 		}
 		
-		done();
+		done(null);
 	}
 
 	public void OnUpdateGameDefinitions(int messageId, UpdateGameDefinitions updateGameDefinitions, DispatchComplete done)
@@ -356,14 +356,14 @@ public class GameServer4X : MonoSingleton<GameServer4X>, IDispatchReceiver
 		
 		_onUpdateGameDefinitions(updateGameDefinitions);
 		
-		done();
+		done(null);
 	}
 	
 	public void OnUpdateMapData(int messageId, UpdateMapData updateMapData, DispatchComplete done)
 	{
 		_onUpdateMapData(updateMapData);
 		
-		done();
+		done(null);
 	}
 
 	public void OnStringTable(int messageId, StringTable stringTable, DispatchComplete done)
@@ -372,7 +372,7 @@ public class GameServer4X : MonoSingleton<GameServer4X>, IDispatchReceiver
 		
 		_onStringTable(stringTable);
 		
-		done();
+		done(null);
 	}
 	
 	/// <summary>
@@ -382,7 +382,7 @@ public class GameServer4X : MonoSingleton<GameServer4X>, IDispatchReceiver
 	{
 		_onTerrainLevel(levelDef);
 		
-		done();
+		done(null);
 	}
 	
 	public void OnUpdateInventoryState(int messageId, UpdateInventoryState updateInventoryState, DispatchComplete done)
@@ -391,7 +391,7 @@ public class GameServer4X : MonoSingleton<GameServer4X>, IDispatchReceiver
 		
 		_onUpdateInventoryState(updateInventoryState);
 		
-		done();
+		done(null);
 	}
 
 	public void OnUpdateEquipmentState(int messageId, UpdateEquipmentState updateEquipmentState, DispatchComplete done)
@@ -400,14 +400,14 @@ public class GameServer4X : MonoSingleton<GameServer4X>, IDispatchReceiver
 		
 		_onUpdateEquipmentState(updateEquipmentState);
 		
-		done();
+		done(null);
 	}
 	
 	public void OnUpdateEquippedState(int messageId, UpdateEquippedState updateEquippedState, DispatchComplete done)
 	{
 		_onUpdateEquippedState(updateEquippedState);
 		
-		done();
+		done(null);
 	}
 	
 	public void OnUpdateGiftState(int messageId, UpdateGiftState updateGiftState, DispatchComplete done)
@@ -416,20 +416,20 @@ public class GameServer4X : MonoSingleton<GameServer4X>, IDispatchReceiver
 		
 		_onUpdateGiftState(updateGiftState);
 		
-		done();
+		done(null);
 	}
 
 	public void OnUpdateInterstitialState(int messageId, UpdateInterstitialState updateInterstitialState, DispatchComplete done)
 	{
 		_onUpdateInterstitialState(updateInterstitialState);
 		
-		done();
+		done(null);
 	}
 	
 	public void OnAssetList(int messageId, AssetList assetList, DispatchComplete done)
 	{
 		_onAssetList(assetList);
-		done();
+		done(null);
 	}
 	
 	public void OnUpdateSquadStates (int messageId, UpdateSquadStates updateSquadStates, DispatchComplete done)
@@ -437,7 +437,7 @@ public class GameServer4X : MonoSingleton<GameServer4X>, IDispatchReceiver
 		LoadingPage.BumpProgress(0.1f);
 		
 		_onUpdateSquadStates(updateSquadStates);
-		done();
+		done(null);
 	}
 	
 	public void OnUpdateBaseStates (int messageId, UpdateBaseStates updateBaseStates, DispatchComplete done)
@@ -446,90 +446,90 @@ public class GameServer4X : MonoSingleton<GameServer4X>, IDispatchReceiver
 		
 		_onUpdateBaseStates(updateBaseStates);
 		
-		done();
+		done(null);
 	}
 	
 	public void OnDeleteBases(int messageId, DeleteBases deleteBases, DispatchComplete done)
 	{
 		_onDeleteBases(deleteBases);
-		done();
+		done(null);
 	}
 
 	public void OnSyncClocks(int messageId, SyncClocks syncClocks, DispatchComplete done)
 	{
 		if (_onSyncClocks!=null)
 			_onSyncClocks (syncClocks);
-		done();
+		done(null);
 	}
 	
 	public void OnUpdateBookmarkState (int messageId, UpdateBookmarkState updateBookmarkState, DispatchComplete done)
 	{
 		if (_onUpdateBookmarkState!=null)
 			_onUpdateBookmarkState (updateBookmarkState);
-		done();
+		done(null);
 	}
 	
 	public void OnSnapshotBattleLogResult (int messageId, SnapshotBattleLogResult snapshotBattleLogResult, DispatchComplete done)
 	{
 		if (_onSnapshotBattleLogResult!=null) 
 			_onSnapshotBattleLogResult (snapshotBattleLogResult);
-		done();
+		done(null);
 	}
 	
 	public void OnRequestBattleLogSnapshotResult (int messageId, RequestBattleLogSnapshotResult requestBattleLogSnapshotResult, DispatchComplete done)
 	{
 		if (_onRequestBattleLogSnapshotResult!=null) 
 			_onRequestBattleLogSnapshotResult (requestBattleLogSnapshotResult);
-		done();
+		done(null);
 	}
 
 	public void OnSnapshotCardResult (int messageId, SnapshotCardResult snapshotCardResult, DispatchComplete done)
 	{
 		if (_onSnapshotCardResult!=null)
 			_onSnapshotCardResult (snapshotCardResult);
-		done();
+		done(null);
 	}
 	
 	public void OnRequestCardSnapshotResult (int messageId, RequestCardSnapshotResult requestCardSnapshotResult, DispatchComplete done)
 	{
 		if (_onRequestCardSnapshotResult!=null)
 			_onRequestCardSnapshotResult (requestCardSnapshotResult);
-		done ();
+		done (null);
 	}
 	
 	public void OnSnapshotSquadResult (int messageId, SnapshotSquadResult snapshotSquadResult, DispatchComplete done)
 	{
 		if (_onSnapshotSquadResult!=null)
 			_onSnapshotSquadResult (snapshotSquadResult);
-		done ();
+		done (null);
 	}
 	
 	public void OnRequestSquadSnapshotResult (int messageId, RequestSquadSnapshotResult requestSquadSnapshotResult, DispatchComplete done)
 	{
 		if (_onRequestSquadSnapshotResult!=null)
 			_onRequestSquadSnapshotResult (requestSquadSnapshotResult);
-		done ();
+		done (null);
 	}
 	
 	public void OnSnapshotRegionResult (int messageId, SnapshotRegionResult snapshotRegionResult, DispatchComplete done)
 	{
 		if (_onSnapshotRegionResult!=null)
 			_onSnapshotRegionResult (snapshotRegionResult);
-		done ();
+		done (null);
 	}
 
 	public void OnRequestRegionSnapshotResult (int messageId, RequestRegionSnapshotResult requestRegionSnapshotResult, DispatchComplete done)
 	{
 		if (_onRequestRegionSnapshotResult!=null)
 			_onRequestRegionSnapshotResult (requestRegionSnapshotResult);
-		done ();
+		done (null);
 	}
 
 	public void OnConvertToMana (int messageId, ConvertToMana convertToMana, DispatchComplete done)
 	{
 		if (_onConvertToMana!=null)
 			_onConvertToMana(convertToMana);
-		done ();
+		done (null);
 	}
 
 	/// <summary>
@@ -537,85 +537,85 @@ public class GameServer4X : MonoSingleton<GameServer4X>, IDispatchReceiver
 	/// </summary>
 	public void OnBattleMonsterNestSquad (int messageId, BattleMonsterNestSquad battleMonsterNestSquad, DispatchComplete done)
 	{
-		done ();
+		done (null);
 	}
 	
 	public void OnCardBundlePreview(int messageId, CardBundlePreview cardBundlePreview, DispatchComplete done)
 	{
 		if (_onCardBundlePreview != null)
 			_onCardBundlePreview(cardBundlePreview);
-		done();
+		done(null);
 	}
 	
 	public void OnUpdatePlayerData(int messageId, UpdatePlayerData playerData, DispatchComplete done)
 	{
 		_onPlayerDataUpdated(playerData);
 			
-		done();
+		done(null);
 	}
 	
 	public void OnUpdatePlayerBio(int messageId, UpdatePlayerBio update, DispatchComplete done)
 	{
 		_onPlayerBioUpdated(update);
 			
-		done();
+		done(null);
 	}
 	
 	public void OnUpdatePlayerResources(int messageId, UpdatePlayerResources playerResources, DispatchComplete done)
 	{
 		_onPlayerResourcesUpdated(playerResources);
 		
-		done();
+		done(null);
 	}
 	
 	public void OnConsumeResourcesResult(int messageId, ConsumeResourcesResult result, DispatchComplete done)
 	{
 		_onResourcesConsumed(result);
 		
-		done();
+		done(null);
 	}
 	
 	public void OnUpdatePlayerReports(int messageId, UpdatePlayerReports reports, DispatchComplete done)
 	{
 		_onUpdatePlayerReports (reports);
-		done ();
+		done (null);
 	}
 
 	public void OnMapTileReports(int messageId, MapTileReports reports, DispatchComplete done)
 	{
 		_onMapTileReports (reports);
-		done ();
+		done (null);
 	}
 	public void OnArenaContestReports(int messageId, ArenaContestReports reports, DispatchComplete done)
 	{
 		_onArenaContestReports (reports);
-		done ();
+		done (null);
 	}
 	public void OnAllianceReports(int messageId, AllianceReports reports, DispatchComplete done)
 	{
 		_onAllianceReports (reports);
-		done ();
+		done (null);
 	}
 
 	public void OnBattleLog(int messageId, BattleLog battleLog, DispatchComplete done)
 	{
 		_onBattleLog (battleLog);
-		done ();
+		done (null);
 	}
 
 	public void OnToast(int messageId, Toast toast, DispatchComplete done) {
 		_onToast(toast);
-		done();
+		done(null);
 	}
 
 	public void OnToastLogResult(int messageId, ToastLogResult toastLogResult, DispatchComplete done) {
 		_onToastLogResult(toastLogResult);
-		done();
+		done(null);
 	}
 
 	public void OnNotificationSettingResult(int messageId, NotificationSettingResult notificationSettingResult, DispatchComplete done) {
 		_onNotificationSettingResult(notificationSettingResult);
-		done();
+		done(null);
 	}
 	
 	/// <summary>
@@ -625,42 +625,42 @@ public class GameServer4X : MonoSingleton<GameServer4X>, IDispatchReceiver
 	{
 		_onMapCoordinates();
 		
-		done();
+		done(null);
 	}
 
 	public void OnCreateAllianceResult(int messageId, CreateAllianceResult createAllianceResult, DispatchComplete done)
 	{
 		if (_onCreateAllianceResultReceived != null)
 			_onCreateAllianceResultReceived(createAllianceResult);
-		done();
+		done(null);
 	}
 
 	public void OnTopAlliancesResult(int messageId, TopAlliancesResult topAlliancesResult, DispatchComplete done)
 	{
 		if (_onTopAlliancesResultReceived != null)
 			_onTopAlliancesResultReceived(topAlliancesResult);
-		done();
+		done(null);
 	}
 
 	public void OnPlayerAllianceResult(int messageId, PlayerAllianceResult playerAllianceResult, DispatchComplete done)
 	{
 		if (_onPlayerAllianceResultReceived != null)
 			_onPlayerAllianceResultReceived(playerAllianceResult);
-		done();
+		done(null);
 	}
 
 	public void OnFindAlliancesResult(int messageId, FindAlliancesResult findAlliancesResult, DispatchComplete done)
 	{
 		if (_onFindAlliancesResultReceived != null)
 			_onFindAlliancesResultReceived(findAlliancesResult);
-		done();
+		done(null);
 	}
 
 	public void OnAllianceResult(int messageId, AllianceResult allianceResult, DispatchComplete done)
 	{
 		if (_onAllianceResultReceived != null)
 			_onAllianceResultReceived(allianceResult);
-		done();
+		done(null);
 	}
 	
 	public void OnUpdateEntityState (int messageId, UpdateEntityState updateEntityState, DispatchComplete done)
@@ -668,19 +668,19 @@ public class GameServer4X : MonoSingleton<GameServer4X>, IDispatchReceiver
 		LoadingPage.BumpProgress (0.1f);
 		
 		_onUpdateEntityState (updateEntityState);
-		done();
+		done(null);
 	}
 	
 	public void OnUpdateArkDeployment (int messageId, UpdateArkDeployment updateArkDeployment, DispatchComplete done)
 	{
 		_onArkDeploymentInfoReceived(updateArkDeployment);
-		done();
+		done(null);
 	}
 
 	public void OnStoreBundlePurchaseResult (int messageId, StoreBundlePurchaseResult purchaseResult, DispatchComplete done)
 	{
 		_onStoreBundlePurchaseResultReceived(purchaseResult);
-		done();
+		done(null);
 	}
 
 	/// <summary>
@@ -690,87 +690,87 @@ public class GameServer4X : MonoSingleton<GameServer4X>, IDispatchReceiver
 	public void OnNotifyGameDefinitionsReloaded(int messageId, NotifyGameDefinitionsReloaded notifyGameDefinitionsReloaded, DispatchComplete done)
 	{
 		Send (new RequestGameDefinitions ());
-		done ();
+		done (null);
 	}
 	
 	public void OnUpdateQuestState (int messageId, UpdateQuestState updateQuestState, DispatchComplete done)
 	{
 		_onUpdateQuestState (updateQuestState);
-		done ();
+		done (null);
 	}
 	
 	public void OnUpdateDailyQuests (int messageId, UpdateDailyQuests updateDailyQuests, DispatchComplete done)
 	{
 		_onUpdateDailyQuests (updateDailyQuests);
-		done ();
+		done (null);
 	}
 	
 	public void OnAllianceMonumentUpdate (int messageId, AllianceMonumentUpdate monumentUpdate, DispatchComplete done)
 	{
 		_onAllianceMonumentUpdateReceived (monumentUpdate);
 		
-		done ();
+		done (null);
 	}
 	
 	public void OnMonumentDonationRecordsResult (int messageId, MonumentDonationRecordsResult donationRecordsResult, DispatchComplete done)
 	{
 		_onMonumentDonationRecordsReceived (donationRecordsResult);
 		
-		done ();
+		done (null);
 	}
 	
 	public void OnValidateTeleportResponse (int messageId, ValidateTeleportResponse validateTeleportResponse, DispatchComplete done)
 	{
 		_onValidateTeleportResponseReceived (validateTeleportResponse);
-		done ();
+		done (null);
 	}
 	
 	public void OnAuctionResult (int messageId, AuctionResult auctionResult, DispatchComplete done)
 	{
 		_onAuctionResultReceived (auctionResult);
-		done ();
+		done (null);
 	}
 	
 	public void OnUpdateVipState (int messageId, UpdateVipState vipStateChanges, DispatchComplete done)
 	{
 		_onUpdateVipState (vipStateChanges);
 		
-		done ();
+		done (null);
 	}
 	
 	public void OnCraftingState (int messageId, CraftingState craftingState, DispatchComplete done)
 	{
 		_onCraftingState (craftingState);
 		
-		done ();
+		done (null);
 	}
 
 	public void OnCraftingResult (int messageId, CraftingResult craftingResult, DispatchComplete done)
 	{
 		_onCraftingResult (craftingResult);
 		
-		done ();
+		done (null);
 	}
 	
 	public void OnCraftingFuseMaterialsResponse (int messageId, CraftingFuseMaterialsResponse response, DispatchComplete done)
 	{
 		_onMaterialsFused (response);
 		
-		done ();
+		done (null);
 	}
 	
 	public void OnRequestPlayerPowerBreakdownResult (int messageId, RequestPlayerPowerBreakdownResult result, DispatchComplete done)
 	{
 		_onRequestPlayerPowerBreakdownResult (result);
 		
-		done ();
+		done (null);
 	}
 	
 	public void OnRequestAlliancePowerBreakdownResult (int messageId, RequestAlliancePowerBreakdownResult result, DispatchComplete done)
 	{
 		_onRequestAlliancePowerBreakdownResult (result);
 		
-		done ();
+		done (null);
 	}
 	
 	public void OnArenaCampaignsResult(int messageId, ArenaCampaignsResult data, DispatchComplete dispatchComplete)
@@ -793,12 +793,13 @@ public class GameServer4X : MonoSingleton<GameServer4X>, IDispatchReceiver
 	
 	public void OnSquadMovements(int messageId, SquadMovements data, DispatchComplete done) {
 		_onSquadMovements(data);
+		done(null);
 	}
 
 	public void OnInitialDataRequestResponse(int messageId, InitialDataRequestResponse data, DispatchComplete done)
 	{
 		_onInitialDataRequestResponse(data);
-		done();
+		done(null);
 	}
 	
 	/// <summary>
@@ -807,19 +808,19 @@ public class GameServer4X : MonoSingleton<GameServer4X>, IDispatchReceiver
 	public void OnInitialChatLoginResponse(int messageId, InitialChatLoginResponse data, DispatchComplete done)
 	{
 		_onInitialChatLoginResponse();
-		done();
+		done(null);
 	}
 	
 	public void OnUpdateDailyRewards (int messageId, UpdateDailyRewards data, DispatchComplete done)
 	{
 		_onUpdateDailyRewards(data);
-		done();
+		done(null);
 	}
 
 	public void OnUpgradeAccountStatus(int messageId, UpgradeAccountStatus data, DispatchComplete done) 
 	{
 		_onUpgradeAccountStatus(data);
-		done();
+		done(null);
 	}
 
 	/// <summary>
@@ -832,19 +833,19 @@ public class GameServer4X : MonoSingleton<GameServer4X>, IDispatchReceiver
 		AuthenticationManager.Instance.Username = data.email;
 		
 		_onAccountVerified(data);
-		done();
+		done(null);
 	}
 
 	public void OnRemoveAccountStatus(int messageId, RemoveAccountStatus data, DispatchComplete done)
 	{
 		_onRemoveAccountStatus(data);
-		done();
+		done(null);
 	}
 	
 	public void OnResendVerificationStatus(int messageId, ResendVerificationStatus data, DispatchComplete done)
 	{
 		_onResendVerificationStatus(data);
-		done();
+		done(null);
 	}
 
 	/// <summary>
@@ -858,55 +859,55 @@ public class GameServer4X : MonoSingleton<GameServer4X>, IDispatchReceiver
 	public void OnUpdateStoreBundles(int messageId, UpdateStoreBundles data, DispatchComplete done)
 	{
 		_onUpdateStoreBundles(data);
-		done();
+		done(null);
 	}
 
 	public void OnUpdateEvents(int messageId, UpdateEvents data, DispatchComplete done)
 	{
 		_onUpdateEvents(data);
-		done();
+		done(null);
 	}
 
 	public void OnEventDetails(int messageId, EventDetails data, DispatchComplete done)
 	{
 		_onEventDetails(data);
-		done();
+		done(null);
 	}
 
 	public void OnUpdateEventParticipation(int messageId, UpdateEventParticipation data, DispatchComplete done)
 	{
 		_onUpdateEventParticipation(data);
-		done();
+		done(null);
 	}
 
 	public void OnUpdateEventMilestone(int messageId, UpdateEventMilestone data, DispatchComplete done)
 	{
 		_onUpdateEventMilestone(data);
-		done();
+		done(null);
 	}
 
 	public void OnEnemySquadDetails(int messageId, EnemySquadDetails data, DispatchComplete done)
 	{
 		_onEnemySquadDetails(data);
-		done();
+		done(null);
 	}
 
 	public void OnCalculateStartingStatsResponse(int messageId, CalculateStartingStatsResponse data, DispatchComplete done)
 	{
 		_onCalculateStartingStats(data);
-		done();
+		done(null);
 	}
 
 	public void OnUpdatePlayerStats(int messageId, UpdatePlayerStats data, DispatchComplete done)
 	{
 		_onUpdatePlayerStats(data);
-		done();
+		done(null);
 	}
 
 	public void OnSynthesisResult(int messageId, SynthesisResult synthesisResult, DispatchComplete done)
 	{
 		_onSynthesisResult(synthesisResult);
-		done();
+		done(null);
 	}
 
 	// Client can't receive these packets, it's a server bug if this func gets called
