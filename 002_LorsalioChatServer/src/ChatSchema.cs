@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
-using Dispatch;
+using Dispatch = Lorsalio.ChatServer.Dispatch;
 using Lorsalio.Websocket;
 using ProtoBuf;
 

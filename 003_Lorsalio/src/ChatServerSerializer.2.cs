@@ -61,20 +61,20 @@ public sealed partial class ChatServerSerializer : TypeModel
                     // of becoming an undefined enum value.
                     switch (raw)
                     {
-                        case (int)ConnectionError.VERIFICATION_FAIL_BANNED:
-                            error = ConnectionError.VERIFICATION_FAIL_BANNED;
+                        case (int)ConnectionError.NONE:
+                            error = ConnectionError.NONE;
                             break;
-                        case (int)ConnectionError.VERIFICATION_FAIL_SUSPENDED:
-                            error = ConnectionError.VERIFICATION_FAIL_SUSPENDED;
+                        case (int)ConnectionError.ACCOUNT_NOT_FOUND:
+                            error = ConnectionError.ACCOUNT_NOT_FOUND;
                             break;
-                        case (int)ConnectionError.VERIFICATION_FAIL_INVALID_PLAYER:
-                            error = ConnectionError.VERIFICATION_FAIL_INVALID_PLAYER;
+                        case (int)ConnectionError.INVALID_AUTH:
+                            error = ConnectionError.INVALID_AUTH;
                             break;
-                        case (int)ConnectionError.BAD_ARGS:
-                            error = ConnectionError.BAD_ARGS;
+                        case (int)ConnectionError.BAD_VERSION:
+                            error = ConnectionError.BAD_VERSION;
                             break;
-                        case (int)ConnectionError.NEEDS_INIT:
-                            error = ConnectionError.NEEDS_INIT;
+                        case (int)ConnectionError.SERVER_ERROR:
+                            error = ConnectionError.SERVER_ERROR;
                             break;
                         default:
                             reader.ThrowEnumException(typeof(ConnectionError), raw);

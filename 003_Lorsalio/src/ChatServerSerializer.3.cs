@@ -805,13 +805,13 @@ namespace Lorsalio
                 ProtoBuf.ProtoWriter.WriteString(roomId, writer);
             }
             global::Lorsalio.ChatServer.PlayerRole newRole = value.newRole;
-            // newRole is written unconditionally, including User as 0. oldRole below is skipped
-            // when it is User, so the two fields follow different rules on purpose.
+            // newRole is written unconditionally, including BANNED as 0. oldRole below is skipped
+            // when it is BANNED, so the two fields follow different rules on purpose.
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
             // The wire numbers are written as literals, so they stay fixed even if the enum
-            // members are renumbered: User 0, VoicedUser 10, VoicePrivilegedUser 20,
-            // RoomPlayerModerator 40, RoomModerator 50, GlobalModerator 60, GlobalAdmin 70,
-            // ServerOwner 1000. Values up to 70 fit in one varint byte; 1000 needs two. Any role
+            // members are renumbered: BANNED 0, VIEWER 10, REQUESTED 20,
+            // USER 40, MODERATOR 50, ADMINISTRATOR 60, OWNER 70,
+            // SUPERUSER 1000. Values up to 70 fit in one varint byte; 1000 needs two. Any role
             // missing from this list throws, so a new enum member needs a case here and in the
             // oldRole switch below.
             switch (newRole)
@@ -821,65 +821,65 @@ namespace Lorsalio
                     // so the output written so far is incomplete.
                     ProtoBuf.ProtoWriter.ThrowEnumException(writer, newRole);
                     break;
-                case global::Lorsalio.ChatServer.PlayerRole.User:
+                case global::Lorsalio.ChatServer.PlayerRole.BANNED:
                     ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                     break;
-                case global::Lorsalio.ChatServer.PlayerRole.VoicedUser:
+                case global::Lorsalio.ChatServer.PlayerRole.VIEWER:
                     ProtoBuf.ProtoWriter.WriteInt32(10, writer);
                     break;
-                case global::Lorsalio.ChatServer.PlayerRole.VoicePrivilegedUser:
+                case global::Lorsalio.ChatServer.PlayerRole.REQUESTED:
                     ProtoBuf.ProtoWriter.WriteInt32(20, writer);
                     break;
-                case global::Lorsalio.ChatServer.PlayerRole.RoomPlayerModerator:
+                case global::Lorsalio.ChatServer.PlayerRole.USER:
                     ProtoBuf.ProtoWriter.WriteInt32(40, writer);
                     break;
-                case global::Lorsalio.ChatServer.PlayerRole.RoomModerator:
+                case global::Lorsalio.ChatServer.PlayerRole.MODERATOR:
                     ProtoBuf.ProtoWriter.WriteInt32(50, writer);
                     break;
-                case global::Lorsalio.ChatServer.PlayerRole.GlobalModerator:
+                case global::Lorsalio.ChatServer.PlayerRole.ADMINISTRATOR:
                     ProtoBuf.ProtoWriter.WriteInt32(60, writer);
                     break;
-                case global::Lorsalio.ChatServer.PlayerRole.GlobalAdmin:
+                case global::Lorsalio.ChatServer.PlayerRole.OWNER:
                     ProtoBuf.ProtoWriter.WriteInt32(70, writer);
                     break;
-                case global::Lorsalio.ChatServer.PlayerRole.ServerOwner:
+                case global::Lorsalio.ChatServer.PlayerRole.SUPERUSER:
                     ProtoBuf.ProtoWriter.WriteInt32(1000, writer);
                     break;
             }
             global::Lorsalio.ChatServer.PlayerRole oldRole = value.oldRole;
-            // User is the zero value and is left out, so an absent field 4 stands for User.
-            if (oldRole != global::Lorsalio.ChatServer.PlayerRole.User)
+            // BANNED is the zero value and is left out, so an absent field 4 stands for BANNED.
+            if (oldRole != global::Lorsalio.ChatServer.PlayerRole.BANNED)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
                 switch (oldRole)
                 {
                     default:
                         // Same mapping and the same failure as newRole. It is reached only for
-                        // roles other than User, because of the check above.
+                        // roles other than BANNED, because of the check above.
                         ProtoBuf.ProtoWriter.ThrowEnumException(writer, oldRole);
                         break;
-                    case global::Lorsalio.ChatServer.PlayerRole.User:
+                    case global::Lorsalio.ChatServer.PlayerRole.BANNED:
                         ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                         break;
-                    case global::Lorsalio.ChatServer.PlayerRole.VoicedUser:
+                    case global::Lorsalio.ChatServer.PlayerRole.VIEWER:
                         ProtoBuf.ProtoWriter.WriteInt32(10, writer);
                         break;
-                    case global::Lorsalio.ChatServer.PlayerRole.VoicePrivilegedUser:
+                    case global::Lorsalio.ChatServer.PlayerRole.REQUESTED:
                         ProtoBuf.ProtoWriter.WriteInt32(20, writer);
                         break;
-                    case global::Lorsalio.ChatServer.PlayerRole.RoomPlayerModerator:
+                    case global::Lorsalio.ChatServer.PlayerRole.USER:
                         ProtoBuf.ProtoWriter.WriteInt32(40, writer);
                         break;
-                    case global::Lorsalio.ChatServer.PlayerRole.RoomModerator:
+                    case global::Lorsalio.ChatServer.PlayerRole.MODERATOR:
                         ProtoBuf.ProtoWriter.WriteInt32(50, writer);
                         break;
-                    case global::Lorsalio.ChatServer.PlayerRole.GlobalModerator:
+                    case global::Lorsalio.ChatServer.PlayerRole.ADMINISTRATOR:
                         ProtoBuf.ProtoWriter.WriteInt32(60, writer);
                         break;
-                    case global::Lorsalio.ChatServer.PlayerRole.GlobalAdmin:
+                    case global::Lorsalio.ChatServer.PlayerRole.OWNER:
                         ProtoBuf.ProtoWriter.WriteInt32(70, writer);
                         break;
-                    case global::Lorsalio.ChatServer.PlayerRole.ServerOwner:
+                    case global::Lorsalio.ChatServer.PlayerRole.SUPERUSER:
                         ProtoBuf.ProtoWriter.WriteInt32(1000, writer);
                         break;
                 }

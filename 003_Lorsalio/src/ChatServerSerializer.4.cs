@@ -45,14 +45,14 @@ namespace Lorsalio {
             // Only the eight named PlayerRole numbers are accepted. Any other number makes the
             // reader throw instead of storing an undefined enum value.
             switch(roleValue) {
-              case (int)global::Lorsalio.ChatServer.PlayerRole.None: oldRole = global::Lorsalio.ChatServer.PlayerRole.None; break;
-              case (int)global::Lorsalio.ChatServer.PlayerRole.Member: oldRole = global::Lorsalio.ChatServer.PlayerRole.Member; break;
-              case (int)global::Lorsalio.ChatServer.PlayerRole.Admin: oldRole = global::Lorsalio.ChatServer.PlayerRole.Admin; break;
-              case (int)global::Lorsalio.ChatServer.PlayerRole.ModerateMessages: oldRole = global::Lorsalio.ChatServer.PlayerRole.ModerateMessages; break;
-              case (int)global::Lorsalio.ChatServer.PlayerRole.ManagePlayerState: oldRole = global::Lorsalio.ChatServer.PlayerRole.ManagePlayerState; break;
-              case (int)global::Lorsalio.ChatServer.PlayerRole.ManageAdmins: oldRole = global::Lorsalio.ChatServer.PlayerRole.ManageAdmins; break;
-              case (int)global::Lorsalio.ChatServer.PlayerRole.Owner: oldRole = global::Lorsalio.ChatServer.PlayerRole.Owner; break;
-              case (int)global::Lorsalio.ChatServer.PlayerRole.SystemUser: oldRole = global::Lorsalio.ChatServer.PlayerRole.SystemUser; break;
+              case (int)global::Lorsalio.ChatServer.PlayerRole.BANNED: oldRole = global::Lorsalio.ChatServer.PlayerRole.BANNED; break;
+              case (int)global::Lorsalio.ChatServer.PlayerRole.VIEWER: oldRole = global::Lorsalio.ChatServer.PlayerRole.VIEWER; break;
+              case (int)global::Lorsalio.ChatServer.PlayerRole.REQUESTED: oldRole = global::Lorsalio.ChatServer.PlayerRole.REQUESTED; break;
+              case (int)global::Lorsalio.ChatServer.PlayerRole.USER: oldRole = global::Lorsalio.ChatServer.PlayerRole.USER; break;
+              case (int)global::Lorsalio.ChatServer.PlayerRole.MODERATOR: oldRole = global::Lorsalio.ChatServer.PlayerRole.MODERATOR; break;
+              case (int)global::Lorsalio.ChatServer.PlayerRole.ADMINISTRATOR: oldRole = global::Lorsalio.ChatServer.PlayerRole.ADMINISTRATOR; break;
+              case (int)global::Lorsalio.ChatServer.PlayerRole.OWNER: oldRole = global::Lorsalio.ChatServer.PlayerRole.OWNER; break;
+              case (int)global::Lorsalio.ChatServer.PlayerRole.SUPERUSER: oldRole = global::Lorsalio.ChatServer.PlayerRole.SUPERUSER; break;
               default: source.ThrowEnumException(typeof(global::Lorsalio.ChatServer.PlayerRole), roleValue); break;
             }
             instance.newRole = oldRole;
@@ -63,14 +63,14 @@ namespace Lorsalio {
             ProtoReader.NoteObject(instance, source);
             int roleValue = source.ReadInt32();
             switch(roleValue) {
-              case (int)global::Lorsalio.ChatServer.PlayerRole.None: oldRole = global::Lorsalio.ChatServer.PlayerRole.None; break;
-              case (int)global::Lorsalio.ChatServer.PlayerRole.Member: oldRole = global::Lorsalio.ChatServer.PlayerRole.Member; break;
-              case (int)global::Lorsalio.ChatServer.PlayerRole.Admin: oldRole = global::Lorsalio.ChatServer.PlayerRole.Admin; break;
-              case (int)global::Lorsalio.ChatServer.PlayerRole.ModerateMessages: oldRole = global::Lorsalio.ChatServer.PlayerRole.ModerateMessages; break;
-              case (int)global::Lorsalio.ChatServer.PlayerRole.ManagePlayerState: oldRole = global::Lorsalio.ChatServer.PlayerRole.ManagePlayerState; break;
-              case (int)global::Lorsalio.ChatServer.PlayerRole.ManageAdmins: oldRole = global::Lorsalio.ChatServer.PlayerRole.ManageAdmins; break;
-              case (int)global::Lorsalio.ChatServer.PlayerRole.Owner: oldRole = global::Lorsalio.ChatServer.PlayerRole.Owner; break;
-              case (int)global::Lorsalio.ChatServer.PlayerRole.SystemUser: oldRole = global::Lorsalio.ChatServer.PlayerRole.SystemUser; break;
+              case (int)global::Lorsalio.ChatServer.PlayerRole.BANNED: oldRole = global::Lorsalio.ChatServer.PlayerRole.BANNED; break;
+              case (int)global::Lorsalio.ChatServer.PlayerRole.VIEWER: oldRole = global::Lorsalio.ChatServer.PlayerRole.VIEWER; break;
+              case (int)global::Lorsalio.ChatServer.PlayerRole.REQUESTED: oldRole = global::Lorsalio.ChatServer.PlayerRole.REQUESTED; break;
+              case (int)global::Lorsalio.ChatServer.PlayerRole.USER: oldRole = global::Lorsalio.ChatServer.PlayerRole.USER; break;
+              case (int)global::Lorsalio.ChatServer.PlayerRole.MODERATOR: oldRole = global::Lorsalio.ChatServer.PlayerRole.MODERATOR; break;
+              case (int)global::Lorsalio.ChatServer.PlayerRole.ADMINISTRATOR: oldRole = global::Lorsalio.ChatServer.PlayerRole.ADMINISTRATOR; break;
+              case (int)global::Lorsalio.ChatServer.PlayerRole.OWNER: oldRole = global::Lorsalio.ChatServer.PlayerRole.OWNER; break;
+              case (int)global::Lorsalio.ChatServer.PlayerRole.SUPERUSER: oldRole = global::Lorsalio.ChatServer.PlayerRole.SUPERUSER; break;
               default: source.ThrowEnumException(typeof(global::Lorsalio.ChatServer.PlayerRole), roleValue); break;
             }
             instance.oldRole = oldRole;
@@ -172,7 +172,7 @@ namespace Lorsalio {
       bool __flag_inStringTable = instance.inStringTable;
       // False is never written, so a reader sees false only through the field being absent.
       if(__flag_inStringTable) {
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteBoolean(__flag_inStringTable, dest);
       }
       if(instance.parameters != null) {
@@ -242,7 +242,7 @@ namespace Lorsalio {
       // unPin is written only when true. A message without field 2 reads back with unPin false.
       bool __flag_unPin = instance.unPin;
       if(__flag_unPin) {
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteBoolean(__flag_unPin, dest);
       }
       ProtoWriter.AppendExtensionData((IExtensible)instance, dest);
@@ -278,7 +278,7 @@ namespace Lorsalio {
       return instance;
     }
     /// <summary>
-    /// Writes a player record. Defaults are omitted: Offline status, zero lastOnlineTime, false
+    /// Writes a player record. Defaults are omitted: UNKNOWN status, zero lastOnlineTime, false
     /// isMuted, and null or empty kingdomId and kingdomPlayerId. playerId and playerName are
     /// skipped only when null, so an empty string for them is still sent.
     /// </summary>
@@ -293,16 +293,16 @@ namespace Lorsalio {
         ProtoWriter.WriteString(instance.playerName, dest);
       }
       global::Lorsalio.ChatServer.PlayerStatus __enum_playerIsOnline = instance.playerIsOnline;
-      // Offline is never written. A reader that gets no field 3 keeps whatever status its instance
+      // UNKNOWN is never written. A reader that gets no field 3 keeps whatever status its instance
       // already had.
-      if(__enum_playerIsOnline != global::Lorsalio.ChatServer.PlayerStatus.Offline) {
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+      if(__enum_playerIsOnline != global::Lorsalio.ChatServer.PlayerStatus.UNKNOWN) {
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         // Statuses other than the three named ones throw here, so an undefined enum value never
         // reaches the stream.
         switch(__enum_playerIsOnline) {
-          case global::Lorsalio.ChatServer.PlayerStatus.Offline: ProtoWriter.WriteInt32((int)global::Lorsalio.ChatServer.PlayerStatus.Offline, dest); break;
-          case global::Lorsalio.ChatServer.PlayerStatus.Online: ProtoWriter.WriteInt32((int)global::Lorsalio.ChatServer.PlayerStatus.Online, dest); break;
-          case global::Lorsalio.ChatServer.PlayerStatus.Away: ProtoWriter.WriteInt32((int)global::Lorsalio.ChatServer.PlayerStatus.Away, dest); break;
+          case global::Lorsalio.ChatServer.PlayerStatus.UNKNOWN: ProtoWriter.WriteInt32((int)global::Lorsalio.ChatServer.PlayerStatus.UNKNOWN, dest); break;
+          case global::Lorsalio.ChatServer.PlayerStatus.ONLINE: ProtoWriter.WriteInt32((int)global::Lorsalio.ChatServer.PlayerStatus.ONLINE, dest); break;
+          case global::Lorsalio.ChatServer.PlayerStatus.OFFLINE: ProtoWriter.WriteInt32((int)global::Lorsalio.ChatServer.PlayerStatus.OFFLINE, dest); break;
           default: ProtoWriter.ThrowEnumException(dest, __enum_playerIsOnline); break;
         }
       }
@@ -310,7 +310,7 @@ namespace Lorsalio {
       // the field header.
       long __i64_lastOnlineTime = instance.lastOnlineTime;
       if(__i64_lastOnlineTime != (long)0) {
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
         ProtoWriter.WriteInt64(__i64_lastOnlineTime, dest);
       }
       // Unlike playerId, an empty kingdomId is treated like null and not sent. It reads back as
@@ -344,7 +344,7 @@ namespace Lorsalio {
       }
       bool __flag_isMuted = instance.isMuted;
       if(__flag_isMuted) {
-        ProtoWriter.WriteFieldHeader(9, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
         ProtoWriter.WriteBoolean(__flag_isMuted, dest);
       }
       ProtoWriter.AppendExtensionData((IExtensible)instance, dest);
@@ -375,9 +375,9 @@ namespace Lorsalio {
             ProtoReader.NoteObject(instance, source);
             int statusValue = source.ReadInt32();
             switch(statusValue) {
-              case (int)global::Lorsalio.ChatServer.PlayerStatus.Offline: playerIsOnline = global::Lorsalio.ChatServer.PlayerStatus.Offline; break;
-              case (int)global::Lorsalio.ChatServer.PlayerStatus.Online: playerIsOnline = global::Lorsalio.ChatServer.PlayerStatus.Online; break;
-              case (int)global::Lorsalio.ChatServer.PlayerStatus.Away: playerIsOnline = global::Lorsalio.ChatServer.PlayerStatus.Away; break;
+              case (int)global::Lorsalio.ChatServer.PlayerStatus.UNKNOWN: playerIsOnline = global::Lorsalio.ChatServer.PlayerStatus.UNKNOWN; break;
+              case (int)global::Lorsalio.ChatServer.PlayerStatus.ONLINE: playerIsOnline = global::Lorsalio.ChatServer.PlayerStatus.ONLINE; break;
+              case (int)global::Lorsalio.ChatServer.PlayerStatus.OFFLINE: playerIsOnline = global::Lorsalio.ChatServer.PlayerStatus.OFFLINE; break;
               default: source.ThrowEnumException(typeof(global::Lorsalio.ChatServer.PlayerStatus), statusValue); break;
             }
             instance.playerIsOnline = playerIsOnline;
@@ -444,20 +444,20 @@ namespace Lorsalio {
       return instance;
     }
     /// <summary>
-    /// Writes a bare PlayerRole as field 1 every time, even for None. Unlike the status inside
+    /// Writes a bare PlayerRole as field 1 every time, even for BANNED. Unlike the status inside
     /// Player, no default value is skipped here.
     /// </summary>
     private static void Write(global::Lorsalio.ChatServer.PlayerRole value, ProtoWriter dest) {
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       switch(value) {
-        case global::Lorsalio.ChatServer.PlayerRole.None: ProtoWriter.WriteInt32((int)global::Lorsalio.ChatServer.PlayerRole.None, dest); break;
-        case global::Lorsalio.ChatServer.PlayerRole.Member: ProtoWriter.WriteInt32((int)global::Lorsalio.ChatServer.PlayerRole.Member, dest); break;
-        case global::Lorsalio.ChatServer.PlayerRole.Admin: ProtoWriter.WriteInt32((int)global::Lorsalio.ChatServer.PlayerRole.Admin, dest); break;
-        case global::Lorsalio.ChatServer.PlayerRole.ModerateMessages: ProtoWriter.WriteInt32((int)global::Lorsalio.ChatServer.PlayerRole.ModerateMessages, dest); break;
-        case global::Lorsalio.ChatServer.PlayerRole.ManagePlayerState: ProtoWriter.WriteInt32((int)global::Lorsalio.ChatServer.PlayerRole.ManagePlayerState, dest); break;
-        case global::Lorsalio.ChatServer.PlayerRole.ManageAdmins: ProtoWriter.WriteInt32((int)global::Lorsalio.ChatServer.PlayerRole.ManageAdmins, dest); break;
-        case global::Lorsalio.ChatServer.PlayerRole.Owner: ProtoWriter.WriteInt32((int)global::Lorsalio.ChatServer.PlayerRole.Owner, dest); break;
-        case global::Lorsalio.ChatServer.PlayerRole.SystemUser: ProtoWriter.WriteInt32((int)global::Lorsalio.ChatServer.PlayerRole.SystemUser, dest); break;
+        case global::Lorsalio.ChatServer.PlayerRole.BANNED: ProtoWriter.WriteInt32((int)global::Lorsalio.ChatServer.PlayerRole.BANNED, dest); break;
+        case global::Lorsalio.ChatServer.PlayerRole.VIEWER: ProtoWriter.WriteInt32((int)global::Lorsalio.ChatServer.PlayerRole.VIEWER, dest); break;
+        case global::Lorsalio.ChatServer.PlayerRole.REQUESTED: ProtoWriter.WriteInt32((int)global::Lorsalio.ChatServer.PlayerRole.REQUESTED, dest); break;
+        case global::Lorsalio.ChatServer.PlayerRole.USER: ProtoWriter.WriteInt32((int)global::Lorsalio.ChatServer.PlayerRole.USER, dest); break;
+        case global::Lorsalio.ChatServer.PlayerRole.MODERATOR: ProtoWriter.WriteInt32((int)global::Lorsalio.ChatServer.PlayerRole.MODERATOR, dest); break;
+        case global::Lorsalio.ChatServer.PlayerRole.ADMINISTRATOR: ProtoWriter.WriteInt32((int)global::Lorsalio.ChatServer.PlayerRole.ADMINISTRATOR, dest); break;
+        case global::Lorsalio.ChatServer.PlayerRole.OWNER: ProtoWriter.WriteInt32((int)global::Lorsalio.ChatServer.PlayerRole.OWNER, dest); break;
+        case global::Lorsalio.ChatServer.PlayerRole.SUPERUSER: ProtoWriter.WriteInt32((int)global::Lorsalio.ChatServer.PlayerRole.SUPERUSER, dest); break;
         // Values outside the eight named roles throw instead of writing a number the reader would
         // reject.
         default: ProtoWriter.ThrowEnumException(dest, value); break;
@@ -471,27 +471,27 @@ namespace Lorsalio {
       global::Lorsalio.ChatServer.PlayerRole result = default(global::Lorsalio.ChatServer.PlayerRole);
       int readValue = source.ReadInt32();
       switch(readValue) {
-        case (int)global::Lorsalio.ChatServer.PlayerRole.None: result = global::Lorsalio.ChatServer.PlayerRole.None; break;
-        case (int)global::Lorsalio.ChatServer.PlayerRole.Member: result = global::Lorsalio.ChatServer.PlayerRole.Member; break;
-        case (int)global::Lorsalio.ChatServer.PlayerRole.Admin: result = global::Lorsalio.ChatServer.PlayerRole.Admin; break;
-        case (int)global::Lorsalio.ChatServer.PlayerRole.ModerateMessages: result = global::Lorsalio.ChatServer.PlayerRole.ModerateMessages; break;
-        case (int)global::Lorsalio.ChatServer.PlayerRole.ManagePlayerState: result = global::Lorsalio.ChatServer.PlayerRole.ManagePlayerState; break;
-        case (int)global::Lorsalio.ChatServer.PlayerRole.ManageAdmins: result = global::Lorsalio.ChatServer.PlayerRole.ManageAdmins; break;
-        case (int)global::Lorsalio.ChatServer.PlayerRole.Owner: result = global::Lorsalio.ChatServer.PlayerRole.Owner; break;
-        case (int)global::Lorsalio.ChatServer.PlayerRole.SystemUser: result = global::Lorsalio.ChatServer.PlayerRole.SystemUser; break;
+        case (int)global::Lorsalio.ChatServer.PlayerRole.BANNED: result = global::Lorsalio.ChatServer.PlayerRole.BANNED; break;
+        case (int)global::Lorsalio.ChatServer.PlayerRole.VIEWER: result = global::Lorsalio.ChatServer.PlayerRole.VIEWER; break;
+        case (int)global::Lorsalio.ChatServer.PlayerRole.REQUESTED: result = global::Lorsalio.ChatServer.PlayerRole.REQUESTED; break;
+        case (int)global::Lorsalio.ChatServer.PlayerRole.USER: result = global::Lorsalio.ChatServer.PlayerRole.USER; break;
+        case (int)global::Lorsalio.ChatServer.PlayerRole.MODERATOR: result = global::Lorsalio.ChatServer.PlayerRole.MODERATOR; break;
+        case (int)global::Lorsalio.ChatServer.PlayerRole.ADMINISTRATOR: result = global::Lorsalio.ChatServer.PlayerRole.ADMINISTRATOR; break;
+        case (int)global::Lorsalio.ChatServer.PlayerRole.OWNER: result = global::Lorsalio.ChatServer.PlayerRole.OWNER; break;
+        case (int)global::Lorsalio.ChatServer.PlayerRole.SUPERUSER: result = global::Lorsalio.ChatServer.PlayerRole.SUPERUSER; break;
         default: source.ThrowEnumException(typeof(global::Lorsalio.ChatServer.PlayerRole), readValue); break;
       }
       return result;
     }
     /// <summary>
-    /// Writes a bare PlayerStatus as field 1, including Offline, which Player's writer leaves out.
+    /// Writes a bare PlayerStatus as field 1, including UNKNOWN, which Player's writer leaves out.
     /// </summary>
     private static void Write(global::Lorsalio.ChatServer.PlayerStatus value, ProtoWriter dest) {
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       switch(value) {
-        case global::Lorsalio.ChatServer.PlayerStatus.Offline: ProtoWriter.WriteInt32((int)global::Lorsalio.ChatServer.PlayerStatus.Offline, dest); break;
-        case global::Lorsalio.ChatServer.PlayerStatus.Online: ProtoWriter.WriteInt32((int)global::Lorsalio.ChatServer.PlayerStatus.Online, dest); break;
-        case global::Lorsalio.ChatServer.PlayerStatus.Away: ProtoWriter.WriteInt32((int)global::Lorsalio.ChatServer.PlayerStatus.Away, dest); break;
+        case global::Lorsalio.ChatServer.PlayerStatus.UNKNOWN: ProtoWriter.WriteInt32((int)global::Lorsalio.ChatServer.PlayerStatus.UNKNOWN, dest); break;
+        case global::Lorsalio.ChatServer.PlayerStatus.ONLINE: ProtoWriter.WriteInt32((int)global::Lorsalio.ChatServer.PlayerStatus.ONLINE, dest); break;
+        case global::Lorsalio.ChatServer.PlayerStatus.OFFLINE: ProtoWriter.WriteInt32((int)global::Lorsalio.ChatServer.PlayerStatus.OFFLINE, dest); break;
         default: ProtoWriter.ThrowEnumException(dest, value); break;
       }
     }
@@ -499,9 +499,9 @@ namespace Lorsalio {
       global::Lorsalio.ChatServer.PlayerStatus result = default(global::Lorsalio.ChatServer.PlayerStatus);
       int readValue = source.ReadInt32();
       switch(readValue) {
-        case (int)global::Lorsalio.ChatServer.PlayerStatus.Offline: result = global::Lorsalio.ChatServer.PlayerStatus.Offline; break;
-        case (int)global::Lorsalio.ChatServer.PlayerStatus.Online: result = global::Lorsalio.ChatServer.PlayerStatus.Online; break;
-        case (int)global::Lorsalio.ChatServer.PlayerStatus.Away: result = global::Lorsalio.ChatServer.PlayerStatus.Away; break;
+        case (int)global::Lorsalio.ChatServer.PlayerStatus.UNKNOWN: result = global::Lorsalio.ChatServer.PlayerStatus.UNKNOWN; break;
+        case (int)global::Lorsalio.ChatServer.PlayerStatus.ONLINE: result = global::Lorsalio.ChatServer.PlayerStatus.ONLINE; break;
+        case (int)global::Lorsalio.ChatServer.PlayerStatus.OFFLINE: result = global::Lorsalio.ChatServer.PlayerStatus.OFFLINE; break;
         default: source.ThrowEnumException(typeof(global::Lorsalio.ChatServer.PlayerStatus), readValue); break;
       }
       return result;
@@ -554,7 +554,7 @@ namespace Lorsalio {
       }
       long __i64_beforeTime = instance.beforeTime;
       if(__i64_beforeTime != (long)0) {
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt64(__i64_beforeTime, dest);
       }
       ProtoWriter.AppendExtensionData((IExtensible)instance, dest);

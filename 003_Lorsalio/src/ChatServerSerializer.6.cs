@@ -37,11 +37,11 @@ public sealed partial class ChatServerSerializer : global::ProtoBuf.Meta.TypeMod
                     // same mapping is used in the standalone RoomType reader below.
                     switch (value3)
                     {
-                        case 0: oneofRoomType = global::Lorsalio.ChatServer.RoomType.Text; break;
-                        case 1: oneofRoomType = global::Lorsalio.ChatServer.RoomType.File; break;
-                        case 2: oneofRoomType = global::Lorsalio.ChatServer.RoomType.Image; break;
+                        case 0: oneofRoomType = global::Lorsalio.ChatServer.RoomType.ROOM; break;
+                        case 1: oneofRoomType = global::Lorsalio.ChatServer.RoomType.PRIVATE_MESSAGE; break;
+                        case 2: oneofRoomType = global::Lorsalio.ChatServer.RoomType.STREAM; break;
                         // If ThrowEnumException ever returned, oneofRoomType would keep its
-                        // earlier value or the default, which is Text, and that value would be
+                        // earlier value or the default, which is ROOM, and that value would be
                         // assigned.
                         default: source.ThrowEnumException(typeof(global::Lorsalio.ChatServer.RoomType), value3); break;
                     }
@@ -53,9 +53,9 @@ public sealed partial class ChatServerSerializer : global::ProtoBuf.Meta.TypeMod
                     // Accepts only 0 to 2, matching the standalone RoomScope reader.
                     switch (value4)
                     {
-                        case 0: oneofRoomScope = global::Lorsalio.ChatServer.RoomScope.None; break;
-                        case 1: oneofRoomScope = global::Lorsalio.ChatServer.RoomScope.Server; break;
-                        case 2: oneofRoomScope = global::Lorsalio.ChatServer.RoomScope.Global; break;
+                        case 0: oneofRoomScope = global::Lorsalio.ChatServer.RoomScope.GLOBAL; break;
+                        case 1: oneofRoomScope = global::Lorsalio.ChatServer.RoomScope.KINGDOM; break;
+                        case 2: oneofRoomScope = global::Lorsalio.ChatServer.RoomScope.ALLIANCE; break;
                         default: source.ThrowEnumException(typeof(global::Lorsalio.ChatServer.RoomScope), value4); break;
                     }
                     obj.roomScope = oneofRoomScope;
@@ -66,9 +66,9 @@ public sealed partial class ChatServerSerializer : global::ProtoBuf.Meta.TypeMod
                     // Accepts only 0 to 2, matching the standalone RoomAccess reader.
                     switch (value5)
                     {
-                        case 0: oneofRoomAccess = global::Lorsalio.ChatServer.RoomAccess.RoomAccessOpen; break;
-                        case 1: oneofRoomAccess = global::Lorsalio.ChatServer.RoomAccess.RoomAccessInviteOnly; break;
-                        case 2: oneofRoomAccess = global::Lorsalio.ChatServer.RoomAccess.RoomAccessClosed; break;
+                        case 0: oneofRoomAccess = global::Lorsalio.ChatServer.RoomAccess.OPEN; break;
+                        case 1: oneofRoomAccess = global::Lorsalio.ChatServer.RoomAccess.REQUEST; break;
+                        case 2: oneofRoomAccess = global::Lorsalio.ChatServer.RoomAccess.INVITE; break;
                         default: source.ThrowEnumException(typeof(global::Lorsalio.ChatServer.RoomAccess), value5); break;
                     }
                     obj.roomAccess = oneofRoomAccess;
@@ -154,16 +154,16 @@ public sealed partial class ChatServerSerializer : global::ProtoBuf.Meta.TypeMod
     /// </summary>
     private static void Write(global::Lorsalio.ChatServer.RoomAccess obj, global::ProtoBuf.ProtoWriter dest)
     {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         switch (obj)
         {
-            case global::Lorsalio.ChatServer.RoomAccess.RoomAccessOpen:
+            case global::Lorsalio.ChatServer.RoomAccess.OPEN:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
                 break;
-            case global::Lorsalio.ChatServer.RoomAccess.RoomAccessInviteOnly:
+            case global::Lorsalio.ChatServer.RoomAccess.REQUEST:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
                 break;
-            case global::Lorsalio.ChatServer.RoomAccess.RoomAccessClosed:
+            case global::Lorsalio.ChatServer.RoomAccess.INVITE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
                 break;
             default:
@@ -182,9 +182,9 @@ public sealed partial class ChatServerSerializer : global::ProtoBuf.Meta.TypeMod
         int value = source.ReadInt32();
         switch (value)
         {
-            case 0: result = global::Lorsalio.ChatServer.RoomAccess.RoomAccessOpen; break;
-            case 1: result = global::Lorsalio.ChatServer.RoomAccess.RoomAccessInviteOnly; break;
-            case 2: result = global::Lorsalio.ChatServer.RoomAccess.RoomAccessClosed; break;
+            case 0: result = global::Lorsalio.ChatServer.RoomAccess.OPEN; break;
+            case 1: result = global::Lorsalio.ChatServer.RoomAccess.REQUEST; break;
+            case 2: result = global::Lorsalio.ChatServer.RoomAccess.INVITE; break;
             default: source.ThrowEnumException(typeof(global::Lorsalio.ChatServer.RoomAccess), value); break;
         }
         return result;
@@ -271,16 +271,16 @@ public sealed partial class ChatServerSerializer : global::ProtoBuf.Meta.TypeMod
     /// </summary>
     private static void Write(global::Lorsalio.ChatServer.RoomScope obj, global::ProtoBuf.ProtoWriter dest)
     {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         switch (obj)
         {
-            case global::Lorsalio.ChatServer.RoomScope.None:
+            case global::Lorsalio.ChatServer.RoomScope.GLOBAL:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
                 break;
-            case global::Lorsalio.ChatServer.RoomScope.Server:
+            case global::Lorsalio.ChatServer.RoomScope.KINGDOM:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
                 break;
-            case global::Lorsalio.ChatServer.RoomScope.Global:
+            case global::Lorsalio.ChatServer.RoomScope.ALLIANCE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
                 break;
             default:
@@ -298,29 +298,29 @@ public sealed partial class ChatServerSerializer : global::ProtoBuf.Meta.TypeMod
         int value = source.ReadInt32();
         switch (value)
         {
-            case 0: result = global::Lorsalio.ChatServer.RoomScope.None; break;
-            case 1: result = global::Lorsalio.ChatServer.RoomScope.Server; break;
-            case 2: result = global::Lorsalio.ChatServer.RoomScope.Global; break;
+            case 0: result = global::Lorsalio.ChatServer.RoomScope.GLOBAL; break;
+            case 1: result = global::Lorsalio.ChatServer.RoomScope.KINGDOM; break;
+            case 2: result = global::Lorsalio.ChatServer.RoomScope.ALLIANCE; break;
             default: source.ThrowEnumException(typeof(global::Lorsalio.ChatServer.RoomScope), value); break;
         }
         return result;
     }
 
     /// <summary>
-    /// Field 1, varint, Text to Image as 0 to 2. Any other value throws.
+    /// Field 1, varint, ROOM to STREAM as 0 to 2. Any other value throws.
     /// </summary>
     private static void Write(global::Lorsalio.ChatServer.RoomType obj, global::ProtoBuf.ProtoWriter dest)
     {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         switch (obj)
         {
-            case global::Lorsalio.ChatServer.RoomType.Text:
+            case global::Lorsalio.ChatServer.RoomType.ROOM:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
                 break;
-            case global::Lorsalio.ChatServer.RoomType.File:
+            case global::Lorsalio.ChatServer.RoomType.PRIVATE_MESSAGE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
                 break;
-            case global::Lorsalio.ChatServer.RoomType.Image:
+            case global::Lorsalio.ChatServer.RoomType.STREAM:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
                 break;
             default:
@@ -338,9 +338,9 @@ public sealed partial class ChatServerSerializer : global::ProtoBuf.Meta.TypeMod
         int value = source.ReadInt32();
         switch (value)
         {
-            case 0: result = global::Lorsalio.ChatServer.RoomType.Text; break;
-            case 1: result = global::Lorsalio.ChatServer.RoomType.File; break;
-            case 2: result = global::Lorsalio.ChatServer.RoomType.Image; break;
+            case 0: result = global::Lorsalio.ChatServer.RoomType.ROOM; break;
+            case 1: result = global::Lorsalio.ChatServer.RoomType.PRIVATE_MESSAGE; break;
+            case 2: result = global::Lorsalio.ChatServer.RoomType.STREAM; break;
             default: source.ThrowEnumException(typeof(global::Lorsalio.ChatServer.RoomType), value); break;
         }
         return result;
@@ -394,7 +394,7 @@ public sealed partial class ChatServerSerializer : global::ProtoBuf.Meta.TypeMod
         // negative limit is written as a ten-byte varint through WriteInt32.
         if(obj.limit is var val2 and not 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(val2, dest);
         }
 

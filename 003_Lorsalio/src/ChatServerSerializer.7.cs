@@ -483,7 +483,7 @@ namespace Lorsalio
         /// Dispatches on the key from GetKeyImpl. Each case number must match the key given to that
         /// type in the static constructor, or values are cast to the wrong type and throw.
         /// </summary>
-        protected internal override void Serialize(int key, object value, global::ProtoBuf.ProtoWriter writer)
+        protected override void Serialize(int key, object value, global::ProtoBuf.ProtoWriter writer)
         {
             switch (key)
             {
@@ -654,7 +654,7 @@ namespace Lorsalio
         /// Dispatches on the same keys as Serialize. Keys 3, 28, 29, 38, 40 and 41 go through
         /// helpers that route a null value to their own overload instead of casting it directly.
         /// </summary>
-        protected internal override object Deserialize(int key, object value, global::ProtoBuf.ProtoReader reader)
+        protected override object Deserialize(int key, object value, global::ProtoBuf.ProtoReader reader)
         {
             switch (key)
             {

@@ -12,7 +12,7 @@ namespace Lorsalio
 	{
 		#region Type metadata
 
-		private static readonly Dictionary<Type, int> knownTypes;
+		private static readonly Dictionary<Type, int> knownTypes = new Dictionary<Type, int>();
 		#endregion
 		/// <summary>
 		/// The layout is field 1 roomId, field 2 one entry per playerIds element, and field 3
@@ -52,7 +52,7 @@ namespace Lorsalio
 				// for reject.
 				if(tmp)
 				{
-					global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+					global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 					global::ProtoBuf.ProtoWriter.WriteBoolean((System.Boolean)tmp, dest);
 				}
 			}
@@ -381,7 +381,7 @@ namespace Lorsalio
 		static void Write(global::Lorsalio.ChatServer.ConnectionError obj, ProtoWriter dest)
 		 {
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 				var evt = global::Lorsalio.ChatServer.ConnectionError.NONE;
 				if (obj == evt)
 				{
@@ -389,21 +389,21 @@ namespace Lorsalio
 				}
 				else
 				{
-					evt = global::Lorsalio.ChatServer.ConnectionError.ALREADY_INITIALIZED;
+					evt = global::Lorsalio.ChatServer.ConnectionError.ACCOUNT_NOT_FOUND;
 					if (obj == evt)
 					{
 						global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 					}
 					else
 					{
-						evt = global::Lorsalio.ChatServer.ConnectionError.BAD_VERSION;
+						evt = global::Lorsalio.ChatServer.ConnectionError.INVALID_AUTH;
 						if (obj == evt)
 						{
 							global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 						}
 						else
 						{
-							evt = global::Lorsalio.ChatServer.ConnectionError.INVALID_AUTH_TOKEN;
+							evt = global::Lorsalio.ChatServer.ConnectionError.BAD_VERSION;
 							if (obj == evt)
 							{
 								global::ProtoBuf.ProtoWriter.WriteInt32(3, dest);
@@ -442,15 +442,15 @@ namespace Lorsalio
 				}
 				case 1:
 				{
-					return global::Lorsalio.ChatServer.ConnectionError.ALREADY_INITIALIZED;
+					return global::Lorsalio.ChatServer.ConnectionError.ACCOUNT_NOT_FOUND;
 				}
 				case 2:
 				{
-					return global::Lorsalio.ChatServer.ConnectionError.BAD_VERSION;
+					return global::Lorsalio.ChatServer.ConnectionError.INVALID_AUTH;
 				}
 				case 3:
 				{
-					return global::Lorsalio.ChatServer.ConnectionError.INVALID_AUTH_TOKEN;
+					return global::Lorsalio.ChatServer.ConnectionError.BAD_VERSION;
 				}
 				case 4:
 				{
@@ -495,10 +495,10 @@ namespace Lorsalio
 			}
 			{
 				// Unlike the strings, roomScope and roomAccess are always written, even when they
-				// hold the default GLOBAL or PUBLIC, which encode as 0.
+				// hold the default GLOBAL or OPEN, which encode as 0.
 				var tmp = (global::Lorsalio.ChatServer.RoomScope)obj.roomScope;
 				{
-					global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+					global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 					{
 						var obj1 = tmp;
 						{
@@ -509,21 +509,21 @@ namespace Lorsalio
 							}
 							else
 							{
-								evt = global::Lorsalio.ChatServer.RoomScope.INSTANCE;
+								evt = global::Lorsalio.ChatServer.RoomScope.KINGDOM;
 								if (obj1 == evt)
 								{
 									global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 								}
 								else
 								{
-									evt = global::Lorsalio.ChatServer.RoomScope.PLAYER;
+									evt = global::Lorsalio.ChatServer.RoomScope.ALLIANCE;
 									if (obj1 == evt)
 									{
 										global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 									}
 									else
 									{
-										// A RoomScope value outside GLOBAL, INSTANCE and PLAYER
+										// A RoomScope value outside GLOBAL, KINGDOM and ALLIANCE
 										// aborts the write.
 										global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj1);
 									}
@@ -536,33 +536,33 @@ namespace Lorsalio
 			{
 				var tmp = (global::Lorsalio.ChatServer.RoomAccess)obj.roomAccess;
 				{
-					global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+					global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 					{
 						var obj2 = tmp;
 						{
-							global::Lorsalio.ChatServer.RoomAccess evt = global::Lorsalio.ChatServer.RoomAccess.PUBLIC;
+							global::Lorsalio.ChatServer.RoomAccess evt = global::Lorsalio.ChatServer.RoomAccess.OPEN;
 							if (obj2 == evt)
 							{
 								global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 							}
 							else
 							{
-								evt = global::Lorsalio.ChatServer.RoomAccess.INVITE_ONLY;
+								evt = global::Lorsalio.ChatServer.RoomAccess.REQUEST;
 								if (obj2 == evt)
 								{
 									global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 								}
 								else
 								{
-									evt = global::Lorsalio.ChatServer.RoomAccess.PASSWORD;
+									evt = global::Lorsalio.ChatServer.RoomAccess.INVITE;
 									if (obj2 == evt)
 									{
 										global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 									}
 									else
 									{
-										// A RoomAccess value outside PUBLIC, INVITE_ONLY and
-										// PASSWORD aborts the write.
+										// A RoomAccess value outside OPEN, REQUEST and
+										// INVITE aborts the write.
 										global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj2);
 									}
 								}
@@ -598,7 +598,7 @@ namespace Lorsalio
 			// matching field is present, so a missing field leaves the constructor's value in
 			// place.
 			global::Lorsalio.ChatServer.RoomScope @roomScope = global::Lorsalio.ChatServer.RoomScope.GLOBAL;
-			global::Lorsalio.ChatServer.RoomAccess @roomAccess = global::Lorsalio.ChatServer.RoomAccess.PUBLIC;
+			global::Lorsalio.ChatServer.RoomAccess @roomAccess = global::Lorsalio.ChatServer.RoomAccess.OPEN;
 
 			int num;
 			for(;(num = source.ReadFieldHeader()) > 0;)
@@ -657,12 +657,12 @@ namespace Lorsalio
 								}
 								case 1:
 								{
-									tmpValue31 = global::Lorsalio.ChatServer.RoomScope.INSTANCE;
+									tmpValue31 = global::Lorsalio.ChatServer.RoomScope.KINGDOM;
 									break;
 								}
 								case 2:
 								{
-									tmpValue31 = global::Lorsalio.ChatServer.RoomScope.PLAYER;
+									tmpValue31 = global::Lorsalio.ChatServer.RoomScope.ALLIANCE;
 									break;
 								}
 								default:
@@ -692,17 +692,17 @@ namespace Lorsalio
 							{
 								case 0:
 								{
-									tmpValue32 = global::Lorsalio.ChatServer.RoomAccess.PUBLIC;
+									tmpValue32 = global::Lorsalio.ChatServer.RoomAccess.OPEN;
 									break;
 								}
 								case 1:
 								{
-									tmpValue32 = global::Lorsalio.ChatServer.RoomAccess.INVITE_ONLY;
+									tmpValue32 = global::Lorsalio.ChatServer.RoomAccess.REQUEST;
 									break;
 								}
 								case 2:
 								{
-									tmpValue32 = global::Lorsalio.ChatServer.RoomAccess.PASSWORD;
+									tmpValue32 = global::Lorsalio.ChatServer.RoomAccess.INVITE;
 									break;
 								}
 								default:
@@ -954,7 +954,7 @@ namespace Lorsalio
 				// branch inside this block is therefore never reached from here.
 				if(tmp != global::Lorsalio.ChatServer.ConnectionError.NONE)
 				{
-					global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+					global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 					{
 						var evt = global::Lorsalio.ChatServer.ConnectionError.NONE;
 						if (tmp == evt)
@@ -963,21 +963,21 @@ namespace Lorsalio
 						}
 						else
 						{
-							evt = global::Lorsalio.ChatServer.ConnectionError.ALREADY_INITIALIZED;
+							evt = global::Lorsalio.ChatServer.ConnectionError.ACCOUNT_NOT_FOUND;
 							if (tmp == evt)
 							{
 								global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 							}
 							else
 							{
-								evt = global::Lorsalio.ChatServer.ConnectionError.BAD_VERSION;
+								evt = global::Lorsalio.ChatServer.ConnectionError.INVALID_AUTH;
 								if (tmp == evt)
 								{
 									global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 								}
 								else
 								{
-									evt = global::Lorsalio.ChatServer.ConnectionError.INVALID_AUTH_TOKEN;
+									evt = global::Lorsalio.ChatServer.ConnectionError.BAD_VERSION;
 									if (tmp == evt)
 									{
 										global::ProtoBuf.ProtoWriter.WriteInt32(3, dest);
