@@ -1,4 +1,3 @@
-using Dispatch;
 using Lorsalio.Websocket;
 using ProtoBuf;
 using System;

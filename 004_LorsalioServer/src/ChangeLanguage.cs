@@ -1,6 +1,5 @@
 using System;
 using Lorsalio.Websocket;
-using Dispatch;
 using ProtoBuf;
 
 namespace Lorsalio.Server
@@ -34,7 +33,7 @@ namespace Lorsalio.Server
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
         public int GetPacketId() => PacketId;
-        public void WriteToStream(System.IO.Stream stream) => global::Dispatch.Serializer.Serialize(stream, this);
-        public static ChangeLanguage ReadFromStream(System.IO.Stream stream) => (ChangeLanguage)global::Dispatch.Serializer.Deserialize(stream, null, typeof(ChangeLanguage));
+        public void WriteToStream(System.IO.Stream stream) => Dispatch.Serializer.Serialize(stream, this);
+        public static ChangeLanguage ReadFromStream(System.IO.Stream stream) => (ChangeLanguage)Dispatch.Serializer.Deserialize(stream, null, typeof(ChangeLanguage));
     }
 }

@@ -1,5 +1,4 @@
 using Lorsalio.Websocket;
-using Dispatch;
 using ProtoBuf;
 
 namespace Lorsalio.Server

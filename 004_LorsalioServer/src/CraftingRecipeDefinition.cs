@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Collections.Generic;
 using Lorsalio.Websocket;
-using Dispatch;
 using ProtoBuf;
 
 namespace Lorsalio.Server

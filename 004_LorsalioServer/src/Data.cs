@@ -156,7 +156,7 @@ public class SkillTypeDefinition : global::ProtoBuf.IExtensible, Lorsalio.Websoc
     /// </summary>
     public void WriteToStream(System.IO.Stream stream)
     {
-        global::Dispatch.Serializer.Serialize(stream, this);
+        Dispatch.Serializer.Serialize(stream, this);
     }
 
     /// <summary>
@@ -165,7 +165,7 @@ public class SkillTypeDefinition : global::ProtoBuf.IExtensible, Lorsalio.Websoc
     /// </summary>
     public static SkillTypeDefinition ReadFromStream(System.IO.Stream stream)
     {
-        return (SkillTypeDefinition)global::Dispatch.Serializer.Deserialize(stream, null, typeof(SkillTypeDefinition));
+        return (SkillTypeDefinition)Dispatch.Serializer.Deserialize(stream, null, typeof(SkillTypeDefinition));
     }
 
     public SkillTypeDefinition() {}

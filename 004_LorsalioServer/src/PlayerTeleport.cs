@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using Lorsalio.Websocket;
-using Dispatch;
 using ProtoBuf;
 
 namespace Lorsalio.Server

@@ -1,8 +1,5 @@
 using System;
-using Lorsalio.Network;
-using Lorsalio.Map;
-using Lorsalio.Shared;
-using Dispatch = Lorsalio.Network.Packets;
+using Dispatch = Lorsalio.Server.Dispatch;
 using Lorsalio.Websocket;
 namespace Lorsalio.Server
 {

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using Lorsalio.Websocket;
-using Dispatch;
 using ProtoBuf;
 
 namespace Lorsalio.Server
@@ -65,8 +64,8 @@ namespace Lorsalio.Server
         /// same contract for this type.
         /// </summary>
         public int GetPacketId() => PacketId;
-        public void WriteToStream(System.IO.Stream stream) => global::Dispatch.Serializer.Serialize(stream, this);
-        public static CraftingFuseMaterialsRequest ReadFromStream(System.IO.Stream stream) => (CraftingFuseMaterialsRequest)global::Dispatch.Serializer.Deserialize(stream, null, typeof(CraftingFuseMaterialsRequest));
+        public void WriteToStream(System.IO.Stream stream) => Dispatch.Serializer.Serialize(stream, this);
+        public static CraftingFuseMaterialsRequest ReadFromStream(System.IO.Stream stream) => (CraftingFuseMaterialsRequest)Dispatch.Serializer.Deserialize(stream, null, typeof(CraftingFuseMaterialsRequest));
     }
     
     /// <summary>
@@ -97,7 +96,7 @@ namespace Lorsalio.Server
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
         public int GetPacketId() => PacketId;
-        public void WriteToStream(System.IO.Stream stream) => global::Dispatch.Serializer.Serialize(stream, this);
-        public static CraftingFuseMaterialsResponse ReadFromStream(System.IO.Stream stream) => (CraftingFuseMaterialsResponse)global::Dispatch.Serializer.Deserialize(stream, null, typeof(CraftingFuseMaterialsResponse));
+        public void WriteToStream(System.IO.Stream stream) => Dispatch.Serializer.Serialize(stream, this);
+        public static CraftingFuseMaterialsResponse ReadFromStream(System.IO.Stream stream) => (CraftingFuseMaterialsResponse)Dispatch.Serializer.Deserialize(stream, null, typeof(CraftingFuseMaterialsResponse));
     }
 }
