@@ -134,9 +134,9 @@ public class ChatRoomContactView : ItemView<ChatRoomContact>
         CanApproveJoinRequest.Value = CheckCanApproveJoinRequest();
         CanRejectJoinRequest.Value = CheckCanRejectJoinRequest();
         CanUnbanPlayer.Value = CheckCanUnbanPlayer();
-        IsRoomOwner.Value = RoleInRoom.Value == PlayerRole.RoomOwner;
-        IsRoomAdmin.Value = RoleInRoom.Value == PlayerRole.RoomAdmin;
-        IsRoomModerator.Value = RoleInRoom.Value == PlayerRole.RoomModerator;
+        IsRoomOwner.Value = RoleInRoom.Value == PlayerRole.OWNER;
+        IsRoomAdmin.Value = RoleInRoom.Value == PlayerRole.ADMINISTRATOR;
+        IsRoomModerator.Value = RoleInRoom.Value == PlayerRole.MODERATOR;
     }
 
     /// <summary>
@@ -148,9 +148,9 @@ public class ChatRoomContactView : ItemView<ChatRoomContact>
     {
         if (!IsLocalPlayer.Value)
         {
-            if (LocalPlayerRole == PlayerRole.RoomOwner || LocalPlayerRole == PlayerRole.RoomAdmin || LocalPlayerRole == PlayerRole.RoomModerator)
+            if (LocalPlayerRole == PlayerRole.OWNER || LocalPlayerRole == PlayerRole.ADMINISTRATOR || LocalPlayerRole == PlayerRole.MODERATOR)
             {
-                if (LocalPlayerRole > RoleInRoom.Value && RoleInRoom.Value >= PlayerRole.StandardUser)
+                if (LocalPlayerRole > RoleInRoom.Value && RoleInRoom.Value >= PlayerRole.USER)
                 {
                     return true;
                 }
@@ -165,9 +165,9 @@ public class ChatRoomContactView : ItemView<ChatRoomContact>
     /// </summary>
     private bool CheckCanApproveJoinRequest()
     {
-        if (RoleInRoom.Value == PlayerRole.JoinRequested)
+        if (RoleInRoom.Value == PlayerRole.REQUESTED)
         {
-            if (LocalPlayerRole == PlayerRole.RoomOwner || LocalPlayerRole == PlayerRole.RoomAdmin)
+            if (LocalPlayerRole == PlayerRole.OWNER || LocalPlayerRole == PlayerRole.ADMINISTRATOR)
             {
                 return true;
             }
@@ -189,11 +189,11 @@ public class ChatRoomContactView : ItemView<ChatRoomContact>
     /// </summary>
     private bool CheckCanUnbanPlayer()
     {
-        bool canUnban = LocalPlayerRole == PlayerRole.RoomOwner ||
-            LocalPlayerRole == PlayerRole.RoomAdmin ||
-            LocalPlayerRole == PlayerRole.RoomModerator;
+        bool canUnban = LocalPlayerRole == PlayerRole.OWNER ||
+            LocalPlayerRole == PlayerRole.ADMINISTRATOR ||
+            LocalPlayerRole == PlayerRole.MODERATOR;
 
-        bool isBanned = RoleInRoom.Value == PlayerRole.Banned;
+        bool isBanned = RoleInRoom.Value == PlayerRole.BANNED;
 
         return canUnban && isBanned;
     }

@@ -174,48 +174,43 @@ public class GameSequence : MonoSingleton<GameSequence>
 
         switch (closeReason)
         {
-            case CloseReason.CloseCodeProtocolVersionMismatch:
+            case CloseReason.IncompatibleVersion:
                 errorMessage = Strings.LOGIN_SERVER_INCOMPATIBLE;
                 break;
 
-            case CloseReason.CloseCodeAuthorisationFailed:
+            case CloseReason.Unauthorized:
                 errorMessage = Strings.LOGIN_AUTHORISATION_FAILED;
                 // Credential and account problems send the user back to the login page; other
                 // failures go to the landing page.
                 targetError = GuiPageIdentifier.s_menu_login_page;
                 break;
 
-            case CloseReason.CloseCodeAccountUnverified:
+            case CloseReason.Unverified:
                 errorMessage = Strings.LOGIN_UNVERIFIED_ACCOUNT;
                 targetError = GuiPageIdentifier.s_menu_login_page;
                 break;
 
-            case CloseReason.CloseCodeAlreadyLoggedIn:
+            case CloseReason.MultipleLogIns:
                 errorMessage = Strings.LOGIN_MULTIPLE_LOGINS;
                 break;
 
-            case CloseReason.CloseCodeServerShuttingDown:
+            case CloseReason.ServerGoingDown:
                 errorMessage = Strings.LOGIN_SERVER_GOING_DOWN;
                 break;
 
-            case CloseReason.CloseCodeTooManyConnections:
+            case CloseReason.TooManyConnections:
                 errorMessage = Strings.LOGIN_TOO_MANY_CONNECTIONS;
                 break;
 
-            case CloseReason.CloseCodeNotAcceptingConnections:
+            case CloseReason.NotAcceptingConnections:
                 errorMessage = Strings.LOGIN_NOT_ACCEPTING_CONNECTIONS;
                 break;
 
-            case CloseReason.CloseCodeAccountDuplicate:
+            case CloseReason.AccountOverride:
                 errorMessage = Strings.ACCOUNT_OVERRIDE_ACTIVE;
                 break;
 
-            case CloseReason.CLoseCodeEmailReauthenticationRequired:
-                errorMessage = Strings.LOGIN_UNVERIFIED_ACCOUNT;
-                targetError = GuiPageIdentifier.s_menu_login_page;
-                break;
-
-            case CloseReason.CloseCodePermaBanned:
+            case CloseReason.AccountBanned:
                 errorMessage = Strings.ACCOUNT_BANNED_GENERIC;
                 targetError = GuiPageIdentifier.s_menu_login_page;
                 break;
