@@ -34,7 +34,7 @@ public class ChatRoomContactView : ItemView<ChatRoomContact>
     /// <summary>
     /// Role of the local player in this row's room; permission checks compare it with RoleInRoom.
     /// </summary>
-    PlayerRole LocalPlayerRole = PlayerRole.NotInRoom;
+    PlayerRole LocalPlayerRole = PlayerRole.VIEWER;
 
     #region Overides and Base Triggers
 
@@ -115,7 +115,7 @@ public class ChatRoomContactView : ItemView<ChatRoomContact>
             }
             else
             {
-                LocalPlayerRole = PlayerRole.NotInRoom;
+                LocalPlayerRole = PlayerRole.VIEWER;
             }
 
         }
