@@ -8,7 +8,7 @@ namespace Lorsalio.Utils
     /// These types represent the relationship between our time across our servers and data.
     /// Using the core DateTime object alone can be dangerous due to timezone differences.
     /// </summary>
-    public class TimeUtils
+    public static class TimeUtils
     {
         public const int MsPerSecond = 1000;
         public const int SecondsPerMinute = 60;
@@ -27,14 +27,14 @@ namespace Lorsalio.Utils
 
         // - Get UTC (standardised to server time) times from millisecond times -
 
-        public static DateTime FromUnixTime(long unixTime)
+        public static DateTime FromUnixTime(this long unixTime)
         {
             // Input is milliseconds since the epoch, not seconds, so 1000 maps to 00:00:01 UTC.
             // Results outside DateTime's range throw.
             return Epoch.AddMilliseconds(unixTime);
         }
 
-        public static DateTime FromUnixTime(ulong unixTime)
+        public static DateTime FromUnixTime(this ulong unixTime)
         {
             // The ulong is converted to double, so values above 2^53 can lose whole milliseconds.
             return Epoch.AddMilliseconds(unixTime);
@@ -42,7 +42,7 @@ namespace Lorsalio.Utils
 
         // - Create server time millisecond times from UTC -
 
-        public static long ToUnixTime(DateTime date)
+        public static long ToUnixTime(this DateTime date)
         {
             // Subtraction ignores DateTimeKind, so the argument must already be UTC. A Local time
             // comes out shifted by its offset.
