@@ -286,7 +286,7 @@ public class InterstitialManager : MonoSingleton<InterstitialManager>
                 testEvent.silverProgress = 130;
                 testEvent.goldProgress = 320;
                 testEvent.eventId = "null";
-                testEvent.eventState = Lorsalio.Server.EventState.EVENT_STATE_ACTIVE;
+                testEvent.eventState = (int)MileRa.EventStates.Running;
                 testEvent.isPromoted = true;
                 testEvent.timeRemaining = 72000000;
                 testEvent.participation = new EventParticipation();

@@ -50,10 +50,10 @@ namespace MileRa
                 return;
             }
 
-            IsRunning.Value = Item.EventData.eventState == Lorsalio.AgGen.EventStates.Running;
+            IsRunning.Value = Item.EventData.eventState == (int)EventStates.Running;
             IsPromoted.Value = Item.IsPromoted;
-            HasNotStarted.Value = Item.EventData.eventState == Lorsalio.AgGen.EventStates.NotStarted;
-            HasFinished.Value = Item.EventData.eventState == Lorsalio.AgGen.EventStates.Finished;
+            HasNotStarted.Value = Item.EventData.eventState == (int)EventStates.Pending;
+            HasFinished.Value = Item.EventData.eventState == (int)EventStates.Finished;
 
             // The gold goal is the full-bar maximum.
             MaximumProgress.Value = Item.EventData.goldProgress;

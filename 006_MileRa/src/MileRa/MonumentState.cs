@@ -40,7 +40,7 @@ namespace MileRa
 
         public void OnMonumentUpdateReceived(AllianceMonumentUpdate monument)
         {
-            if(monument == null || monument.monumentState == MonumentStateExtensions.NoMonument)
+            if(monument == null || monument.monumentState == (int)MonumentStates.None)
             {
                 Monument = null;
             }
