@@ -1,6 +1,6 @@
 namespace Lorsalio
 {
-    public sealed class ServerSerializer : global::ProtoBuf.Meta.TypeModel
+    public sealed partial class ServerSerializer : global::ProtoBuf.Meta.TypeModel
     {
         private static void Write(global::Lorsalio.Server.BattleAnimationStatChange obj, global::ProtoBuf.ProtoWriter writer)
         {

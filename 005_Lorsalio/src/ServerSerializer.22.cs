@@ -71,7 +71,7 @@ namespace Lorsalio
 						// a populated instance merges rather than replaces. When the field is
 						// absent, the list stays as the constructor left it. A null list and an
 						// empty one therefore cannot be told apart after a round trip.
-						if(tmpList == null) {instance.rewards = (tmpList = new List<global::Lorsalio.Server.ResourceAmount>());}
+						if(tmpList == null) {tmpList = new List<global::Lorsalio.Server.ResourceAmount>();}
 						// Repeated items arrive with one header per element. The saved number lets
 						// TryReadFieldHeader consume the next header only when it repeats this
 						// field, so a run of elements is read in one pass. Any other header is
@@ -297,7 +297,7 @@ namespace Lorsalio
 					{
 						if(instance == null) {global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.FindAlliancesResult(), reader);}
 						List<global::Lorsalio.Server.AllianceDefinition> tmpList = instance.alliances;
-						if(tmpList == null) {instance.alliances = (tmpList = new List<global::Lorsalio.Server.AllianceDefinition>());}
+						if(tmpList == null) {tmpList = new List<global::Lorsalio.Server.AllianceDefinition>();}
 						int num = reader.FieldNumber;
 						do {
 							global::ProtoBuf.SubItemToken _token = global::ProtoBuf.ProtoReader.StartSubItem(reader);

@@ -438,7 +438,7 @@ public sealed partial class ServerSerializer : TypeModel {
                         SubItemToken token = ProtoReader.StartSubItem(source);
                         // Each element is read from null, so every element is a new object and
                         // never merges with an earlier one.
-                        global::Lorsalio.Server.Image item = Read(null, source);
+                        global::Lorsalio.Server.Image item = Read((global::Lorsalio.Server.Image)null, source);
                         // EndSubItem checks that the nested Read stopped exactly at the
                         // sub-message length. Leaving it out would misalign every field that
                         // follows.
@@ -464,7 +464,7 @@ public sealed partial class ServerSerializer : TypeModel {
                     {
                         global::System.Collections.Generic.List<global::Lorsalio.Server.Sfx> obj = list;
                         SubItemToken token = ProtoReader.StartSubItem(source);
-                        global::Lorsalio.Server.Sfx item = Read(null, source);
+                        global::Lorsalio.Server.Sfx item = Read((global::Lorsalio.Server.Sfx)null, source);
                         ProtoReader.EndSubItem(token, source);
                         obj.Add(item);
                     } while (source.TryReadFieldHeader(fieldNumber));
@@ -487,7 +487,7 @@ public sealed partial class ServerSerializer : TypeModel {
                     {
                         global::System.Collections.Generic.List<global::Lorsalio.Server.Label> obj = list;
                         SubItemToken token = ProtoReader.StartSubItem(source);
-                        global::Lorsalio.Server.Label item = Read(null, source);
+                        global::Lorsalio.Server.Label item = Read((global::Lorsalio.Server.Label)null, source);
                         ProtoReader.EndSubItem(token, source);
                         obj.Add(item);
                     } while (source.TryReadFieldHeader(fieldNumber));
@@ -510,7 +510,7 @@ public sealed partial class ServerSerializer : TypeModel {
                     {
                         global::System.Collections.Generic.List<global::Lorsalio.Server.MapBuildingSquadDefinition> obj = list;
                         SubItemToken token = ProtoReader.StartSubItem(source);
-                        global::Lorsalio.Server.MapBuildingSquadDefinition item = Read(null, source);
+                        global::Lorsalio.Server.MapBuildingSquadDefinition item = Read((global::Lorsalio.Server.MapBuildingSquadDefinition)null, source);
                         ProtoReader.EndSubItem(token, source);
                         obj.Add(item);
                     } while (source.TryReadFieldHeader(fieldNumber));
@@ -631,7 +631,7 @@ public sealed partial class ServerSerializer : TypeModel {
                     {
                         global::System.Collections.Generic.List<global::Lorsalio.Server.Image> obj = list;
                         SubItemToken token = ProtoReader.StartSubItem(source);
-                        global::Lorsalio.Server.Image item = Read(null, source);
+                        global::Lorsalio.Server.Image item = Read((global::Lorsalio.Server.Image)null, source);
                         ProtoReader.EndSubItem(token, source);
                         obj.Add(item);
                     } while (source.TryReadFieldHeader(fieldNumber));
@@ -654,7 +654,7 @@ public sealed partial class ServerSerializer : TypeModel {
                     {
                         global::System.Collections.Generic.List<global::Lorsalio.Server.Sfx> obj = list;
                         SubItemToken token = ProtoReader.StartSubItem(source);
-                        global::Lorsalio.Server.Sfx item = Read(null, source);
+                        global::Lorsalio.Server.Sfx item = Read((global::Lorsalio.Server.Sfx)null, source);
                         ProtoReader.EndSubItem(token, source);
                         obj.Add(item);
                     } while (source.TryReadFieldHeader(fieldNumber));
@@ -677,7 +677,7 @@ public sealed partial class ServerSerializer : TypeModel {
                     {
                         global::System.Collections.Generic.List<global::Lorsalio.Server.Label> obj = list;
                         SubItemToken token = ProtoReader.StartSubItem(source);
-                        global::Lorsalio.Server.Label item = Read(null, source);
+                        global::Lorsalio.Server.Label item = Read((global::Lorsalio.Server.Label)null, source);
                         ProtoReader.EndSubItem(token, source);
                         obj.Add(item);
                     } while (source.TryReadFieldHeader(fieldNumber));

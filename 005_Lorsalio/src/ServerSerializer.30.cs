@@ -10,7 +10,7 @@ namespace Lorsalio
     /// stops at the end of the current sub-message. Nested Writes are called between StartSubItem
     /// and EndSubItem, which bound and length-prefix the body.
     /// </summary>
-    public sealed class ServerSerializer : TypeModel
+    public sealed partial class ServerSerializer : TypeModel
     {
         /// <summary>
         /// Merges fields from the reader into value, or into a new Player when value is null.

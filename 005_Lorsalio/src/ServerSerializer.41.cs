@@ -252,16 +252,16 @@ namespace Lorsalio {
         // positive.
         ProtoWriter.WriteFieldHeader((int)1, WireType.Variant, b);
         // Wire numbers are fixed here per member, not taken from the enum's numeric values, so
-        // reordering or renumbering StatusCode leaves the format unchanged. For example, Forbidden
+        // reordering or renumbering StatusCode leaves the format unchanged. For example, InvalidRequest
         // always travels as 401.
         switch(c){
-          case global::Lorsalio.Server.StatusCode.Okay: ProtoWriter.WriteInt32(((int)1), b); break;
-          case global::Lorsalio.Server.StatusCode.Forbidden: ProtoWriter.WriteInt32(((int)401), b); break;
-          case global::Lorsalio.Server.StatusCode.InternalServerError: ProtoWriter.WriteInt32(((int)501), b); break;
-          case global::Lorsalio.Server.StatusCode.NotYetImplemented: ProtoWriter.WriteInt32(((int)502), b); break;
-          case global::Lorsalio.Server.StatusCode.BadGateway: ProtoWriter.WriteInt32(((int)503), b); break;
-          case global::Lorsalio.Server.StatusCode.ServiceUnavailable: ProtoWriter.WriteInt32(((int)504), b); break;
-          case global::Lorsalio.Server.StatusCode.GatewayTimeOut: ProtoWriter.WriteInt32(((int)505), b); break;
+          case global::Lorsalio.Server.StatusCode.Ok: ProtoWriter.WriteInt32(((int)1), b); break;
+          case global::Lorsalio.Server.StatusCode.InvalidRequest: ProtoWriter.WriteInt32(((int)401), b); break;
+          case global::Lorsalio.Server.StatusCode.DbConnection: ProtoWriter.WriteInt32(((int)501), b); break;
+          case global::Lorsalio.Server.StatusCode.MapLoad: ProtoWriter.WriteInt32(((int)502), b); break;
+          case global::Lorsalio.Server.StatusCode.AssetListError: ProtoWriter.WriteInt32(((int)503), b); break;
+          case global::Lorsalio.Server.StatusCode.FullConnect: ProtoWriter.WriteInt32(((int)504), b); break;
+          case global::Lorsalio.Server.StatusCode.QuickReconnect: ProtoWriter.WriteInt32(((int)505), b); break;
           // A StatusCode value without a mapping throws instead of writing an unreadable number.
           default: ProtoWriter.ThrowEnumException(b, c); break;
         }
@@ -313,13 +313,13 @@ namespace Lorsalio {
             // could be assigned.
             global::Lorsalio.Server.StatusCode f = default(global::Lorsalio.Server.StatusCode);
             switch(e){
-              case ((int)1): f = global::Lorsalio.Server.StatusCode.Okay; break;
-              case ((int)401): f = global::Lorsalio.Server.StatusCode.Forbidden; break;
-              case ((int)501): f = global::Lorsalio.Server.StatusCode.InternalServerError; break;
-              case ((int)502): f = global::Lorsalio.Server.StatusCode.NotYetImplemented; break;
-              case ((int)503): f = global::Lorsalio.Server.StatusCode.BadGateway; break;
-              case ((int)504): f = global::Lorsalio.Server.StatusCode.ServiceUnavailable; break;
-              case ((int)505): f = global::Lorsalio.Server.StatusCode.GatewayTimeOut; break;
+              case ((int)1): f = global::Lorsalio.Server.StatusCode.Ok; break;
+              case ((int)401): f = global::Lorsalio.Server.StatusCode.InvalidRequest; break;
+              case ((int)501): f = global::Lorsalio.Server.StatusCode.DbConnection; break;
+              case ((int)502): f = global::Lorsalio.Server.StatusCode.MapLoad; break;
+              case ((int)503): f = global::Lorsalio.Server.StatusCode.AssetListError; break;
+              case ((int)504): f = global::Lorsalio.Server.StatusCode.FullConnect; break;
+              case ((int)505): f = global::Lorsalio.Server.StatusCode.QuickReconnect; break;
               // Any wire number outside the seven mapped values throws, so an unexpected status
               // fails the read rather than becoming a default code.
               default: b.ThrowEnumException(typeof(global::Lorsalio.Server.StatusCode), e); break;

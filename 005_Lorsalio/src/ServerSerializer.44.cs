@@ -649,7 +649,7 @@ namespace Lorsalio
         }
 
         /// <summary>
-        /// Maps each StatusCode member to a fixed wire number: OK is 1, NO_AUTHENTICATION is 401,
+        /// Maps each StatusCode member to a fixed wire number: Ok is 1, InvalidRequest is 401,
         /// and the remaining errors are 501 to 505. The wire numbers are not the enum's own values,
         /// so reordering the enum does not change the wire format, but editing these numbers does.
         /// </summary>
@@ -660,25 +660,25 @@ namespace Lorsalio
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (obj)
             {
-                case global::Lorsalio.Server.StatusCode.OK:
+                case global::Lorsalio.Server.StatusCode.Ok:
                     global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                     break;
-                case global::Lorsalio.Server.StatusCode.NO_AUTHENTICATION:
+                case global::Lorsalio.Server.StatusCode.InvalidRequest:
                     global::ProtoBuf.ProtoWriter.WriteInt32(401, dest);
                     break;
-                case global::Lorsalio.Server.StatusCode.CLIENT_ERROR:
+                case global::Lorsalio.Server.StatusCode.DbConnection:
                     global::ProtoBuf.ProtoWriter.WriteInt32(501, dest);
                     break;
-                case global::Lorsalio.Server.StatusCode.REGEX_TIMEOUT:
+                case global::Lorsalio.Server.StatusCode.MapLoad:
                     global::ProtoBuf.ProtoWriter.WriteInt32(502, dest);
                     break;
-                case global::Lorsalio.Server.StatusCode.REGEX_FAILED:
+                case global::Lorsalio.Server.StatusCode.AssetListError:
                     global::ProtoBuf.ProtoWriter.WriteInt32(503, dest);
                     break;
-                case global::Lorsalio.Server.StatusCode.TOPIC_CLOSED:
+                case global::Lorsalio.Server.StatusCode.FullConnect:
                     global::ProtoBuf.ProtoWriter.WriteInt32(504, dest);
                     break;
-                case global::Lorsalio.Server.StatusCode.SERVER_ERROR:
+                case global::Lorsalio.Server.StatusCode.QuickReconnect:
                     global::ProtoBuf.ProtoWriter.WriteInt32(505, dest);
                     break;
                 // Any enum value outside the seven listed, including a cast integer, throws
@@ -702,25 +702,25 @@ namespace Lorsalio
             switch (num)
             {
                 case 1:
-                    result = global::Lorsalio.Server.StatusCode.OK;
+                    result = global::Lorsalio.Server.StatusCode.Ok;
                     break;
                 case 401:
-                    result = global::Lorsalio.Server.StatusCode.NO_AUTHENTICATION;
+                    result = global::Lorsalio.Server.StatusCode.InvalidRequest;
                     break;
                 case 501:
-                    result = global::Lorsalio.Server.StatusCode.CLIENT_ERROR;
+                    result = global::Lorsalio.Server.StatusCode.DbConnection;
                     break;
                 case 502:
-                    result = global::Lorsalio.Server.StatusCode.REGEX_TIMEOUT;
+                    result = global::Lorsalio.Server.StatusCode.MapLoad;
                     break;
                 case 503:
-                    result = global::Lorsalio.Server.StatusCode.REGEX_FAILED;
+                    result = global::Lorsalio.Server.StatusCode.AssetListError;
                     break;
                 case 504:
-                    result = global::Lorsalio.Server.StatusCode.TOPIC_CLOSED;
+                    result = global::Lorsalio.Server.StatusCode.FullConnect;
                     break;
                 case 505:
-                    result = global::Lorsalio.Server.StatusCode.SERVER_ERROR;
+                    result = global::Lorsalio.Server.StatusCode.QuickReconnect;
                     break;
                 // Wire numbers outside the table (for example 0 or 500) throw rather than mapping
                 // to a member.

@@ -274,7 +274,7 @@ namespace Lorsalio
 						global::ProtoBuf.SubItemToken token13 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
 						// Passing null makes each element a fresh object, never a merge into an
 						// earlier one.
-						global::Lorsalio.Server.Image item = Read(null, reader);
+						global::Lorsalio.Server.Image item = Read((global::Lorsalio.Server.Image)null, reader);
 						global::ProtoBuf.ProtoReader.EndSubItem(token13, reader);
 						list.Add(item);
 					}
@@ -298,7 +298,7 @@ namespace Lorsalio
 					do
 					{
 						global::ProtoBuf.SubItemToken token11 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-						global::Lorsalio.Server.Sfx item2 = Read(null, reader);
+						global::Lorsalio.Server.Sfx item2 = Read((global::Lorsalio.Server.Sfx)null, reader);
 						global::ProtoBuf.ProtoReader.EndSubItem(token11, reader);
 						list2.Add(item2);
 					}
@@ -322,7 +322,7 @@ namespace Lorsalio
 					do
 					{
 						global::ProtoBuf.SubItemToken token9 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-						global::Lorsalio.Server.Label item3 = Read(null, reader);
+						global::Lorsalio.Server.Label item3 = Read((global::Lorsalio.Server.Label)null, reader);
 						global::ProtoBuf.ProtoReader.EndSubItem(token9, reader);
 						list3.Add(item3);
 					}
@@ -346,7 +346,7 @@ namespace Lorsalio
 					do
 					{
 						global::ProtoBuf.SubItemToken token7 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-						global::Lorsalio.Server.TerrainLevel item4 = Read(null, reader);
+						global::Lorsalio.Server.TerrainLevel item4 = Read((global::Lorsalio.Server.TerrainLevel)null, reader);
 						global::ProtoBuf.ProtoReader.EndSubItem(token7, reader);
 						list4.Add(item4);
 					}
@@ -370,7 +370,7 @@ namespace Lorsalio
 					do
 					{
 						global::ProtoBuf.SubItemToken token5 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-						global::Lorsalio.Server.Loot item5 = Read(null, reader);
+						global::Lorsalio.Server.Loot item5 = Read((global::Lorsalio.Server.Loot)null, reader);
 						global::ProtoBuf.ProtoReader.EndSubItem(token5, reader);
 						list5.Add(item5);
 					}
@@ -469,7 +469,7 @@ namespace Lorsalio
 					do
 					{
 						global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-						global::Lorsalio.Server.EffectDefinition item = Read(null, reader);
+						global::Lorsalio.Server.EffectDefinition item = Read((global::Lorsalio.Server.EffectDefinition)null, reader);
 						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
 						list.Add(item);
 					}

@@ -114,7 +114,7 @@ namespace Lorsalio {
         // set is written even when zero, unlike rank in UpdateEventMilestone. A 0 therefore
         // appears on the wire and overwrites an existing value on read.
         int setValue = value.set;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(setValue, writer);
         // Extension data is written after the known fields, so unknown fields captured by an
         // earlier read go back out with the message.
@@ -161,7 +161,7 @@ namespace Lorsalio {
             }
             // The hint selects plain varint decoding for the int32, matching WriteInt32 on the
             // write side.
-            reader.Hint(WireType.Varint);
+            reader.Hint(WireType.Variant);
             int number = reader.ReadInt32();
             value.@set = number;
             continue;
@@ -211,7 +211,7 @@ namespace Lorsalio {
             for (int count = removed.Count; index < count; ++index) {
               int item = removed[index];
               // Each id gets its own header, so ids 7 and 9 become 0x10 0x07 0x10 0x09.
-              ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+              ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
               ProtoWriter.WriteInt32(item, writer);
             }
           }
@@ -267,15 +267,15 @@ namespace Lorsalio {
               do {
                 // Each unpacked entry is decoded as a plain varint, the same encoding WriteInt32
                 // produces.
-                reader.Hint(WireType.Varint);
+                reader.Hint(WireType.Variant);
                 list.Add(reader.ReadInt32());
               } while (reader.TryReadFieldHeader(fieldNumber));
             } else {
               var token = ProtoReader.StartSubItem(reader);
               // HasSubValue turns false at the end of the packed block, so a zero-length block
               // adds no items.
-              while (ProtoReader.HasSubValue(WireType.Varint, reader)) {
-                reader.Hint(WireType.Varint);
+              while (ProtoReader.HasSubValue(WireType.Variant, reader)) {
+                reader.Hint(WireType.Variant);
                 list.Add(reader.ReadInt32());
               }
               ProtoReader.EndSubItem(token, reader);
@@ -308,16 +308,16 @@ namespace Lorsalio {
         // Bounds are plain int32 varints. 3 takes one byte, but a negative value such as -1 is
         // sign-extended to 64 bits and takes ten bytes.
         int xMin = value.xMin;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(xMin, writer);
         int yMin = value.yMin;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(yMin, writer);
         int xMax = value.xMax;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(xMax, writer);
         int yMax = value.yMax;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteInt32(yMax, writer);
         {
           System.Collections.Generic.List<Lorsalio.Server.DetailedTileData> tiles;
@@ -688,17 +688,17 @@ namespace Lorsalio {
         }
         // progressReward and rewardThreshold are always written, even when false or zero.
         bool progressReward = value.progressReward;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteBoolean(progressReward, writer);
         int rewardThreshold = value.rewardThreshold;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(rewardThreshold, writer);
         int rank = value.rank;
         // rank is the only scalar here that is skipped when zero. Rank 0 puts no bytes on the
         // wire; rank 5 puts 0x20 (field 4, varint) and then 0x05. A reader cannot tell 0 from
         // absent, so reading into an existing instance keeps its old rank when field 4 is missing.
         if (rank != default(int)) {
-          ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+          ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
           ProtoWriter.WriteInt32(rank, writer);
         }
         ProtoWriter.AppendExtensionData(value, writer);

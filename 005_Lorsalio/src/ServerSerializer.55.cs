@@ -6,7 +6,7 @@ namespace Lorsalio {
         /// value to its expected type. A mismatched pair throws InvalidCastException before
         /// anything is written, rather than producing wrong bytes.
         /// </summary>
-        protected internal override void Serialize(int key, object value, ProtoBuf.ProtoWriter dest) {
+        protected override void Serialize(int key, object value, ProtoBuf.ProtoWriter dest) {
             // Keys run without gaps from 0 to 448. A key outside that range matches no case and
             // falls out of the switch, so the method returns silently and nothing is written to
             // dest. Every case ends in return, so at most one writer runs per call.

@@ -13,7 +13,7 @@ namespace Lorsalio
 		/// entries with no gaps, and each key is bound to exactly one type. Any key outside that
 		/// range returns null rather than throwing, so callers must treat null as "unknown key".
 		/// </summary>
-		protected internal System.Object Deserialize(int key, object value, ProtoReader source)
+		protected override System.Object Deserialize(int key, object value, ProtoReader source)
 		{
 			// The cases follow the alphabetical order of the type names, so a given number means a
 			// given type only while this table is unchanged. Renumbering or inserting a case
@@ -26,105 +26,105 @@ namespace Lorsalio
 				// the cast. A non-null value of a different type throws InvalidCastException
 				// instead of being read.
 				case 0x00:
-					return this.Read((Lorsalio.Server.AcceptInviteToAlliance)value, source);
+					return Read((Lorsalio.Server.AcceptInviteToAlliance)value, source);
 				case 0x01:
-					return this.Read((Lorsalio.Server.AcceptRequestJoinAlliance)value, source);
+					return Read((Lorsalio.Server.AcceptRequestJoinAlliance)value, source);
 				case 0x02:
-					return this.Read((Lorsalio.Server.AcceptRequestMergeAlliance)value, source);
+					return Read((Lorsalio.Server.AcceptRequestMergeAlliance)value, source);
 				// This key goes through _3 instead of a direct cast to a Read overload, so it does
 				// not follow the cast-then-Read pattern of its neighbours.
 				case 0x03:
 					return _3(value, source);
 				case 0x04:
-					return this.Read((Lorsalio.Server.AccountVerified)value, source);
+					return Read((Lorsalio.Server.AccountVerified)value, source);
 				case 0x05:
-					return this.Read((Lorsalio.Server.ActivateSkill)value, source);
+					return Read((Lorsalio.Server.ActivateSkill)value, source);
 				case 0x06:
-					return this.Read((Lorsalio.Server.ActiveBuff)value, source);
+					return Read((Lorsalio.Server.ActiveBuff)value, source);
 				case 0x07:
-					return this.Read((Lorsalio.Server.AllianceDefinition)value, source);
+					return Read((Lorsalio.Server.AllianceDefinition)value, source);
 				case 0x08:
-					return this.Read((Lorsalio.Server.AllianceEmblem)value, source);
+					return Read((Lorsalio.Server.AllianceEmblem)value, source);
 				case 0x09:
-					return this.Read((Lorsalio.Server.AllianceHelpRequest)value, source);
+					return Read((Lorsalio.Server.AllianceHelpRequest)value, source);
 				case 0x0a:
-					return this.Read((Lorsalio.Server.AllianceInterstitialData)value, source);
+					return Read((Lorsalio.Server.AllianceInterstitialData)value, source);
 				case 0x0b:
-					return this.Read((Lorsalio.Server.AllianceJoinPrerequisiteDefinition)value, source);
+					return Read((Lorsalio.Server.AllianceJoinPrerequisiteDefinition)value, source);
 				case 0x0c:
-					return this.Read((Lorsalio.Server.AllianceMemberDefinition)value, source);
+					return Read((Lorsalio.Server.AllianceMemberDefinition)value, source);
 				case 0x0d:
-					return this.Read((Lorsalio.Server.AllianceMemberLevelDefinition)value, source);
+					return Read((Lorsalio.Server.AllianceMemberLevelDefinition)value, source);
 				case 0x0e:
-					return this.Read((Lorsalio.Server.AllianceMemberRanking)value, source);
+					return Read((Lorsalio.Server.AllianceMemberRanking)value, source);
 				case 0x0f:
-					return this.Read((Lorsalio.Server.AllianceMemberRankingEntry)value, source);
+					return Read((Lorsalio.Server.AllianceMemberRankingEntry)value, source);
 				case 0x10:
-					return this.Read((Lorsalio.Server.AllianceMemberRequestDefinition)value, source);
+					return Read((Lorsalio.Server.AllianceMemberRequestDefinition)value, source);
 				case 0x11:
-					return this.Read((Lorsalio.Server.AllianceMergeRequestDefinition)value, source);
+					return Read((Lorsalio.Server.AllianceMergeRequestDefinition)value, source);
 				case 0x12:
-					return this.Read((Lorsalio.Server.AllianceMonumentUpdate)value, source);
+					return Read((Lorsalio.Server.AllianceMonumentUpdate)value, source);
 				case 0x13:
-					return this.Read((Lorsalio.Server.AlliancePower)value, source);
+					return Read((Lorsalio.Server.AlliancePower)value, source);
 				case 0x14:
-					return this.Read((Lorsalio.Server.AlliancePowerRanking)value, source);
+					return Read((Lorsalio.Server.AlliancePowerRanking)value, source);
 				case 0x15:
-					return this.Read((Lorsalio.Server.AlliancePowerRankingEntry)value, source);
+					return Read((Lorsalio.Server.AlliancePowerRankingEntry)value, source);
 				case 0x16:
-					return this.Read((Lorsalio.Server.AllianceRecruitStatusDefinition)value, source);
+					return Read((Lorsalio.Server.AllianceRecruitStatusDefinition)value, source);
 				case 0x17:
-					return this.Read((Lorsalio.Server.AllianceReports)value, source);
+					return Read((Lorsalio.Server.AllianceReports)value, source);
 				case 0x18:
-					return this.Read((Lorsalio.Server.AllianceRequest)value, source);
+					return Read((Lorsalio.Server.AllianceRequest)value, source);
 				case 0x19:
-					return this.Read((Lorsalio.Server.AllianceResult)value, source);
+					return Read((Lorsalio.Server.AllianceResult)value, source);
 				case 0x1a:
-					return this.Read((Lorsalio.Server.AllianceRoleTransferDefinition)value, source);
+					return Read((Lorsalio.Server.AllianceRoleTransferDefinition)value, source);
 				case 0x1b:
-					return this.Read((Lorsalio.Server.ArenaBattleFinished)value, source);
+					return Read((Lorsalio.Server.ArenaBattleFinished)value, source);
 				case 0x1c:
-					return this.Read((Lorsalio.Server.ArenaCampaignDefinition)value, source);
+					return Read((Lorsalio.Server.ArenaCampaignDefinition)value, source);
 				case 0x1d:
-					return this.Read((Lorsalio.Server.ArenaCampaignsResult)value, source);
+					return Read((Lorsalio.Server.ArenaCampaignsResult)value, source);
 				case 0x1e:
-					return this.Read((Lorsalio.Server.ArenaContestDefinition)value, source);
+					return Read((Lorsalio.Server.ArenaContestDefinition)value, source);
 				case 0x1f:
-					return this.Read((Lorsalio.Server.ArenaContestLoot)value, source);
+					return Read((Lorsalio.Server.ArenaContestLoot)value, source);
 				case 0x20:
-					return this.Read((Lorsalio.Server.ArenaContestReports)value, source);
+					return Read((Lorsalio.Server.ArenaContestReports)value, source);
 				case 0x21:
-					return this.Read((Lorsalio.Server.ArenaContestsResult)value, source);
+					return Read((Lorsalio.Server.ArenaContestsResult)value, source);
 				case 0x22:
-					return this.Read((Lorsalio.Server.ArenaModification)value, source);
+					return Read((Lorsalio.Server.ArenaModification)value, source);
 				case 0x23:
-					return this.Read((Lorsalio.Server.ArenaRestriction)value, source);
+					return Read((Lorsalio.Server.ArenaRestriction)value, source);
 				case 0x24:
-					return this.Read((Lorsalio.Server.ArkDeploymentInfo)value, source);
+					return Read((Lorsalio.Server.ArkDeploymentInfo)value, source);
 				case 0x25:
-					return this.Read((Lorsalio.Server.ArkLevelDefinition)value, source);
+					return Read((Lorsalio.Server.ArkLevelDefinition)value, source);
 				case 0x26:
-					return this.Read((Lorsalio.Server.ArkMapMovement)value, source);
+					return Read((Lorsalio.Server.ArkMapMovement)value, source);
 				case 0x27:
-					return this.Read((Lorsalio.Server.ArkStateDefinition)value, source);
+					return Read((Lorsalio.Server.ArkStateDefinition)value, source);
 				case 0x28:
-					return this.Read((Lorsalio.Server.AssetInfo)value, source);
+					return Read((Lorsalio.Server.AssetInfo)value, source);
 				case 0x29:
-					return this.Read((Lorsalio.Server.AssetList)value, source);
+					return Read((Lorsalio.Server.AssetList)value, source);
 				case 0x2a:
-					return this.Read((Lorsalio.Server.AssetListRequest)value, source);
+					return Read((Lorsalio.Server.AssetListRequest)value, source);
 				case 0x2b:
-					return this.Read((Lorsalio.Server.AttackMoveSquad)value, source);
+					return Read((Lorsalio.Server.AttackMoveSquad)value, source);
 				case 0x2c:
-					return this.Read((Lorsalio.Server.Auction)value, source);
+					return Read((Lorsalio.Server.Auction)value, source);
 				case 0x2d:
-					return this.Read((Lorsalio.Server.AuctionResult)value, source);
+					return Read((Lorsalio.Server.AuctionResult)value, source);
 				case 0x2e:
-					return this.Read((Lorsalio.Server.AuctionSortTypeDefinition)value, source);
+					return Read((Lorsalio.Server.AuctionSortTypeDefinition)value, source);
 				case 0x2f:
-					return this.Read((Lorsalio.Server.AuthRequest)value, source);
+					return Read((Lorsalio.Server.AuthRequest)value, source);
 				case 0x30:
-					return this.Read((Lorsalio.Server.AuthResponse)value, source);
+					return Read((Lorsalio.Server.AuthResponse)value, source);
 				// From here most calls drop the "this." qualifier. Both forms resolve to the same
 				// instance Read overloads, so mixing them has no effect on behaviour.
 				case 0x31:
@@ -249,7 +249,7 @@ namespace Lorsalio
 				case 0x6b:
 					return Read((Lorsalio.Server.DailyReward)value, source);
 				case 0x6c:
-					return this.Read((Lorsalio.Server.DebrisTowerSpawnInterstitialData)value, source);
+					return Read((Lorsalio.Server.DebrisTowerSpawnInterstitialData)value, source);
 				case 0x6d:
 					return Read((Lorsalio.Server.DeleteBases)value, source);
 				case 0x6e:
@@ -307,7 +307,7 @@ namespace Lorsalio
 				case 0x88:
 					return Read((Lorsalio.Server.EventLeaderboardReward)value, source);
 				case 0x89:
-					return this.Read((Lorsalio.Server.EventMilestoneInterstitialData)value, source);
+					return Read((Lorsalio.Server.EventMilestoneInterstitialData)value, source);
 				case 0x8a:
 					return Read((Lorsalio.Server.EventParticipation)value, source);
 				case 0x8b:
@@ -331,7 +331,7 @@ namespace Lorsalio
 				case 0x94:
 					return Read((Lorsalio.Server.FTUEPhaseDefinition)value, source);
 				case 0x95:
-					return this.Read((Lorsalio.Server.FTUEStepIncremented)value, source);
+					return Read((Lorsalio.Server.FTUEStepIncremented)value, source);
 				case 0x96:
 					return Read((Lorsalio.Server.FTUETutorialDefinition)value, source);
 				case 0x97:
@@ -413,7 +413,7 @@ namespace Lorsalio
 				case 0xbd:
 					return Read((Lorsalio.Server.MonumentTierDefinition)value, source);
 				case 0xbe:
-					return this.Read((Lorsalio.Server.NewEventStartedInterstitialData)value, source);
+					return Read((Lorsalio.Server.NewEventStartedInterstitialData)value, source);
 				case 0xbf:
 					return Read((Lorsalio.Server.NotificationCategory)value, source);
 				case 0xc0:
@@ -483,7 +483,7 @@ namespace Lorsalio
 				case 0xe0:
 					return Read((Lorsalio.Server.Rarity)value, source);
 				case 0xe1:
-					return this.Read((Lorsalio.Server.RecordInterstitialView)value, source);
+					return Read((Lorsalio.Server.RecordInterstitialView)value, source);
 				case 0xe2:
 					return Read((Lorsalio.Server.Region)value, source);
 				case 0xe3:
@@ -814,7 +814,7 @@ namespace Lorsalio
 				case 0x185:
 					return Read((Lorsalio.Server.StringTable)value, source);
 				case 0x186:
-					return this.Read((Lorsalio.Server.SubjugationInterstitialData)value, source);
+					return Read((Lorsalio.Server.SubjugationInterstitialData)value, source);
 				case 0x187:
 					return Read((Lorsalio.Server.Subjugator)value, source);
 				case 0x188:
@@ -884,7 +884,7 @@ namespace Lorsalio
 				case 0x1a8:
 					return Read((Lorsalio.Server.UpdateGiftState)value, source);
 				case 0x1a9:
-					return this.Read((Lorsalio.Server.UpdateInterstitialState)value, source);
+					return Read((Lorsalio.Server.UpdateInterstitialState)value, source);
 				case 0x1aa:
 					return Read((Lorsalio.Server.UpdateInventoryState)value, source);
 				case 0x1ab:
@@ -924,7 +924,7 @@ namespace Lorsalio
 				case 0x1bc:
 					return Read((Lorsalio.Server.VipLevelDefinition)value, source);
 				case 0x1bd:
-					return this.Read((Lorsalio.Server.VIPLevelUpInterstitialData)value, source);
+					return Read((Lorsalio.Server.VIPLevelUpInterstitialData)value, source);
 				case 0x1be:
 					return Read((Lorsalio.Server.VipState)value, source);
 				case 0x1bf:

@@ -516,13 +516,13 @@ ProtoWriter.WriteString(tmp7, dest);
 global::Lorsalio.Server.AccountType tmp9 = obj.accountType;
 ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 switch(tmp9) {
-case global::Lorsalio.Server.AccountType.Free:
+case global::Lorsalio.Server.AccountType.Guest:
 ProtoWriter.WriteInt32((int)1, dest);
 break;
-case global::Lorsalio.Server.AccountType.Pro:
+case global::Lorsalio.Server.AccountType.GuestPendingVerfication:
 ProtoWriter.WriteInt32((int)2, dest);
 break;
-case global::Lorsalio.Server.AccountType.Admin:
+case global::Lorsalio.Server.AccountType.Full:
 ProtoWriter.WriteInt32((int)3, dest);
 break;
 default:
@@ -568,13 +568,13 @@ int tmp31 = source.ReadInt32();
 global::Lorsalio.Server.AccountType tmp33;
 switch(tmp31) {
 case 1:
-tmp33 = global::Lorsalio.Server.AccountType.Free;
+tmp33 = global::Lorsalio.Server.AccountType.Guest;
 break;
 case 2:
-tmp33 = global::Lorsalio.Server.AccountType.Pro;
+tmp33 = global::Lorsalio.Server.AccountType.GuestPendingVerfication;
 break;
 case 3:
-tmp33 = global::Lorsalio.Server.AccountType.Admin;
+tmp33 = global::Lorsalio.Server.AccountType.Full;
 break;
 default:
 source.ThrowEnumException(typeof(global::Lorsalio.Server.AccountType), tmp31);

@@ -30,10 +30,10 @@ namespace Lorsalio
                     // is stored, so reference tracking sees it first. Every case repeats this
                     // because any field may arrive first.
                     if(obj == null) {obj = new global::Lorsalio.Server.BattleReportTypeDefinition(); pr.NoteObject(obj, source);}
-                    // The hint has to match the SignedVariant used when writing. Without it,
-                    // zigzag values would decode wrongly, for example 1 would be read as -1.
-                    source.Hint(wt.SignedVariant);
-                    var type = (global::Lorsalio.Server.BattleReportType)source.ReadInt32();
+                    // The hint has to match the plain Variant used when writing (see Write in
+                    // Lorsalio.Server.Serializer.2.cs); a zigzag hint would read 1 back as -1.
+                    source.Hint(wt.Variant);
+                    var type = (int)source.ReadInt32();
                     obj.type = type;
                     break;
 				case 2:
@@ -98,13 +98,13 @@ namespace Lorsalio
 				case 1:
                     if(obj == null) {obj = new global::Lorsalio.Server.BattleSkill(); pr.NoteObject(obj, source);}
                     source.Hint(wt.SignedVariant);
-                    var type = (global::Lorsalio.Server.SkillType)source.ReadInt32();
+                    var type = (int)source.ReadInt32();
                     obj.type = type;
                     break;
 				case 2:
                     if(obj == null) {obj = new global::Lorsalio.Server.BattleSkill(); pr.NoteObject(obj, source);}
                     // There is no hint here because field 2 was written as plain Variant.
-                    var level = (global::Lorsalio.Server.SkillLevel)source.ReadInt32();
+                    var level = (int)source.ReadInt32();
                     obj.level = level;
                     break;
 				case 3:
@@ -167,13 +167,13 @@ namespace Lorsalio
 				case 1:
                     if(obj == null) {obj = new global::Lorsalio.Server.BattleSkillAnimationSettings(); pr.NoteObject(obj, source);}
                     source.Hint(wt.SignedVariant);
-                    var skill = (global::Lorsalio.Server.SkillType)source.ReadInt32();
+                    var skill = (int)source.ReadInt32();
                     obj.skill = skill;
                     break;
 				case 2:
                     if(obj == null) {obj = new global::Lorsalio.Server.BattleSkillAnimationSettings(); pr.NoteObject(obj, source);}
                     source.Hint(wt.SignedVariant);
-                    var animation = (global::Lorsalio.Server.SkillAnimation)source.ReadInt32();
+                    var animation = (int)source.ReadInt32();
                     obj.animation = animation;
                     break;
 				case 3:
@@ -257,7 +257,7 @@ namespace Lorsalio
 				case 1:
                     if(obj == null) {obj = new global::Lorsalio.Server.BattleSkillInfo(); pr.NoteObject(obj, source);}
                     source.Hint(wt.SignedVariant);
-                    var type = (global::Lorsalio.Server.SkillType)source.ReadInt32();
+                    var type = (int)source.ReadInt32();
                     obj.type = type;
                     break;
 				case 2:
@@ -292,7 +292,7 @@ namespace Lorsalio
                     break;
 				case 3:
                     if(obj == null) {obj = new global::Lorsalio.Server.BattleSkillInfo(); pr.NoteObject(obj, source);}
-                    var effectType = (global::Lorsalio.Server.SkillEffectType)source.ReadInt32();
+                    var effectType = (int)source.ReadInt32();
                     obj.effectType = effectType;
                     break;
 				case 4:
@@ -427,7 +427,7 @@ namespace Lorsalio
 				case 1:
                     if(obj == null) {obj = new global::Lorsalio.Server.BattleSquadSlot(); pr.NoteObject(obj, source);}
                     source.Hint(wt.SignedVariant);
-                    var squadGridType = (global::Lorsalio.Server.SquadGridType)source.ReadInt32();
+                    var squadGridType = (int)source.ReadInt32();
                     obj.squadGridType = squadGridType;
                     break;
 				case 2:
@@ -534,7 +534,7 @@ namespace Lorsalio
 				case 4:
                     if(obj == null) {obj = new global::Lorsalio.Server.Bookmark(); pr.NoteObject(obj, source);}
                     source.Hint(wt.SignedVariant);
-                    var type = (global::Lorsalio.Server.BookmarkType)source.ReadInt32();
+                    var type = (int)source.ReadInt32();
                     obj.type = type;
                     break;
 				case 5:

@@ -215,22 +215,22 @@ namespace Lorsalio
             // but changing these literals does.
             switch (obj)
             {
-                case Lorsalio.Server.AccountType.Beta :
+                case Lorsalio.Server.AccountType.Guest :
                 {
                     ProtoWriter.WriteInt32(1, writer);
                 }
                 break;
-                case Lorsalio.Server.AccountType.Contributor :
+                case Lorsalio.Server.AccountType.GuestPendingVerfication :
                 {
                     ProtoWriter.WriteInt32(2, writer);
                 }
                 break;
-                case Lorsalio.Server.AccountType.Mod :
+                case Lorsalio.Server.AccountType.Full :
                 {
                     ProtoWriter.WriteInt32(3, writer);
                 }
                 break;
-                // Any value outside Beta, Contributor and Mod throws, including the enum's zero
+                // Any value outside Guest, GuestPendingVerfication and Full throws, including the enum's zero
                 // value if it is not one of those three.
                 default :
                 {
@@ -251,17 +251,17 @@ namespace Lorsalio
             {
                 case 1:
                 {
-                    result = Lorsalio.Server.AccountType.Beta;
+                    result = Lorsalio.Server.AccountType.Guest;
                 }
                 break;
                 case 2:
                 {
-                    result = Lorsalio.Server.AccountType.Contributor;
+                    result = Lorsalio.Server.AccountType.GuestPendingVerfication;
                 }
                 break;
                 case 3:
                 {
-                    result = Lorsalio.Server.AccountType.Mod;
+                    result = Lorsalio.Server.AccountType.Full;
                 }
                 break;
                 // Wire values other than 1, 2 and 3, such as 0 or a value added by a newer sender,

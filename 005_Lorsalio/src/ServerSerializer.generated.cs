@@ -203,7 +203,7 @@ namespace Lorsalio
                             // Each parameter is read into a fresh object (null seed) and not
                             // merged with an existing element, so the list grows by one entry per
                             // sub-message.
-                            global::Lorsalio.Server.OptionallyLocalisedString parameters = global::Lorsalio.ServerSerializer.Read(null, b);
+                            global::Lorsalio.Server.OptionallyLocalisedString parameters = global::Lorsalio.ServerSerializer.Read((global::Lorsalio.Server.OptionallyLocalisedString)null, b);
                             global::ProtoBuf.ProtoReader.EndSubItem(__token_parameters, b);
                             list.Add(parameters);
                         }
@@ -399,7 +399,7 @@ namespace Lorsalio
                                 global::ProtoBuf.SubItemToken __token_cost=global::ProtoBuf.ProtoReader.StartSubItem(b);
                                 // Each cost is read into a fresh ResourceAmount, so duplicates in
                                 // the stream become duplicate list entries.
-                                global::Lorsalio.Server.ResourceAmount cost2 = global::Lorsalio.ServerSerializer.Read(null, b);
+                                global::Lorsalio.Server.ResourceAmount cost2 = global::Lorsalio.ServerSerializer.Read((global::Lorsalio.Server.ResourceAmount)null, b);
                                 global::ProtoBuf.ProtoReader.EndSubItem(__token_cost, b);
                                 list.Add(cost2);
                             }
