@@ -6,6 +6,7 @@ using System.Reflection;
 using Lorsalio;
 using Lorsalio.ChatServer;
 using Lorsalio.Websocket;
+using ProtoBuf;
 using ProtoBuf.Meta;
 using Xunit;
 
@@ -43,6 +44,52 @@ namespace MileRa.Tests
             Assert.Equal(Fields(sent), Fields(got));
             Assert.Equal(PlayerStatus.OFFLINE, got.player.playerIsOnline);
             Assert.Equal(PlayerRole.MODERATOR, got.rooms[0].players[0].playerRole);
+        }
+
+        // Written by ChatServerSerializer, read by it and by the contract model: the same fields both ways.
+        static void AssertSurvives(IStreamableData sent, Func<Stream, object> read)
+        {
+            Assert.Equal(Fields(sent), Fields(read(Written(sent))));
+            Assert.Equal(Fields(sent), Fields(Contracts.Deserialize(Written(sent), null, sent.GetType())));
+        }
+
+        [Fact]
+        public void EveryEnumValueKeepsItsContractWireValue()
+        {
+            foreach (var type in new[] { typeof(ConnectionError), typeof(PlayerRole), typeof(PlayerStatus), typeof(RoomAccess), typeof(RoomScope), typeof(RoomType) })
+                foreach (var value in Enum.GetValues(type))
+                {
+                    var ms = new MemoryStream();
+                    Dispatch.Serializer.Serialize(ms, value);
+                    Assert.Equal(Fields(value), ms.ToArray());
+                    ms.Position = 0;
+                    Assert.Equal(value, Dispatch.Serializer.Deserialize(ms, null, type));
+                }
+            var roles = (PlayerRole[])Enum.GetValues(typeof(PlayerRole));
+            for (int i = 0; i < roles.Length; i++)
+            {
+                PlayerRole role = roles[i];
+                int j = i % 3;
+                var room = new Room { roomId = "r", roomName = "n", roomType = (RoomType)j, roomScope = (RoomScope)j, roomAccess = (RoomAccess)j };
+                room.players.Add(new Role { playerId = "p", playerRole = role });
+                var init = new InitResponse { error = (ConnectionError)(i % 5), player = new Player { playerId = "p", playerName = "n", playerIsOnline = (PlayerStatus)j } };
+                init.rooms.Add(room);
+                AssertSurvives(init, InitResponse.ReadFromStream);
+                AssertSurvives(new CreateRoomRequest { roomName = "n", roomScope = (RoomScope)j, roomAccess = (RoomAccess)j }, CreateRoomRequest.ReadFromStream);
+                AssertSurvives(new NotifyPlayerRole { playerId = "p", roomId = "r", newRole = role, oldRole = role }, NotifyPlayerRole.ReadFromStream);
+                AssertSurvives(new RequestPlayerRoleChange { playerId = "p", roomId = "r", newRole = role }, RequestPlayerRoleChange.ReadFromStream);
+            }
+        }
+
+        [Fact]
+        public void UnnamedEnumNumbersFailButUnknownFieldsAreKept()
+        {
+            // field 3 (newRole) = 30, which PlayerRole does not name
+            Assert.Throws<ProtoException>(() => NotifyPlayerRole.ReadFromStream(new MemoryStream(new byte[] { 0x18, 30 })));
+            Assert.Throws<ProtoException>(() => new RequestPlayerRoleChange { playerId = "p", roomId = "r", newRole = (PlayerRole)30 }.WriteToStream(new MemoryStream()));
+            // roomId "r", then a field 9 varint that JoinRoom does not know
+            var bytes = new byte[] { 0x0A, 1, (byte)'r', 0x48, 5 };
+            Assert.Equal(bytes, Written(JoinRoom.ReadFromStream(new MemoryStream(bytes))).ToArray());
         }
 
         // Records each IDispatchReceiver call as (method name, message id, data).
