@@ -2,7 +2,6 @@ using UnityEngine;
 using Lorsalio.UI.Binding;
 using Lorsalio.Utils;
 using MileRa;
-using Lorsalio.Logging;
 
 /// <summary>
 /// ExecuteInEditMode lets these bound labels fill in while the scene is open in the editor.

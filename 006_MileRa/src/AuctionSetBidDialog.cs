@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Lorsalio.Data;
 using Lorsalio.UI;
 using Lorsalio.UI.Binding;
 

@@ -7,7 +7,6 @@ using System;
 using Lorsalio.Utils;
 using UnityEngine;
 using MileRa;
-using MileRa.Net;
 
 /// <summary>
 /// In-game representation of a chat message.  

@@ -1,4 +1,3 @@
-using LorsalioUtils;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

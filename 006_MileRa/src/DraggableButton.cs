@@ -1,5 +1,4 @@
 using Lorsalio;
-using LorsalioUtils;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -2,16 +2,13 @@ using System;
 using Lorsalio;
 using Lorsalio.UI;
 using Lorsalio.Server;
-using MileRa.Services;
 using Lorsalio.Websocket;
 using Lorsalio.Localisation;
 using Lorsalio.Utils;
 using UnityEngine;
 using UnityEngine.Serialization;
-using Lorsalio.Analytics;
 
 using MileRa;
-using MileRa.Utils;
 
 public class GameSequence : MonoSingleton<GameSequence>
 {

@@ -3,6 +3,7 @@ using MileRa;
 using UnityEngine;
 using Lorsalio.UI.Binding;
 using Lorsalio.ChatServer;
+using Player = Lorsalio.ChatServer.Player;
 
 /// <summary>
 /// Requests the muted chat players each time it is enabled and shows the reply.

@@ -1,17 +1,15 @@
 using Lorsalio.UI;
-using LorsalioUtils;
 using UnityEngine;
 using MileRa;
 using System.Collections;
-using Lorsalio.ProtoDefinitions;
 using System.Collections.Generic;
 using Lorsalio.Server;
 using Lorsalio.Localisation;
 using System;
-using Lorsalio.Chat;
 using Lorsalio;
-using Lorsalio.Misc;
 using Lorsalio.Utils;
+using Interstitial = MileRa.Interstitial;
+using InterstitialDefinition = MileRa.InterstitialDefinition;
 
 /// <summary>
 /// Queues interstitials from InterstitialState and shows the first one allowed on the current

@@ -2,7 +2,7 @@ using Lorsalio;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Lorsalio.Grid;
+using static Lorsalio.Grid;
 using Lorsalio.Server;
 using Lorsalio.Utils;
 using MileRa;

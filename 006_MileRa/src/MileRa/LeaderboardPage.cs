@@ -2,7 +2,6 @@ using Lorsalio.UI;
 using Lorsalio.UI.Binding;
 using Lorsalio.Utils;
 using UnityEngine;
-using LorsalioNet;
 using Lorsalio.Server;
 using System;
 using UnityEngine.UI;

@@ -1,15 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Lorsalio.Server;
-using Lorsalio.State;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Lorsalio.UI;
 using Lorsalio.UI.Binding;
 using Lorsalio.Utils;
-using Lorsalio.Grid;
-using Lorsalio.Ability;
+using static Lorsalio.Grid;
 namespace MileRa {
     /// <summary>
     /// Overview dialog for the world map. A single live instance is reached through

@@ -7,7 +7,6 @@ using Lorsalio;
 using Lorsalio.Utils;
 using Lorsalio.Server;
 using Lorsalio.UI;
-using Lorsalio.Audio;
 using Grid = Lorsalio.Grid;
 using Region = Lorsalio.Grid.Region;
 

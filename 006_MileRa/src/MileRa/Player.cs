@@ -1,4 +1,4 @@
-using Lorsalio.Grid;
+using static Lorsalio.Grid;
 using Lorsalio.Server;
 using Lorsalio.Utils;
 using System;

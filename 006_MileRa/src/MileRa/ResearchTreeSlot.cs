@@ -1,6 +1,5 @@
 using Lorsalio.UI;
 using Lorsalio.UI.Binding;
-using Lorsalio.Use;
 using Lorsalio.Utils;
 using UnityEngine;
 using UnityEngine.UI;

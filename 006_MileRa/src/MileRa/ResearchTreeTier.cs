@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Lorsalio.UI;
 using Lorsalio.UI.Binding;
-using Lorsalio.Use;
 using Lorsalio.Utils;
 using UnityEngine;
 using UnityEngine.UI;

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using Lorsalio.UI;
 using Lorsalio.UI.Binding;
 using UnityEngine;
-using Lorsalio.Cards;
 using Lorsalio.Localisation;
-using Lorsalio.Sound;
 using Lorsalio.Utils;
 using Lorsalio.Server;
 

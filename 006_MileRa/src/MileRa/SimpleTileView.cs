@@ -1,6 +1,5 @@
 using Lorsalio;
 using Lorsalio.Localisation;
-using Lorsalio.Networking;
 using UnityEngine;
 using UnityEngine.UI;
 

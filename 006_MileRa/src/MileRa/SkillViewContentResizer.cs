@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Lorsalio.UI;
-using Android;
 using System.Collections.Generic;
 using Lorsalio.Utils;
 

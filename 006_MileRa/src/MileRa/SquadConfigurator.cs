@@ -8,7 +8,6 @@ using UnityEngine.UI;
 
 using MileRa;
 
-using Lorsalio.Message;
 using Lorsalio.UI;
 using Lorsalio.UI.Binding;
 

@@ -1,6 +1,6 @@
 #define ENABLE_ASSERTS
 
-using GameServer4X;
+using static GameServer4X;
 using Lorsalio;
 using Lorsalio.Localisation;
 using Lorsalio.UI;
@@ -1039,7 +1039,7 @@ namespace MileRa
 			}
 
 			// Request base state.
-			if (MonoSingleton<BaseState>.Instance.Status == GameServer4X.Status.Invalid)
+			if (MonoSingleton<BaseState>.Instance.Status == GameServer4X.Status.None)
 			{
 				MonoSingleton<BaseState>.Instance.RequestBases();
 			}
@@ -1068,7 +1068,7 @@ namespace MileRa
 			}
 
 			// Request squad state.
-			if (MonoSingleton<SquadState>.Instance.Status == GameServer4X.Status.Invalid)
+			if (MonoSingleton<SquadState>.Instance.Status == GameServer4X.Status.None)
 			{
 				MonoSingleton<SquadState>.Instance.RequestSquadState();
 			}

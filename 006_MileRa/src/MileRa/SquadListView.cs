@@ -4,7 +4,6 @@ using Lorsalio;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Assertions;
-using Android;
 using Lorsalio.Server;
 using Lorsalio.UI;
 using Lorsalio.Utils;

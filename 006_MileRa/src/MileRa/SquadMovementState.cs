@@ -1,4 +1,3 @@
-using GameDatabase.Enums;
 using Lorsalio;
 using Lorsalio.Utils;
 using System;

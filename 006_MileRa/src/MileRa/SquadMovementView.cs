@@ -2,7 +2,6 @@ using UnityEngine;
 using Lorsalio.UI.Binding;
 using System;
 using Lorsalio.UI;
-using Android;
 
 
 namespace MileRa

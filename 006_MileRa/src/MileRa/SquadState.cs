@@ -1,4 +1,3 @@
-using GameDatabase.Enums;
 using Lorsalio.Utils;
 using System;
 using System.Collections.Generic;

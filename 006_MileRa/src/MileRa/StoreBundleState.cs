@@ -1,4 +1,3 @@
-using GameDatabase.DataModel;
 using Lorsalio.Server;
 using Lorsalio.UI;
 using Lorsalio.Utils;

@@ -2,7 +2,6 @@ using Lorsalio;
 using Lorsalio.Server;
 using Lorsalio.UI;
 using Lorsalio.UI.Binding;
-using Lorsalio.UI.Transitions;
 using Lorsalio.Utils;
 using Spine.Unity;
 using UnityEngine;

@@ -1,17 +1,10 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using MileRa.States;
-using MileRa.UI.Common;
-using MileRa.UI.Store;
 using Lorsalio.ChatServer;
 using Lorsalio.Server;
 using Lorsalio.UI;
 using Lorsalio.UI.Binding;
-using Lorsalio.UI.MiniStore;
-using Lorsalio.UI.Tutorial;
-using Lorsalio.UI.Tutorial.Triggers;
-using Lorsalio.UI.Tutorial.Absorbers;
 using Lorsalio.Utils;
 using Lorsalio.Websocket;
 using UnityEngine.UI;

@@ -1,18 +1,12 @@
 using System.Linq;
 using UnityEngine;
 using System.Collections.Generic;
-using SimpleJSON;
 using Lorsalio;
 using Lorsalio.Extensions;
-using Lorsalio.Debug;
-using Lorsalio.Import.CSV;
-using Lorsalio.Import.Json;
 using Lorsalio.UI;
 using Lorsalio.UI.Binding;
 using Lorsalio.Server;
 using Lorsalio.Localisation;
-using Lorsalio.Singletons;
-using Lorsalio.Extras;
 using UnityEngine.UI;
 namespace MileRa
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Lorsalio.Server;
-using Lorsalio.Shared;
 using Lorsalio.Utils;
 using UnityEngine;
 using UnityEngine.UI;

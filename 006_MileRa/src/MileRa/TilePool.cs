@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Lorsalio;
-using Lorsalio.Annotations;
 using Lorsalio.Server;
 using Lorsalio.Utils;
 using UnityEngine;
