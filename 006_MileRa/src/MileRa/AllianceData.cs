@@ -336,7 +336,7 @@ namespace MileRa {
 
         /// <summary>
         /// With no definition the player is a Viewer. A player who is not a member uses the level
-        /// of their request, or Applicant if there is no request.
+        /// of their request, or Request if there is no request.
         /// </summary>
         public static AllianceMemberLevels GetAllianceMemberLevel(AllianceDefinition allianceDef, string playerId) {
             if (allianceDef == null)
@@ -344,7 +344,7 @@ namespace MileRa {
             AllianceMemberDefinition memberDef = GetMember(allianceDef, playerId);
             if (memberDef == null) {
                 AllianceMemberRequestDefinition requestDef = GetRequest(allianceDef, playerId);
-                return requestDef != null ? (AllianceMemberLevels)requestDef.memberLevel : AllianceMemberLevels.Applicant;
+                return requestDef != null ? (AllianceMemberLevels)requestDef.memberLevel : AllianceMemberLevels.Request;
             }
 
             return (AllianceMemberLevels)memberDef.memberLevel;
@@ -369,17 +369,17 @@ namespace MileRa {
         }
 
         /// <summary>
-        /// Guests and Applicants on the member list do not count as members.
+        /// Viewers and requests on the member list do not count as members.
         /// </summary>
         public static bool IsAllianceMember(AllianceDefinition allianceDefinition, string playerId) {
             AllianceMemberDefinition def = GetMember(allianceDefinition, playerId);
             if (def == null) {
                 return false;
             }
-            if (def.memberLevel == (int)AllianceMemberLevels.Guest) { // guests are not members
+            if (def.memberLevel == (int)AllianceMemberLevels.Viewer) { // guests are not members
                 return false;
             }
-            if (def.memberLevel == (int)AllianceMemberLevels.Applicant) { // applicants are not members, so report as not member
+            if (def.memberLevel == (int)AllianceMemberLevels.Request) { // applicants are not members, so report as not member
                 return false;
             }
 

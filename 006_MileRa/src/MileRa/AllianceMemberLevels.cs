@@ -17,6 +17,7 @@ namespace MileRa
 		Aide			= 284923626,  //NO-TRANSLATE
 		Member			= 2145632769, //NO-TRANSLATE
 		Request			= -80900486,  //NO-TRANSLATE
-		Viewer          = 207328300  //NO-TRANSLATE
+		Viewer          = 207328300, //NO-TRANSLATE
+		MemberLevelNone = 1422764912 //NO-TRANSLATE
 	}
 }

@@ -14,6 +14,7 @@ namespace MileRa
 
         TaglineMinSize   = -141895610,
         TaglineMaxSize   = -193382391,
-        BioMaxSize       = 219970225
+        BioMaxSize       = 219970225,
+        None             = -1225125244
 	}
 }

@@ -38,7 +38,7 @@ namespace MileRa {
         public ArkMapMovement( string ownerId, int level, bool preparing ) {
             this.OwnerId = ownerId;
             this.Level = level;
-            this.State = preparing ? ArkStates.Preparing : ArkStates.AtRest;
+            this.State = preparing ? ArkStates.Preparing : ArkStates.Landed;
             this.Stationary = true;
         }
 

@@ -88,7 +88,7 @@ namespace MileRa
                 var filteredBase = tile.GetFilteredBase();
                 if (filteredBase != null && !string.IsNullOrEmpty(filteredBase.baseId))
                 {
-                    if (filteredBase.baseType == (int)Entities.ARK && Movements.ContainsKey(filteredBase.baseId))
+                    if (filteredBase.baseType == (int)Entities.Ark && Movements.ContainsKey(filteredBase.baseId))
                     {
                         removalList.Add(filteredBase.baseId);
                     }

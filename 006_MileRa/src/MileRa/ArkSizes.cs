@@ -7,6 +7,7 @@ namespace MileRa
 	{
         Small   = 2112804700, //NO-TRANSLATE
         Medium  = -915112498, //NO-TRANSLATE
-        Large   = 1371542769 //NO-TRANSLATE
+        Large   = 1371542769, //NO-TRANSLATE
+        Ark39   = -353685205 //NO-TRANSLATE
 	}
 }

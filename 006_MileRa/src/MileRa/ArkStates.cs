@@ -10,6 +10,7 @@ namespace MileRa
         Landed      = -1546399383, //NO-TRANSLATE
         Preparing   = -1685800302, //NO-TRANSLATE
         Returning   = 1877453210, //NO-TRANSLATE
-        Routed      = -1107198195 //NO-TRANSLATE
+        Routed      = -1107198195, //NO-TRANSLATE
+        Invalid     = 992181093 //NO-TRANSLATE
 	}
 }

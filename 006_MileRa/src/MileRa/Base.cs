@@ -40,9 +40,9 @@ namespace MileRa
 			Location = new Vector2(serverBase.location.x, serverBase.location.y);
 			Type = (Entities)serverBase.baseType;
 			SubType = serverBase.subType;
-			// A scaffoldingType of 0 from the server is mapped to Entities.Scaffolding, so a full
+			// A scaffoldingType of 0 from the server is mapped to Entities.Scaffold, so a full
 			// server base always selects a scaffolding definition unless that value equals None.
-			scaffoldingType = serverBase.scaffoldingType == 0 ? Entities.Scaffolding : (Entities)serverBase.scaffoldingType;
+			scaffoldingType = serverBase.scaffoldingType == 0 ? Entities.Scaffold : (Entities)serverBase.scaffoldingType;
 			UpgradeLevel = serverBase.upgradeLevel;
 			Hitpoints = serverBase.hitPoints;
 			MaxHitpoints = serverBase.maxHitPoints;

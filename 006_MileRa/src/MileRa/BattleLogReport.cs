@@ -101,11 +101,11 @@ namespace MileRa {
 			VictorId = report.battleLogReport.victorId;
 			BattleNumber = report.battleLogReport.battleNumber;
 			NumBattlesThatHappened = report.battleLogReport.numBattlesThatHappened;
-			MapLocationTerrain = (Terrains)(report.battleLogReport.mapLocationTerrainType == 0 ? (int)Terrains.Default : report.battleLogReport.mapLocationTerrainType);
-			MapLocationBattleTerrain = (Terrains)(report.battleLogReport.mapLocationBattleTerrainType == 0 ? (int)Terrains.Default : report.battleLogReport.mapLocationBattleTerrainType);
-			// The fallback here is Terrains.Default cast to an entity, not an Entities value, so
-			// an unset entity type takes whatever number Terrains.Default has.
-			MapLocationEntity = (Entities)(report.battleLogReport.mapLocationEntityType == 0 ? (int)Terrains.Default : report.battleLogReport.mapLocationEntityType);
+			MapLocationTerrain = (Terrains)(report.battleLogReport.mapLocationTerrainType == 0 ? (int)Terrains.None : report.battleLogReport.mapLocationTerrainType);
+			MapLocationBattleTerrain = (Terrains)(report.battleLogReport.mapLocationBattleTerrainType == 0 ? (int)Terrains.None : report.battleLogReport.mapLocationBattleTerrainType);
+			// The fallback here is Terrains.None cast to an entity, not an Entities value, so
+			// an unset entity type takes whatever number Terrains.None has.
+			MapLocationEntity = (Entities)(report.battleLogReport.mapLocationEntityType == 0 ? (int)Terrains.None : report.battleLogReport.mapLocationEntityType);
 			MapLocationEntityLevel = report.battleLogReport.mapLocationEntityLevel;
 
 			IsDefenderEntrenched = report.battleLogReport.defenderEntrenched;
@@ -140,9 +140,9 @@ namespace MileRa {
 			// assign it without checks.
 			Title = report.battleLogReport.title != null ? new OptionallyLocalisedString(report.battleLogReport.title).ToString() : string.Empty;
 			SubTitle = report.battleLogReport.subTitle != null ? new OptionallyLocalisedString(report.battleLogReport.subTitle).ToString() : string.Empty;
-			// Unset colour types fall back to Default the same way as the other enums.
-			TitleColour = (BattleLogColourTypes)(report.battleLogReport.titleColourType == 0 ? (int) BattleLogColourTypes.Default : report.battleLogReport.titleColourType);
-			SubTitleColour = (BattleLogColourTypes)(report.battleLogReport.subTitleColourType == 0 ? (int) BattleLogColourTypes.Default : report.battleLogReport.subTitleColourType);
+			// Unset colour types fall back to Standard the same way as the other enums.
+			TitleColour = (BattleLogColourTypes)(report.battleLogReport.titleColourType == 0 ? (int) BattleLogColourTypes.Standard : report.battleLogReport.titleColourType);
+			SubTitleColour = (BattleLogColourTypes)(report.battleLogReport.subTitleColourType == 0 ? (int) BattleLogColourTypes.Standard : report.battleLogReport.subTitleColourType);
 		}
 	}
 }

@@ -30,5 +30,7 @@ namespace MileRa
 		MapTile = -637093482,
 		EmptyTile = -537071771,
 		PlayerTile = -1297804515,
+		City = -466546561,
+		Default = 602145082,
 	}
 }

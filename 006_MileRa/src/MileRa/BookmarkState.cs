@@ -232,7 +232,7 @@ namespace MileRa
         {
             Card card;
             // Anything other than a commander card type is built as a monster.
-            if (result.cardType == (int)Entities.COMMANDER)
+            if (result.cardType == (int)CardTypes.Commander)
             {
                 card = new Commander(result.battleCard, string.Empty);
             }

@@ -31,7 +31,7 @@ namespace MileRa
 		{
 			// A card with no squad uses the survival cap; any squad membership switches it to the
 			// adventure cap.
-			get { return GameDefinitions.GlobalSettingAsFloat( string.IsNullOrEmpty( SquadId ) ? GlobalSettings.SurvivalStaminaCap : GlobalSettings.AdventureStaminaCap ); }
+			get { return GameDefinitions.GlobalSettingAsFloat( string.IsNullOrEmpty( SquadId ) ? GlobalSettings.StaminaCapInventory : GlobalSettings.StaminaCapSquad ); }
 		}
 		public CommanderStates CommanderState   { get; protected set; }
 		public List<Prerequisite> Prerequisites { get; protected set; }

@@ -241,7 +241,7 @@ namespace MileRa
                 Lorsalio.Server.Card card = inventoryState.cardsAdded[i];
                 switch (inventoryState.cardsAdded[i].cardType)
                 {
-                    case (int)CardTypes.commander:
+                    case (int)CardTypes.Commander:
                         // DictionaryWithDefault is read here for ids not yet present, so a missing
                         // id is treated as null rather than throwing; an existing card is
                         // refreshed in place so references held elsewhere stay current.
@@ -259,7 +259,7 @@ namespace MileRa
                             CommandersByType[(Commanders)card.cardId] = Commanders[card.id];
                         }
                         break;
-                    case (int)CardTypes.monster:
+                    case (int)CardTypes.Monster:
                         if (Monsters[card.id] != null)
                         {
                             Monsters[card.id].Refresh(card);

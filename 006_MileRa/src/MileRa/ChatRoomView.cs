@@ -38,7 +38,7 @@ namespace MileRa
 
 
         public readonly Bindable<List<ChatRoomContact>> AllPlayers = new Bindable<List<ChatRoomContact>>(new Bindable<List<ChatRoomContact>>());
-        public readonly Bindable<PlayerRole> LocalPlayerRole = new Bindable<PlayerRole>(PlayerRole.None);
+        public readonly Bindable<PlayerRole> LocalPlayerRole = new Bindable<PlayerRole>(PlayerRole.VIEWER);
         public readonly Bindable<int> PendingRequestCount = new Bindable<int>(0);
 		public readonly Bindable<List<ChatRoomContact>> RequestedPlayers = new Bindable<List<ChatRoomContact>>(new Bindable<List<ChatRoomContact>>());
 		public readonly Bindable<List<ChatRoomContact>> ParticipatingPlayers = new Bindable<List<ChatRoomContact>>(new Bindable<List<ChatRoomContact>>());
@@ -126,17 +126,17 @@ namespace MileRa
 			RoomId.Value = Item.Id;
 
 			Joined.Value = Item.LocalPlayerJoined;
-            RequestedToJoin.Value = Item.LocalPlayerRole == PlayerRole.Requested;
+            RequestedToJoin.Value = Item.LocalPlayerRole == PlayerRole.REQUESTED;
 			LocalPlayerRole.Value = Item.LocalPlayerRole;
 
 			// Only owners of ordinary rooms may delete; kingdom and alliance rooms never show
 			// delete, pin or details buttons.
-			ShowDeleteRoomButton.Value = RoomType.Value == ChatRoom.ChatRoomType.Room && LocalPlayerRole.Value == PlayerRole.Owner;
+			ShowDeleteRoomButton.Value = RoomType.Value == ChatRoom.ChatRoomType.Room && LocalPlayerRole.Value == PlayerRole.OWNER;
 			ShowPinButton.Value = RoomType.Value == ChatRoom.ChatRoomType.Room;
 			ShowDetailsButton.Value = RoomType.Value == ChatRoom.ChatRoomType.Room;
 			// Owners cannot leave their own room, so the leave button is hidden for them; private
 			// messages can be left by anyone.
-			ShowLeaveButton.Value = (RoomType.Value == ChatRoom.ChatRoomType.Room || RoomType.Value == ChatRoom.ChatRoomType.PrivateMessage) && LocalPlayerRole.Value != PlayerRole.Owner;
+			ShowLeaveButton.Value = (RoomType.Value == ChatRoom.ChatRoomType.Room || RoomType.Value == ChatRoom.ChatRoomType.PrivateMessage) && LocalPlayerRole.Value != PlayerRole.OWNER;
 
 			// Bookmark Button
 			chatBookmark = new BookmarkDataTypeChatRoom(Item.Id);
@@ -242,11 +242,11 @@ namespace MileRa
                 for (int i = 0; i < tempList.Count; i++)
                 {
                     ChatRoomContact crc = tempList[i];
-                    if (crc.Role == PlayerRole.Requested)
+                    if (crc.Role == PlayerRole.REQUESTED)
                     {
                         tempRequests.Add(crc);
                     }
-                    else if (crc.Role == PlayerRole.Banned)
+                    else if (crc.Role == PlayerRole.BANNED)
                     {
                         tempBanned.Add(crc);
                     }
@@ -279,12 +279,12 @@ namespace MileRa
 			// only record a pending request.
 			MonoSingleton<ChatState>.Instance.DoJoinRoomRequest( Item.Id, delegate
 			{
-                if(Item.Access == Lorsalio.ChatServer.RoomAccess.Open)
+                if(Item.Access == Lorsalio.ChatServer.RoomAccess.OPEN)
                 {
 				    Joined.Value = true;
                     return;
                 }
-                if(Item.Access == Lorsalio.ChatServer.RoomAccess.Closed)
+                if(Item.Access == Lorsalio.ChatServer.RoomAccess.REQUEST)
                 {
                     RequestedToJoin.Value = true;
                         return;

@@ -110,7 +110,7 @@ namespace MileRa
                 else if (status != 0)
                 {
                     // A non-zero status means the server refused the init, so the connection is
-                    // dropped. Only this path and UnknownCertificate pass true to ForceDisconnect.
+                    // dropped. Only this path and ACCOUNT_NOT_FOUND pass true to ForceDisconnect.
                     serverConnection.ForceDisconnect(true);
                 }
                 else
@@ -245,7 +245,7 @@ namespace MileRa
         /// </summary>
         ChatRoom OnJoinChatRoom(Room roomData)
         {
-            bool isPinned = roomData.roomType == RoomType.PlayerGroup || (LocalPlayer != null && LocalPlayer.Player.pinnedRoomIds.Contains(roomData.roomId));
+            bool isPinned = roomData.roomType == RoomType.STREAM || (LocalPlayer != null && LocalPlayer.Player.pinnedRoomIds.Contains(roomData.roomId));
 
             ChatRoom room = new ChatRoom(roomData);
             room.SetPinned(isPinned);
@@ -409,7 +409,7 @@ namespace MileRa
                 // Every room joined while this is subscribed passes through here. It only acts on
                 // a player-pair room that contains the target player, and leaves other joins
                 // alone.
-                if (room.Type == RoomType.PlayerPair &&  room.PlayerRoles.ContainsKey(playerId))
+                if (room.Type == RoomType.PRIVATE_MESSAGE &&  room.PlayerRoles.ContainsKey(playerId))
                 {
                     _onChatRoomJoined -= showPrivateMessageCallback;
                     // The room is in JoinedChatRooms by now, so this call finds it in the loop
@@ -663,7 +663,7 @@ namespace MileRa
                 }
 
                 // A player-pair room is named after the other player, so its name is rebuilt.
-                if (chatRoom.Type == RoomType.PlayerPair && chatRoom.PlayerRoles.ContainsKey(player.playerId))
+                if (chatRoom.Type == RoomType.PRIVATE_MESSAGE && chatRoom.PlayerRoles.ContainsKey(player.playerId))
                 {
                     chatRoom.RefreshRoomNameAndType();
                 }
@@ -675,7 +675,7 @@ namespace MileRa
             // Login proceeds only when the player, the settings and a None error are all present.
             // If any part is missing while the error is None, the branch below turns it into
             // UnknownError.
-            if(initResponse.player != null && initResponse.chatSettings != null && initResponse.error == ConnectionError.None)
+            if(initResponse.player != null && initResponse.chatSettings != null && initResponse.error == ConnectionError.NONE)
             {
                 var selfPlayer = initResponse.player;
                 UpdateSettings(initResponse.chatSettings);
@@ -709,32 +709,32 @@ namespace MileRa
             else // Error connecting
             {
                 // Something went real wrong
-                if(initResponse.error == ConnectionError.None)
+                if(initResponse.error == ConnectionError.NONE)
                 {
-                    initResponse.error = ConnectionError.UnknownError;
+                    initResponse.error = ConnectionError.SERVER_ERROR;
                 }
 
                 
                 switch(initResponse.error)
                 {
-                    case ConnectionError.UnknownCertificate:
+                    case ConnectionError.ACCOUNT_NOT_FOUND:
                         {
                             serverConnection.ForceDisconnect(true);
                             break;
                         }
-                    case ConnectionError.OutdatedGame:
+                    case ConnectionError.BAD_VERSION:
                         {
                             VersionIsOutdated = true;
                             serverConnection.ForceDisconnect(false);
                             break;
                         }
-                    case ConnectionError.ReauthorizeRequired:
+                    case ConnectionError.INVALID_AUTH:
                         {
                             // Does not disconnect. The connection tries to reauthorize instead.
                             serverConnection.AttemptReauthorization();
                             break;
                         }
-                    case ConnectionError.UnknownError:
+                    case ConnectionError.SERVER_ERROR:
                         {
                             serverConnection.ForceDisconnect(false);
                             break;

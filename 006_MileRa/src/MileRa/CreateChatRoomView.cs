@@ -127,8 +127,8 @@ namespace MileRa
             // visit never carry over. Scope and access defaults match the Open and Kingdom rules.
             Item = new CreateRoomRequest
             {
-                roomScope = RoomScope.Kingdom,
-                roomAccess = RoomAccess.Open,
+                roomScope = RoomScope.KINGDOM,
+                roomAccess = RoomAccess.OPEN,
                 roomName = string.Empty,
                 welcomeMessage = string.Empty
             };
@@ -295,22 +295,22 @@ namespace MileRa
             switch (chatRuleFormData.RuleType)
             {
                 case RuleType.KingdomOnly:
-                    Item.roomScope = RoomScope.Kingdom;
+                    Item.roomScope = RoomScope.KINGDOM;
                     break;
                 case RuleType.AllianceOnly:
-                    Item.roomScope = RoomScope.Alliance;
+                    Item.roomScope = RoomScope.ALLIANCE;
                     break;
                 case RuleType.Global:
-                    Item.roomScope = RoomScope.Global;
+                    Item.roomScope = RoomScope.GLOBAL;
                     break;
                 case RuleType.Open:
-                    Item.roomAccess = RoomAccess.Open;
+                    Item.roomAccess = RoomAccess.OPEN;
                     break;
                 case RuleType.InvitesOnly:
-                    Item.roomAccess = RoomAccess.InviteOnly;
+                    Item.roomAccess = RoomAccess.INVITE;
                     break;
                 case RuleType.AllowRequests:
-                    Item.roomAccess = RoomAccess.AllowRequestJoin;
+                    Item.roomAccess = RoomAccess.REQUEST;
                     break;
             }
         }

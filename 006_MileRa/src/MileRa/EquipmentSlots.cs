@@ -1,5 +1,3 @@
-using HS.GenServer;
-
 using ProtoBuf;
 using UnityEngine;
 namespace MileRa
@@ -13,6 +11,7 @@ Head = 1855579351,
 Torso = 804553162,
 Hands = 1854213815,
 Legs = 879907265,
-Feet = -140687740
+Feet = -140687740,
+Invalid = 992181093
 }
 }

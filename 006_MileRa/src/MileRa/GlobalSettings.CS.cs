@@ -406,5 +406,6 @@ namespace MileRa
         /// sort in that order.
         /// </summary>
         CraftingOutputCatalystChanceModifierHigh = 76898449,
+        None = -1225125244,
     }
 }
