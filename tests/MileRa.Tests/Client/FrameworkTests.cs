@@ -1,0 +1,115 @@
+using System.Collections;
+using System.Reflection;
+using Lorsalio.UI;
+using Lorsalio.UI.Binding;
+using Lorsalio.UI.Binding.Nodes;
+using UnityEngine;
+using Xunit;
+
+namespace MileRa.Tests.Client
+{
+    // The Unity stand-in's objects and frame loop are shared by the whole process.
+    [Collection("Unity player")]
+    public class FrameworkTests
+    {
+        public class Counter : MonoBehaviour
+        {
+            public readonly Bindable<int> Count = new Bindable<int>();
+            public readonly Bindable<int> Bonus = new Bindable<int>();
+        }
+
+        public class Label : MonoBehaviour
+        {
+            public int Shown;
+        }
+
+        public class Waker : MonoSingleton<Waker> { }
+
+        public class Waiter : MonoBehaviour
+        {
+            public bool Done;
+
+            void Awake() { StartCoroutine(Wait()); }
+
+            IEnumerator Wait()
+            {
+                yield return StartCoroutine(Waker.WaitOnInstance());
+                Done = true;
+            }
+        }
+
+        [Fact]
+        public void BoundSourceChangesReachTheTargetThroughABinderNode()
+        {
+            // Wired while inactive, as a scene's serialized references are in place before Awake.
+            var go = new GameObject("binding");
+            go.SetActive(false);
+            var counter = go.AddComponent<Counter>();
+            counter.Bonus.Value = 10;
+            var add = go.AddComponent<MathAdd>();
+            add.First.SetTarget(counter, "Count");
+            add.Second.SetTarget(counter, "Bonus");
+            var label = go.AddComponent<Label>();
+            var binder = go.AddComponent<SimpleBinder>();
+            binder.Source.SetTarget(add, "Output");
+            binder.Target.SetTarget(label, "Shown");
+            go.SetActive(true);
+
+            Assert.Equal(10, label.Shown);
+            counter.Count.Value = 5;
+            Assert.Equal(15, label.Shown);
+        }
+
+        [Fact]
+        public void EachPageSystemShowsARegisteredPageAndHidesItOnClose()
+        {
+            if (GuiPageLoader.Instance == null) new GameObject("loader").AddComponent<GuiPageLoader>();
+            var go = new GameObject("page");
+            go.SetActive(false);
+            var page = go.AddComponent<GuiPage>();
+            typeof(GuiPage).GetField("identifier", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, GuiPageIdentifier.s_dialog_confirmation);
+            int shown = 0, hidden = 0;
+            page.OnShow.AddListener(() => shown++);
+            page.OnHide.AddListener(() => hidden++);
+            go.SetActive(true);
+            Assert.True(PlayerLoop.RunUntil(() => GuiPageLoader.Instance.IsLoaded(GuiPageIdentifier.s_dialog_confirmation), 10));
+            var data = new GuiPageData(GuiPageIdentifier.s_dialog_confirmation);
+
+            DialogSystem.Instance.ShowPage(data);
+            Assert.Equal(GuiPageIdentifier.s_dialog_confirmation, DialogSystem.Instance.CurrentlyOpenPage);
+            DialogSystem.Instance.CloseCurrentPage();
+            Assert.Equal(GuiPageIdentifier.None, DialogSystem.Instance.CurrentlyOpenPage);
+
+            MenuSystem.Instance.MoveToPage(data);
+            Assert.Equal(GuiPageIdentifier.s_dialog_confirmation, MenuSystem.Instance.CurrentlyOpenPage);
+            MenuSystem.Instance.CloseAllPages();
+            Assert.Equal(GuiPageIdentifier.None, MenuSystem.Instance.CurrentlyOpenPage);
+
+            OverlaySystem.Instance.ShowPage(data);
+            Assert.True(OverlaySystem.Instance.IsOpen(GuiPageIdentifier.s_dialog_confirmation));
+            OverlaySystem.Instance.HidePage(GuiPageIdentifier.s_dialog_confirmation);
+
+            Assert.False(page.IsOpen);
+            Assert.Equal(3, shown);
+            Assert.Equal(3, hidden);
+        }
+
+        [Fact]
+        public void WaitOnInstanceEndsOnceTheSingletonWakes()
+        {
+            var waiter = new GameObject("waiter").AddComponent<Waiter>();
+            PlayerLoop.RunFrames(3);
+            Assert.False(waiter.Done);
+
+            var first = new GameObject("waker").AddComponent<Waker>();
+            PlayerLoop.RunFrames(2);
+            Assert.True(waiter.Done);
+
+            // A second copy is removed and the first stays the instance.
+            var second = new GameObject("waker 2").AddComponent<Waker>();
+            PlayerLoop.RunFrame();
+            Assert.Same(first, Waker.Instance);
+            Assert.True(second == null);
+        }
+    }
+}
