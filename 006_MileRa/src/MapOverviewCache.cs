@@ -6,6 +6,9 @@ using static Lorsalio.Grid;
 using Lorsalio.Server;
 using Lorsalio.Utils;
 using MileRa;
+using Region = Lorsalio.Grid.Region;
+using Color = UnityEngine.Color;
+using TileStates = MileRa.TileStates;
 
 /// <summary>
 /// Client-side cache of ownership chunks, one shared instance. Lookups answer at once from cached

@@ -2,6 +2,7 @@ using UnityEngine;
 using MileRa;
 using Lorsalio.Server;
 using Lorsalio.UI.Binding;
+using Card = MileRa.Card;
 
 /// <summary>
 /// Squad marker on the map that moves with its march and shows the commander card.

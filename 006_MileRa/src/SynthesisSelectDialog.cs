@@ -5,6 +5,10 @@ using Lorsalio.UI.Binding;
 using Lorsalio.Utils;
 using MileRa;
 using UnityEngine;
+using BattleSkill = MileRa.BattleSkill;
+using Card = MileRa.Card;
+using EntityUpgrade = MileRa.EntityUpgrade;
+using CalculateStartingStatsResponse = Lorsalio.Server.CalculateStartingStatsResponse;
 
 public class SynthesisSelectDialogParameters : GuiPageParameters
 {

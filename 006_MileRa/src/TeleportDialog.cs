@@ -4,6 +4,8 @@ using Lorsalio.UI.Binding;
 using MileRa;
 using UnityEngine;
 using UnityEngine.UI;
+using StoreBundleDefinition = MileRa.StoreBundleDefinition;
+using ResourceInventoryInfo = MileRa.ResourceInventoryInfo;
 
 [System.Serializable]
 public class TeleportDialogParameters : GuiPageParameters

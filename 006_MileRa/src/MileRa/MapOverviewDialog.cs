@@ -8,6 +8,8 @@ using Lorsalio.UI;
 using Lorsalio.UI.Binding;
 using Lorsalio.Utils;
 using static Lorsalio.Grid;
+using Region = Lorsalio.Grid.Region;
+using Color = UnityEngine.Color;
 namespace MileRa {
     /// <summary>
     /// Overview dialog for the world map. A single live instance is reached through

@@ -9,6 +9,7 @@ using Lorsalio.Server;
 using Lorsalio.UI;
 using Grid = Lorsalio.Grid;
 using Region = Lorsalio.Grid.Region;
+using Color = UnityEngine.Color;
 
 namespace MileRa
 {

@@ -7,7 +7,6 @@ using Lorsalio.Utils;
 using Lorsalio.Websocket;
 using UnityEngine;
 using UnityEngine.UI;
-using Logger = Lorsalio.Utils.Logger;
 using Math = System.Math;
 using Server = Lorsalio.Server;
 

@@ -1,7 +1,6 @@
 using Lorsalio.UI;
 using UnityEngine;
 using UnityEngine.UI;
-using Logger = Lorsalio.Utils.Logger;
 
 namespace MileRa
 {

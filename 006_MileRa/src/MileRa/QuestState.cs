@@ -5,6 +5,7 @@ using Lorsalio.Utils;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using AckHandler = Lorsalio.Websocket.AckHandler;
 
 namespace MileRa
 {

@@ -11,6 +11,7 @@ using UnityEngine.UI;
 using System.Linq;
 using System.Collections.Generic;
 using System;
+using Region = Lorsalio.Grid.Region;
 
 namespace MileRa
 {

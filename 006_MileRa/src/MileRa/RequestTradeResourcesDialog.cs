@@ -3,7 +3,6 @@ using Lorsalio.UI;
 using Lorsalio.UI.Binding;
 using UnityEngine;
 using UnityEngine.UI;
-using Logger = Lorsalio.Utils.Logger;
 using Server = Lorsalio.Server;
 
 namespace MileRa

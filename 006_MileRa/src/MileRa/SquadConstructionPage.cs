@@ -13,6 +13,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using Server = Lorsalio.Server;
 
 namespace MileRa
 {

@@ -1,5 +1,6 @@
 using Lorsalio.Server;
 using UnityEngine;
+using Color = UnityEngine.Color;
 
 namespace MileRa
 {
