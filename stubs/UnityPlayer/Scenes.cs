@@ -1,0 +1,200 @@
+// Stands in for the scene files of the Unity project, which are not in the repository: when the
+// game loads a scene, the objects that scene holds are built here, their serialized fields filled
+// as a scene would fill them, and then woken.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Lorsalio;
+using Lorsalio.UI;
+using MileRa;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace UnityPlayer
+{
+	public static class Scenes
+	{
+		/// <summary>
+		/// The systems of s_common, in the order they wake: GameSequence and the chat state build on
+		/// GameServer4X's connection. The server states (every ServerStateBase) follow them.
+		/// </summary>
+		static readonly Type[] CommonSystems =
+		{
+			typeof(ServerURL), typeof(AuthenticationManager), typeof(WorldServerManager),
+			typeof(GameServer4X), typeof(GameSequence), typeof(ChatState), typeof(ServerTime),
+			typeof(BundleRegistry), typeof(GameDefinitions), typeof(SupportedDevices), typeof(FeatureSupport),
+			typeof(ErrorHandler), typeof(FTUEManager), typeof(InterstitialManager), typeof(TeleportState),
+			typeof(AudioManager), typeof(MusicManager),
+		};
+
+		/// <summary>
+		/// The GUI systems of s_gui. MenuSystem, DialogSystem and OverlaySystem are plain objects the
+		/// game creates itself; MenuSystemView follows the menu system.
+		/// </summary>
+		static readonly Type[] GuiSystems =
+		{
+			typeof(GuiPageLoader), typeof(GlobalSpinner), typeof(GUILockout), typeof(MenuSystemView),
+			typeof(AndroidBackManager), typeof(UIElementRepository),
+		};
+
+		/// <summary>
+		/// The player's start: scene loads are built here from now on, and the first scene of the
+		/// build, s_boot, is loaded.
+		/// </summary>
+		public static void LoadBootScene()
+		{
+			SceneManager.sceneLoading -= OnSceneLoading;
+			SceneManager.sceneLoading += OnSceneLoading;
+			SceneManager.LoadScene("s_boot");
+		}
+
+		static void OnSceneLoading(Scene scene, LoadSceneMode mode)
+		{
+			Build(scene.name);
+		}
+
+		/// <summary>
+		/// Builds the named scene's objects. Called while that scene is the one being loaded, so
+		/// the objects belong to it.
+		/// </summary>
+		public static void Build(string sceneName)
+		{
+			var roots = new List<GameObject>();
+			switch (sceneName)
+			{
+				case "s_boot":
+					var entryPoint = CreateInactive("EntryPoint", typeof(EntryPoint), null, roots);
+					CreateInactive("BootUI", typeof(BootUI), entryPoint.transform, null);
+					break;
+				case "s_common":
+					foreach (var type in CommonSystems.Concat(ServerStates()))
+						CreateInactive(type.Name, type, null, roots);
+					break;
+				case "s_gui":
+					foreach (var type in GuiSystems)
+						CreateInactive(type.Name, type, null, roots);
+					break;
+				default:
+					BuildGuiPage(sceneName, roots);
+					break;
+			}
+
+			Debug.Log(string.Format("[Player] scene {0}: {1}", sceneName, string.Join(", ", roots.Select(r => r.name))));
+			foreach (var root in roots)
+				root.SetActive(true);
+		}
+
+		/// <summary>
+		/// A GUI page scene holds the page object (GuiPage with its identifier and type taken from the
+		/// scene name) and, in a child the page activates when shown, the page's own component.
+		/// </summary>
+		static void BuildGuiPage(string sceneName, List<GameObject> roots)
+		{
+			var page = (GuiPage)CreateInactive(sceneName, typeof(GuiPage), null, roots).GetComponent<GuiPage>();
+			SetField(page, "identifier", GuiList.SceneNameToIdentifier(sceneName));
+			SetField(page, "pageType", GuiList.SceneNameToPageType(sceneName));
+
+			var pageComponent = FindPageComponent(sceneName);
+			if (pageComponent != null)
+			{
+				var content = CreateInactive(pageComponent.Name, pageComponent, page.transform, null);
+				page.ObjectsToActivate.Add(content);
+			}
+		}
+
+		/// <summary>
+		/// s_menu_login_page holds LoginPage, s_dialog_general_info GeneralInfoDialog: the name after
+		/// the page-type prefix, in Pascal case, with or without a Page/Dialog/Overlay/Menu suffix.
+		/// </summary>
+		static Type FindPageComponent(string sceneName)
+		{
+			string pageType = GuiList.SceneNameToPageType(sceneName).ToString().ToLower();
+			string pageName = sceneName.Substring(("s_" + pageType + "_").Length);
+			string pascal = string.Concat(pageName.Split('_').Select(w => w.Length == 0 ? w : char.ToUpper(w[0]) + w.Substring(1)));
+
+			var candidates = new[] { pascal, pascal + "Page", pascal + "Dialog", pascal + "Overlay", pascal + "Menu" };
+			var types = typeof(GuiPage).Assembly.GetTypes().Where(t => typeof(MonoBehaviour).IsAssignableFrom(t) && !t.IsAbstract);
+			return candidates.Select(name => types.FirstOrDefault(t => t.Name == name)).FirstOrDefault(t => t != null);
+		}
+
+		static IEnumerable<Type> ServerStates()
+		{
+			return typeof(GameServer4X).Assembly.GetTypes().Where(t => !t.IsAbstract && IsServerState(t.BaseType)).OrderBy(t => t.Name);
+		}
+
+		static bool IsServerState(Type type)
+		{
+			return type != null && type.IsGenericType && type.GetGenericTypeDefinition() == typeof(ServerStateBase<>);
+		}
+
+		/// <summary>
+		/// The object is built inactive, so its component wakes only after its fields are filled.
+		/// </summary>
+		static GameObject CreateInactive(string name, Type componentType, Transform parent, List<GameObject> roots)
+		{
+			var gameObject = new GameObject(name);
+			if (parent != null)
+				gameObject.transform.SetParent(parent, false);
+			gameObject.SetActive(false);
+			FillSerializedFields(gameObject.AddComponent(componentType));
+			if (roots != null)
+				roots.Add(gameObject);
+			return gameObject;
+		}
+
+		/// <summary>
+		/// What the scene would hold: Unity objects get blank objects of their declared type
+		/// (components on a child object), arrays and lists of them start empty. Fields of the game's
+		/// own component types stay unset.
+		/// </summary>
+		static void FillSerializedFields(Component component)
+		{
+			var unity = typeof(MonoBehaviour).Assembly;
+			for (var type = component.GetType(); type != null && type.Assembly != unity; type = type.BaseType)
+			{
+				foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (field.IsInitOnly || field.IsNotSerialized || (!field.IsPublic && field.GetCustomAttribute<SerializeField>() == null))
+						continue;
+					if (field.GetValue(component) != null)
+						continue;
+
+					var fieldType = field.FieldType;
+					if (fieldType.IsArray && IsUnityObject(fieldType.GetElementType()))
+						field.SetValue(component, Array.CreateInstance(fieldType.GetElementType(), 0));
+					else if (fieldType.IsGenericType && fieldType.GetGenericTypeDefinition() == typeof(List<>) && IsUnityObject(fieldType.GetGenericArguments()[0]))
+						field.SetValue(component, Activator.CreateInstance(fieldType));
+					else if (IsUnityObject(fieldType) && fieldType.Assembly != component.GetType().Assembly && !fieldType.IsAbstract)
+						field.SetValue(component, BlankObject(fieldType, field.Name, component.transform));
+				}
+			}
+		}
+
+		static bool IsUnityObject(Type type)
+		{
+			return typeof(UnityEngine.Object).IsAssignableFrom(type);
+		}
+
+		static UnityEngine.Object BlankObject(Type type, string name, Transform parent)
+		{
+			if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
+			{
+				var gameObject = new GameObject(name);
+				gameObject.transform.SetParent(parent, false);
+				return type == typeof(GameObject) ? (UnityEngine.Object)gameObject : gameObject.AddComponent(type);
+			}
+			if (type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null)
+				return null;
+			var asset = (UnityEngine.Object)Activator.CreateInstance(type, true);
+			asset.name = name;
+			return asset;
+		}
+
+		static void SetField(object target, string fieldName, object value)
+		{
+			target.GetType().GetField(fieldName, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+		}
+	}
+}
