@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Rendering;
 
 /// <summary>
 /// The calls below only reference these types and members so that AOT compilation keeps them.

@@ -7,7 +7,6 @@ using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using UnityEngine;
-using UnityEngine.Networking;
 using Lorsalio.Server;
 using Lorsalio.Config;
 using Lorsalio.UI;

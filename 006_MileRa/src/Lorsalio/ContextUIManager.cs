@@ -5,7 +5,6 @@ using UnityEngine.UI;
 using UnityEngine.Events;
 using Lorsalio.Extensions;
 using Lorsalio.Utils;
-using UnityEngine.Profiling;
 
 namespace Lorsalio
 {

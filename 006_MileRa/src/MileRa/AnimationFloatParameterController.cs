@@ -3,7 +3,6 @@ using UnityEngine;
 using Spine.Unity;
 using Spine;
 using UnityEngine.SceneManagement;
-using Spine.Unity.AttachmentTools;
 using System;
 
 namespace MileRa

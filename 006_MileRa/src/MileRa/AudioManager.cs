@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Lorsalio;
 using Lorsalio.Utils;
 using UnityEngine;
-using UnityEngine.Video;
 
 namespace MileRa
 {

@@ -2,11 +2,9 @@ using System.Collections;
 using Lorsalio.Server;
 using Lorsalio.UI.Binding;
 using UnityEngine;
-using UnityEngine.U2D;
 using UnityEngine.UI;
 using Lorsalio;
 using MileRa;
-using UnityEngineInternal;
 
 namespace MileRa
 {

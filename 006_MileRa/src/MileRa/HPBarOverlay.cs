@@ -5,7 +5,6 @@ using Lorsalio.Server;
 using Lorsalio.UI.Binding;
 using Lorsalio.Utils;
 using UnityEngine;
-using UnityEngine.U2D;
 using UnityEngine.UI;
 
 namespace MileRa

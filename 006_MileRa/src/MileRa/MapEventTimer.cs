@@ -3,7 +3,6 @@ using System.Collections;
 using Lorsalio.Server;
 using Lorsalio.UI.Binding;
 using UnityEngine;
-using UnityEngine.U2D;
 using UnityEngine.UI;
 
 namespace MileRa
