@@ -8,7 +8,6 @@ using UnityEngine.Events;
 
 using Lorsalio;
 using Lorsalio.UI;
-using Lorsalio.Account;
 using MileRa;
 
 namespace Lorsalio.UI

@@ -1,4 +1,3 @@
-using LorsalioXyz.Server.Network.Messages;
 using UnityEngine;
 using UnityEngine.UI;
 

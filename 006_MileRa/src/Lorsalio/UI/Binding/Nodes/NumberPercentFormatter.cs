@@ -1,6 +1,4 @@
-using Lorsalio.Libraries;
 using Lorsalio.UI.Binding;
-using LorsalioXyz.Server.Network.Messages;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

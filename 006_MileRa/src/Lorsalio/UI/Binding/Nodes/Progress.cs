@@ -1,4 +1,3 @@
-using LorsalioXyz.Server.Network.Messages;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using Lorsalio.Utils;
-using LorsalioXyz.Server.Network.Messages;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
