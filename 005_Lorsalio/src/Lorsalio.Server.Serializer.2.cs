@@ -62,7 +62,7 @@ namespace Lorsalio
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             // The value is read as an int32 after hinting the Variant wire type.
                             // It is stored as it comes, with no range check against any enum.
-                            reader.Hint(ProtoBuf.WireType.Variant);
+                            reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp19 = reader.ReadInt32();
                             ((Lorsalio.Server.BattleLogReport)obj).cityEntity = tmp19;
                             continue;
@@ -134,7 +134,7 @@ namespace Lorsalio
                     case 12:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            reader.Hint(ProtoBuf.WireType.Variant);
+                            reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp28 = reader.ReadInt32();
                             ((Lorsalio.Server.BattleLogReport)obj).attackerCommanderImage = tmp28;
                             continue;
@@ -142,7 +142,7 @@ namespace Lorsalio
                     case 13:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            reader.Hint(ProtoBuf.WireType.Variant);
+                            reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp29 = reader.ReadInt32();
                             ((Lorsalio.Server.BattleLogReport)obj).defenderCommanderImage = tmp29;
                             continue;
@@ -170,7 +170,7 @@ namespace Lorsalio
                     case 17:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            reader.Hint(ProtoBuf.WireType.Variant);
+                            reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp32 = reader.ReadInt32();
                             ((Lorsalio.Server.BattleLogReport)obj).mapLocationTerrainType = tmp32;
                             continue;
@@ -178,7 +178,7 @@ namespace Lorsalio
                     case 18:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            reader.Hint(ProtoBuf.WireType.Variant);
+                            reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp33 = reader.ReadInt32();
                             ((Lorsalio.Server.BattleLogReport)obj).mapLocationEntityType = tmp33;
                             continue;
@@ -186,7 +186,7 @@ namespace Lorsalio
                     case 19:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            reader.Hint(ProtoBuf.WireType.Variant);
+                            reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp34 = reader.ReadInt32();
                             ((Lorsalio.Server.BattleLogReport)obj).mapLocationEntityLevel = tmp34;
                             continue;
@@ -279,7 +279,7 @@ namespace Lorsalio
                     case 32:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            reader.Hint(ProtoBuf.WireType.Variant);
+                            reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp47 = reader.ReadInt32();
                             ((Lorsalio.Server.BattleLogReport)obj).battleObjectiveType = tmp47;
                             continue;
@@ -317,7 +317,7 @@ namespace Lorsalio
                     case 37:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            reader.Hint(ProtoBuf.WireType.Variant);
+                            reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp52 = reader.ReadInt32();
                             ((Lorsalio.Server.BattleLogReport)obj).attackerHeroAvatarType = tmp52;
                             continue;
@@ -325,7 +325,7 @@ namespace Lorsalio
                     case 38:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            reader.Hint(ProtoBuf.WireType.Variant);
+                            reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp53 = reader.ReadInt32();
                             ((Lorsalio.Server.BattleLogReport)obj).defenderHeroAvatarType = tmp53;
                             continue;
@@ -333,7 +333,7 @@ namespace Lorsalio
                     case 39:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            reader.Hint(ProtoBuf.WireType.Variant);
+                            reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp54 = reader.ReadInt32();
                             ((Lorsalio.Server.BattleLogReport)obj).attackerHeroStateType = tmp54;
                             continue;
@@ -341,7 +341,7 @@ namespace Lorsalio
                     case 40:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            reader.Hint(ProtoBuf.WireType.Variant);
+                            reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp55 = reader.ReadInt32();
                             ((Lorsalio.Server.BattleLogReport)obj).defenderHeroStateType = tmp55;
                             continue;
@@ -379,7 +379,7 @@ namespace Lorsalio
                     case 45:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            reader.Hint(ProtoBuf.WireType.Variant);
+                            reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp60 = reader.ReadInt32();
                             ((Lorsalio.Server.BattleLogReport)obj).battleType = tmp60;
                             continue;
@@ -387,7 +387,7 @@ namespace Lorsalio
                     case 46:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            reader.Hint(ProtoBuf.WireType.Variant);
+                            reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp61 = reader.ReadInt32();
                             ((Lorsalio.Server.BattleLogReport)obj).mapLocationBattleTerrainType = tmp61;
                             continue;
@@ -411,7 +411,7 @@ namespace Lorsalio
                     case 48:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            reader.Hint(ProtoBuf.WireType.Variant);
+                            reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp67 = reader.ReadInt32();
                             ((Lorsalio.Server.BattleLogReport)obj).titleColourType = tmp67;
                             continue;
@@ -433,7 +433,7 @@ namespace Lorsalio
                     case 50:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            reader.Hint(ProtoBuf.WireType.Variant);
+                            reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp72 = reader.ReadInt32();
                             ((Lorsalio.Server.BattleLogReport)obj).subTitleColourType = tmp72;
                             continue;
@@ -513,7 +513,7 @@ namespace Lorsalio
             // The tile is written every time, even when it is zero, so the field is always present
             // on the wire.
             int tmp1 = obj.monsterNestCityTile;
-                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.SignedVariant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(tmp1, writer);
             // Unknown fields kept from an earlier read go out after the known ones, which lets
             // data from newer senders survive a round trip.
@@ -542,7 +542,7 @@ namespace Lorsalio
                     case 2:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleMonsterNestSquad(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            reader.Hint(ProtoBuf.WireType.Variant);
+                            reader.Hint(ProtoBuf.WireType.SignedVariant);
                             // Read as a Variant-hinted int32, matching the Variant header the
                             // writer uses for field 2.
                             int tmp1 = reader.ReadInt32();

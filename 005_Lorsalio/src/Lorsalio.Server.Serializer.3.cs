@@ -34,7 +34,7 @@ namespace Lorsalio
                         // The hint must match the writer's SignedVariant (zigzag) encoding.
                         // Without it the value would be decoded as a plain varint, so a written -1
                         // (zigzag 1) would read back as a different number.
-                        b.Hint(global::ProtoBuf.WireType.SignedVariant);
+                        b.Hint(global::ProtoBuf.WireType.Variant);
                         int typed_language = b.ReadInt32();
                         a.language = ((int)(typed_language));
                         break;
@@ -665,13 +665,13 @@ namespace Lorsalio
                 ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.Color), a.GetType());
             }
             int val = a.r;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(((int)(val)), b);
             int val0 = a.g;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.SignedVariant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(((int)(val0)), b);
             int val1 = a.b;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, b);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.SignedVariant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(((int)(val1)), b);
             ProtoBuf.ProtoWriter.AppendExtensionData(a, b);
         }
@@ -692,6 +692,7 @@ namespace Lorsalio
                         }
                         // No hint is given, which matches the plain Variant used by the writer for
                         // all three channels.
+                        b.Hint(global::ProtoBuf.WireType.SignedVariant);
                         int typed_r = b.ReadInt32();
                         a.r = ((int)(typed_r));
                         break;
@@ -704,6 +705,7 @@ namespace Lorsalio
                         }
                         // typed_r is reused for g and b. It is only a scratch variable, and each
                         // value still goes to its own member.
+                        b.Hint(global::ProtoBuf.WireType.SignedVariant);
                         typed_r = b.ReadInt32();
                         a.g = ((int)(typed_r));
                         break;
@@ -714,6 +716,7 @@ namespace Lorsalio
                             global::ProtoBuf.ProtoReader.NoteObject(typedObject, b);
                             a = typedObject;
                         }
+                        b.Hint(global::ProtoBuf.WireType.SignedVariant);
                         typed_r = b.ReadInt32();
                         a.b = ((int)(typed_r));
                         break;

@@ -591,7 +591,7 @@ try {
             {
                 // SignedVariant writes tileState in zigzag form, so small negative values stay
                 // short. For example, -2 is written as 3. The reader must give the matching hint.
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp_tileState, dest);
             }
             global::Lorsalio.Server.Color tmp_rgb = instancevalue.rgb;
@@ -618,7 +618,7 @@ try {
                         }
                         // This hint matches the SignedVariant header used when writing. Leaving it
                         // out would misread negative tile states.
-                        source.Hint(global::ProtoBuf.WireType.SignedVariant);
+                        source.Hint(global::ProtoBuf.WireType.Variant);
                         int tmp_tileState = source.ReadInt32();
                         instancevalue.tileState = tmp_tileState;
                         continue;

@@ -17,7 +17,7 @@ private static void Write(global::Lorsalio.Server.ReportDefinition instance, Pro
 		TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ReportDefinition), instance.GetType());
 	}
 	int value = instance.reportType;
-	ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, dest);
+	ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 	ProtoWriter.WriteInt32(value, dest);
 	List<global::Lorsalio.Server.Label> value2 = instance.label;
 	if (value2 != null)
@@ -59,7 +59,7 @@ private static global::Lorsalio.Server.ReportDefinition Read(global::Lorsalio.Se
 			{
 				ProtoReader.NoteObject(instance = new global::Lorsalio.Server.ReportDefinition(), source);
 			}
-			source.Hint(WireType.SignedVariant);
+			source.Hint(WireType.Variant);
 			int value = source.ReadInt32();
 			instance.reportType = value;
 			continue;

@@ -26,7 +26,7 @@ namespace Lorsalio
             // 1 and 1 becomes 2, each one byte. -64 becomes 127 and still fits in one byte, while
             // 64 becomes 128 and needs two. The reader must apply the same zigzag hint, or the
             // value changes.
-            ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32((obj.uniqueId), dest);
             System.Collections.Generic.List<Lorsalio.Server.Label> objs_label = (obj.label);
             // A null list and an empty list both write nothing, so a reader cannot tell them
@@ -48,7 +48,7 @@ namespace Lorsalio
                 }
             }
             // rarity is always written, even when it is zero, unlike showIfLocked below.
-            ProtoWriter.WriteFieldHeader(3, WireType.SignedVariant, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteInt32((obj.rarity), dest);
             System.Collections.Generic.List<Lorsalio.Server.Image> objs_image = (obj.image);
             if (objs_image != null)
@@ -96,7 +96,7 @@ namespace Lorsalio
             }
             // skill is always written, so a zero skill still costs a header and one byte on the
             // wire.
-            ProtoWriter.WriteFieldHeader(8, WireType.SignedVariant, dest);
+            ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
             ProtoWriter.WriteInt32((obj.skill), dest);
             System.Collections.Generic.List<Lorsalio.Server.RaceAffinity> objs_affinity = (obj.affinity);
             if (objs_affinity != null)
@@ -151,7 +151,7 @@ namespace Lorsalio
                         }
                         // The hint makes a plain varint on the wire be zigzag-decoded, matching
                         // the writer. Without it, -1 (sent as 1) would come back as 1.
-                        source.Hint(WireType.SignedVariant);
+                        source.Hint(WireType.Variant);
                         System.Int32 obj_uniqueId = source.ReadInt32();
                         (obj.uniqueId) = obj_uniqueId;
                         break;
@@ -195,7 +195,7 @@ namespace Lorsalio
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
-                        source.Hint(WireType.SignedVariant);
+                        source.Hint(WireType.Variant);
                         System.Int32 obj_rarity = source.ReadInt32();
                         (obj.rarity) = obj_rarity;
                         break;
@@ -308,7 +308,7 @@ namespace Lorsalio
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
-                        source.Hint(WireType.SignedVariant);
+                        source.Hint(WireType.Variant);
                         System.Int32 obj_skill = source.ReadInt32();
                         (obj.skill) = obj_skill;
                         break;
@@ -716,9 +716,9 @@ namespace Lorsalio
             {
                 TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.CraftingFuseMaterialsRequest), (obj).GetType());
             }
-            ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32((obj.type), dest);
-            ProtoWriter.WriteFieldHeader(2, WireType.SignedVariant, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteInt32((obj.level), dest);
             // Zero is skipped, so a reader that does not see field 3 keeps its existing or default
             // amount. Write and Read agree only because the default is 0.
@@ -728,7 +728,7 @@ namespace Lorsalio
                 // A plain varint, not zigzag. 300 takes two bytes (0xAC 0x02), while a negative
                 // amount is sign-extended to ten bytes. The reader below deliberately omits the
                 // hint.
-                ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
+                ProtoWriter.WriteFieldHeader(3, WireType.SignedVariant, dest);
                 ProtoWriter.WriteInt32(objs_amount, dest);
             }
             ProtoWriter.AppendExtensionData(obj, dest);
@@ -753,7 +753,7 @@ namespace Lorsalio
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
-                        source.Hint(WireType.SignedVariant);
+                        source.Hint(WireType.Variant);
                         System.Int32 obj_type = source.ReadInt32();
                         (obj.type) = obj_type;
                         break;
@@ -766,7 +766,7 @@ namespace Lorsalio
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
-                        source.Hint(WireType.SignedVariant);
+                        source.Hint(WireType.Variant);
                         System.Int32 obj_level = source.ReadInt32();
                         (obj.level) = obj_level;
                         break;
@@ -781,6 +781,7 @@ namespace Lorsalio
                         }
                         // No hint here, to match the plain varint the writer uses. Adding one
                         // would turn a sent 5 into -3.
+                        source.Hint(WireType.SignedVariant);
                         System.Int32 obj_amount = source.ReadInt32();
                         (obj.amount) = obj_amount;
                         break;
@@ -819,7 +820,7 @@ namespace Lorsalio
             }
             // A plain varint rather than zigzag: a gain of 1 is one byte, but a negative value
             // would take ten.
-            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, dest);
             ProtoWriter.WriteInt32((obj.numberGained), dest);
             ProtoWriter.AppendExtensionData(obj, dest);
         }
@@ -844,6 +845,7 @@ namespace Lorsalio
                         }
                         // A repeated field 1 overwrites, so only the last value in the stream is
                         // kept.
+                        source.Hint(WireType.SignedVariant);
                         System.Int32 obj_numberGained = source.ReadInt32();
                         (obj.numberGained) = obj_numberGained;
                         break;
@@ -881,7 +883,7 @@ namespace Lorsalio
             {
                 TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.CraftingRecipeDefinition), (obj).GetType());
             }
-            ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32((obj.resourceType), dest);
             // Each output element is zigzag-encoded: -2 becomes 3 and 2 becomes 4. A null or empty
             // list writes nothing.
@@ -892,7 +894,7 @@ namespace Lorsalio
                 {
                     // The header for field 2 as a varint is (2 << 3) | 0 = 0x10, repeated before
                     // every element.
-                    ProtoWriter.WriteFieldHeader(2, WireType.SignedVariant, dest);
+                    ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                     ProtoWriter.WriteInt32(objs_outputLoopElement, dest);
                 }
             }
@@ -903,7 +905,7 @@ namespace Lorsalio
                 {
                     // amount elements use a plain varint, unlike output and material. Any reader
                     // has to decode field 3 without zigzag, or 5 becomes -3.
-                    ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
+                    ProtoWriter.WriteFieldHeader(3, WireType.SignedVariant, dest);
                     ProtoWriter.WriteInt32(objs_amountLoopElement, dest);
                 }
             }
@@ -912,7 +914,7 @@ namespace Lorsalio
             // value to round-trip.
             if (!(global::System.Collections.Generic.EqualityComparer<int>.Default.Equals(objs_duration, (default(global::System.Int32)))))
             {
-                ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
+                ProtoWriter.WriteFieldHeader(4, WireType.SignedVariant, dest);
                 ProtoWriter.WriteInt32(objs_duration, dest);
             }
             System.Collections.Generic.List<System.Int32> objs_material = (obj.material);
@@ -922,7 +924,7 @@ namespace Lorsalio
                 {
                     // material elements are zigzag-encoded like output, so a reader needs the
                     // signed hint for field 5 as well.
-                    ProtoWriter.WriteFieldHeader(5, WireType.SignedVariant, dest);
+                    ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
                     ProtoWriter.WriteInt32(objs_materialLoopElement, dest);
                 }
             }

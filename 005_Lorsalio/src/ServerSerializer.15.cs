@@ -27,7 +27,7 @@ private static global::Lorsalio.Server.CraftingRecipeDefinition Read(global::Lor
 						// SignedVariant makes the following ReadInt32 decode a zigzag varint, so
 						// small negative values stay short. Without the hint, the same bytes would
 						// decode to a different number.
-						reader.Hint(global::ProtoBuf.WireType.SignedVariant);
+						reader.Hint(global::ProtoBuf.WireType.Variant);
 						var val = reader.ReadInt32();
 						obj.resourceType = val;
 						break;
@@ -50,7 +50,7 @@ private static global::Lorsalio.Server.CraftingRecipeDefinition Read(global::Lor
 							// number. TryReadFieldHeader leaves any other header in place for the
 							// outer loop.
 							do  {
-								reader.Hint(global::ProtoBuf.WireType.SignedVariant);
+								reader.Hint(global::ProtoBuf.WireType.Variant);
 								instVal.Add(reader.ReadInt32());
 							}
 							while (reader.TryReadFieldHeader(repeatedField));
@@ -63,8 +63,8 @@ private static global::Lorsalio.Server.CraftingRecipeDefinition Read(global::Lor
 							var token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
 							// The wire type given here must match how each element in the block is
 							// encoded. Here it is zigzag, like the unpacked branch of this field.
-							while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.SignedVariant, reader)) {
-								reader.Hint(global::ProtoBuf.WireType.SignedVariant);
+							while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, reader)) {
+								reader.Hint(global::ProtoBuf.WireType.Variant);
 								instVal.Add(reader.ReadInt32());
 							}
 							global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
@@ -82,6 +82,7 @@ private static global::Lorsalio.Server.CraftingRecipeDefinition Read(global::Lor
 						if (reader.WireType != global::ProtoBuf.WireType.String) {
 							int repeatedField = reader.FieldNumber;
 							do  {
+								reader.Hint(global::ProtoBuf.WireType.SignedVariant);
 								instVal.Add(reader.ReadInt32());
 							}
 							while (reader.TryReadFieldHeader(repeatedField));
@@ -91,7 +92,7 @@ private static global::Lorsalio.Server.CraftingRecipeDefinition Read(global::Lor
 							var token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
 							// Unlike fields 2 and 5, this field reads plain varints with no zigzag
 							// hint, in both the packed and unpacked branches.
-							while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, reader)) {
+							while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.SignedVariant, reader)) {
 								instVal.Add(reader.ReadInt32());
 							}
 							global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
@@ -104,6 +105,7 @@ private static global::Lorsalio.Server.CraftingRecipeDefinition Read(global::Lor
 							global::ProtoBuf.ProtoReader.NoteObject(newobj, reader);
 							obj = newobj;
 						}
+						reader.Hint(global::ProtoBuf.WireType.SignedVariant);
 						var val = reader.ReadInt32();
 						obj.duration = val;
 						break;
@@ -119,7 +121,7 @@ private static global::Lorsalio.Server.CraftingRecipeDefinition Read(global::Lor
 						if (reader.WireType != global::ProtoBuf.WireType.String) {
 							int repeatedField = reader.FieldNumber;
 							do  {
-								reader.Hint(global::ProtoBuf.WireType.SignedVariant);
+								reader.Hint(global::ProtoBuf.WireType.Variant);
 								instVal.Add(reader.ReadInt32());
 							}
 							while (reader.TryReadFieldHeader(repeatedField));
@@ -127,8 +129,8 @@ private static global::Lorsalio.Server.CraftingRecipeDefinition Read(global::Lor
 						else
 						{
 							var token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-							while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.SignedVariant, reader)) {
-								reader.Hint(global::ProtoBuf.WireType.SignedVariant);
+							while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, reader)) {
+								reader.Hint(global::ProtoBuf.WireType.Variant);
 								instVal.Add(reader.ReadInt32());
 							}
 							global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
@@ -173,19 +175,19 @@ private static void Write(global::Lorsalio.Server.CraftingRecipeLevelDefinition 
 				// below are left out at 0. A reader that gets no field 2 or 3 keeps the int
 				// default of 0, so a zero round-trips either way.
 				var val = obj.level;
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
 			}
 			if (obj.materialMin != default(int))
 			{
 				var val = obj.materialMin;
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.SignedVariant, writer);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
 			}
 			if (obj.materialMax != default(int))
 			{
 				var val = obj.materialMax;
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.SignedVariant, writer);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
 			}
 			// A null list writes nothing, and so does an empty one. The reader cannot tell the two
@@ -220,6 +222,7 @@ private static void Write(global::Lorsalio.Server.CraftingRecipeLevelDefinition 
 							global::ProtoBuf.ProtoReader.NoteObject(newobj, reader);
 							obj = newobj;
 						}
+						reader.Hint(global::ProtoBuf.WireType.SignedVariant);
 						var val = reader.ReadInt32();
 						obj.level = val;
 						break;
@@ -230,6 +233,7 @@ private static void Write(global::Lorsalio.Server.CraftingRecipeLevelDefinition 
 							global::ProtoBuf.ProtoReader.NoteObject(newobj, reader);
 							obj = newobj;
 						}
+						reader.Hint(global::ProtoBuf.WireType.SignedVariant);
 						var val = reader.ReadInt32();
 						obj.materialMin = val;
 						break;
@@ -240,6 +244,7 @@ private static void Write(global::Lorsalio.Server.CraftingRecipeLevelDefinition 
 							global::ProtoBuf.ProtoReader.NoteObject(newobj, reader);
 							obj = newobj;
 						}
+						reader.Hint(global::ProtoBuf.WireType.SignedVariant);
 						var val = reader.ReadInt32();
 						obj.materialMax = val;
 						break;

@@ -152,7 +152,7 @@ namespace Lorsalio
             var tmp2 = obj.@language;
             // Zigzag keeps negative language values to a short encoding. The Read side hints the
             // same wire type.
-            ProtoWriter.WriteFieldHeader(2, WireType.SignedVariant, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Fixed32, dest);
             ProtoWriter.WriteInt32(tmp2, dest);
         }
         {
@@ -188,7 +188,7 @@ namespace Lorsalio
             // for avatarId is also 0.
             if (val != default(int))
             {
-                ProtoWriter.WriteFieldHeader(6, WireType.SignedVariant, dest);
+                ProtoWriter.WriteFieldHeader(6, WireType.Fixed32, dest);
                 ProtoWriter.WriteInt32(val, dest);
             }
         }
@@ -199,7 +199,7 @@ namespace Lorsalio
             // varint needs. Zero, as for UTC, is omitted.
             if (val != default(int))
             {
-                ProtoWriter.WriteFieldHeader(7, WireType.SignedVariant, dest);
+                ProtoWriter.WriteFieldHeader(7, WireType.Fixed32, dest);
                 ProtoWriter.WriteInt32(val, dest);
             }
         }

@@ -484,7 +484,7 @@ namespace Lorsalio
             int val2 = obj.enumValue;
             // Both fields are always written, even when they are 0, so every remap entry carries
             // an explicit pair. enumValue is zigzag encoded, so negative enum values stay short.
-            ProtoWriter.WriteFieldHeader(2, WireType.SignedVariant, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Fixed32, dest);
             ProtoWriter.WriteInt32(val2, dest);
             ProtoWriter.AppendExtensionData(obj, dest);
         }

@@ -283,13 +283,13 @@ public sealed partial class ServerSerializer : ProtoBuf.Meta.TypeModel {
     private static void Write(Lorsalio.Server.HeroAvatarDefinition obj, ProtoBuf.ProtoWriter writer) {
        if((object)obj.GetType() != typeof(Lorsalio.Server.HeroAvatarDefinition)) ThrowUnexpectedSubtype(typeof(Lorsalio.Server.HeroAvatarDefinition), obj.GetType());
        int avatarId = obj.avatarId;
-       ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(avatarId, writer);
+       ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, writer); ProtoBuf.ProtoWriter.WriteInt32(avatarId, writer);
        List<Lorsalio.Server.Avatar> avatars = obj.avatar;
         // Each avatar is a length-delimited sub-message repeated under field 2, and a null list
         // writes nothing.
         if (avatars!=null) { foreach (Lorsalio.Server.Avatar avatar in avatars) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer); ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(avatar, writer); Write(avatar, writer); ProtoBuf.ProtoWriter.EndSubItem(token, writer); } }
        int sortOrder = obj.sortOrder;
-        if (sortOrder!=0) { ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(sortOrder, writer); }
+        if (sortOrder!=0) { ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.SignedVariant, writer); ProtoBuf.ProtoWriter.WriteInt32(sortOrder, writer); }
        List<Lorsalio.Server.Avatar> thumbs = obj.avatarThumb;
         if (thumbs!=null) { foreach (Lorsalio.Server.Avatar thumb in thumbs) { ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, writer); ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(thumb, writer); Write(thumb, writer); ProtoBuf.ProtoWriter.EndSubItem(token, writer); } }
        List<Lorsalio.Server.Avatar> backgrounds = obj.avatarBackground;
@@ -304,6 +304,7 @@ public sealed partial class ServerSerializer : ProtoBuf.Meta.TypeModel {
             switch(field) {
                 case 1: {
                     if((object)obj==null) { Lorsalio.Server.HeroAvatarDefinition created; ProtoBuf.ProtoReader.NoteObject(created=new Lorsalio.Server.HeroAvatarDefinition(), reader); obj = created; }
+                    reader.Hint(ProtoBuf.WireType.SignedVariant);
                     int avatarId = reader.ReadInt32();
                     obj.avatarId = avatarId;
                     break;
@@ -321,6 +322,7 @@ public sealed partial class ServerSerializer : ProtoBuf.Meta.TypeModel {
                 }
                 case 3: {
                     if((object)obj==null) { Lorsalio.Server.HeroAvatarDefinition created; ProtoBuf.ProtoReader.NoteObject(created=new Lorsalio.Server.HeroAvatarDefinition(), reader); obj = created; }
+                    reader.Hint(ProtoBuf.WireType.SignedVariant);
                     int sortOrder = reader.ReadInt32();
                     obj.sortOrder = sortOrder;
                     break;

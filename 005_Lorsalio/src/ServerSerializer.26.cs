@@ -707,12 +707,12 @@ public sealed partial class ServerSerializer : TypeModel {
         if (instance.GetType()!= typeof(global::Lorsalio.Server.MapChunkOverview)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.MapChunkOverview), instance.GetType());
         {
             int value = instance.x;
-            ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Fixed32, dest);
             ProtoWriter.WriteInt32(value, dest);
         }
         {
             int value = instance.y;
-            ProtoWriter.WriteFieldHeader(2, WireType.SignedVariant, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Fixed32, dest);
             ProtoWriter.WriteInt32(value, dest);
         }
         {

@@ -308,7 +308,7 @@ namespace Lorsalio {
         // already holds. Every other integer field in this file is written even at zero.
         int val = instance.messageId;
         if (val != default(int)) {
-          global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.SignedVariant, dest);
+          global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Fixed32, dest);
           global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
       }
@@ -538,7 +538,7 @@ namespace Lorsalio {
       }
       {
         int val = instance.uniqueId;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
       }
       {
@@ -554,12 +554,12 @@ namespace Lorsalio {
       }
       {
         int val = instance.rarity;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.SignedVariant, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
       }
       {
         int val = instance.type;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.SignedVariant, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
       }
       {
@@ -589,7 +589,7 @@ namespace Lorsalio {
         if (list != null) {
           foreach (var val1 in list) {
             // Skills are zigzag-encoded, so any reader of fields 7 and 8 must hint SignedVariant.
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.SignedVariant, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(val1, dest);
           }
         }
@@ -598,7 +598,7 @@ namespace Lorsalio {
         var list = instance.skillUnlock;
         if (list != null) {
           foreach (var val1 in list) {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.SignedVariant, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(val1, dest);
           }
         }

@@ -31,7 +31,7 @@ namespace Lorsalio
             }
             // Field 1 is zigzag encoded, so this hint is required. Zigzag maps -1 to 1 and 1 to 2,
             // so without the hint a stored -1 would come back as 1.
-            source.Hint(WireType.SignedVariant);
+            source.Hint(WireType.Variant);
             instance.uniqueId = source.ReadInt32();
             continue;
           case 2:
@@ -69,7 +69,7 @@ namespace Lorsalio
               ProtoReader.NoteObject(obj = (object) new global::Lorsalio.Server.MonsterDefinition(), source);
               instance = (global::Lorsalio.Server.MonsterDefinition) obj;
             }
-            source.Hint(WireType.SignedVariant);
+            source.Hint(WireType.Variant);
             instance.rarity = source.ReadInt32();
             continue;
           case 4:
@@ -79,7 +79,7 @@ namespace Lorsalio
               ProtoReader.NoteObject(obj = (object) new global::Lorsalio.Server.MonsterDefinition(), source);
               instance = (global::Lorsalio.Server.MonsterDefinition) obj;
             }
-            source.Hint(WireType.SignedVariant);
+            source.Hint(WireType.Variant);
             instance.type = source.ReadInt32();
             continue;
           case 5:
@@ -145,7 +145,7 @@ namespace Lorsalio
               do
               {
                 List<int> intList = skill;
-                source.Hint(WireType.SignedVariant);
+                source.Hint(WireType.Variant);
                 int num = source.ReadInt32();
                 intList.Add(num);
               }
@@ -155,10 +155,10 @@ namespace Lorsalio
             // Packed form: zigzag values are read until the block's declared length is used up. An
             // empty block adds no elements.
             SubItemToken subItemToken1 = ProtoReader.StartSubItem(source);
-            while (ProtoReader.HasSubValue(WireType.SignedVariant, source))
+            while (ProtoReader.HasSubValue(WireType.Variant, source))
             {
               List<int> intList = skill;
-              source.Hint(WireType.SignedVariant);
+              source.Hint(WireType.Variant);
               int num = source.ReadInt32();
               intList.Add(num);
             }
@@ -180,7 +180,7 @@ namespace Lorsalio
               do
               {
                 List<int> intList = skillUnlock;
-                source.Hint(WireType.SignedVariant);
+                source.Hint(WireType.Variant);
                 int num = source.ReadInt32();
                 intList.Add(num);
               }
@@ -188,10 +188,10 @@ namespace Lorsalio
               continue;
             }
             SubItemToken subItemToken2 = ProtoReader.StartSubItem(source);
-            while (ProtoReader.HasSubValue(WireType.SignedVariant, source))
+            while (ProtoReader.HasSubValue(WireType.Variant, source))
             {
               List<int> intList = skillUnlock;
-              source.Hint(WireType.SignedVariant);
+              source.Hint(WireType.Variant);
               int num = source.ReadInt32();
               intList.Add(num);
             }

@@ -383,7 +383,7 @@ namespace Lorsalio {
             if (type != 0) {
                 
 
-		        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, writer);
+		        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		        ProtoBuf.ProtoWriter.WriteInt32(type, writer);
             }
 
@@ -404,7 +404,7 @@ namespace Lorsalio {
 
             int sortOrder = obj.sortOrder;
             if (sortOrder != 0) { 
-		        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
+		        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.SignedVariant, writer);
 		        ProtoBuf.ProtoWriter.WriteInt32(sortOrder, writer);
             }
 
@@ -425,7 +425,7 @@ namespace Lorsalio {
 	        int allianceLevelReq = obj.allianceLevelReq;
 
 	        if (allianceLevelReq != 0) {
-		        ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
+		        ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.SignedVariant, writer);
 		        ProtoBuf.ProtoWriter.WriteInt32(allianceLevelReq, writer);
             }
 
@@ -521,6 +521,7 @@ namespace Lorsalio {
 										ProtoBuf.ProtoReader.NoteObject(created, reader);
 										obj = created;
 									}
+									reader.Hint(ProtoBuf.WireType.SignedVariant);
 									int value = reader.ReadInt32();
 									obj.allianceLevelReq = value;
 								}
@@ -552,6 +553,7 @@ namespace Lorsalio {
 								ProtoBuf.ProtoReader.NoteObject(created, reader);
 								obj = created;
 							}
+							reader.Hint(ProtoBuf.WireType.SignedVariant);
 							int value = reader.ReadInt32();
 							obj.sortOrder = value;
 						}
@@ -584,7 +586,7 @@ namespace Lorsalio {
 					}
 					// This matches the SignedVariant header in the Write for this type. A stored
 					// type of -3 travels as 5 and comes back as -3 only because of this hint.
-					reader.Hint(ProtoBuf.WireType.SignedVariant);
+					reader.Hint(ProtoBuf.WireType.Variant);
 					int value = reader.ReadInt32();
 					obj.type = value;
 				}

@@ -541,25 +541,25 @@ namespace Lorsalio
                 // SignedVariant encodes the value in zigzag form: 0 becomes 0, -1 becomes 1, 1
                 // becomes 2. Any reader of field 2 has to decode it as zigzag, as
                 // Read(PlayerTeleport) does with its Hint call.
-                ProtoWriter.WriteFieldHeader(2, WireType.SignedVariant, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(teleportType, dest);
             }
             long preparationStartTime = instance.preparationStartTime;
             if (preparationStartTime != 0L)
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
+                ProtoWriter.WriteFieldHeader(3, WireType.SignedVariant, dest);
                 ProtoWriter.WriteInt64(preparationStartTime, dest);
             }
             long preparationEndTime = instance.preparationEndTime;
             if (preparationEndTime != 0L)
             {
-                ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
+                ProtoWriter.WriteFieldHeader(4, WireType.SignedVariant, dest);
                 ProtoWriter.WriteInt64(preparationEndTime, dest);
             }
             long cooldownEndTime = instance.cooldownEndTime;
             if (cooldownEndTime != 0L)
             {
-                ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
+                ProtoWriter.WriteFieldHeader(5, WireType.SignedVariant, dest);
                 ProtoWriter.WriteInt64(cooldownEndTime, dest);
             }
             global::Lorsalio.Server.Coord toLocation = instance.toLocation;
@@ -599,7 +599,7 @@ namespace Lorsalio
                             // Field 2 is written as SignedVariant (zigzag). The hint makes
                             // ReadInt32 undo zigzag, so -1 goes out as 1 and comes back as -1
                             // instead of a large wrong value.
-                            source.Hint(WireType.SignedVariant);
+                            source.Hint(WireType.Variant);
                             instance.teleportType = source.ReadInt32();
                             break;
                         }
@@ -610,6 +610,7 @@ namespace Lorsalio
                                 instance = new global::Lorsalio.Server.PlayerTeleport();
                                 ProtoReader.NoteObject(instance, source);
                             }
+                            source.Hint(WireType.SignedVariant);
                             instance.preparationStartTime = source.ReadInt64();
                             break;
                         }
@@ -620,6 +621,7 @@ namespace Lorsalio
                                 instance = new global::Lorsalio.Server.PlayerTeleport();
                                 ProtoReader.NoteObject(instance, source);
                             }
+                            source.Hint(WireType.SignedVariant);
                             instance.preparationEndTime = source.ReadInt64();
                             break;
                         }
@@ -630,6 +632,7 @@ namespace Lorsalio
                                 instance = new global::Lorsalio.Server.PlayerTeleport();
                                 ProtoReader.NoteObject(instance, source);
                             }
+                            source.Hint(WireType.SignedVariant);
                             instance.cooldownEndTime = source.ReadInt64();
                             break;
                         }

@@ -515,9 +515,9 @@ namespace Lorsalio
             if (obj.GetType() != typeof(Lorsalio.Server.RaceAffinity)) TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.RaceAffinity), obj.GetType());
             // Both race and affinity are always written, zero included, and both are zigzag,
             // matching the two Hint calls in Read.
-            ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
+            ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.race, writer);
-            ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.SignedVariant, writer);
+            ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.affinity, writer);
             ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
         }
@@ -537,14 +537,14 @@ namespace Lorsalio
                     case 1:
                         {
                             if (obj == null) ProtoReader.NoteObject(obj = new Lorsalio.Server.RaceAffinity(), reader);
-                            reader.Hint(global::ProtoBuf.WireType.SignedVariant);
+                            reader.Hint(global::ProtoBuf.WireType.Variant);
                             obj.race = reader.ReadInt32();
                         }
                         break;
                     case 2:
                         {
                             if (obj == null) ProtoReader.NoteObject(obj = new Lorsalio.Server.RaceAffinity(), reader);
-                            reader.Hint(global::ProtoBuf.WireType.SignedVariant);
+                            reader.Hint(global::ProtoBuf.WireType.Variant);
                             obj.affinity = reader.ReadInt32();
                         }
                         break;
@@ -559,7 +559,7 @@ namespace Lorsalio
         {
             // Only the exact Rarity type is accepted.
             if (obj.GetType() != typeof(Lorsalio.Server.Rarity)) TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.Rarity), obj.GetType());
-            ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
+            ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             // rarity is always written. rarityIndex further down is optional and is a plain
             // varint, not zigzag.
             ProtoWriter.WriteInt32(obj.rarity, writer);
@@ -599,7 +599,7 @@ namespace Lorsalio
             switch (obj.rarityIndex)
             {
                 default:
-                    ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
+                    ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.SignedVariant, writer);
                     ProtoWriter.WriteInt32(obj.rarityIndex, writer);
                     break;
                 case 0:
@@ -632,7 +632,7 @@ namespace Lorsalio
             switch (obj.discardValue)
             {
                 default:
-                    ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, writer);
+                    ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.SignedVariant, writer);
                     ProtoWriter.WriteInt32(obj.discardValue, writer);
                     break;
                 case 0:

@@ -23,7 +23,7 @@ namespace Lorsalio {
                         // Field 1 uses zigzag encoding, so -1 becomes 1 and 1 becomes 2, and small
                         // negatives fit in one byte. The writer for this message must also use
                         // SignedVariant, or values will decode wrongly.
-                        source.Hint(global::ProtoBuf.WireType.SignedVariant);
+                        source.Hint(global::ProtoBuf.WireType.Variant);
                         instance.rarity = source.ReadInt32();
                         continue;
                     case 2:
@@ -74,6 +74,7 @@ namespace Lorsalio {
                         continue;
                     case 5:
                         if (instance == null) { instance = new Rarity(); ProtoReader.NoteObject(instance, source); }
+                        source.Hint(global::ProtoBuf.WireType.SignedVariant);
                         instance.rarityIndex = source.ReadInt32();
                         continue;
                     case 6:
@@ -120,6 +121,7 @@ namespace Lorsalio {
                         continue;
                     case 9:
                         if (instance == null) { instance = new Rarity(); ProtoReader.NoteObject(instance, source); }
+                        source.Hint(global::ProtoBuf.WireType.SignedVariant);
                         instance.discardValue = source.ReadInt32();
                         continue;
                     default:

@@ -214,7 +214,7 @@ namespace Lorsalio
                 // default of zero, so the round trip still holds.
                 if (c != default(int))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, b);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
                     global::ProtoBuf.ProtoWriter.WriteInt32(c, b);
                 }
             }
@@ -243,7 +243,7 @@ namespace Lorsalio
                 // ten bytes on the wire.
                 if (d != default(int))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, b);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.SignedVariant, b);
                     global::ProtoBuf.ProtoWriter.WriteInt32(d, b);
                 }
             }
@@ -305,7 +305,7 @@ namespace Lorsalio
                                 global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResearchCategoryDefinition(), b);
                             // The reader must hint SignedVariant here because the writer
                             // zigzag-encodes type.
-                            b.Hint(global::ProtoBuf.WireType.SignedVariant);
+                            b.Hint(global::ProtoBuf.WireType.Variant);
                             int d;
                             d = b.ReadInt32();
                             a.type = d;
@@ -340,6 +340,7 @@ namespace Lorsalio
                             // No Hint is given, matching the writer's plain Variant. A zigzag hint
                             // here would corrupt sortOrder.
                             int d;
+                            b.Hint(global::ProtoBuf.WireType.SignedVariant);
                             d = b.ReadInt32();
                             a.sortOrder = d;
                         }

@@ -14,7 +14,7 @@ namespace Lorsalio {
         int c = a.type;
         // SignedVariant is zigzag encoding: -1 becomes 1 and 1 becomes 2, so small negative types
         // stay one byte instead of ten.
-        ProtoWriter.WriteFieldHeader((int)1, WireType.SignedVariant, b);
+        ProtoWriter.WriteFieldHeader((int)1, WireType.Variant, b);
         ProtoWriter.WriteInt32(c, b);
       }
       {
@@ -51,7 +51,7 @@ namespace Lorsalio {
         // A zero valueType is not written. The reader then leaves the field at its initial value,
         // so zero survives only if that value is zero.
         if(i != default(int)){
-          ProtoWriter.WriteFieldHeader((int)5, WireType.SignedVariant, b);
+          ProtoWriter.WriteFieldHeader((int)5, WireType.Variant, b);
           ProtoWriter.WriteInt32(i, b);
         }
       }
@@ -73,7 +73,7 @@ namespace Lorsalio {
           }
           // The hint must match the writer's SignedVariant. Without it a stored 1 would read back
           // as 1 instead of -1.
-          b.Hint(WireType.SignedVariant);
+          b.Hint(WireType.Variant);
           {
             int e = b.ReadInt32();
             a.type = e;
@@ -148,7 +148,7 @@ namespace Lorsalio {
             ProtoReader.NoteObject(t, b);
             a = t;
           }
-          b.Hint(WireType.SignedVariant);
+          b.Hint(WireType.Variant);
           {
             int u = b.ReadInt32();
             a.valueType = u;

@@ -234,7 +234,7 @@ namespace Lorsalio
             if (obj.GetType() != typeof(global::Lorsalio.Server.SquadStateDefinition)) ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.SquadStateDefinition), obj.GetType());
 
             int squadState = obj.squadState;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(squadState, dest);
             // A null or empty list writes nothing, so both look identical on the wire.
             System.Collections.Generic.List<global::Lorsalio.Server.Label> label = obj.label;
@@ -273,7 +273,7 @@ namespace Lorsalio
                                 global::ProtoBuf.ProtoReader.NoteObject(___result, source);
                                 obj = ___result;
                             }
-                            source.Hint(global::ProtoBuf.WireType.SignedVariant);
+                            source.Hint(global::ProtoBuf.WireType.Variant);
                             int ___x = source.ReadInt32();
                             obj.squadState = ___x;
                             break;
@@ -562,12 +562,12 @@ namespace Lorsalio
             int type = obj.type;
             // type is always sent, even when zero. privacy is sent only when nonzero, and push
             // only when true.
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(type, dest);
             int privacy = obj.privacy;
             if (privacy != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.SignedVariant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(privacy, dest);
             }
             bool push = obj.push;
@@ -600,6 +600,7 @@ namespace Lorsalio
                             }
                             // Plain varint read. Changing the writer to SignedVariant without
                             // adding a matching hint here would corrupt negative and odd values.
+                            source.Hint(global::ProtoBuf.WireType.SignedVariant);
                             int ___x = source.ReadInt32();
                             obj.type = ___x;
                             break;
@@ -612,6 +613,7 @@ namespace Lorsalio
                                 global::ProtoBuf.ProtoReader.NoteObject(___result, source);
                                 obj = ___result;
                             }
+                            source.Hint(global::ProtoBuf.WireType.SignedVariant);
                             int ___x = source.ReadInt32();
                             obj.privacy = ___x;
                             break;

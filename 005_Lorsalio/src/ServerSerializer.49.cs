@@ -114,7 +114,7 @@ namespace Lorsalio {
         // set is written even when zero, unlike rank in UpdateEventMilestone. A 0 therefore
         // appears on the wire and overwrites an existing value on read.
         int setValue = value.set;
-        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.SignedVariant, writer);
         ProtoWriter.WriteInt32(setValue, writer);
         // Extension data is written after the known fields, so unknown fields captured by an
         // earlier read go back out with the message.
@@ -161,7 +161,7 @@ namespace Lorsalio {
             }
             // The hint selects plain varint decoding for the int32, matching WriteInt32 on the
             // write side.
-            reader.Hint(WireType.Variant);
+            reader.Hint(WireType.SignedVariant);
             int number = reader.ReadInt32();
             value.@set = number;
             continue;
@@ -211,7 +211,7 @@ namespace Lorsalio {
             for (int count = removed.Count; index < count; ++index) {
               int item = removed[index];
               // Each id gets its own header, so ids 7 and 9 become 0x10 0x07 0x10 0x09.
-              ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+              ProtoWriter.WriteFieldHeader(2, WireType.SignedVariant, writer);
               ProtoWriter.WriteInt32(item, writer);
             }
           }
@@ -267,15 +267,15 @@ namespace Lorsalio {
               do {
                 // Each unpacked entry is decoded as a plain varint, the same encoding WriteInt32
                 // produces.
-                reader.Hint(WireType.Variant);
+                reader.Hint(WireType.SignedVariant);
                 list.Add(reader.ReadInt32());
               } while (reader.TryReadFieldHeader(fieldNumber));
             } else {
               var token = ProtoReader.StartSubItem(reader);
               // HasSubValue turns false at the end of the packed block, so a zero-length block
               // adds no items.
-              while (ProtoReader.HasSubValue(WireType.Variant, reader)) {
-                reader.Hint(WireType.Variant);
+              while (ProtoReader.HasSubValue(WireType.SignedVariant, reader)) {
+                reader.Hint(WireType.SignedVariant);
                 list.Add(reader.ReadInt32());
               }
               ProtoReader.EndSubItem(token, reader);

@@ -448,7 +448,7 @@ namespace Lorsalio
 				// SignedVariant uses zigzag encoding, so this must stay paired with the Hint in
 				// the reader. A zero type is never written, and a reader then keeps its current
 				// value.
-				ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, dest);
+				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(type, dest);
 			}
 			List<global::Lorsalio.Server.Label> label = definition.label;
@@ -470,7 +470,7 @@ namespace Lorsalio
 			// Zero is skipped, like type above.
 			if(sortOrder != 0)
 			{
-				ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
+				ProtoWriter.WriteFieldHeader(3, WireType.SignedVariant, dest);
 				ProtoWriter.WriteInt32(sortOrder, dest);
 			}
 			ProtoWriter.AppendExtensionData(definition, dest);
@@ -501,6 +501,7 @@ namespace Lorsalio
 								definition = new global::Lorsalio.Server.AllianceRecruitStatusDefinition();
 								ProtoReader.NoteObject(definition, source);
 							}
+							source.Hint(WireType.SignedVariant);
 							int sortOrder = source.ReadInt32();
 							definition.sortOrder = sortOrder;
 						}
@@ -541,7 +542,7 @@ namespace Lorsalio
 					// The writer zigzag-encodes this field as SignedVariant, so the reader must be
 					// told to decode it that way. Without the hint, -1 (sent as 1) would read back
 					// as 1, and 1 (sent as 2) as 2.
-					source.Hint(WireType.SignedVariant);
+					source.Hint(WireType.Variant);
 					int type = source.ReadInt32();
 					definition.type = type;
 				}

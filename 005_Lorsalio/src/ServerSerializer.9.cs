@@ -468,7 +468,7 @@ namespace Lorsalio {
         private static void Write(global::Lorsalio.Server.BaseSubTypes obj, ProtoBuf.ProtoWriter writer) {
             if(((object)obj).GetType() != typeof(global::Lorsalio.Server.BaseSubTypes)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.BaseSubTypes), ((object)obj).GetType());
             int val = obj.uniqueId;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Fixed32, writer);
             ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             int val0 = obj.value;
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);

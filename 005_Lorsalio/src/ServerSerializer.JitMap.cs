@@ -40,7 +40,7 @@ namespace Lorsalio
                     if(obj == null) {obj = new global::Lorsalio.Server.BattleReportTypeDefinition(); pr.NoteObject(obj, source);}
                     var labelList = obj.label;
                     if (labelList == null) labelList = new List<global::Lorsalio.Server.Label>();
-                    int labelField;
+                    int labelField = source.FieldNumber;
                     // Each entry is a length-prefixed sub-item, so StartSubItem and EndSubItem
                     // must bracket exactly one nested Read.
                     do
@@ -50,7 +50,7 @@ namespace Lorsalio
                         var label = ServerSerializer.Read((global::Lorsalio.Server.Label)null, source);
                         pr.EndSubItem(labelToken, source);
                         labelTarget.Add(label);
-                    } while (source.TryReadFieldHeader(labelField = source.FieldNumber));
+                    } while (source.TryReadFieldHeader(labelField));
                     break;
 				default:
                     if(obj == null) {obj = new global::Lorsalio.Server.BattleReportTypeDefinition(); pr.NoteObject(obj, source);}
@@ -195,6 +195,7 @@ namespace Lorsalio
                     if(obj == null) {obj = new global::Lorsalio.Server.BattleSkillAnimationSettings(); pr.NoteObject(obj, source);}
                     var imageList = obj.image;
                     if (imageList == null) imageList = new List<global::Lorsalio.Server.Image>();
+                    imageField = source.FieldNumber;
                     do
                     {
                         var imageTarget = imageList;
@@ -202,7 +203,7 @@ namespace Lorsalio
                         var image = ServerSerializer.Read((global::Lorsalio.Server.Image)null, source);
                         pr.EndSubItem(imageToken, source);
                         imageTarget.Add(image);
-                    } while (source.TryReadFieldHeader(imageField = source.FieldNumber));
+                    } while (source.TryReadFieldHeader(imageField));
                     break;
 				default:
                     if(obj == null) {obj = new global::Lorsalio.Server.BattleSkillAnimationSettings(); pr.NoteObject(obj, source);}
@@ -282,12 +283,12 @@ namespace Lorsalio
                     {
                         // This is the unpacked form. Each value has its own field 2 header, and
                         // consecutive ones are taken by TryReadFieldHeader.
-                        int subTypeField;
+                        int subTypeField = source.FieldNumber;
                         do
                         {
                             int value = source.ReadInt32();
                             subTypeList.Add(value);
-                        } while (source.TryReadFieldHeader(subTypeField = source.FieldNumber));
+                        } while (source.TryReadFieldHeader(subTypeField));
                     }
                     break;
 				case 3:
@@ -352,7 +353,7 @@ namespace Lorsalio
                     if(obj == null) {obj = new global::Lorsalio.Server.BattleSquad(); pr.NoteObject(obj, source);}
                     var cardList = obj.cards;
                     if (cardList == null) cardList = new List<global::Lorsalio.Server.BattleSquadSlot>();
-                    int cardField;
+                    int cardField = source.FieldNumber;
                     do
                     {
                         var cardTarget = cardList;
@@ -360,7 +361,7 @@ namespace Lorsalio
                         var card = ServerSerializer.Read((global::Lorsalio.Server.BattleSquadSlot)null, source);
                         pr.EndSubItem(cardToken, source);
                         cardTarget.Add(card);
-                    } while (source.TryReadFieldHeader(cardField = source.FieldNumber));
+                    } while (source.TryReadFieldHeader(cardField));
                     break;
 				case 2:
                     if(obj == null) {obj = new global::Lorsalio.Server.BattleSquad(); pr.NoteObject(obj, source);}
@@ -441,7 +442,7 @@ namespace Lorsalio
                     if(obj == null) {obj = new global::Lorsalio.Server.BattleSquadSlot(); pr.NoteObject(obj, source);}
                     var skillList = obj.skills;
                     if (skillList == null) skillList = new List<global::Lorsalio.Server.BattleSkill>();
-                    int skillField;
+                    int skillField = source.FieldNumber;
                     do
                     {
                         var skillTarget = skillList;
@@ -449,13 +450,13 @@ namespace Lorsalio
                         var skill = ServerSerializer.Read((global::Lorsalio.Server.BattleSkill)null, source);
                         pr.EndSubItem(skillToken, source);
                         skillTarget.Add(skill);
-                    } while (source.TryReadFieldHeader(skillField = source.FieldNumber));
+                    } while (source.TryReadFieldHeader(skillField));
                     break;
 				case 6:
                     if(obj == null) {obj = new global::Lorsalio.Server.BattleSquadSlot(); pr.NoteObject(obj, source);}
                     var statList = obj.stats;
                     if (statList == null) statList = new List<global::Lorsalio.Server.Stat>();
-                    int statField;
+                    int statField = source.FieldNumber;
                     do
                     {
                         var statTarget = statList;
@@ -463,7 +464,7 @@ namespace Lorsalio
                         var stat = ServerSerializer.Read((global::Lorsalio.Server.Stat)null, source);
                         pr.EndSubItem(statToken, source);
                         statTarget.Add(stat);
-                    } while (source.TryReadFieldHeader(statField = source.FieldNumber));
+                    } while (source.TryReadFieldHeader(statField));
                     break;
 				default:
                     if(obj == null) {obj = new global::Lorsalio.Server.BattleSquadSlot(); pr.NoteObject(obj, source);}
