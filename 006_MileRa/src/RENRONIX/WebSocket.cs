@@ -943,7 +943,7 @@ namespace RENRONIX {
         
         private void Write(byte[] buffer, int offset, int length, Action<bool> callback) {
             if (m_state != State.Connected && m_state != State.Closing) {
-                callback.BeginInvoke(false, null, null);
+                ThreadPool.QueueUserWorkItem(state => callback(false));
                 return;
             }
 

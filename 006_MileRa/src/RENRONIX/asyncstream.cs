@@ -144,7 +144,8 @@ namespace RENRONIX
           try
           {
             Logger.Trace("Starting read of {0} bytes to offset {1}", m_readBufferLength - m_readBufferRead, m_readBufferOffset + m_readBufferRead);
-            m_asyncRead = m_innerStream.BeginRead(m_readBuffer, m_readBufferOffset + m_readBufferRead, m_readBufferLength - m_readBufferRead, OnRead, this);
+            IAsyncResult asyncRead = m_innerStream.BeginRead(m_readBuffer, m_readBufferOffset + m_readBufferRead, m_readBufferLength - m_readBufferRead, OnRead, this);
+            if (!asyncRead.CompletedSynchronously) m_asyncRead = asyncRead;
           }
           catch (Exception e)
           {
@@ -162,7 +163,7 @@ namespace RENRONIX
             Logger.Trace("==> Notifing {0} bytes read", cacheBytes);
             // Satisfied entirely from cache, yet still notified on another thread so the callback
             // never runs inside the caller's Read.
-            callback.BeginInvoke(cacheBytes, null, null);
+            System.Threading.ThreadPool.QueueUserWorkItem(state => callback(cacheBytes));
           }
           catch (Exception e)
           {
@@ -209,7 +210,8 @@ namespace RENRONIX
           try
           {
             Logger.Trace("Resuming read of {0} bytes to offset {1} ({2} previous)", m_readBufferLength - m_readBufferRead, m_readBufferOffset + m_readBufferRead, m_readBufferRead);
-            m_asyncRead = m_innerStream.BeginRead(m_readBuffer, m_readBufferOffset + m_readBufferRead, m_readBufferLength - m_readBufferRead, OnRead, this);
+            IAsyncResult asyncRead = m_innerStream.BeginRead(m_readBuffer, m_readBufferOffset + m_readBufferRead, m_readBufferLength - m_readBufferRead, OnRead, this);
+            if (!asyncRead.CompletedSynchronously) m_asyncRead = asyncRead;
           }
           catch (Exception e)
           {
@@ -245,7 +247,7 @@ namespace RENRONIX
           Logger.Trace("==> Notifing {0} bytes read", result);
           if (async)
           {
-            callback.BeginInvoke(result, null, null);
+            System.Threading.ThreadPool.QueueUserWorkItem(state => callback(result));
           }
           else
           {
@@ -339,7 +341,8 @@ namespace RENRONIX
         try
         {
           Logger.Trace("Starting read of {0} bytes to cache", BufferSize, 0);
-          m_asyncRead = m_innerStream.BeginRead(m_cache, 0, BufferSize, OnReadLine, this);
+          IAsyncResult asyncRead = m_innerStream.BeginRead(m_cache, 0, BufferSize, OnReadLine, this);
+          if (!asyncRead.CompletedSynchronously) m_asyncRead = asyncRead;
         }
         catch (Exception e)
         {
@@ -387,7 +390,8 @@ namespace RENRONIX
         try
         {
           Logger.Trace("Starting read of {0} bytes to cache", BufferSize, 0);
-          m_asyncRead = m_innerStream.BeginRead(m_cache, 0, BufferSize, OnReadLine, this);
+          IAsyncResult asyncRead = m_innerStream.BeginRead(m_cache, 0, BufferSize, OnReadLine, this);
+          if (!asyncRead.CompletedSynchronously) m_asyncRead = asyncRead;
         }
         catch (Exception e)
         {
@@ -414,7 +418,7 @@ namespace RENRONIX
           Logger.Trace("==> Notifing line read ({0})", result);
           if (async)
           {
-            callback.BeginInvoke(result, null, null);
+            System.Threading.ThreadPool.QueueUserWorkItem(state => callback(result));
           }
           else
           {
@@ -467,7 +471,7 @@ namespace RENRONIX
           Logger.Error("Failed in BeginWrite ({0})", e);
           Logger.Trace("==> Notifing write (success = false)");
           // m_isWriting is left true on this path, so later writes are queued.
-          callback.BeginInvoke(false, null, null);
+          System.Threading.ThreadPool.QueueUserWorkItem(state => callback(false));
         }
       }
     }

@@ -1,0 +1,282 @@
+// Stands in for the game and chat servers' socket sessions. Each binary frame is one packet:
+// packet id (int32), message id (int32), body; packet id 0 is an ack whose body is the int32
+// status (0 success). Integers are little-endian. Every packet the client sends is decoded with
+// the project's own Dispatch table and acked once its handler completes.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.WebSockets;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using Lorsalio.Websocket;
+
+namespace MileRa.StandIn
+{
+    /// <summary>
+    /// Answers a decoded packet; a thrown exception acks it with failure.
+    /// </summary>
+    public delegate void PacketHandler(int messageId, object data);
+
+    /// <summary>
+    /// Turns every receiver method the Dispatch table calls (OnXxx(messageId, data, done)) into one
+    /// PacketHandler call followed by done.
+    /// </summary>
+    public class ReceiverProxy : DispatchProxy
+    {
+        PacketHandler handler;
+
+        public static T Create<T>(PacketHandler handler)
+        {
+            T receiver = DispatchProxy.Create<T, ReceiverProxy>();
+            ((ReceiverProxy)(object)receiver).handler = handler;
+            return receiver;
+        }
+
+        protected override object Invoke(MethodInfo targetMethod, object[] args)
+        {
+            var done = (DispatchComplete)args[2];
+            try
+            {
+                handler((int)args[0], args[1]);
+            }
+            catch (Exception e)
+            {
+                done(e);
+                return null;
+            }
+            done(null);
+            return null;
+        }
+    }
+
+    public abstract class PacketSocket
+    {
+        const int AckPacketId = 0;
+
+        readonly WebSocket socket;
+        readonly SemaphoreSlim sendLock = new SemaphoreSlim(1, 1);
+        int nextMessageId = 1;
+
+        protected readonly StandInServers Servers;
+        protected Dictionary<int, DispatchHandler> DispatchTable;
+
+        protected PacketSocket(StandInServers servers, WebSocket socket)
+        {
+            Servers = servers;
+            this.socket = socket;
+        }
+
+        public async Task Run(CancellationToken stopping)
+        {
+            var buffer = new byte[64 * 1024];
+            while (socket.State == WebSocketState.Open)
+            {
+                var packet = new MemoryStream();
+                WebSocketReceiveResult result;
+                do
+                {
+                    result = await socket.ReceiveAsync(new ArraySegment<byte>(buffer), stopping);
+                    packet.Write(buffer, 0, result.Count);
+                }
+                while (!result.EndOfMessage);
+
+                if (result.MessageType == WebSocketMessageType.Close)
+                {
+                    await socket.CloseOutputAsync(WebSocketCloseStatus.NormalClosure, "Closed", CancellationToken.None);
+                    return;
+                }
+                if (result.MessageType == WebSocketMessageType.Binary)
+                {
+                    Receive(packet.ToArray());
+                }
+            }
+        }
+
+        void Receive(byte[] packet)
+        {
+            var reader = new BinaryReader(new MemoryStream(packet));
+            int packetId = reader.ReadInt32();
+            int messageId = reader.ReadInt32();
+
+            DispatchHandler handler;
+            if (!DispatchTable.TryGetValue(packetId, out handler))
+            {
+                Console.WriteLine("stand-in: unknown packet id " + packetId);
+                Ack(messageId, 1);
+                return;
+            }
+            try
+            {
+                handler(messageId, new MemoryStream(packet, 8, packet.Length - 8), error =>
+                {
+                    if (error != null)
+                    {
+                        Console.WriteLine("stand-in: packet " + packetId + " refused: " + error.Message);
+                    }
+                    Ack(messageId, error == null ? 0 : 1);
+                });
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("stand-in: packet " + packetId + " did not decode: " + e.Message);
+                Ack(messageId, 1);
+            }
+        }
+
+        public void Send(IProtocolBufferData data)
+        {
+            var stream = new MemoryStream();
+            var writer = new BinaryWriter(stream);
+            writer.Write(data.GetPacketId());
+            writer.Write(Interlocked.Increment(ref nextMessageId));
+            data.WriteToStream(stream);
+            Write(stream.ToArray());
+        }
+
+        void Ack(int messageId, int status)
+        {
+            var stream = new MemoryStream();
+            var writer = new BinaryWriter(stream);
+            writer.Write(AckPacketId);
+            writer.Write(messageId);
+            writer.Write(status);
+            Write(stream.ToArray());
+        }
+
+        void Write(byte[] packet)
+        {
+            sendLock.Wait();
+            try
+            {
+                if (socket.State == WebSocketState.Open)
+                {
+                    socket.SendAsync(new ArraySegment<byte>(packet), WebSocketMessageType.Binary, true, CancellationToken.None).GetAwaiter().GetResult();
+                }
+            }
+            finally
+            {
+                sendLock.Release();
+            }
+        }
+
+        protected void Close(int code, string reason)
+        {
+            socket.CloseOutputAsync((WebSocketCloseStatus)code, reason, CancellationToken.None).GetAwaiter().GetResult();
+        }
+    }
+
+    /// <summary>
+    /// The game server's side of the login sequence; every other request is only acked.
+    /// </summary>
+    public class GameSession : PacketSocket
+    {
+        Account account;
+
+        public GameSession(StandInServers servers, WebSocket socket) : base(servers, socket)
+        {
+            DispatchTable = Lorsalio.Server.Dispatch.CreateDispatchTable(ReceiverProxy.Create<Lorsalio.Server.IDispatchReceiver>(OnPacket));
+        }
+
+        void OnPacket(int messageId, object data)
+        {
+            Servers.Received.Enqueue(data);
+
+            if (data is Lorsalio.Server.AuthRequest)
+            {
+                var request = (Lorsalio.Server.AuthRequest)data;
+                account = Servers.AccountForToken(request.AccessToken);
+                if (request.ProtoHash != Lorsalio.Server.Dispatch.ProtoHash)
+                {
+                    Close((int)Lorsalio.Server.CloseReason.IncompatibleVersion, "Protocol mismatch");
+                }
+                else if (account == null)
+                {
+                    Close((int)Lorsalio.Server.CloseReason.Unauthorized, "Unauthorized");
+                }
+                else
+                {
+                    Send(new Lorsalio.Server.AuthResponse { status = (int)Lorsalio.Server.StatusCode.Ok, sessionId = Guid.NewGuid().ToString("N"), accountType = account.AccountType });
+                }
+            }
+            else if (account == null)
+            {
+                throw new InvalidOperationException("Not authorised");
+            }
+            else if (data is Lorsalio.Server.AssetListRequest)
+            {
+                Send(new Lorsalio.Server.AssetList { hash = ((Lorsalio.Server.AssetListRequest)data).hash ?? "", downloadPath = "" });
+            }
+            else if (data is Lorsalio.Server.SyncClocks)
+            {
+                Send(new Lorsalio.Server.SyncClocks { clientTime = ((Lorsalio.Server.SyncClocks)data).clientTime, serverTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() });
+            }
+            else if (data is Lorsalio.Server.RequestInitialData)
+            {
+                foreach (IProtocolBufferData message in Servers.Data.LoginMessages(account.PlayerId, account.Username))
+                {
+                    Send(message);
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// The chat server: InitRequest gets the data file's rooms, a message sent to a room is passed
+    /// to every signed-in chat client as NotifyMessage; other requests are only acked.
+    /// </summary>
+    public class ChatSession : PacketSocket
+    {
+        Account account;
+
+        public ChatSession(StandInServers servers, WebSocket socket) : base(servers, socket)
+        {
+            DispatchTable = Lorsalio.ChatServer.Dispatch.CreateDispatchTable(ReceiverProxy.Create<Lorsalio.ChatServer.IDispatchReceiver>(OnPacket));
+        }
+
+        void OnPacket(int messageId, object data)
+        {
+            Servers.Received.Enqueue(data);
+
+            if (data is Lorsalio.ChatServer.InitRequest)
+            {
+                var request = (Lorsalio.ChatServer.InitRequest)data;
+                account = Servers.AccountForToken(request.accessToken);
+                if (account == null || request.protoHash != Lorsalio.ChatServer.Dispatch.ProtoHash)
+                {
+                    throw new InvalidOperationException(account == null ? "Unknown access token" : "Protocol mismatch");
+                }
+                Send(Servers.Data.ChatInit(account.PlayerId, account.Username));
+            }
+            else if (account == null)
+            {
+                throw new InvalidOperationException("Not signed in");
+            }
+            else if (data is Lorsalio.ChatServer.SendMessage)
+            {
+                var request = (Lorsalio.ChatServer.SendMessage)data;
+                var notify = new Lorsalio.ChatServer.NotifyMessage
+                {
+                    roomId = request.roomId,
+                    message = new Lorsalio.ChatServer.Message
+                    {
+                        messageId = Guid.NewGuid().ToString("N"),
+                        playerId = account.PlayerId,
+                        playerName = account.Username,
+                        time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
+                        originalLanguage = "en",
+                        kingdomPlayerId = account.PlayerId
+                    }
+                };
+                notify.message.translations.Add(new Lorsalio.ChatServer.Translation { language = "en", content = request.message });
+                foreach (ChatSession session in Servers.ChatSessions)
+                {
+                    if (session.account != null)
+                    {
+                        session.Send(notify);
+                    }
+                }
+            }
+        }
+    }
+}
