@@ -9,6 +9,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Lorsalio.UI.Binding;
 using MileRa;
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
 
 public class AccountRegistrationPage: GuiPageContent
 {
@@ -79,7 +80,7 @@ public class AccountRegistrationPage: GuiPageContent
             dialogParameters.onDialogClosed += () =>
             {
                 // Switch to validate screen
-                AuthenticationManager.Instance.AccountType = Lorsalio.Server.AccountType.Unverified;
+                AuthenticationManager.Instance.AccountType = Lorsalio.Server.AccountType.GuestPendingVerfication;
                 AccountType.Value = AuthenticationManager.Instance.AccountType;
                 // Processing is cleared only when a result dialog closes, so the form stays locked
                 // while any dialog is up.
@@ -156,8 +157,8 @@ public class AccountRegistrationPage: GuiPageContent
         GeneralInfoDialogParameters parameters = new GeneralInfoDialogParameters(message, title);
         parameters.onDialogClosed += () =>
         {
-            // Verification makes the account Normal only once the player dismisses the dialog.
-            AuthenticationManager.Instance.AccountType = Lorsalio.Server.AccountType.Normal;
+            // Verification makes the account Full only once the player dismisses the dialog.
+            AuthenticationManager.Instance.AccountType = Lorsalio.Server.AccountType.Full;
 			AccountType.Value = AuthenticationManager.Instance.AccountType;
 			Processing.Value = false;
         };

@@ -7,6 +7,7 @@ using System;
 using Lorsalio.Utils;
 using UnityEngine;
 using MileRa;
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
 
 /// <summary>
 /// In-game representation of a chat message.  

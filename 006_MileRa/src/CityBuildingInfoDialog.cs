@@ -92,7 +92,7 @@ public class CityBuildingInfoDialog : GuiPageContent
             {
                 // An empty tile gets a placeholder entity that matches its inner or outer
                 // placement.
-                var entityType = Tile.Value.Placement == EntityPlacementTypes.Inner ? Entities.inner_empty : Entities.outer_empty;
+                var entityType = Tile.Value.Placement == EntityPlacementTypes.Inner ? Entities.EmptyInner : Entities.EmptyOuter;
                 Entity.Value = new Entity(entityType, Tile.Value.Location, 0);
             }
 
@@ -117,7 +117,7 @@ public class CityBuildingInfoDialog : GuiPageContent
             var entity = list.Find(e => e.Location.Count > 0 && e.Location[0] == Tile.Value.Location);
             if (entity == null)
             {
-                var entityType = Tile.Value.Placement == EntityPlacementTypes.Inner ? Entities.inner_empty : Entities.outer_empty;
+                var entityType = Tile.Value.Placement == EntityPlacementTypes.Inner ? Entities.EmptyInner : Entities.EmptyOuter;
                 entity = new Entity(entityType, Tile.Value.Location, 0);
             }
 

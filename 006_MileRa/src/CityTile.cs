@@ -9,6 +9,7 @@ using Lorsalio.UI;
 using Lorsalio.UI.Binding;
 using Lorsalio.Server;
 using Lorsalio.Websocket;
+using Entity = MileRa.Entity;
 
 /// <summary>
 /// Drives one building plot: keeps a validator instance for the current building and adds or
@@ -351,7 +352,7 @@ public class CityTile : MonoBehaviour
             RemoveTimer();
 
             // Dialogs are closed for every cleared building except monster nests.
-            if (buildingDef.IsMonsterNest == false && DialogSystem.Instance.CurrentlyOpenPage != GuiPageIdentifier.s_invalid)
+            if (buildingDef.IsMonsterNest == false && DialogSystem.Instance.CurrentlyOpenPage != GuiPageIdentifier.None)
             {
                 DialogSystem.Instance.CloseAllPages();
             }

@@ -9,6 +9,8 @@ using UnityEngine;
 using UnityEngine.Serialization;
 
 using MileRa;
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
+using FTUETutorialDefinition = MileRa.FTUETutorialDefinition;
 
 public class GameSequence : MonoSingleton<GameSequence>
 {

@@ -340,7 +340,7 @@ public class GameServer4X : MonoSingleton<GameServer4X>, IDispatchReceiver
 		AuthenticationManager.Instance.AccountType = authResponse.accountType;
 		MetricsCollector.EnteredGame(authResponse.accountType, authResponse.sessionId);
 		
-		if (authResponse.status == AuthResponse.Status.Ok)
+		if (authResponse.status == (int)StatusCode.Ok)
 		{
 			_onAuthorised();
 		}
@@ -829,7 +829,7 @@ public class GameServer4X : MonoSingleton<GameServer4X>, IDispatchReceiver
 	/// </summary>
 	public void OnAccountVerified(int messageId, AccountVerified data, DispatchComplete done)
 	{
-		AuthenticationManager.Instance.AccountType = AccountType.belowdeck;
+		AuthenticationManager.Instance.AccountType = AccountType.Full;
 		AuthenticationManager.Instance.Username = data.email;
 		
 		_onAccountVerified(data);

@@ -10,6 +10,8 @@ using Lorsalio;
 using Lorsalio.Utils;
 using Interstitial = MileRa.Interstitial;
 using InterstitialDefinition = MileRa.InterstitialDefinition;
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
+using EventParticipation = Lorsalio.Server.EventParticipation;
 
 /// <summary>
 /// Queues interstitials from InterstitialState and shows the first one allowed on the current

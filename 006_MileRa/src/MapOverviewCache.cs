@@ -341,7 +341,7 @@ public class MapOverviewCache
                 // The table is shared across all chunks and filled on first use. Unused1 and
                 // Unused2 keep the default colour, which is transparent black.
                 colourLookup = new Color[Enum.GetValues(typeof(OwnershipKind)).Length];
-                SetColour(OwnershipKind.Free, TileStates.None);
+                SetColour(OwnershipKind.Free, TileStates.Empty);
                 SetColour(OwnershipKind.Enemy, TileStates.Enemy);
                 SetColour(OwnershipKind.Self, TileStates.Mine);
                 SetColour(OwnershipKind.Allied, TileStates.AlliedPlayerNoMatch);
@@ -357,7 +357,7 @@ public class MapOverviewCache
 
         private void SetColour(OwnershipKind kind, TileStates tileState)
         {
-            if (tileState == TileStates.None)
+            if (tileState == TileStates.Empty)
             {
                 colourLookup[(int)kind] = Blank;
             }

@@ -3,6 +3,7 @@ using MileRa;
 using Lorsalio.Server;
 using Lorsalio.UI.Binding;
 using Card = MileRa.Card;
+using Squad = MileRa.Squad;
 
 /// <summary>
 /// Squad marker on the map that moves with its march and shows the commander card.

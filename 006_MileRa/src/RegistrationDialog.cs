@@ -7,6 +7,7 @@ using Lorsalio.Websocket;
 using MileRa;
 using UnityEngine;
 using UnityEngine.UI;
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
 
 public class RegistrationDialogParameters : GuiPageParameters
 {

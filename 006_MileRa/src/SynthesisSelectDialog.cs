@@ -9,6 +9,7 @@ using BattleSkill = MileRa.BattleSkill;
 using Card = MileRa.Card;
 using EntityUpgrade = MileRa.EntityUpgrade;
 using CalculateStartingStatsResponse = Lorsalio.Server.CalculateStartingStatsResponse;
+using SkillInfo = MileRa.SkillInfo;
 
 public class SynthesisSelectDialogParameters : GuiPageParameters
 {

@@ -112,7 +112,7 @@ namespace MileRa
 			else
 			{
 				Base.Value = null;
-				RaceRestriction.Value = MonsterTypes.None;
+				RaceRestriction.Value = MonsterTypes.RaceNone;
 			}
 
 			Entities building = tileView.Item.BuildingType;

@@ -4,6 +4,7 @@ using Lorsalio.Utils;
 using UnityEngine;
 using UnityEngine.UI;
 using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
+using StringTable = Lorsalio.Localisation.StringTable;
 
 namespace MileRa
 {

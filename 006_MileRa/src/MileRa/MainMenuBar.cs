@@ -85,11 +85,11 @@ namespace MileRa
 
 		public void OpenAccountPage()
 		{
-			// The current dialog closes first, then an account that is not GuestLinked goes to the
-			// guest login page and a GuestLinked account goes to account management.
+			// The current dialog closes first, then an account that is not Full goes to the
+			// guest login page and a Full account goes to account management.
 			DialogSystem.Instance.CloseCurrentPage();
 
-			if (AuthenticationManager.Instance.AccountType != Lorsalio.Server.AccountType.GuestLinked)
+			if (AuthenticationManager.Instance.AccountType != Lorsalio.Server.AccountType.Full)
 			{
 				var parameters = new GuestLoginPageParameters();
 				MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_guest_login, parameters), false, null, false);

@@ -764,7 +764,7 @@ namespace MileRa
                     view.transform.ResetTransformToIdentity();
                     view.Item = movement;
 
-                    CreateDeploymentLine(movement.StartLocation, movement.EndLocation, view.transform, view.IsFriendly.Value ? TileStates.Mine : TileStates.Hostile);
+                    CreateDeploymentLine(movement.StartLocation, movement.EndLocation, view.transform, view.IsFriendly.Value ? TileStates.Mine : TileStates.Enemy);
                     squadMovements[movement.ID] = view;
                 }
                 else if ((Tasks)existingView.TaskType != movement.TaskType)
@@ -777,7 +777,7 @@ namespace MileRa
                         view.transform.ResetTransformToIdentity();
                         view.Item = movement;
 
-                        CreateDeploymentLine(movement.StartLocation, movement.EndLocation, view.transform, view.IsFriendly.Value ? TileStates.Mine : TileStates.Hostile);
+                        CreateDeploymentLine(movement.StartLocation, movement.EndLocation, view.transform, view.IsFriendly.Value ? TileStates.Mine : TileStates.Enemy);
                         squadMovements[movement.ID] = view;
                     }
                 }
@@ -2253,7 +2253,7 @@ namespace MileRa
                         mobileSquads[i].MarchingLine = CreateDeploymentLine(new Vector2(mobileSquads[i].Location.Value.x, mobileSquads[i].Location.Value.y),
                             new Vector2(mobileSquads[i].Destination.Value.x, mobileSquads[i].Destination.Value.y),
                             transform,
-                            isFriendly ? TileStates.FriendlyAllyMatch : TileStates.Hostile);
+                            isFriendly ? TileStates.AlliedPlayerMatch : TileStates.Enemy);
                     }
 
                     var task = mobileSquads[i].Task.Value;
@@ -2296,7 +2296,7 @@ namespace MileRa
                 mobileSquadView.MarchingLine = CreateDeploymentLine(new Vector2(squadRef.CurrentTask.startLocation.x, squadRef.CurrentTask.startLocation.y),
                     new Vector2(squadRef.CurrentTask.endLocation.x, squadRef.CurrentTask.endLocation.y),
                     transform,
-                    isFriendly ? TileStates.FriendlyAllyMatch : TileStates.Hostile);
+                    isFriendly ? TileStates.AlliedPlayerMatch : TileStates.Enemy);
 
                 // increment priority
                 int sortingOrder = canvas.sortingOrder;

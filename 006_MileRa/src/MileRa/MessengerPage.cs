@@ -6,6 +6,7 @@ using Lorsalio.UI;
 using Lorsalio.ChatServer;
 using Lorsalio.Localisation;
 using Lorsalio.Websocket;
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
 
 namespace MileRa
 {

@@ -3,6 +3,7 @@ using Lorsalio.UI;
 using Lorsalio.UI.Binding;
 using UnityEngine;
 using UnityEngine.UI;
+using Image = UnityEngine.UI.Image;
 
 namespace MileRa
 {
@@ -296,7 +297,7 @@ namespace MileRa
             if (tileBase != null)
             {
                 // Without a base the race icon keeps whatever state it last had.
-                bool showRace = tileBase.RaceRestriction != MonsterTypes.None;
+                bool showRace = tileBase.RaceRestriction != MonsterTypes.RaceNone;
                 // A null item clears the race view when there is no restriction.
                 raceView.Item = showRace ? tileBase.RaceRestriction : (MonsterTypes?)null;
                 raceView.Refresh();

@@ -552,7 +552,7 @@ namespace MileRa
 			int spriteCRC = 0;
 			Lorsalio.Server.Entrenchment entrenchment = GetEntrenchment(entrenchmentDisplayType);
 
-			if (entrenchment != null && entrenchment.resourceType != (int)Resources.None)
+			if (entrenchment != null && entrenchment.resourceType != (int)Resources.Nothing)
 			{
 				Resources resourceType = (Resources)entrenchment.resourceType;
 				MileRa.ResourceDefinition resourceDefinition = GameDefinitions.Resources[resourceType];

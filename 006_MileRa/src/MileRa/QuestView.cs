@@ -9,6 +9,8 @@ using Lorsalio.UI.Binding;
 using Lorsalio.Utils;
 using Lorsalio.Websocket;
 using UnityEngine;
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
+using StringTable = Lorsalio.Localisation.StringTable;
 
 namespace MileRa
 {

@@ -8,5 +8,6 @@ namespace MileRa {
 		ArenaLog = -1232622711,
 		BaseSpawned = -356052827,
 		ActivityLog = 440574068,
+		BattleLogAttacker = -1090706925,
 	}
 }

@@ -125,7 +125,7 @@ namespace MileRa {
 					}
 				}
 
-				if (Item.EntityType != Entities.Nothing)
+				if (Item.EntityType != Entities.None)
 					CurrentLevel.Value = MonoSingleton<EntityState>.Instance.HighestEntityLevel(Item.EntityType);
 				else if (Item.EntityTag != EntityTags.None) {
 					CurrentLevel.Value = MonoSingleton<EntityState>.Instance.HighestEntityLevel(Item.EntityTag);

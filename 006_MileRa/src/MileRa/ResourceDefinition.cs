@@ -80,7 +80,7 @@ namespace MileRa
         foreach (var kvp in storeBundles)
         {
           var def = kvp.Value;
-          if (def.InventoryEquivalent != Resources.None)
+          if (def.InventoryEquivalent != Resources.Nothing)
           {
             AddResourceBundleLookup(kvp.Key, def.InventoryEquivalent);
           }

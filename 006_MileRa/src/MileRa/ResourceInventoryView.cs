@@ -7,6 +7,7 @@ using Lorsalio.UI;
 using Lorsalio.UI.Binding;
 using Lorsalio.Utils;
 using UnityEngine;
+using StringTable = Lorsalio.Localisation.StringTable;
 
 namespace MileRa
 {
@@ -391,7 +392,7 @@ namespace MileRa
 
         public void ShowHelp()
         {
-            var parameters = new AllianceTradingHelpDialogParameters(PlayerState.me.Alliance, Item.Type == Resources.Mana ? AllianceMemberLevels.Leader : AllianceMemberLevels.Contributor, Item.Type);
+            var parameters = new AllianceTradingHelpDialogParameters(PlayerState.me.Alliance, Item.Type == Resources.Mana ? AllianceMemberLevels.Leader : AllianceMemberLevels.HarvestMaster, Item.Type);
             DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_alliance_trading_help, parameters));
         }
         #region Utils

@@ -11,12 +11,12 @@ namespace MileRa
     /// </summary>
     public class ResourceLootListView : DynamicListView<ResourceLootView, ResourceAmount>
     {
-        public Resources ChestType = Resources.None;
+        public Resources ChestType = Resources.Nothing;
         public bool showOnlyImportantLoot = false;
         public override bool IncludeItem(ResourceAmount item)
         {
             // The chest never lists itself as loot.
-            if (ChestType != Resources.None && item.Type == ChestType) { return false; }
+            if (ChestType != Resources.Nothing && item.Type == ChestType) { return false; }
             if (showOnlyImportantLoot)
             {
                 // In important only mode, amount is not checked, so a zero amount entry with

@@ -23,7 +23,7 @@ namespace MileRa
 			base.Refresh();
 			// An empty or None entry counts as affordable, so cost displays never show a shortfall
 			// for a missing resource.
-			if (Item == null || Item.Type == Resources.None)
+			if (Item == null || Item.Type == Resources.Nothing)
 			{
 				CanAfford.Value = true;
 				return;

@@ -4,6 +4,7 @@ using Lorsalio.Utils;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using StringTable = Lorsalio.Localisation.StringTable;
 
 namespace MileRa
 {

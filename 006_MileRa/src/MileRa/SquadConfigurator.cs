@@ -757,7 +757,7 @@ namespace MileRa
                 // Commanders are looked up in the real or the training inventory, matching the
                 // squad kind.
                 var group =
-                    (ConfigurableSquad.Value.RealSquad) ? CardInventoryState.Group.Real : CardInventoryState.Group.Training;
+                    (ConfigurableSquad.Value.RealSquad) ? CardInventoryState.Group.Real : CardInventoryState.Group.Fake;
 
                 if (commanderId != null &&
                     MonoSingleton<CardInventoryState>.Instance.GetCommanders(group)

@@ -178,7 +178,7 @@ namespace MileRa
         }
         else
         {
-          this.ItemType = (ResourceDefinition.Type == Resources.Gold) ? StoreBundleItemTypes.ResourceGold : StoreBundleItemTypes.ResourceOther;
+          this.ItemType = (ResourceDefinition.Type == Resources.Gold) ? StoreBundleItemTypes.Gold : StoreBundleItemTypes.Resource;
         }
         return;
       }

@@ -33,7 +33,7 @@ namespace MileRa
             get
             {
                 // An explicitly set currency type wins over anything inferred from the request.
-                if (CurrencyTypeSpent != Resources.None)
+                if (CurrencyTypeSpent != Resources.Nothing)
                 {
                     return CurrencyTypeSpent;
                 }
@@ -43,7 +43,7 @@ namespace MileRa
                     // currencies reports just the first.
                     return (Resources)PurchaseRequest.spendResources[0].type;
                 }
-                return Resources.None;
+                return Resources.Nothing;
             }
         }
     }

@@ -6,6 +6,8 @@ using Lorsalio.Utils;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
+using StringTable = Lorsalio.Localisation.StringTable;
 
 namespace MileRa
 {
@@ -942,7 +944,7 @@ public class StoreBundleView : NetworkItemView<StoreBundleDefinition>, IComparab
 	public static ResourceDefinition GetInventoryEquivalent(StoreBundles storeBundleId)
 	{
 		var storeBundle = MonoSingleton<StoreBundleState>.Instance.StoreBundles[storeBundleId];
-		if (storeBundle != null && storeBundle.InventoryEquivalent != Resources.None)
+		if (storeBundle != null && storeBundle.InventoryEquivalent != Resources.Nothing)
 		{
 			return GameDefinitions.Resources[storeBundle.InventoryEquivalent];
 		}
@@ -1007,7 +1009,7 @@ public class StoreBundleView : NetworkItemView<StoreBundleDefinition>, IComparab
 		var isMonsterBundle = Item.IsOfType(StoreBundleItemTypes.DrawPack);
 		if (isMonsterBundle || Item.IsPromoted)
 		{
-			GuiPageIdentifier dialogPage = isMonsterBundle ? GuiPageIdentifier.s_dialog_monster_bundle_details : GuiPageIdentifier.s_dialog_bundle_details;
+			GuiPageIdentifier dialogPage = isMonsterBundle ? GuiPageIdentifier.s_dialog_bundle_details : GuiPageIdentifier.s_dialog_bundle_details;
 
 			DialogParameters dialogParams = new BundleDetailsParameters(Item);
 			DialogSystem.Instance.ShowPage(new GuiPageData(dialogPage, dialogParams));

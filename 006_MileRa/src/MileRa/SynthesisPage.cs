@@ -382,7 +382,7 @@ namespace MileRa
 		/// </summary>
 		public static float CalculateSynthesisAcquireChance(Card card, BattleSkill skill, bool premium, int retryAttempt = 0)
 		{
-			float standardChanceOfSuccess = GameDefinitions.GlobalSettingAsFloat(premium ? GlobalSettings.basePremiumAcquire : GlobalSettings.baseStandardAcquire);
+			float standardChanceOfSuccess = GameDefinitions.GlobalSettingAsFloat(premium ? GlobalSettings.SynthesisAcquireChancePremium : GlobalSettings.SynthesisAcquireChanceStandard);
 
 			if (null != skill && null != skill.Entity)
 			{
@@ -412,7 +412,7 @@ namespace MileRa
 				Rarities monsterRarity = GameDefinitions.Monsters[(Monsters)card.CardId].cardRarity;
 				RarityDefinition rarityDefinition = GameDefinitions.Rarities[monsterRarity];
 
-				chance = rarityDefinition.Stats[premium ? Stats.premiumRuneSuccessChance1 : Stats.normalRuneSuccessChance1];
+				chance = rarityDefinition.Stats[premium ? Stats.PremiumChance : Stats.Chance];
 				chance = ApplyRetryBoost(chance, retryAttempt, monsterRarity);
 			}
 			return chance;

@@ -9,6 +9,7 @@ namespace MileRa
 		Reinforce = 1727046427,
 		Return = -1466366090,
 		BattleMonsterNest = 260809863,
-		Arena = 607838868
+		Arena = 607838868,
+		Supply = -585192203
 	}
 }

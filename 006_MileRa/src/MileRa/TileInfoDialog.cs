@@ -8,6 +8,7 @@ using Lorsalio.UI.Binding;
 using Lorsalio.Server;
 using Lorsalio.Localisation;
 using UnityEngine.UI;
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
 namespace MileRa
 {
     /// <summary>
@@ -504,7 +505,7 @@ namespace MileRa
         {
             // Reinforces the land when no objective is in focus, namely on a plain tile, a
             // building or while the land page is shown.
-            bool landReinforce = (CurrentTileInfoType.Value == TileInfoType.None || CurrentTileInfoType.Value == TileInfoType.Building || ShowLandPage.Value);
+            bool landReinforce = (CurrentTileInfoType.Value == TileInfoType.Land || CurrentTileInfoType.Value == TileInfoType.Building || ShowLandPage.Value);
             SquadSelectDialogParameters squadParameters =
                 new SquadSelectDialogParameters(Tasks.Reinforce, tileView.Item, landReinforce);
             DialogSystem.Instance.EnqueuePageAfterCurrent(new GuiPageData(GuiPageIdentifier.s_dialog_squad_selection, squadParameters));

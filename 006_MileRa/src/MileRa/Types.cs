@@ -761,6 +761,8 @@ namespace MileRa
 		AlliancesJoined = -1380974309,
 		SkillSlotsLevelledUp = -651925350,
 		OversightActivated = 540532042,
+		ProwessMarchSpeedPercent = 863311972,
+		ProwessReturnSpeedPercent = 1468693620,
 	}
 
 	/// <summary>
@@ -784,6 +786,10 @@ namespace MileRa
 	/// </summary>
 	public enum StoreBundles : int
 	{
+		/// <summary>
+		/// No bundle: the 0 that PurchasableBundleByResource returns and an unset bulkBundleId carries.
+		/// </summary>
+		None = 0,
 		SpeedupCrate = 1547553564,
 		ElementalGoldPack = 623837784,
 		GoldBundle1 = 1224292830,

@@ -1,6 +1,7 @@
 using Lorsalio.Localisation;
 using Lorsalio.Server;
 using Lorsalio.UI.Binding;
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
 
 namespace MileRa
 {

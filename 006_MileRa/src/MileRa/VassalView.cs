@@ -3,6 +3,7 @@ using UnityEngine;
 using Lorsalio.UI.Binding;
 using Lorsalio.Server;
 using Lorsalio.Localisation;
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
 
 namespace MileRa
 {
