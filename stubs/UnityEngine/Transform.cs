@@ -281,6 +281,12 @@ namespace UnityEngine
 				position += TransformDirection(translation);
 		}
 
+		/// <summary>Moves along the axes of relativeTo (world axes when it is null).</summary>
+		public void Translate(Vector3 translation, Transform relativeTo)
+		{
+			position += relativeTo != null ? relativeTo.TransformDirection(translation) : translation;
+		}
+
 		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
 
 		public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
@@ -365,7 +371,7 @@ namespace UnityEngine
 		Vector2 m_Pivot = new Vector2(0.5f, 0.5f);
 		Vector2 m_SizeDelta = new Vector2(100f, 100f);
 
-		internal RectTransform() { }
+		public RectTransform() { }
 
 		internal override void CopyLocalStateTo(Transform other)
 		{

@@ -528,7 +528,7 @@ namespace Lorsalio.UI
 			// aggressive memory management.
 			if(pageWasClosed && FeatureSupport.IsFeatureSupported(FeatureSupport.FeatureType.AggressiveMemoryManagement))
 			{
-				Resources.UnloadUnusedAssets();
+				UnityEngine.Resources.UnloadUnusedAssets();
 				System.GC.Collect();
 			}
 		}		
