@@ -68,7 +68,7 @@ namespace Lorsalio
         #region Grid Location Conversions
 
         // Coordinate (we want this to be the center of the tile)
-        public static Vector3 GridReferenceToPosition( int x, int y, TileShape tileShape )
+        public static Vector3 GridReferenceToPosition( int x, int y, TileShape tileShape = TileShape.Square )
         {
             // yOffset is added for hexagonal grids, because they're staggered
             if( tileShape == TileShape.Hexagonal )
@@ -92,7 +92,7 @@ namespace Lorsalio
             }
         }
         // Coordinate - not really supported, but usable for rendering
-        public static Vector3 GridReferenceToPosition( float x, float y, TileShape tileShape )
+        public static Vector3 GridReferenceToPosition( float x, float y, TileShape tileShape = TileShape.Square )
         {
             // yOffset is added for hexagonal grids, because they're staggered
             if( tileShape == TileShape.Hexagonal )
@@ -118,12 +118,12 @@ namespace Lorsalio
             }
         }
 
-        public static void PositionToGridReference( Transform t, ref int gridX, ref int gridY, TileShape tileShape )
+        public static void PositionToGridReference( Transform t, ref int gridX, ref int gridY, TileShape tileShape = TileShape.Square )
         {
             PositionToGridReference( t.localPosition.x, t.localPosition.z, ref gridX, ref gridY, tileShape );
         }
 
-        public static void PositionToGridReference( float x, float y, ref int gridX, ref int gridY, TileShape tileShape )
+        public static void PositionToGridReference( float x, float y, ref int gridX, ref int gridY, TileShape tileShape = TileShape.Square )
         {
             if( tileShape == TileShape.Hexagonal )
             {
