@@ -11,5 +11,14 @@ namespace Lorsalio.Utils
         {
             return new List<TValue>(dictionary.Values);
         }
+
+        /// <summary>
+        /// The value stored under key, or defaultValue when there is none.
+        /// </summary>
+        public static TValue TryGetWithDefault<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, TValue defaultValue = default(TValue))
+        {
+            TValue value;
+            return dictionary.TryGetValue(key, out value) ? value : defaultValue;
+        }
     }
 }
