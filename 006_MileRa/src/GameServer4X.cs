@@ -776,19 +776,19 @@ public class GameServer4X : MonoSingleton<GameServer4X>, IDispatchReceiver
 	public void OnArenaCampaignsResult(int messageId, ArenaCampaignsResult data, DispatchComplete dispatchComplete)
 	{
 		_onArenaCampaignsResult(data);
-		dispatchComplete();
+		dispatchComplete(null);
 	}
 	
 	public void OnArenaContestsResult(int messageId, ArenaContestsResult data, DispatchComplete dispatchComplete)
 	{
 		_onArenaContestsResult(data);
-		dispatchComplete();
+		dispatchComplete(null);
 	}
 	
 	public void OnArenaBattleFinished(int messageId, ArenaBattleFinished data, DispatchComplete dispatchComplete)
 	{
 		_onArenaBattleFinished(data);
-		dispatchComplete();
+		dispatchComplete(null);
 	}
 	
 	public void OnSquadMovements(int messageId, SquadMovements data, DispatchComplete done) {

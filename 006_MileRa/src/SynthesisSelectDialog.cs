@@ -160,7 +160,7 @@ public class SynthesisSelectDialog : GuiPageContent
 					{
 						activationChanceState.Value = RequestState.Fail;
 					}
-				}, showLoader: true);
+				});
 			}
 			else
 			{

@@ -55,7 +55,7 @@ namespace MileRa
             // This is sent on every toggle change, including switching off, and carries the
             // language that is now in effect.
             var packet = new ChangeLanguage() { language = (int)Language.GetLanguage() };
-            GameServer4X.Send(packet, restartLibraryOnResponse: true);
+            GameServer4X.Send(packet);
         }
 
     }

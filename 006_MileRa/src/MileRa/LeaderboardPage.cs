@@ -144,7 +144,7 @@ namespace MileRa {
                 request.rankStart = 0;
                 request.rankCount = entriesVisible;
                 request.sortCriterion = (int)playerTable.criterion;
-                GameServer4X.Send(request, null, useFast: true);
+                GameServer4X.Send(request, null);
                 playerTable.State = ScrollDataState.FetchingFirst;
             }
 
@@ -249,7 +249,7 @@ namespace MileRa {
                 if(request.rankStart < 1) {
                     request.rankStart = 1;
                 }
-                GameServer4X.Send(request, null, useFast: true);
+                GameServer4X.Send(request, null);
                 table.State = ScrollDataState.Fetching;
                 table.fetchDirection = -1;
             }
@@ -263,7 +263,7 @@ namespace MileRa {
                 if(request.rankStart + request.rankCount > table.currentTotal) {
                     request.rankStart = table.currentTotal - request.rankCount;
                 } 
-                GameServer4X.Send(request, null, useFast: true);
+                GameServer4X.Send(request, null);
                 table.State = ScrollDataState.Fetching;
                 table.fetchDirection = 1;
             }
@@ -290,7 +290,7 @@ namespace MileRa {
             request.rankStart = playerTable.currentRangeStart;
             request.rankCount = playerTable.currentRangeEnd - playerTable.currentRangeStart;
 
-            GameServer4X.Send(request, null, useFast: true);
+            GameServer4X.Send(request, null);
         }
     #endregion
 

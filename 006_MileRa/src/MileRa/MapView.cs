@@ -273,7 +273,7 @@ namespace MileRa
             InTeleportMode = newTeleportmodeState;
             if (onTeleportModeChanged != null)
             {
-                onTeleportModeChanged(InTeleportMode);
+                onTeleportModeChanged.Invoke(InTeleportMode);
             }
 
             ToggleCapturableTileView(showLinkedLand);
@@ -450,7 +450,7 @@ namespace MileRa
                     _onTileSelected(currentlySelectedTile.Tile);
 
                     // ask for details on this tile if one hasn't been requested recently
-                    GameServer4X.Send(new RequestDetailedTileInfo { xMin = gridX, xMax = gridX, yMin = gridY, yMax = gridY }, force: true);
+                    GameServer4X.Send(new RequestDetailedTileInfo { xMin = gridX, xMax = gridX, yMin = gridY, yMax = gridY });
 
                     if (!InTeleportMode)
                     {
@@ -565,7 +565,7 @@ namespace MileRa
         /// selectingAnother skips hiding the label and _onTileDeselected, because a new selection
         /// follows at once. The pulse and the selected tile are cleared in both cases.
         /// </summary>
-        public void RemoveSelection(bool selectingAnother)
+        public void RemoveSelection(bool selectingAnother = false)
         {
             if (tileSelectionObject != null)
             {
@@ -1327,7 +1327,7 @@ namespace MileRa
             InTeleportMode = false;
             if (onTeleportModeChanged != null)
             {
-                onTeleportModeChanged(InTeleportMode);
+                onTeleportModeChanged.Invoke(InTeleportMode);
             }
 
             // don't show overlays until we're opened again
@@ -2429,7 +2429,7 @@ namespace MileRa
         /// If the map page is already open, the camera and teleport state are changed in place.
         /// Otherwise the values travel as page parameters that OnEnable applies.
         /// </summary>
-        public static void ViewCoordinates(Vector2 coordinates, bool selectTile, bool roundToInt = true, bool teleportMode = false)
+        public static void ViewCoordinates(Vector2 coordinates, bool selectTile = false, bool roundToInt = true, bool teleportMode = false)
         {
             MapView mapViewRef = ObjectReferences.FindReference<MapView>("Map View");
 
@@ -2443,7 +2443,7 @@ namespace MileRa
                 MapView.Instance.InTeleportMode = teleportMode;
                 if (MapView.onTeleportModeChanged != null)
                 {
-                    MapView.onTeleportModeChanged(teleportMode);
+                    MapView.onTeleportModeChanged.Invoke(teleportMode);
                 }
 
                 if (teleportMode)
@@ -2498,7 +2498,7 @@ namespace MileRa
                 InTeleportMode = false;
                 if (onTeleportModeChanged != null)
                 {
-                    onTeleportModeChanged(InTeleportMode);
+                    onTeleportModeChanged.Invoke(InTeleportMode);
                 }
 
                 ToggleCapturableTileView(showLinkedLand);

@@ -48,7 +48,7 @@ namespace MileRa
             // Both toggles are always sent together, so one change also reasserts the other
             // setting.
             var packet = new SetNotificationSetting() { category = (int)Category, receiveOnline = ToastToggle.isOn, receiveOffline = PushToggle.isOn };
-            GameServer4X.Send(packet, restartLibraryOnResponse: true);
+            GameServer4X.Send(packet);
         }
     }
 }
