@@ -39,7 +39,7 @@ namespace Lorsalio
         /// <param name="onPopulateCallback">
         /// When specified, will be called immediately after instantiating
         /// </param>
-        public void AddObjectToQueue(Transform parent, GameObject objectToPlace, System.Func<bool> prePopulateCallback, System.Action<GameObject> onPopulateCallback, bool highPriority)
+        public void AddObjectToQueue(Transform parent, GameObject objectToPlace, System.Func<bool> prePopulateCallback, System.Action<GameObject> onPopulateCallback, bool highPriority = false)
         {
             HLAssert.True(parent != null, "CityDelayedPopulationManager: A parent must be specified for the game object to be instantiated under");
 
