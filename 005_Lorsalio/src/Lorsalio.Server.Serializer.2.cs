@@ -60,7 +60,7 @@ namespace Lorsalio
                     case 3:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            // The value is read as an int32 after hinting the Variant wire type.
+                            // The value is read as an int32 after hinting the SignedVariant (zigzag) wire type.
                             // It is stored as it comes, with no range check against any enum.
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp19 = reader.ReadInt32();
@@ -150,7 +150,7 @@ namespace Lorsalio
                     case 14:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            // No hint here, unlike the Variant-hinted integers, so the int32 is
+                            // No hint here, unlike the SignedVariant-hinted integers, so the int32 is
                             // read in whatever wire type the field header carried. Both writer and
                             // reader must agree on that encoding.
                             int tmp30 = reader.ReadInt32();
@@ -543,8 +543,8 @@ namespace Lorsalio
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleMonsterNestSquad(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
-                            // Read as a Variant-hinted int32, matching the Variant header the
-                            // writer uses for field 2.
+                            // Read as a SignedVariant-hinted int32, matching the SignedVariant
+                            // header the writer uses for field 2.
                             int tmp1 = reader.ReadInt32();
                             ((Lorsalio.Server.BattleMonsterNestSquad)obj).monsterNestCityTile = tmp1;
                             continue;

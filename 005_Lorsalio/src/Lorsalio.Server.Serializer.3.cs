@@ -31,9 +31,9 @@ namespace Lorsalio
                             global::ProtoBuf.ProtoReader.NoteObject(typedObject, b);
                             a = typedObject;
                         }
-                        // The hint must match the writer's SignedVariant (zigzag) encoding.
-                        // Without it the value would be decoded as a plain varint, so a written -1
-                        // (zigzag 1) would read back as a different number.
+                        // The hint must match the writer's plain Variant encoding. A zigzag hint
+                        // would decode the value as zigzag, so a written -1 would read back as a
+                        // different number.
                         b.Hint(global::ProtoBuf.WireType.Variant);
                         int typed_language = b.ReadInt32();
                         a.language = ((int)(typed_language));
@@ -655,8 +655,8 @@ namespace Lorsalio
         }
         
         /// <summary>
-        /// r, g and b use the plain Variant wire type without zigzag. Values 0 to 127 take one byte
-        /// and 255 takes two, while a negative value takes 10.
+        /// r, g and b use the SignedVariant (zigzag) wire type. Values -64 to 63 take one byte
+        /// and 255 takes two.
         /// </summary>
         private static void Write(global::Lorsalio.Server.Color a, global::ProtoBuf.ProtoWriter b)
         {
@@ -690,7 +690,7 @@ namespace Lorsalio
                             global::ProtoBuf.ProtoReader.NoteObject(typedObject, b);
                             a = typedObject;
                         }
-                        // No hint is given, which matches the plain Variant used by the writer for
+                        // The SignedVariant hint matches the zigzag encoding the writer uses for
                         // all three channels.
                         b.Hint(global::ProtoBuf.WireType.SignedVariant);
                         int typed_r = b.ReadInt32();

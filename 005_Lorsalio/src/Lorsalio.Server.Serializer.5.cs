@@ -589,8 +589,8 @@ try {
             }
             int tmp_tileState = instancevalue.tileState;
             {
-                // SignedVariant writes tileState in zigzag form, so small negative values stay
-                // short. For example, -2 is written as 3. The reader must give the matching hint.
+                // Variant writes tileState as a plain varint, so a negative value takes ten
+                // bytes. The reader must give the matching hint.
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp_tileState, dest);
             }
@@ -616,8 +616,8 @@ try {
                             instancevalue = new global::Lorsalio.Server.TileStates();
                             global::ProtoBuf.ProtoReader.NoteObject(instancevalue, source);
                         }
-                        // This hint matches the SignedVariant header used when writing. Leaving it
-                        // out would misread negative tile states.
+                        // This hint matches the plain Variant header used when writing. A zigzag
+                        // hint would misread the tile states.
                         source.Hint(global::ProtoBuf.WireType.Variant);
                         int tmp_tileState = source.ReadInt32();
                         instancevalue.tileState = tmp_tileState;

@@ -864,7 +864,7 @@ namespace Lorsalio {
       }
 
       int language = obj.language;
-      // language is always written, even when 0, as a zigzag varint under field 1.
+      // language is always written, even when 0, as a plain varint under field 1.
       ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(language, writer);
       ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);

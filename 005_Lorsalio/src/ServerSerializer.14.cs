@@ -22,10 +22,8 @@ namespace Lorsalio
             {
                 TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.CommanderDefinition), (obj).GetType());
             }
-            // Signed variant means zigzag varint, so small negative numbers stay short. -1 becomes
-            // 1 and 1 becomes 2, each one byte. -64 becomes 127 and still fits in one byte, while
-            // 64 becomes 128 and needs two. The reader must apply the same zigzag hint, or the
-            // value changes.
+            // A plain varint, as the contract's TwosComplement says: a negative number takes ten
+            // bytes. The reader must not apply a zigzag hint, or the value changes.
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32((obj.uniqueId), dest);
             System.Collections.Generic.List<Lorsalio.Server.Label> objs_label = (obj.label);
@@ -149,8 +147,8 @@ namespace Lorsalio
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
-                        // The hint makes a plain varint on the wire be zigzag-decoded, matching
-                        // the writer. Without it, -1 (sent as 1) would come back as 1.
+                        // The hint keeps the plain varint on the wire undecoded, matching the
+                        // writer. A zigzag hint would turn a sent -1 into another number.
                         source.Hint(WireType.Variant);
                         System.Int32 obj_uniqueId = source.ReadInt32();
                         (obj.uniqueId) = obj_uniqueId;
@@ -707,8 +705,8 @@ namespace Lorsalio
         }
 
         /// <summary>
-        /// type and level are always written with zigzag. amount is written only when it is
-        /// nonzero, and as a plain varint.
+        /// type and level are always written as plain varints. amount is written only when it is
+        /// nonzero, and with zigzag.
         /// </summary>
         private static void Write(Lorsalio.Server.CraftingFuseMaterialsRequest obj, ProtoWriter dest)
         {
@@ -725,9 +723,8 @@ namespace Lorsalio
             System.Int32 objs_amount = (obj.amount);
             if (!(global::System.Collections.Generic.EqualityComparer<int>.Default.Equals(objs_amount, (default(global::System.Int32)))))
             {
-                // A plain varint, not zigzag. 300 takes two bytes (0xAC 0x02), while a negative
-                // amount is sign-extended to ten bytes. The reader below deliberately omits the
-                // hint.
+                // Zigzag, not a plain varint: -1 takes one byte instead of ten. The reader below
+                // gives the matching hint.
                 ProtoWriter.WriteFieldHeader(3, WireType.SignedVariant, dest);
                 ProtoWriter.WriteInt32(objs_amount, dest);
             }
@@ -735,8 +732,8 @@ namespace Lorsalio
         }
 
         /// <summary>
-        /// Reads a CraftingFuseMaterialsRequest. Fields 1 and 2 are zigzag-decoded and field 3 is
-        /// read as a plain varint.
+        /// Reads a CraftingFuseMaterialsRequest. Fields 1 and 2 are read as plain varints and field 3
+        /// is zigzag-decoded.
         /// </summary>
         private static global::Lorsalio.Server.CraftingFuseMaterialsRequest Read(global::Lorsalio.Server.CraftingFuseMaterialsRequest obj, ProtoReader source)
         {
@@ -779,8 +776,8 @@ namespace Lorsalio
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
-                        // No hint here, to match the plain varint the writer uses. Adding one
-                        // would turn a sent 5 into -3.
+                        // The zigzag hint matches the writer. Without it a sent -3 would come
+                        // back as 5.
                         source.Hint(WireType.SignedVariant);
                         System.Int32 obj_amount = source.ReadInt32();
                         (obj.amount) = obj_amount;
@@ -809,7 +806,7 @@ namespace Lorsalio
         }
 
         /// <summary>
-        /// numberGained is always written as a plain varint, even when it is zero, so an explicit
+        /// numberGained is always written with zigzag, even when it is zero, so an explicit
         /// zero is on the wire.
         /// </summary>
         private static void Write(Lorsalio.Server.CraftingFuseMaterialsResponse obj, ProtoWriter dest)
@@ -818,15 +815,14 @@ namespace Lorsalio
             {
                 TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.CraftingFuseMaterialsResponse), (obj).GetType());
             }
-            // A plain varint rather than zigzag: a gain of 1 is one byte, but a negative value
-            // would take ten.
+            // Zigzag rather than a plain varint: a gain of 1 is one byte, and so is a loss of 1.
             ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, dest);
             ProtoWriter.WriteInt32((obj.numberGained), dest);
             ProtoWriter.AppendExtensionData(obj, dest);
         }
 
         /// <summary>
-        /// Reads the fuse response. Field 1 has no hint, matching the writer's plain varint.
+        /// Reads the fuse response. Field 1 is hinted as zigzag, matching the writer.
         /// </summary>
         private static global::Lorsalio.Server.CraftingFuseMaterialsResponse Read(global::Lorsalio.Server.CraftingFuseMaterialsResponse obj, ProtoReader source)
         {
@@ -885,8 +881,8 @@ namespace Lorsalio
             }
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32((obj.resourceType), dest);
-            // Each output element is zigzag-encoded: -2 becomes 3 and 2 becomes 4. A null or empty
-            // list writes nothing.
+            // Each output element is a plain varint, so a negative one takes ten bytes. A null or
+            // empty list writes nothing.
             System.Collections.Generic.List<System.Int32> objs_output = (obj.output);
             if (objs_output != null)
             {
@@ -903,8 +899,8 @@ namespace Lorsalio
             {
                 foreach (System.Int32 objs_amountLoopElement in objs_amount)
                 {
-                    // amount elements use a plain varint, unlike output and material. Any reader
-                    // has to decode field 3 without zigzag, or 5 becomes -3.
+                    // amount elements use zigzag, unlike output and material. Any reader
+                    // has to decode field 3 as zigzag, or -3 becomes 5.
                     ProtoWriter.WriteFieldHeader(3, WireType.SignedVariant, dest);
                     ProtoWriter.WriteInt32(objs_amountLoopElement, dest);
                 }
@@ -922,8 +918,8 @@ namespace Lorsalio
             {
                 foreach (System.Int32 objs_materialLoopElement in objs_material)
                 {
-                    // material elements are zigzag-encoded like output, so a reader needs the
-                    // signed hint for field 5 as well.
+                    // material elements are plain varints like output, so a reader must not
+                    // give the zigzag hint for field 5 either.
                     ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
                     ProtoWriter.WriteInt32(objs_materialLoopElement, dest);
                 }

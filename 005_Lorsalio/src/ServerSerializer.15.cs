@@ -24,9 +24,8 @@ private static global::Lorsalio.Server.CraftingRecipeDefinition Read(global::Lor
 							global::ProtoBuf.ProtoReader.NoteObject(newobj, reader);
 							obj = newobj;
 						}
-						// SignedVariant makes the following ReadInt32 decode a zigzag varint, so
-						// small negative values stay short. Without the hint, the same bytes would
-						// decode to a different number.
+						// Variant makes the following ReadInt32 take the plain varint as it is.
+						// A zigzag hint would decode the same bytes to a different number.
 						reader.Hint(global::ProtoBuf.WireType.Variant);
 						var val = reader.ReadInt32();
 						obj.resourceType = val;
@@ -62,7 +61,7 @@ private static global::Lorsalio.Server.CraftingRecipeDefinition Read(global::Lor
 							// block adds no elements.
 							var token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
 							// The wire type given here must match how each element in the block is
-							// encoded. Here it is zigzag, like the unpacked branch of this field.
+							// encoded. Here it is a plain varint, like the unpacked branch of this field.
 							while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, reader)) {
 								reader.Hint(global::ProtoBuf.WireType.Variant);
 								instVal.Add(reader.ReadInt32());
@@ -90,8 +89,8 @@ private static global::Lorsalio.Server.CraftingRecipeDefinition Read(global::Lor
 						else
 						{
 							var token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-							// Unlike fields 2 and 5, this field reads plain varints with no zigzag
-							// hint, in both the packed and unpacked branches.
+							// Unlike fields 2 and 5, this field reads zigzag varints, in both the
+							// packed and unpacked branches.
 							while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.SignedVariant, reader)) {
 								instVal.Add(reader.ReadInt32());
 							}

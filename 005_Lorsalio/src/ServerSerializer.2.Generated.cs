@@ -150,8 +150,7 @@ namespace Lorsalio
         if (obj.GetType() != typeof(global::Lorsalio.Server.RequestInitialData)) ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestInitialData), obj.GetType());
         {
             var tmp2 = obj.@language;
-            // Zigzag keeps negative language values to a short encoding. The Read side hints the
-            // same wire type.
+            // language is a fixed 4-byte value. The Read side hints the same wire type.
             ProtoWriter.WriteFieldHeader(2, WireType.Fixed32, dest);
             ProtoWriter.WriteInt32(tmp2, dest);
         }
@@ -194,9 +193,8 @@ namespace Lorsalio
         }
         {
             var val = obj.@timezoneOffsetMinutes;
-            // Zigzag matters here because offsets can be negative. For example, -300 minutes is
-            // encoded as 599, which takes two bytes, rather than the ten bytes a negative plain
-            // varint needs. Zero, as for UTC, is omitted.
+            // A fixed 4-byte value, so negative offsets cost no more than positive ones. Zero, as
+            // for UTC, is omitted.
             if (val != default(int))
             {
                 ProtoWriter.WriteFieldHeader(7, WireType.Fixed32, dest);
@@ -218,7 +216,7 @@ namespace Lorsalio
             case 2:
                 {
                     if (obj is null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestInitialData(), source);
-                    source.Hint(WireType.SignedVariant);
+                    source.Hint(WireType.Fixed32);
                     var tmp6 = source.ReadInt32();
                     obj.@language = tmp6;
                     continue;
@@ -248,7 +246,7 @@ namespace Lorsalio
             case 6:
                 {
                     if (obj is null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestInitialData(), source);
-                    source.Hint(WireType.SignedVariant);
+                    source.Hint(WireType.Fixed32);
                     var tmp7 = source.ReadInt32();
                     obj.@avatarId = tmp7;
                     continue;
@@ -256,7 +254,7 @@ namespace Lorsalio
             case 7:
                 {
                     if (obj is null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestInitialData(), source);
-                    source.Hint(WireType.SignedVariant);
+                    source.Hint(WireType.Fixed32);
                     var tmp5 = source.ReadInt32();
                     obj.@timezoneOffsetMinutes = tmp5;
                     continue;

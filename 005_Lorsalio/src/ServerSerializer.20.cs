@@ -483,7 +483,7 @@ namespace Lorsalio
             ProtoWriter.WriteInt32(val1, dest);
             int val2 = obj.enumValue;
             // Both fields are always written, even when they are 0, so every remap entry carries
-            // an explicit pair. enumValue is zigzag encoded, so negative enum values stay short.
+            // an explicit pair. enumValue is a fixed 4-byte value.
             ProtoWriter.WriteFieldHeader(2, WireType.Fixed32, dest);
             ProtoWriter.WriteInt32(val2, dest);
             ProtoWriter.AppendExtensionData(obj, dest);
@@ -501,9 +501,9 @@ namespace Lorsalio
                         continue;
                     case 2:
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EnumIndexRemap(), source);
-                        // The wire types differ between the two fields: only field 2 is zigzag
-                        // encoded and needs this hint.
-                        source.Hint(WireType.SignedVariant);
+                        // The wire types differ between the two fields: only field 2 is a
+                        // fixed 4-byte value.
+                        source.Hint(WireType.Fixed32);
                         int val2 = source.ReadInt32();
                         obj.enumValue = val2;
                         continue;

@@ -276,7 +276,7 @@ public sealed partial class ServerSerializer : ProtoBuf.Meta.TypeModel {
         return obj;
     }
     /// <summary>
-    /// The avatar id is always written, as a plain varint. The sort order is omitted when 0 and
+    /// The avatar id is always written, with zigzag. The sort order is omitted when 0 and
     /// canSelect when false, so those read back as the constructor defaults. The three Avatar lists
     /// use separate field numbers and keep their own order.
     /// </summary>

@@ -700,8 +700,7 @@ public sealed partial class ServerSerializer : TypeModel {
     }
     
     /// <summary>
-    /// Writes MapChunkOverview. x and y are always written, even at zero, and use zigzag so that
-    /// negative coordinates stay short. For example, -3 goes out as 5.
+    /// Writes MapChunkOverview. x and y are always written, even at zero, as fixed 4-byte values.
     /// </summary>
     private static void Write(global::Lorsalio.Server.MapChunkOverview instance, global::ProtoBuf.ProtoWriter dest) {
         if (instance.GetType()!= typeof(global::Lorsalio.Server.MapChunkOverview)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.MapChunkOverview), instance.GetType());
@@ -730,8 +729,7 @@ public sealed partial class ServerSerializer : TypeModel {
         if (instance is global::ProtoBuf.IExtensible ext) ProtoWriter.AppendExtensionData(ext, dest);
     }
     /// <summary>
-    /// Reads MapChunkOverview. The coordinates need the zigzag hint to match the writer. Without
-    /// it, x = -1 would read back as a large wrong value.
+    /// Reads MapChunkOverview. The coordinates are fixed 4-byte values, as the writer sends them.
     /// </summary>
     private static global::Lorsalio.Server.MapChunkOverview Read(global::Lorsalio.Server.MapChunkOverview instance, global::ProtoBuf.ProtoReader source) {
         int num;
@@ -742,7 +740,7 @@ public sealed partial class ServerSerializer : TypeModel {
                         instance = new global::Lorsalio.Server.MapChunkOverview();
                         ProtoReader.NoteObject(instance, source);
                     }
-                    source.Hint(WireType.SignedVariant);
+                    source.Hint(WireType.Fixed32);
                     int key = source.ReadInt32();
                     instance.x = key;
                     continue;
@@ -751,7 +749,7 @@ public sealed partial class ServerSerializer : TypeModel {
                         instance = new global::Lorsalio.Server.MapChunkOverview();
                         ProtoReader.NoteObject(instance, source);
                     }
-                    source.Hint(WireType.SignedVariant);
+                    source.Hint(WireType.Fixed32);
                     key = source.ReadInt32();
                     instance.y = key;
                     continue;

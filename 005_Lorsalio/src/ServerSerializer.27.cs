@@ -345,7 +345,7 @@ namespace Lorsalio {
               instance = new global::Lorsalio.Server.MapOverviewResponse();
               global::ProtoBuf.ProtoReader.NoteObject(instance, source);
             }
-            source.Hint(global::ProtoBuf.WireType.SignedVariant);
+            source.Hint(global::ProtoBuf.WireType.Fixed32);
             int tmp = source.ReadInt32();
             instance.messageId = tmp;
             continue;
@@ -588,7 +588,7 @@ namespace Lorsalio {
         var list = instance.skill;
         if (list != null) {
           foreach (var val1 in list) {
-            // Skills are zigzag-encoded, so any reader of fields 7 and 8 must hint SignedVariant.
+            // Skills are plain varints, so no reader of fields 7 and 8 may hint SignedVariant.
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(val1, dest);
           }

@@ -29,8 +29,8 @@ namespace Lorsalio
               ProtoReader.NoteObject(obj = (object) new global::Lorsalio.Server.MonsterDefinition(), source);
               instance = (global::Lorsalio.Server.MonsterDefinition) obj;
             }
-            // Field 1 is zigzag encoded, so this hint is required. Zigzag maps -1 to 1 and 1 to 2,
-            // so without the hint a stored -1 would come back as 1.
+            // Field 1 is a plain varint, so the hint must not be zigzag. Zigzag maps 1 to -1,
+            // so with it a stored -1 would come back as another number.
             source.Hint(WireType.Variant);
             instance.uniqueId = source.ReadInt32();
             continue;
@@ -152,7 +152,7 @@ namespace Lorsalio
               while (source.TryReadFieldHeader(field7));
               continue;
             }
-            // Packed form: zigzag values are read until the block's declared length is used up. An
+            // Packed form: plain varints are read until the block's declared length is used up. An
             // empty block adds no elements.
             SubItemToken subItemToken1 = ProtoReader.StartSubItem(source);
             while (ProtoReader.HasSubValue(WireType.Variant, source))

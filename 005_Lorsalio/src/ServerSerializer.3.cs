@@ -64,7 +64,7 @@ namespace Lorsalio {
 								obj = created;
 							}
 							// No hint is given here, so this is a plain two's-complement varint.
-							// It matches the Variant header the level Write uses for sortOrder. A
+							// It matches the Variant header its Write uses for sortOrder. A
 							// negative sortOrder still round-trips, but it takes ten bytes.
 							int value = reader.ReadInt32();
 							obj.sortOrder = value;
@@ -371,8 +371,8 @@ namespace Lorsalio {
 			return obj;
 		}
 		/// <summary>
-		/// Writes an AllianceMemberLevelDefinition. type is zigzag, and sortOrder and
-		/// allianceLevelReq are plain varints. Zero and false scalars are left out.
+		/// Writes an AllianceMemberLevelDefinition. type is a plain varint, and sortOrder and
+		/// allianceLevelReq are zigzag. Zero and false scalars are left out.
 		/// </summary>
 		private static void Write(global::Lorsalio.Server.AllianceMemberLevelDefinition obj, ProtoBuf.ProtoWriter writer)
 		{
@@ -584,8 +584,8 @@ namespace Lorsalio {
 						ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
-					// This matches the SignedVariant header in the Write for this type. A stored
-					// type of -3 travels as 5 and comes back as -3 only because of this hint.
+					// This matches the plain Variant header in the Write for this type. A zigzag
+					// hint would turn a stored type of -3 into another number.
 					reader.Hint(ProtoBuf.WireType.Variant);
 					int value = reader.ReadInt32();
 					obj.type = value;

@@ -538,9 +538,8 @@ namespace Lorsalio
             int teleportType = instance.teleportType;
             if (teleportType != 0)
             {
-                // SignedVariant encodes the value in zigzag form: 0 becomes 0, -1 becomes 1, 1
-                // becomes 2. Any reader of field 2 has to decode it as zigzag, as
-                // Read(PlayerTeleport) does with its Hint call.
+                // Variant writes the value as a plain varint. Any reader of field 2 has to decode
+                // it without zigzag, as Read(PlayerTeleport) does with its Hint call.
                 ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(teleportType, dest);
             }
@@ -596,9 +595,9 @@ namespace Lorsalio
                                 instance = new global::Lorsalio.Server.PlayerTeleport();
                                 ProtoReader.NoteObject(instance, source);
                             }
-                            // Field 2 is written as SignedVariant (zigzag). The hint makes
-                            // ReadInt32 undo zigzag, so -1 goes out as 1 and comes back as -1
-                            // instead of a large wrong value.
+                            // Field 2 is written as a plain Variant. The hint keeps ReadInt32
+                            // from undoing zigzag, so -1 comes back as -1 instead of a wrong
+                            // value.
                             source.Hint(WireType.Variant);
                             instance.teleportType = source.ReadInt32();
                             break;

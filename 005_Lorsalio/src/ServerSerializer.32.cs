@@ -513,8 +513,8 @@ namespace Lorsalio
         {
             // Only the exact RaceAffinity type is accepted.
             if (obj.GetType() != typeof(Lorsalio.Server.RaceAffinity)) TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.RaceAffinity), obj.GetType());
-            // Both race and affinity are always written, zero included, and both are zigzag,
-            // matching the two Hint calls in Read.
+            // Both race and affinity are always written, zero included, and both are plain
+            // varints, matching the two Hint calls in Read.
             ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.race, writer);
             ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
@@ -560,8 +560,8 @@ namespace Lorsalio
             // Only the exact Rarity type is accepted.
             if (obj.GetType() != typeof(Lorsalio.Server.Rarity)) TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.Rarity), obj.GetType());
             ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-            // rarity is always written. rarityIndex further down is optional and is a plain
-            // varint, not zigzag.
+            // rarity is always written, as a plain varint. rarityIndex further down is optional
+            // and zigzag.
             ProtoWriter.WriteInt32(obj.rarity, writer);
             {
                 var tmp = obj.stat;
@@ -627,8 +627,7 @@ namespace Lorsalio
                         ProtoWriter.WriteSingle(obj2, writer);
                     }
             }
-            // A discardValue of 0 is skipped, and a negative value would take ten bytes as a plain
-            // varint.
+            // A discardValue of 0 is skipped; a negative value is zigzag, so -1 takes one byte.
             switch (obj.discardValue)
             {
                 default:

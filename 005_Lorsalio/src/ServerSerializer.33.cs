@@ -20,9 +20,8 @@ namespace Lorsalio {
                         // registers it with the reader for reference tracking before any nested
                         // reads.
                         if (instance == null) { instance = new Rarity(); ProtoReader.NoteObject(instance, source); }
-                        // Field 1 uses zigzag encoding, so -1 becomes 1 and 1 becomes 2, and small
-                        // negatives fit in one byte. The writer for this message must also use
-                        // SignedVariant, or values will decode wrongly.
+                        // Field 1 is a plain varint, so a negative takes ten bytes. The writer for
+                        // this message must also use Variant, or values will decode wrongly.
                         source.Hint(global::ProtoBuf.WireType.Variant);
                         instance.rarity = source.ReadInt32();
                         continue;

@@ -239,8 +239,8 @@ namespace Lorsalio
             int d;
             {
                 d = a.sortOrder;
-                // sortOrder uses a plain Variant with no zigzag. A negative value therefore takes
-                // ten bytes on the wire.
+                // sortOrder uses zigzag (SignedVariant), so a small negative value takes one
+                // byte on the wire.
                 if (d != default(int))
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.SignedVariant, b);
@@ -303,8 +303,8 @@ namespace Lorsalio
                         {
                             if (a == null)
                                 global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResearchCategoryDefinition(), b);
-                            // The reader must hint SignedVariant here because the writer
-                            // zigzag-encodes type.
+                            // The reader must not hint SignedVariant here because the writer
+                            // sends type as a plain varint.
                             b.Hint(global::ProtoBuf.WireType.Variant);
                             int d;
                             d = b.ReadInt32();
@@ -337,8 +337,8 @@ namespace Lorsalio
                         {
                             if (a == null)
                                 global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResearchCategoryDefinition(), b);
-                            // No Hint is given, matching the writer's plain Variant. A zigzag hint
-                            // here would corrupt sortOrder.
+                            // The zigzag hint matches the writer's SignedVariant. Without it
+                            // sortOrder would be corrupted.
                             int d;
                             b.Hint(global::ProtoBuf.WireType.SignedVariant);
                             d = b.ReadInt32();

@@ -12,8 +12,7 @@ namespace Lorsalio {
 
       {
         int c = a.type;
-        // SignedVariant is zigzag encoding: -1 becomes 1 and 1 becomes 2, so small negative types
-        // stay one byte instead of ten.
+        // Variant is a plain varint: a negative type takes ten bytes.
         ProtoWriter.WriteFieldHeader((int)1, WireType.Variant, b);
         ProtoWriter.WriteInt32(c, b);
       }
@@ -71,8 +70,8 @@ namespace Lorsalio {
             ProtoReader.NoteObject(d, b);
             a = d;
           }
-          // The hint must match the writer's SignedVariant. Without it a stored 1 would read back
-          // as 1 instead of -1.
+          // The hint must match the writer's plain Variant. A zigzag hint would read a stored -1
+          // back as another number.
           b.Hint(WireType.Variant);
           {
             int e = b.ReadInt32();

@@ -226,7 +226,7 @@ namespace Lorsalio
         }
 
         /// <summary>
-        /// Encodes a SquadStateDefinition: a zigzag squadState, then each Label as its own
+        /// Encodes a SquadStateDefinition: a plain varint squadState, then each Label as its own
         /// length-delimited field 2 entry.
         /// </summary>
         private static void Write(global::Lorsalio.Server.SquadStateDefinition obj, global::ProtoBuf.ProtoWriter dest)
@@ -552,8 +552,8 @@ namespace Lorsalio
         }
 
         /// <summary>
-        /// Encodes a StatDefinition. Unlike Stat, type uses plain Variant rather than zigzag. A
-        /// negative type therefore takes ten bytes on the wire.
+        /// Encodes a StatDefinition. Like Stat, type uses zigzag, so a small negative type takes one
+        /// byte on the wire.
         /// </summary>
         private static void Write(global::Lorsalio.Server.StatDefinition obj, global::ProtoBuf.ProtoWriter dest)
         {
@@ -580,8 +580,8 @@ namespace Lorsalio
         }
 
         /// <summary>
-        /// Decodes a StatDefinition. No SignedVariant hint is given, which matches the plain
-        /// Variant the writer uses for these ints.
+        /// Decodes a StatDefinition. The SignedVariant hint matches the zigzag the writer uses for
+        /// these ints.
         /// </summary>
         private static global::Lorsalio.Server.StatDefinition Read(global::Lorsalio.Server.StatDefinition obj, global::ProtoBuf.ProtoReader source)
         {
@@ -598,8 +598,8 @@ namespace Lorsalio
                                 global::ProtoBuf.ProtoReader.NoteObject(___result, source);
                                 obj = ___result;
                             }
-                            // Plain varint read. Changing the writer to SignedVariant without
-                            // adding a matching hint here would corrupt negative and odd values.
+                            // Zigzag read, matching the writer's SignedVariant. Without the
+                            // hint, negative and odd values would be corrupted.
                             source.Hint(global::ProtoBuf.WireType.SignedVariant);
                             int ___x = source.ReadInt32();
                             obj.type = ___x;

@@ -159,8 +159,8 @@ namespace Lorsalio {
               ProtoReader.NoteObject(created, reader);
               value = created;
             }
-            // The hint selects plain varint decoding for the int32, matching WriteInt32 on the
-            // write side.
+            // The hint selects zigzag decoding for the int32, matching the SignedVariant header on
+            // the write side.
             reader.Hint(WireType.SignedVariant);
             int number = reader.ReadInt32();
             value.@set = number;
@@ -184,7 +184,7 @@ namespace Lorsalio {
       return value;
     }
     /// <summary>
-    /// Writes rewards as sub-messages in field 1 and removedRewards as one unpacked varint entry
+    /// Writes rewards as sub-messages in field 1 and removedRewards as one unpacked zigzag entry
     /// per item in field 2.
     /// </summary>
     private static void Write(Lorsalio.Server.UpdateDailyRewards value, ProtoWriter writer) {
@@ -265,8 +265,8 @@ namespace Lorsalio {
             if (reader.WireType != WireType.String) {
               var fieldNumber = reader.FieldNumber;
               do {
-                // Each unpacked entry is decoded as a plain varint, the same encoding WriteInt32
-                // produces.
+                // Each unpacked entry is decoded as zigzag, the encoding the SignedVariant header
+                // gives WriteInt32.
                 reader.Hint(WireType.SignedVariant);
                 list.Add(reader.ReadInt32());
               } while (reader.TryReadFieldHeader(fieldNumber));

@@ -445,8 +445,8 @@ namespace Lorsalio
 			// Zero is the default, so it is left off the wire.
 			if(type != 0)
 			{
-				// SignedVariant uses zigzag encoding, so this must stay paired with the Hint in
-				// the reader. A zero type is never written, and a reader then keeps its current
+				// Variant is a plain varint, so this must stay paired with the Hint in the
+				// reader. A zero type is never written, and a reader then keeps its current
 				// value.
 				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(type, dest);
@@ -539,9 +539,9 @@ namespace Lorsalio
 						definition = new global::Lorsalio.Server.AllianceRecruitStatusDefinition();
 						ProtoReader.NoteObject(definition, source);
 					}
-					// The writer zigzag-encodes this field as SignedVariant, so the reader must be
-					// told to decode it that way. Without the hint, -1 (sent as 1) would read back
-					// as 1, and 1 (sent as 2) as 2.
+					// The writer sends this field as a plain Variant, so the reader must not be
+					// told to decode it as zigzag. With that hint, -1 would read back as another
+					// number.
 					source.Hint(WireType.Variant);
 					int type = source.ReadInt32();
 					definition.type = type;

@@ -462,8 +462,8 @@ namespace Lorsalio {
             return obj;
         }
         /// <summary>
-        /// Both fields are always written, even when zero. uniqueId is zigzag and value is plain
-        /// Variant, and each has a matching reader.
+        /// Both fields are always written, even when zero. uniqueId is a fixed 4-byte value and value
+        /// is plain Variant, and each has a matching reader.
         /// </summary>
         private static void Write(global::Lorsalio.Server.BaseSubTypes obj, ProtoBuf.ProtoWriter writer) {
             if(((object)obj).GetType() != typeof(global::Lorsalio.Server.BaseSubTypes)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.BaseSubTypes), ((object)obj).GetType());
@@ -481,8 +481,8 @@ namespace Lorsalio {
                 switch (field) {
                     case 1:
                         if(obj == null) { ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.BaseSubTypes(), reader); }
-                        // Must match the SignedVariant used for field 1 in the writer.
-                        reader.Hint(ProtoBuf.WireType.SignedVariant);
+                        // Must match the Fixed32 used for field 1 in the writer.
+                        reader.Hint(ProtoBuf.WireType.Fixed32);
                         {
                             int val = reader.ReadInt32();
                             obj.uniqueId = val;
