@@ -84,7 +84,7 @@ namespace Lorsalio.Localisation
             return parameter;
         }
 
-        public OptionallyLocalisedString AddParameter(string content, bool inStringTable)
+        public OptionallyLocalisedString AddParameter(string content, bool inStringTable = false)
         {
             if (parameters == null)
             {
