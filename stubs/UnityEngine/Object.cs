@@ -56,9 +56,16 @@ namespace UnityEngine
 			return m_Destroyed ? "null" : name + " (" + GetType().FullName + ")";
 		}
 
+		/// <summary>
+		/// Null, destroyed, or a component made with new rather than AddComponent (it has no game
+		/// object): Unity's == treats all of these as null.
+		/// </summary>
 		static bool IsNull(Object o)
 		{
-			return (object)o == null || o.m_Destroyed;
+			if ((object)o == null || o.m_Destroyed)
+				return true;
+			Component c = o as Component;
+			return (object)c != null && (object)c.m_GameObject == null;
 		}
 
 		public static bool operator ==(Object x, Object y)
@@ -170,7 +177,7 @@ namespace UnityEngine
 			foreach (KeyValuePair<Object, Object> pair in map)
 			{
 				if (pair.Key is Component && !(pair.Key is Transform))
-					CopySerializedFields(pair.Key, pair.Value, map);
+					CopySerializedFields(pair.Key, pair.Value, map, 0);
 			}
 
 			Transform t = clone.transform;
@@ -206,55 +213,100 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Copies what Unity would serialise (public fields and [SerializeField] ones) from a
-		/// component to its clone; references into the copied hierarchy point at the copies,
-		/// events and lists get their own instances, everything else is copied shallowly.
+		/// Copies what Unity would serialise (public fields and [SerializeField] ones of serialisable
+		/// types) from a component to its clone: references into the copied hierarchy point at the
+		/// copies, events, lists and [Serializable] classes get their own instances, and fields of
+		/// types Unity does not serialise (dictionaries, delegates, interfaces) keep the clone's own
+		/// initial values.
 		/// </summary>
-		static void CopySerializedFields(Object source, Object target, Dictionary<Object, Object> map)
+		static void CopySerializedFields(object source, object target, Dictionary<Object, Object> map, int depth)
 		{
-			for (Type type = source.GetType(); type != null && type != typeof(MonoBehaviour) && type != typeof(Behaviour) && type != typeof(Component) && type != typeof(Object); type = type.BaseType)
+			for (Type type = source.GetType(); type != null && type != typeof(MonoBehaviour) && type != typeof(Behaviour) && type != typeof(Component) && type != typeof(Object) && type != typeof(object); type = type.BaseType)
 			{
 				foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (field.IsInitOnly || field.IsNotSerialized)
+					if (field.IsInitOnly || (field.Attributes & FieldAttributes.NotSerialized) != 0)
 						continue;
 					if (!field.IsPublic && field.GetCustomAttribute<SerializeField>() == null)
 						continue;
-					field.SetValue(target, CopyValue(field.GetValue(source), map));
+					object copy;
+					if (TryCopyValue(field.GetValue(source), field.FieldType, map, depth, out copy))
+						field.SetValue(target, copy);
 				}
 			}
 		}
 
-		static object CopyValue(object value, Dictionary<Object, Object> map)
+		static bool IsSerializableType(Type type)
 		{
+			if (type.IsPrimitive || type.IsEnum || type == typeof(string) || typeof(Object).IsAssignableFrom(type) || typeof(Events.UnityEventBase).IsAssignableFrom(type))
+				return true;
+			if (type.IsArray)
+				return type.GetArrayRank() == 1 && IsSerializableType(type.GetElementType());
+			if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+				return IsSerializableType(type.GetGenericArguments()[0]);
+			if (type.IsValueType)
+				return type.Assembly == typeof(Object).Assembly || type.IsSerializable;
+			return type.IsSerializable && !type.IsAbstract && !type.IsInterface && !typeof(Delegate).IsAssignableFrom(type) && !typeof(IDictionary).IsAssignableFrom(type) && type.Namespace != "System.Collections.Generic";
+		}
+
+		static bool TryCopyValue(object value, Type declared, Dictionary<Object, Object> map, int depth, out object copy)
+		{
+			copy = value;
+			if (!IsSerializableType(declared))
+				return false;
 			if (value == null)
-				return null;
+				return true;
 			Object obj = value as Object;
 			if (obj != null)
 			{
 				Object mapped;
-				return map.TryGetValue(obj, out mapped) ? mapped : value;
+				if (map.TryGetValue(obj, out mapped))
+					copy = mapped;
+				return true;
 			}
 			Events.UnityEventBase evt = value as Events.UnityEventBase;
 			if (evt != null)
-				return evt.CloneEvent();
+			{
+				copy = evt.CloneEvent();
+				return true;
+			}
+			Type type = value.GetType();
+			if (type.IsPrimitive || type.IsEnum || type == typeof(string) || type.IsValueType)
+				return true;
+			if (depth > 7)
+				return false;
 			Array array = value as Array;
 			if (array != null)
 			{
-				Array copy = (Array)array.Clone();
-				for (int i = 0; i < copy.Length; i++)
-					copy.SetValue(CopyValue(copy.GetValue(i), map), i);
-				return copy;
+				Type element = type.GetElementType();
+				Array result = Array.CreateInstance(element, array.Length);
+				for (int i = 0; i < array.Length; i++)
+				{
+					object item;
+					if (TryCopyValue(array.GetValue(i), element, map, depth + 1, out item))
+						result.SetValue(item, i);
+				}
+				copy = result;
+				return true;
 			}
-			Type type = value.GetType();
 			if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
 			{
+				Type element = type.GetGenericArguments()[0];
 				IList list = (IList)Activator.CreateInstance(type);
-				foreach (object item in (IList)value)
-					list.Add(item is Object ? CopyValue(item, map) : item);
-				return list;
+				foreach (object entry in (IList)value)
+				{
+					object item;
+					list.Add(TryCopyValue(entry, element, map, depth + 1, out item) ? item : null);
+				}
+				copy = list;
+				return true;
 			}
-			return value;
+			object instance = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+				? Activator.CreateInstance(type, true)
+				: System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type);
+			CopySerializedFields(value, instance, map, depth + 1);
+			copy = instance;
+			return true;
 		}
 
 		// ---- finding ----
