@@ -7,6 +7,8 @@ using Lorsalio.Server;
 using Lorsalio.UI;
 using MileRa;
 
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
+
 /// <summary>
 /// Holds the player's credentials and tokens (kept in the PropertyStore) and runs the sign-in
 /// steps: guest or account login against the auth server, then the world server list. Connecting

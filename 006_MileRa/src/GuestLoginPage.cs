@@ -10,6 +10,8 @@ using MileRa;
 using UnityEngine;
 using UnityEngine.UI;
 
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
+
 /// <summary>
 /// Guest account page: register (upgrade) the guest, resend verification, wipe the account for a
 /// new game, or log out. Server results arrive through static GameServer4X events, not through the
@@ -75,7 +77,7 @@ public class GuestLoginPage : GuiPageContent
 		Processing.Value = false;
 		// Pending means an upgrade was accepted but the email is not yet verified, which switches
 		// the page to its resend layout.
-		IsPendingVerification.Value = MonoSingleton<AuthenticationManager>.Instance.AccountType == AccountType.Pending;
+		IsPendingVerification.Value = MonoSingleton<AuthenticationManager>.Instance.AccountType == AccountType.GuestPendingVerfication;
 		// Handlers are static events, so every subscription here must be undone in OnHide or a
 		// hidden page keeps reacting and is kept alive.
 		GameServer4X._onUpgradeAccountStatus += OnUpgradeAccountStatus;
@@ -104,7 +106,7 @@ public class GuestLoginPage : GuiPageContent
 			// the form stays locked until then.
 			parameters.onDialogClosed += delegate
 			{
-				MonoSingleton<AuthenticationManager>.Instance.AccountType = AccountType.Pending;
+				MonoSingleton<AuthenticationManager>.Instance.AccountType = AccountType.GuestPendingVerfication;
 				IsPendingVerification.Value = true;
 				Processing.Value = false;
 			};
@@ -187,7 +189,7 @@ public class GuestLoginPage : GuiPageContent
 		{
 			// The account becomes Registered only after the dialog is closed, then the menu leaves
 			// this guest-only page.
-			MonoSingleton<AuthenticationManager>.Instance.AccountType = AccountType.Registered;
+			MonoSingleton<AuthenticationManager>.Instance.AccountType = AccountType.Full;
 			MenuSystem.Instance.MoveToPreviousPage();
 		};
 		// Enqueued rather than shown, so the verification notice waits behind any dialog already

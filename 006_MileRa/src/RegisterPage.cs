@@ -5,9 +5,11 @@ using Lorsalio.Localisation;
 using MileRa;
 using Lorsalio.Server;
 using Lorsalio.Utils;
-using Lorsalio.Grid;
+using static Lorsalio.Grid;
 using UnityEngine;
 using UnityEngine.UI;
+
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
 
 
 /// <summary>
@@ -91,7 +93,7 @@ public class RegisterPage : MonoBehaviour
 
         if (m_pageParameters != null && m_pageParameters.RegisterError != null)
         {
-            var dialogParams = new GeneralInfoDialogParameters(m_pageParameters.RegisterError, Strings.REGISTRATION_ERROR);
+            var dialogParams = new GeneralInfoDialogParameters(m_pageParameters.RegisterError, new OptionallyLocalisedString(Strings.REGISTRATION_ERROR));
             DialogSystem.Instance.EnqueuePage(new GuiPageData(GuiPageIdentifier.s_dialog_general_info, dialogParams));
         }
 

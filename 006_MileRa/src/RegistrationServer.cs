@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using Lorsalio;
-using Lorsalio.Mod;
 using Lorsalio.Localisation;
 using Lorsalio.UI;
 using Lorsalio.Utils;

@@ -227,7 +227,7 @@ public class ServerConnection : IWebsocketReceiver
 
 		switch ((CloseReason)errCode)
 		{
-			case CloseReason.INVALID_SESSION:
+			case CloseReason.MultipleLogIns:
 
 				actionQueue.Enqueue(() =>
 				{
@@ -235,14 +235,14 @@ public class ServerConnection : IWebsocketReceiver
 				});
 				break;
 
-			case CloseReason.INVALID_NARRATIVE_VERSION:
+			case CloseReason.IncompatibleVersion:
 				actionQueue.Enqueue(() =>
 				{
 					_onUnrecoverableDisconnect((CloseReason)errCode);
 				});
 				break;
 
-			case CloseReason.INVALID_ACCESS_TOKEN:
+			case CloseReason.Unverified:
 
 				actionQueue.Enqueue( () =>
 				{
@@ -251,7 +251,7 @@ public class ServerConnection : IWebsocketReceiver
 				});
 				break;
 
-			case CloseReason.ACCESS_TOKEN_NO_LONGER_AUTHORIZED:
+			case CloseReason.AccountBanned:
 
 				actionQueue.Enqueue( () =>
 				{
@@ -260,9 +260,9 @@ public class ServerConnection : IWebsocketReceiver
 				});
 				break;
 
-			case CloseReason.INVALID_MESSAGING_TOKEN:
-			case CloseReason.INVALID_REGISTRATION_TOKEN:
-			case CloseReason.INVALID_MODERATION_TOKEN:
+			case CloseReason.AccountOverride:
+			case CloseReason.AccountRemoved:
+			case CloseReason.NotAcceptingConnections:
 
 				actionQueue.Enqueue( () =>
 				{
@@ -273,7 +273,7 @@ public class ServerConnection : IWebsocketReceiver
 				attemptingReauthorisedConnect = false;
 				break;
 
-			case CloseReason.ACCESS_TOKEN_EXPIRED:
+			case CloseReason.Unauthorized:
 
 				// The access token has expired so
 				// we need to refresh our token and
@@ -282,7 +282,7 @@ public class ServerConnection : IWebsocketReceiver
 
 				break;
 
-			case CloseReason.UNABLE_TO_CONNECT:
+			case CloseReason.UnknownError:
 			default:
 
 				// Some problem connecting has occured
@@ -316,7 +316,7 @@ public class ServerConnection : IWebsocketReceiver
 		{
 			actionQueue.Enqueue( () =>
 			{
-				_onUnrecoverableDisconnect(CloseReason.ACCESS_TOKEN_EXPIRED);
+				_onUnrecoverableDisconnect(CloseReason.Unauthorized);
 			});
 
 			attemptingReauthorisedConnect = false;
@@ -422,7 +422,7 @@ public class ServerConnection : IWebsocketReceiver
 		{
 			actionQueue.Enqueue( () =>
 			{
-				_onUnrecoverableDisconnect(CloseReason.UNABLE_TO_CONNECT);
+				_onUnrecoverableDisconnect(CloseReason.UnknownError);
 			});
 		}
 	}
@@ -434,7 +434,7 @@ public class ServerConnection : IWebsocketReceiver
 		// Errors on an open socket are only counted; the close callback handles teardown.
 		if (client.ConnectionState != WebSocket.State.Connected)
 		{
-			OnSocketClose((int)CloseReason.UNABLE_TO_CONNECT, "Unable to connect");
+			OnSocketClose((int)CloseReason.UnknownError, "Unable to connect");
 		}
 	}
 
@@ -724,7 +724,7 @@ public class ServerConnection : IWebsocketReceiver
 			actionQueue.Enqueue( () =>
 			{
 				MonoSingleton<AuthenticationManager>.Instance.ClearTokens(clearUserTokens: true);
-				_onUnrecoverableDisconnect(CloseReason.ACCESS_TOKEN_EXPIRED);
+				_onUnrecoverableDisconnect(CloseReason.Unauthorized);
 			});
 		}
 		else if (result.result == AuthenticationResultCode.SUCCESS)
@@ -733,7 +733,7 @@ public class ServerConnection : IWebsocketReceiver
 			// Set before connecting so a second expired-token close gives up instead of refreshing
 			// again.
 			attemptingReauthorisedConnect = true;
-			ConnectToServer(GameServer4X.LastUsedGameServerURL);
+			ConnectToServer(GameServer4X.LastUsedServerURL);
 		}
 		else if (result.result != AuthenticationResultCode.NETWORK_FAILURE)
 		{
@@ -742,7 +742,7 @@ public class ServerConnection : IWebsocketReceiver
 			actionQueue.Enqueue( () =>
 			{
 				MonoSingleton<AuthenticationManager>.Instance.ClearTokens(clearUserTokens: true);
-				_onUnrecoverableDisconnect(CloseReason.INVALID_ACCESS_TOKEN);
+				_onUnrecoverableDisconnect(CloseReason.Unverified);
 			});
 		}
 		else
@@ -752,7 +752,7 @@ public class ServerConnection : IWebsocketReceiver
 			actionQueue.Enqueue( () =>
 			{
 				// A network failure during refresh keeps the stored tokens.
-				_onUnrecoverableDisconnect(CloseReason.UNABLE_TO_CONNECT);
+				_onUnrecoverableDisconnect(CloseReason.UnknownError);
 			});
 		}
 	}
