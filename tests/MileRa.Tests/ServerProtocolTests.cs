@@ -36,29 +36,29 @@ namespace MileRa.Tests
             return read != null ? read.Invoke(null, new object[] { stream }) : Dispatch.Serializer.Deserialize(stream, null, type);
         }
 
-        // A contract object with every member set away from its default: signed numbers negative, enums their last member,
-        // two entries in each list, nested messages filled two levels deep.
-        static object Fill(Type type, int depth)
+        // A contract object with every member set away from its default: signed numbers negative, enums their member
+        // number pick, two entries in each list, nested messages filled two levels deep.
+        static object Fill(Type type, int depth, int pick = 0)
         {
-            if (type.IsEnum) { var values = Enum.GetValues(type); return values.GetValue(values.Length - 1); }
+            if (type.IsEnum) { var values = Enum.GetValues(type); return values.GetValue(pick % values.Length); }
             var obj = Activator.CreateInstance(type);
             foreach (var p in type.GetProperties())
             {
                 var member = p.GetCustomAttribute<ProtoMemberAttribute>();
                 if (member == null) continue;
                 var list = p.PropertyType.IsGenericType && p.PropertyType.GetGenericTypeDefinition() == typeof(List<>);
-                var item = Value(list ? p.PropertyType.GetGenericArguments()[0] : p.PropertyType, member.Tag, depth);
+                var item = Value(list ? p.PropertyType.GetGenericArguments()[0] : p.PropertyType, member.Tag, depth, pick);
                 if (item == null) continue;
                 if (!list) { p.SetValue(obj, item); continue; }
                 var items = (IList)(p.GetValue(obj) ?? Activator.CreateInstance(p.PropertyType));
                 items.Add(item);
-                items.Add(Value(p.PropertyType.GetGenericArguments()[0], member.Tag + 1, depth));
+                items.Add(Value(p.PropertyType.GetGenericArguments()[0], member.Tag + 1, depth, pick + 1));
                 if (p.CanWrite) p.SetValue(obj, items);
             }
             return obj;
         }
 
-        static object Value(Type t, int tag, int depth)
+        static object Value(Type t, int tag, int depth, int pick)
         {
             if (t == typeof(string)) return "s" + tag;
             if (t == typeof(bool)) return true;
@@ -69,7 +69,7 @@ namespace MileRa.Tests
             if (t == typeof(float)) return -1.5f - tag;
             if (t == typeof(double)) return -2.5 - tag;
             if (t == typeof(byte[])) return new byte[] { 1, (byte)tag };
-            return t.IsEnum || depth < 2 ? Fill(t, depth + 1) : null;
+            return t.IsEnum || depth < 2 ? Fill(t, depth + 1, pick) : null;
         }
 
         static IEnumerable<Type> KnownTypes() =>
@@ -79,9 +79,11 @@ namespace MileRa.Tests
         public void EveryKnownTypeReadsBackWithEveryFieldEqual()
         {
             var failed = new List<string>();
+            // each pass sets the enums to another member (CloseReason has the most, 11)
+            for (int pick = 0; pick < 11; pick++)
             foreach (var type in KnownTypes())
             {
-                var sent = Fill(type, 0);
+                var sent = Fill(type, 0, pick);
                 var want = Fields(sent);
                 // read back by ServerSerializer and by the contract model, and the contract model's bytes read by ServerSerializer
                 try
