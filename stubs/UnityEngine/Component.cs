@@ -122,7 +122,7 @@ namespace UnityEngine
 
 		internal void OnHierarchyActivated()
 		{
-			if (m_Destroyed)
+			if (m_Destroyed || !m_GameObject.activeInHierarchy)
 				return;
 			if (!m_Awoken)
 			{

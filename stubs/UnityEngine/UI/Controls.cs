@@ -503,6 +503,7 @@ namespace UnityEngine.UI
 		}
 	}
 
+	[RequireComponent(typeof(RectTransform))]
 	public class ScrollRect : UIBehaviour, IInitializePotentialDragHandler, IBeginDragHandler, IEndDragHandler, IDragHandler, IScrollHandler
 	{
 		public enum MovementType

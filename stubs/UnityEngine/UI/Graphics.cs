@@ -6,6 +6,7 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
+	[RequireComponent(typeof(RectTransform), typeof(CanvasRenderer))]
 	public abstract class Graphic : UIBehaviour
 	{
 		[SerializeField] protected Material m_Material;

@@ -56,6 +56,7 @@ namespace UnityEngine.UI
 		public virtual void CalculateLayoutInputVertical() { }
 	}
 
+	[RequireComponent(typeof(RectTransform))]
 	public abstract class LayoutGroup : UIBehaviour, ILayoutElement, ILayoutGroup
 	{
 		[SerializeField] protected RectOffset m_Padding = new RectOffset();
