@@ -30,7 +30,7 @@ public class AuthenticationManager : MonoSingleton<AuthenticationManager>
 	/// </summary>
 	public AccountType AccountType { get; set; }
 	/// <summary>
-	/// True once the player should be asked to log in rather than be signed in as a guest.
+	/// Set once the login page has been shown or the player logged out; saved with the tokens.
 	/// </summary>
 	public bool ShouldPrompt { get; set; }
 	public string LastServerURL { get; set; }
@@ -50,24 +50,18 @@ public class AuthenticationManager : MonoSingleton<AuthenticationManager>
 	}
 
 	/// <summary>
-	/// Saved tokens go straight to the server list; otherwise the player logs in, or on a first
-	/// run is signed in as a guest.
+	/// Saved tokens go straight to the server list; otherwise the player logs in, or picks guest
+	/// login, on the login page.
 	/// </summary>
 	public static void BeginAuthentication()
 	{
-		AuthenticationManager manager = MonoSingleton<AuthenticationManager>.Instance;
-
-		if (!string.IsNullOrEmpty(manager.AccessToken))
+		if (!string.IsNullOrEmpty(MonoSingleton<AuthenticationManager>.Instance.AccessToken))
 		{
 			MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_landing_page));
 		}
-		else if (manager.ShouldPrompt)
-		{
-			MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_login_page));
-		}
 		else
 		{
-			MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_loading_page, new LoadingPageParameters(manager.DoBeginForceGuestLogin)));
+			MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_login_page));
 		}
 	}
 

@@ -35,11 +35,16 @@ public class BattleLogDisplayDialogParameters : Lorsalio.UI.GuiPageParameters
     private System.Action onPreviousPage = () => { };
     private System.Action onNextPage = () => { };
 
-    public BattleLogDisplayDialogParameters(List<string> logIds, int baseIndex, bool showDetailsOnClose = false)
+    public BattleLogDisplayDialogParameters(List<string> logIds, int baseIndex = 0, bool showDetailsOnClose = false)
     {
         this.logData.logIds = logIds;
         this.logData.logBaseIndex = baseIndex;
         this.showDetailsDialogOnClose = showDetailsOnClose;
+    }
+
+    public BattleLogDisplayDialogParameters(string logId, bool showDetailsOnClose = false)
+        : this(new List<string> { logId }, 0, showDetailsOnClose)
+    {
     }
 
     public void SetMultipleLogs (int logIndex, int totalLogCount, System.Action<BattleLogDisplayDialogData> getBattleLogIds, System.Action previousPage, System.Action nextPage)

@@ -325,7 +325,7 @@ public class GameSequence : MonoSingleton<GameSequence>
     {
         // Only an acknowledged initial load allows a light sync next time; any other status
         // disconnects both game and chat.
-        if(status == (int)AckStatuses.Success)
+        if(status == (int)AckStatus.Success)
         {
             //Mark that we don't need the full init next time
             this.minimalReconnectAllowed = true;
@@ -348,7 +348,7 @@ public class GameSequence : MonoSingleton<GameSequence>
 
     public void OnSimpleStatus(SimpleStatus status)
     {
-        if (status.statusCode == (int)SimpleStatusCodes.StatusDefinitionsOutOfDate)
+        if ((int)status.statusCode == (int)SimpleStatusCodes.StatusDefinitionsOutOfDate)
         {
             // The send queue is flushed before the reset so that messages built against old
             // definitions are not sent.
@@ -357,7 +357,7 @@ public class GameSequence : MonoSingleton<GameSequence>
             MileRa.GameDefinitions.LoadFromCache();
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_loading_page));
         }
-        else if (status.statusCode == (int)SimpleStatusCodes.StatusStringsOutOfDate)
+        else if ((int)status.statusCode == (int)SimpleStatusCodes.StatusStringsOutOfDate)
         {
             DialogSystem.Instance.CloseAllPages();
             // When a strings refresh lands during loading, it finishes the load by going to the
@@ -390,7 +390,7 @@ public class GameSequence : MonoSingleton<GameSequence>
 
             DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_general_info, info));
 
-            if (status.statusCode == (int)SimpleStatusCodes.StatusError)
+            if ((int)status.statusCode == (int)SimpleStatusCodes.StatusError)
             {
                 if (!string.IsNullOrEmpty(info.DebugText))
                 {

@@ -169,7 +169,7 @@ public class InterstitialManager : MonoSingleton<InterstitialManager>
         {
             bool displayedInterstitial = false;
             // Interstitial manager loaded before FTUE manager. This happens when loading a save where the player was in the middle of the FTUE.
-            if (FTUEManager.Instance == null || FTUEManager.Instance.Phase.Value == FTUEManager.Phases.NONE)
+            if (FTUEManager.Instance == null || FTUEManager.Instance.Phase.Value == FTUEPhaseTypes.None)
                 RetryProcessing();
 
             foreach (var interstitial in interstitialQueue)
@@ -373,7 +373,7 @@ public class InterstitialManager : MonoSingleton<InterstitialManager>
     /// </summary>
     private void OnInterstitialViewed()
     {
-        InterstitialState.Instance.RecordInterstitialView(currentInterstitial.interstitial.Id, (int)currentInterstitialDialogData.DisplayedTime);
+        InterstitialState.Instance.RecordInterstitialView(currentInterstitial.interstitial.Id, (int)currentInterstitialDialogData.DisplayedTime, true);
         interstitialQueue.Remove(currentInterstitial.interstitial);
         currentInterstitial = null;
         CheckForInterstitial();

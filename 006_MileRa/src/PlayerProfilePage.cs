@@ -6,6 +6,7 @@ using MileRa;
 using HLPlugin;
 using Lorsalio.UI.Binding;
 using Lorsalio.Server;
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
 
 [System.Serializable]
 public class PlayerPageParameters : GuiPageParameters

@@ -316,11 +316,11 @@ public class SquadView : NetworkItemView<Squad>, IComparable<SquadView>
         {
             squadState = SquadStates.OverCost;
         }
-        else if (Stats[Stats.TroopsInProduction].Value > 0)
+        else if (Stats[MileRa.Stats.TroopsInProduction].Value > 0)
         {
             squadState = SquadStates.Training;
         }
-        else if (Stats[Stats.TroopCount].Value == 0)
+        else if (Stats[MileRa.Stats.TroopCount].Value == 0)
         {
             squadState = SquadStates.Empty;
         }
@@ -412,7 +412,7 @@ public class SquadView : NetworkItemView<Squad>, IComparable<SquadView>
     {
         if (Cards[SquadGridTypes.Commander].Value == null)
         {
-            return Stats[Stats.TroopCount].Value == 0;
+            return Stats[MileRa.Stats.TroopCount].Value == 0;
         }
 
         foreach (KeyValuePair<SquadGridTypes, Bindable<Card>> kvp in Cards)
@@ -609,7 +609,7 @@ public class SquadView : NetworkItemView<Squad>, IComparable<SquadView>
             var monsterDefinition = GameDefinitions.Monsters[id];
             if (monsterDefinition != null && monsterDefinition.stats != null)
             {
-                return (int)monsterDefinition.stats[Stats.Cost];
+                return (int)monsterDefinition.stats[MileRa.Stats.Cost];
             }
         }
 
@@ -630,7 +630,7 @@ public class SquadView : NetworkItemView<Squad>, IComparable<SquadView>
                 var card = CardInventoryState.Instance.GetMonsters(group)[kvp.Value];
                 if (card != null)
                 {
-                    total += (int)card.Stats[Stats.TroopCount];
+                    total += (int)card.Stats[MileRa.Stats.TroopCount];
                 }
             }
         }
@@ -704,12 +704,12 @@ public class SquadView : NetworkItemView<Squad>, IComparable<SquadView>
 
                     if (card != null)
                     {
-                        troopCount += (int)card.Stats[Stats.TroopCount];
-                        finalTroopCount += (int)card.Stats[Stats.FinalTroopCount];
-                        troopsInProduction += (int)card.Stats[Stats.TroopsInProduction];
+                        troopCount += (int)card.Stats[MileRa.Stats.TroopCount];
+                        finalTroopCount += (int)card.Stats[MileRa.Stats.FinalTroopCount];
+                        troopsInProduction += (int)card.Stats[MileRa.Stats.TroopsInProduction];
 
                         card.UpdateStaminaValue();
-                        lowestStamina = Mathf.Min(lowestStamina, card.Stats[Stats.Stamina]);
+                        lowestStamina = Mathf.Min(lowestStamina, card.Stats[MileRa.Stats.Stamina]);
                     }
                 }
             }
@@ -776,8 +776,8 @@ public class SquadView : NetworkItemView<Squad>, IComparable<SquadView>
 
         // These stats feed the state checks in RefreshImmediate, so this method must run before
         // them.
-        Stats[Stats.TroopCount].Value = troopCount;
-        Stats[Stats.FinalTroopCount].Value = finalTroopCount;
-        Stats[Stats.TroopsInProduction].Value = troopsInProduction;
+        Stats[MileRa.Stats.TroopCount].Value = troopCount;
+        Stats[MileRa.Stats.FinalTroopCount].Value = finalTroopCount;
+        Stats[MileRa.Stats.TroopsInProduction].Value = troopsInProduction;
     }
 }

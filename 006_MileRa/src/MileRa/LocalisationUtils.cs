@@ -12,7 +12,7 @@ namespace MileRa
     /// Turns ark and squad states into display text that names the target location, and caches
     /// translated month abbreviations.
     /// </summary>
-    public class LocalisationUtils
+    public static class LocalisationUtils
     {
         /// <summary>
         /// Filled by the first GetMonthStrings call; nothing in this class resets it.
@@ -24,7 +24,7 @@ namespace MileRa
         /// Returning or Routed. Any other state with a task has no location. currentLocation is
         /// used only when task is null.
         /// </summary>
-        public static OptionallyLocalisedString LocaliseArkState(ArkStates arkState, Vector2? currentLocation = null, Task task = null)
+        public static OptionallyLocalisedString LocaliseArkState(this ArkStates arkState, Vector2? currentLocation = null, Task task = null)
         {
             ArkStateDefinition definition = GameDefinitions.ArkStateDefinitions[arkState];
             // Zero means no description label, since TryGetValue leaves the default when the key
@@ -79,7 +79,7 @@ namespace MileRa
         /// Same rules as LocaliseArkState, but only Deploying and Returning take a task location,
         /// and the own city is not replaced by its name.
         /// </summary>
-        public static OptionallyLocalisedString LocaliseSquadState(SquadStates squadState, Vector2? currentLocation = null, Task task = null)
+        public static OptionallyLocalisedString LocaliseSquadState(this SquadStates squadState, Vector2? currentLocation = null, Task task = null)
         {
             SquadStateDefinition definition = GameDefinitions.SquadStateDefinitions[squadState];
             Strings labelString = 0;

@@ -96,7 +96,7 @@ namespace MileRa
 				return;
 			}
 
-			var pageParameters = new AccountManagementPageParameters();
+			var pageParameters = new AccountManagementPageParameters(null);
 			MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_account_management, pageParameters), false, null, false);
 		}
 	}

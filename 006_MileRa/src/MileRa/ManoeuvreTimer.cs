@@ -53,7 +53,7 @@ namespace MileRa
         {
             type = TileOverlayType.ManoeuvreTimer;
 
-            updateRate = new WaitForSeconds(TileOverlay.RefreshRate);
+            updateRate = new WaitForSeconds(RefreshRate);
         }
 
         private void OnEnable()
@@ -155,7 +155,7 @@ namespace MileRa
 		var timeLeft = endTime.Subtract(ServerTime.CurrentTime);
 		if (timeLeft.TotalSeconds > 0)
 		{
-		    timerText.text = TimeFormatting.LocaliseDuration(timeLeft);
+		    timerText.text = TimeFormatting.LocaliseDuration(timeLeft, true);
 		    
 		    yield return updateRate;
 		}

@@ -21,7 +21,7 @@ namespace MileRa
         {
             type = TileOverlayType.MapEventTimer;
 
-            updateRate = new WaitForSeconds(TileOverlay.RefreshRate);
+            updateRate = new WaitForSeconds(RefreshRate);
         }
 
         private void OnEnable()

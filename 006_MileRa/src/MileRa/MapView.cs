@@ -2457,7 +2457,7 @@ namespace MileRa
             {
                 MapViewPageParameters mapParamData = new MapViewPageParameters(coordinates, selectTile, roundToInt, teleportMode);
 
-                MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_main_map, mapParamData), forceMove: true);
+                MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_main_map, mapParamData));
             }
         }
 

@@ -69,7 +69,7 @@ namespace MileRa {
 				this.ActivationEndTime.Value = MonoSingleton<global::MileRa.PlayerState>.Instance.GetBuffEndTime(Item.InventoryEquivalent, false);
 				// Active means the buff end time lies after the current server time, not the
 				// device clock.
-				this.IsActive.Value = (this.ActivationEndTime.Value > global::MileRa.ServerTime.CurrentTime);
+				this.IsActive.Value = (this.ActivationEndTime.Value > global::ServerTime.CurrentTime);
 				global::MileRa.ResourceDefinition resourceDef = global::MileRa.GameDefinitions.Resources[Item.InventoryEquivalent];
 				if (((resourceDef != null) 
 							&& (resourceDef.Buffs.Count > 0))) {
@@ -137,7 +137,7 @@ namespace MileRa {
 					if ((currentTransaction.storeBundleId == ((int)(Item.BulkBundleId)))) {
 						global::System.Collections.Generic.IList<global::MileRa.StoreBundleItem> bundleContent = MonoSingleton<global::MileRa.StoreBundleState>.Instance.StoreBundles[Item.BulkBundleId].Content;
 						foreach (StoreBundleItem i in bundleContent) {
-							if (i.ItemType != ItemType.None) {
+							if (i.ItemType != StoreBundleItemTypes.None) {
 								this.UsePackContents(i.ResourceDefinition.Type, i.Quantity);
 							}
 						}

@@ -32,7 +32,7 @@ namespace MileRa {
                 Location = monument.location;
                 Id = monument.monumentId;
                 State = (MonumentStates)monument.monumentState;
-                foreach (ResourceAmount res in monument.resourceTotals) {
+                foreach (Lorsalio.Server.ResourceAmount res in monument.resourceTotals) {
                     ResourceTotals[(Resources)res.type] = res.amount;
                 }
                 MonumentTokens = monument.tokens;

@@ -108,7 +108,7 @@ namespace MileRa
                     {
                         ResourceAmount resAmt = new ResourceAmount(entity.loot.resourceAmount, entity.loot.lootImportance);
 
-                        if (entity.lootEventType == LootEvents.DefeatingMonumentGuardian)
+                        if (entity.lootEventType == (int)LootEventTypes.GuardianDefeat)
                         {
                             possibleGuardianLoot.Add(resAmt);
                         }
@@ -116,7 +116,7 @@ namespace MileRa
                 }
                 GuardianLoot.Value = possibleGuardianLoot;
 
-                PopulateImages(GameDefinitions.Entities[Entities.Monument].MapBuildings[Level].Images);
+                PopulateImages(GameDefinitions.Entities[Entities.Monument].MapBuildings[Level.Value].Images);
 
                 switch (Item.State)
                 {

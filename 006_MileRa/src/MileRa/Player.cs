@@ -213,9 +213,9 @@ namespace MileRa
 				{
 					// Equipment is appended without clearing, so each full snapshot adds its items
 					// to those already held.
-					foreach (EquippedHeroEquipment equippedTalent in serverPlayer.equipment)
+					foreach (Lorsalio.Server.EquippedHeroEquipment equippedTalent in serverPlayer.equipment)
 					{
-						equippedEquipment.Add(equippedTalent);
+						equippedEquipment.Add(new EquippedHeroEquipment(equippedTalent));
 					}
 				}
 			}

@@ -251,7 +251,7 @@ namespace MileRa
 
         public void ShowPowerBreakdown(string playerId)
         {
-            PowerBreakdownDialogParameters parameters = new PowerBreakdownDialogParameters(playerId);
+            PowerBreakdownDialogParameters parameters = new PowerBreakdownDialogParameters(playerId, null);
             DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_power_breakdown, parameters));
         }
 

@@ -410,7 +410,7 @@ namespace MileRa
                 // squadId stays null when no squad has living or producing troops.
                 if (type == PrerequisiteTypes.SquadMonsterCount) { squadId = GetSquadIdWithHighestCombinedMonsterCount(); }
 
-                SquadConstructionPageParameters parameters = new SquadConstructionPageParameters(cardType, squadId);
+                SquadConstructionPageParameters parameters = new SquadConstructionPageParameters(cardType, squadId, null);
 
                 MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_card_inventory_page, parameters));
             }
@@ -475,7 +475,7 @@ namespace MileRa
 
                 // Troop counts are stored as floats and rounded after summing. For example, 2.4
                 // plus 0.3 rounds to 3.
-                int aliveAndProducing = Mathf.RoundToInt(monster.Stats[Stats.TroopCount] + monster.Stats[Stats.TroopsInProduction]);
+                int aliveAndProducing = Mathf.RoundToInt(monster.Stats[MileRa.Stats.TroopCount] + monster.Stats[MileRa.Stats.TroopsInProduction]);
 
                 // Check alive and producing > 0
                 if (aliveAndProducing <= 0) { continue; }

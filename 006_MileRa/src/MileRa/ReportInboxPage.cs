@@ -722,7 +722,7 @@ namespace MileRa
                 var obj = ObjectUtils.SpawnPrefab(this.activityReportFilterPrefab, this.activityReportFilterParent);
                 var entryView = obj.GetComponent<ActivityLogFilterEntryView>();
                 entryView._onFilterChange += ChangeActivityLogFilters;
-                entryView.Item = new ActivityLogFilterEntry(category);
+                entryView.Item = new ActivityLogFilterEntry(category, true);
                 this.activityFilterObjects.Add(obj);
             }
         }

@@ -47,12 +47,12 @@ namespace MileRa
         /// </summary>
         public static Report LoadReport(Lorsalio.Server.Report report, bool IsDialog = false)
         {
-            // Battle and AD reports both become BattleLogReport, base reports become BaseReport,
+            // Battle and arena reports both become BattleLogReport, base reports become BaseReport,
             // and any other type falls back to a plain Report.
-            if (report.type == (int)ContentDefinitions.ReportBattle ||
-                report.type == (int)ContentDefinitions.ReportAD) { return new BattleLogReport(report, IsDialog); }
+            if (report.type == (int)ReportTypes.BattleLog ||
+                report.type == (int)ReportTypes.ArenaLog) { return new BattleLogReport(report, IsDialog); }
 
-            else if (report.type == (int)ContentDefinitions.ReportBase) { return new BaseReport(report); }
+            else if (report.type == (int)ReportTypes.BaseSpawned) { return new BaseReport(report); }
 
             return new Report(report);
         }

@@ -64,7 +64,7 @@ namespace MileRa
 
             Category.Value = Item.Category;
             HeroResearch.Value = Item.HeroResearch;
-            ResearchAvailablePrerequisitesMet.Value = EntityState.Instance.PrerequisitesMet(Item.ResearchAvailablePrerequisites);
+            ResearchAvailablePrerequisitesMet.Value = EntityState.Instance.PrerequisitesMet(Item.ResearchAvailablePrerequisites, false, false);
             IsMaxedOut.Value = EntityState.Instance.IsResearchMaxedOut(Item.Category);
             // MainPrerequisite keeps its previous value when the list is empty, since it is only
             // written when there is at least one entry.
@@ -107,7 +107,7 @@ namespace MileRa
                     {
                         // The cost table is indexed directly for hero points, so every upgrade
                         // counted here is expected to have a hero point entry.
-                        assignedPoints += upgrade.GetResourceCosts()[Resources.HeroPoints];
+                        assignedPoints += upgrade.GetResourceCosts(false)[Resources.HeroPoints];
                     }
                 }
             }

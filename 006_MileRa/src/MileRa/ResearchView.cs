@@ -73,7 +73,7 @@ namespace MileRa
                     return entityDef.Tier == Item.Definition.Tier - 1;
                 });
 
-                Locked.Value = !EntityState.Instance.PrerequisitesMet(prerequisites);
+                Locked.Value = !EntityState.Instance.PrerequisitesMet(prerequisites, false, false);
             }
 
             // Prerequisites of the level 0 upgrade are removed from the next level list so they

@@ -62,7 +62,7 @@ namespace MileRa
             var title = new OptionallyLocalisedString(Strings.HERO_RESET_RESEARCH);
             var message = new OptionallyLocalisedString(Strings.MENU_HERO_RESET_RESEARCH_BODY);
             var parameters = new ConfirmationDialogParameters(message, title,
-                onConfirm: onConfirm);
+                onConfirm);
             DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_confirmation, parameters));
         }
 
@@ -120,7 +120,7 @@ namespace MileRa
                         // AwaitingResponse blocks further resets through CanReset until the server
                         // acknowledges, whatever the status.
                         AwaitingResponse.Value = true;
-                        EntityState.Instance.ResetHeroResearch(ackHandler: (int messageId, int status) =>
+                        EntityState.Instance.ResetHeroResearch(callback: (int messageId, int status) =>
                         {
                             AwaitingResponse.Value = false;
                         });

@@ -15,9 +15,9 @@ namespace MileRa
             base.Refresh();
             if (!ValidItemSet) { return; }
 
-            PopulateStrings(Labels, Item.Label);
+            BindingUtils.PopulateStrings(Labels, Item.Label);
             PopulateImages(Item.Images);
-            Populate(Flags, Item.Flag);
+            BindingUtils.Populate(Flags, Item.Flag);
             ResourceView.ProcessLabels(Labels, Item.Type);
         }
     }

@@ -69,6 +69,28 @@ namespace MileRa
 			IsEnemySquad = true;
 		}
 
+		/// <summary>
+		/// An incoming attack known only from its movement: an enemy squad without cards,
+		/// deploying from the attack's start to its end location.
+		/// </summary>
+		public Squad(IncomingAttack incomingAttack)
+		{
+			PlayerId = incomingAttack.AttackerId;
+			SquadId = incomingAttack.ID;
+			State = SquadStates.Deploying;
+			Destination = new Coord { x = (int)incomingAttack.EndLocation.x, y = (int)incomingAttack.EndLocation.y };
+			MapLocation = incomingAttack.EndLocation;
+			CurrentTask = new Task {
+				startLocation = new FloatCoord { x = incomingAttack.StartLocation.x, y = incomingAttack.StartLocation.y },
+				endLocation = Destination,
+				startTime = incomingAttack.StartTime.ToUnixTime(),
+				endTime = incomingAttack.EndTime.ToUnixTime() };
+			IsEnemySquad = true;
+			FakeCommander = incomingAttack.FakeCommander;
+			SquadCards = new Dictionary<SquadGridTypes, string>();
+			RefreshLabels();
+		}
+
 		//Copy Constructor
 		public Squad(Squad copyData)
 		{

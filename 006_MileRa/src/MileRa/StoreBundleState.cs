@@ -163,12 +163,12 @@ namespace MileRa
             return 0;
         }
 
-        public void TryProcessTransaction(ResourceAmount costs, Action<bool, bool> onBoughtGold, Action cancelGold)
+        public void TryProcessTransaction(ResourceAmount costs, Action<bool, bool> onBoughtGold, Action cancelGold = null)
         {
             TryProcessTransaction(new ResourceAmount[] { costs }, onBoughtGold, cancelGold);
         }
 
-        public void TryProcessTransaction(ResourceAmount[] costs, Action<bool, bool> onBoughtGold, Action cancelGold)
+        public void TryProcessTransaction(ResourceAmount[] costs, Action<bool, bool> onBoughtGold, Action cancelGold = null)
         {
             if (CanAfford(costs))
             {

@@ -1011,14 +1011,14 @@ public class StoreBundleView : NetworkItemView<StoreBundleDefinition>, IComparab
 		{
 			GuiPageIdentifier dialogPage = isMonsterBundle ? GuiPageIdentifier.s_dialog_bundle_details : GuiPageIdentifier.s_dialog_bundle_details;
 
-			DialogParameters dialogParams = new BundleDetailsParameters(Item);
+			GuiPageParameters dialogParams = new BundleDetailsParameters(Item);
 			DialogSystem.Instance.ShowPage(new GuiPageData(dialogPage, dialogParams));
 		}
 	}
 
 	public static void ShowDetailsDialog(StoreBundles bundleType)
 	{
-		DialogParameters dialogParams = new BundleDetailsParameters(MonoSingleton<StoreBundleState>.Instance.StoreBundles[bundleType]);
+		GuiPageParameters dialogParams = new BundleDetailsParameters(MonoSingleton<StoreBundleState>.Instance.StoreBundles[bundleType]);
 		DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_bundle_details, dialogParams));
 	}
 

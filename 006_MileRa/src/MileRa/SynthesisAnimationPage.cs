@@ -281,7 +281,7 @@ namespace MileRa
         /// <summary>
         /// Shows the retry outcome; retry is turned off so only one retry is offered.
         /// </summary>
-        private void OnSynthesisResultReceived(SynthesisResult result)
+        private void OnSynthesisResultReceived(Lorsalio.Server.SynthesisResult result)
         {
             MonoSingleton<GlobalSpinner>.Instance.EndSpinnerBlocking();
             SpawnSpineMonster(sourceCardView.Item.CardId);

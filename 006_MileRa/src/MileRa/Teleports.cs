@@ -7,6 +7,7 @@ namespace MileRa
 	{
 		AllianceTeleport = -118613262,
 		AdvancedTeleport = 2055493021,
-		MonumentTeleport = -385060984
+		MonumentTeleport = -385060984,
+		None = -1225125244
 	}
 }

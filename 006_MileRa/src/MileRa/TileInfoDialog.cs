@@ -636,7 +636,7 @@ namespace MileRa
             // teleport type is used, or None when no teleport info exists.
             command.teleportType = cancelableMonumentTeleport ? -385060984 :
                 PlayerState.me.TeleportingInfo != null ? PlayerState.me.TeleportingInfo.teleportType :
-                (int)TeleportTypes.None;
+                (int)Teleports.None;
 
             GameServer4X.Send(command);
         }

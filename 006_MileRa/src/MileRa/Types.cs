@@ -770,6 +770,7 @@ namespace MileRa
 	/// </summary>
 	public enum StoreBundleItemTypes : int
 	{
+		None = -1225125244,
 		Monster = -454768879,
 		DrawPack = 1299755654,
 		Resource = -2057463899,
