@@ -6,7 +6,8 @@ namespace Lorsalio.UI.Binding
     /// <summary>
     /// Holds a value and tells its listeners when it changes. Assigning an equal value raises
     /// nothing; MarkChanged raises the listeners after the held object was changed in place.
-    /// BindTo makes this bindable follow another one until Unbind.
+    /// BindTo makes this bindable follow another one until Unbind. Wherever a T is expected, a
+    /// Bindable stands for its current value.
     /// </summary>
     public class Bindable<T> : IBindable
     {
@@ -25,6 +26,11 @@ namespace Lorsalio.UI.Binding
         {
             get { return value; }
             set { Assign(value); }
+        }
+
+        public static implicit operator T(Bindable<T> bindable)
+        {
+            return bindable.Value;
         }
 
         public virtual object GetValue()
