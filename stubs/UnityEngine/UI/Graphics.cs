@@ -147,13 +147,26 @@ namespace UnityEngine.UI
 
 		public float pixelsPerUnit { get { return 1f; } }
 
+		bool m_GeneratorDirty = true;
+
+		/// <summary>The layout of the current text; laid out again only after the text changed.</summary>
 		public TextGenerator cachedTextGenerator
 		{
 			get
 			{
-				m_Generator.Populate(m_Text, GetGenerationSettings(rectTransform != null ? rectTransform.rect.size : Vector2.zero));
+				if (m_GeneratorDirty)
+				{
+					m_GeneratorDirty = false;
+					m_Generator.Populate(m_Text, GetGenerationSettings(rectTransform != null ? rectTransform.rect.size : Vector2.zero));
+				}
 				return m_Generator;
 			}
+		}
+
+		public override void SetVerticesDirty()
+		{
+			m_GeneratorDirty = true;
+			base.SetVerticesDirty();
 		}
 
 		public TextGenerator cachedTextGeneratorForLayout { get { return cachedTextGenerator; } }
