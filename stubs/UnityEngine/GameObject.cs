@@ -43,7 +43,21 @@ namespace UnityEngine
 
 		public Scene scene { get { return SceneManager.SceneFromHandle(m_SceneHandle); } }
 
-		public int layer { get; set; }
+		int m_Layer;
+
+		public int layer
+		{
+			get { return m_Layer; }
+			set
+			{
+				if (value < 0 || value > 31)
+				{
+					Debug.LogError("A game object can only be in one layer. The layer needs to be in the range [0...31]");
+					return;
+				}
+				m_Layer = value;
+			}
+		}
 
 		public bool isStatic { get; set; }
 
