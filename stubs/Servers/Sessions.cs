@@ -228,6 +228,7 @@ namespace MileRa.StandIn
     public class ChatSession : PacketSocket
     {
         Account account;
+        string languageCode;
 
         public ChatSession(StandInServers servers, WebSocket socket) : base(servers, socket)
         {
@@ -246,6 +247,7 @@ namespace MileRa.StandIn
                 {
                     throw new InvalidOperationException(account == null ? "Unknown access token" : "Protocol mismatch");
                 }
+                languageCode = request.languageCode;
                 Send(Servers.Data.ChatInit(account.PlayerId, account.Username));
             }
             else if (account == null)
@@ -264,11 +266,11 @@ namespace MileRa.StandIn
                         playerId = account.PlayerId,
                         playerName = account.Username,
                         time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
-                        originalLanguage = "en",
+                        originalLanguage = languageCode,
                         kingdomPlayerId = account.PlayerId
                     }
                 };
-                notify.message.translations.Add(new Lorsalio.ChatServer.Translation { language = "en", content = request.message });
+                notify.message.translations.Add(new Lorsalio.ChatServer.Translation { language = languageCode, content = request.message });
                 foreach (ChatSession session in Servers.ChatSessions)
                 {
                     if (session.account != null)

@@ -1,0 +1,173 @@
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Lorsalio;
+using Lorsalio.ChatServer;
+using Lorsalio.UI;
+using MileRa.StandIn;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
+
+namespace MileRa.Tests.Client
+{
+    /// <summary>
+    /// The client signs in and talks to the stand-in servers on loopback, driven through its pages.
+    /// </summary>
+    [Collection("Unity player")]
+    public class NetworkTests
+    {
+        [Fact]
+        public void GuestLoginLoadsTheDataFilesPlayerAndBaseAndOpensTheFirstMenuPage()
+        {
+            StandInClient.AtLoginPage();
+
+            StandInClient.SignInAsGuest();
+
+            Assert.StartsWith("Guest", PlayerState.me.Name);
+            Assert.Equal(1500, PlayerState.me.GetResourceCurrentAmount(Resources.Wood));
+            Assert.Equal("Northwatch", BaseState.Instance.GetBase("base-1").GetName());
+            var firstPage = (GuiPageIdentifier)typeof(GameSequence).GetField("initialPlayerConnectionPage", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(GameSequence.Instance);
+            Assert.True(PlayerLoop.RunUntil(() => MenuSystem.Instance.CurrentlyOpenPage == firstPage, 300));
+        }
+
+        [Fact]
+        public void RegisteredAccountLogsInWhileAWrongPasswordIsRefusedAndAResetIsSent()
+        {
+            StandInServers servers = StandInClient.AtLoginPage();
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_register_page));
+            RegisterPage register = StandInClient.WaitFor<RegisterPage>();
+            StandInClient.Input(register, "m_userName").text = "alice";
+            StandInClient.Input(register, "m_email").text = "alice@example.org";
+            StandInClient.Input(register, "m_password").text = "secret1";
+            StandInClient.Input(register, "m_repeatPassword").text = "secret1";
+
+            register.AttemptRegister();
+            LoginPage login = StandInClient.WaitFor<LoginPage>();
+            Assert.Equal("alice@example.org", StandInClient.Input(login, "m_userName").text);
+
+            StandInClient.Input(login, "m_password").text = "not-her-password";
+            login.AttemptLogIn();
+            string refusal = new OptionallyLocalisedString(Strings.LOGIN_AUTHORISATION_FAILED).ToString();
+            Assert.True(PlayerLoop.RunUntil(() => DialogSystem.Instance.GetAllPageDatas().Any(d => d.parameters is GeneralInfoDialogParameters info && info.InfoText.ToString() == refusal), 600));
+            Assert.True(string.IsNullOrEmpty(AuthenticationManager.Instance.AccessToken));
+
+            StandInClient.Input(login, "m_password").text = "secret1";
+            login.AttemptLogIn();
+            Assert.True(PlayerLoop.RunUntil(() => MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_landing_page, 600));
+            Assert.False(string.IsNullOrEmpty(AuthenticationManager.Instance.AccessToken));
+
+            StandInClient.WaitFor<LandingPage>().ReturnToLoginScreen();
+            StandInClient.WaitFor<LoginPage>().ShowPasswordResetPage();
+            PasswordResetPage reset = StandInClient.WaitFor<PasswordResetPage>();
+            StandInClient.Input(reset, "m_email").text = "alice@example.org";
+            reset.AttemptResetPassword();
+            Assert.True(PlayerLoop.RunUntil(() => servers.PasswordResets.Contains("alice@example.org"), 600));
+        }
+
+        [Fact]
+        public void ChatListsTheRoomsAndAMessageSentToARoomComesBackIntoIt()
+        {
+            StandInClient.AtLoginPage();
+            StandInClient.SignInAsGuest();
+
+            Assert.True(PlayerLoop.RunUntil(() => ChatState.Instance.LoginCompleted && ChatState.Connection.LoginComplete, 600));
+            Assert.Equal(new[] { "room-kingdom", "room-trade" }, ChatState.Instance.JoinedChatRooms.Keys.OrderBy(k => k));
+
+            ChatState.Send(new SendMessage { roomId = "room-trade", message = "Selling iron" });
+
+            ChatRoom trade = ChatState.Instance.JoinedChatRooms["room-trade"];
+            Assert.True(PlayerLoop.RunUntil(() => trade.Messages.Any(m => m.GetTranslatedMessage() == "Selling iron"), 600));
+        }
+
+        [Fact]
+        public void APageRequestIsDecodedByTheServerAndItsAckReachesThePage()
+        {
+            StandInServers servers = StandInClient.AtLoginPage();
+            StandInClient.SignInAsGuest();
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_initial_player_info));
+            InitialPlayerInfoPage page = StandInClient.WaitFor<InitialPlayerInfoPage>();
+            int requestsBefore = servers.Received.OfType<Lorsalio.Server.RequestInitialData>().Count();
+
+            page.RequestInitialData(HeroAvatars.Default);
+
+            Assert.True(page.RequestingInitialData.Value);
+            Assert.True(PlayerLoop.RunUntil(() => !page.RequestingInitialData.Value, 600));
+            Assert.Equal(requestsBefore + 1, servers.Received.OfType<Lorsalio.Server.RequestInitialData>().Count());
+        }
+    }
+
+    /// <summary>
+    /// One stand-in server set and one booted client for all network tests.
+    /// </summary>
+    static class StandInClient
+    {
+        static StandInServers servers;
+
+        /// <summary>
+        /// Boots the client if nothing has, points it at the stand-in and signs out to the login
+        /// page.
+        /// </summary>
+        public static StandInServers AtLoginPage()
+        {
+            if (servers == null)
+            {
+                servers = StandInServers.Start();
+            }
+            if (EntryPoint.Instance == null)
+            {
+                Application.persistentDataPath = Directory.CreateTempSubdirectory("network").FullName;
+                UnityPlayer.Scenes.LoadBootScene();
+                Assert.True(PlayerLoop.RunUntil(() => MenuSystem.Instance.CurrentlyOpenPage != GuiPageIdentifier.None, 600));
+            }
+            ServerURL.ServerRoot = servers.ServerRoot;
+            if (GameServer4X.Connection.IsConnected)
+            {
+                GameSequence.Instance.ManualDisconnect();
+                Assert.True(PlayerLoop.RunUntil(() => !GameServer4X.Connection.IsConnected && MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_login_page, 600));
+            }
+            AuthenticationManager.Instance.ClearTokens(true);
+            AuthenticationManager.BeginAuthentication();
+            WaitFor<LoginPage>();
+            return servers;
+        }
+
+        /// <summary>
+        /// Guest login on the login page, then the landing page's server button; returns once the
+        /// server has acknowledged the initial data request.
+        /// </summary>
+        public static void SignInAsGuest()
+        {
+            WaitFor<LoginPage>().AttemptGuestLogin();
+
+            LandingPage landing = WaitFor<LandingPage>();
+            var prefab = (GameObject)typeof(LandingPage).GetField("m_serverButtonPrefab", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(landing);
+            if (prefab.GetComponent<ConnectToServer>() == null)
+            {
+                prefab.AddComponent<ConnectToServer>();
+            }
+            landing.RefreshWorldServerList();
+            ConnectToServer button = null;
+            Assert.True(PlayerLoop.RunUntil(() => (button = Object.FindObjectsOfType<ConnectToServer>().FirstOrDefault(b => b.gameObject != prefab)) != null, 600));
+
+            button.Connect();
+            Assert.True(PlayerLoop.RunUntil(() => GameServer4X.Connection.LoginComplete, 1200));
+        }
+
+        public static T WaitFor<T>() where T : Object
+        {
+            Assert.True(PlayerLoop.RunUntil(() => Object.FindObjectOfType<T>() != null, 600), typeof(T).Name + " did not open");
+            return Object.FindObjectOfType<T>();
+        }
+
+        /// <summary>
+        /// A page's input field, as the player would type into it.
+        /// </summary>
+        public static InputField Input(Component page, string field)
+        {
+            return (InputField)page.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+        }
+    }
+}
