@@ -3,6 +3,7 @@ using ToastData = Lorsalio.Server.ToastRecord;
 using ResourceAmountMessage = Lorsalio.Server.ResourceAmount;
 using System.Collections.Generic;
 using Lorsalio.Server;
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
 
 namespace MileRa
 {

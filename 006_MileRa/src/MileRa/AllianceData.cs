@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using Lorsalio.Localisation;
 using Lorsalio.Server;
 using Lorsalio.Utils;
+using StringTable = Lorsalio.Localisation.StringTable;
 
 namespace MileRa {
 
@@ -95,7 +96,7 @@ namespace MileRa {
             return stats[stat];
         }
 
-        public Player Leader {
+        public Lorsalio.Server.Player Leader {
             get {
                 foreach (AllianceMemberDefinition def in AllianceDefinition.members) {
                     if (def.memberLevel == (int)AllianceMemberLevels.Leader) {

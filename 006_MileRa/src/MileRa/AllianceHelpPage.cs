@@ -7,6 +7,7 @@ using Lorsalio.Server;
 using Lorsalio.UI;
 using Lorsalio.Utils;
 using Lorsalio.UI.Binding;
+using Image = UnityEngine.UI.Image;
 
 namespace MileRa
 {

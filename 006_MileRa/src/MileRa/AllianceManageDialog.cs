@@ -5,6 +5,7 @@ using Lorsalio.UI;
 using Lorsalio.UI.Binding;
 using UnityEngine.UI;
 using Lorsalio.Localisation;
+using StringTable = Lorsalio.Localisation.StringTable;
 
 namespace MileRa
 {
@@ -268,11 +269,11 @@ namespace MileRa
             // Writes the normalised number back, for example "007" becomes "7".
             joinPrereqValueInput.text = value.ToString();
 
-            Prerequisite pre = null;
+            Lorsalio.Server.Prerequisite pre = null;
             // Choosing None sends an empty list, which clears the requirement on the server.
             if (joinPrereq != AllianceJoinPrerequisites.None)
             {
-                pre = new Prerequisite()
+                pre = new Lorsalio.Server.Prerequisite()
                 {
                     prerequisiteType = (int)joinPrereq,
                     level = value,

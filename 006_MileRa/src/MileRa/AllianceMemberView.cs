@@ -10,6 +10,7 @@ using Lorsalio.Utils;
 
 using UnityEngine;
 using Object = UnityEngine.Object;
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
 
 namespace MileRa
 {

@@ -377,7 +377,7 @@ public class AllianceMenu : GuiPageContent
         {
             start = 0,
             count = ReportState.Instance.HasReportCount[ReportTypes.ActivityLog] ? ReportState.Instance.TotalReportCount[ReportTypes.ActivityLog] : 10,
-            category = ToastCategories.Alliance
+            category = (int)NotificationCategories.Alliance
         }, null);
     }
 

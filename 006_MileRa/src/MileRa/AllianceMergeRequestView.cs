@@ -4,6 +4,7 @@ using Lorsalio.Server;
 using Lorsalio.UI;
 using Lorsalio.UI.Binding;
 using Lorsalio.Websocket;
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
 
 namespace MileRa
 {

@@ -4,7 +4,6 @@ namespace MileRa
 
 	using Lorsalio.Localisation;
 	using Lorsalio.Server;
-	using Lorsalio.Services.Services;
 	using Lorsalio.UI.Binding;
 
 	using UnityEngine;

@@ -6,8 +6,8 @@ namespace MileRa
 
 	using Lorsalio.Localisation;
 	using Lorsalio.Server;
-	using Lorsalio.Services.Services;
 	using Lorsalio.Utils;
+	using StringTable = Lorsalio.Localisation.StringTable;
 
 	using Lorsalio.UI.Binding;
 

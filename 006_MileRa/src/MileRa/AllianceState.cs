@@ -608,7 +608,7 @@ namespace MileRa
         {
             for (int i = 0; i < alliance.AllianceDefinition.joinPrerequisites.Count; i++)
             {
-                Prerequisite prerequisite = alliance.AllianceDefinition.joinPrerequisites[i];
+                Lorsalio.Server.Prerequisite prerequisite = alliance.AllianceDefinition.joinPrerequisites[i];
 
                 // Prerequisite types without a definition are skipped, so unknown types never
                 // block joining.
@@ -617,7 +617,7 @@ namespace MileRa
                     AllianceJoinPrerequisiteDefinition joinPrerequisiteDefinition = GameDefinitions.AllianceJoinPrerequisites[(AllianceJoinPrerequisites)prerequisite.prerequisiteType];
                     // Only entity-based prerequisites are checked: the player's highest level of
                     // that entity type must reach the required level.
-                    if (joinPrerequisiteDefinition.EntityType != EntityTypes.None)
+                    if (joinPrerequisiteDefinition.EntityType != Entities.None)
                     {
                         int highestEntityLevel = EntityState.Instance.HighestEntityLevel(joinPrerequisiteDefinition.EntityType);
                         if (highestEntityLevel < prerequisite.level)

@@ -56,7 +56,7 @@ public class AllianceTradeMenu : GuiPageContent
 
     public void OpenTradeHelp()
     {
-        GuiPageParameters parameters = new AllianceTradingHelpDialogParameters(PlayerState.me.Alliance, AllianceMemberLevels.Trademaster, Resources.None);
+        GuiPageParameters parameters = new AllianceTradingHelpDialogParameters(PlayerState.me.Alliance, AllianceMemberLevels.Trademaster, Resources.Nothing);
         DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_alliance_trading_help, parameters));
     }
 }

@@ -3,6 +3,7 @@ using Lorsalio.Server;
 using Lorsalio.UI;
 using Lorsalio.UI.Binding;
 using Lorsalio.Localisation;
+using StringTable = Lorsalio.Localisation.StringTable;
 
 namespace MileRa
 {
@@ -130,7 +131,7 @@ namespace MileRa
                 case AllianceMemberLevels.HarvestMaster:
                     // Harvest with resource None leaves every string unchanged from the previous
                     // show, but the delta wrap below still runs.
-                    if (ResourceType.Value != Resources.None)
+                    if (ResourceType.Value != Resources.Nothing)
                     {
                         string header = StringTable.GetString(Strings.HELP_ALLIANCE_HARVEST);
                         // The resource name is only formatted in when the localised header has a

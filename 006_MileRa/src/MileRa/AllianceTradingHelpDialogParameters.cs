@@ -11,7 +11,7 @@ namespace MileRa
         public AllianceMemberLevels Role;
         public Resources ResourceType;
 
-        public AllianceTradingHelpDialogParameters(AllianceData alliance, AllianceMemberLevels role, Resources resourceType = Resources.None) : base(alliance)
+        public AllianceTradingHelpDialogParameters(AllianceData alliance, AllianceMemberLevels role, Resources resourceType = Resources.Nothing) : base(alliance)
         {
             Role = role;
             ResourceType = resourceType;

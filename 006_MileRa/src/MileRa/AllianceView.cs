@@ -6,6 +6,7 @@ using UnityEngine.UI;
 using Lorsalio.UI;
 using Lorsalio.Localisation;
 using Lorsalio.Utils;
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
 
 namespace MileRa
 {

@@ -101,7 +101,7 @@ namespace MileRa
 			// Unlike the server constructor, this one assumes Definition.Upgrades is not null.
 			int upgradeCount = Definition.Upgrades.Count;
 			InitialBuildTimeSeconds = upgradeCount > 1 ? Definition.Upgrades[1].DurationSeconds : upgradeCount > 0 ? Definition.Upgrades[0].DurationSeconds : 0;
-			PrivacyType = Privacy.Public;
+			PrivacyType = Privacy.Kingdom;
 			PlayerId = null;
 			Relationship = Tile.CalculateTileRelationshipToLocal(PlayerId);
 			RaceRestriction = MonsterTypes.None;

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Lorsalio.UI.Binding;
 using Lorsalio.Server;
+using Lorsalio.Utils;
 using System;
 
 namespace MileRa
@@ -268,7 +269,7 @@ namespace MileRa
                 {
                     ResourceAmount lootResourceAmount = new ResourceAmount(lootData.loot.resourceAmount, lootData.loot.lootImportance);
                     // Monuments never show breakdown loot.
-                    if (Type.Value == Entities.Monument && lootData.lootEventType == (int)LootEventTypes.BREAKDOWN)
+                    if (Type.Value == Entities.Monument && lootData.lootEventType == (int)LootEventTypes.Breakdown)
                     {
                         continue;
                     }
@@ -277,7 +278,7 @@ namespace MileRa
                     {
                         // Arkified horde defeat loot is hidden once the player has completed this
                         // horde level.
-                        if (lootData.lootEventType == (int)LootEventTypes.ARKIFIEDHORDEDEFEAT &&
+                        if (lootData.lootEventType == (int)LootEventTypes.ArkifiedHordeDefeat &&
                             PlayerState.me.HordeLevelCompleted >= Item.UpgradeLevel)
                         {
                             continue;

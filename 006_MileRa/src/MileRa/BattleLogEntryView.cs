@@ -1,6 +1,7 @@
 using UnityEngine;
 using Lorsalio.UI.Binding;
 using Lorsalio.Server;
+using Color = UnityEngine.Color;
 
 namespace MileRa
 {

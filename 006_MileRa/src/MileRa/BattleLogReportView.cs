@@ -7,10 +7,7 @@ namespace MileRa {
 	using Lorsalio.UI.Binding;
 	using Lorsalio.UI;
 	using Lorsalio;
-	using Lorsalio.HLSDK;
 	using HLPlugin;
-	using Lorsalio.SDK;
-	using Lorsalio.Common;
 	using Lorsalio.Localisation;
 
 	/// <summary>

@@ -7,6 +7,7 @@ using Lorsalio.Server;
 using System.Collections.Generic;
 using System.Text;
 using Lorsalio.UI.Binding;
+using Color = UnityEngine.Color;
 
 namespace MileRa
 {

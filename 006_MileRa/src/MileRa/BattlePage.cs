@@ -12,6 +12,9 @@ using Lorsalio.Utils;
 using Lorsalio.Server;
 using Lorsalio;
 using Lorsalio.Localisation;
+using Color = UnityEngine.Color;
+using StringTable = Lorsalio.Localisation.StringTable;
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
 
 #pragma warning disable 0649, 0414   // Ignored unassigned fields, unused fields
 
@@ -2269,7 +2272,7 @@ namespace MileRa
             if (commanderGridSlot != null)
             {
                 bool isHappy = (attackersWon && (commanderGridSlot.OccupantBindings.Team.Value == BattleSquadLayout.Team.Attackers)) || (!attackersWon && (commanderGridSlot.OccupantBindings.Team.Value == BattleSquadLayout.Team.Defenders));
-                SkillAnimationTypes animation = isHappy ? SkillAnimationTypes.Taunt : SkillAnimationTypes.Defeat;
+                SkillAnimationTypes animation = isHappy ? SkillAnimationTypes.Victory : SkillAnimationTypes.Defeat;
                 commanderSteps.BattleSteps.Add(CreateBattleStep(new PlaySpineAnimationState(commanderGridSlot.AnimationRoot, animationIds[animation])));
                 parent.BattleSteps.Add(CreateAddBattleStateMachineStep(parent, commanderSteps));
             }

@@ -4,6 +4,7 @@ using Lorsalio.Localisation;
 using Lorsalio.Server;
 using Lorsalio.UI;
 using UnityEngine;
+using StringTable = Lorsalio.Localisation.StringTable;
 
 namespace MileRa
 {

@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using Lorsalio;
 using Lorsalio.Localisation;
 using Lorsalio.UI;
-using Lorsalio._4X;
 using Lorsalio.UI.Binding;
 using Lorsalio.Utils;
 

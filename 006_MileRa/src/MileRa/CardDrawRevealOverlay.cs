@@ -9,7 +9,6 @@ using Lorsalio.Server;
 using Lorsalio.Utils;
 using Lorsalio.UI;
 using Lorsalio.UI.Binding;
-using Lorsalio.Audio;
 
 namespace MileRa
 {

@@ -1,6 +1,5 @@
 using Lorsalio.Server;
 using Lorsalio.ChatServer;
-using Lorsalio.ChatServer.Serializer;
 using Lorsalio.Utils;
 using Lorsalio.Websocket;
 using ProtoBuf;

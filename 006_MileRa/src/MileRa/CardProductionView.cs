@@ -3,14 +3,13 @@ using System.Collections.Generic;
 
 using UnityEngine;
 using UnityEngine.UI;
-using Lorsalio.Actions;
 using Lorsalio.Localisation;
 using Lorsalio.Server;
 using Lorsalio.UI;
 using Lorsalio.UI.Binding;
 using Lorsalio.Utils;
 using Lorsalio.Websocket;
-using Lorsalio._4X;
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
 
 namespace MileRa
 {

@@ -1,5 +1,4 @@
 using System;
-using Lorsalio.Actions;
 using Lorsalio.Server;
 using Lorsalio.UI;
 using Lorsalio.UI.Binding;

@@ -10,6 +10,9 @@ using Lorsalio.Utils;
 using Lorsalio.Websocket;
 using UnityEngine;
 using UnityEngine.UI;
+using Image = UnityEngine.UI.Image;
+using StringTable = Lorsalio.Localisation.StringTable;
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
 
 namespace MileRa
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using MileRa.Net;
 
 namespace MileRa
 {

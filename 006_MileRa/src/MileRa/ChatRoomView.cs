@@ -8,6 +8,7 @@ using Lorsalio.UI;
 using Lorsalio.UI.Binding;
 using Lorsalio.Websocket;
 using UnityEngine;
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
 
 namespace MileRa
 {

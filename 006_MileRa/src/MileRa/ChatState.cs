@@ -10,6 +10,8 @@ using Lorsalio.UI;
 
 using CloseReason = Lorsalio.Server.CloseReason;
 using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
+using IDispatchReceiver = Lorsalio.ChatServer.IDispatchReceiver;
+using Dispatch = Lorsalio.ChatServer.Dispatch;
 
 namespace MileRa
 {
@@ -181,7 +183,7 @@ namespace MileRa
         public static event Action<string> _onCloseRoom = (a) => { };
 
         public static event Action<ChatRoom> _onChatRoomJoined = (a) => { };
-        public static event Action<List<Player>> _onUpdateMuteList = (player) => { };
+        public static event Action<List<Lorsalio.ChatServer.Player>> _onUpdateMuteList = (player) => { };
         public static event Action _onPlayerMuteUpdate = () => { };
         public static event Action _onSavedMessageIdsUpdated = () => { };
         public static event Action<List<Message>> _onRequestSavedMessageResult = (a) => { };
@@ -225,7 +227,7 @@ namespace MileRa
         /// Updates an existing contact in place instead of replacing it. A ChatContact already held
         /// elsewhere, such as LocalPlayer, therefore sees the new data.
         /// </summary>
-        private void CachePlayer(Player player)
+        private void CachePlayer(Lorsalio.ChatServer.Player player)
         {
             ChatContact contact;
             if(Players.TryGetValue(player.playerId, out contact))
@@ -649,7 +651,7 @@ namespace MileRa
             }
         }
 
-        public void OnPlayerRenamed(Player player)
+        public void OnPlayerRenamed(Lorsalio.ChatServer.Player player)
         {
             foreach (var chatRoom in JoinedChatRooms.Values)
             {

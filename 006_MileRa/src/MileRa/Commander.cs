@@ -4,6 +4,7 @@ using Lorsalio.UI.Binding;
 using Lorsalio.Utils;
 using System;
 using System.Collections.Generic;
+using StringTable = Lorsalio.Localisation.StringTable;
 namespace MileRa
 {
 	/// <summary>

@@ -385,7 +385,7 @@ namespace MileRa {
 				Rewards.Add(new QuestRewardDefinition(rewardDef));
 			}
 			// A set of 0 means none was given, so the quest falls back to the default quest set.
-			Set = serverDefinition.set == 0 ? GameDefinitions.DefaultQuestSet : (QuestSets)serverDefinition.set;
+			Set = serverDefinition.set == 0 ? QuestSets.Kingdom : (QuestSets)serverDefinition.set;
 		}
 	}
 	public class QuestRewardDefinition {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Lorsalio.Localisation;
 using Lorsalio.Server;
 using Lorsalio.Utils;
+using StringTable = Lorsalio.Localisation.StringTable;
 
 namespace MileRa
 {

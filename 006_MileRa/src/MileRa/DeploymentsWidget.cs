@@ -1,8 +1,5 @@
 using Lorsalio;
-using Lorsalio.Pools;
 using Lorsalio.Server;
-using Lorsalio.Server.Extensions;
-using Lorsalio.Server.Serializer;
 using Lorsalio.UI;
 using Lorsalio.UI.Binding;
 using System.Collections.Generic;

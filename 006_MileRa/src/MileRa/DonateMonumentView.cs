@@ -6,7 +6,7 @@ using Lorsalio.Utils;
 using Lorsalio.Websocket;
 using UnityEngine;
 using UnityEngine.UI;
-using Resources = Lorsalio.Server.Resources;
+using Resources = MileRa.Resources;
 
 namespace MileRa
 {

@@ -109,7 +109,7 @@ namespace MileRa
                 subjectImages[ImageTypes.Icon].Value = BundleRegistry.LoadAsset<Sprite>(defaultCRC) ;
             }
 
-            else if (item.ResourceType != Resources.None && GameDefinitions.Resources.ContainsKey(item.ResourceType)) {
+            else if (item.ResourceType != Resources.Nothing && GameDefinitions.Resources.ContainsKey(item.ResourceType)) {
                 ResourceDefinition resource = GameDefinitions.Resources[item.ResourceType] ;
                 BindingUtils.PopulateStrings(subjectLabels, resource.Label) ;
                 BindingUtils.PopulateCRCs(subjectImages, resource.Images, (int crc) => { 

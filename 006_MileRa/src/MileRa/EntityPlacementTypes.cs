@@ -1,4 +1,3 @@
-using HS.GenServer;
 
 using ProtoBuf;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using Lorsalio.UI;
 using Lorsalio.UI.Binding;
 using Lorsalio.Utils;
-using HL.Content;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System ;
 using Lorsalio.UI ;
 using Lorsalio.UI.Binding;
-using Protocol;
 using UnityEngine;
 
 namespace MileRa

@@ -10,6 +10,8 @@ using Lorsalio.Server;
 using Lorsalio.Utils;
 using UnityEngine;
 using UnityEngine.Events;
+using StringTable = Lorsalio.Localisation.StringTable;
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
 
 namespace MileRa {
 	/// <summary>

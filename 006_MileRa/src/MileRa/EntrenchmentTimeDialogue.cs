@@ -1,11 +1,9 @@
 using UnityEngine;
 using UnityEngine.UI;
-using TMPro;
 using System;
 using System.Linq;
 using Lorsalio.UI;
 using Lorsalio.UI.Binding;
-using Lorsalio.Helpers;
 using Lorsalio.Utils;
 
 namespace MileRa

@@ -1,14 +1,10 @@
 using Lorsalio.UI;
 using UnityEngine;
 using UnityEngine.UI;
-using TMPro;
 using System;				 
 using Lorsalio.Utils;
 using Lorsalio.Localisation;
 using IconConstants = Lorsalio.UI.IconConstants;
-using Lorsalio.Time;
-using Common;
-using Lorsalio.Helpers;
 
 using Lorsalio.UI.Binding;
 

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using Lorsalio.UI;
 using Lorsalio.UI.Binding;
 using MileRa;
-using MileRa.Client.BindHelpers;
-using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using Resources = MileRa.Resources;

@@ -3,6 +3,7 @@ using Lorsalio.Server;
 using Lorsalio.UI.Binding;
 using System;
 using System.Collections.Generic;
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
 
 namespace MileRa
 {

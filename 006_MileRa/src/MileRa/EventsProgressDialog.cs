@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Lorsalio.UI;
 using Lorsalio.UI.Binding;
 using MileRa;
-using MileRa.Client.BindHelpers;
 using UnityEngine;
 using UnityEngine.UI;
 using Resources = MileRa.Resources;

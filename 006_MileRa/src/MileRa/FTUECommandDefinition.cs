@@ -1,6 +1,7 @@
 using Lorsalio.Server;
 using Lorsalio.Localisation;
 using Lorsalio.Utils;
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
 
 namespace MileRa
 {

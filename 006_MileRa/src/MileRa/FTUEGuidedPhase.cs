@@ -10,6 +10,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
 using Lorsalio;
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
 
 namespace MileRa
 {
@@ -669,7 +670,7 @@ namespace MileRa
         {
             // Only a reported phase that differs from the one being run triggers a resync. A
             // missing player entry is ignored.
-            Player player = playerData.players.Find(x => x.playerId == PlayerState.me.PlayerId);
+            Lorsalio.Server.Player player = playerData.players.Find(x => x.playerId == PlayerState.me.PlayerId);
             if (player != null && player.ftuePhaseType != (int)activePhaseType)
             {
                 //Clean up everything and jump to the correct phase instead.

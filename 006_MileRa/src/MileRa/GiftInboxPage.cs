@@ -5,7 +5,6 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using Lorsalio.UI;
 using Lorsalio.UI.Binding;
-using Lorsalio.BuildServer;
 using Lorsalio.Localisation;
 using Lorsalio.Server;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MileRa.Services;
 using Lorsalio.Server;
 using Lorsalio.Utils;
 using Lorsalio.Localisation;

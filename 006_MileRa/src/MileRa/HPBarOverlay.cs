@@ -6,6 +6,8 @@ using Lorsalio.UI.Binding;
 using Lorsalio.Utils;
 using UnityEngine;
 using UnityEngine.UI;
+using Image = UnityEngine.UI.Image;
+using StringTable = Lorsalio.Localisation.StringTable;
 
 namespace MileRa
 {

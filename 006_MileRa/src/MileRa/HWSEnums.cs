@@ -41,7 +41,10 @@ namespace MileRa
         Free = -2075864189,
         Captured = 1912258862,
         Sacrificed = 58485948,
-        Resurrecting = -948282179
+        Resurrecting = -948282179,
+        Active = 1142539387,
+        Dead = 609180527,
+        InPrison = -1744446677
     }
 
     /// <summary>
@@ -294,7 +297,9 @@ namespace MileRa
         CompleteCapture = -511174276,
         ArenaContestVictory = 2085684494,
         HordeDefeat = 965880205,
-        HordeFirstDefeat = -2036415867
+        HordeFirstDefeat = -2036415867,
+        ArkifiedHordeDefeat = 216922694,
+        Breakdown = 145456311
     }
 
     /// <summary>
@@ -673,7 +678,8 @@ namespace MileRa
         RaidBoss5 = -1381752547,
         RaidBoss6 = 883781799,
         RaidBoss7 = 1135231025,
-        RaidBoss8 = -753574496
+        RaidBoss8 = -753574496,
+        None = -1225125244
     }
 
     /// <summary>

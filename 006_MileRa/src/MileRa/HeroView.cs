@@ -6,7 +6,6 @@ using Lorsalio.Utils;
 using UnityEngine;
 using CoroutineUtils = Lorsalio.Utils.CoroutineUtils;
 using Strings = Lorsalio.Localisation.CachedStrings;
-using Lorsalio.Audio;
 using Lorsalio.Localisation;
 using Lorsalio.UI.Binding;
 

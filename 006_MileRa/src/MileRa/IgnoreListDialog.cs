@@ -5,11 +5,11 @@ using Lorsalio.Utils;
 
 namespace MileRa
 {
-    public class IgnoreListEntryDynamicListView : DynamicListView<IgnoreListEntryView, Player>
+    public class IgnoreListEntryDynamicListView : DynamicListView<IgnoreListEntryView, Lorsalio.ChatServer.Player>
     {
     }
 
-    public class IgnoreListEntryView : ItemView<Player>
+    public class IgnoreListEntryView : ItemView<Lorsalio.ChatServer.Player>
     {
         public readonly Bindable<string> PlayerName = new Bindable<string>();
 

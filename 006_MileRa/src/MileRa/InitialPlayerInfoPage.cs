@@ -6,6 +6,7 @@ using Lorsalio.Server;
 using Lorsalio.UI;
 using Lorsalio.UI.Binding;
 using Lorsalio.Websocket;
+using StringTable = Lorsalio.Localisation.StringTable;
 
 namespace MileRa
 {

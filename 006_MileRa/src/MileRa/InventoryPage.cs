@@ -7,9 +7,9 @@ using System.Collections;
 using System.Collections.Generic;
 using Lorsalio.Utils;
 using MileRa;
-using SimpleGalacticExodus;
 using Lorsalio.UI;
 using Lorsalio.UI.Binding;
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
 namespace MileRa
 {
     public class InventoryPage : GuiPageContent

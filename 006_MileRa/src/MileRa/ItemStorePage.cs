@@ -284,7 +284,7 @@ namespace MileRa
 			{
 				// A buff bundle with no inventory equivalent is hidden rather than shown under
 				// Buffs.
-				if (bundle.InventoryEquivalent != Resources.NONE)
+				if (bundle.InventoryEquivalent != Resources.Nothing)
 				{
 					return ItemStoreTabs.Buffs;
 				}

@@ -58,7 +58,7 @@ namespace MileRa
         public static ItemStorePage.ItemStorePageParameters BuildParameters(Prerequisite prereq, Entity entity = null)
         {
             ItemStorePage.ItemStoreTabs tab = ItemStorePage.ItemStoreTabs.Wood;
-            if (prereq != null && prereq.ResourceType != Resources.NONE)
+            if (prereq != null && prereq.ResourceType != Resources.Nothing)
             {
                 tab = ItemStorePage.TabForResource(prereq.ResourceType);
             }

@@ -6,6 +6,7 @@ using Lorsalio.UI.Binding;
 using Lorsalio.Utils;
 using Lorsalio.Websocket;
 using UnityEngine;
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
 
 namespace MileRa {
     public class AllianceHelpRequestView : ItemView<AllianceHelpRequest> {
