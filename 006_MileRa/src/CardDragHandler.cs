@@ -15,6 +15,26 @@ public class CardDragHandler : InputDragHandler
 
 	public ScrollRectVerticalSnap ScrollGrid { get; set; }
 
+	/// <summary>
+	/// Cleared to keep this card from being dragged while it stays enabled.
+	/// </summary>
+	public bool CanDrag = true;
+
+	/// <summary>
+	/// Switches every drag handler on this card and its children on or off.
+	/// </summary>
+	public void EnableDragHandlers()
+	{
+		foreach (InputDragHandler handler in GetComponentsInChildren<InputDragHandler>(true))
+			handler.enabled = true;
+	}
+
+	public void DisableDragHandlers()
+	{
+		foreach (InputDragHandler handler in GetComponentsInChildren<InputDragHandler>(true))
+			handler.enabled = false;
+	}
+
 	protected override GameObject InstantiateDraggingObject(Vector2 position)
 	{
 		GameObject item = base.InstantiateDraggingObject( position );
@@ -47,7 +67,7 @@ public class CardDragHandler : InputDragHandler
 		
 	public override void OnDrag(Vector2 displacement, Vector2 position, Collider2D collider, bool isOverUIElement, bool isFirstTouch)
 	{
-		if (enabled == false)
+		if (enabled == false || CanDrag == false)
 			return;
 
 		// A collider outside this card's hierarchy, hit before a drag has started, counts as

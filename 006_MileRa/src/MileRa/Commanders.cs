@@ -71,6 +71,8 @@ namespace MileRa
 		MagicWarrior = 403416325,
 		Druid = -807949092,
 		GreatChieftain = -1390051823,
-		UndeadMaster = -1629974243
+		UndeadMaster = -1629974243,
+		HL_Commander1 = -1300554860,
+		Steal = -497542696
 	}
 }

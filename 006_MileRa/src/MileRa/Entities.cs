@@ -834,5 +834,8 @@ namespace MileRa {
 		HealingDust = -1170678497,
 		Remedy = 115706883,
 		GloomTrick = 1074473875,
+		Treasure = -133625396,
+		LVL1_P1_SecurityLevel1 = -133284515,
+		LVL1_P2_SecurityLevel1 = -775517777,
 	}
 }

@@ -517,9 +517,9 @@ namespace MileRa
 		public EntrenchmentPhaseTypes GetCurrentEntrenchmentPhaseType(EntrenchmentDisplayTypes entrenchmentDisplayType)
 		{
 			Lorsalio.Server.Entrenchment entrenchment = GetEntrenchment(entrenchmentDisplayType);
-			// With no entrenchment or phase, this falls back to the numeric value of
-			// EntrenchmentTypes.Unknown, cast to a phase type.
-			return (EntrenchmentPhaseTypes)(entrenchment != null && entrenchment.phase != null ? entrenchment.phase.type : (int)EntrenchmentTypes.Unknown);
+			// With no entrenchment or phase, this falls back to
+			// EntrenchmentPhaseTypes.None.
+			return (EntrenchmentPhaseTypes)(entrenchment != null && entrenchment.phase != null ? entrenchment.phase.type : (int)EntrenchmentPhaseTypes.None);
 		}
 
 		public DateTime GetCurrentEntrenchmentPhaseEndTime(EntrenchmentDisplayTypes entrenchmentDisplayType)
@@ -751,7 +751,7 @@ namespace MileRa
                     // stat can be requested again next time.
                     GameServer4X.Send( request, ( ( int messageId, int status ) =>
                     {
-                        if ( status != (int)ErrorTypes.Success )
+                        if ( status != (int)Lorsalio.Websocket.AckStatus.Success )
                         {
                             Debug.LogWarning( "Stat request failed with error code " + (ErrorTypes)status );
                             // Carry on regardless; something probably failed on that particular stat request and it will carry on with the next request
