@@ -8,6 +8,7 @@ using System.Linq;
 using System.Reflection;
 using Lorsalio;
 using Lorsalio.UI;
+using Lorsalio.Utils;
 using MileRa;
 using UnityEngine;
 using UnityEngine.SceneManagement;
