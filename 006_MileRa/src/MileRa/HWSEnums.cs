@@ -29,7 +29,8 @@ namespace MileRa
         Hero15 = -1224093919,
         Hero16 = 771792539,
         Hero17 = 1493675533,
-        Hero18 = -910642276
+        Hero18 = -910642276,
+        Unknown = 1838982690
     }
 
     /// <summary>
