@@ -112,7 +112,7 @@ namespace MileRa
 			else
 			{
 				Base.Value = null;
-				RaceRestriction.Value = MonsterTypes.RaceNone;
+				RaceRestriction.Value = MonsterTypes.None;
 			}
 
 			Entities building = tileView.Item.BuildingType;

@@ -297,7 +297,7 @@ namespace MileRa
             if (tileBase != null)
             {
                 // Without a base the race icon keeps whatever state it last had.
-                bool showRace = tileBase.RaceRestriction != MonsterTypes.RaceNone;
+                bool showRace = tileBase.RaceRestriction != MonsterTypes.None;
                 // A null item clears the race view when there is no restriction.
                 raceView.Item = showRace ? tileBase.RaceRestriction : (MonsterTypes?)null;
                 raceView.Refresh();
