@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Lorsalio.Websocket;
+using MileRa.StandIn;
+using RENRONIX;
+using Xunit;
+
+namespace MileRa.Tests.Client
+{
+    public class NetworkProtocolTests
+    {
+        [Fact]
+        public void AsyncStreamReadsOnAfterASocketReadThatCompletedAtOnce()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            using (var socket = new TcpClient())
+            {
+                socket.Connect(IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port);
+                using (TcpClient peer = listener.AcceptTcpClient())
+                {
+                    // With the bytes already waiting, the socket completes the line read at once.
+                    byte[] data = Encoding.ASCII.GetBytes("HTTP/1.1 101\r\nXY");
+                    peer.GetStream().Write(data, 0, data.Length);
+                    while (socket.Available < data.Length) Thread.Sleep(1);
+
+                    var stream = new AsyncStream(socket.GetStream());
+                    string line = null;
+                    var lineRead = new ManualResetEventSlim();
+                    stream.ReadLine(l => { line = l; lineRead.Set(); });
+                    Assert.True(lineRead.Wait(5000));
+
+                    var buffer = new byte[2];
+                    var bytesRead = new ManualResetEventSlim();
+                    stream.Read(buffer, 0, 2, n => bytesRead.Set());
+
+                    Assert.True(bytesRead.Wait(5000));
+                    Assert.Equal("HTTP/1.1 101", line);
+                    Assert.Equal("XY", Encoding.ASCII.GetString(buffer));
+                }
+            }
+            listener.Stop();
+        }
+
+        [Fact]
+        public void AnUnknownTokenClosesTheGameSocketAsUnauthorizedAndFailsTheWaitingRequest()
+        {
+            using (var servers = StandInServers.Start())
+            {
+                var receiver = new Receiver();
+                var client = new Lorsalio.Websocket.Client("ws://" + servers.GameUrl, receiver, true);
+                client.Connect();
+                Assert.True(Pump(client, () => client.IsConnected));
+
+                var statuses = new List<int>();
+                int bytesSent;
+                client.SendPacket(new Lorsalio.Server.AuthRequest { AccessToken = "unknown", ProtoHash = Lorsalio.Server.Dispatch.ProtoHash, buildCode = "1", platform = "Android" }, out bytesSent, (id, status) => statuses.Add(status));
+                Assert.True(Pump(client, () => receiver.CloseCode != 0));
+                client.FlushPendingAcks();
+
+                Assert.Equal((int)Lorsalio.Server.CloseReason.Unauthorized, receiver.CloseCode);
+                Assert.Equal(new[] { -1 }, statuses);
+            }
+        }
+
+        [Fact]
+        public void AuthResultTextThatIsNotAKnownResultReadsAsNone()
+        {
+            Assert.Null(AuthenticationResult.FromJSONString("<html>Bad gateway</html>"));
+            Assert.Null(AuthenticationResult.FromJSONString("{\"result\":\"MAINTENANCE\"}"));
+            Assert.Equal(AuthenticationResultCode.NETWORK_FAILURE, AuthenticationResult.FromJSONString("{\"result\":\"NETWORK_FAILURE\"}").result);
+        }
+
+        static bool Pump(Lorsalio.Websocket.Client client, Func<bool> condition)
+        {
+            for (int i = 0; i < 500 && !condition(); i++)
+            {
+                client.DispatchPump();
+                Thread.Sleep(10);
+            }
+            return condition();
+        }
+
+        class Receiver : IWebsocketReceiver
+        {
+            public int CloseCode;
+
+            public void OnSocketOpen() { }
+            public void OnSocketClose(int code, string reason) { CloseCode = code; }
+            public void OnSocketError(Exception err) { }
+            public void OnDispatchError(Exception err, DispatchState dispatchState) { }
+            public void OnDispatchSuccess(DispatchState dispatchState) { }
+            public void OnSocketTextMessage(string message) { }
+        }
+    }
+}
