@@ -534,7 +534,7 @@ public class SquadView : NetworkItemView<Squad>, IComparable<SquadView>
         QuickReturnCostMultiplier.Value = 0;
 
         // Assumes CurrentTask is set; Update only calls this when a task with an id exists.
-        if (Item.CurrentTask.type == TaskTypes.MOVE)
+        if (Item.CurrentTask.type == (int)Tasks.Return)
         {
             int gracePeriodMs = GameDefinitions.GlobalSettingAsInt(GlobalSettings.QuickReturnFreeTimeSeconds) * 1000;
             int timeStepMs = GameDefinitions.GlobalSettingAsInt(GlobalSettings.QuickReturnTimeStepSeconds) * 1000;

@@ -33,6 +33,7 @@ namespace MileRa
 		MonumentNotCooldown = -1879151784,
 		AllianceHasMonument = -49106613,
 		AllianceNotSubjugated = 942509139,
-		LandNotNearTeleportTargetEnemy = 1891476150
+		LandNotNearTeleportTargetEnemy = 1891476150,
+		BannedQuarantiyeBattle = -801167729
 	}
 }

@@ -36,7 +36,7 @@ namespace MileRa
             for (int ndx = 0; ndx < response.validationList.Count; ndx++)
             {
                 var reason = response.validationList[ndx];
-                if (reason.ruleType == (int)ReasonTypes.BannedQuarantiyeBattle)
+                if (reason.ruleType == (int)TeleportRuleTypes.BannedQuarantiyeBattle)
                 {
                     // The index is stepped back after RemoveAt so the element that slides into
                     // this slot is still checked.
