@@ -165,7 +165,7 @@ namespace MileRa
                     TransferringRole.Value = (AllianceMemberLevels)transfer.targetRole;
                     // The end time comes from Unix time and is converted to DateTime for binding.
                     TransferEndTime.Value = transfer.endTime.FromUnixTime();
-                    TransferringRoleString.Value = GameDefinitions.AllianceMemberLevels[TransferringRole.Value].Label[LabelTypes.Name].GetString();
+                    TransferringRoleString.Value = GameDefinitions.AllianceMemberLevels[TransferringRole.Value].Label.GetString(LabelTypes.Name);
                 }
             }
             else

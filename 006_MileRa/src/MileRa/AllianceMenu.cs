@@ -483,7 +483,7 @@ public class AllianceMenu : GuiPageContent
                 Alliance.Value = null;
                 Alliance.Value = updatedAlliance;
                 AllianceMemberRequestDefinition allianceMemberRequestDefinition = AllianceData.GetRequest(updatedAlliance.AllianceDefinition, PlayerState.me.PlayerId);
-                if (allianceMemberRequestDefinition != null && allianceMemberRequestDefinition.memberLevel == AllianceMemberLevels.Request)
+                if (allianceMemberRequestDefinition != null && allianceMemberRequestDefinition.memberLevel == (int)AllianceMemberLevels.Request)
                 {
                     AddAlliance(updatedAlliance.AllianceDefinition);
                     requestAlliances.MarkChanged();

@@ -4,6 +4,7 @@ using Lorsalio.Localisation;
 using Lorsalio.Server;
 using Lorsalio.UI.Binding;
 using Lorsalio.Utils;
+using StringTable = Lorsalio.Localisation.StringTable;
 
 namespace MileRa {
 	/// <summary>
@@ -28,18 +29,18 @@ namespace MileRa {
 		public Bindable<Entity> HelpEntity = new Bindable<Entity>();
 		public Action OnButtonPress = () => { };
 
-		Dictionary<EntityCategories, string> categoryTitles = new Dictionary<EntityCategories, string> {
+		Dictionary<EntityCategories, Strings> categoryTitles = new Dictionary<EntityCategories, Strings> {
 			{ EntityCategories.City, Strings.ALLIANCE_HELP_BUILD_TITLE },
 			{ EntityCategories.MonsterSkill, Strings.ALLIANCE_HELP_MONSTER_SKILL_RESEARCH_TITLE },
 			{ EntityCategories.ResearchTree, Strings.ALLIANCE_HELP_RESEARCH_TITLE },
 		};
 
-		Dictionary<EntityCategories, string> categoryDescriptions = new Dictionary<EntityCategories, string> {
+		Dictionary<EntityCategories, Strings> categoryDescriptions = new Dictionary<EntityCategories, Strings> {
 			{ EntityCategories.City, Strings.ALLIANCE_HELP_BUILD_DESCRIPTION},
 			{ EntityCategories.MonsterSkill, Strings.ALLIANCE_HELP_MONSTER_SKILL_RESEARCH_DESCRIPTION },
 			{ EntityCategories.ResearchTree, Strings.ALLIANCE_HELP_RESEARCH_DESCRIPTION },
 		};
-		Dictionary<EntityCategories, string> categoryButtonDescriptions = new Dictionary<EntityCategories, string> {
+		Dictionary<EntityCategories, Strings> categoryButtonDescriptions = new Dictionary<EntityCategories, Strings> {
 			{ EntityCategories.City, Strings.MENU_CITY },
 			{ EntityCategories.MonsterSkill, Strings.MENU_UNITS },
 			{ EntityCategories.ResearchTree, Strings.MENU_RESEARCH },
@@ -59,7 +60,7 @@ namespace MileRa {
 			// previous value and the view suggests beginning the task.
 			if (GameDefinitions.Entities.ContainsKey((Entities)Item.type)) {
 				entityData = GameDefinitions.Entities[(Entities)Item.type];
-				TaskName.Value = entityData.Labels[LabelTypes.Name];
+				TaskName.Value = entityData.Labels.GetString(LabelTypes.Name);
 			}
 
 			SuggestBeginTask.Value = entityData == null;
@@ -67,9 +68,9 @@ namespace MileRa {
 
 			// TaskCategory is never set here, so it must be assigned before Refresh; the indexers
 			// throw for any category other than City, MonsterSkill or ResearchTree.
-			CategoryTitle.Value = this.categoryTitles[TaskCategory.Value];
-			CategoryDescription.Value = this.categoryDescriptions[TaskCategory.Value];
-			this.CategoryButtonDescription.Value = this.categoryButtonDescriptions[this.TaskCategory.Value];
+			CategoryTitle.Value = StringTable.GetString(this.categoryTitles[TaskCategory.Value]);
+			CategoryDescription.Value = StringTable.GetString(this.categoryDescriptions[TaskCategory.Value]);
+			this.CategoryButtonDescription.Value = StringTable.GetString(this.categoryButtonDescriptions[this.TaskCategory.Value]);
 			ContributorCount.Value = Item.contributors.Count;
 			ContributorTotal.Value = Item.contributionLimit;
 			StartTime.Value = TimeUtils.FromUnixTime(Item.startTime);
@@ -112,7 +113,7 @@ namespace MileRa {
 				var speedup = new Speedup(Resources.InstantComplete);
 				var upgrades = entity.Upgrades;
 				if (upgrades.Count > 0) {
-					MonoSingleton<EntityState>.Instance.RequestEntitySpeedup(upgrades[0], speedup);
+					MonoSingleton<EntityState>.Instance.RequestEntitySpeedup(upgrades[0], speedup, 1);
 				}
 			}
 		}

@@ -199,7 +199,7 @@ namespace MileRa
                 {
                     BattleLogReportView battleLogView = this.reportListView.Views[i] as BattleLogReportView;
                     if (battleLogView != null)
-                        battleLogView.SetBattleRequest(0, GetBattleLogIds, OnPreviousPageButtonPressed, OnNextPageButtonPressed);
+                        battleLogView.SetBattleRequest(0, GetBattleLogIds, OnPreviousPageButtonPressed, OnNextPageButtonPressed, 0);
                 }
             }
 

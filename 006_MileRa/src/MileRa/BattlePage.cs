@@ -1085,7 +1085,7 @@ namespace MileRa
             {
                 skillDescriptionSteps.BattleSteps.Add(CreateBattleStep(new SetBindableValueState<bool>(ShowSkillIcon, false)));
                 skillDescriptionSteps.BattleSteps.Add(CreateBattleStep(new SetBindableValueState<bool>(ShowSkillLevel, false)));
-                skillDescriptionSteps.BattleSteps.Add(CreateBattleStep(new SetBindableValueState<BattleSkill>(CurrentSkill, null)));
+                skillDescriptionSteps.BattleSteps.Add(CreateBattleStep(new SetBindableValueState<BattleSkill>(CurrentSkill, (BattleSkill)null)));
             }
             else
             {

@@ -358,8 +358,8 @@ namespace MileRa
                     TileListRequest tileListRequest = new TileListRequest();
                     tileListRequest.city = true;
                     this.requestingCityTile = true;
-                    // The request asks only for the city tile and sets noDataCache.
-                    GameServer4X.Send(tileListRequest, noDataCache: true);
+                    // The request asks only for the city tile.
+                    GameServer4X.Send(tileListRequest);
 
                 }
             }
@@ -416,7 +416,7 @@ namespace MileRa
                                 yMin = (int)tile.Location.y,
                                 yMax = (int)tile.Location.y
                             };
-                            GameServer4X.Send(detailInfoRequest, noDataCache: true);
+                            GameServer4X.Send(detailInfoRequest);
 
                             // The squad dialog opens only for an attack the user started, and only
                             // if the fresh tile data says the city is attackable.

@@ -51,7 +51,7 @@ namespace MileRa
                 CanAddStatPoints.Value = CardStatsView.CanSpendPointsOnStat(Item.Stat);
                 // Range only takes bonuses from passive skills, so the affinity, research and
                 // same-race lines are zeroed for it below.
-                PassiveSkillsOnly.Value = Item.Stat == Stats.Range;
+                PassiveSkillsOnly.Value = Item.Stat == MileRa.Stats.Range;
 
                 // Base is rounded before use, so StaticTotal and DynamicBonus are built from the
                 // whole-number base the player sees.
@@ -96,22 +96,22 @@ namespace MileRa
             Strings stringSlug = 0;
             switch (stat)
             {
-                case Stats.Attack:
+                case MileRa.Stats.Attack:
                     stringSlug = Strings.STAT_ATTACK;
                     break;
-                case Stats.Defence:
+                case MileRa.Stats.Defence:
                     stringSlug = Strings.STAT_DEFENCE;
                     break;
-                case Stats.Intelligence:
+                case MileRa.Stats.Intelligence:
                     stringSlug = Strings.STAT_INTELLIGENCE;
                     break;
-                case Stats.Speed:
+                case MileRa.Stats.Speed:
                     stringSlug = Strings.STAT_SPEED;
                     break;
-                case Stats.Range:
+                case MileRa.Stats.Range:
                     stringSlug = Strings.STAT_RANGE;
                     break;
-                case Stats.Siege:
+                case MileRa.Stats.Siege:
                     stringSlug = Strings.STAT_SIEGE;
                     break;
             }
@@ -131,22 +131,22 @@ namespace MileRa
 
             switch (stat)
             {
-                case Stats.Attack:
+                case MileRa.Stats.Attack:
                     hash = CRCUtils.GenerateInt("stats_attack");
                     break;
-                case Stats.Defence:
+                case MileRa.Stats.Defence:
                     hash = CRCUtils.GenerateInt("stats_defence");
                     break;
-                case Stats.Intelligence:
+                case MileRa.Stats.Intelligence:
                     hash = CRCUtils.GenerateInt("stats_intelligence");
                     break;
-                case Stats.Speed:
+                case MileRa.Stats.Speed:
                     hash = CRCUtils.GenerateInt("stats_speed");
                     break;
-                case Stats.Range:
+                case MileRa.Stats.Range:
                     hash = CRCUtils.GenerateInt("stats_range");
                     break;
-                case Stats.Siege:
+                case MileRa.Stats.Siege:
                     hash = CRCUtils.GenerateInt("stats_siege");
                     break;
             }

@@ -180,7 +180,7 @@ namespace MileRa
                         CommanderStates commanderState = card.CommanderState;
                         // A locked leader whose prerequisites are now met counts as available here
                         // without changing the card's own state.
-                        if (commanderState == CommanderStates.Locked && MonoSingleton<EntityState>.Instance.PrerequisitesMet(card.Prerequisites))
+                        if (commanderState == CommanderStates.Locked && MonoSingleton<EntityState>.Instance.PrerequisitesMet(card.Prerequisites, false, false))
                             commanderState = CommanderStates.Available;
 
   
@@ -206,7 +206,7 @@ namespace MileRa
                     // map are filtered by cost below.
                     if (commander != null)
                     {
-                        bool isLocked = commander.CommanderState == CommanderStates.Locked && !MonoSingleton<EntityState>.Instance.PrerequisitesMet(commander.Prerequisites);
+                        bool isLocked = commander.CommanderState == CommanderStates.Locked && !MonoSingleton<EntityState>.Instance.PrerequisitesMet(commander.Prerequisites, false, false);
                         if (definition.ShowIfLocked || !isLocked)
                         {
                             cards.Add(commander);
@@ -216,7 +216,7 @@ namespace MileRa
                     {
                         if (definition.stats[Stats.Cost] > 0f) // Don't show any commanders the player can't hire
                         {
-                            bool isLocked = !MonoSingleton<EntityState>.Instance.PrerequisitesMet(definition.Prerequisites);
+                            bool isLocked = !MonoSingleton<EntityState>.Instance.PrerequisitesMet(definition.Prerequisites, false, false);
                             if (definition.ShowIfLocked || !isLocked)
                             {
                                 cards.Add(new Commander((Commanders)definition.uniqueCardId));
@@ -266,7 +266,7 @@ namespace MileRa
                         }
                         else
                         {
-                            Monsters[card.id] = new Monster(card);
+                            Monsters[card.id] = new Monster(card, false);
                         }
                         break;
                 }

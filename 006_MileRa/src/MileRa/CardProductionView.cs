@@ -78,7 +78,7 @@ namespace MileRa
 
             int rarityIndex = CardDefinition.GetRarityIndex(cardDefinition.cardRarity);
             
-            float cardCost = cardDefinition.stats[Stats.Cost];
+            float cardCost = cardDefinition.stats[MileRa.Stats.Cost];
             float resourceMultiplier = 1.0f + (GameDefinitions.GlobalSettingAsFloat(GlobalSettings.ProductionCostPerRarity) * rarityIndex);
             // Duration grows with both rarity and the card's cost stat, multiplied together.
             float timeMultiplier = (1.0f + (GameDefinitions.GlobalSettingAsFloat(GlobalSettings.ProductionTimePerRarity) * rarityIndex))
@@ -87,8 +87,8 @@ namespace MileRa
             var monsterTypeStats = GameDefinitions.MonsterTypes[cardDefinition.MonsterType].Stats;
 
             // Types without the bonus stat get no reduction.
-            var costReduction = monsterTypeStats.ContainsKey(Stats.MonsterProductionCostBonus) ? monsterTypeStats[Stats.MonsterProductionCostBonus] : 0;
-            var timeReduction = monsterTypeStats.ContainsKey(Stats.MonsterProductionTimeBonus) ? monsterTypeStats[Stats.MonsterProductionTimeBonus] : 0;
+            var costReduction = monsterTypeStats.ContainsKey(MileRa.Stats.MonsterProductionCostBonus) ? monsterTypeStats[MileRa.Stats.MonsterProductionCostBonus] : 0;
+            var timeReduction = monsterTypeStats.ContainsKey(MileRa.Stats.MonsterProductionTimeBonus) ? monsterTypeStats[MileRa.Stats.MonsterProductionTimeBonus] : 0;
 
             // Reductions are percentages, so 25 removes a quarter of the multiplier.
             resourceMultiplier = resourceMultiplier - (resourceMultiplier * costReduction * 0.01f);
@@ -269,7 +269,7 @@ namespace MileRa
                 this.CardLimit.Value = 0;
             }
 
-            this.CurrentInCard.Value = (int)card.Stats[Stats.TroopCount];
+            this.CurrentInCard.Value = (int)card.Stats[MileRa.Stats.TroopCount];
             // Room left on the card; a card at or over its limit gives zero or less, which is
             // clamped to 0 below.
             maxTrainableMonsters = Mathf.Min(maxTrainableMonsters, this.CardLimit.Value - this.CurrentInCard.Value);
@@ -278,7 +278,7 @@ namespace MileRa
             Squad squad = MonoSingleton<SquadState>.Instance.GetSquadContainingCard(card.InventoryId);
             if (squad != null)
             {
-                this.CurrentInBase.Value = BaseState.CountMonstersInBase(squad.BaseId);
+                this.CurrentInBase.Value = BaseState.CountMonstersInBase(squad.BaseId, true);
             }
             else
             {
@@ -452,7 +452,7 @@ namespace MileRa
         {
             OptionallyLocalisedString message = new OptionallyLocalisedString(Strings.MENU_CANCEL_PRODUCTION_DESC);
             OptionallyLocalisedString title = new OptionallyLocalisedString(Strings.MENU_CANCEL_PRODUCTION);
-            ConfirmationDialogParameters parameters = new ConfirmationDialogParameters(message, title, ConfirmCancelProduction);
+            ConfirmationDialogParameters parameters = new ConfirmationDialogParameters(message, title, ConfirmCancelProduction, null);
             DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_confirmation, parameters));
         }
 

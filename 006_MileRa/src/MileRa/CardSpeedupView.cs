@@ -86,7 +86,7 @@ namespace MileRa
         {
             SpeedupMonsterProduction req = new SpeedupMonsterProduction();
             req.id = parentCard.InventoryId;
-            req.speedup = new Speedup();
+            req.speedup = new Lorsalio.Server.Speedup();
             req.speedup.type = (int) this.Item.Type;
             
             req.amount = howMany;

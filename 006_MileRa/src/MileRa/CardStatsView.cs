@@ -52,10 +52,10 @@ namespace MileRa
 			public static bool CanSpendPointsOnStat(Stats stat)
 			{
 				// Only these four stats accept assigned points.
-				return stat == Stats.Attack ||
-					stat == Stats.Defence ||
-					stat == Stats.Intelligence ||
-					stat == Stats.Speed;
+				return stat == MileRa.Stats.Attack ||
+					stat == MileRa.Stats.Defence ||
+					stat == MileRa.Stats.Intelligence ||
+					stat == MileRa.Stats.Speed;
 			}
 		#endregion Properties
 		#region Methods
@@ -299,7 +299,7 @@ namespace MileRa
 			/// Call back when a points prediction is received
 			/// </summary>
 			/// <param name="response">Response from the server</param>
-			private void OnPointsPredictionResponse(CalculateStartingStatsResponse response)
+			private void OnPointsPredictionResponse(Lorsalio.Server.CalculateStartingStatsResponse response)
 			{
 				// Responses for other cards, or ones that spent no points, are ignored.
 				if(Item != null  && response.cardId == Item.Card.InventoryId &&

@@ -236,7 +236,7 @@ namespace MileRa
             // The card's stored state is left unchanged.
             if (card.CommanderState == CommanderStates.Locked)
             {
-                if (MonoSingleton<EntityState>.Instance.PrerequisitesMet(Prerequisites.Value))
+                if (MonoSingleton<EntityState>.Instance.PrerequisitesMet(Prerequisites.Value, false, false))
                 {
                     CommanderState.Value = CommanderStates.Available;
                 }
@@ -548,7 +548,7 @@ namespace MileRa
             }
         }
 
-        private void OnCalculateStartingStatsResponse(CalculateStartingStatsResponse response)
+        private void OnCalculateStartingStatsResponse(Lorsalio.Server.CalculateStartingStatsResponse response)
         {
             // Responses for other cards, for fake cards, or ones flagged pointsSpent are ignored.
             // Only a matching answer clears the pending flag.

@@ -753,7 +753,7 @@ namespace MileRa
             }
 
             // Runs on both success and error, so the dispatcher always finishes this message.
-            done();
+            done(null);
         }
 
         public void OnRoomData(int messageId, RoomData roomData, DispatchComplete done)
@@ -765,7 +765,7 @@ namespace MileRa
             }
 
             OnRoom(roomData.room);
-            done();
+            done(null);
         }
 
         public void OnNotifyMessage(int messageId, NotifyMessage message, DispatchComplete done)
@@ -788,7 +788,7 @@ namespace MileRa
             // Fires even when the message was only queued.
             _onMessageReceived?.Invoke();
             
-            done();
+            done(null);
         }
 
         public void OnNotifyJoinedRoom(int messageId, NotifyJoinedRoom notifyJoinedRoom, DispatchComplete done)
@@ -806,7 +806,7 @@ namespace MileRa
                 );
             }
 
-            done();
+            done(null);
         }
 
         public void OnNotifyLeftRoom(int messageId, NotifyLeftRoom notifyLeftRoom, DispatchComplete done)
@@ -829,7 +829,7 @@ namespace MileRa
                 );
             }
 
-            done();
+            done(null);
         }
 
         public void OnNotifyKickedFromRoom(int messageId, NotifyKickedFromRoom notifyKickedFromRoom, DispatchComplete done)
@@ -850,7 +850,7 @@ namespace MileRa
                 // access to the room info by muting, blocking, or ignoring the spammer.
             }
             
-            done();
+            done(null);
         }
 
         public void OnNotifyPlayerStatus(int messageId, NotifyPlayerStatus notifyPlayerStatus, DispatchComplete done)
@@ -860,13 +860,13 @@ namespace MileRa
                 CachePlayer(notifyPlayerStatus.player[i]);
             }
 
-            done();
+            done(null);
         }
 
         public void OnSearchRoomsResponse(int messageId, SearchRoomsResponse searchRoomResponse, DispatchComplete done)
         {
             _onSearchRoomsResponse?.Invoke(searchRoomResponse);
-            done();
+            done(null);
         }
 
         public void OnSearchPlayersResponse(int messageId, SearchPlayersResponse searchPlayersResponse, DispatchComplete done)
@@ -877,7 +877,7 @@ namespace MileRa
             OnNotifyPlayerStatus(messageId, notifyPlayerStatus, e => { });
 
             _onSearchPlayersResponse?.Invoke(searchPlayersResponse);
-            done();
+            done(null);
         }
 
         public void OnNotifyJoinRoomRequest(int messageId, NotifyJoinRoomRequest notifyJoinRoomRequest, DispatchComplete done)
@@ -902,7 +902,7 @@ namespace MileRa
                 );
             }
 
-            done();
+            done(null);
         }
 
         public void OnNotifyPlayerRole(int messageId, NotifyPlayerRole notifyPlayerRole, DispatchComplete done)
@@ -919,7 +919,7 @@ namespace MileRa
                 );
             }
 
-            done();
+            done(null);
         }
 
         public void OnNotifyDeleteRoom(int messageId, NotifyDeleteRoom notifyDeleteRoom, DispatchComplete done)
@@ -939,14 +939,14 @@ namespace MileRa
                 );
             }
 
-            done();
+            done(null);
         }
 
         public void OnRequestSavedMessageResult(int messageId, RequestSavedMessageResult requestSavedMessageResult, DispatchComplete done)
         {
             _onRequestSavedMessageResult?.Invoke(requestSavedMessageResult.messages);
 
-            done();
+            done(null);
         }
 
 
@@ -962,7 +962,7 @@ namespace MileRa
             }
 
             _onUpdateMuteList?.Invoke(mutedPlayers.mutedPlayers);
-            done();
+            done(null);
         }
 
         public void OnMessages(int messageId, Messages messages, DispatchComplete done)
@@ -979,7 +979,7 @@ namespace MileRa
                 );
             }
 
-            done();
+            done(null);
         }
         #endregion
 

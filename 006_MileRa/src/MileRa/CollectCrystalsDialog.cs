@@ -180,7 +180,7 @@ namespace MileRa
                 // Cleared on success and on failure alike, so the dialog never stays stuck in the
                 // collecting state.
                 IsCollecting.Value = false;
-                if (status == (int)Status.Status_Ok)
+                if (status == Ack.STATUS_SUCCESS)
                 {
                     // Zeroes the amount straight away instead of waiting for the updated entity to
                     // give the new clear time.

@@ -149,7 +149,7 @@ namespace MileRa
 				AnySpeedupsOwned.Value = currentAmount > 0;
 
 				// Update the cost the player must pay
-				PremiumCost.Value = ResourceDefinition.ConvertToPremiumCurrency(Item);
+				PremiumCost.Value = ResourceDefinition.ConvertToPremiumCurrency(Item, 1);
 
 				// bools
 				Affordable.Value = IsAffordable();

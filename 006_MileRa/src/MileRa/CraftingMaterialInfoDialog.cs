@@ -106,7 +106,7 @@ public class CraftingMaterialInfoDialog : GuiPageContent
 
         GameServer4X.Send( request, (int messageId, int status) => {
             // On failure the handler is removed here. On success, OnFusionResponse removes it.
-            if (status != (int) Status.Ok) {
+            if (status != Ack.STATUS_SUCCESS) {
                 FusingMaterials.Value = false;
                 GameServer4X._onMaterialsFused -= OnFusionResponse;
             }

@@ -122,7 +122,7 @@ namespace MileRa
         /// <param name="response"></param>
         private void OnSearchResponse(SearchPlayersResponse response)
         {
-            List<Player> players = response.results;
+            List<Lorsalio.ChatServer.Player> players = response.results;
             SearchEnabled.Value = true;
             ClearSearchResults();
             if (players.Count == 0)
@@ -136,7 +136,7 @@ namespace MileRa
             ShowErrorText.Value = false;
             // Each found player is wrapped in a new ChatContact for the bound result list.
             List<ChatContact> chatContacts = new List<ChatContact>(players.Count);
-            foreach (Player player in players)
+            foreach (Lorsalio.ChatServer.Player player in players)
             {
                 chatContacts.Add(new ChatContact(player));
             }

@@ -210,7 +210,7 @@ namespace MileRa
 				{
 					// The amount is narrowed to int for the message, so values above int.MaxValue
 					// do not survive the cast.
-					message.resources.Add (new ResourceAmount () { type = (int)resourceType, amount = (int)(long)amount });
+					message.resources.Add (new Lorsalio.Server.ResourceAmount () { type = (int)resourceType, amount = (int)(long)amount });
 				}
 			}
 

@@ -23,7 +23,7 @@ namespace MileRa
             this.RecordId = donationRecord.recordId;
             // Repeated entries for the same resource overwrite one another rather than being added
             // up.
-            foreach (ResourceAmount item in donationRecord.resources)
+            foreach (Lorsalio.Server.ResourceAmount item in donationRecord.resources)
             {
                 this.Resources[(Resources)item.type] = item.amount;
             }

@@ -47,7 +47,7 @@ namespace MileRa {
 
 			// Only resources present in the record are written, so keys it lacks keep values from
 			// any earlier item this view showed.
-			foreach(KeyValuePair<global::Lorsalio.Server.Resources, long> resourceDonation in Item.Resources)
+			foreach(KeyValuePair<global::MileRa.Resources, long> resourceDonation in Item.Resources)
 			{
 				Resources [resourceDonation.Key].Value = resourceDonation.Value;
 			}

@@ -400,7 +400,7 @@ namespace MileRa
 					m_tile = tile
 				};
 				Lorsalio.UI.OverlaySystem.Instance.ShowPage(new Lorsalio.UI.GuiPageData(Lorsalio.UI.GuiPageIdentifier.s_overlay_city_context_menu, param));
-                tile.OnSelected();
+                tile.OnSelected(true);
 			}
 		}
 

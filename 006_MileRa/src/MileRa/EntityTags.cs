@@ -17,6 +17,7 @@ ResearchCryptidsPrerequisite = -1009867531,
 ResearchGiantsPrerequisite = -394223356,
 ResearchDemonsPrerequisite = 1027799776,
 ResearchDragonsPrerequisite = 371345369,
-ResearchArkPrerequisite = 590102138
+ResearchArkPrerequisite = 590102138,
+None = -1225125244
 }
 }

@@ -162,7 +162,7 @@ namespace MileRa {
 				// The skip cost is reset to a zero amount that keeps the previous resource type,
 				// so bound cost displays don't switch currency when the view empties.
 				if (SkipCost.Value != null) {
-					SkipCost.Value = new ResourceAmount(SkipCost.Value.Type);
+					SkipCost.Value = ResourceAmount.Zero(SkipCost.Value.Type);
 				} else {
 					SkipCost.Value = ResourceAmount.ZeroGold;
 				}
@@ -219,10 +219,10 @@ namespace MileRa {
 
 				if (nextLevelDefinition != null) {
 					NextLevelPrerequisites.Value = nextLevelDefinition.Prerequisites;
-					nextLevelValid = EntityState.Instance.PrerequisitesMet(nextLevelDefinition);
+					nextLevelValid = EntityState.Instance.PrerequisitesMet(nextLevelDefinition, false, false);
 					
 					NextLevelNonResourcePrerequisites.Value = nextLevelDefinition.NonResourcePrerequisites;
-					nextLevelNonResourcePrerequisitesValid =  EntityState.Instance.PrerequisitesMet(nextLevelDefinition, ignoreResource:false, ignoreNonResource:true);
+					nextLevelNonResourcePrerequisitesValid =  EntityState.Instance.PrerequisitesMet(nextLevelDefinition, allowShortfallCovering:false, onlyCheckNonResources:true);
 				}
 				// The base-level check only runs when the entity's own prerequisites pass, and it
 				// can only turn the result to false.
@@ -236,7 +236,7 @@ namespace MileRa {
 				// Neither affordability flag can be true unless prerequisites and the base check
 				// passed.
 				CanAffordRegularUpgrade.Value = nextLevelValid && EntityState.Instance.CanAfford(nextLevelDefinition, false);
-				CanAffordInstantUpgrade.Value = nextLevelValid && EntityState.Instance.CanAfford(nextLevelDefinition);
+				CanAffordInstantUpgrade.Value = nextLevelValid && EntityState.Instance.CanAfford(nextLevelDefinition, true);
 				SkipCost.Value = EntityState.Instance.MainSkipCost(nextLevelDefinition);
 				var duration = nextLevelDefinition == null ? 0 : nextLevelDefinition.DurationSeconds;
 				UpgradeDuration.Value = TimeSpan.FromSeconds(duration);

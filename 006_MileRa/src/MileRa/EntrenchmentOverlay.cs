@@ -21,7 +21,7 @@ namespace MileRa
 	{
 	    type = TileOverlayType.Entrenchment;
 
-	    updateRate = new WaitForSeconds(TileOverlay.RefreshRate);
+	    updateRate = new WaitForSeconds(RefreshRate);
 	}
 
 	/// <summary>

@@ -209,8 +209,8 @@ namespace MileRa
             while(equippedEquipment.MoveNext())
             {
                 var updatedEquippedItem = equippedEquipment.Current;
-                var equipmentId = updatedEquippedItem.equipmentId;
-                var slot = (EquipmentSlots)updatedEquippedItem.slot;
+                var equipmentId = updatedEquippedItem.Id;
+                var slot = updatedEquippedItem.Slot.Type;
 
                 UpdateEquippedEquipment(equipmentId, slot);
             }

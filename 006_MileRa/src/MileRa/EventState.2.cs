@@ -18,7 +18,7 @@ namespace MileRa
 	{
 		public string EventId;
 		public Event EventData;
-		public EventParticipation EventParticipationData;
+		public Lorsalio.Server.EventParticipation EventParticipationData;
 
 		public static event Action<string> _onEventDetailsRefreshed = delegate { };
 

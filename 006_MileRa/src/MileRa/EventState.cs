@@ -169,12 +169,12 @@ namespace MileRa
         }
 
         /// <summary>
-        /// Closed and Deleted are treated the same: both take the event out of local state.
+        /// Closed and Cancelled are treated the same: both take the event out of local state.
         /// </summary>
         public static bool IsEventClosed(Lorsalio.Server.Event eventData)
         {
-            return eventData.eventState == Lorsalio.Server.EventStateExtensions.Closed ||
-                   eventData.eventState == Lorsalio.Server.EventStateExtensions.Deleted;
+            return eventData.eventState == (int)EventStates.Closed ||
+                   eventData.eventState == (int)EventStates.Cancelled;
         }
 
         /// <summary>
@@ -183,11 +183,11 @@ namespace MileRa
         /// </summary>
         public EventItem GetMostImportantEvent()
         {
-            EventItem eventItem = EventsByTimeRemaining.Find(item => (item.EventData.eventState == Lorsalio.Server.EventStateExtensions.Active) && (item.IsPromoted) );
+            EventItem eventItem = EventsByTimeRemaining.Find(item => (item.EventData.eventState == (int)EventStates.Running) && (item.IsPromoted) );
 
             if(eventItem == null)
             {
-                eventItem = EventsByTimeRemaining.Find(item => (item.EventData.eventState == Lorsalio.Server.EventStateExtensions.Active));
+                eventItem = EventsByTimeRemaining.Find(item => (item.EventData.eventState == (int)EventStates.Running));
             }
 
             return eventItem;

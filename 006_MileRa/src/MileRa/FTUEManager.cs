@@ -382,7 +382,7 @@ namespace MileRa
 			StartCoroutine(WaitForCleanUp(cleanUpActions, cleanUpActions.transform.parent));
 		}
 
-		public void SetPhase(FTUEPhaseTypes? phase)
+		public void SetPhase(FTUEPhaseTypes? phase = null)
 		{
 			if(phase == null)
 			{

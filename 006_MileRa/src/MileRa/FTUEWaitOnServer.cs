@@ -215,7 +215,7 @@ namespace MileRa
             OnServerMessage();
         }
 
-        private void OnBattleLog(BattleLog battleLog)
+        private void OnBattleLog(Lorsalio.Server.BattleLog battleLog)
         {
             OnServerMessage();
         }

@@ -462,7 +462,7 @@ namespace MileRa
                 y => (ReportTypes) y.reportType, EnumComparers.ReportTypesComparer);
             PopulateDictionary(ref TroopProductionCosts, gameDefinitions.troopProductionCosts,
                 x => new TroopProductionCost(x),
-                y => (MonsterTypes) y.race, EnumComparers.MonsterTypesComparer);
+                (TroopProductionCost y) => y.race, EnumComparers.MonsterTypesComparer);
             PopulateDictionary(ref SquadStateDefinitions, gameDefinitions.squadStates, x => new SquadStateDefinition(x),
                 y => (SquadStates) y.squadState, EnumComparers.SquadStatesComparer);
             PopulateDictionary(ref BattleSkillAnimationSettingsDefinitions, gameDefinitions.battleSkillAnimationSettings,

@@ -30,7 +30,7 @@ namespace MileRa
             tile.Item = null;
             tileBase.Item = null;
 
-            updateRate = new WaitForSeconds(TileOverlay.RefreshRate);
+            updateRate = new WaitForSeconds(RefreshRate);
 
             healthBarAmountFormatter = StringTable.GetString(Strings.HP_BAR_AMOUNT_FORMAT);
         }

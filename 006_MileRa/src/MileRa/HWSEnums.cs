@@ -437,7 +437,8 @@ namespace MileRa
         /// All is an ordinary member with its own value, not a flags union. Do not combine members
         /// with |, since none of these are powers of two.
         /// </summary>
-        All = 1379978408
+        All = 1379978408,
+        None = -1225125244
     }
 
     /// <summary>

@@ -110,7 +110,7 @@ namespace MileRa
 			// On a failed send the menu returns to the parent page.
 			if (status != 0)
 			{
-				MenuSystem.Instance.MoveToPage(new GuiPageData(ParentPage.Identifier), force: false);
+				MenuSystem.Instance.MoveToPage(new GuiPageData(ParentPage.Identifier));
 			}
 		}
 	}
