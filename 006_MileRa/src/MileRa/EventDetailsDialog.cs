@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using System;				 
 using Lorsalio.Utils;
 using Lorsalio.Localisation;
-using IconConstants = Lorsalio.UI.IconConstants;
 
 using Lorsalio.UI.Binding;
 
