@@ -38,10 +38,10 @@ namespace MileRa.Tests.Client
             }
         }
 
-        [Fact]
-        public void BoundSourceChangesReachTheTargetThroughABinderNode()
+        // Counter.Count + Counter.Bonus -> MathAdd -> SimpleBinder -> Label.Shown, wired while
+        // inactive, as a scene's serialized references are in place before Awake.
+        static (Counter, Label, SimpleBinder) WireBinding()
         {
-            // Wired while inactive, as a scene's serialized references are in place before Awake.
             var go = new GameObject("binding");
             go.SetActive(false);
             var counter = go.AddComponent<Counter>();
@@ -54,16 +54,35 @@ namespace MileRa.Tests.Client
             binder.Source.SetTarget(add, "Output");
             binder.Target.SetTarget(label, "Shown");
             go.SetActive(true);
+            return (counter, label, binder);
+        }
 
+        [Fact]
+        public void BoundSourceChangesReachTheTargetThroughABinderNode()
+        {
+            var (counter, label, _) = WireBinding();
             Assert.Equal(10, label.Shown);
             counter.Count.Value = 5;
             Assert.Equal(15, label.Shown);
         }
 
         [Fact]
+        public void ADisabledBinderStopsWritingAndCatchesUpWhenEnabled()
+        {
+            var (counter, label, binder) = WireBinding();
+            binder.enabled = false;
+            counter.Count.Value = 5;
+            Assert.Equal(10, label.Shown);
+            binder.enabled = true;
+            Assert.Equal(15, label.Shown);
+        }
+
+        [Fact]
         public void EachPageSystemShowsARegisteredPageAndHidesItOnClose()
         {
+            // The boot scene's loader and bundle registry (scene names come through the registry).
             if (GuiPageLoader.Instance == null) new GameObject("loader").AddComponent<GuiPageLoader>();
+            if (Lorsalio.BundleRegistry.Instance == null) new GameObject("bundles").AddComponent<Lorsalio.BundleRegistry>();
             var go = new GameObject("page");
             go.SetActive(false);
             var page = go.AddComponent<GuiPage>();
