@@ -239,8 +239,14 @@ namespace MileRa
 
         public void OnNotifyJoinedRoom(string playerId)
         {
-            bool wasRequest = PlayerRoles.ContainsKey(playerId) && PlayerRoles[playerId] == PlayerRole.REQUESTED;
-            PlayerRoles[playerId] = PlayerRole.USER;
+            PlayerRole role;
+            bool known = PlayerRoles.TryGetValue(playerId, out role);
+            bool wasRequest = known && role == PlayerRole.REQUESTED;
+            // A member's own role is kept; anyone else joins as a user.
+            if (!known || role < PlayerRole.USER)
+            {
+                PlayerRoles[playerId] = PlayerRole.USER;
+            }
 
             if (wasRequest)
             {
