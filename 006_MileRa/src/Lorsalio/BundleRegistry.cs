@@ -10,8 +10,8 @@ using UnityEngine;
 using Lorsalio.Server;
 using Lorsalio.Config;
 using Lorsalio.UI;
-using NetworkMessage = Lorsalio.Websocket.NetworkMessage;
 using AckHandler = Lorsalio.Websocket.AckHandler;
+using StringTable = Lorsalio.Localisation.StringTable;
 
 namespace Lorsalio
 {

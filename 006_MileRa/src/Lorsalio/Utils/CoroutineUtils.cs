@@ -21,7 +21,7 @@ namespace Lorsalio.Utils
                 if (runner == null)
                 {
                     GameObject host = new GameObject("CoroutineUtils");
-                    Object.DontDestroyOnLoad(host);
+                    UnityEngine.Object.DontDestroyOnLoad(host);
                     runner = host.AddComponent<Runner>();
                 }
                 return runner;
