@@ -162,6 +162,7 @@ namespace UnityEngine
 				}
 			}
 			Component component = (Component)Activator.CreateInstance(componentType, true);
+			Object.InitSerializedFields(component, 0);
 			component.m_GameObject = this;
 			m_Components.Add(component);
 			PlayerLoop.Register(component);

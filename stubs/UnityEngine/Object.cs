@@ -236,6 +236,41 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>
+		/// What Unity's serialiser gives a new component or asset: serialised fields left null get
+		/// empty values (strings "", empty arrays and lists, new [Serializable] objects and events);
+		/// references to Unity objects stay null.
+		/// </summary>
+		internal static void InitSerializedFields(object target, int depth)
+		{
+			for (Type type = target.GetType(); type != null && type.Assembly != typeof(Object).Assembly && type != typeof(object); type = type.BaseType)
+			{
+				foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (field.IsInitOnly || (field.Attributes & FieldAttributes.NotSerialized) != 0)
+						continue;
+					if (!field.IsPublic && field.GetCustomAttribute<SerializeField>() == null)
+						continue;
+					Type ft = field.FieldType;
+					if (field.GetValue(target) != null || ft.IsValueType || !IsSerializableType(ft) || typeof(Object).IsAssignableFrom(ft))
+						continue;
+					if (ft == typeof(string))
+						field.SetValue(target, "");
+					else if (ft.IsArray)
+						field.SetValue(target, Array.CreateInstance(ft.GetElementType(), 0));
+					else if (ft.IsGenericType || depth < 7)
+					{
+						object value = ft.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+							? Activator.CreateInstance(ft, true)
+							: System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(ft);
+						if (!ft.IsGenericType && !(value is Events.UnityEventBase))
+							InitSerializedFields(value, depth + 1);
+						field.SetValue(target, value);
+					}
+				}
+			}
+		}
+
 		static bool IsSerializableType(Type type)
 		{
 			if (type.IsPrimitive || type.IsEnum || type == typeof(string) || typeof(Object).IsAssignableFrom(type) || typeof(Events.UnityEventBase).IsAssignableFrom(type))
@@ -342,12 +377,14 @@ namespace UnityEngine
 	{
 		public static T CreateInstance<T>() where T : ScriptableObject, new()
 		{
-			return new T();
+			return (T)CreateInstance(typeof(T));
 		}
 
 		public static ScriptableObject CreateInstance(Type type)
 		{
-			return (ScriptableObject)Activator.CreateInstance(type, true);
+			var instance = (ScriptableObject)Activator.CreateInstance(type, true);
+			InitSerializedFields(instance, 0);
+			return instance;
 		}
 	}
 }
