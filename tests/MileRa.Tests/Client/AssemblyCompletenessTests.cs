@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -44,9 +45,9 @@ namespace MileRa.Tests.Client
             Assert.Empty(declared.Where(d => d.Value && !built.Contains(d.Key)).Select(d => d.Key));
         }
 
-        static string RepositoryRoot()
+        static string RepositoryRoot([CallerFilePath] string source = "")
         {
-            string dir = AppContext.BaseDirectory;
+            string dir = Path.GetDirectoryName(source);
             while (!Directory.Exists(Path.Combine(dir, "006_MileRa")))
                 dir = Path.GetDirectoryName(dir);
             return dir;
