@@ -12,6 +12,8 @@ using Xunit;
 
 namespace MileRa.Tests
 {
+    using Player = Lorsalio.ChatServer.Player;
+
     public class ChatProtocolTests
     {
         // protobuf-net's own reflection model of the contract attributes: equal bytes from it mean every field is equal.
