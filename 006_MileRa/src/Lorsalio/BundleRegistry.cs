@@ -243,7 +243,7 @@ namespace Lorsalio
 					LoadingPage.ResetProgress( MileRa.Strings.LOADING_CONNECTING );
 					downloadRoutine = StartCoroutine( DownloadAssetBundles() );
 				}
-			} );
+			}, false );
 		}
 
 		private IEnumerator RetryAssetBundles()
