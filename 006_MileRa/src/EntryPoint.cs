@@ -107,12 +107,14 @@ public class EntryPoint : MonoSingleton<EntryPoint>
 
         // Loaded before bundles are awaited; the result is not used within this method.
         var propertyStore = PropertyStore.Load();
+        Debug.Log("Boot: settings loaded" + (propertyStore.IsNewFile ? " (new file)" : string.Empty));
 
         // Wait for the BundleRegistry to have instantiated itself, then start loading the cached ones
         yield return StartCoroutine(BundleRegistry.WaitOnInstance());
         // Cached bundles must be loaded before s_gui starts, since the GUI scene is loaded after
         // the resources it needs.
         yield return StartCoroutine(BundleRegistry.Instance.LoadCachedAssetBundles());
+        Debug.Log("Boot: bundle registry up, cached bundles loaded");
 
         // Load the main GUI scene after all the resources we need
         sceneLoadOperations.Add(SceneManager.LoadSceneAsync("s_gui", LoadSceneMode.Additive));
@@ -125,21 +127,24 @@ public class EntryPoint : MonoSingleton<EntryPoint>
 
         // wait for the page loader to instantiate
         yield return StartCoroutine(MonoSingleton<GuiPageLoader>.WaitOnInstance());
+        Debug.Log("Boot: scenes loaded, page loader up");
 
         // download and wait until the localisation file is available
         yield return StartCoroutine(StringTable.WaitForStrings());
 
         // perform our login
+        Debug.Log("Boot: strings ready, beginning authentication");
         AuthenticationManager.BeginAuthentication();
 
         // make sure our first menu page is displaying before passing control back to Unity
-        while (MenuSystem.Instance.CurrentlyOpenPage == null){
+        while (MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.None){
             // Completion is only announced once a menu page is actually open, so the boot UI stays
             // until something replaces it.
             yield return null;
         }
 
         // alert anyone that's listening that we're complete
+        Debug.Log("Boot: complete, first page " + MenuSystem.Instance.CurrentlyOpenPage);
         if (OnLoadingComplete != null) {
             // Listeners such as BootUI may destroy themselves here; the static event keeps its
             // handlers afterwards.

@@ -16,9 +16,12 @@ public class PropertyList
 		return AsString(key) != null;
 	}
 
+	/// <summary>
+	/// A null value is kept as null, so the key reads back as absent.
+	/// </summary>
 	public void AddProperty<T>(string key, T value)
 	{
-		properties[key] = System.Convert.ToString(value, CultureInfo.InvariantCulture);
+		properties[key] = value == null ? null : System.Convert.ToString(value, CultureInfo.InvariantCulture);
 	}
 
 	/// <summary>

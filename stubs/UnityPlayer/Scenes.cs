@@ -20,12 +20,13 @@ namespace UnityPlayer
 		/// <summary>
 		/// The systems of s_common, in the order they wake: GameSequence and the chat state build on
 		/// GameServer4X's connection. The server states (every ServerStateBase) follow them.
+		/// SupportedDevices comes with FeatureSupport, which requires it on its object.
 		/// </summary>
 		static readonly Type[] CommonSystems =
 		{
 			typeof(ServerURL), typeof(AuthenticationManager), typeof(WorldServerManager),
 			typeof(GameServer4X), typeof(GameSequence), typeof(ChatState), typeof(ServerTime),
-			typeof(BundleRegistry), typeof(GameDefinitions), typeof(SupportedDevices), typeof(FeatureSupport),
+			typeof(BundleRegistry), typeof(GameDefinitions), typeof(FeatureSupport),
 			typeof(ErrorHandler), typeof(FTUEManager), typeof(InterstitialManager), typeof(TeleportState),
 			typeof(AudioManager), typeof(MusicManager),
 		};
@@ -157,7 +158,7 @@ namespace UnityPlayer
 			{
 				foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (field.IsInitOnly || field.IsNotSerialized || (!field.IsPublic && field.GetCustomAttribute<SerializeField>() == null))
+					if (field.IsInitOnly || field.IsDefined(typeof(NonSerializedAttribute), false) || (!field.IsPublic && field.GetCustomAttribute<SerializeField>() == null))
 						continue;
 					if (field.GetValue(component) != null)
 						continue;
