@@ -6,9 +6,12 @@ using Lorsalio.UI.Binding.Nodes;
 using UnityEngine;
 using Xunit;
 
+// The Unity stand-in's objects and frame loop are shared by the whole process, so no two tests
+// may run frames at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace MileRa.Tests.Client
 {
-    // The Unity stand-in's objects and frame loop are shared by the whole process.
     [Collection("Unity player")]
     public class FrameworkTests
     {
@@ -83,30 +86,32 @@ namespace MileRa.Tests.Client
             // The boot scene's loader and bundle registry (scene names come through the registry).
             if (GuiPageLoader.Instance == null) new GameObject("loader").AddComponent<GuiPageLoader>();
             if (Lorsalio.BundleRegistry.Instance == null) new GameObject("bundles").AddComponent<Lorsalio.BundleRegistry>();
+            var id = GuiPageIdentifier.s_menu_arena_contests;
             var go = new GameObject("page");
             go.SetActive(false);
             var page = go.AddComponent<GuiPage>();
-            typeof(GuiPage).GetField("identifier", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, GuiPageIdentifier.s_dialog_confirmation);
+            typeof(GuiPage).GetField("identifier", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, id);
             int shown = 0, hidden = 0;
             page.OnShow.AddListener(() => shown++);
             page.OnHide.AddListener(() => hidden++);
             go.SetActive(true);
-            Assert.True(PlayerLoop.RunUntil(() => GuiPageLoader.Instance.IsLoaded(GuiPageIdentifier.s_dialog_confirmation), 10));
-            var data = new GuiPageData(GuiPageIdentifier.s_dialog_confirmation);
+            Assert.True(PlayerLoop.RunUntil(() => GuiPageLoader.Instance.IsLoaded(id), 10));
+            var data = new GuiPageData(id);
 
+            var dialogBefore = DialogSystem.Instance.CurrentlyOpenPage;
             DialogSystem.Instance.ShowPage(data);
-            Assert.Equal(GuiPageIdentifier.s_dialog_confirmation, DialogSystem.Instance.CurrentlyOpenPage);
+            Assert.Equal(id, DialogSystem.Instance.CurrentlyOpenPage);
             DialogSystem.Instance.CloseCurrentPage();
-            Assert.Equal(GuiPageIdentifier.None, DialogSystem.Instance.CurrentlyOpenPage);
+            Assert.Equal(dialogBefore, DialogSystem.Instance.CurrentlyOpenPage);
 
             MenuSystem.Instance.MoveToPage(data);
-            Assert.Equal(GuiPageIdentifier.s_dialog_confirmation, MenuSystem.Instance.CurrentlyOpenPage);
+            Assert.Equal(id, MenuSystem.Instance.CurrentlyOpenPage);
             MenuSystem.Instance.CloseAllPages();
             Assert.Equal(GuiPageIdentifier.None, MenuSystem.Instance.CurrentlyOpenPage);
 
             OverlaySystem.Instance.ShowPage(data);
-            Assert.True(OverlaySystem.Instance.IsOpen(GuiPageIdentifier.s_dialog_confirmation));
-            OverlaySystem.Instance.HidePage(GuiPageIdentifier.s_dialog_confirmation);
+            Assert.True(OverlaySystem.Instance.IsOpen(id));
+            OverlaySystem.Instance.HidePage(id);
 
             Assert.False(page.IsOpen);
             Assert.Equal(3, shown);
