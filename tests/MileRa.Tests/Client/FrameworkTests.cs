@@ -80,22 +80,29 @@ namespace MileRa.Tests.Client
             Assert.Equal(15, label.Shown);
         }
 
-        [Fact]
-        public void EachPageSystemShowsARegisteredPageAndHidesItOnClose()
+        // A page object as a GUI scene holds it: it registers itself with the boot scene's loader
+        // (scene names come through the bundle registry).
+        static GuiPage RegisterPage(GuiPageIdentifier id)
         {
-            // The boot scene's loader and bundle registry (scene names come through the registry).
             if (GuiPageLoader.Instance == null) new GameObject("loader").AddComponent<GuiPageLoader>();
             if (Lorsalio.BundleRegistry.Instance == null) new GameObject("bundles").AddComponent<Lorsalio.BundleRegistry>();
-            var id = GuiPageIdentifier.s_menu_arena_contests;
-            var go = new GameObject("page");
+            var go = new GameObject(id.ToString());
             go.SetActive(false);
             var page = go.AddComponent<GuiPage>();
             typeof(GuiPage).GetField("identifier", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, id);
+            go.SetActive(true);
+            Assert.True(PlayerLoop.RunUntil(() => GuiPageLoader.Instance.GetLoadedPage(id) == page, 10));
+            return page;
+        }
+
+        [Fact]
+        public void EachPageSystemShowsARegisteredPageAndHidesItOnClose()
+        {
+            var id = GuiPageIdentifier.s_menu_arena_contests;
+            var page = RegisterPage(id);
             int shown = 0, hidden = 0;
             page.OnShow.AddListener(() => shown++);
             page.OnHide.AddListener(() => hidden++);
-            go.SetActive(true);
-            Assert.True(PlayerLoop.RunUntil(() => GuiPageLoader.Instance.IsLoaded(id), 10));
             var data = new GuiPageData(id);
 
             var dialogBefore = DialogSystem.Instance.CurrentlyOpenPage;
@@ -116,6 +123,21 @@ namespace MileRa.Tests.Client
             Assert.False(page.IsOpen);
             Assert.Equal(3, shown);
             Assert.Equal(3, hidden);
+        }
+
+        [Fact]
+        public void ClosingTheTopDialogShowsTheOneBelowAgain()
+        {
+            var below = RegisterPage(GuiPageIdentifier.s_menu_arena_contests);
+            var top = RegisterPage(GuiPageIdentifier.s_menu_contested_map);
+            DialogSystem.Instance.ShowPage(new GuiPageData(below.Identifier));
+            DialogSystem.Instance.ShowPage(new GuiPageData(top.Identifier));
+            Assert.False(below.IsOpen);
+
+            DialogSystem.Instance.CloseCurrentPage();
+            Assert.True(below.IsOpen);
+            Assert.False(top.IsOpen);
+            DialogSystem.Instance.CloseCurrentPage();
         }
 
         [Fact]
