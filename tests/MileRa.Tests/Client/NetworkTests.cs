@@ -28,9 +28,11 @@ namespace MileRa.Tests.Client
 
             Assert.StartsWith("Guest", PlayerState.me.Name);
             Assert.Equal(1500, PlayerState.me.GetResourceCurrentAmount(Resources.Wood));
-            Assert.Equal("Northwatch", BaseState.Instance.GetBase("base-1").GetName());
+            Base city = BaseState.Instance.GetBase("base-1");
+            Assert.Equal(new Vector2(10, 12), city.Location);
+            Assert.Equal(new OptionallyLocalisedString(Strings.MENU_CITY).ToString(), city.GetName());
             var firstPage = (GuiPageIdentifier)typeof(GameSequence).GetField("initialPlayerConnectionPage", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(GameSequence.Instance);
-            Assert.True(PlayerLoop.RunUntil(() => MenuSystem.Instance.CurrentlyOpenPage == firstPage, 300));
+            Assert.True(StandInClient.Until(() => MenuSystem.Instance.CurrentlyOpenPage == firstPage));
         }
 
         [Fact]
@@ -51,12 +53,12 @@ namespace MileRa.Tests.Client
             StandInClient.Input(login, "m_password").text = "not-her-password";
             login.AttemptLogIn();
             string refusal = new OptionallyLocalisedString(Strings.LOGIN_AUTHORISATION_FAILED).ToString();
-            Assert.True(PlayerLoop.RunUntil(() => DialogSystem.Instance.GetAllPageDatas().Any(d => d.parameters is GeneralInfoDialogParameters info && info.InfoText.ToString() == refusal), 600));
+            Assert.True(StandInClient.Until(() => DialogSystem.Instance.GetAllPageDatas().Any(d => d.parameters is GeneralInfoDialogParameters info && info.InfoText.ToString() == refusal)));
             Assert.True(string.IsNullOrEmpty(AuthenticationManager.Instance.AccessToken));
 
             StandInClient.Input(login, "m_password").text = "secret1";
             login.AttemptLogIn();
-            Assert.True(PlayerLoop.RunUntil(() => MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_landing_page, 600));
+            Assert.True(StandInClient.Until(() => MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_landing_page));
             Assert.False(string.IsNullOrEmpty(AuthenticationManager.Instance.AccessToken));
 
             StandInClient.WaitFor<LandingPage>().ReturnToLoginScreen();
@@ -64,7 +66,8 @@ namespace MileRa.Tests.Client
             PasswordResetPage reset = StandInClient.WaitFor<PasswordResetPage>();
             StandInClient.Input(reset, "m_email").text = "alice@example.org";
             reset.AttemptResetPassword();
-            Assert.True(PlayerLoop.RunUntil(() => servers.PasswordResets.Contains("alice@example.org"), 600));
+            Assert.True(StandInClient.Until(() => servers.PasswordResets.Contains("alice@example.org")));
+            Assert.True(StandInClient.Until(() => !PasswordResetServer.Instance.SendingRequest && MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_login_page));
         }
 
         [Fact]
@@ -73,13 +76,13 @@ namespace MileRa.Tests.Client
             StandInClient.AtLoginPage();
             StandInClient.SignInAsGuest();
 
-            Assert.True(PlayerLoop.RunUntil(() => ChatState.Instance.LoginCompleted && ChatState.Connection.LoginComplete, 600));
+            Assert.True(StandInClient.Until(() => ChatState.Instance.LoginCompleted && ChatState.Connection.LoginComplete));
             Assert.Equal(new[] { "room-kingdom", "room-trade" }, ChatState.Instance.JoinedChatRooms.Keys.OrderBy(k => k));
 
             ChatState.Send(new SendMessage { roomId = "room-trade", message = "Selling iron" });
 
             ChatRoom trade = ChatState.Instance.JoinedChatRooms["room-trade"];
-            Assert.True(PlayerLoop.RunUntil(() => trade.Messages.Any(m => m.GetTranslatedMessage() == "Selling iron"), 600));
+            Assert.True(StandInClient.Until(() => trade.Messages.Any(m => m.GetTranslatedMessage() == "Selling iron")));
         }
 
         [Fact]
@@ -89,13 +92,12 @@ namespace MileRa.Tests.Client
             StandInClient.SignInAsGuest();
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_initial_player_info));
             InitialPlayerInfoPage page = StandInClient.WaitFor<InitialPlayerInfoPage>();
-            int requestsBefore = servers.Received.OfType<Lorsalio.Server.RequestInitialData>().Count();
 
-            page.RequestInitialData(HeroAvatars.Default);
+            page.RequestInitialData(HeroAvatars.Hero03);
 
             Assert.True(page.RequestingInitialData.Value);
-            Assert.True(PlayerLoop.RunUntil(() => !page.RequestingInitialData.Value, 600));
-            Assert.Equal(requestsBefore + 1, servers.Received.OfType<Lorsalio.Server.RequestInitialData>().Count());
+            Assert.True(StandInClient.Until(() => !page.RequestingInitialData.Value));
+            Assert.Contains(servers.Received, m => m is Lorsalio.Server.RequestInitialData request && request.avatarId == (int)HeroAvatars.Hero03);
         }
     }
 
@@ -119,14 +121,16 @@ namespace MileRa.Tests.Client
             if (EntryPoint.Instance == null)
             {
                 Application.persistentDataPath = Directory.CreateTempSubdirectory("network").FullName;
+                bool loadingComplete = false;
+                EntryPoint.OnLoadingComplete += () => loadingComplete = true;
                 UnityPlayer.Scenes.LoadBootScene();
-                Assert.True(PlayerLoop.RunUntil(() => MenuSystem.Instance.CurrentlyOpenPage != GuiPageIdentifier.None, 600));
+                Assert.True(StandInClient.Until(() => loadingComplete));
             }
             ServerURL.ServerRoot = servers.ServerRoot;
             if (GameServer4X.Connection.IsConnected)
             {
                 GameSequence.Instance.ManualDisconnect();
-                Assert.True(PlayerLoop.RunUntil(() => !GameServer4X.Connection.IsConnected && MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_login_page, 600));
+                Assert.True(StandInClient.Until(() => !GameServer4X.Connection.IsConnected && MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_login_page));
             }
             AuthenticationManager.Instance.ClearTokens(true);
             AuthenticationManager.BeginAuthentication();
@@ -150,16 +154,31 @@ namespace MileRa.Tests.Client
             }
             landing.RefreshWorldServerList();
             ConnectToServer button = null;
-            Assert.True(PlayerLoop.RunUntil(() => (button = Object.FindObjectsOfType<ConnectToServer>().FirstOrDefault(b => b.gameObject != prefab)) != null, 600));
+            Assert.True(StandInClient.Until(() => (button = Object.FindObjectsOfType<ConnectToServer>().FirstOrDefault(b => b.gameObject != prefab)) != null));
 
             button.Connect();
-            Assert.True(PlayerLoop.RunUntil(() => GameServer4X.Connection.LoginComplete, 1200));
+            Assert.True(StandInClient.Until(() => GameServer4X.Connection.LoginComplete));
         }
 
         public static T WaitFor<T>() where T : Object
         {
-            Assert.True(PlayerLoop.RunUntil(() => Object.FindObjectOfType<T>() != null, 600), typeof(T).Name + " did not open");
+            Assert.True(Until(() => Object.FindObjectOfType<T>() != null), typeof(T).Name + " did not open");
             return Object.FindObjectOfType<T>();
+        }
+
+        /// <summary>
+        /// Runs frames until the condition holds or ten seconds have passed; replies from the
+        /// servers take real time, not frames.
+        /// </summary>
+        public static bool Until(System.Func<bool> condition)
+        {
+            var end = System.DateTime.Now.AddSeconds(10);
+            while (!condition() && System.DateTime.Now < end)
+            {
+                PlayerLoop.RunFrame();
+                System.Threading.Thread.Sleep(2);
+            }
+            return condition();
         }
 
         /// <summary>
