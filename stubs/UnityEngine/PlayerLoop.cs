@@ -3,7 +3,8 @@
 //   PlayerLoop.RunFrame();            // one frame, time taken from the clock
 //   PlayerLoop.RunFrame(0.5f);        // one frame that lasts at least 0.5 s of game time
 //   PlayerLoop.RunFrames(n) / PlayerLoop.RunUntil(condition, maxFrames)
-// A frame: pending scene loads complete, Start for new behaviours, Update, Invoke timers,
+// Like Unity's player, a frame waits for Application.targetFrameRate when that is set (RunFrame with
+// a minimum duration skips game time instead of waiting). A frame: pending scene loads complete, Start for new behaviours, Update, Invoke timers,
 // coroutines, LateUpdate, WaitForEndOfFrame coroutines, then objects passed to Destroy go.
 using System;
 using System.Collections.Generic;
@@ -18,6 +19,7 @@ namespace UnityEngine
 		static readonly List<PendingDestroy> s_Destroys = new List<PendingDestroy>();
 		static readonly List<InvokeEntry> s_Invokes = new List<InvokeEntry>();
 		static readonly Dictionary<string, MethodInfo> s_Messages = new Dictionary<string, MethodInfo>();
+		static readonly System.Diagnostics.Stopwatch s_FrameClock = System.Diagnostics.Stopwatch.StartNew();
 
 		/// <summary>Raised at the start of each frame, before scene loads and Start (host hook).</summary>
 		public static event Action frameStarting;
@@ -45,6 +47,13 @@ namespace UnityEngine
 		/// <summary>Runs one frame lasting at least <paramref name="minimumSeconds"/> of game time.</summary>
 		public static void RunFrame(float minimumSeconds)
 		{
+			if (Application.targetFrameRate > 0 && minimumSeconds <= 0f)
+			{
+				double remaining = 1.0 / Application.targetFrameRate - s_FrameClock.Elapsed.TotalSeconds;
+				if (remaining > 0)
+					System.Threading.Thread.Sleep(System.TimeSpan.FromSeconds(remaining));
+			}
+			s_FrameClock.Restart();
 			Time.BeginFrame(minimumSeconds);
 			if (frameStarting != null)
 				frameStarting();
