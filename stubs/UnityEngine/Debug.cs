@@ -61,11 +61,17 @@ namespace UnityEngine
 		static void Write(LogType type, object message)
 		{
 			string text = message == null ? "Null" : message.ToString();
-			string stack = type == LogType.Exception && message is Exception ? ((Exception)message).StackTrace ?? "" : "";
+			string stack = "";
+			Exception exception = message as Exception;
+			if (exception != null)
+			{
+				stack = exception.StackTrace ?? "";
+				text = exception.GetType().Name + ": " + exception.Message;
+			}
 			if (type == LogType.Log)
 				Console.Out.WriteLine(text);
 			else
-				Console.Error.WriteLine(type + ": " + text);
+				Console.Error.WriteLine(type + ": " + (exception != null ? exception.ToString() : text));
 			Application.RaiseLog(text, stack, type);
 		}
 	}
