@@ -112,8 +112,14 @@ namespace UnityEngine
 			isQuitRequested = true;
 		}
 
+		/// <summary>The thread that runs the frames (set by PlayerLoop.RunFrame).</summary>
+		internal static int s_MainThreadId = Environment.CurrentManagedThreadId;
+
+		/// <summary>As in Unity, logMessageReceived is raised only for messages logged on the main thread.</summary>
 		internal static void RaiseLog(string condition, string stackTrace, LogType type)
 		{
+			if (Environment.CurrentManagedThreadId != s_MainThreadId)
+				return;
 			LogCallback handler = logMessageReceived;
 			if (handler != null)
 				handler(condition, stackTrace, type);

@@ -54,6 +54,7 @@ namespace UnityEngine
 					System.Threading.Thread.Sleep(System.TimeSpan.FromSeconds(remaining));
 			}
 			s_FrameClock.Restart();
+			Application.s_MainThreadId = Environment.CurrentManagedThreadId;
 			Time.BeginFrame(minimumSeconds);
 			if (frameStarting != null)
 				frameStarting();
