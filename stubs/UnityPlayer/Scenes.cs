@@ -24,11 +24,11 @@ namespace UnityPlayer
 		/// </summary>
 		static readonly Type[] CommonSystems =
 		{
-			typeof(ServerURL), typeof(AuthenticationManager), typeof(WorldServerManager),
+			typeof(ServerURL), typeof(AuthenticationManager), typeof(WorldServerManager), typeof(RegistrationServer), typeof(PasswordResetServer),
 			typeof(GameServer4X), typeof(GameSequence), typeof(ChatState), typeof(ServerTime),
 			typeof(BundleRegistry), typeof(GameDefinitions), typeof(FeatureSupport),
 			typeof(ErrorHandler), typeof(FTUEManager), typeof(InterstitialManager), typeof(TeleportState),
-			typeof(AudioManager), typeof(MusicManager),
+			typeof(AudioManager), typeof(MusicManager), typeof(GraphicsSettingManager),
 		};
 
 		/// <summary>
@@ -38,7 +38,7 @@ namespace UnityPlayer
 		static readonly Type[] GuiSystems =
 		{
 			typeof(GuiPageLoader), typeof(GlobalSpinner), typeof(GUILockout), typeof(MenuSystemView),
-			typeof(AndroidBackManager), typeof(UIElementRepository),
+			typeof(AndroidBackManager), typeof(UIElementRepository), typeof(GestureMonitor), typeof(GuiPage).Assembly.GetType("Lorsalio.UI.EmojiManager"),
 		};
 
 		/// <summary>
