@@ -1,8 +1,8 @@
 // Stands in for the game server's database: the messages a client gets at login, read from a
-// JSON data file. "login" lists game messages in the order they are sent (each a Lorsalio.Server
-// type name and its fields), "chatInit" is the chat server's InitResponse. In the text,
-// {playerId} and {playerName} become the signed-in account's, and {chatUrl} the chat server's
-// address.
+// JSON data file. "assetList" answers the asset list request, "login" lists game messages in the
+// order they are sent (each a Lorsalio.Server type name and its fields), "chatInit" is the chat
+// server's InitResponse. In the text, {playerId} and {playerName} become the signed-in account's,
+// {chatUrl} the chat server's address and {serverRoot} the HTTP root.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -28,9 +28,9 @@ namespace MileRa.StandIn
 
         public string ServerName { get; private set; }
 
-        public static LoginData Load(string path, string chatUrl)
+        public static LoginData Load(string path, string serverRoot, string chatUrl)
         {
-            var data = new LoginData { text = File.ReadAllText(path).Replace("{chatUrl}", chatUrl) };
+            var data = new LoginData { text = File.ReadAllText(path).Replace("{serverRoot}", serverRoot).Replace("{chatUrl}", chatUrl) };
             data.ServerName = (string)Parse(data.text)["serverName"];
             return data;
         }
@@ -47,6 +47,11 @@ namespace MileRa.StandIn
                 messages.Add((IProtocolBufferData)entry["message"].Deserialize(type, options));
             }
             return messages;
+        }
+
+        public Lorsalio.Server.AssetList AssetList()
+        {
+            return Parse(text)["assetList"].Deserialize<Lorsalio.Server.AssetList>(options);
         }
 
         public Lorsalio.ChatServer.InitResponse ChatInit(string playerId, string playerName)

@@ -205,7 +205,7 @@ namespace MileRa.StandIn
             }
             else if (data is Lorsalio.Server.AssetListRequest)
             {
-                Send(new Lorsalio.Server.AssetList { hash = "standin-assets-1", downloadPath = Servers.ServerRoot + "/assets" });
+                Send(Servers.Data.AssetList());
             }
             else if (data is Lorsalio.Server.SyncClocks)
             {

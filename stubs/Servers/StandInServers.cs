@@ -1,6 +1,7 @@
 // Stands in for the game's servers: the HTTP auth/registration server, the game (kingdom) server
 // and the chat server, all on one port of 127.0.0.1. Paths: POST /auth/token, GET /servers,
-// POST /register, POST /password/reset; websockets /game and /chat.
+// POST /register, POST /password/reset, GET /assets/NAME (the asset bundles the asset list names,
+// a few bytes each); websockets /game and /chat.
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
@@ -70,7 +71,7 @@ namespace MileRa.StandIn
             var servers = new StandInServers(port);
             servers.listener.Start();
             servers.Port = ((IPEndPoint)servers.listener.LocalEndpoint).Port;
-            servers.Data = LoginData.Load(dataFile ?? Path.Combine(AppContext.BaseDirectory, "login-data.json"), servers.ChatUrl);
+            servers.Data = LoginData.Load(dataFile ?? Path.Combine(AppContext.BaseDirectory, "login-data.json"), servers.ServerRoot, servers.ChatUrl);
             Task.Run(servers.AcceptLoop);
             return servers;
         }
@@ -189,6 +190,11 @@ namespace MileRa.StandIn
         {
             Hashtable body = request.Body.Length > 0 ? JsonToTable(request.Body) : new Hashtable();
             string route = request.Method + " " + request.Path;
+            if (request.Method == "GET" && request.Path.StartsWith("/assets/"))
+            {
+                HttpRequest.Respond(stream, 200, "bundle " + request.Path.Substring(8));
+                return;
+            }
             lock (accountsLock)
             {
                 switch (route)
