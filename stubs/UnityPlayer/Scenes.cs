@@ -2,7 +2,6 @@
 // game loads a scene, the objects that scene holds are built here, their serialized fields filled
 // as a scene would fill them, and then woken.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -33,7 +32,8 @@ namespace UnityPlayer
 
 		/// <summary>
 		/// The GUI systems of s_gui. MenuSystem, DialogSystem and OverlaySystem are plain objects the
-		/// game creates itself; MenuSystemView follows the menu system.
+		/// game creates itself; MenuSystemView follows the menu system. EmojiManager is internal to
+		/// the game, so it is found by name.
 		/// </summary>
 		static readonly Type[] GuiSystems =
 		{
@@ -61,7 +61,7 @@ namespace UnityPlayer
 		/// Builds the named scene's objects. Called while that scene is the one being loaded, so
 		/// the objects belong to it.
 		/// </summary>
-		public static void Build(string sceneName)
+		static void Build(string sceneName)
 		{
 			var roots = new List<GameObject>();
 			switch (sceneName)
