@@ -79,6 +79,12 @@ namespace UnityPlayer
 						CreateInactive(type.Name, type, null, roots);
 					break;
 				default:
+					// The build holds a scene for each GUI page identifier and no other.
+					if (sceneName == GuiPageIdentifier.None.ToString() || !Enum.IsDefined(typeof(GuiPageIdentifier), sceneName))
+					{
+						Debug.LogError(string.Format("Scene '{0}' couldn't be loaded because it has not been added to the build settings", sceneName));
+						return;
+					}
 					BuildGuiPage(sceneName, roots);
 					break;
 			}
