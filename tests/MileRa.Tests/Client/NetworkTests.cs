@@ -140,7 +140,7 @@ namespace MileRa.Tests.Client
 
         /// <summary>
         /// Guest login on the login page, then the landing page's server button; returns once the
-        /// server has acknowledged the initial data request.
+        /// server has acknowledged the initial data request and the loading page has made way.
         /// </summary>
         public static void SignInAsGuest()
         {
@@ -157,7 +157,8 @@ namespace MileRa.Tests.Client
             Assert.True(StandInClient.Until(() => (button = Object.FindObjectsOfType<ConnectToServer>().FirstOrDefault(b => b.gameObject != prefab)) != null));
 
             button.Connect();
-            Assert.True(StandInClient.Until(() => GameServer4X.Connection.LoginComplete));
+            Assert.True(Until(() => !GameServer4X.Connection.LoginComplete));
+            Assert.True(Until(() => GameServer4X.Connection.LoginComplete && MenuSystem.Instance.CurrentlyOpenPage != GuiPageIdentifier.s_menu_loading_page));
         }
 
         public static T WaitFor<T>() where T : Object
