@@ -42,6 +42,15 @@ namespace UnityPlayer
 		};
 
 		/// <summary>
+		/// Settings the scenes give their objects where the type's default would not do: the first
+		/// connection opens the player's city.
+		/// </summary>
+		static readonly Dictionary<Type, Action<Component>> SceneSettings = new Dictionary<Type, Action<Component>>
+		{
+			{ typeof(GameSequence), c => SetField(c, "initialPlayerConnectionPage", GuiPageIdentifier.s_menu_city_map) },
+		};
+
+		/// <summary>
 		/// The player's start: scene loads are built here from now on, and the first scene of the
 		/// build, s_boot, is loaded.
 		/// </summary>
@@ -146,7 +155,11 @@ namespace UnityPlayer
 			if (parent != null)
 				gameObject.transform.SetParent(parent, false);
 			gameObject.SetActive(false);
-			FillSerializedFields(gameObject.AddComponent(componentType));
+			var component = gameObject.AddComponent(componentType);
+			FillSerializedFields(component);
+			Action<Component> settings;
+			if (SceneSettings.TryGetValue(componentType, out settings))
+				settings(component);
 			if (roots != null)
 				roots.Add(gameObject);
 			return gameObject;
