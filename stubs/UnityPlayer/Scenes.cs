@@ -11,6 +11,7 @@ using Lorsalio.Utils;
 using MileRa;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 namespace UnityPlayer
 {
@@ -43,11 +44,13 @@ namespace UnityPlayer
 
 		/// <summary>
 		/// Settings the scenes give their objects where the type's default would not do: the first
-		/// connection opens the player's city.
+		/// connection opens the player's city; the landing page's server button is a UI ConnectToServer
+		/// and its list sits in a scroll view.
 		/// </summary>
 		static readonly Dictionary<Type, Action<Component>> SceneSettings = new Dictionary<Type, Action<Component>>
 		{
 			{ typeof(GameSequence), c => SetField(c, "initialPlayerConnectionPage", GuiPageIdentifier.s_menu_city_map) },
+			{ typeof(LandingPage), c => ServerList(c) },
 		};
 
 		/// <summary>
@@ -211,6 +214,24 @@ namespace UnityPlayer
 			var asset = (UnityEngine.Object)Activator.CreateInstance(type, true);
 			asset.name = name;
 			return asset;
+		}
+
+		static void ServerList(Component landingPage)
+		{
+			var button = GetField<GameObject>(landingPage, "m_serverButtonPrefab");
+			button.AddComponent<RectTransform>();
+			FillSerializedFields(button.AddComponent<ConnectToServer>());
+
+			var content = GetField<RectTransform>(landingPage, "m_scrollContentParent");
+			var scrollView = new GameObject("Scroll View");
+			scrollView.transform.SetParent(landingPage.transform, false);
+			content.SetParent(scrollView.transform, false);
+			scrollView.AddComponent<ScrollRect>().content = content;
+		}
+
+		static T GetField<T>(object target, string fieldName)
+		{
+			return (T)target.GetType().GetField(fieldName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
 		}
 
 		static void SetField(object target, string fieldName, object value)
