@@ -1009,7 +1009,7 @@ public class StoreBundleView : NetworkItemView<StoreBundleDefinition>, IComparab
 		var isMonsterBundle = Item.IsOfType(StoreBundleItemTypes.DrawPack);
 		if (isMonsterBundle || Item.IsPromoted)
 		{
-			GuiPageIdentifier dialogPage = isMonsterBundle ? GuiPageIdentifier.s_dialog_bundle_details : GuiPageIdentifier.s_dialog_bundle_details;
+			GuiPageIdentifier dialogPage = isMonsterBundle ? GuiPageIdentifier.s_dialog_monster_bundle_details : GuiPageIdentifier.s_dialog_bundle_details;
 
 			GuiPageParameters dialogParams = new BundleDetailsParameters(Item);
 			DialogSystem.Instance.ShowPage(new GuiPageData(dialogPage, dialogParams));

@@ -412,7 +412,7 @@ namespace MileRa
                         Tile foundTile = tileContainer.GetTile(neighborX, neighborY);
                         if (foundTile == null)
                         {
-                            HLOutput.LogError("Error when attempting to calculate adjacency rules for local player against this tile. Neighbour data was not found.", "LogError");
+                            HLOutput.LogError("Error when attempting to calculate adjacency rules for local player against this tile. Neighbour data was not found.", this, "LogError");
                         }
                         else
                         {

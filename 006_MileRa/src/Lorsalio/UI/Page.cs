@@ -172,6 +172,7 @@ namespace Lorsalio.UI
         s_dialog_map_base_build = 1810283923, // 1810283923
         s_dialog_map_base_list = -615634754, // -615634754
         s_dialog_map_overview = 466187151, // 466187151
+        s_dialog_monster_bundle_details = 1072192569, // 1072192569
         s_dialog_monster_production = 1632194787, // 1632194787
         s_dialog_monument_donate = 1423938429, // 1423938429
         s_dialog_monument_donations = -1113458101, // -1113458101
