@@ -6,8 +6,8 @@ namespace Lorsalio
     {
         // One '@', no spaces, and a dot in the part after the '@'.
         static readonly Regex Email = new Regex(@"^[^@\s]+@[^@\s]+\.[^@\s]+$");
-        // 3 to 20 letters, digits, '_', '.' or '-'.
-        static readonly Regex Username = new Regex(@"^[A-Za-z0-9_.\-]{3,20}$");
+        // One word: no spaces. Lengths are the account server's to judge.
+        static readonly Regex Username = new Regex(@"^\S+$");
 
         public static bool IsValidEmail(string text)
         {
