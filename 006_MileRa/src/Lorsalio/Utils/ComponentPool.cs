@@ -4,8 +4,8 @@ using UnityEngine;
 namespace Lorsalio.Utils
 {
     /// <summary>
-    /// Reuses copies of a template component's object, as GameObjectPool does, handing out the
-    /// component.
+    /// Reuses copies of a template component's object, handing out the component. Copies wait under
+    /// the pool's parent, are named like the template, and are made anew when none is waiting.
     /// </summary>
     public class ComponentPool<T> where T : Component
     {

@@ -1,54 +1,35 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace Lorsalio.Utils
 {
     /// <summary>
-    /// Reuses copies of a template object. Copies wait under the pool's parent, are named like the
-    /// template, and are made anew when none is waiting.
+    /// Reuses copies of a template object: a ComponentPool of its transform that hands out the
+    /// object.
     /// </summary>
     public class GameObjectPool
     {
-        readonly Transform parent;
-        readonly GameObject template;
-        readonly Stack<GameObject> available = new Stack<GameObject>();
+        readonly ComponentPool<Transform> pool;
 
         public GameObjectPool(Transform parent, GameObject template, int prewarm)
         {
-            this.parent = parent;
-            this.template = template;
-            for (int i = 0; i < prewarm; i++)
-            {
-                available.Push(Create());
-            }
+            TemplateName = template.name;
+            pool = new ComponentPool<Transform>(parent, template.transform, prewarm);
         }
 
-        public string TemplateName => template.name;
+        public string TemplateName { get; }
 
-        public int CountCreated { get; private set; }
+        public int CountCreated => pool.CountCreated;
 
-        public int CountInUse { get; private set; }
+        public int CountInUse => pool.CountInUse;
 
         public GameObject TakeFromPool()
         {
-            GameObject item = available.Count > 0 ? available.Pop() : Create();
-            CountInUse++;
-            return item;
+            return pool.TakeFromPool().gameObject;
         }
 
         public void ReturnToPool(GameObject item)
         {
-            item.transform.SetParent(parent, false);
-            available.Push(item);
-            CountInUse--;
-        }
-
-        GameObject Create()
-        {
-            GameObject item = Object.Instantiate(template, parent);
-            item.name = template.name;
-            CountCreated++;
-            return item;
+            pool.ReturnToPool(item.transform);
         }
     }
 }
