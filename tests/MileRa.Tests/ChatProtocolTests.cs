@@ -94,7 +94,7 @@ namespace MileRa.Tests
             Assert.Equal(bytes, Written(JoinRoom.ReadFromStream(new MemoryStream(bytes))).ToArray());
         }
 
-        // Records each IDispatchReceiver call as (method name, message id, data).
+        // Records each IDispatchReceiver call (chat or game server) as (method name, message id, data).
         public class Receiver : DispatchProxy
         {
             public readonly List<Tuple<string, int, object>> Calls = new List<Tuple<string, int, object>>();

@@ -97,22 +97,10 @@ namespace MileRa.Tests
             Assert.Equal(449, KnownTypes().Count());
         }
 
-        // Records each IDispatchReceiver call as (method name, message id, data).
-        public class Receiver : DispatchProxy
-        {
-            public readonly List<Tuple<string, int, object>> Calls = new List<Tuple<string, int, object>>();
-            protected override object Invoke(MethodInfo method, object[] args)
-            {
-                Calls.Add(Tuple.Create(method.Name, (int)args[0], args[1]));
-                ((DispatchComplete)args[2])(null);
-                return null;
-            }
-        }
-
         [Fact]
         public void DispatchTableRoutesEachPacketIdToItsReceiverMethod()
         {
-            var receiver = DispatchProxy.Create<IDispatchReceiver, Receiver>();
+            var receiver = DispatchProxy.Create<IDispatchReceiver, ChatProtocolTests.Receiver>();
             var table = Dispatch.CreateDispatchTable(receiver);
             var types = Dispatch.CreateTypemapTable();
             Assert.Equal(272, table.Count);
@@ -122,7 +110,7 @@ namespace MileRa.Tests
                 var message = (IProtocolBufferData)Fill(entry.Value, 0);
                 Assert.Equal(entry.Key, message.GetPacketId());
                 table[entry.Key](7, Written(message), err => Assert.Null(err));
-                var call = ((Receiver)(object)receiver).Calls.Last();
+                var call = ((ChatProtocolTests.Receiver)(object)receiver).Calls.Last();
                 Assert.Equal("On" + entry.Value.Name, call.Item1);
                 Assert.Equal(7, call.Item2);
                 Assert.IsType(entry.Value, call.Item3);
