@@ -730,10 +730,10 @@ public class ServerConnection : IWebsocketReceiver
 		else if (result.result == AuthenticationResultCode.SUCCESS)
 		{
 			MonoSingleton<AuthenticationManager>.Instance.SetTokens(result.accessToken, result.refreshToken);
-			// Set before connecting so a second expired-token close gives up instead of refreshing
-			// again.
-			attemptingReauthorisedConnect = true;
 			ConnectToServer(GameServer4X.LastUsedServerURL);
+			// Set after connecting (which clears it) so a second expired-token close gives up
+			// instead of refreshing again.
+			attemptingReauthorisedConnect = true;
 		}
 		else if (result.result != AuthenticationResultCode.NETWORK_FAILURE)
 		{
