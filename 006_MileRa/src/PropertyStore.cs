@@ -77,10 +77,10 @@ public class PropertyStore
 	}
 
 	/// <summary>
-	/// With loadNow the handler is also called at once when the store has already been loaded, so
-	/// an owner created after Load still gets its values.
+	/// With loadNow (the default) the handler is also called at once when the store has already
+	/// been loaded, so an owner created after Load, as every s_common state is, still gets its values.
 	/// </summary>
-	public static void AddLoadHandler(LoadHandler handler, bool loadNow = false)
+	public static void AddLoadHandler(LoadHandler handler, bool loadNow = true)
 	{
 		s_loadHandlers += handler;
 
