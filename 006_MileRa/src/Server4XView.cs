@@ -58,7 +58,7 @@ public class Server4XView : MonoBehaviour
 		{
 			con = GameServer4X.Connection;
 
-			Name.Value = GameServer4X.ServerName.Value;
+			Name.Value = GameServer4X.ServerName;
 			URL.Value = GameServer4X.LastUsedServerURL;
 		}
 		else

@@ -11,7 +11,7 @@ using System.Threading.Tasks;
 namespace HTTP
 {
     /// <summary>
-    /// Request or response headers; Add keeps earlier values of a name, Set replaces them.
+    /// Request headers; Add keeps earlier values of a name, Set replaces them.
     /// </summary>
     public class Headers
     {
@@ -32,12 +32,6 @@ namespace HTTP
             values[name] = new List<string> { value };
         }
 
-        public string Get(string name)
-        {
-            List<string> list;
-            return values.TryGetValue(name, out list) ? string.Join(", ", list) : null;
-        }
-
         internal IEnumerable<KeyValuePair<string, List<string>>> All
         {
             get { return values; }
@@ -47,7 +41,6 @@ namespace HTTP
     public class Response
     {
         public int status;
-        public Headers headers = new Headers();
         public byte[] bytes;
 
         public string Text
@@ -70,7 +63,6 @@ namespace HTTP
         public int timeout = 30;
         public Response response;
         public Exception exception;
-        public bool isDone;
 
         public Request(string method, string uri)
         {
@@ -118,13 +110,6 @@ namespace HTTP
                         HttpResponseMessage answer = await client.SendAsync(message, cancel.Token);
                         var result = new Response { status = (int)answer.StatusCode };
                         result.bytes = await answer.Content.ReadAsByteArrayAsync(cancel.Token);
-                        foreach (var header in answer.Headers)
-                        {
-                            foreach (string value in header.Value)
-                            {
-                                result.headers.Add(header.Key, value);
-                            }
-                        }
                         response = result;
                     }
                     catch (OperationCanceledException) when (cancel.IsCancellationRequested)
@@ -137,7 +122,6 @@ namespace HTTP
             {
                 exception = e;
             }
-            isDone = true;
         }
     }
 }

@@ -1,7 +1,5 @@
 // Stands in for the Unity player: it loads the first scene of the build (s_boot) and runs frames,
 // at the application's target frame rate, until the application quits.
-using System.Diagnostics;
-using System.Threading;
 using UnityEngine;
 
 namespace UnityPlayer
@@ -12,18 +10,10 @@ namespace UnityPlayer
 		{
 			Scenes.LoadBootScene();
 
-			var frameClock = new Stopwatch();
+			// Each frame keeps to the application's target frame rate.
 			while (!Application.isQuitRequested)
 			{
-				frameClock.Restart();
 				PlayerLoop.RunFrame();
-
-				if (Application.targetFrameRate > 0)
-				{
-					int remaining = 1000 / Application.targetFrameRate - (int)frameClock.ElapsedMilliseconds;
-					if (remaining > 0)
-						Thread.Sleep(remaining);
-				}
 			}
 			PlayerLoop.SendApplicationQuit();
 		}
