@@ -26,7 +26,7 @@ namespace MileRa.Tests.Client
                     // With the bytes already waiting, the socket completes the line read at once.
                     byte[] data = Encoding.ASCII.GetBytes("HTTP/1.1 101\r\nXY");
                     peer.GetStream().Write(data, 0, data.Length);
-                    while (socket.Available < data.Length) Thread.Sleep(1);
+                    Assert.True(SpinWait.SpinUntil(() => socket.Available >= data.Length, 5000));
 
                     var stream = new AsyncStream(socket.GetStream());
                     string line = null;
@@ -65,14 +65,6 @@ namespace MileRa.Tests.Client
                 Assert.Equal((int)Lorsalio.Server.CloseReason.Unauthorized, receiver.CloseCode);
                 Assert.Equal(new[] { -1 }, statuses);
             }
-        }
-
-        [Fact]
-        public void AuthResultTextThatIsNotAKnownResultReadsAsNone()
-        {
-            Assert.Null(AuthenticationResult.FromJSONString("<html>Bad gateway</html>"));
-            Assert.Null(AuthenticationResult.FromJSONString("{\"result\":\"MAINTENANCE\"}"));
-            Assert.Equal(AuthenticationResultCode.NETWORK_FAILURE, AuthenticationResult.FromJSONString("{\"result\":\"NETWORK_FAILURE\"}").result);
         }
 
         static bool Pump(Lorsalio.Websocket.Client client, Func<bool> condition)

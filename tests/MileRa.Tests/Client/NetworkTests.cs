@@ -148,10 +148,6 @@ namespace MileRa.Tests.Client
 
             LandingPage landing = WaitFor<LandingPage>();
             var prefab = (GameObject)typeof(LandingPage).GetField("m_serverButtonPrefab", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(landing);
-            if (prefab.GetComponent<ConnectToServer>() == null)
-            {
-                prefab.AddComponent<ConnectToServer>();
-            }
             landing.RefreshWorldServerList();
             ConnectToServer button = null;
             Assert.True(StandInClient.Until(() => (button = Object.FindObjectsOfType<ConnectToServer>().FirstOrDefault(b => b.gameObject != prefab)) != null));
