@@ -9,12 +9,6 @@ namespace UnityEngine.Events
 
 	public delegate void UnityAction<T0>(T0 arg0);
 
-	public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
-
-	public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
-
-	public delegate void UnityAction<T0, T1, T2, T3>(T0 arg0, T1 arg1, T2 arg2, T3 arg3);
-
 	[Serializable]
 	public abstract class UnityEventBase
 	{
@@ -36,8 +30,6 @@ namespace UnityEngine.Events
 		internal Delegate[] Snapshot() { return m_Listeners.ToArray(); }
 
 		public void RemoveAllListeners() { m_Listeners.Clear(); }
-
-		public int GetPersistentEventCount() { return 0; }
 
 		/// <summary>For Instantiate: a copy with its own listener list.</summary>
 		internal UnityEventBase CloneEvent()
@@ -73,34 +65,6 @@ namespace UnityEngine.Events
 		{
 			foreach (Delegate d in Snapshot())
 				((UnityAction<T0>)d)(arg0);
-		}
-	}
-
-	[Serializable]
-	public abstract class UnityEvent<T0, T1> : UnityEventBase
-	{
-		public void AddListener(UnityAction<T0, T1> call) { Add(call); }
-
-		public void RemoveListener(UnityAction<T0, T1> call) { Remove(call); }
-
-		public void Invoke(T0 arg0, T1 arg1)
-		{
-			foreach (Delegate d in Snapshot())
-				((UnityAction<T0, T1>)d)(arg0, arg1);
-		}
-	}
-
-	[Serializable]
-	public abstract class UnityEvent<T0, T1, T2> : UnityEventBase
-	{
-		public void AddListener(UnityAction<T0, T1, T2> call) { Add(call); }
-
-		public void RemoveListener(UnityAction<T0, T1, T2> call) { Remove(call); }
-
-		public void Invoke(T0 arg0, T1 arg1, T2 arg2)
-		{
-			foreach (Delegate d in Snapshot())
-				((UnityAction<T0, T1, T2>)d)(arg0, arg1, arg2);
 		}
 	}
 }

@@ -25,13 +25,7 @@ namespace UnityEngine.SceneManagement
 
 		public string name { get { SceneManager.SceneData d = Data; return d != null ? d.name : null; } }
 
-		public string path { get { SceneManager.SceneData d = Data; return d != null ? "Assets/Scenes/" + d.name + ".unity" : null; } }
-
 		public bool isLoaded { get { SceneManager.SceneData d = Data; return d != null && d.loaded; } }
-
-		public int buildIndex { get { return -1; } }
-
-		public int rootCount { get { return GetRootGameObjects().Length; } }
 
 		public bool IsValid() { return Data != null; }
 
@@ -49,8 +43,6 @@ namespace UnityEngine.SceneManagement
 		public bool Equals(Scene other) { return handle == other.handle; }
 		public override bool Equals(object other) { return other is Scene && Equals((Scene)other); }
 		public override int GetHashCode() { return handle; }
-		public static bool operator ==(Scene a, Scene b) { return a.handle == b.handle; }
-		public static bool operator !=(Scene a, Scene b) { return a.handle != b.handle; }
 	}
 
 	public static class SceneManager
@@ -87,8 +79,6 @@ namespace UnityEngine.SceneManagement
 
 		public static event Action<Scene, Scene> activeSceneChanged;
 
-		public static int sceneCount { get { return s_Scenes.Count; } }
-
 		internal static SceneData Find(int handle)
 		{
 			return handle == 0 ? null : s_Scenes.Find(s => s.handle == handle) ?? (s_DontDestroyOnLoad != null && s_DontDestroyOnLoad.handle == handle ? s_DontDestroyOnLoad : null);
@@ -113,24 +103,6 @@ namespace UnityEngine.SceneManagement
 			return data;
 		}
 
-		/// <summary>Makes an empty loaded scene; the first one made becomes the active scene.</summary>
-		public static Scene CreateScene(string sceneName)
-		{
-			SceneData data = NewScene(sceneName);
-			if (s_Active == null)
-				s_Active = data;
-			return new Scene(data.handle);
-		}
-
-		public static Scene GetActiveScene() { return CurrentTargetSceneNoLoading(); }
-
-		static Scene CurrentTargetSceneNoLoading()
-		{
-			if (s_Active == null)
-				s_Active = NewScene("Untitled");
-			return new Scene(s_Active.handle);
-		}
-
 		public static bool SetActiveScene(Scene scene)
 		{
 			SceneData data = s_Scenes.Find(s => s.handle == scene.handle);
@@ -142,8 +114,6 @@ namespace UnityEngine.SceneManagement
 				activeSceneChanged(previous, scene);
 			return true;
 		}
-
-		public static Scene GetSceneAt(int index) { return new Scene(s_Scenes[index].handle); }
 
 		public static Scene GetSceneByName(string name)
 		{
@@ -159,21 +129,10 @@ namespace UnityEngine.SceneManagement
 			Request(sceneName, mode, false);
 		}
 
-		public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
-
 		public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
 		{
 			return Request(sceneName, mode, false);
 		}
-
-		public static AsyncOperation UnloadSceneAsync(string sceneName)
-		{
-			if (GetSceneByName(sceneName).IsValid() == false)
-				return null;
-			return Request(sceneName, LoadSceneMode.Additive, true);
-		}
-
-		public static AsyncOperation UnloadSceneAsync(Scene scene) { return UnloadSceneAsync(scene.name); }
 
 		/// <summary>Unloads at once; false when no loaded scene has that name.</summary>
 		public static bool UnloadScene(string sceneName)
@@ -184,8 +143,6 @@ namespace UnityEngine.SceneManagement
 			Unload(data);
 			return true;
 		}
-
-		public static bool UnloadScene(Scene scene) { return scene.IsValid() && UnloadScene(scene.name); }
 
 		static AsyncOperation Request(string sceneName, LoadSceneMode mode, bool unload)
 		{
@@ -263,11 +220,6 @@ namespace UnityEngine.SceneManagement
 		{
 			Scene scene = go.scene;
 			return scene.IsValid() ? Array.IndexOf(scene.GetRootGameObjects(), go) : 0;
-		}
-
-		public static void MoveGameObjectToScene(GameObject go, Scene scene)
-		{
-			go.AssignSceneRecursive(scene);
 		}
 	}
 }

@@ -29,8 +29,6 @@ namespace Spine
 			Count = 0;
 		}
 
-		public T this[int index] { get { return Items[index]; } }
-
 		public IEnumerator<T> GetEnumerator()
 		{
 			for (int i = 0; i < Count; i++)
@@ -42,9 +40,6 @@ namespace Spine
 
 	public class AtlasPage
 	{
-		public string name;
-		public int width, height;
-		public object rendererObject;
 	}
 
 	public class EventData
@@ -54,9 +49,6 @@ namespace Spine
 		public EventData(string name) { this.name = name; }
 
 		public string Name { get { return name; } }
-		public int Int { get; set; }
-		public float Float { get; set; }
-		public string String { get; set; }
 	}
 
 	public class Event
@@ -71,9 +63,6 @@ namespace Spine
 
 		public EventData Data { get { return data; } }
 		public float Time { get; private set; }
-		public int Int { get; set; }
-		public float Float { get; set; }
-		public string String { get; set; }
 
 		public override string ToString() { return data.Name; }
 	}
@@ -92,8 +81,6 @@ namespace Spine
 		}
 
 		public string Name { get { return name; } }
-
-		public float Duration { get { return duration; } set { duration = value; } }
 
 		/// <summary>Adds the keyed events that lie after lastTime, up to and including time.</summary>
 		public void Apply(Skeleton skeleton, float lastTime, float time, bool loop, ExposedList<Event> events)
@@ -118,8 +105,6 @@ namespace Spine
 		public string name;
 		public readonly ExposedList<Animation> animations = new ExposedList<Animation>();
 
-		public ExposedList<Animation> Animations { get { return animations; } }
-
 		public Animation FindAnimation(string animationName)
 		{
 			foreach (Animation a in animations)
@@ -138,18 +123,9 @@ namespace Spine
 		public Skeleton(SkeletonData data) { this.data = data; }
 
 		public SkeletonData Data { get { return data; } }
-		public float R = 1, G = 1, B = 1, A = 1;
-		public float X, Y;
-		public bool FlipX, FlipY;
 		public float Time;
 
 		public void Update(float delta) { Time += delta; }
-
-		public void SetToSetupPose() { }
-
-		public void SetBonesToSetupPose() { }
-
-		public void SetSlotsToSetupPose() { }
 
 		public void UpdateWorldTransform() { }
 	}
@@ -159,17 +135,11 @@ namespace Spine
 		public Animation animation;
 		public bool loop;
 		public float time, lastTime = -1f, endTime, timeScale = 1f;
-		public float delay;
 
 		public Animation Animation { get { return animation; } }
-		public bool Loop { get { return loop; } set { loop = value; } }
 		public float Time { get { return time; } set { time = value; } }
-		public float LastTime { get { return lastTime; } set { lastTime = value; } }
 		public float EndTime { get { return endTime; } set { endTime = value; } }
 		public float TimeScale { get { return timeScale; } set { timeScale = value; } }
-		public float Delay { get { return delay; } set { delay = value; } }
-
-		public bool IsComplete { get { return !loop && time >= endTime; } }
 
 		public event AnimationState.StartEndDelegate Start, End;
 		public event AnimationState.EventDelegate Event;
@@ -190,8 +160,6 @@ namespace Spine
 		public AnimationStateData(SkeletonData skeletonData) { this.skeletonData = skeletonData; }
 
 		public SkeletonData SkeletonData { get { return skeletonData; } }
-
-		public float DefaultMix { get; set; }
 	}
 
 	/// <summary>Tracks of animations: time advances in Update, Apply raises the events crossed.</summary>
@@ -212,8 +180,6 @@ namespace Spine
 		public event CompleteDelegate Complete;
 
 		public float TimeScale { get; set; } = 1f;
-
-		public AnimationStateData Data { get { return data; } }
 
 		public AnimationState(AnimationStateData data) { this.data = data; }
 
@@ -245,13 +211,6 @@ namespace Spine
 			entry.OnStart(this, trackIndex);
 			if (Start != null) Start(this, trackIndex);
 			return entry;
-		}
-
-		public void ClearTracks()
-		{
-			for (int i = 0; i < tracks.Count; i++)
-				ClearTrack(i);
-			tracks.Clear();
 		}
 
 		public void ClearTrack(int trackIndex)
@@ -309,12 +268,8 @@ namespace Spine.Unity
 	public class SkeletonRenderer : MonoBehaviour
 	{
 		public SkeletonDataAsset skeletonDataAsset;
-		public string initialSkinName;
-		public bool calculateNormals;
 		[NonSerialized] public bool valid;
 		[NonSerialized] public Skeleton skeleton;
-
-		public Skeleton Skeleton { get { return skeleton; } }
 
 		public virtual void Reset()
 		{
@@ -338,8 +293,6 @@ namespace Spine.Unity
 /// <summary>Skeleton data as an asset; the host that makes it fills the animation list.</summary>
 public class SkeletonDataAsset : ScriptableObject
 {
-	public float defaultMix;
-	public float scale = 0.01f;
 	SkeletonData skeletonData;
 
 	public SkeletonData GetSkeletonData(bool quiet)
@@ -348,8 +301,6 @@ public class SkeletonDataAsset : ScriptableObject
 			skeletonData = new SkeletonData { name = name };
 		return skeletonData;
 	}
-
-	public void Reset() { skeletonData = null; }
 }
 
 /// <summary>A skeleton playing one animation on track 0 (AnimationName/loop), advanced each Update.</summary>
@@ -359,8 +310,6 @@ public class SkeletonAnimation : Spine.Unity.SkeletonRenderer
 	public bool loop;
 	[NonSerialized] public Spine.AnimationState state;
 	[SerializeField] string _animationName;
-
-	public Spine.AnimationState AnimationState { get { return state; } }
 
 	public string AnimationName
 	{

@@ -7,61 +7,11 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-	[Serializable]
-	public struct Navigation
-	{
-		[Flags]
-		public enum Mode
-		{
-			None = 0,
-			Horizontal = 1,
-			Vertical = 2,
-			Automatic = 3,
-			Explicit = 4
-		}
-
-		public Mode mode { get; set; }
-
-		public static Navigation defaultNavigation { get { return new Navigation { mode = Mode.Automatic }; } }
-	}
-
-	[Serializable]
-	public struct ColorBlock
-	{
-		public Color normalColor { get; set; }
-		public Color highlightedColor { get; set; }
-		public Color pressedColor { get; set; }
-		public Color disabledColor { get; set; }
-		public float colorMultiplier { get; set; }
-		public float fadeDuration { get; set; }
-	}
-
 	public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler, IPointerEnterHandler, IPointerExitHandler, ISelectHandler, IDeselectHandler
 	{
-		public enum Transition
-		{
-			None,
-			ColorTint,
-			SpriteSwap,
-			Animation
-		}
-
 		[SerializeField] bool m_Interactable = true;
-		[SerializeField] Graphic m_TargetGraphic;
 
 		public bool interactable { get { return m_Interactable; } set { m_Interactable = value; } }
-
-		public Graphic targetGraphic { get { return m_TargetGraphic; } set { m_TargetGraphic = value; } }
-
-		public Image image { get { return m_TargetGraphic as Image; } set { m_TargetGraphic = value; } }
-
-		public Transition transition { get; set; }
-
-		public ColorBlock colors { get; set; }
-
-		public Navigation navigation { get; set; }
-
-		public Animator animator { get { return GetComponent<Animator>(); } }
 
 		public virtual bool IsInteractable()
 		{
@@ -125,20 +75,12 @@ namespace UnityEngine.UI
 
 	public class Toggle : Selectable, IPointerClickHandler, ISubmitHandler
 	{
-		public enum ToggleTransition
-		{
-			None,
-			Fade
-		}
-
 		[Serializable]
 		public class ToggleEvent : UnityEvent<bool> { }
 
 		[SerializeField] bool m_IsOn;
 		[SerializeField] ToggleGroup m_Group;
 		public ToggleEvent onValueChanged = new ToggleEvent();
-		public Graphic graphic;
-		public ToggleTransition toggleTransition;
 
 		public ToggleGroup group
 		{
@@ -240,29 +182,10 @@ namespace UnityEngine.UI
 		}
 
 		public bool AnyTogglesOn() { return m_Toggles.Exists(t => t.isOn); }
-
-		public IEnumerable<Toggle> ActiveToggles() { return m_Toggles.FindAll(t => t.isOn); }
-
-		public void SetAllTogglesOff()
-		{
-			bool old = m_AllowSwitchOff;
-			m_AllowSwitchOff = true;
-			foreach (Toggle t in m_Toggles.ToArray())
-				t.isOn = false;
-			m_AllowSwitchOff = old;
-		}
 	}
 
 	public class Slider : Selectable, IDragHandler, IInitializePotentialDragHandler
 	{
-		public enum Direction
-		{
-			LeftToRight,
-			RightToLeft,
-			BottomToTop,
-			TopToBottom
-		}
-
 		[Serializable]
 		public class SliderEvent : UnityEvent<float> { }
 
@@ -271,11 +194,6 @@ namespace UnityEngine.UI
 		[SerializeField] bool m_WholeNumbers;
 		[SerializeField] protected float m_Value;
 		[SerializeField] SliderEvent m_OnValueChanged = new SliderEvent();
-
-		public RectTransform fillRect;
-		public RectTransform handleRect;
-
-		public Direction direction { get; set; }
 
 		public SliderEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
 
@@ -297,8 +215,6 @@ namespace UnityEngine.UI
 			set { this.value = Mathf.Lerp(m_MinValue, m_MaxValue, value); }
 		}
 
-		public void SetValueWithoutNotify(float input) { Set(input, false); }
-
 		protected virtual void Set(float input, bool sendCallback)
 		{
 			float newValue = Mathf.Clamp(input, Mathf.Min(m_MinValue, m_MaxValue), Mathf.Max(m_MinValue, m_MaxValue));
@@ -314,31 +230,6 @@ namespace UnityEngine.UI
 		public virtual void OnDrag(PointerEventData eventData) { }
 
 		public virtual void OnInitializePotentialDrag(PointerEventData eventData) { }
-	}
-
-	public class Scrollbar : Selectable
-	{
-		[Serializable]
-		public class ScrollEvent : UnityEvent<float> { }
-
-		float m_Value;
-
-		public ScrollEvent onValueChanged = new ScrollEvent();
-
-		public float size { get; set; } = 0.2f;
-
-		public float value
-		{
-			get { return m_Value; }
-			set
-			{
-				float v = Mathf.Clamp01(value);
-				if (m_Value == v)
-					return;
-				m_Value = v;
-				onValueChanged.Invoke(v);
-			}
-		}
 	}
 
 	public class InputField : Selectable, IPointerClickHandler, ISubmitHandler
@@ -357,30 +248,6 @@ namespace UnityEngine.UI
 			Custom
 		}
 
-		public enum LineType
-		{
-			SingleLine,
-			MultiLineSubmit,
-			MultiLineNewline
-		}
-
-		public enum InputType
-		{
-			Standard,
-			AutoCorrect,
-			Password
-		}
-
-		public enum CharacterValidation
-		{
-			None,
-			Integer,
-			Decimal,
-			Alphanumeric,
-			Name,
-			EmailAddress
-		}
-
 		[Serializable]
 		public class SubmitEvent : UnityEvent<string> { }
 
@@ -389,7 +256,6 @@ namespace UnityEngine.UI
 
 		[SerializeField] protected string m_Text = "";
 		[SerializeField] protected Text m_TextComponent;
-		[SerializeField] protected Graphic m_Placeholder;
 		[SerializeField] int m_CharacterLimit;
 		[SerializeField] SubmitEvent m_OnEndEdit = new SubmitEvent();
 		[SerializeField] OnChangeEvent m_OnValueChanged = new OnChangeEvent();
@@ -401,8 +267,6 @@ namespace UnityEngine.UI
 			get { return m_Text; }
 			set { SetText(value, true); }
 		}
-
-		public void SetTextWithoutNotify(string input) { SetText(input, false); }
 
 		void SetText(string value, bool sendCallback)
 		{
@@ -422,39 +286,9 @@ namespace UnityEngine.UI
 
 		public OnChangeEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
 
-		public OnChangeEvent onValueChange { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
-
-		public Text textComponent { get { return m_TextComponent; } set { m_TextComponent = value; } }
-
-		public Graphic placeholder { get { return m_Placeholder; } set { m_Placeholder = value; } }
-
-		public int characterLimit { get { return m_CharacterLimit; } set { m_CharacterLimit = value; SetText(m_Text, true); } }
-
 		public ContentType contentType { get; set; }
 
-		public LineType lineType { get; set; }
-
-		public InputType inputType { get; set; }
-
-		public CharacterValidation characterValidation { get; set; }
-
-		public TouchScreenKeyboardType keyboardType { get; set; }
-
-		public bool readOnly { get; set; }
-
-		public bool multiLine { get { return lineType != LineType.SingleLine; } }
-
 		public char asteriskChar { get; set; } = '*';
-
-		public bool shouldHideMobileInput { get; set; }
-
-		public int caretPosition { get; set; }
-
-		public int selectionAnchorPosition { get; set; }
-
-		public int selectionFocusPosition { get; set; }
-
-		public bool isFocused { get { return m_Focused; } }
 
 		public bool wasCanceled { get { return m_WasCanceled; } }
 
@@ -474,17 +308,6 @@ namespace UnityEngine.UI
 			m_Focused = false;
 			m_OnEndEdit.Invoke(m_Text);
 		}
-
-		/// <summary>Host/test hook: cancels the edit as the Escape key would (wasCanceled, then onEndEdit).</summary>
-		public void CancelEdit()
-		{
-			m_WasCanceled = true;
-			DeactivateInputField();
-		}
-
-		public void ForceLabelUpdate() { }
-
-		public void MoveTextEnd(bool shift) { caretPosition = m_Text.Length; }
 
 		public virtual void OnPointerClick(PointerEventData eventData) { ActivateInputField(); }
 
@@ -506,20 +329,6 @@ namespace UnityEngine.UI
 	[RequireComponent(typeof(RectTransform))]
 	public class ScrollRect : UIBehaviour, IInitializePotentialDragHandler, IBeginDragHandler, IEndDragHandler, IDragHandler, IScrollHandler
 	{
-		public enum MovementType
-		{
-			Unrestricted,
-			Elastic,
-			Clamped
-		}
-
-		public enum ScrollbarVisibility
-		{
-			Permanent,
-			AutoHide,
-			AutoHideAndExpandViewport
-		}
-
 		[Serializable]
 		public class ScrollRectEvent : UnityEvent<Vector2> { }
 
@@ -534,27 +343,11 @@ namespace UnityEngine.UI
 
 		public RectTransform content { get { return m_Content; } set { m_Content = value; } }
 
-		public RectTransform viewport { get { return m_Viewport; } set { m_Viewport = value; } }
-
-		public bool horizontal { get { return m_Horizontal; } set { m_Horizontal = value; } }
-
 		public bool vertical { get { return m_Vertical; } set { m_Vertical = value; } }
-
-		public MovementType movementType { get; set; } = MovementType.Elastic;
-
-		public float elasticity { get; set; } = 0.1f;
 
 		public bool inertia { get; set; } = true;
 
 		public float decelerationRate { get; set; } = 0.135f;
-
-		public float scrollSensitivity { get; set; } = 1f;
-
-		public Scrollbar horizontalScrollbar { get; set; }
-
-		public Scrollbar verticalScrollbar { get; set; }
-
-		public ScrollRectEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
 
 		public Vector2 velocity { get { return m_Velocity; } set { m_Velocity = value; } }
 
@@ -627,7 +420,5 @@ namespace UnityEngine.UI
 			if (!inertia || m_Velocity.sqrMagnitude < 1f)
 				m_Velocity = Vector2.zero;
 		}
-
-		public virtual void Rebuild(CanvasUpdate executing) { }
 	}
 }

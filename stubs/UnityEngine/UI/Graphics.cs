@@ -17,19 +17,9 @@ namespace UnityEngine.UI
 
 		public virtual Material material { get { return m_Material; } set { m_Material = value; } }
 
-		public virtual Material materialForRendering { get { return material; } }
-
-		public virtual Texture mainTexture { get { return null; } }
-
 		public bool raycastTarget { get { return m_RaycastTarget; } set { m_RaycastTarget = value; } }
 
 		public RectTransform rectTransform { get { return transform as RectTransform; } }
-
-		public Canvas canvas { get { return GetComponentInParent<Canvas>(); } }
-
-		public CanvasRenderer canvasRenderer { get { return GetComponent<CanvasRenderer>(); } }
-
-		public int depth { get { return -1; } }
 
 		public virtual void SetAllDirty()
 		{
@@ -43,8 +33,6 @@ namespace UnityEngine.UI
 		public virtual void SetVerticesDirty() { }
 
 		public virtual void SetMaterialDirty() { }
-
-		public virtual void SetNativeSize() { }
 
 		public virtual bool Raycast(Vector2 sp, Camera eventCamera) { return isActiveAndEnabled; }
 
@@ -60,33 +48,6 @@ namespace UnityEngine.UI
 			vh.AddTriangle(0, 1, 2);
 			vh.AddTriangle(2, 3, 0);
 		}
-
-		/// <summary>Builds the mesh the way a canvas rebuild would: populate, then the mesh effects.</summary>
-		public void Rebuild(CanvasUpdate executing)
-		{
-			var vh = new VertexHelper();
-			OnPopulateMesh(vh);
-			foreach (IMeshModifier modifier in GetComponents<IMeshModifier>())
-				modifier.ModifyMesh(vh);
-		}
-
-		public void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha) { color = targetColor; }
-
-		public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale)
-		{
-			Color c = color;
-			c.a = alpha;
-			color = c;
-		}
-	}
-
-	public enum CanvasUpdate
-	{
-		Prelayout,
-		Layout,
-		PostLayout,
-		PreRender,
-		LatePreRender
 	}
 
 	public interface IMeshModifier
@@ -98,11 +59,7 @@ namespace UnityEngine.UI
 
 	public abstract class MaskableGraphic : Graphic
 	{
-		public bool maskable { get; set; } = true;
-
 		public virtual void RecalculateClipping() { }
-
-		public virtual void RecalculateMasking() { }
 	}
 
 	public class Text : MaskableGraphic
@@ -132,12 +89,6 @@ namespace UnityEngine.UI
 		public TextAnchor alignment { get; set; }
 
 		public bool supportRichText { get; set; } = true;
-
-		public bool resizeTextForBestFit { get; set; }
-
-		public int resizeTextMinSize { get; set; } = 10;
-
-		public int resizeTextMaxSize { get; set; } = 40;
 
 		public float lineSpacing { get; set; } = 1f;
 
@@ -169,29 +120,7 @@ namespace UnityEngine.UI
 			base.SetVerticesDirty();
 		}
 
-		public TextGenerator cachedTextGeneratorForLayout { get { return cachedTextGenerator; } }
-
-		/// <summary>Width of the text at one em per character (there are no fonts in the stand-in).</summary>
-		public virtual float preferredWidth
-		{
-			get
-			{
-				float widest = 0f;
-				foreach (string line in m_Text.Split('\n'))
-					widest = Mathf.Max(widest, line.Length * fontSize * 0.5f);
-				return widest;
-			}
-		}
-
-		public virtual float preferredHeight { get { return m_Text.Split('\n').Length * fontSize * lineSpacing; } }
-
-		public virtual float minWidth { get { return 0f; } }
-
-		public virtual float minHeight { get { return 0f; } }
-
 		public virtual void CalculateLayoutInputHorizontal() { }
-
-		public virtual void CalculateLayoutInputVertical() { }
 
 		public TextGenerationSettings GetGenerationSettings(Vector2 extents)
 		{
@@ -223,41 +152,18 @@ namespace UnityEngine.UI
 			Filled
 		}
 
-		public enum FillMethod
-		{
-			Horizontal,
-			Vertical,
-			Radial90,
-			Radial180,
-			Radial360
-		}
-
 		[SerializeField] Sprite m_Sprite;
 		[SerializeField] float m_FillAmount = 1f;
 
 		public Sprite sprite { get { return m_Sprite; } set { m_Sprite = value; SetAllDirty(); } }
 
-		public Sprite overrideSprite { get; set; }
-
 		public Type type { get; set; }
-
-		public FillMethod fillMethod { get; set; }
-
-		public bool fillClockwise { get; set; } = true;
-
-		public int fillOrigin { get; set; }
-
-		public bool preserveAspect { get; set; }
-
-		public bool fillCenter { get; set; } = true;
 
 		public float fillAmount
 		{
 			get { return m_FillAmount; }
 			set { m_FillAmount = Mathf.Clamp01(value); SetVerticesDirty(); }
 		}
-
-		public override Texture mainTexture { get { return m_Sprite != null ? m_Sprite.texture : null; } }
 	}
 
 	public class RawImage : MaskableGraphic
@@ -268,8 +174,6 @@ namespace UnityEngine.UI
 		public Texture texture { get { return m_Texture; } set { m_Texture = value; SetMaterialDirty(); } }
 
 		public Rect uvRect { get { return m_UVRect; } set { m_UVRect = value; SetVerticesDirty(); } }
-
-		public override Texture mainTexture { get { return m_Texture; } }
 	}
 
 	public abstract class BaseMeshEffect : UIBehaviour, IMeshModifier
@@ -325,8 +229,6 @@ namespace UnityEngine.UI
 
 		public Vector2 effectDistance { get { return m_EffectDistance; } set { m_EffectDistance = value; } }
 
-		public bool useGraphicAlpha { get { return m_UseGraphicAlpha; } set { m_UseGraphicAlpha = value; } }
-
 		protected void ApplyShadow(List<UIVertex> verts, Color32 color, int start, int end, float x, float y)
 		{
 			ApplyShadowZeroAlloc(verts, color, start, end, x, y);
@@ -362,10 +264,6 @@ namespace UnityEngine.UI
 		}
 	}
 
-	public class Outline : Shadow
-	{
-	}
-
 	/// <summary>Vertices and triangle indices of a UI mesh being built.</summary>
 	public class VertexHelper : System.IDisposable
 	{
@@ -392,8 +290,6 @@ namespace UnityEngine.UI
 
 		public int currentVertCount { get { return m_Verts.Count; } }
 
-		public int currentIndexCount { get { return m_Indices.Count; } }
-
 		public void Clear()
 		{
 			m_Verts.Clear();
@@ -413,22 +309,11 @@ namespace UnityEngine.UI
 			m_Verts.Add(v);
 		}
 
-		public void AddVert(UIVertex v) { m_Verts.Add(v); }
-
 		public void AddTriangle(int idx0, int idx1, int idx2)
 		{
 			m_Indices.Add(idx0);
 			m_Indices.Add(idx1);
 			m_Indices.Add(idx2);
-		}
-
-		public void AddUIVertexQuad(UIVertex[] verts)
-		{
-			int start = m_Verts.Count;
-			for (int i = 0; i < 4; i++)
-				m_Verts.Add(verts[i]);
-			AddTriangle(start, start + 1, start + 2);
-			AddTriangle(start + 2, start + 3, start);
 		}
 
 		/// <summary>Adds vertices given as whole triangles (three per triangle).</summary>

@@ -103,12 +103,6 @@ namespace UnityEngine.UI
 		public virtual float flexibleHeight { get { return m_TotalFlexibleSize.y; } }
 		public virtual int layoutPriority { get { return 0; } }
 
-		protected float GetTotalMinSize(int axis) { return m_TotalMinSize[axis]; }
-
-		protected float GetTotalPreferredSize(int axis) { return m_TotalPreferredSize[axis]; }
-
-		protected float GetTotalFlexibleSize(int axis) { return m_TotalFlexibleSize[axis]; }
-
 		protected void SetLayoutInputForAxis(float totalMin, float totalPreferred, float totalFlexible, int axis)
 		{
 			m_TotalMinSize[axis] = totalMin;
@@ -141,11 +135,6 @@ namespace UnityEngine.UI
 			rect.anchoredPosition = ap;
 		}
 
-		protected void SetChildAlongAxis(RectTransform rect, int axis, float pos)
-		{
-			SetChildAlongAxis(rect, axis, pos, rect.sizeDelta[axis]);
-		}
-
 		protected override void OnEnable()
 		{
 			base.OnEnable();
@@ -173,18 +162,8 @@ namespace UnityEngine.UI
 	public abstract class HorizontalOrVerticalLayoutGroup : LayoutGroup
 	{
 		[SerializeField] protected float m_Spacing;
-		[SerializeField] protected bool m_ChildForceExpandWidth = true;
-		[SerializeField] protected bool m_ChildForceExpandHeight = true;
-		[SerializeField] protected bool m_ChildControlWidth = true;
-		[SerializeField] protected bool m_ChildControlHeight = true;
 
 		public float spacing { get { return m_Spacing; } set { m_Spacing = value; } }
-		public bool childForceExpandWidth { get { return m_ChildForceExpandWidth; } set { m_ChildForceExpandWidth = value; } }
-		public bool childForceExpandHeight { get { return m_ChildForceExpandHeight; } set { m_ChildForceExpandHeight = value; } }
-		public bool childControlWidth { get { return m_ChildControlWidth; } set { m_ChildControlWidth = value; } }
-		public bool childControlHeight { get { return m_ChildControlHeight; } set { m_ChildControlHeight = value; } }
-
-		protected abstract bool isVertical { get; }
 
 		protected void CalcAlongAxis(int axis, bool isVertical)
 		{
@@ -226,8 +205,6 @@ namespace UnityEngine.UI
 
 	public class VerticalLayoutGroup : HorizontalOrVerticalLayoutGroup
 	{
-		protected override bool isVertical { get { return true; } }
-
 		public override void CalculateLayoutInputHorizontal()
 		{
 			base.CalculateLayoutInputHorizontal();
@@ -241,38 +218,14 @@ namespace UnityEngine.UI
 		public override void SetLayoutVertical() { SetChildrenAlongAxis(1, true); }
 	}
 
-	public class HorizontalLayoutGroup : HorizontalOrVerticalLayoutGroup
-	{
-		protected override bool isVertical { get { return false; } }
-
-		public override void CalculateLayoutInputHorizontal()
-		{
-			base.CalculateLayoutInputHorizontal();
-			CalcAlongAxis(0, false);
-		}
-
-		public override void CalculateLayoutInputVertical() { CalcAlongAxis(1, false); }
-
-		public override void SetLayoutHorizontal() { SetChildrenAlongAxis(0, false); }
-
-		public override void SetLayoutVertical() { SetChildrenAlongAxis(1, false); }
-	}
-
 	public class GridLayoutGroup : LayoutGroup
 	{
-		public enum Corner { UpperLeft, UpperRight, LowerLeft, LowerRight }
-
-		public enum Axis { Horizontal, Vertical }
-
 		public enum Constraint { Flexible, FixedColumnCount, FixedRowCount }
 
 		[SerializeField] Vector2 m_CellSize = new Vector2(100f, 100f);
 		[SerializeField] Vector2 m_Spacing = Vector2.zero;
 		[SerializeField] Constraint m_Constraint;
 		[SerializeField] int m_ConstraintCount = 2;
-
-		public Corner startCorner { get; set; }
-		public Axis startAxis { get; set; }
 		public Vector2 cellSize { get { return m_CellSize; } set { m_CellSize = value; } }
 		public Vector2 spacing { get { return m_Spacing; } set { m_Spacing = value; } }
 		public Constraint constraint { get { return m_Constraint; } set { m_Constraint = value; } }
@@ -371,12 +324,6 @@ namespace UnityEngine.UI
 		}
 
 		public static float GetPreferredWidth(RectTransform rect) { return GetPreferredSize(rect, 0); }
-
-		public static float GetPreferredHeight(RectTransform rect) { return GetPreferredSize(rect, 1); }
-
-		public static float GetMinWidth(RectTransform rect) { return GetMinSize(rect, 0); }
-
-		public static float GetMinHeight(RectTransform rect) { return GetMinSize(rect, 1); }
 	}
 
 	public static class LayoutRebuilder
@@ -394,38 +341,14 @@ namespace UnityEngine.UI
 				fitter.SetLayoutVertical();
 			}
 		}
-
-		public static void MarkLayoutForRebuild(RectTransform rect) { ForceRebuildLayoutImmediate(rect); }
-	}
-
-	public class Mask : UIBehaviour
-	{
-		public bool showMaskGraphic { get; set; } = true;
-	}
-
-	public class RectMask2D : UIBehaviour
-	{
 	}
 
 	public class CanvasScaler : UIBehaviour
 	{
-		public enum ScaleMode { ConstantPixelSize, ScaleWithScreenSize, ConstantPhysicalSize }
-
-		public enum ScreenMatchMode { MatchWidthOrHeight, Expand, Shrink }
-
-		public ScaleMode uiScaleMode { get; set; }
-
-		public ScreenMatchMode screenMatchMode { get; set; }
-
 		public Vector2 referenceResolution { get; set; } = new Vector2(800f, 600f);
-
-		public float matchWidthOrHeight { get; set; }
-
-		public float scaleFactor { get; set; } = 1f;
 	}
 
 	public class GraphicRaycaster : UIBehaviour
 	{
-		public bool ignoreReversedGraphics { get; set; } = true;
 	}
 }
