@@ -12,7 +12,6 @@ namespace UnityEngine
 	{
 		public float length { get; set; } = 1f;
 		public bool isLooping { get; set; }
-		public float frameRate { get; set; } = 30f;
 	}
 
 	public class RuntimeAnimatorController : Object
@@ -22,12 +21,10 @@ namespace UnityEngine
 
 	public sealed class AnimatorOverrideController : RuntimeAnimatorController
 	{
-		public RuntimeAnimatorController runtimeAnimatorController { get; set; }
 	}
 
 	public sealed class Avatar : Object
 	{
-		public bool isValid { get { return true; } }
 	}
 
 	public struct AnimatorStateInfo
@@ -40,11 +37,9 @@ namespace UnityEngine
 
 		public int shortNameHash { get { return m_Name; } }
 		public int fullPathHash { get { return m_FullPath; } }
-		public int nameHash { get { return m_FullPath; } }
 		public float normalizedTime { get { return m_NormalizedTime; } }
 		public float length { get { return m_Length; } }
 		public bool loop { get { return m_Loop; } }
-		public float speed { get { return 1f; } }
 
 		public bool IsName(string name)
 		{
@@ -52,8 +47,6 @@ namespace UnityEngine
 			return hash == m_Name || hash == m_FullPath;
 		}
 	}
-
-	public enum AnimatorCullingMode { AlwaysAnimate, CullUpdateTransforms, CullCompletely }
 
 	public class Animator : Behaviour
 	{
@@ -68,17 +61,10 @@ namespace UnityEngine
 
 		readonly Dictionary<int, LayerState> m_Layers = new Dictionary<int, LayerState>();
 		readonly Dictionary<int, float> m_Floats = new Dictionary<int, float>();
-		readonly Dictionary<int, int> m_Ints = new Dictionary<int, int>();
-		readonly Dictionary<int, bool> m_Bools = new Dictionary<int, bool>();
 		float m_ManualTime;
 
 		public RuntimeAnimatorController runtimeAnimatorController { get; set; }
-		public Avatar avatar { get; set; }
 		public float speed { get; set; } = 1f;
-		public bool applyRootMotion { get; set; }
-		public AnimatorCullingMode cullingMode { get; set; }
-		public bool isInitialized { get { return true; } }
-		public int layerCount { get { return 1; } }
 
 		/// <summary>The same hash Unity's animator uses for state names (CRC-32 of the UTF-8 text).</summary>
 		public static int StringToHash(string name)
@@ -97,8 +83,6 @@ namespace UnityEngine
 
 		public void Play(string stateName) { Play(stateName, -1, float.NegativeInfinity); }
 
-		public void Play(string stateName, int layer) { Play(stateName, layer, float.NegativeInfinity); }
-
 		public void Play(string stateName, int layer, float normalizedTime)
 		{
 			string shortName = stateName ?? "";
@@ -110,16 +94,10 @@ namespace UnityEngine
 
 		public void Play(int stateNameHash) { Play(stateNameHash, -1, float.NegativeInfinity); }
 
-		public void Play(int stateNameHash, int layer) { Play(stateNameHash, layer, float.NegativeInfinity); }
-
 		public void Play(int stateNameHash, int layer, float normalizedTime)
 		{
 			Start(stateNameHash, stateNameHash, null, layer, normalizedTime);
 		}
-
-		public void CrossFade(string stateName, float transitionDuration) { Play(stateName); }
-
-		public void CrossFade(int stateHashName, float transitionDuration) { Play(stateHashName); }
 
 		void Start(int hash, int fullPath, string name, int layer, float normalizedTime)
 		{
@@ -163,8 +141,6 @@ namespace UnityEngine
 			};
 		}
 
-		public AnimatorStateInfo GetNextAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(); }
-
 		public bool IsInTransition(int layerIndex) { return false; }
 
 		/// <summary>Advances the animator's own time by deltaTime.</summary>
@@ -172,61 +148,14 @@ namespace UnityEngine
 
 		public void StopPlayback() { }
 
-		public void StartPlayback() { }
-
 		public void Stop() { m_Layers.Clear(); }
 
-		public void Rebind() { m_Layers.Clear(); }
-
 		public void SetFloat(string name, float value) { m_Floats[StringToHash(name)] = value; }
-
-		public void SetFloat(int id, float value) { m_Floats[id] = value; }
-
-		public float GetFloat(string name)
-		{
-			float v;
-			return m_Floats.TryGetValue(StringToHash(name), out v) ? v : 0f;
-		}
-
-		public void SetInteger(string name, int value) { m_Ints[StringToHash(name)] = value; }
-
-		public int GetInteger(string name)
-		{
-			int v;
-			return m_Ints.TryGetValue(StringToHash(name), out v) ? v : 0;
-		}
-
-		public void SetBool(string name, bool value) { m_Bools[StringToHash(name)] = value; }
-
-		public bool GetBool(string name)
-		{
-			bool v;
-			return m_Bools.TryGetValue(StringToHash(name), out v) && v;
-		}
-
-		public void SetTrigger(string name) { }
-
-		public void ResetTrigger(string name) { }
 	}
 
 	public abstract class StateMachineBehaviour : ScriptableObject
 	{
 		public virtual void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
-
-		public virtual void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
-
-		public virtual void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
-	}
-
-	public sealed class Animation : Behaviour
-	{
-		public bool isPlaying { get { return false; } }
-
-		public bool Play() { return false; }
-
-		public bool Play(string animation) { return false; }
-
-		public void Stop() { }
 	}
 
 	/// <summary>Particle systems keep their settings; nothing is emitted.</summary>
@@ -239,23 +168,14 @@ namespace UnityEngine
 
 		public bool isPlaying { get { return m_Playing; } }
 		public bool isStopped { get { return !m_Playing; } }
-		public bool isPaused { get { return false; } }
 		public float time { get; set; }
 		public float startDelay { get; set; }
 		public float startLifetime { get; set; } = 5f;
-		public float startSpeed { get; set; } = 5f;
-		public float startSize { get; set; } = 1f;
-		public Color startColor { get; set; } = Color.white;
 		public float playbackSpeed { get; set; } = 1f;
-		public float duration { get; set; } = 5f;
-		public bool loop { get; set; } = true;
-		public int particleCount { get { return 0; } }
 
 		public EmissionModule emission { get { return new EmissionModule(this); } }
 
 		public ShapeModule shape { get { return new ShapeModule(this); } }
-
-		public MainModule main { get { return new MainModule(this); } }
 
 		public void Play() { Play(true); }
 
@@ -267,29 +187,9 @@ namespace UnityEngine
 					child.m_Playing = true;
 		}
 
-		public void Stop() { Stop(true); }
-
-		public void Stop(bool withChildren)
-		{
-			m_Playing = false;
-			if (withChildren)
-				foreach (ParticleSystem child in GetComponentsInChildren<ParticleSystem>())
-					child.m_Playing = false;
-		}
-
-		public void Pause() { m_Playing = false; }
-
 		public void Clear() { }
 
-		public void Clear(bool withChildren) { }
-
 		public void Simulate(float t) { time = t; }
-
-		public void Simulate(float t, bool withChildren) { time = t; }
-
-		public void Simulate(float t, bool withChildren, bool restart) { time = t; }
-
-		public void Emit(int count) { }
 
 		public struct EmissionModule
 		{
@@ -309,19 +209,6 @@ namespace UnityEngine
 			public bool enabled { get { return m_System.m_ShapeEnabled; } set { m_System.m_ShapeEnabled = value; } }
 
 			public MeshRenderer meshRenderer { get { return m_System.m_ShapeMeshRenderer as MeshRenderer; } set { m_System.m_ShapeMeshRenderer = value; } }
-		}
-
-		public struct MainModule
-		{
-			readonly ParticleSystem m_System;
-
-			internal MainModule(ParticleSystem system) { m_System = system; }
-
-			public float duration { get { return m_System.duration; } set { m_System.duration = value; } }
-
-			public bool loop { get { return m_System.loop; } set { m_System.loop = value; } }
-
-			public float simulationSpeed { get { return m_System.playbackSpeed; } set { m_System.playbackSpeed = value; } }
 		}
 	}
 

@@ -43,10 +43,6 @@ namespace UnityEngine
 
 		public static bool isPlaying { get { return true; } }
 
-		public static bool isEditor { get { return false; } }
-
-		public static bool isMobilePlatform { get { return false; } }
-
 		/// <summary>True once Quit was called; the host stops its frame loop.</summary>
 		public static bool isQuitRequested { get; private set; }
 
@@ -60,13 +56,7 @@ namespace UnityEngine
 
 		public static string version { get; set; } = "1.0";
 
-		public static string identifier { get; set; } = "local.player";
-
-		public static string productName { get; set; } = "Player";
-
 		public static int targetFrameRate { get; set; } = -1;
-
-		public static bool runInBackground { get; set; }
 
 		/// <summary>Folder for saved data. Settable by the host; created on first use.</summary>
 		public static string persistentDataPath
@@ -99,8 +89,6 @@ namespace UnityEngine
 		}
 
 		public static string dataPath { get { return AppContext.BaseDirectory.TrimEnd('/', '\\'); } }
-
-		public static string streamingAssetsPath { get { return Path.Combine(dataPath, "StreamingAssets"); } }
 
 		public static void OpenURL(string url)
 		{

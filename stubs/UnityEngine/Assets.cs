@@ -35,11 +35,7 @@ namespace UnityEngine
 			return Task.Run(() => File.ReadAllBytes(path));
 		}
 
-		public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url, true); }
-
 		public static WWW LoadFromCacheOrDownload(string url, Hash128 hash) { return new WWW(url, true); }
-
-		public static WWW LoadFromCacheOrDownload(string url, Hash128 hash, uint crc) { return new WWW(url, true); }
 
 		public string url { get; private set; }
 
@@ -85,20 +81,7 @@ namespace UnityEngine
 
 		internal AssetBundle(byte[] data) { m_Data = data; }
 
-		public static AssetBundle LoadFromMemory(byte[] binary) { return new AssetBundle(binary); }
-
-		public static AssetBundle LoadFromFile(string path) { return File.Exists(path) ? new AssetBundle(File.ReadAllBytes(path)) : null; }
-
-		/// <summary>The stand-in's bundles hold no assets.</summary>
-		public Object LoadAsset(string name) { return null; }
-
-		public T LoadAsset<T>(string name) where T : Object { return null; }
-
 		public Object LoadAsset(string name, Type type) { return null; }
-
-		public string[] GetAllAssetNames() { return new string[0]; }
-
-		public bool Contains(string name) { return false; }
 
 		public void Unload(bool unloadAllLoadedObjects) { m_Destroyed = true; }
 	}
@@ -108,39 +91,21 @@ namespace UnityEngine
 	{
 		public static bool enabled { get; set; } = true;
 
-		public static bool ready { get { return true; } }
-
-		public static bool IsVersionCached(string url, int version) { return false; }
-
 		public static bool IsVersionCached(string url, Hash128 hash) { return false; }
-
-		public static bool MarkAsUsed(string url, int version) { return false; }
 
 		public static bool MarkAsUsed(string url, Hash128 hash) { return false; }
 
 		public static bool CleanCache() { return true; }
 	}
 
-	public sealed class ResourceRequest : AsyncOperation
-	{
-		public Object asset { get { return null; } }
-	}
-
 	public static class Resources
 	{
-		/// <summary>The stand-in has no Resources folder.</summary>
-		public static T Load<T>(string path) where T : Object { return null; }
-
-		public static Object Load(string path) { return null; }
-
 		public static AsyncOperation UnloadUnusedAssets()
 		{
 			var op = new AsyncOperation();
 			op.SetDone();
 			return op;
 		}
-
-		public static void UnloadAsset(Object assetToUnload) { }
 	}
 
 	public static class JsonUtility
@@ -156,15 +121,6 @@ namespace UnityEngine
 		}
 
 		public static T FromJson<T>(string json) { return JsonSerializer.Deserialize<T>(json, s_Options); }
-
-		public static object FromJson(string json, Type type) { return JsonSerializer.Deserialize(json, type, s_Options); }
-
-		public static void FromJsonOverwrite(string json, object objectToOverwrite)
-		{
-			object read = JsonSerializer.Deserialize(json, objectToOverwrite.GetType(), s_Options);
-			foreach (var field in objectToOverwrite.GetType().GetFields())
-				field.SetValue(objectToOverwrite, field.GetValue(read));
-		}
 	}
 }
 
@@ -194,31 +150,6 @@ namespace UnityEngine.Assertions
 			Object uo = value as Object;
 			if (uo is Object ? uo == null : value == null)
 				Fail("Value was Null", message);
-		}
-
-		public static void IsNull(object value, string message = null)
-		{
-			Object uo = value as Object;
-			if (!(uo is Object ? uo == null : value == null))
-				Fail("Value was not Null", message);
-		}
-
-		public static void IsTrue(bool condition, string message = null)
-		{
-			if (!condition)
-				Fail("Value was False", message);
-		}
-
-		public static void IsFalse(bool condition, string message = null)
-		{
-			if (condition)
-				Fail("Value was True", message);
-		}
-
-		public static void AreEqual<T>(T expected, T actual, string message = null)
-		{
-			if (!System.Collections.Generic.EqualityComparer<T>.Default.Equals(expected, actual))
-				Fail("Values are not equal. Expected: " + expected + " But was: " + actual, message);
 		}
 	}
 }

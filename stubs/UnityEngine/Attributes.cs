@@ -46,15 +46,9 @@ namespace UnityEngine
 	{
 	}
 
-	[AttributeUsage(AttributeTargets.Class)]
-	public sealed class DisallowMultipleComponent : Attribute
-	{
-	}
-
 	[AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
 	public abstract class PropertyAttribute : Attribute
 	{
-		public int order { get; set; }
 	}
 
 	[AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
@@ -95,16 +89,6 @@ namespace UnityEngine
 			this.max = max;
 		}
 	}
-
-	[AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
-	public sealed class MultilineAttribute : PropertyAttribute
-	{
-		public readonly int lines;
-
-		public MultilineAttribute() { lines = 3; }
-
-		public MultilineAttribute(int lines) { this.lines = lines; }
-	}
 }
 
 namespace UnityEngine.Serialization
@@ -115,7 +99,5 @@ namespace UnityEngine.Serialization
 		readonly string m_oldName;
 
 		public FormerlySerializedAsAttribute(string oldName) { m_oldName = oldName; }
-
-		public string oldName { get { return m_oldName; } }
 	}
 }

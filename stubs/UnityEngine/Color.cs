@@ -21,42 +21,7 @@ namespace UnityEngine
 		public static Color red { get { return new Color(1f, 0f, 0f, 1f); } }
 		public static Color green { get { return new Color(0f, 1f, 0f, 1f); } }
 		public static Color blue { get { return new Color(0f, 0f, 1f, 1f); } }
-		public static Color yellow { get { return new Color(1f, 0.921568632f, 0.0156862754f, 1f); } }
-		public static Color cyan { get { return new Color(0f, 1f, 1f, 1f); } }
-		public static Color magenta { get { return new Color(1f, 0f, 1f, 1f); } }
 		public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f, 1f); } }
-		public static Color grey { get { return gray; } }
-		public static Color clear { get { return new Color(0f, 0f, 0f, 0f); } }
-
-		public float grayscale { get { return 0.299f * r + 0.587f * g + 0.114f * b; } }
-
-		public float maxColorComponent { get { return Math.Max(Math.Max(r, g), b); } }
-
-		public float this[int index]
-		{
-			get
-			{
-				switch (index)
-				{
-					case 0: return r;
-					case 1: return g;
-					case 2: return b;
-					case 3: return a;
-					default: throw new IndexOutOfRangeException("Invalid Color index(" + index + ")!");
-				}
-			}
-			set
-			{
-				switch (index)
-				{
-					case 0: r = value; break;
-					case 1: g = value; break;
-					case 2: b = value; break;
-					case 3: a = value; break;
-					default: throw new IndexOutOfRangeException("Invalid Color index(" + index + ")!");
-				}
-			}
-		}
 
 		public static Color Lerp(Color a, Color b, float t) { return LerpUnclamped(a, b, Mathf.Clamp01(t)); }
 
@@ -83,35 +48,10 @@ namespace UnityEngine
 				default: return new Color(V, p, q, 1f);
 			}
 		}
-
-		public static void RGBToHSV(Color rgbColor, out float H, out float S, out float V)
-		{
-			float max = rgbColor.maxColorComponent;
-			float min = Math.Min(Math.Min(rgbColor.r, rgbColor.g), rgbColor.b);
-			float delta = max - min;
-			V = max;
-			S = max > 0f ? delta / max : 0f;
-			if (delta == 0f)
-				H = 0f;
-			else if (max == rgbColor.r)
-				H = Mathf.Repeat((rgbColor.g - rgbColor.b) / delta, 6f) / 6f;
-			else if (max == rgbColor.g)
-				H = ((rgbColor.b - rgbColor.r) / delta + 2f) / 6f;
-			else
-				H = ((rgbColor.r - rgbColor.g) / delta + 4f) / 6f;
-		}
-
-		public static Color operator +(Color a, Color b) { return new Color(a.r + b.r, a.g + b.g, a.b + b.b, a.a + b.a); }
-		public static Color operator -(Color a, Color b) { return new Color(a.r - b.r, a.g - b.g, a.b - b.b, a.a - b.a); }
-		public static Color operator *(Color a, Color b) { return new Color(a.r * b.r, a.g * b.g, a.b * b.b, a.a * b.a); }
-		public static Color operator *(Color a, float b) { return new Color(a.r * b, a.g * b, a.b * b, a.a * b); }
-		public static Color operator *(float b, Color a) { return new Color(a.r * b, a.g * b, a.b * b, a.a * b); }
-		public static Color operator /(Color a, float b) { return new Color(a.r / b, a.g / b, a.b / b, a.a / b); }
 		public static bool operator ==(Color lhs, Color rhs) { return (Vector4)lhs == (Vector4)rhs; }
 		public static bool operator !=(Color lhs, Color rhs) { return !(lhs == rhs); }
 
 		public static implicit operator Vector4(Color c) { return new Vector4(c.r, c.g, c.b, c.a); }
-		public static implicit operator Color(Vector4 v) { return new Color(v.x, v.y, v.z, v.w); }
 
 		public bool Equals(Color other) { return r.Equals(other.r) && g.Equals(other.g) && b.Equals(other.b) && a.Equals(other.a); }
 		public override bool Equals(object other) { return other is Color && Equals((Color)other); }
@@ -154,34 +94,6 @@ namespace UnityEngine
 		{
 			Color32 c = color;
 			return string.Format("{0:X2}{1:X2}{2:X2}", c.r, c.g, c.b);
-		}
-
-		public static string ToHtmlStringRGBA(Color color)
-		{
-			Color32 c = color;
-			return string.Format("{0:X2}{1:X2}{2:X2}{3:X2}", c.r, c.g, c.b, c.a);
-		}
-
-		public static bool TryParseHtmlString(string htmlString, out Color color)
-		{
-			color = new Color(0f, 0f, 0f, 1f);
-			if (string.IsNullOrEmpty(htmlString) || htmlString[0] != '#')
-				return false;
-			string hex = htmlString.Substring(1);
-			if (hex.Length == 3 || hex.Length == 4)
-			{
-				string wide = "";
-				foreach (char ch in hex)
-					wide += new string(ch, 2);
-				hex = wide;
-			}
-			uint value;
-			if ((hex.Length != 6 && hex.Length != 8) || !uint.TryParse(hex, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out value))
-				return false;
-			if (hex.Length == 6)
-				value = (value << 8) | 0xFF;
-			color = new Color32((byte)(value >> 24), (byte)(value >> 16), (byte)(value >> 8), (byte)value);
-			return true;
 		}
 	}
 }

@@ -26,47 +26,21 @@ namespace UnityEngine
 			}
 		}
 
-		public string tag
-		{
-			get { return m_GameObject.tag; }
-			set { m_GameObject.tag = value; }
-		}
-
 		public bool CompareTag(string tag) { return m_GameObject.CompareTag(tag); }
 
 		public T GetComponent<T>() { return m_GameObject.GetComponent<T>(); }
 
-		public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
-
 		public T[] GetComponents<T>() { return m_GameObject.GetComponents<T>(); }
-
-		public void GetComponents<T>(List<T> results) { m_GameObject.GetComponents(results); }
 
 		public T GetComponentInChildren<T>() { return m_GameObject.GetComponentInChildren<T>(); }
 
 		public T GetComponentInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentInChildren<T>(includeInactive); }
 
-		public Component GetComponentInChildren(Type type) { return m_GameObject.GetComponentInChildren(type); }
-
 		public T[] GetComponentsInChildren<T>() { return m_GameObject.GetComponentsInChildren<T>(); }
 
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
 
-		public void GetComponentsInChildren<T>(List<T> results) { m_GameObject.GetComponentsInChildren(results); }
-
-		public void GetComponentsInChildren<T>(bool includeInactive, List<T> results) { m_GameObject.GetComponentsInChildren(includeInactive, results); }
-
 		public T GetComponentInParent<T>() { return m_GameObject.GetComponentInParent<T>(); }
-
-		public T[] GetComponentsInParent<T>() { return m_GameObject.GetComponentsInParent<T>(); }
-
-		public T[] GetComponentsInParent<T>(bool includeInactive) { return m_GameObject.GetComponentsInParent<T>(includeInactive); }
-
-		public void SendMessage(string methodName) { m_GameObject.SendMessage(methodName); }
-
-		public void SendMessage(string methodName, object value) { m_GameObject.SendMessage(methodName, value); }
-
-		public void BroadcastMessage(string methodName, object parameter = null) { m_GameObject.BroadcastMessage(methodName, parameter); }
 
 		internal override void DestroyNow()
 		{
@@ -178,10 +152,6 @@ namespace UnityEngine
 		internal bool m_Started;
 		internal readonly List<Coroutine> m_Coroutines = new List<Coroutine>();
 
-		public bool useGUILayout { get; set; }
-
-		public static void print(object message) { Debug.Log(message); }
-
 		// ---- coroutines ----
 
 		public Coroutine StartCoroutine(IEnumerator routine)
@@ -199,47 +169,10 @@ namespace UnityEngine
 			return coroutine;
 		}
 
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-
-		public Coroutine StartCoroutine(string methodName, object value)
-		{
-			var method = PlayerLoop.FindMessage(GetType(), methodName, value != null ? 1 : 0);
-			if (method == null)
-			{
-				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
-				return null;
-			}
-			var routine = (IEnumerator)method.Invoke(this, value != null ? new[] { value } : null);
-			if (routine == null)
-				return null;
-			Coroutine c = StartCoroutine(routine);
-			if (c != null)
-				c.m_MethodName = methodName;
-			return c;
-		}
-
 		public void StopCoroutine(Coroutine routine)
 		{
 			if (routine != null)
 				routine.Stop();
-		}
-
-		public void StopCoroutine(IEnumerator routine)
-		{
-			foreach (Coroutine c in m_Coroutines.ToArray())
-			{
-				if (c.m_Root == routine)
-					c.Stop();
-			}
-		}
-
-		public void StopCoroutine(string methodName)
-		{
-			foreach (Coroutine c in m_Coroutines.ToArray())
-			{
-				if (c.m_MethodName == methodName)
-					c.Stop();
-			}
 		}
 
 		public void StopAllCoroutines()
@@ -264,9 +197,5 @@ namespace UnityEngine
 		public void CancelInvoke() { PlayerLoop.CancelInvoke(this, null); }
 
 		public void CancelInvoke(string methodName) { PlayerLoop.CancelInvoke(this, methodName); }
-
-		public bool IsInvoking() { return PlayerLoop.IsInvoking(this, null); }
-
-		public bool IsInvoking(string methodName) { return PlayerLoop.IsInvoking(this, methodName); }
 	}
 }

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: coroutines and what they can wait on (yield null, WaitForSeconds,
-// WaitForEndOfFrame, WaitUntil/WaitWhile, nested IEnumerator and Coroutine, AsyncOperation).
+// WaitForEndOfFrame, nested IEnumerator and Coroutine, AsyncOperation).
 // Written from the project's calls, not from Unity's source.
 using System;
 using System.Collections;
@@ -22,10 +22,6 @@ namespace UnityEngine
 	{
 	}
 
-	public sealed class WaitForFixedUpdate : YieldInstruction
-	{
-	}
-
 	public abstract class CustomYieldInstruction : IEnumerator
 	{
 		public abstract bool keepWaiting { get; }
@@ -37,33 +33,6 @@ namespace UnityEngine
 		public virtual void Reset() { }
 	}
 
-	public sealed class WaitForSecondsRealtime : CustomYieldInstruction
-	{
-		readonly float m_Until;
-
-		public WaitForSecondsRealtime(float time) { m_Until = Time.realtimeSinceStartup + time; }
-
-		public override bool keepWaiting { get { return Time.realtimeSinceStartup < m_Until; } }
-	}
-
-	public sealed class WaitUntil : CustomYieldInstruction
-	{
-		readonly Func<bool> m_Predicate;
-
-		public WaitUntil(Func<bool> predicate) { m_Predicate = predicate; }
-
-		public override bool keepWaiting { get { return !m_Predicate(); } }
-	}
-
-	public sealed class WaitWhile : CustomYieldInstruction
-	{
-		readonly Func<bool> m_Predicate;
-
-		public WaitWhile(Func<bool> predicate) { m_Predicate = predicate; }
-
-		public override bool keepWaiting { get { return m_Predicate(); } }
-	}
-
 	/// <summary>A background operation (scene load/unload); done on a later frame.</summary>
 	public class AsyncOperation : YieldInstruction
 	{
@@ -72,10 +41,6 @@ namespace UnityEngine
 		public bool isDone { get { return m_IsDone; } }
 
 		public float progress { get; internal set; }
-
-		public int priority { get; set; }
-
-		public bool allowSceneActivation { get; set; } = true;
 
 		public event Action<AsyncOperation> completed;
 

@@ -14,17 +14,9 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		public static bool isDebugBuild { get { return true; } }
-
 		public static void Log(object message) { Write(LogType.Log, message); }
 
-		public static void Log(object message, Object context) { Write(LogType.Log, message); }
-
-		public static void LogFormat(string format, params object[] args) { Write(LogType.Log, string.Format(format, args)); }
-
 		public static void LogWarning(object message) { Write(LogType.Warning, message); }
-
-		public static void LogWarning(object message, Object context) { Write(LogType.Warning, message); }
 
 		public static void LogWarningFormat(string format, params object[] args) { Write(LogType.Warning, string.Format(format, args)); }
 
@@ -32,11 +24,7 @@ namespace UnityEngine
 
 		public static void LogError(object message, Object context) { Write(LogType.Error, message); }
 
-		public static void LogErrorFormat(string format, params object[] args) { Write(LogType.Error, string.Format(format, args)); }
-
 		public static void LogException(Exception exception) { Write(LogType.Exception, exception); }
-
-		public static void LogException(Exception exception, Object context) { Write(LogType.Exception, exception); }
 
 		public static void Assert(bool condition)
 		{
@@ -49,14 +37,6 @@ namespace UnityEngine
 			if (!condition)
 				Write(LogType.Assert, message);
 		}
-
-		public static void DrawLine(Vector3 start, Vector3 end) { }
-
-		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration = 0f) { }
-
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration = 0f) { }
-
-		public static void Break() { }
 
 		static void Write(LogType type, object message)
 		{

@@ -23,9 +23,6 @@ namespace UnityEngine
 	public sealed class GUISkin : ScriptableObject
 	{
 		public GUIStyle button { get; set; } = new GUIStyle();
-		public GUIStyle label { get; set; } = new GUIStyle();
-		public GUIStyle box { get; set; } = new GUIStyle();
-		public GUIStyle textField { get; set; } = new GUIStyle();
 	}
 
 	public sealed class GUILayoutOption
@@ -35,36 +32,14 @@ namespace UnityEngine
 		internal GUILayoutOption(float value) { this.value = value; }
 	}
 
-	public class GUIContent
-	{
-		public string text { get; set; }
-
-		public GUIContent() { }
-
-		public GUIContent(string text) { this.text = text; }
-	}
-
 	public static class GUI
 	{
 		public static Color color { get; set; } = Color.white;
 		public static Color contentColor { get; set; } = Color.white;
-		public static Color backgroundColor { get; set; } = Color.white;
 		public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
 		public static GUISkin skin { get; set; } = new GUISkin();
-		public static bool enabled { get; set; } = true;
-		public static int depth { get; set; }
 
 		public static void DrawTexture(Rect position, Texture image) { }
-
-		public static void Label(Rect position, string text) { }
-
-		public static void Label(Rect position, string text, GUIStyle style) { }
-
-		public static void Box(Rect position, string text) { }
-
-		public static bool Button(Rect position, string text) { return false; }
-
-		public static bool Button(Rect position, string text, GUIStyle style) { return false; }
 	}
 
 	public static class GUILayout
@@ -73,23 +48,9 @@ namespace UnityEngine
 
 		public static void EndArea() { }
 
-		public static void BeginVertical(params GUILayoutOption[] options) { }
-
-		public static void EndVertical() { }
-
-		public static void BeginHorizontal(params GUILayoutOption[] options) { }
-
-		public static void EndHorizontal() { }
-
-		public static void Label(string text, params GUILayoutOption[] options) { }
-
-		public static bool Button(string text, params GUILayoutOption[] options) { return false; }
-
 		public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options) { return false; }
 
 		public static GUILayoutOption Height(float height) { return new GUILayoutOption(height); }
-
-		public static GUILayoutOption Width(float width) { return new GUILayoutOption(width); }
 	}
 
 	public static class GUIUtility

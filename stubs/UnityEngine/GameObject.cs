@@ -59,8 +59,6 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isStatic { get; set; }
-
 		public string tag
 		{
 			get { return m_Tag; }
@@ -208,16 +206,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in m_Components)
-			{
-				if (c.GetType().Name == type && !c.m_Destroyed)
-					return c;
-			}
-			return null;
-		}
-
 		public T[] GetComponents<T>()
 		{
 			var list = new List<T>();
@@ -258,24 +246,6 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
-
-		public Component GetComponentInChildren(Type type, bool includeInactive)
-		{
-			if (!includeInactive && !activeInHierarchy)
-				return null;
-			Component own = GetComponent(type);
-			if (own != null)
-				return own;
-			foreach (Transform child in m_Transform.ChildrenSnapshot())
-			{
-				Component found = child.gameObject.GetComponentInChildren(type, includeInactive);
-				if (found != null)
-					return found;
-			}
-			return null;
-		}
-
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 
 		public T[] GetComponentsInChildren<T>(bool includeInactive)
@@ -284,8 +254,6 @@ namespace UnityEngine
 			GetComponentsInChildren(includeInactive, list);
 			return list.ToArray();
 		}
-
-		public void GetComponentsInChildren<T>(List<T> results) { GetComponentsInChildren(false, results); }
 
 		public void GetComponentsInChildren<T>(bool includeInactive, List<T> results)
 		{
@@ -315,19 +283,6 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public T[] GetComponentsInParent<T>() { return GetComponentsInParent<T>(false); }
-
-		public T[] GetComponentsInParent<T>(bool includeInactive)
-		{
-			var list = new List<T>();
-			for (Transform t = m_Transform; (object)t != null; t = t.parent)
-			{
-				if (includeInactive || t.gameObject.activeInHierarchy)
-					t.gameObject.CollectComponents(list);
-			}
-			return list.ToArray();
-		}
-
 		static bool IsDestroyedObject(object o)
 		{
 			Object uo = o as Object;
@@ -336,40 +291,7 @@ namespace UnityEngine
 
 		// ---- messages ----
 
-		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-
-		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-
-		public void SendMessage(string methodName, object value, SendMessageOptions options)
-		{
-			bool received = false;
-			foreach (Component c in m_Components.ToArray())
-			{
-				if (c is MonoBehaviour && !c.m_Destroyed)
-					received |= PlayerLoop.CallMessage((MonoBehaviour)c, methodName, value);
-			}
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessage " + methodName + " has no receiver!");
-		}
-
-		public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			SendMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
-			foreach (Transform child in m_Transform.ChildrenSnapshot())
-				child.gameObject.BroadcastMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
-		}
-
 		// ---- finding ----
-
-		public static GameObject Find(string name)
-		{
-			foreach (Object o in PlayerLoop.LiveObjectsOfType(typeof(GameObject)))
-			{
-				if (o.name == name)
-					return (GameObject)o;
-			}
-			return null;
-		}
 
 		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
 
@@ -381,17 +303,6 @@ namespace UnityEngine
 					return (GameObject)o;
 			}
 			return null;
-		}
-
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			var list = new List<GameObject>();
-			foreach (Object o in PlayerLoop.LiveObjectsOfType(typeof(GameObject)))
-			{
-				if (((GameObject)o).m_Tag == tag)
-					list.Add((GameObject)o);
-			}
-			return list.ToArray();
 		}
 
 		// ---- lifetime, cloning, scenes ----
@@ -466,11 +377,5 @@ namespace UnityEngine
 			foreach (Transform child in m_Transform.ChildrenSnapshot())
 				child.gameObject.AssignSceneRecursive(scene);
 		}
-	}
-
-	public enum SendMessageOptions
-	{
-		RequireReceiver,
-		DontRequireReceiver
 	}
 }

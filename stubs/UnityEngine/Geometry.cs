@@ -22,22 +22,11 @@ namespace UnityEngine
 
 		public Rect(Vector2 position, Vector2 size) : this(position.x, position.y, size.x, size.y) { }
 
-		public static Rect zero { get { return new Rect(0f, 0f, 0f, 0f); } }
-
-		public static Rect MinMaxRect(float xmin, float ymin, float xmax, float ymax) { return new Rect(xmin, ymin, xmax - xmin, ymax - ymin); }
-
 		public float x { get { return m_XMin; } set { m_XMin = value; } }
 		public float y { get { return m_YMin; } set { m_YMin = value; } }
 		public float width { get { return m_Width; } set { m_Width = value; } }
 		public float height { get { return m_Height; } set { m_Height = value; } }
-
-		public Vector2 position { get { return new Vector2(m_XMin, m_YMin); } set { m_XMin = value.x; m_YMin = value.y; } }
 		public Vector2 size { get { return new Vector2(m_Width, m_Height); } set { m_Width = value.x; m_Height = value.y; } }
-		public Vector2 center
-		{
-			get { return new Vector2(m_XMin + m_Width / 2f, m_YMin + m_Height / 2f); }
-			set { m_XMin = value.x - m_Width / 2f; m_YMin = value.y - m_Height / 2f; }
-		}
 
 		public Vector2 min { get { return new Vector2(xMin, yMin); } set { xMin = value.x; yMin = value.y; } }
 		public Vector2 max { get { return new Vector2(xMax, yMax); } set { xMax = value.x; yMax = value.y; } }
@@ -70,16 +59,6 @@ namespace UnityEngine
 		{
 			return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
 		}
-
-		public bool Contains(Vector3 point) { return Contains(new Vector2(point.x, point.y)); }
-
-		public bool Overlaps(Rect other)
-		{
-			return other.xMax > xMin && other.xMin < xMax && other.yMax > yMin && other.yMin < yMax;
-		}
-
-		public static bool operator ==(Rect a, Rect b) { return a.Equals(b); }
-		public static bool operator !=(Rect a, Rect b) { return !a.Equals(b); }
 
 		public bool Equals(Rect other) { return m_XMin.Equals(other.m_XMin) && m_YMin.Equals(other.m_YMin) && m_Width.Equals(other.m_Width) && m_Height.Equals(other.m_Height); }
 		public override bool Equals(object other) { return other is Rect && Equals((Rect)other); }
@@ -124,7 +103,6 @@ namespace UnityEngine
 
 		public Vector3 center { get { return m_Center; } set { m_Center = value; } }
 		public Vector3 size { get { return m_Extents * 2f; } set { m_Extents = value * 0.5f; } }
-		public Vector3 extents { get { return m_Extents; } set { m_Extents = value; } }
 		public Vector3 min { get { return m_Center - m_Extents; } set { SetMinMax(value, max); } }
 		public Vector3 max { get { return m_Center + m_Extents; } set { SetMinMax(min, value); } }
 
@@ -135,23 +113,6 @@ namespace UnityEngine
 		}
 
 		public void Encapsulate(Vector3 point) { SetMinMax(Vector3.Min(min, point), Vector3.Max(max, point)); }
-
-		public void Encapsulate(Bounds bounds)
-		{
-			Encapsulate(bounds.min);
-			Encapsulate(bounds.max);
-		}
-
-		public bool Contains(Vector3 point)
-		{
-			Vector3 lo = min, hi = max;
-			return point.x >= lo.x && point.x <= hi.x && point.y >= lo.y && point.y <= hi.y && point.z >= lo.z && point.z <= hi.z;
-		}
-
-		public bool Intersects(Bounds bounds)
-		{
-			return min.x <= bounds.max.x && max.x >= bounds.min.x && min.y <= bounds.max.y && max.y >= bounds.min.y && min.z <= bounds.max.z && max.z >= bounds.min.z;
-		}
 
 		public override string ToString() { return "Center: " + m_Center + ", Extents: " + m_Extents; }
 	}
@@ -193,16 +154,6 @@ namespace UnityEngine
 		}
 	}
 
-	public enum WrapMode
-	{
-		Once = 1,
-		Loop = 2,
-		PingPong = 4,
-		Default = 0,
-		ClampForever = 8,
-		Clamp = 1
-	}
-
 	/// <summary>Keys evaluated as cubic Hermite segments; outside the keys the end values hold.</summary>
 	[Serializable]
 	public class AnimationCurve
@@ -217,36 +168,9 @@ namespace UnityEngine
 
 		public AnimationCurve() : this(new Keyframe[0]) { }
 
-		public Keyframe[] keys
-		{
-			get { return (Keyframe[])m_Keys.Clone(); }
-			set
-			{
-				m_Keys = (Keyframe[])(value ?? new Keyframe[0]).Clone();
-				Array.Sort(m_Keys, (a, b) => a.time.CompareTo(b.time));
-			}
-		}
-
 		public int length { get { return m_Keys.Length; } }
 
 		public Keyframe this[int index] { get { return m_Keys[index]; } }
-
-		public WrapMode preWrapMode { get; set; }
-
-		public WrapMode postWrapMode { get; set; }
-
-		public int AddKey(float time, float value) { return AddKey(new Keyframe(time, value)); }
-
-		public int AddKey(Keyframe key)
-		{
-			var list = new System.Collections.Generic.List<Keyframe>(m_Keys);
-			int index = list.FindIndex(k => k.time > key.time);
-			if (index < 0)
-				index = list.Count;
-			list.Insert(index, key);
-			m_Keys = list.ToArray();
-			return index;
-		}
 
 		public float Evaluate(float time)
 		{
@@ -312,29 +236,16 @@ namespace UnityEngine
 		public bool Equals(Hash128 other) { return ToString() == other.ToString(); }
 		public override bool Equals(object obj) { return obj is Hash128 && Equals((Hash128)obj); }
 		public override int GetHashCode() { return ToString().GetHashCode(); }
-		public static bool operator ==(Hash128 a, Hash128 b) { return a.Equals(b); }
-		public static bool operator !=(Hash128 a, Hash128 b) { return !a.Equals(b); }
 	}
 
 	public struct LayerMask
 	{
 		static readonly string[] s_BuiltinLayers = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
 
-		public int value;
-
-		public static implicit operator int(LayerMask mask) { return mask.value; }
-
-		public static implicit operator LayerMask(int intVal) { return new LayerMask { value = intVal }; }
-
 		/// <summary>The index of a built-in layer; -1 for names no layer has (the stand-in has no project layers).</summary>
 		public static int NameToLayer(string layerName)
 		{
 			return string.IsNullOrEmpty(layerName) ? -1 : Array.IndexOf(s_BuiltinLayers, layerName);
-		}
-
-		public static string LayerToName(int layer)
-		{
-			return layer >= 0 && layer < s_BuiltinLayers.Length ? s_BuiltinLayers[layer] : "";
 		}
 	}
 }

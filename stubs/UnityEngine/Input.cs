@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: input. No device is attached: no touches, keys or mouse buttons unless
-// the host sets them (Input.touches / Input.SetKeyDown are host-side hooks).
+// the host sets them (Input.touches is a host-side hook).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -10,10 +10,8 @@ namespace UnityEngine
 	{
 		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
-		public Vector2 rawPosition { get; set; }
 		public Vector2 deltaPosition { get; set; }
 		public float deltaTime { get; set; }
-		public int tapCount { get; set; }
 		public TouchPhase phase { get; set; }
 	}
 
@@ -32,8 +30,6 @@ namespace UnityEngine
 	public sealed class Gyroscope
 	{
 		public bool enabled { get; set; }
-		public Vector3 rotationRate { get { return Vector3.zero; } }
-		public Quaternion attitude { get { return Quaternion.identity; } }
 	}
 
 	public static class Input
@@ -50,55 +46,15 @@ namespace UnityEngine
 
 		public static Touch GetTouch(int index) { return touches[index]; }
 
-		public static bool touchSupported { get { return false; } }
-
-		public static bool multiTouchEnabled { get; set; } = true;
-
-		public static Vector3 mousePosition { get; set; }
-
-		public static Vector2 mouseScrollDelta { get; set; }
-
-		public static bool mousePresent { get { return false; } }
-
 		public static Vector3 acceleration { get { return Vector3.zero; } }
 
 		public static Gyroscope gyro { get { return s_Gyro; } }
-
-		public static bool anyKey { get { return false; } }
-
-		public static bool anyKeyDown { get { return CurrentFrame() && s_Down.Count > 0; } }
-
-		/// <summary>Host-side: presses (or releases) a key for the next frame run.</summary>
-		public static void SetKeyDown(KeyCode key, bool down)
-		{
-			if (s_KeyFrame != Time.frameCount + 1)
-			{
-				s_Down.Clear();
-				s_Up.Clear();
-			}
-			s_KeyFrame = Time.frameCount + 1;
-			(down ? s_Down : s_Up).Add(key);
-		}
 
 		static bool CurrentFrame() { return s_KeyFrame == Time.frameCount; }
 
 		public static bool GetKeyDown(KeyCode key) { return CurrentFrame() && s_Down.Contains(key); }
 
 		public static bool GetKeyUp(KeyCode key) { return CurrentFrame() && s_Up.Contains(key); }
-
-		public static bool GetKey(KeyCode key) { return GetKeyDown(key); }
-
-		public static bool GetKeyDown(string name) { return false; }
-
-		public static bool GetMouseButton(int button) { return false; }
-
-		public static bool GetMouseButtonDown(int button) { return false; }
-
-		public static bool GetMouseButtonUp(int button) { return false; }
-
-		public static float GetAxis(string axisName) { return 0f; }
-
-		public static bool GetButtonDown(string buttonName) { return false; }
 	}
 
 	public enum TouchScreenKeyboardType
@@ -109,13 +65,7 @@ namespace UnityEngine
 	/// <summary>The on-screen keyboard; there is none on this host (isSupported is false).</summary>
 	public sealed class TouchScreenKeyboard
 	{
-		public static bool isSupported { get { return false; } }
-
 		public static bool hideInput { get; set; }
-
-		public static bool visible { get { return false; } }
-
-		public static Rect area { get { return new Rect(0f, 0f, 0f, 0f); } }
 
 		public string text { get; set; }
 
@@ -124,8 +74,6 @@ namespace UnityEngine
 		public bool done { get; private set; }
 
 		public bool wasCanceled { get; private set; }
-
-		public static TouchScreenKeyboard Open(string text) { return Open(text, TouchScreenKeyboardType.Default); }
 
 		public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType keyboardType, bool autocorrection = true, bool multiline = false, bool secure = false, bool alert = false, string textPlaceholder = "")
 		{

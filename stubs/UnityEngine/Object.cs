@@ -39,8 +39,6 @@ namespace UnityEngine
 
 		public HideFlags hideFlags { get; set; }
 
-		public int GetInstanceID() { return m_InstanceId; }
-
 		public override int GetHashCode() { return m_InstanceId; }
 
 		public override bool Equals(object other)
@@ -91,15 +89,6 @@ namespace UnityEngine
 			PlayerLoop.ScheduleDestroy(obj, t);
 		}
 
-		public static void DestroyImmediate(Object obj) { DestroyImmediate(obj, false); }
-
-		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
-		{
-			if (IsNull(obj))
-				return;
-			obj.DestroyNow();
-		}
-
 		/// <summary>Runs the object's teardown (callbacks for components and game objects).</summary>
 		internal virtual void DestroyNow()
 		{
@@ -127,11 +116,6 @@ namespace UnityEngine
 			return (T)Clone(original, parent, false, null);
 		}
 
-		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-		{
-			return (T)Clone(original, parent, worldPositionStays, null);
-		}
-
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
 			return (T)Clone(original, null, false, new Pose(position, rotation));
@@ -140,11 +124,6 @@ namespace UnityEngine
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
 		{
 			return (T)Clone(original, parent, false, new Pose(position, rotation));
-		}
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			return Clone(original, null, false, new Pose(position, rotation));
 		}
 
 		internal class Pose
@@ -365,26 +344,10 @@ namespace UnityEngine
 				found.Add((T)o);
 			return found.ToArray();
 		}
-
-		public static Object[] FindObjectsOfType(Type type)
-		{
-			return new List<Object>(PlayerLoop.LiveObjectsOfType(type)).ToArray();
-		}
 	}
 
 	/// <summary>Stand-in for Unity's ScriptableObject: a plain data asset.</summary>
 	public class ScriptableObject : Object
 	{
-		public static T CreateInstance<T>() where T : ScriptableObject, new()
-		{
-			return (T)CreateInstance(typeof(T));
-		}
-
-		public static ScriptableObject CreateInstance(Type type)
-		{
-			var instance = (ScriptableObject)Activator.CreateInstance(type, true);
-			InitSerializedFields(instance, 0);
-			return instance;
-		}
 	}
 }

@@ -8,8 +8,6 @@ namespace UnityEngine
 	{
 		public bool enabled { get; set; } = true;
 
-		public bool isTrigger { get; set; }
-
 		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 	}
 
@@ -29,27 +27,16 @@ namespace UnityEngine
 		}
 	}
 
-	public sealed class SphereCollider : Collider
-	{
-		public Vector3 center { get; set; }
-		public float radius { get; set; } = 0.5f;
-	}
-
 	public sealed class MeshCollider : Collider
 	{
-		public Mesh sharedMesh { get; set; }
 	}
 
 	public class Collider2D : Behaviour
 	{
-		public Vector2 offset { get; set; }
-
-		public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 	}
 
 	public sealed class BoxCollider2D : Collider2D
 	{
-		public Vector2 size { get; set; } = Vector2.one;
 	}
 
 	public struct RaycastHit
@@ -57,30 +44,18 @@ namespace UnityEngine
 		public Collider collider { get; internal set; }
 		public Vector3 point { get; internal set; }
 		public float distance { get; internal set; }
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
 
 	public struct RaycastHit2D
 	{
 		public Collider2D collider { get; internal set; }
-		public Vector2 point { get; internal set; }
-		public float distance { get; internal set; }
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
-
-		public static implicit operator bool(RaycastHit2D hit) { return hit.collider != null; }
 	}
 
 	public static class Physics
 	{
 		public const int DefaultRaycastLayers = -5;
 
-		public static RaycastHit[] RaycastAll(Ray ray) { return RaycastAll(ray.origin, ray.direction, float.PositiveInfinity, DefaultRaycastLayers); }
-
-		public static RaycastHit[] RaycastAll(Ray ray, float maxDistance) { return RaycastAll(ray.origin, ray.direction, maxDistance, DefaultRaycastLayers); }
-
 		public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction) { return RaycastAll(origin, direction, float.PositiveInfinity, DefaultRaycastLayers); }
-
-		public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance) { return RaycastAll(origin, direction, maxDistance, DefaultRaycastLayers); }
 
 		public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance, int layerMask)
 		{
@@ -95,23 +70,6 @@ namespace UnityEngine
 					hits.Add(new RaycastHit { collider = c, distance = distance, point = origin + dir * distance });
 			}
 			return hits.ToArray();
-		}
-
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, float.PositiveInfinity); }
-
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
-		{
-			hitInfo = new RaycastHit();
-			bool found = false;
-			foreach (RaycastHit hit in RaycastAll(ray, maxDistance))
-			{
-				if (!found || hit.distance < hitInfo.distance)
-				{
-					hitInfo = hit;
-					found = true;
-				}
-			}
-			return found;
 		}
 
 		/// <summary>Slab test of a ray against an axis-aligned box.</summary>
@@ -155,15 +113,5 @@ namespace UnityEngine
 	{
 		/// <summary>No 2D shapes are simulated: nothing is hit.</summary>
 		public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction) { return new RaycastHit2D[0]; }
-
-		public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction, float distance) { return new RaycastHit2D[0]; }
-
-		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) { return new RaycastHit2D(); }
-	}
-
-	public sealed class Rigidbody : Component
-	{
-		public bool isKinematic { get; set; }
-		public Vector3 velocity { get; set; }
 	}
 }

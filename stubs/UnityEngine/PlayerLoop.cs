@@ -107,13 +107,6 @@ namespace UnityEngine
 			return condition();
 		}
 
-		/// <summary>Calls OnApplicationPause(paused) on every live behaviour (host hook).</summary>
-		public static void SendApplicationPause(bool paused)
-		{
-			foreach (MonoBehaviour b in Behaviours())
-				CallMessage(b, "OnApplicationPause", paused);
-		}
-
 		/// <summary>Calls OnApplicationQuit on every live behaviour (host hook).</summary>
 		public static void SendApplicationQuit()
 		{
@@ -269,11 +262,6 @@ namespace UnityEngine
 		internal static void CancelInvoke(MonoBehaviour owner, string method)
 		{
 			s_Invokes.RemoveAll(e => e.owner == (object)owner && (method == null || e.method == method));
-		}
-
-		internal static bool IsInvoking(MonoBehaviour owner, string method)
-		{
-			return s_Invokes.Exists(e => e.owner == (object)owner && (method == null || e.method == method));
 		}
 
 		static void RunInvokes()

@@ -40,26 +40,6 @@ namespace UnityEngine
 
 		public static void SetString(string key, string value) { Values[key] = value; Save(); }
 
-		public static int GetInt(string key, int defaultValue = 0)
-		{
-			int value;
-			return int.TryParse(GetString(key, null), NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : defaultValue;
-		}
-
-		public static void SetInt(string key, int value) { SetString(key, value.ToString(CultureInfo.InvariantCulture)); }
-
-		public static float GetFloat(string key, float defaultValue = 0f)
-		{
-			float value;
-			return float.TryParse(GetString(key, null), NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : defaultValue;
-		}
-
-		public static void SetFloat(string key, float value) { SetString(key, value.ToString("R", CultureInfo.InvariantCulture)); }
-
-		public static void DeleteKey(string key) { Values.Remove(key); Save(); }
-
-		public static void DeleteAll() { Values.Clear(); Save(); }
-
 		public static void Save()
 		{
 			File.WriteAllText(FilePath, JsonSerializer.Serialize(Values));

@@ -98,12 +98,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static float Angle(Quaternion a, Quaternion b)
-		{
-			float d = Math.Min(Math.Abs(Dot(a, b)), 1f);
-			return d > 0.999999f ? 0f : (float)Math.Acos(d) * 2f * Mathf.Rad2Deg;
-		}
-
 		public static Quaternion FromToRotation(Vector3 fromDirection, Vector3 toDirection)
 		{
 			Vector3 f = fromDirection.normalized, t = toDirection.normalized;
@@ -117,54 +111,6 @@ namespace UnityEngine
 			}
 			Vector3 c = Vector3.Cross(f, t);
 			return new Quaternion(c.x, c.y, c.z, 1f + d).normalized;
-		}
-
-		public static Quaternion LookRotation(Vector3 forward) { return LookRotation(forward, Vector3.up); }
-
-		public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
-		{
-			Vector3 f = forward.normalized;
-			Vector3 r = Vector3.Cross(upwards, f).normalized;
-			if (r.sqrMagnitude < 1e-6f)
-				return FromToRotation(Vector3.forward, f);
-			Vector3 u = Vector3.Cross(f, r);
-			var m = Matrix4x4.identity;
-			m.m00 = r.x; m.m10 = r.y; m.m20 = r.z;
-			m.m01 = u.x; m.m11 = u.y; m.m21 = u.z;
-			m.m02 = f.x; m.m12 = f.y; m.m22 = f.z;
-			return m.rotation;
-		}
-
-		public static Quaternion Slerp(Quaternion a, Quaternion b, float t) { return SlerpUnclamped(a, b, Mathf.Clamp01(t)); }
-
-		public static Quaternion SlerpUnclamped(Quaternion a, Quaternion b, float t)
-		{
-			float d = Dot(a, b);
-			if (d < 0f)
-			{
-				b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
-				d = -d;
-			}
-			if (d > 0.9995f)
-				return Lerp(a, b, t);
-			double theta = Math.Acos(d);
-			float wa = (float)(Math.Sin((1 - t) * theta) / Math.Sin(theta));
-			float wb = (float)(Math.Sin(t * theta) / Math.Sin(theta));
-			return new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
-		}
-
-		public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
-		{
-			t = Mathf.Clamp01(t);
-			if (Dot(a, b) < 0f)
-				b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
-			return new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t).normalized;
-		}
-
-		public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegreesDelta)
-		{
-			float angle = Angle(from, to);
-			return angle == 0f ? to : SlerpUnclamped(from, to, Math.Min(1f, maxDegreesDelta / angle));
 		}
 
 		public bool Equals(Quaternion other) { return x.Equals(other.x) && y.Equals(other.y) && z.Equals(other.z) && w.Equals(other.w); }
@@ -250,24 +196,7 @@ namespace UnityEngine
 				m.m30 * v.x + m.m31 * v.y + m.m32 * v.z + m.m33 * v.w);
 		}
 
-		public static bool operator ==(Matrix4x4 a, Matrix4x4 b) { return a.Equals(b); }
-		public static bool operator !=(Matrix4x4 a, Matrix4x4 b) { return !a.Equals(b); }
-
 		public Vector4 GetColumn(int index) { return new Vector4(this[0, index], this[1, index], this[2, index], this[3, index]); }
-
-		public Vector4 GetRow(int index) { return new Vector4(this[index, 0], this[index, 1], this[index, 2], this[index, 3]); }
-
-		public void SetColumn(int index, Vector4 column)
-		{
-			this[0, index] = column.x; this[1, index] = column.y; this[2, index] = column.z; this[3, index] = column.w;
-		}
-
-		public Vector3 MultiplyPoint(Vector3 p)
-		{
-			Vector4 r = this * new Vector4(p.x, p.y, p.z, 1f);
-			float w = r.w == 0f ? 1f : r.w;
-			return new Vector3(r.x / w, r.y / w, r.z / w);
-		}
 
 		public Vector3 MultiplyPoint3x4(Vector3 p)
 		{
@@ -275,14 +204,6 @@ namespace UnityEngine
 				m00 * p.x + m01 * p.y + m02 * p.z + m03,
 				m10 * p.x + m11 * p.y + m12 * p.z + m13,
 				m20 * p.x + m21 * p.y + m22 * p.z + m23);
-		}
-
-		public Vector3 MultiplyVector(Vector3 v)
-		{
-			return new Vector3(
-				m00 * v.x + m01 * v.y + m02 * v.z,
-				m10 * v.x + m11 * v.y + m12 * v.z,
-				m20 * v.x + m21 * v.y + m22 * v.z);
 		}
 
 		public static Matrix4x4 Translate(Vector3 v)
@@ -316,54 +237,6 @@ namespace UnityEngine
 		public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
 		{
 			return Translate(pos) * Rotate(q) * Scale(s);
-		}
-
-		public void SetTRS(Vector3 pos, Quaternion q, Vector3 s) { this = TRS(pos, q, s); }
-
-		/// <summary>The rotation part, assuming no shear.</summary>
-		public Quaternion rotation
-		{
-			get
-			{
-				Vector3 c0 = Vector3.Normalize(new Vector3(m00, m10, m20));
-				Vector3 c1 = Vector3.Normalize(new Vector3(m01, m11, m21));
-				Vector3 c2 = Vector3.Normalize(new Vector3(m02, m12, m22));
-				float trace = c0.x + c1.y + c2.z;
-				Quaternion q;
-				if (trace > 0f)
-				{
-					float s = (float)Math.Sqrt(trace + 1f) * 2f;
-					q = new Quaternion((c1.z - c2.y) / s, (c2.x - c0.z) / s, (c0.y - c1.x) / s, 0.25f * s);
-				}
-				else if (c0.x > c1.y && c0.x > c2.z)
-				{
-					float s = (float)Math.Sqrt(1f + c0.x - c1.y - c2.z) * 2f;
-					q = new Quaternion(0.25f * s, (c1.x + c0.y) / s, (c2.x + c0.z) / s, (c1.z - c2.y) / s);
-				}
-				else if (c1.y > c2.z)
-				{
-					float s = (float)Math.Sqrt(1f + c1.y - c0.x - c2.z) * 2f;
-					q = new Quaternion((c1.x + c0.y) / s, 0.25f * s, (c2.y + c1.z) / s, (c2.x - c0.z) / s);
-				}
-				else
-				{
-					float s = (float)Math.Sqrt(1f + c2.z - c0.x - c1.y) * 2f;
-					q = new Quaternion((c2.x + c0.z) / s, (c2.y + c1.z) / s, 0.25f * s, (c0.y - c1.x) / s);
-				}
-				return q.normalized;
-			}
-		}
-
-		public Matrix4x4 transpose
-		{
-			get
-			{
-				var r = new Matrix4x4();
-				for (int i = 0; i < 4; i++)
-					for (int j = 0; j < 4; j++)
-						r[i, j] = this[j, i];
-				return r;
-			}
 		}
 
 		/// <summary>General inverse (Gauss-Jordan); a singular matrix gives zero.</summary>
@@ -413,18 +286,6 @@ namespace UnityEngine
 						inv[i, j] = a[i, j + 4];
 				return inv;
 			}
-		}
-
-		public static Matrix4x4 Ortho(float left, float right, float bottom, float top, float zNear, float zFar)
-		{
-			var m = identity;
-			m.m00 = 2f / (right - left);
-			m.m11 = 2f / (top - bottom);
-			m.m22 = -2f / (zFar - zNear);
-			m.m03 = -(right + left) / (right - left);
-			m.m13 = -(top + bottom) / (top - bottom);
-			m.m23 = -(zFar + zNear) / (zFar - zNear);
-			return m;
 		}
 
 		public bool Equals(Matrix4x4 other)

@@ -7,8 +7,6 @@ namespace UnityEngine
 {
 	public enum FilterMode { Point, Bilinear, Trilinear }
 
-	public enum TextureWrapMode { Repeat, Clamp, Mirror, MirrorOnce }
-
 	public enum TextureFormat
 	{
 		Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7, DXT1 = 10, DXT5 = 12,
@@ -22,8 +20,6 @@ namespace UnityEngine
 		public virtual int width { get; set; }
 		public virtual int height { get; set; }
 		public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-		public TextureWrapMode wrapMode { get; set; }
-		public int anisoLevel { get; set; }
 	}
 
 	public class Texture2D : Texture
@@ -48,62 +44,16 @@ namespace UnityEngine
 				m_Pixels[y * width + x] = color;
 		}
 
-		public Color GetPixel(int x, int y)
-		{
-			return x >= 0 && y >= 0 && x < width && y < height ? m_Pixels[y * width + x] : Color.clear;
-		}
-
-		public Color[] GetPixels() { return (Color[])m_Pixels.Clone(); }
-
-		public void SetPixels(Color[] colors) { m_Pixels = (Color[])colors.Clone(); }
-
 		public void Apply() { }
-
-		public void Apply(bool updateMipmaps) { }
-
-		public bool LoadImage(byte[] data) { return data != null && data.Length > 0; }
-
-		public static Texture2D whiteTexture { get { return new Texture2D(4, 4); } }
-	}
-
-	public class RenderTexture : Texture
-	{
-		public RenderTexture(int width, int height, int depth)
-		{
-			this.width = width;
-			this.height = height;
-		}
 	}
 
 	public sealed class Sprite : Object
 	{
-		public Texture2D texture { get; set; }
-		public Rect rect { get; set; }
-		public Vector2 pivot { get; set; }
-		public Bounds bounds { get; set; }
-		public float pixelsPerUnit { get; set; } = 100f;
-		public Vector4 border { get; set; }
-
-		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
-		{
-			return new Sprite { texture = texture, rect = rect, pivot = pivot };
-		}
-
-		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
-		{
-			return new Sprite { texture = texture, rect = rect, pivot = pivot, pixelsPerUnit = pixelsPerUnit };
-		}
 	}
 
 	public sealed class Shader : Object
 	{
 		public static int globalMaximumLOD { get; set; } = int.MaxValue;
-
-		public int maximumLOD { get; set; }
-
-		public static Shader Find(string name) { return new Shader { name = name }; }
-
-		public static int PropertyToID(string name) { return name.GetHashCode(); }
 	}
 
 	public class Material : Object
@@ -126,17 +76,11 @@ namespace UnityEngine
 
 		public Shader shader { get; set; }
 
-		public int renderQueue { get; set; }
-
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 
 		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 
 		public Vector2 mainTextureScale { get { return GetTextureScale("_MainTex"); } set { SetTextureScale("_MainTex", value); } }
-
-		public Vector2 mainTextureOffset { get; set; }
-
-		public bool HasProperty(string name) { return m_Colors.ContainsKey(name) || m_Floats.ContainsKey(name) || m_Textures.ContainsKey(name); }
 
 		public void SetColor(string name, Color value) { m_Colors[name] = value; }
 
@@ -145,18 +89,6 @@ namespace UnityEngine
 			Color c;
 			return m_Colors.TryGetValue(name, out c) ? c : Color.white;
 		}
-
-		public void SetFloat(string name, float value) { m_Floats[name] = value; }
-
-		public float GetFloat(string name)
-		{
-			float f;
-			return m_Floats.TryGetValue(name, out f) ? f : 0f;
-		}
-
-		public void SetInt(string name, int value) { SetFloat(name, value); }
-
-		public int GetInt(string name) { return (int)GetFloat(name); }
 
 		public void SetTexture(string name, Texture value) { m_Textures[name] = value; }
 
@@ -173,10 +105,6 @@ namespace UnityEngine
 			Vector2 v;
 			return m_TextureScales.TryGetValue(name, out v) ? v : Vector2.one;
 		}
-
-		public void EnableKeyword(string keyword) { }
-
-		public void DisableKeyword(string keyword) { }
 	}
 
 	public sealed class Mesh : Object
@@ -191,15 +119,12 @@ namespace UnityEngine
 		public int[] triangles { get { return (int[])m_Triangles.Clone(); } set { m_Triangles = (int[])(value ?? new int[0]).Clone(); } }
 		public Vector2[] uv { get { return (Vector2[])m_UV.Clone(); } set { m_UV = (Vector2[])(value ?? new Vector2[0]).Clone(); } }
 		public Color[] colors { get { return (Color[])m_Colors.Clone(); } set { m_Colors = (Color[])(value ?? new Color[0]).Clone(); } }
-		public Vector3[] normals { get { return (Vector3[])m_Normals.Clone(); } set { m_Normals = (Vector3[])(value ?? new Vector3[0]).Clone(); } }
 
 		public Color32[] colors32
 		{
 			get { return Array.ConvertAll(m_Colors, c => (Color32)c); }
 			set { m_Colors = Array.ConvertAll(value ?? new Color32[0], c => (Color)c); }
 		}
-
-		public int vertexCount { get { return m_Vertices.Length; } }
 
 		public Bounds bounds
 		{
@@ -233,8 +158,6 @@ namespace UnityEngine
 
 		public void SetColors(List<Color> inColors) { m_Colors = inColors.ToArray(); }
 
-		public void SetColors(List<Color32> inColors) { m_Colors = inColors.ConvertAll(c => (Color)c).ToArray(); }
-
 		public void SetTriangles(int[] triangles, int submesh) { m_Triangles = (int[])triangles.Clone(); }
 
 		public void SetTriangles(List<int> triangles, int submesh) { m_Triangles = triangles.ToArray(); }
@@ -255,10 +178,6 @@ namespace UnityEngine
 				normals[i] = normals[i].normalized;
 			m_Normals = normals;
 		}
-
-		public void RecalculateBounds() { }
-
-		public void MarkDynamic() { }
 	}
 
 	public class Renderer : Component
@@ -267,8 +186,6 @@ namespace UnityEngine
 		bool m_Enabled = true;
 
 		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
-
-		public bool isVisible { get { return m_Enabled && gameObject.activeInHierarchy; } }
 
 		/// <summary>Reading material gives the renderer its own copy, as in Unity.</summary>
 		public Material material
@@ -288,10 +205,6 @@ namespace UnityEngine
 		bool m_OwnMaterial;
 
 		public Material sharedMaterial { get { return m_Material; } set { m_Material = value; m_OwnMaterial = false; } }
-
-		public Material[] materials { get { return m_Material != null ? new[] { material } : new Material[0]; } set { material = value != null && value.Length > 0 ? value[0] : null; } }
-
-		public Material[] sharedMaterials { get { return m_Material != null ? new[] { m_Material } : new Material[0]; } set { sharedMaterial = value != null && value.Length > 0 ? value[0] : null; } }
 
 		public int sortingOrder { get; set; }
 
@@ -319,7 +232,6 @@ namespace UnityEngine
 
 	public class SkinnedMeshRenderer : Renderer
 	{
-		public Mesh sharedMesh { get; set; }
 	}
 
 	public sealed class SpriteRenderer : Renderer
@@ -351,49 +263,21 @@ namespace UnityEngine
 
 	public sealed class Light : Behaviour
 	{
-		public Color color { get; set; } = Color.white;
-		public float intensity { get; set; } = 1f;
 	}
 
 	public sealed class LightProbes : Object { }
 
 	public sealed class FlareLayer : Behaviour { }
 
-	public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
-
 	/// <summary>A camera's projection maths (orthographic or perspective) over Screen's size; no rendering.</summary>
 	public sealed class Camera : Behaviour
 	{
 		static readonly List<Camera> s_Cameras = new List<Camera>();
 
-		public static Camera main
-		{
-			get
-			{
-				foreach (Camera c in s_Cameras)
-				{
-					if (c != null && c.isActiveAndEnabled && c.CompareTag("MainCamera"))
-						return c;
-				}
-				return null;
-			}
-		}
-
-		public static Camera[] allCameras { get { return s_Cameras.FindAll(c => c != null && c.isActiveAndEnabled).ToArray(); } }
-
-		public static int allCamerasCount { get { return allCameras.Length; } }
-
 		public bool orthographic { get; set; }
 		public float orthographicSize { get; set; } = 5f;
 		public float fieldOfView { get; set; } = 60f;
 		public float nearClipPlane { get; set; } = 0.3f;
-		public float farClipPlane { get; set; } = 1000f;
-		public float depth { get; set; }
-		public int cullingMask { get; set; } = -1;
-		public Color backgroundColor { get; set; }
-		public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
-		public RenderTexture targetTexture { get; set; }
-		public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 
 		public float aspect
 		{
@@ -457,39 +341,16 @@ namespace UnityEngine
 		}
 
 		public Ray ScreenPointToRay(Vector3 position) { return ViewportPointToRay(ScreenToViewportPoint(position)); }
-
-		public void Render() { }
 	}
-
-	public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
 
 	[RequireComponent(typeof(RectTransform))]
 	public sealed class Canvas : Behaviour
 	{
-		public RenderMode renderMode { get; set; }
 		public Camera worldCamera { get; set; }
 		public int sortingOrder { get; set; }
-		public int sortingLayerID { get; set; }
-		public string sortingLayerName { get; set; } = "Default";
 		public bool overrideSorting { get; set; }
 		public bool pixelPerfect { get; set; }
-		public float scaleFactor { get; set; } = 1f;
-		public float planeDistance { get; set; } = 100f;
 		public bool isRootCanvas { get { return transform.parent == null || transform.parent.GetComponentInParent<Canvas>() == null; } }
-		public Canvas rootCanvas
-		{
-			get
-			{
-				Canvas root = this;
-				for (Transform t = transform.parent; t != null; t = t.parent)
-				{
-					Canvas c = t.GetComponent<Canvas>();
-					if (c != null)
-						root = c;
-				}
-				return root;
-			}
-		}
 
 		/// <summary>Runs a layout pass over every canvas (what Unity does before drawing).</summary>
 		public static void ForceUpdateCanvases()
@@ -506,23 +367,11 @@ namespace UnityEngine
 	{
 		public float alpha { get; set; } = 1f;
 		public bool interactable { get; set; } = true;
-		public bool blocksRaycasts { get; set; } = true;
 		public bool ignoreParentGroups { get; set; }
 	}
 
 	public sealed class CanvasRenderer : Component
 	{
-		public Color GetColor() { return m_Color; }
-
-		public void SetColor(Color color) { m_Color = color; }
-
-		Color m_Color = Color.white;
-
-		public void SetAlpha(float alpha) { m_Color.a = alpha; }
-
-		public float GetAlpha() { return m_Color.a; }
-
-		public bool cull { get; set; }
 	}
 
 	public static class RectTransformUtility
@@ -566,8 +415,6 @@ namespace UnityEngine
 			return false;
 		}
 
-		public static bool RectangleContainsScreenPoint(RectTransform rect, Vector2 screenPoint) { return RectangleContainsScreenPoint(rect, screenPoint, null); }
-
 		public static bool RectangleContainsScreenPoint(RectTransform rect, Vector2 screenPoint, Camera cam)
 		{
 			Vector2 local;
@@ -586,13 +433,6 @@ namespace UnityEngine
 		Landscape = 3
 	}
 
-	public struct Resolution
-	{
-		public int width;
-		public int height;
-		public int refreshRate;
-	}
-
 	/// <summary>The screen; its size is settable by the host (default 1280x720).</summary>
 	public static class Screen
 	{
@@ -604,16 +444,6 @@ namespace UnityEngine
 		public static bool autorotateToPortraitUpsideDown { get; set; }
 		public static bool autorotateToLandscapeLeft { get; set; } = true;
 		public static bool autorotateToLandscapeRight { get; set; } = true;
-		public static bool fullScreen { get; set; }
-		public static int sleepTimeout { get; set; }
-		public static Resolution currentResolution { get { return new Resolution { width = width, height = height, refreshRate = 60 }; } }
-
-		public static void SetResolution(int w, int h, bool fullscreen)
-		{
-			width = w;
-			height = h;
-			fullScreen = fullscreen;
-		}
 	}
 
 	public static class QualitySettings
@@ -623,8 +453,6 @@ namespace UnityEngine
 
 		public static string[] names { get { return (string[])s_Names.Clone(); } }
 
-		public static int GetQualityLevel() { return s_Level; }
-
 		public static void SetQualityLevel(int index) { SetQualityLevel(index, true); }
 
 		public static void SetQualityLevel(int index, bool applyExpensiveChanges)
@@ -632,30 +460,18 @@ namespace UnityEngine
 			if (index >= 0 && index < s_Names.Length)
 				s_Level = index;
 		}
-
-		public static int vSyncCount { get; set; }
-
-		public static int antiAliasing { get; set; }
 	}
-
-	public enum DeviceType { Unknown, Handheld, Console, Desktop }
 
 	/// <summary>The machine the stand-in runs on (a desktop with no GPU features).</summary>
 	public static class SystemInfo
 	{
 		public static string deviceModel { get { return Environment.MachineName; } }
-		public static string deviceName { get { return Environment.MachineName; } }
-		public static DeviceType deviceType { get { return DeviceType.Desktop; } }
 		public static string deviceUniqueIdentifier { get { return Environment.MachineName + "-" + Environment.UserName; } }
-		public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
 		public static int processorCount { get { return Environment.ProcessorCount; } }
 		public static int systemMemorySize { get { return (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024)); } }
-		public static int graphicsMemorySize { get { return 0; } }
-		public static string graphicsDeviceName { get { return "None"; } }
 		public static string graphicsDeviceVersion { get { return "None"; } }
 		public static int graphicsShaderLevel { get { return 0; } }
 		public static bool supportsGyroscope { get { return false; } }
-		public static bool supportsAccelerometer { get { return false; } }
 
 		public static bool SupportsTextureFormat(TextureFormat format)
 		{

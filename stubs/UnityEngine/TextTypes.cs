@@ -18,8 +18,6 @@ namespace UnityEngine
 
 	public sealed class Font : Object
 	{
-		public int fontSize { get; set; }
-		public bool dynamic { get { return true; } }
 	}
 
 	public struct TextGenerationSettings
@@ -32,16 +30,10 @@ namespace UnityEngine
 		public float scaleFactor;
 		public FontStyle fontStyle;
 		public TextAnchor textAnchor;
-		public bool alignByGeometry;
-		public bool resizeTextForBestFit;
-		public int resizeTextMinSize;
-		public int resizeTextMaxSize;
-		public bool updateBounds;
 		public VerticalWrapMode verticalOverflow;
 		public HorizontalWrapMode horizontalOverflow;
 		public Vector2 generationExtents;
 		public Vector2 pivot;
-		public bool generateOutOfBounds;
 	}
 
 	public struct UILineInfo
@@ -87,31 +79,13 @@ namespace UnityEngine
 
 		public IList<UIVertex> verts { get { return m_Verts; } }
 
-		public IList<UILineInfo> lines { get { return m_Lines; } }
-
 		public int vertexCount { get { return m_Verts.Count; } }
 
 		public int lineCount { get { return m_Lines.Count; } }
 
-		public int characterCount { get { return m_Verts.Count / 4; } }
-
 		public int characterCountVisible { get { return m_CharacterCountVisible; } }
 
 		public Rect rectExtents { get; private set; }
-
-		public float GetPreferredWidth(string str, TextGenerationSettings settings)
-		{
-			float widest = 0f;
-			foreach (string line in (str ?? "").Split('\n'))
-				widest = Math.Max(widest, line.Length * settings.fontSize * 0.5f);
-			return widest;
-		}
-
-		public float GetPreferredHeight(string str, TextGenerationSettings settings)
-		{
-			Populate(str, settings);
-			return m_Lines.Count * settings.fontSize * Math.Max(settings.lineSpacing, 0f);
-		}
 
 		public bool Populate(string str, TextGenerationSettings settings)
 		{
@@ -152,12 +126,6 @@ namespace UnityEngine
 			rectExtents = new Rect(0f, y - lineHeight, maxWidth == float.MaxValue ? x : maxWidth, -y + lineHeight);
 			return true;
 		}
-
-		public void Invalidate()
-		{
-			m_Verts.Clear();
-			m_Lines.Clear();
-		}
 	}
 
 	public sealed class TextAsset : Object
@@ -169,7 +137,5 @@ namespace UnityEngine
 		public TextAsset(string text) { m_Bytes = System.Text.Encoding.UTF8.GetBytes(text ?? ""); }
 
 		public string text { get { return System.Text.Encoding.UTF8.GetString(m_Bytes); } }
-
-		public byte[] bytes { get { return (byte[])m_Bytes.Clone(); } }
 	}
 }

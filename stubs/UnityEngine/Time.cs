@@ -18,8 +18,6 @@ namespace UnityEngine
 
 		public static float unscaledDeltaTime { get; private set; }
 
-		public static float smoothDeltaTime { get { return deltaTime; } }
-
 		public static int frameCount { get; private set; }
 
 		public static float timeScale { get; set; } = 1f;
@@ -27,8 +25,6 @@ namespace UnityEngine
 		public static float fixedDeltaTime { get; set; } = 0.02f;
 
 		public static float maximumDeltaTime { get; set; } = 1f / 3f;
-
-		public static float timeSinceLevelLoad { get { return time; } }
 
 		public static float realtimeSinceStartup
 		{

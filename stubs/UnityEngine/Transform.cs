@@ -120,12 +120,6 @@ namespace UnityEngine
 			child.m_Parent = null;
 		}
 
-		public void DetachChildren()
-		{
-			foreach (Transform child in ChildrenSnapshot())
-				child.SetParent(null, true);
-		}
-
 		public int GetSiblingIndex()
 		{
 			return m_Parent != null ? m_Parent.m_Children.IndexOf(this) : SceneManagement.SceneManager.RootIndex(gameObject);
@@ -154,29 +148,6 @@ namespace UnityEngine
 			}
 			return false;
 		}
-
-		public Transform Find(string name)
-		{
-			Transform current = this;
-			foreach (string part in name.Split('/'))
-			{
-				Transform next = null;
-				foreach (Transform child in current.m_Children)
-				{
-					if (child.name == part)
-					{
-						next = child;
-						break;
-					}
-				}
-				if (next == null)
-					return null;
-				current = next;
-			}
-			return current;
-		}
-
-		public Transform FindChild(string name) { return Find(name); }
 
 		public IEnumerator GetEnumerator()
 		{
@@ -232,11 +203,6 @@ namespace UnityEngine
 			get { return m_Parent != null ? Vector3.Scale(m_Parent.lossyScale, m_LocalScale) : m_LocalScale; }
 		}
 
-		public Vector3 right
-		{
-			get { return rotation * Vector3.right; }
-		}
-
 		public Vector3 up
 		{
 			get { return rotation * Vector3.up; }
@@ -265,14 +231,6 @@ namespace UnityEngine
 
 		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
 
-		public Vector3 InverseTransformDirection(Vector3 direction) { return Quaternion.Inverse(rotation) * direction; }
-
-		public Vector3 TransformVector(Vector3 vector) { return localToWorldMatrix.MultiplyVector(vector); }
-
-		public Vector3 InverseTransformVector(Vector3 vector) { return worldToLocalMatrix.MultiplyVector(vector); }
-
-		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
-
 		public void Translate(Vector3 translation, Space relativeTo)
 		{
 			if (relativeTo == Space.World)
@@ -289,10 +247,6 @@ namespace UnityEngine
 
 		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
 
-		public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
-
-		public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
-
 		public void Rotate(Vector3 eulers, Space relativeTo)
 		{
 			Quaternion q = Quaternion.Euler(eulers);
@@ -302,10 +256,6 @@ namespace UnityEngine
 				rotation = q * rotation;
 		}
 
-		public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self); }
-
-		public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo) { Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo); }
-
 		public void Rotate(Vector3 axis, float angle, Space relativeTo)
 		{
 			Quaternion q = Quaternion.AngleAxis(angle, axis);
@@ -314,15 +264,6 @@ namespace UnityEngine
 			else
 				rotation = q * rotation;
 		}
-
-		public void LookAt(Vector3 worldPosition)
-		{
-			Vector3 dir = worldPosition - position;
-			if (dir.sqrMagnitude > 0f)
-				rotation = Quaternion.LookRotation(dir);
-		}
-
-		public void LookAt(Transform target) { LookAt(target.position); }
 	}
 
 	[Flags]
@@ -428,21 +369,6 @@ namespace UnityEngine
 			}
 		}
 
-		public Vector3 anchoredPosition3D
-		{
-			get
-			{
-				Vector2 p = anchoredPosition;
-				return new Vector3(p.x, p.y, localPosition.z);
-			}
-			set
-			{
-				anchoredPosition = new Vector2(value.x, value.y);
-				Vector3 lp = localPosition;
-				localPosition = new Vector3(lp.x, lp.y, value.z);
-			}
-		}
-
 		public Rect rect
 		{
 			get
@@ -483,23 +409,6 @@ namespace UnityEngine
 			m_SizeDelta = sd;
 		}
 
-		public void SetInsetAndSizeFromParentEdge(Edge edge, float inset, float size)
-		{
-			int axis = edge == Edge.Top || edge == Edge.Bottom ? 1 : 0;
-			bool end = edge == Edge.Top || edge == Edge.Right;
-			float anchorValue = end ? 1f : 0f;
-			Vector2 min = m_AnchorMin, max = m_AnchorMax, sd = m_SizeDelta;
-			min[axis] = anchorValue;
-			max[axis] = anchorValue;
-			sd[axis] = size;
-			m_AnchorMin = min;
-			m_AnchorMax = max;
-			m_SizeDelta = sd;
-			Vector2 pos = anchoredPosition;
-			pos[axis] = end ? -inset - size * (1f - m_Pivot[axis]) : inset + size * m_Pivot[axis];
-			anchoredPosition = pos;
-		}
-
 		public void GetLocalCorners(Vector3[] fourCornersArray)
 		{
 			Rect r = rect;
@@ -521,14 +430,6 @@ namespace UnityEngine
 		{
 			Horizontal,
 			Vertical
-		}
-
-		public enum Edge
-		{
-			Left,
-			Right,
-			Top,
-			Bottom
 		}
 	}
 
