@@ -14,9 +14,23 @@ using Lorsalio.Websocket;
 namespace MileRa.StandIn
 {
     /// <summary>
-    /// Answers a decoded packet; a thrown exception acks it with failure.
+    /// Answers a decoded packet; a thrown exception acks it with failure (an AckStatusException
+    /// with its own status).
     /// </summary>
     public delegate void PacketHandler(int messageId, object data);
+
+    /// <summary>
+    /// Refuses a request: its ack carries Status instead of success.
+    /// </summary>
+    public class AckStatusException : Exception
+    {
+        public int Status { get; private set; }
+
+        public AckStatusException(int status, string message) : base(message)
+        {
+            Status = status;
+        }
+    }
 
     /// <summary>
     /// Turns every receiver method the Dispatch table calls (OnXxx(messageId, data, done)) into one
@@ -114,7 +128,7 @@ namespace MileRa.StandIn
                     {
                         Console.WriteLine("stand-in: packet " + packetId + " refused: " + error.Message);
                     }
-                    Ack(messageId, error == null ? 0 : 1);
+                    Ack(messageId, error == null ? 0 : error is AckStatusException ? ((AckStatusException)error).Status : 1);
                 });
             }
             catch (Exception e)
@@ -167,9 +181,12 @@ namespace MileRa.StandIn
     }
 
     /// <summary>
-    /// The game server's side of the login sequence; every other request is only acked.
+    /// The game server's side of the login sequence. Every other request goes to the feature
+    /// groups (City.cs, Map.cs, Alliance.cs, Economy.cs, Progression.cs); one that none of them
+    /// answers is only acked. Requests of all sessions are answered one at a time, so the state
+    /// they share needs no other lock.
     /// </summary>
-    public class GameSession : PacketSocket
+    public partial class GameSession : PacketSocket
     {
         Account account;
 
@@ -178,10 +195,26 @@ namespace MileRa.StandIn
             DispatchTable = Lorsalio.Server.Dispatch.CreateDispatchTable(ReceiverProxy.Create<Lorsalio.Server.IDispatchReceiver>(OnPacket));
         }
 
+        /// <summary>
+        /// The signed-in account, null before AuthRequest.
+        /// </summary>
+        public Account Account
+        {
+            get { return account; }
+        }
+
         void OnPacket(int messageId, object data)
         {
             Servers.Received.Enqueue(data);
 
+            lock (Servers.GameState)
+            {
+                Answer(messageId, data);
+            }
+        }
+
+        void Answer(int messageId, object data)
+        {
             if (data is Lorsalio.Server.AuthRequest)
             {
                 var request = (Lorsalio.Server.AuthRequest)data;
@@ -213,9 +246,94 @@ namespace MileRa.StandIn
             }
             else if (data is Lorsalio.Server.RequestInitialData)
             {
-                foreach (IProtocolBufferData message in Servers.Data.LoginMessages(account.PlayerId, account.Username))
+                if (account.State == null)
+                {
+                    account.State = Servers.Data.LoginMessages(account.PlayerId, account.Username);
+                }
+                foreach (IProtocolBufferData message in account.State)
                 {
                     Send(message);
+                }
+            }
+            else if (City(messageId, data) || Map(messageId, data) || Alliance(messageId, data) || Economy(messageId, data) || Progression(messageId, data))
+            {
+            }
+        }
+
+        /// <summary>
+        /// The account's state message of type T (its copy of the data file's login message,
+        /// changed by its requests since); one the data file doesn't send starts empty.
+        /// </summary>
+        public T State<T>() where T : class, IProtocolBufferData, new()
+        {
+            T state = account.State.Find(m => m is T) as T;
+            if (state == null)
+            {
+                state = new T();
+                account.State.Add(state);
+            }
+            return state;
+        }
+
+        /// <summary>
+        /// True when the account holds every amount of the cost.
+        /// </summary>
+        public bool CanAfford(IEnumerable<Lorsalio.Server.ResourceAmount> cost)
+        {
+            foreach (Lorsalio.Server.ResourceAmount amount in cost)
+            {
+                Lorsalio.Server.ResourceInventoryInfo held = State<Lorsalio.Server.UpdatePlayerResources>().resources.Find(r => r.type == amount.type);
+                if (amount.amount > 0 && (held == null || held.amount < amount.amount))
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Adds each amount (negative to spend) to the account's resources and sends them
+        /// (UpdatePlayerResources).
+        /// </summary>
+        public void ChangeResources(IEnumerable<Lorsalio.Server.ResourceAmount> amounts, int sign)
+        {
+            Lorsalio.Server.UpdatePlayerResources resources = State<Lorsalio.Server.UpdatePlayerResources>();
+            resources.playerId = account.PlayerId;
+            foreach (Lorsalio.Server.ResourceAmount amount in amounts)
+            {
+                Lorsalio.Server.ResourceInventoryInfo held = resources.resources.Find(r => r.type == amount.type);
+                if (held == null)
+                {
+                    held = new Lorsalio.Server.ResourceInventoryInfo { type = amount.type };
+                    resources.resources.Add(held);
+                }
+                held.amount += (int)(sign * amount.amount);
+            }
+            Send(resources);
+        }
+
+        /// <summary>
+        /// Spends the cost, or refuses the request (nothing spent) when the account can't afford it.
+        /// </summary>
+        public void Spend(IEnumerable<Lorsalio.Server.ResourceAmount> cost)
+        {
+            if (!CanAfford(cost))
+            {
+                throw new AckStatusException((int)Lorsalio.Server.StatusCode.InvalidRequest, "Cannot afford");
+            }
+            ChangeResources(cost, -1);
+        }
+
+        /// <summary>
+        /// Sends the message to every signed-in game session of the account.
+        /// </summary>
+        public void SendTo(Account other, IProtocolBufferData message)
+        {
+            foreach (GameSession session in Servers.GameSessions)
+            {
+                if (session.account == other)
+                {
+                    session.Send(message);
                 }
             }
         }

@@ -26,6 +26,12 @@ namespace MileRa.StandIn
         public string Password;
         public string DeviceId;
         public Lorsalio.Server.AccountType AccountType;
+
+        /// <summary>
+        /// The account's game state: its copies of the data file's login messages, made at its
+        /// first game login and changed by its requests since; sent again at each login.
+        /// </summary>
+        public List<Lorsalio.Websocket.IProtocolBufferData> State;
     }
 
     public class StandInServers : IDisposable
@@ -37,6 +43,13 @@ namespace MileRa.StandIn
         readonly Dictionary<string, Account> accessTokens = new Dictionary<string, Account>();
         readonly Dictionary<string, Account> refreshTokens = new Dictionary<string, Account>();
         readonly List<ChatSession> chatSessions = new List<ChatSession>();
+        readonly List<GameSession> gameSessions = new List<GameSession>();
+
+        /// <summary>
+        /// Held while a game request is answered: the game state of every account and what the
+        /// feature groups keep beside it.
+        /// </summary>
+        public object GameState { get; } = new object();
 
         public LoginData Data { get; private set; }
         public int Port { get; private set; }
@@ -153,7 +166,9 @@ namespace MileRa.StandIn
             PacketSocket session;
             if (request.Path == "/game")
             {
-                session = new GameSession(this, socket);
+                var game = new GameSession(this, socket);
+                lock (gameSessions) gameSessions.Add(game);
+                session = game;
             }
             else
             {
@@ -169,12 +184,26 @@ namespace MileRa.StandIn
             finally
             {
                 lock (chatSessions) chatSessions.Remove(session as ChatSession);
+                lock (gameSessions) gameSessions.Remove(session as GameSession);
             }
         }
 
         internal List<ChatSession> ChatSessions
         {
             get { lock (chatSessions) return new List<ChatSession>(chatSessions); }
+        }
+
+        internal List<GameSession> GameSessions
+        {
+            get { lock (gameSessions) return new List<GameSession>(gameSessions); }
+        }
+
+        /// <summary>
+        /// Every account that has signed in to the game server (its state made).
+        /// </summary>
+        internal List<Account> Players
+        {
+            get { lock (accountsLock) return accounts.FindAll(a => a.State != null); }
         }
 
         internal Account AccountForToken(string accessToken)
