@@ -125,9 +125,9 @@ namespace MileRa
             {
                 Pending.Value = itemStoreParams.Pending;
 
-                // Rebuild only when the requested tab differs; otherwise the list from the last
-                // visit is kept.
-                if (itemStoreParams.Tab != currentTab)
+                // Rebuild only when the requested tab differs or nothing is listed yet; otherwise
+                // the list from the last visit is kept.
+                if (itemStoreParams.Tab != currentTab || Bundles.Value.Count == 0)
                 {
                     SetTab(itemStoreParams.Tab);
                 }
