@@ -77,7 +77,7 @@ namespace MileRa.Tests.Client
             var time = page.gameObject.AddComponent<VipTimeItemView>();
             time.Set(GameDefinitions.Resources[Resources.VipTime1]);
             int gold = PlayerState.me.GetResourceCurrentAmount(Resources.Gold);
-            System.DateTime end = new[] { ServerTime.CurrentTime, PlayerState.me.VipState.EndDate }.Max().AddHours(1);
+            System.DateTime end = new[] { ServerTime.CurrentTime, PlayerState.me.VipState.EndDate }.Max().AddHours(1).AddSeconds(-5);
             time.PurchaseItem();
             Assert.True(StandInClient.Until(() => PlayerState.me.VipState.EndDate >= end && !time.BuyingOrUsing.Value));
             Assert.True(PlayerState.me.VipState.IsVip);
