@@ -54,6 +54,15 @@ namespace MileRa.StandIn
             return Parse(text)["assetList"].Deserialize<Lorsalio.Server.AssetList>(options);
         }
 
+        /// <summary>
+        /// A feature group's own part of the data file (outside the login list), read as T, fresh
+        /// for one account.
+        /// </summary>
+        public T Part<T>(string name, string playerId, string playerName)
+        {
+            return Parse(Personal(playerId, playerName))[name].Deserialize<T>(options);
+        }
+
         public Lorsalio.ChatServer.InitResponse ChatInit(string playerId, string playerName)
         {
             return Parse(Personal(playerId, playerName))["chatInit"].Deserialize<Lorsalio.ChatServer.InitResponse>(options);
