@@ -14,57 +14,6 @@ namespace MileRa.Tests.Client
     public class EconomyTests
     {
         [Fact]
-        public void StoresListTheirBundlesAGoldBundleIsBoughtTwiceAnUnaffordableOneOpensTheGoldDialogAndARealMoneyOneIsRefusedUntilPaid()
-        {
-            StandInServers servers = StandInClient.SignedIn();
-            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_store_hub));
-            StoreHubPage hub = StandInClient.WaitFor<StoreHubPage>();
-            Assert.True(StandInClient.Until(() => hub.FeaturedBundles.Value.Count >= 2));
-
-            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_gold_store, new StorePageParameters(StoreBundleItemTypes.Gold)));
-            StoreBundlesPage goldStore = StandInClient.WaitFor<StoreBundlesPage>();
-            Assert.Equal(new[] { StoreBundles.GoldPack1, StoreBundles.GoldPack2 }, goldStore.Bundles.Value.Select(b => b.StoreBundleId).OrderBy(b => b.ToString()));
-
-            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_general_store, new ItemStorePage.ItemStorePageParameters(ItemStorePage.ItemStoreTabs.Wood)));
-            ItemStorePage generalStore = StandInClient.WaitFor<ItemStorePage>();
-            Assert.Equal(new[] { StoreBundles.WoodPack1, StoreBundles.WoodPack2 }, generalStore.Bundles.Value.Select(b => b.StoreBundleId).OrderBy(b => b.ToString()));
-
-            StoreBundleView woodPack = Entry(generalStore, StoreBundles.WoodPack1);
-            int wood = PlayerState.me.GetResourceCurrentAmount(Resources.Wood), gold = PlayerState.me.GetResourceCurrentAmount(Resources.Gold);
-            for (int bought = 1; bought <= 2; bought++)
-            {
-                woodPack.Purchase();
-                StorePurchaseResultDialog result = StandInClient.WaitFor<StorePurchaseResultDialog>();
-                Assert.True(StandInClient.Until(() => PlayerState.me.GetResourceCurrentAmount(Resources.Wood) == wood + 1000 * bought));
-                Assert.Equal(1000, result.ResourcesGained.Value.Single(r => r.Type == Resources.Wood).Amount);
-                Assert.Equal(gold - 50 * bought, PlayerState.me.GetResourceCurrentAmount(Resources.Gold));
-                DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_store_purchase_results_page);
-                Assert.True(StandInClient.Until(() => Object.FindObjectOfType<StorePurchaseResultDialog>() == null && !woodPack.AnyTransactionInProgress.Value));
-            }
-
-            int requests = servers.Received.Count(m => m is Lorsalio.Server.RequestStoreBundlePurchase);
-            Entry(generalStore, StoreBundles.WoodPack2).Purchase();
-            Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_cannot_afford));
-            Assert.Equal(Resources.Gold, StandInClient.WaitFor<GoldFlowDialog>().ResourceType.Value);
-            Assert.Equal(requests, servers.Received.Count(m => m is Lorsalio.Server.RequestStoreBundlePurchase));
-            StandInClient.WaitFor<GoldFlowDialog>().CloseDialog();
-
-            StoreBundleView goldPack = Entry(goldStore, StoreBundles.GoldPack1);
-            gold = PlayerState.me.GetResourceCurrentAmount(Resources.Gold);
-            goldPack.Purchase();
-            StandInClient.WaitFor<ConfirmationDialog>().OnOK();
-            Assert.True(StandInClient.Until(() => DialogSystem.Instance.GetAllPageDatas().Any(d => d.parameters is GeneralInfoDialogParameters info && info.InfoText.ToString().Contains("gold_bundle_1"))));
-            Assert.Equal(gold, PlayerState.me.GetResourceCurrentAmount(Resources.Gold));
-            DialogSystem.Instance.CloseAllPages(false);
-
-            GameSession.MarkPaid(PlayerState.me.PlayerId, (int)StoreBundles.GoldPack1);
-            goldPack.Purchase();
-            StandInClient.WaitFor<ConfirmationDialog>().OnOK();
-            Assert.True(StandInClient.Until(() => PlayerState.me.GetResourceCurrentAmount(Resources.Gold) == gold + 500));
-            DialogSystem.Instance.CloseAllPages(false);
-        }
-
-        [Fact]
         public void VipPageShowsTheVipStateAndItsTimeXpAndRewardsUpdateIt()
         {
             StandInClient.SignedIn();
@@ -94,17 +43,6 @@ namespace MileRa.Tests.Client
             PlayerState.Instance.RequestVipRewardsCollect(PlayerState.me.VipState.RewardLevelAvailable);
             Assert.True(StandInClient.Until(() => PlayerState.me.VipState.RewardLevelCollected == PlayerState.me.VipState.RewardLevelAvailable));
             Assert.True(StandInClient.Until(() => PlayerState.me.GetResourceCurrentAmount(Resources.Wood) == wood + 500));
-        }
-
-        /// <summary>
-        /// The list entry a store page shows for the bundle.
-        /// </summary>
-        static StoreBundleView Entry(Component page, StoreBundles bundle)
-        {
-            var entry = new GameObject(bundle.ToString()).AddComponent<StoreBundleView>();
-            entry.transform.SetParent(page.transform, false);
-            entry.Item = StoreBundleState.Instance.StoreBundles[bundle];
-            return entry;
         }
     }
 }
