@@ -54,6 +54,14 @@ namespace MileRa.StandIn
             return Parse(text)["assetList"].Deserialize<Lorsalio.Server.AssetList>(options);
         }
 
+        /// <summary>
+        /// A top-level part of the data file that a feature group reads whole, as T.
+        /// </summary>
+        public T Section<T>(string name)
+        {
+            return Parse(text)[name].Deserialize<T>(options);
+        }
+
         public Lorsalio.ChatServer.InitResponse ChatInit(string playerId, string playerName)
         {
             return Parse(Personal(playerId, playerName))["chatInit"].Deserialize<Lorsalio.ChatServer.InitResponse>(options);

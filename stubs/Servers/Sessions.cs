@@ -340,10 +340,10 @@ namespace MileRa.StandIn
     }
 
     /// <summary>
-    /// The chat server: InitRequest gets the data file's rooms, a message sent to a room is passed
-    /// to every signed-in chat client as NotifyMessage; other requests are only acked.
+    /// The chat server: InitRequest gets the account's rooms, and the chat requests are answered in
+    /// Alliance.cs; other requests are only acked.
     /// </summary>
-    public class ChatSession : PacketSocket
+    public partial class ChatSession : PacketSocket
     {
         Account account;
         string languageCode;
@@ -366,36 +366,14 @@ namespace MileRa.StandIn
                     throw new InvalidOperationException(account == null ? "Unknown access token" : "Protocol mismatch");
                 }
                 languageCode = request.languageCode;
-                Send(Servers.Data.ChatInit(account.PlayerId, account.Username));
+                Send(ChatInit());
             }
             else if (account == null)
             {
                 throw new InvalidOperationException("Not signed in");
             }
-            else if (data is Lorsalio.ChatServer.SendMessage)
+            else if (Chat(messageId, data))
             {
-                var request = (Lorsalio.ChatServer.SendMessage)data;
-                var notify = new Lorsalio.ChatServer.NotifyMessage
-                {
-                    roomId = request.roomId,
-                    message = new Lorsalio.ChatServer.Message
-                    {
-                        messageId = Guid.NewGuid().ToString("N"),
-                        playerId = account.PlayerId,
-                        playerName = account.Username,
-                        time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
-                        originalLanguage = languageCode,
-                        kingdomPlayerId = account.PlayerId
-                    }
-                };
-                notify.message.translations.Add(new Lorsalio.ChatServer.Translation { language = languageCode, content = request.message });
-                foreach (ChatSession session in Servers.ChatSessions)
-                {
-                    if (session.account != null)
-                    {
-                        session.Send(notify);
-                    }
-                }
             }
         }
     }

@@ -7,6 +7,7 @@ using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Net.WebSockets;
@@ -26,6 +27,7 @@ namespace MileRa.StandIn
         public string Password;
         public string DeviceId;
         public Lorsalio.Server.AccountType AccountType;
+        public string VerificationCode;
 
         /// <summary>
         /// The account's game state: its copies of the data file's login messages, made at its
@@ -66,6 +68,11 @@ namespace MileRa.StandIn
         /// Email addresses a password reset was sent for.
         /// </summary>
         public ConcurrentQueue<string> PasswordResets { get; } = new ConcurrentQueue<string>();
+
+        /// <summary>
+        /// Verification mails sent: the address and the code its link posts to /verify.
+        /// </summary>
+        public ConcurrentQueue<KeyValuePair<string, string>> Verifications { get; } = new ConcurrentQueue<KeyValuePair<string, string>>();
 
         StandInServers(int port)
         {
@@ -271,6 +278,19 @@ namespace MileRa.StandIn
                         }
                         return;
 
+                    case "POST /verify":
+                        Account verified = accounts.Find(a => a.VerificationCode != null && a.VerificationCode == body["code"] as string && a.Email == body["email"] as string);
+                        if (verified == null)
+                        {
+                            HttpRequest.Respond(stream, 400, "{\"error\":\"invalid_request\"}");
+                            return;
+                        }
+                        verified.VerificationCode = null;
+                        verified.AccountType = Lorsalio.Server.AccountType.Full;
+                        GameSessions.FindAll(g => g.Account == verified).ForEach(g => g.Send(new Lorsalio.Server.AccountVerified { email = verified.Email }));
+                        HttpRequest.Respond(stream, 200, "{}");
+                        return;
+
                     default:
                         HttpRequest.Respond(stream, 404, "{\"error\":\"not_found\"}");
                         return;
@@ -338,6 +358,75 @@ namespace MileRa.StandIn
             }
             NewAccount(username, email, password).AccountType = Lorsalio.Server.AccountType.Full;
             return null;
+        }
+
+        /// <summary>
+        /// Null when the guest becomes an account pending verification of its email (a
+        /// verification mail is sent), else the error name.
+        /// </summary>
+        internal string UpgradeGuest(Account account, string username, string email, string password)
+        {
+            lock (accountsLock)
+            {
+                if (account.AccountType != Lorsalio.Server.AccountType.Guest)
+                {
+                    return "not_guest";
+                }
+                if (accounts.Exists(a => string.Equals(a.Email, email, StringComparison.OrdinalIgnoreCase)))
+                {
+                    return "duplicate_email";
+                }
+                if (accounts.Exists(a => a != account && string.Equals(a.Username, username, StringComparison.OrdinalIgnoreCase)))
+                {
+                    return "duplicate_username";
+                }
+                account.Username = username;
+                account.Email = email;
+                account.Password = password;
+                account.AccountType = Lorsalio.Server.AccountType.GuestPendingVerfication;
+                SendVerification(account);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Mails a new verification code to an account pending verification; false for any other.
+        /// </summary>
+        internal bool SendVerification(Account account)
+        {
+            lock (accountsLock)
+            {
+                if (account.AccountType != Lorsalio.Server.AccountType.GuestPendingVerfication)
+                {
+                    return false;
+                }
+                account.VerificationCode = Guid.NewGuid().ToString("N");
+                Verifications.Enqueue(new KeyValuePair<string, string>(account.Email, account.VerificationCode));
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Removes a guest account (verified or not) and its tokens; false for a registered one.
+        /// </summary>
+        internal bool RemoveGuest(Account account)
+        {
+            lock (accountsLock)
+            {
+                if (account.AccountType == Lorsalio.Server.AccountType.Full)
+                {
+                    return false;
+                }
+                accounts.Remove(account);
+                foreach (var tokens in new[] { accessTokens, refreshTokens })
+                {
+                    foreach (string token in tokens.Where(t => t.Value == account).Select(t => t.Key).ToList())
+                    {
+                        tokens.Remove(token);
+                    }
+                }
+                return true;
+            }
         }
 
         Account NewAccount(string username, string email, string password)
