@@ -337,7 +337,7 @@ namespace MileRa {
 
         /// <summary>
         /// With no definition the player is a Viewer. A player who is not a member uses the level
-        /// of their request, or Request if there is no request.
+        /// of their request, or Viewer if there is no request.
         /// </summary>
         public static AllianceMemberLevels GetAllianceMemberLevel(AllianceDefinition allianceDef, string playerId) {
             if (allianceDef == null)
@@ -345,7 +345,7 @@ namespace MileRa {
             AllianceMemberDefinition memberDef = GetMember(allianceDef, playerId);
             if (memberDef == null) {
                 AllianceMemberRequestDefinition requestDef = GetRequest(allianceDef, playerId);
-                return requestDef != null ? (AllianceMemberLevels)requestDef.memberLevel : AllianceMemberLevels.Request;
+                return requestDef != null ? (AllianceMemberLevels)requestDef.memberLevel : AllianceMemberLevels.Viewer;
             }
 
             return (AllianceMemberLevels)memberDef.memberLevel;

@@ -19,13 +19,19 @@ namespace MileRa.Tests.Client
     public class OtherPlayer : IWebsocketReceiver, IDisposable
     {
         readonly Lorsalio.Websocket.Client client;
-        readonly ConcurrentDictionary<int, int> acks = new ConcurrentDictionary<int, int>();
+        string token;
+        readonly ConcurrentDictionary<(Lorsalio.Websocket.Client, int), int> acks = new ConcurrentDictionary<(Lorsalio.Websocket.Client, int), int>();
 
         public ConcurrentQueue<object> Received { get; } = new ConcurrentQueue<object>();
 
         public string PlayerId { get; private set; }
 
         public string Name { get; private set; }
+
+        /// <summary>
+        /// The chat server socket, once signed in to chat.
+        /// </summary>
+        public Lorsalio.Websocket.Client Chat { get; private set; }
 
         OtherPlayer(StandInServers servers)
         {
@@ -46,7 +52,7 @@ namespace MileRa.Tests.Client
                 token = JsonDocument.Parse(answer).RootElement.GetProperty("accessToken").GetString();
             }
 
-            var player = new OtherPlayer(servers);
+            var player = new OtherPlayer(servers) { token = token };
             player.client.Connect();
             Assert.True(Until(() => player.client.IsConnected), "the other player's socket did not open");
             player.Send(new Lorsalio.Server.AuthRequest { AccessToken = token, ProtoHash = Lorsalio.Server.Dispatch.ProtoHash, platform = "Android" });
@@ -59,14 +65,28 @@ namespace MileRa.Tests.Client
         }
 
         /// <summary>
-        /// Sends the request and returns its ack status.
+        /// Signs the account in to the chat server too; what the chat server sends joins Received.
         /// </summary>
-        public int Send(IProtocolBufferData request)
+        public void SignInToChat(StandInServers servers)
+        {
+            Chat = new Lorsalio.Websocket.Client(ServerURL.MakeWebSocketUri(servers.ChatUrl), this, false);
+            Chat.RegisterDispatchTable(Lorsalio.ChatServer.Dispatch.CreateDispatchTable(ReceiverProxy.Create<Lorsalio.ChatServer.IDispatchReceiver>((messageId, data) => Received.Enqueue(data))));
+            Chat.Connect();
+            Assert.True(Until(() => Chat.IsConnected), "the other player's chat socket did not open");
+            Assert.Equal(0, Send(new Lorsalio.ChatServer.InitRequest { accessToken = token, protoHash = Lorsalio.ChatServer.Dispatch.ProtoHash, languageCode = "en" }, Chat));
+        }
+
+        /// <summary>
+        /// Sends the request (to the game server unless another socket is named) and returns its
+        /// ack status.
+        /// </summary>
+        public int Send(IProtocolBufferData request, Lorsalio.Websocket.Client socket = null)
         {
             int bytesSent;
-            int sent = client.SendPacket(request, out bytesSent, (messageId, status) => acks[messageId] = status);
+            socket = socket ?? client;
+            int sent = socket.SendPacket(request, out bytesSent, (messageId, status) => acks[(socket, messageId)] = status);
             int status2 = 0;
-            Assert.True(Until(() => acks.TryGetValue(sent, out status2)), request.GetType().Name + " was not acked");
+            Assert.True(Until(() => acks.TryGetValue((socket, sent), out status2)), request.GetType().Name + " was not acked");
             return status2;
         }
 
@@ -82,6 +102,7 @@ namespace MileRa.Tests.Client
 
         public void Dispose()
         {
+            Chat?.Close();
             client.Close();
         }
 

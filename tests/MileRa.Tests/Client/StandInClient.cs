@@ -54,7 +54,14 @@ namespace MileRa.Tests.Client
         public static void SignInAsGuest()
         {
             WaitFor<LoginPage>().AttemptGuestLogin();
+            ConnectFromLandingPage();
+        }
 
+        /// <summary>
+        /// The landing page's server button, once a login has opened it.
+        /// </summary>
+        public static void ConnectFromLandingPage()
+        {
             LandingPage landing = WaitFor<LandingPage>();
             var prefab = (GameObject)typeof(LandingPage).GetField("m_serverButtonPrefab", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(landing);
             landing.RefreshWorldServerList();
