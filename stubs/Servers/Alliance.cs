@@ -105,7 +105,7 @@ namespace MileRa.StandIn
             {
                 return books.GetValue(Servers, servers =>
                 {
-                    AllianceBook book = servers.Data.Section<AllianceBook>("alliance");
+                    AllianceBook book = servers.Data.Part<AllianceBook>("alliance", "", "");
                     foreach (AllianceMemberDefinition member in book.Alliances.SelectMany(a => a.members))
                     {
                         member.player = MemberPlayer(book.Players.Find(p => p.Player.playerId == member.player.playerId).Player);

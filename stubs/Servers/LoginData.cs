@@ -55,11 +55,12 @@ namespace MileRa.StandIn
         }
 
         /// <summary>
-        /// A top-level part of the data file that a feature group reads whole, as T.
+        /// A feature group's own part of the data file (outside the login list), read as T, fresh
+        /// for one account.
         /// </summary>
-        public T Section<T>(string name)
+        public T Part<T>(string name, string playerId, string playerName)
         {
-            return Parse(text)[name].Deserialize<T>(options);
+            return Parse(Personal(playerId, playerName))[name].Deserialize<T>(options);
         }
 
         public Lorsalio.ChatServer.InitResponse ChatInit(string playerId, string playerName)
