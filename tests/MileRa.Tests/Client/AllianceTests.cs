@@ -1,0 +1,231 @@
+using System;
+using System.Linq;
+using Lorsalio.ChatServer;
+using Lorsalio.Server;
+using Lorsalio.UI;
+using MileRa.StandIn;
+using UnityEngine;
+using Xunit;
+
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
+
+namespace MileRa.Tests.Client
+{
+    /// <summary>
+    /// The alliance group against the stand-in: alliances, help, trade and donations, the
+    /// leaderboard, player profiles, the chat pages and the account and settings pages.
+    /// </summary>
+    [Collection("Unity player")]
+    public class AllianceTests
+    {
+        [Fact]
+        public void ACreatedAllianceHasThePlayerAsLeaderAndTakesInAnotherPlayerWhoAsksToJoinAndGetsARank()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            LeaveAlliance();
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_alliance_info));
+            AllianceMenu menu = StandInClient.WaitFor<AllianceMenu>();
+            Assert.True(StandInClient.Until(() => menu.listAlliances.Value.Keys.OrderBy(k => k).SequenceEqual(new[] { "alliance-iron-wolves", "alliance-river-guild" })));
+
+            StandInClient.Input(menu, "searchInput").text = "Nobody";
+            menu.SearchAlliances();
+            Assert.True(StandInClient.Until(() => !menu.Searching.Value && menu.NoAlliancesFound.Value));
+            Assert.Empty(menu.listAlliances.Value);
+            StandInClient.Input(menu, "searchInput").text = "river";
+            menu.SearchAlliances();
+            Assert.True(StandInClient.Until(() => !menu.Searching.Value && menu.listAlliances.Value.ContainsKey("alliance-river-guild")));
+            Assert.False(menu.NoAlliancesFound.Value);
+            Assert.Single(menu.listAlliances.Value);
+
+            menu.ShowCreateAlliance();
+            AllianceCreateDialog create = StandInClient.WaitFor<AllianceCreateDialog>();
+            create.AllianceName.text = "Ow";
+            create.OnInputValueChanged(create.AllianceName.text);
+            Assert.False(create.CanCreate.Value);
+            create.AllianceName.text = "Night Owls";
+            create.OnInputValueChanged(create.AllianceName.text);
+            create.CreateAlliance();
+            Confirm();
+            Assert.True(StandInClient.Until(() => menu.IsInAnAlliance.Value && menu.Alliance.Value != null));
+            Assert.Equal("Night Owls", menu.Alliance.Value.AllianceDefinition.allianceName);
+            Assert.Equal(PlayerState.me.PlayerId, menu.Alliance.Value.Leader.playerId);
+            string allianceId = PlayerState.me.AllianceId;
+
+            using (OtherPlayer other = OtherPlayer.SignIn(servers, "alliance-" + Guid.NewGuid()))
+            {
+                Assert.Equal(0, other.Send(new RequestJoinAlliance { allianceId = allianceId, message = "Room for one more?" }));
+                Assert.True(StandInClient.Until(() => menu.Alliance.Value.GetRequest(other.PlayerId) != null));
+                Assert.Equal("Room for one more?", menu.Alliance.Value.GetRequest(other.PlayerId).requestText);
+
+                var request = new GameObject("request").AddComponent<AllianceMemberRequestView>();
+                request.SetDefinition(menu.Alliance.Value.GetRequest(other.PlayerId), null, AllianceMemberLevels.Leader);
+                bool accepted = false;
+                request.AcceptRequest(success => accepted = success);
+                Assert.True(StandInClient.Until(() => accepted && menu.Alliance.Value.GetMember(other.PlayerId) != null));
+                Assert.Null(menu.Alliance.Value.GetRequest(other.PlayerId));
+                Assert.Equal(2, menu.Alliance.Value.NoOfMembers);
+                Assert.True(StandInClient.Until(() => other.Received.OfType<PlayerAllianceResult>().Any(r => r.alliances.Count == 1 && r.alliances[0].allianceId == allianceId)));
+
+                var member = new GameObject("member").AddComponent<AllianceMemberView>();
+                member.Alliance = menu.Alliance.Value;
+                member.SetDefinition(menu.Alliance.Value.GetMember(other.PlayerId), null, AllianceMemberLevels.Leader);
+                member.OpenMemberLevelSelector();
+                AllianceRankAssignDialog rank = StandInClient.WaitFor<AllianceRankAssignDialog>();
+                rank.CurrentSelection = rank.AvailableMemberLevels.Value.IndexOf(AllianceMemberLevels.Officer1);
+                rank.ConfirmSelection();
+                Confirm();
+                Assert.True(StandInClient.Until(() => menu.Alliance.Value.GetMember(other.PlayerId).memberLevel == (int)AllianceMemberLevels.Officer1));
+            }
+        }
+
+        [Fact]
+        public void TheChatListsTheRoomsWithTheirMessagesAndAConversationWithAnotherPlayerCarriesMessagesBothWaysAndIgnoresThem()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            Assert.True(StandInClient.Until(() => ChatState.Instance.LoginCompleted));
+            Assert.Contains(ChatState.Instance.JoinedChatRooms["room-kingdom"].Messages, m => m.GetTranslatedMessage() == "Welcome to the kingdom");
+            Assert.Contains(ChatState.Instance.JoinedChatRooms["room-trade"].Messages, m => m.GetTranslatedMessage() == "Buying stone");
+
+            using (OtherPlayer other = OtherPlayer.SignIn(servers, "chat-" + Guid.NewGuid()))
+            {
+                other.SignInToChat(servers);
+                MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_chat_messenger, new MessengerPageParameters(MessengerPageRoomSearchType.PlayerByName, "Nobody At All")));
+                MessengerPage messenger = StandInClient.WaitFor<MessengerPage>();
+                Assert.Equal(new OptionallyLocalisedString(Strings.CHAT_NEW_CONVERSATION).ToString(), CloseInfo().HeadingText.Value);
+                Assert.False(messenger.Loading.Value);
+
+                messenger.SearchAndOpen(MessengerPageRoomSearchType.PlayerByName, other.Name);
+                Assert.True(StandInClient.Until(() => !messenger.Loading.Value && ChatState.ActiveChatRoom != null && ChatState.ActiveChatRoom.ChatType == ChatRoom.ChatRoomType.PrivateMessage));
+                ChatRoom conversation = ChatState.ActiveChatRoom;
+                Assert.Equal(other.Name, conversation.Name);
+
+                ChatState.Send(new SendMessage { roomId = conversation.Id, message = "Trade you iron for stone?" });
+                Assert.True(StandInClient.Until(() => conversation.Messages.Any(m => m.GetTranslatedMessage() == "Trade you iron for stone?")));
+                other.WaitFor<NotifyMessage>(n => n.roomId == conversation.Id && n.message.translations[0].content == "Trade you iron for stone?");
+                Assert.Equal(0, other.Send(new SendMessage { roomId = conversation.Id, message = "Deal" }, other.Chat));
+                Assert.True(StandInClient.Until(() => conversation.Messages.Any(m => m.GetTranslatedMessage() == "Deal")));
+
+                var message = new GameObject("message").AddComponent<ChatMessageView>();
+                message.Item = conversation.Messages.Last(m => m.GetTranslatedMessage() == "Deal");
+                message.ShowOptions();
+                ChatRoomMessageOptionsDialog options = StandInClient.WaitFor<ChatRoomMessageOptionsDialog>();
+                Assert.True(options.CanMutePlayer.Value);
+                options.IgnorePlayer();
+                Assert.True(StandInClient.Until(() => options.CanUnmutePlayer.Value));
+                var ignoreList = new GameObject("ignore list").AddComponent<IgnoreListDialog>();
+                Assert.True(StandInClient.Until(() => ignoreList.Players.Value.Any(p => p.playerId == other.PlayerId)));
+            }
+        }
+
+        [Fact]
+        public void AGuestUpgradedFromItsPageLogsInWithItsUsernameAndItsSettingsAreListedAndChanged()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            string playerId = PlayerState.me.PlayerId;
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_guest_login));
+            GuestLoginPage account = StandInClient.WaitFor<GuestLoginPage>();
+            string username = "Wren" + playerId.Split('-').Last();
+            StandInClient.Input(account, "m_username").text = username;
+            StandInClient.Input(account, "m_email").text = "wren-at-example.org";
+            StandInClient.Input(account, "m_password").text = "feathers";
+            StandInClient.Input(account, "m_repeatPassword").text = "feathers";
+            account.OnUsernameChanged();
+            account.OnEmailChanged();
+            account.OnPasswordChanged();
+            account.OnRepeatPasswordChanged();
+            Assert.False(account.FormIsValid.Value);
+            StandInClient.Input(account, "m_email").text = username + "@example.org";
+            account.OnEmailChanged();
+            Assert.True(account.FormIsValid.Value);
+
+            account.RegisterAccount();
+            Confirm();
+            Assert.True(account.Processing.Value);
+            Assert.Equal(new OptionallyLocalisedString(Strings.MENU_VALIDATE_EMAIL_DESC).ToString(), CloseInfo().InfoText.Value);
+            Assert.True(account.IsPendingVerification.Value);
+            Assert.False(account.Processing.Value);
+            account.ResendVerification();
+            Confirm();
+            Assert.Equal(new OptionallyLocalisedString(Strings.ACCOUNT_RESEND_SUCCEEDED).ToString(), CloseInfo().InfoText.Value);
+            Assert.False(account.Processing.Value);
+
+            string code = servers.Verifications.Last(v => v.Key == username + "@example.org").Value;
+            using (var http = new System.Net.Http.HttpClient())
+            {
+                var body = new System.Net.Http.StringContent(System.Text.Json.JsonSerializer.Serialize(new { email = username + "@example.org", code = code }));
+                Assert.True(http.PostAsync(servers.ServerRoot + "/verify", body).Result.IsSuccessStatusCode);
+            }
+            Assert.Equal(new OptionallyLocalisedString(Strings.ACCOUNT_VERIFIED_MESSAGE).ToString(), CloseInfo().InfoText.Value);
+            Assert.Equal(Lorsalio.Server.AccountType.Full, AuthenticationManager.Instance.AccountType);
+
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_settings));
+            SettingsPage settings = StandInClient.WaitFor<SettingsPage>();
+            NotificationSettingEntryView alliance = null;
+            Assert.True(StandInClient.Until(() => (alliance = UnityEngine.Object.FindObjectsOfType<NotificationSettingEntryView>().FirstOrDefault(v => v.Item.Category == NotificationCategories.Alliance)) != null));
+            Assert.Equal(3, UnityEngine.Object.FindObjectsOfType<NotificationSettingEntryView>().Length);
+            Assert.True(alliance.PushToggle.isOn);
+            alliance.PushToggle.isOn = false;
+            Assert.True(StandInClient.Until(() => servers.Received.OfType<Lorsalio.Server.SetNotificationSetting>().Any(s => s.category == (int)NotificationCategories.Alliance && !s.receiveOffline)));
+            settings.ShowLanguageSettings(true);
+            LanguageSettingEntryView english = null;
+            Assert.True(StandInClient.Until(() => (english = UnityEngine.Object.FindObjectsOfType<LanguageSettingEntryView>().LastOrDefault()) != null));
+            english.ChangeSetting(true);
+            Assert.True(StandInClient.Until(() => servers.Received.OfType<Lorsalio.Server.ChangeLanguage>().Any(l => l.language == (int)Languages.EnglishUS)));
+
+            StandInClient.AtLoginPage();
+            LoginPage login = StandInClient.WaitFor<LoginPage>();
+            StandInClient.Input(login, "m_userName").text = username;
+            StandInClient.Input(login, "m_password").text = "feathers";
+            login.AttemptLogIn();
+            StandInClient.ConnectFromLandingPage();
+            Assert.Equal(playerId, PlayerState.me.PlayerId);
+            Assert.Equal(Lorsalio.Server.AccountType.Full, AuthenticationManager.Instance.AccountType);
+            settings = null;
+
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_guest_login));
+            account = StandInClient.WaitFor<GuestLoginPage>();
+            account.NewGame();
+            Confirm();
+            Assert.Equal(new OptionallyLocalisedString(Strings.ACCOUNT_NEW_GAME_NOT_GUEST).ToString(), CloseInfo().InfoText.Value);
+            Assert.False(account.Processing.Value);
+            StandInClient.AtLoginPage();
+            StandInClient.SignInAsGuest();
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_guest_login));
+            StandInClient.WaitFor<GuestLoginPage>().NewGame();
+            Confirm();
+            Assert.True(StandInClient.Until(() => !GameServer4X.Connection.IsConnected && MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_login_page));
+        }
+
+        /// <summary>
+        /// The general info dialog shown, closed as its button does.
+        /// </summary>
+        static GeneralInfoDialog CloseInfo()
+        {
+            GeneralInfoDialog info = StandInClient.WaitFor<GeneralInfoDialog>();
+            DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_general_info);
+            return info;
+        }
+
+        /// <summary>
+        /// The confirmation dialog's OK button: its action, then the dialog closes.
+        /// </summary>
+        static void Confirm()
+        {
+            StandInClient.WaitFor<ConfirmationDialog>().OnOK();
+            DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_confirmation);
+        }
+
+        /// <summary>
+        /// Takes the shared player out of any alliance an earlier test left it in.
+        /// </summary>
+        static void LeaveAlliance()
+        {
+            if (PlayerState.me.Alliance != null)
+            {
+                bool left = false;
+                AllianceState.Instance.LeaveAlliance(PlayerState.me.AllianceId, success => left = success);
+                Assert.True(StandInClient.Until(() => left && PlayerState.me.Alliance == null));
+            }
+        }
+    }
+}
