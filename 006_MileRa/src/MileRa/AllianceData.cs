@@ -448,13 +448,14 @@ namespace MileRa {
 
         /// <summary>
         /// Built once and shared by all alliances, since the unlock levels come from the game
-        /// definitions.
+        /// definitions; a level they don't define (MemberLevelNone) has no unlock.
         /// </summary>
         public Dictionary<AllianceMemberLevels, int> GetMemberUnlocks() {
             if (memberUnlocks == null) {
                 memberUnlocks = new Dictionary<AllianceMemberLevels, int>();
                 foreach (AllianceMemberLevels level in System.Enum.GetValues(typeof(AllianceMemberLevels))) {
-                    memberUnlocks[level] = GameDefinitions.AllianceMemberLevels[level].RequiredAllianceLevel;
+                    if (GameDefinitions.AllianceMemberLevels.ContainsKey(level))
+                        memberUnlocks[level] = GameDefinitions.AllianceMemberLevels[level].RequiredAllianceLevel;
                 }
             }
 

@@ -79,6 +79,147 @@ namespace MileRa.Tests.Client
         }
 
         [Fact]
+        public void AllianceMembersHelpTradeAndDonateAndAMemberIsRemovedBeforeTheLeaderLeaves()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            JoinAlliance();
+            AllianceData alliance = PlayerState.me.Alliance;
+            using (OtherPlayer other = OtherPlayer.SignIn(servers, "help-" + Guid.NewGuid()))
+            {
+                long otherWood = other.WaitFor<UpdatePlayerResources>().resources.First(r => r.type == (int)Resources.Wood).amount;
+                Assert.Equal(0, other.Send(new RequestJoinAlliance { allianceId = alliance.AllianceDefinition.allianceId, instantJoin = true }));
+                Assert.True(StandInClient.Until(() => alliance.GetMember(other.PlayerId) != null));
+
+                Entity castle = EntityState.Instance.EntitiesByType[Entities.Castle];
+                EntityState.Instance.RequestEntityUpgrade(castle);
+                Assert.True(StandInClient.Until(() => castle.Upgrades.Count > 0));
+                var building = new GameObject("castle").AddComponent<BuildingView>();
+                building.Item = castle;
+                building.RequestHelp();
+                Assert.True(StandInClient.Until(() => alliance.AllianceDefinition.helpRequests.Any(h => h.playerId == PlayerState.me.PlayerId) && !castle.NetworkBusy.Value));
+                AllianceHelpRequest help = alliance.AllianceDefinition.helpRequests.First(h => h.playerId == PlayerState.me.PlayerId);
+                Assert.Equal(castle.Upgrades[0].Level, help.level);
+                Assert.Equal(0, other.Send(new RequestAllianceHelpContribution { helpId = help.id }));
+                Assert.True(StandInClient.Until(() => alliance.AllianceDefinition.helpRequests.First(h => h.id == help.id).contributors.Contains(other.PlayerId)));
+
+                DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_trade_request));
+                RequestTradeResourcesDialog trade = StandInClient.WaitFor<RequestTradeResourcesDialog>();
+                StandInClient.Input<UnityEngine.UI.Toggle>(trade, "ironToggle").isOn = true;
+                trade.OnToggleChanged();
+                trade.SendRequest();
+                Assert.True(StandInClient.Until(() => alliance.GetMember(PlayerState.me.PlayerId).requestedResources.SequenceEqual(new[] { (int)Resources.Iron })));
+                other.WaitFor<AllianceResult>(r => r.alliance.members.Any(m => m.player.playerId == PlayerState.me.PlayerId && m.requestedResources.Contains((int)Resources.Iron)));
+
+                PlayerState.Instance.RequestPlayerDefinition(other.PlayerId);
+                Assert.True(StandInClient.Until(() => PlayerState.GetPlayer(other.PlayerId) != null));
+                DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_player_donate, new PlayerDonateDialogParameters(other.PlayerId)));
+                PlayerDonateDialog donate = StandInClient.WaitFor<PlayerDonateDialog>();
+                int wood = PlayerState.me.GetResourceCurrentAmount(Resources.Wood);
+                donate.SetDonationAmountWood(0.1f);
+                long given = donate.DonationAmount[Resources.Wood].Value, received = donate.ReceivedAmount[Resources.Wood].Value;
+                Assert.True(given > 0 && received > 0);
+                donate.Donate();
+                Assert.True(StandInClient.Until(() => PlayerState.me.GetResourceCurrentAmount(Resources.Wood) == wood - given));
+                other.WaitFor<UpdatePlayerResources>(r => r.resources.Any(a => a.type == (int)Resources.Wood && a.amount == otherWood + received));
+
+                var leave = new GameObject("alliance").AddComponent<AllianceView>();
+                leave.Item = alliance;
+                leave.LeaveAlliance();
+                Assert.Equal(new OptionallyLocalisedString(Strings.ALLIANCE_LEADER_LEAVE_ERROR).ToString(), CloseInfo().InfoText.Value);
+                var member = new GameObject("member").AddComponent<AllianceMemberView>();
+                member.Alliance = alliance;
+                member.SetDefinition(alliance.GetMember(other.PlayerId), null, AllianceMemberLevels.Leader);
+                member.KickMember();
+                Confirm();
+                Assert.True(StandInClient.Until(() => alliance.GetMember(other.PlayerId) == null));
+                other.WaitFor<PlayerAllianceResult>(r => r.alliances.Count == 0);
+                leave.LeaveAlliance();
+                Confirm();
+                Assert.True(StandInClient.Until(() => PlayerState.me.Alliance == null));
+            }
+        }
+
+        [Fact]
+        public void TheLeaderboardListsThePlayersAndAlliancesByPowerAndScrollingFetchesTheNextPage()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            JoinAlliance();
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_leaderboard));
+            LeaderboardPage board = StandInClient.WaitFor<LeaderboardPage>();
+            Prefab<PlayerPowerRankingView>(board.playerItemPrefab);
+            Prefab<AlliancePowerRankingView>(board.allianceItemPrefab);
+            Prefab<AllianceMemberRankingView>(board.allianceMemberItemPrefab);
+            board.entriesVisible = 3;
+            board.entriesToFetch = 3;
+            board.OnShow(null);
+
+            Assert.True(StandInClient.Until(() => Rows<PlayerPowerRankingView>(board.playerTableContainer).Length == 3 && Rows<AlliancePowerRankingView>(board.allianceTableContainer).Length == 3));
+            PlayerPowerRankingEntry[] players = Rows<PlayerPowerRankingView>(board.playerTableContainer).Select(r => r.Item).ToArray();
+            Assert.Equal(new[] { 1, 2, 3 }, players.Select(p => p.rank));
+            Assert.Equal(new[] { "Aldric", "Brenna", "Corin" }, players.Select(p => p.playerName));
+            Assert.Equal("Iron Wolves", players[0].allianceName);
+            AlliancePowerRankingEntry[] alliances = Rows<AlliancePowerRankingView>(board.allianceTableContainer).Select(r => r.Item).ToArray();
+            Assert.Equal(new[] { "Iron Wolves", "River Guild" }, alliances.Take(2).Select(a => a.allianceName));
+            Assert.Equal(1350, alliances[0].power.total);
+            Assert.Equal("Aldric", alliances[0].allianceLeaderName);
+            Assert.True(StandInClient.Until(() => Rows<AllianceMemberRankingView>(board.allianceMemberTableContainer).Any(r => r.Item.playerId == PlayerState.me.PlayerId)));
+
+            board.playerScrollRect.verticalNormalizedPosition = -0.1f;
+            board.playerScrollRect.OnEndDrag(new UnityEngine.EventSystems.PointerEventData(null));
+            Assert.True(StandInClient.Until(() => Rows<PlayerPowerRankingView>(board.playerTableContainer).Select(r => r.Item.rank).SequenceEqual(new[] { 4, 5, 6 })));
+            Assert.Equal("Dara", Rows<PlayerPowerRankingView>(board.playerTableContainer)[0].Item.playerName);
+            Assert.Contains(servers.Received, m => m is RequestPlayerPowerRanking r && r.rankStart == 3 && r.rankCount == 3);
+        }
+
+        [Fact]
+        public void AnotherPlayersProfileShowsTheirBioStatsAndPowerWhileThePlayersOwnBioChangesAndTheActivityLogLists()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            PlayerState.Instance.ShowPlayerProfile("nobody");
+            Assert.Equal(new OptionallyLocalisedString(Strings.MENU_PLAYER_NOT_FOUND).ToString(), CloseInfo().InfoText.Value);
+
+            using (OtherPlayer other = OtherPlayer.SignIn(servers, "profile-" + Guid.NewGuid()))
+            {
+                Assert.Equal(0, other.Send(new RequestChangeBio { bio = "Keeper of the east gate" }));
+                PlayerState.Instance.ShowPlayerProfile(other.PlayerId);
+                PlayerView profile = StandInClient.WaitFor<PlayerPage>().GetComponent<PlayerView>();
+                Assert.True(StandInClient.Until(() => profile.PlayerName.Value == other.Name));
+                Assert.Equal(120, profile.Power.Value);
+                SetField(profile, "shouldRequestBio", true);
+                SetField(profile, "requestStats", true);
+                profile.Refresh();
+                Assert.True(StandInClient.Until(() => profile.Bio.Value == "Keeper of the east gate" && profile.Stats[MileRa.Stats.PlayerBattleVictories].Value == 3));
+
+                profile.ShowPowerBreakdown();
+                PowerBreakdownDialog breakdown = StandInClient.WaitFor<PowerBreakdownDialog>();
+                Assert.True(StandInClient.Until(() => !breakdown.RequestingData.Value && breakdown.Name.Value == other.Name));
+                Assert.Equal(70, breakdown.PowerCity.Value);
+                Assert.Equal(120, breakdown.PowerPlayerTotal.Value);
+                DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_power_breakdown);
+                AllianceState.Instance.ShowPowerBreakdown("alliance-iron-wolves");
+                Assert.True(StandInClient.Until(() => breakdown.IsAlliance.Value && breakdown.Name.Value == "Iron Wolves"));
+                Assert.Equal(1350, breakdown.PowerTotal.Value);
+                DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_power_breakdown);
+
+                var editBio = new GameObject("bio").AddComponent<EditPlayerBio>();
+                SetField(editBio, "inputField", new GameObject("bio text").AddComponent<UnityEngine.UI.InputField>());
+                editBio.Player = PlayerState.me;
+                editBio.StartEditing();
+                StandInClient.Input(editBio, "inputField").text = "Builder of walls";
+                editBio.Submit();
+                Assert.Equal(0, other.Send(new RequestBio { playerId = PlayerState.me.PlayerId }));
+                Assert.Equal("Builder of walls", other.WaitFor<UpdatePlayerBio>(b => b.playerId == PlayerState.me.PlayerId).bio);
+                Assert.Equal("Builder of walls", PlayerState.me.Bio);
+            }
+
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_alliance_info));
+            AllianceMenu menu = StandInClient.WaitFor<AllianceMenu>();
+            menu.SetPage(AllianceMenu.AllianceSubPages.Overview);
+            Assert.True(StandInClient.Until(() => menu.AllianceReports.Value != null && menu.AllianceReports.Value.Count == 2));
+            Assert.Equal(new[] { "Aldric helped with your Castle", "Brenna asked to join your alliance" }, menu.AllianceReports.Value.Select(r => r.message.ToString()));
+        }
+
+        [Fact]
         public void TheChatListsTheRoomsWithTheirMessagesAndAConversationWithAnotherPlayerCarriesMessagesBothWaysAndIgnoresThem()
         {
             StandInServers servers = StandInClient.SignedIn();
@@ -197,6 +338,30 @@ namespace MileRa.Tests.Client
         }
 
         /// <summary>
+        /// The scene's row prefab carries its row view.
+        /// </summary>
+        static void Prefab<T>(GameObject prefab) where T : Component
+        {
+            if (prefab.GetComponent<T>() == null)
+            {
+                prefab.AddComponent<T>();
+            }
+        }
+
+        static T[] Rows<T>(GameObject table) where T : Component
+        {
+            return table.GetComponentsInChildren<T>().ToArray();
+        }
+
+        /// <summary>
+        /// A serialized setting of a component, as its scene gives it.
+        /// </summary>
+        static void SetField(object component, string field, object value)
+        {
+            component.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(component, value);
+        }
+
+        /// <summary>
         /// The general info dialog shown, closed as its button does.
         /// </summary>
         static GeneralInfoDialog CloseInfo()
@@ -213,6 +378,19 @@ namespace MileRa.Tests.Client
         {
             StandInClient.WaitFor<ConfirmationDialog>().OnOK();
             DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_confirmation);
+        }
+
+        /// <summary>
+        /// Puts the shared player in an alliance of its own when an earlier test left it in none.
+        /// </summary>
+        static void JoinAlliance()
+        {
+            if (PlayerState.me.Alliance == null)
+            {
+                bool created = false;
+                AllianceState.Instance.CreateAlliance("Early Risers", PlayerState.me.PlayerId, success => created = success);
+                Assert.True(StandInClient.Until(() => created && PlayerState.me.Alliance != null));
+            }
         }
 
         /// <summary>

@@ -113,7 +113,15 @@ namespace MileRa.Tests.Client
         /// </summary>
         public static InputField Input(Component page, string field)
         {
-            return (InputField)page.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+            return Input<InputField>(page, field);
+        }
+
+        /// <summary>
+        /// A page's control of another kind (a toggle, a slider), as the player would use it.
+        /// </summary>
+        public static T Input<T>(Component page, string field)
+        {
+            return (T)page.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
         }
     }
 }
