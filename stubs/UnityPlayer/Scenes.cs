@@ -51,7 +51,162 @@ namespace UnityPlayer
 		{
 			{ typeof(GameSequence), c => SetField(c, "initialPlayerConnectionPage", GuiPageIdentifier.s_menu_city_map) },
 			{ typeof(LandingPage), c => ServerList(c) },
+			{ typeof(CityMapView), c => CityTiles(c) },
 		};
+
+		/// <summary>
+		/// Each GUI page scene and the classes it holds: the page's content class first (on the
+		/// object the page activates when shown), then the other components the code ties to the
+		/// page, each on a child object of it. A page not listed holds no class of the code and
+		/// stays a bare GuiPage.
+		/// </summary>
+		static readonly string[] PageScenes =
+		{
+			"s_dialog_confirmation ConfirmationDialog",
+			"s_dialog_general_info GeneralInfoDialog",
+			"s_dialog_password_reset_page PasswordResetPage",
+			"s_menu_landing_page LandingPage",
+			"s_menu_loading_page LoadingPage",
+			"s_menu_login_page LoginPage",
+			"s_menu_register_page RegisterPage",
+			"s_menu_account_management AccountManagementPage",
+			"s_menu_alliance_help AllianceHelpPage",
+			"s_menu_alliance_info AllianceMenu LeaderboardPage",
+			"s_menu_alliance_trade AllianceTradeMenu",
+			"s_menu_arena_campaign_select ArenaCampaignPage",
+			"s_menu_arena_contests ArenaCampaignContestsPage",
+			"s_menu_auction_house AuctionPage",
+			"s_menu_battle_anamatic BattlePage",
+			"s_menu_bookmark_page BookmarkPage",
+			"s_menu_card_inventory_page SquadConstructionPage InventoryPage SynthesisPage",
+			"s_menu_card_store CardStorePage",
+			"s_menu_chat_messenger MessengerPage",
+			"s_menu_city_map CityPage CityMapView CityTile",
+			"s_menu_crafting CraftingPage",
+			"s_menu_crafting_equipment CraftingEquipmentPage",
+			"s_menu_crafting_main_menu CraftingMainMenuPage",
+			"s_menu_gold_store StoreBundlesPage",
+			"s_menu_guest_login GuestLoginPage",
+			"s_menu_incoming_attacks IncomingAttacksPage",
+			"s_menu_initial_player_info InitialPlayerInfoPage",
+			"s_menu_leaderboard LeaderboardPage",
+			"s_menu_main_map ShowSpecificOverlaysOnly MapView MapCamera",
+			"s_menu_player_inventory PlayerInventoryPage",
+			"s_menu_report_inbox ReportInboxPage",
+			"s_menu_research_categories ResearchCategoryPage",
+			"s_menu_settings SettingsPage",
+			"s_menu_store_hub StoreHubPage",
+			"s_menu_synthesis_animation SynthesisAnimationPage",
+			"s_menu_vip VipPage",
+			"s_dialog_alliance_advert AllianceRequiredDialog",
+			"s_dialog_alliance_assign_rank AllianceRankAssignDialog",
+			"s_dialog_alliance_create AllianceCreateDialog",
+			"s_dialog_alliance_join AllianceJoinDialog",
+			"s_dialog_alliance_manage AllianceManageDialog",
+			"s_dialog_alliance_request AllianceRequestDetailsDialog",
+			"s_dialog_alliance_request_accept AllianceRequestAcceptedDialog",
+			"s_dialog_alliance_required AllianceRequiredDialog",
+			"s_dialog_alliance_summary AllianceSummaryDialog",
+			"s_dialog_alliance_trading_help AllianceTradingHelpDialog",
+			"s_dialog_ark_info ArkInfoDialog",
+			"s_dialog_ark_selection ArkSelectDialog",
+			"s_dialog_ascension_warning AscensionWarningDialog",
+			"s_dialog_auction_bid AuctionSetBidDialog",
+			"s_dialog_auction_filter SortFilterDialog",
+			"s_dialog_auction_search AuctionSearchDialog",
+			"s_dialog_auction_set_reserve AuctionSetReserveDialog",
+			"s_dialog_avatar_select AvatarSelectDialog",
+			"s_dialog_ballista BallistaDialog",
+			"s_dialog_battle_history BattleHistoryDialog",
+			"s_dialog_battle_log_display BattleLogDisplayDialog",
+			"s_dialog_battle_report BattleLogDisplayDialog",
+			"s_dialog_bookmark_preview PreviewBookmarkDialog",
+			"s_dialog_building_upgrade_breakdown EntityBreakdownDialog",
+			"s_dialog_bundle_details BundleDetailsDialog",
+			"s_dialog_cannot_afford GoldFlowDialog",
+			"s_dialog_card_details CardDetailDialog",
+			"s_dialog_card_draw_results_page SimpleCardRevealDialog",
+			"s_dialog_chat_message_details ChatRoomMessageOptionsDialog",
+			"s_dialog_chat_room_contact_options ChatRoomContactOptionsDialog",
+			"s_dialog_chat_saved_messages SavedMessagesDialog",
+			"s_dialog_city_building_info CityBuildingInfoDialog BuildingView",
+			"s_dialog_city_building_list CityBuildingListDialog",
+			"s_dialog_city_build_req CityBuildingReqDialog SquadSelectDialogParameterComponent ItemStorePageParameterComponent",
+			"s_dialog_city_entrenchment EntrenchmentDialogue",
+			"s_dialog_city_reward CityRewardDialog",
+			"s_dialog_consume_multiple ConsumeMultipleDialog",
+			"s_dialog_crafting_equipment_recipe_info CraftingEquipmentRecipeInfoDialog",
+			"s_dialog_crafting_material_info CraftingMaterialInfoDialog",
+			"s_dialog_daily_reward DailyRewardDialog",
+			"s_dialog_events EventDialog",
+			"s_dialog_event_details EventDetailsDialog",
+			"s_dialog_event_rewards EventProgressDialog",
+			"s_dialog_general_store ItemStorePage",
+			"s_dialog_gift_loot SingleGiftDialog ResourceListDialog",
+			"s_dialog_hero_level_up HeroLevelUpDialog",
+			"s_dialog_hero_states HeroStateDialog",
+			"s_dialog_interstitials_small SmallInterstitialDialog",
+			"s_dialog_loot_chest_reward LootChestRewardDialog",
+			"s_dialog_loot_info LootInfoDialog",
+			"s_dialog_magic_prison MagicPrisonDialog",
+			"s_dialog_mana_convert ConvertManaView",
+			"s_dialog_map_base_build MapBaseBuildDialog",
+			"s_dialog_map_base_list MapBaseListDialog",
+			"s_dialog_map_overview MapOverviewDialog",
+			"s_dialog_monster_bundle_details BundleDetailsDialog",
+			"s_dialog_monster_production CardDetailDialog",
+			"s_dialog_monument_donate DonateMonumentView",
+			"s_dialog_new_chatroom CreateChatRoomView",
+			"s_dialog_new_conversation CreateConversationView",
+			"s_dialog_oversight_details OversightDialog",
+			"s_dialog_player_donate PlayerDonateDialog",
+			"s_dialog_player_profile PlayerPage",
+			"s_dialog_power_breakdown PowerBreakdownDialog",
+			"s_dialog_quests QuestPage",
+			"s_dialog_registration RegistrationDialog",
+			"s_dialog_rename_bookmark RenameBookmarkDialog",
+			"s_dialog_research_breakdown EntityBreakdownDialog",
+			"s_dialog_research_detail ResearchDetailDialog",
+			"s_dialog_research_tree ResearchTreeDialog",
+			"s_dialog_reset_stat_points CardStatBreakdownDialog",
+			"s_dialog_set_bookmark_name SetBookmarkNameDialog",
+			"s_dialog_set_time EntrenchmentTimeDialogue",
+			"s_dialog_shame_hero ShameHeroDialog",
+			"s_dialog_shield_warning ShieldWarningDialog",
+			"s_dialog_skill_info SkillInfoPage",
+			"s_dialog_skill_reward EntityBreakdownDialog",
+			"s_dialog_speedup EntitySpeedupDialog",
+			"s_dialog_speedup_request SpeedupRequestPage",
+			"s_dialog_squad_overview SquadOverviewDialog",
+			"s_dialog_squad_selection SquadSelectDialog",
+			"s_dialog_stat_breakdown CardStatBreakdownDialog",
+			"s_dialog_stat_points CardStatBreakdownDialog",
+			"s_dialog_store_purchase_results_page StorePurchaseResultDialog",
+			"s_dialog_store_warn_capacity StoreWarnCapacityDialog",
+			"s_dialog_synthesis_research ResearchPage",
+			"s_dialog_synthesis_retry SynthesisRetryDialog",
+			"s_dialog_synthesis_selection SynthesisSelectDialog SkillInfoPage",
+			"s_dialog_teleport TeleportDialog",
+			"s_dialog_teleport_invalid InvalidTeleportDialog",
+			"s_dialog_teleport_warning ConfirmationDialog",
+			"s_dialog_tile_more_info MapTileMoreInfoDialog",
+			"s_dialog_tile_unit_details TileUnitDetailsDialog",
+			"s_dialog_trade_request RequestTradeResourcesDialog",
+			"s_dialog_unit_transfer UnitTransferMenu",
+			"s_dialog_use_shield EntrenchmentShieldDialog",
+			"s_dialog_vip_protection VipProtectionDialog",
+			"s_dialog_vip_rewards VipRewardsDialog",
+			"s_overlay_card_draw_animation CardDrawRevealOverlay",
+			"s_overlay_city_context_menu CityBuildingInfoDialog BuildingView",
+			"s_overlay_expanding_chat ChatWindow ExpandingChatShifter ExpandingChatSwiper",
+			"s_overlay_hero_render HeroAvatarRender",
+			"s_overlay_main_menu_bar MainMenuBar",
+			"s_overlay_map_tile_info TileInfoDialog",
+			"s_overlay_region_snapshot_view RegionSnapshotOverlay",
+		};
+
+		static readonly Dictionary<string, Type[]> PageContents = PageScenes.Select(row => row.Split(' ')).ToDictionary(
+			row => row[0], row => row.Skip(1).Select(name => typeof(GuiPage).Assembly.GetTypes().Single(t => t.Name == name)).ToArray());
 
 		/// <summary>
 		/// The player's start: scene loads are built here from now on, and the first scene of the
@@ -108,35 +263,54 @@ namespace UnityPlayer
 
 		/// <summary>
 		/// A GUI page scene holds the page object (GuiPage with its identifier and type taken from the
-		/// scene name) and, in a child the page activates when shown, the page's own component.
+		/// scene name) and, in a child the page activates when shown, the page's own classes. Every
+		/// object under the page's canvas is a UI object with a RectTransform.
 		/// </summary>
 		static void BuildGuiPage(string sceneName, List<GameObject> roots)
 		{
 			var page = (GuiPage)CreateInactive(sceneName, typeof(GuiPage), null, roots).GetComponent<GuiPage>();
+			page.gameObject.AddComponent<RectTransform>();
 			SetField(page, "identifier", GuiList.SceneNameToIdentifier(sceneName));
 			SetField(page, "pageType", GuiList.SceneNameToPageType(sceneName));
 
-			var pageComponent = FindPageComponent(sceneName);
-			if (pageComponent != null)
+			Type[] classes;
+			if (!PageContents.TryGetValue(sceneName, out classes))
+				return;
+			var content = new GameObject(classes[0].Name, typeof(RectTransform));
+			content.transform.SetParent(page.transform, false);
+			content.SetActive(false);
+			page.ObjectsToActivate.Add(content);
+
+			// Prefabs are assets, not scene objects: they sit under an inactive holder, so they
+			// never wake, while their instances do.
+			var prefabs = new GameObject("Prefabs", typeof(RectTransform));
+			prefabs.SetActive(false);
+			var scene = new SceneObjects { Prefabs = prefabs.transform };
+			scene.Components.Add(content.AddComponent(classes[0]));
+			foreach (var type in classes.Skip(1))
 			{
-				var content = CreateInactive(pageComponent.Name, pageComponent, page.transform, null);
-				page.ObjectsToActivate.Add(content);
+				var child = new GameObject(type.Name, typeof(RectTransform));
+				child.transform.SetParent(content.transform, false);
+				scene.Components.Add(child.AddComponent(type));
+			}
+			foreach (var component in scene.Components.ToArray())
+				FillSerializedFields(component, scene, 0);
+			foreach (var component in scene.Components.ToArray())
+			{
+				Action<Component> settings;
+				if (SceneSettings.TryGetValue(component.GetType(), out settings))
+					settings(component);
 			}
 		}
 
 		/// <summary>
-		/// s_menu_login_page holds LoginPage, s_dialog_general_info GeneralInfoDialog: the name after
-		/// the page-type prefix, in Pascal case, with or without a Page/Dialog/Overlay/Menu suffix.
+		/// The game's components of one page scene (a serialized field of one of their types refers
+		/// to it, as within one scene) and the holder of the scene's prefabs.
 		/// </summary>
-		static Type FindPageComponent(string sceneName)
+		class SceneObjects
 		{
-			string pageType = GuiList.SceneNameToPageType(sceneName).ToString().ToLower();
-			string pageName = sceneName.Substring(("s_" + pageType + "_").Length);
-			string pascal = string.Concat(pageName.Split('_').Select(w => w.Length == 0 ? w : char.ToUpper(w[0]) + w.Substring(1)));
-
-			var candidates = new[] { pascal, pascal + "Page", pascal + "Dialog", pascal + "Overlay", pascal + "Menu" };
-			var types = typeof(GuiPage).Assembly.GetTypes().Where(t => typeof(MonoBehaviour).IsAssignableFrom(t) && !t.IsAbstract);
-			return candidates.Select(name => types.FirstOrDefault(t => t.Name == name)).FirstOrDefault(t => t != null);
+			public readonly List<Component> Components = new List<Component>();
+			public Transform Prefabs;
 		}
 
 		static IEnumerable<Type> ServerStates()
@@ -170,12 +344,16 @@ namespace UnityPlayer
 
 		/// <summary>
 		/// What the scene would hold: Unity objects get blank objects of their declared type
-		/// (components on a child object), arrays and lists of them start empty. Fields of the game's
-		/// own component types stay unset.
+		/// (components on a child object), arrays and lists of them start empty. In a page scene a
+		/// field of one of the game's own component types refers to the scene's component of that
+		/// type, or else gets a blank object carrying that component, itself filled the same way; a
+		/// prefab (a field named so, or a template) is such an object under the scene's inactive
+		/// prefab holder. A singleton lives in a scene of its own, which no field can refer to.
 		/// </summary>
-		static void FillSerializedFields(Component component)
+		static void FillSerializedFields(Component component, SceneObjects scene = null, int depth = 0)
 		{
 			var unity = typeof(MonoBehaviour).Assembly;
+			var game = typeof(GuiPage).Assembly;
 			for (var type = component.GetType(); type != null && type.Assembly != unity; type = type.BaseType)
 			{
 				foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -190,10 +368,41 @@ namespace UnityPlayer
 						field.SetValue(component, Array.CreateInstance(fieldType.GetElementType(), 0));
 					else if (fieldType.IsGenericType && fieldType.GetGenericTypeDefinition() == typeof(List<>) && IsUnityObject(fieldType.GetGenericArguments()[0]))
 						field.SetValue(component, Activator.CreateInstance(fieldType));
-					else if (IsUnityObject(fieldType) && fieldType.Assembly != component.GetType().Assembly && !fieldType.IsAbstract)
-						field.SetValue(component, BlankObject(fieldType, field.Name, component.transform));
+					else if (IsUnityObject(fieldType) && fieldType.Assembly != game && !fieldType.IsAbstract)
+						field.SetValue(component, BlankObject(fieldType, field.Name, scene != null && IsPrefab(field) ? scene.Prefabs : component.transform, scene != null));
+					else if (scene != null && typeof(Component).IsAssignableFrom(fieldType) && fieldType.Assembly == game)
+						field.SetValue(component, GameComponent(fieldType, field, component, scene, depth));
 				}
 			}
+		}
+
+		static Component GameComponent(Type type, FieldInfo field, Component owner, SceneObjects scene, int depth)
+		{
+			bool prefab = IsPrefab(field);
+			var existing = prefab ? null : scene.Components.FirstOrDefault(c => type.IsInstanceOfType(c));
+			if (existing != null || type.IsAbstract || type.ContainsGenericParameters || IsSingleton(type) || depth > 3)
+				return existing;
+			var gameObject = new GameObject(field.Name, typeof(RectTransform));
+			gameObject.transform.SetParent(prefab ? scene.Prefabs : owner.transform, false);
+			var component = gameObject.AddComponent(type);
+			if (!prefab)
+				scene.Components.Add(component);
+			FillSerializedFields(component, scene, depth + 1);
+			return component;
+		}
+
+		static bool IsPrefab(FieldInfo field)
+		{
+			string name = field.Name.ToLower();
+			return name.Contains("prefab") || name.Contains("template");
+		}
+
+		static bool IsSingleton(Type type)
+		{
+			for (; type != null; type = type.BaseType)
+				if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(MonoSingleton<>))
+					return true;
+			return false;
 		}
 
 		static bool IsUnityObject(Type type)
@@ -201,11 +410,11 @@ namespace UnityPlayer
 			return typeof(UnityEngine.Object).IsAssignableFrom(type);
 		}
 
-		static UnityEngine.Object BlankObject(Type type, string name, Transform parent)
+		static UnityEngine.Object BlankObject(Type type, string name, Transform parent, bool ui = false)
 		{
 			if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
 			{
-				var gameObject = new GameObject(name);
+				var gameObject = ui ? new GameObject(name, typeof(RectTransform)) : new GameObject(name);
 				gameObject.transform.SetParent(parent, false);
 				return type == typeof(GameObject) ? (UnityEngine.Object)gameObject : gameObject.AddComponent(type);
 			}
@@ -214,6 +423,24 @@ namespace UnityPlayer
 			var asset = (UnityEngine.Object)Activator.CreateInstance(type, true);
 			asset.name = name;
 			return asset;
+		}
+
+		/// <summary>
+		/// The city map holds a tile for each plot of the city, below it; the outer plots take outer
+		/// buildings.
+		/// </summary>
+		static void CityTiles(Component cityMapView)
+		{
+			var template = cityMapView.transform.parent.GetComponentInChildren<CityTile>(true);
+			template.transform.SetParent(cityMapView.transform, false);
+			foreach (MileRa.CityTiles location in Enum.GetValues(typeof(MileRa.CityTiles)))
+			{
+				var tile = template.name == "CityTile" ? template : UnityEngine.Object.Instantiate(template, template.transform.parent);
+				tile.name = location.ToString();
+				SetField(tile, "location", location);
+				if (location.ToString().StartsWith("External"))
+					SetField(tile, "m_placement", EntityPlacementTypes.Outer);
+			}
 		}
 
 		static void ServerList(Component landingPage)
