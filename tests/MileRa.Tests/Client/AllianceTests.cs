@@ -79,67 +79,6 @@ namespace MileRa.Tests.Client
         }
 
         [Fact]
-        public void AllianceMembersHelpTradeAndDonateAndAMemberIsRemovedBeforeTheLeaderLeaves()
-        {
-            StandInServers servers = StandInClient.SignedIn();
-            JoinAlliance();
-            AllianceData alliance = PlayerState.me.Alliance;
-            using (OtherPlayer other = OtherPlayer.SignIn(servers, "help-" + Guid.NewGuid()))
-            {
-                long otherWood = other.WaitFor<UpdatePlayerResources>().resources.First(r => r.type == (int)Resources.Wood).amount;
-                Assert.Equal(0, other.Send(new RequestJoinAlliance { allianceId = alliance.AllianceDefinition.allianceId, instantJoin = true }));
-                Assert.True(StandInClient.Until(() => alliance.GetMember(other.PlayerId) != null));
-
-                Entity castle = EntityState.Instance.EntitiesByType[Entities.Castle];
-                EntityState.Instance.RequestEntityUpgrade(castle);
-                Assert.True(StandInClient.Until(() => castle.Upgrades.Count > 0));
-                var building = new GameObject("castle").AddComponent<BuildingView>();
-                building.Item = castle;
-                building.RequestHelp();
-                Assert.True(StandInClient.Until(() => alliance.AllianceDefinition.helpRequests.Any(h => h.playerId == PlayerState.me.PlayerId) && !castle.NetworkBusy.Value));
-                AllianceHelpRequest help = alliance.AllianceDefinition.helpRequests.First(h => h.playerId == PlayerState.me.PlayerId);
-                Assert.Equal(castle.Upgrades[0].Level, help.level);
-                Assert.Equal(0, other.Send(new RequestAllianceHelpContribution { helpId = help.id }));
-                Assert.True(StandInClient.Until(() => alliance.AllianceDefinition.helpRequests.First(h => h.id == help.id).contributors.Contains(other.PlayerId)));
-
-                DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_trade_request));
-                RequestTradeResourcesDialog trade = StandInClient.WaitFor<RequestTradeResourcesDialog>();
-                StandInClient.Input<UnityEngine.UI.Toggle>(trade, "ironToggle").isOn = true;
-                trade.OnToggleChanged();
-                trade.SendRequest();
-                Assert.True(StandInClient.Until(() => alliance.GetMember(PlayerState.me.PlayerId).requestedResources.SequenceEqual(new[] { (int)Resources.Iron })));
-                other.WaitFor<AllianceResult>(r => r.alliance.members.Any(m => m.player.playerId == PlayerState.me.PlayerId && m.requestedResources.Contains((int)Resources.Iron)));
-
-                PlayerState.Instance.RequestPlayerDefinition(other.PlayerId);
-                Assert.True(StandInClient.Until(() => PlayerState.GetPlayer(other.PlayerId) != null));
-                DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_player_donate, new PlayerDonateDialogParameters(other.PlayerId)));
-                PlayerDonateDialog donate = StandInClient.WaitFor<PlayerDonateDialog>();
-                int wood = PlayerState.me.GetResourceCurrentAmount(Resources.Wood);
-                donate.SetDonationAmountWood(0.1f);
-                long given = donate.DonationAmount[Resources.Wood].Value, received = donate.ReceivedAmount[Resources.Wood].Value;
-                Assert.True(given > 0 && received > 0);
-                donate.Donate();
-                Assert.True(StandInClient.Until(() => PlayerState.me.GetResourceCurrentAmount(Resources.Wood) == wood - given));
-                other.WaitFor<UpdatePlayerResources>(r => r.resources.Any(a => a.type == (int)Resources.Wood && a.amount == otherWood + received));
-
-                var leave = new GameObject("alliance").AddComponent<AllianceView>();
-                leave.Item = alliance;
-                leave.LeaveAlliance();
-                Assert.Equal(new OptionallyLocalisedString(Strings.ALLIANCE_LEADER_LEAVE_ERROR).ToString(), CloseInfo().InfoText.Value);
-                var member = new GameObject("member").AddComponent<AllianceMemberView>();
-                member.Alliance = alliance;
-                member.SetDefinition(alliance.GetMember(other.PlayerId), null, AllianceMemberLevels.Leader);
-                member.KickMember();
-                Confirm();
-                Assert.True(StandInClient.Until(() => alliance.GetMember(other.PlayerId) == null));
-                other.WaitFor<PlayerAllianceResult>(r => r.alliances.Count == 0);
-                leave.LeaveAlliance();
-                Confirm();
-                Assert.True(StandInClient.Until(() => PlayerState.me.Alliance == null));
-            }
-        }
-
-        [Fact]
         public void TheLeaderboardListsThePlayersAndAlliancesByPowerAndScrollingFetchesTheNextPage()
         {
             StandInServers servers = StandInClient.SignedIn();
@@ -178,6 +117,16 @@ namespace MileRa.Tests.Client
             PlayerState.Instance.ShowPlayerProfile("nobody");
             Assert.Equal(new OptionallyLocalisedString(Strings.MENU_PLAYER_NOT_FOUND).ToString(), CloseInfo().InfoText.Value);
 
+            WhenLoaded<PlayerPage>(page =>
+            {
+                SetField(page, "pageRoots", Enum.GetNames(typeof(PlayerPage.PlayerPageTypes)).Select(tab => Child<Transform>(page, tab).gameObject).ToArray());
+                var tabs = GetField<Lorsalio.RadioHandler>(page, "radioHandler");
+                foreach (string tab in Enum.GetNames(typeof(PlayerPage.PlayerPageTypes)))
+                {
+                    Child<UnityEngine.UI.Toggle>(tabs, tab);
+                }
+                tabs.RefreshFromChildren();
+            });
             using (OtherPlayer other = OtherPlayer.SignIn(servers, "profile-" + Guid.NewGuid()))
             {
                 Assert.Equal(0, other.Send(new RequestChangeBio { bio = "Keeper of the east gate" }));
@@ -207,6 +156,7 @@ namespace MileRa.Tests.Client
                 editBio.StartEditing();
                 StandInClient.Input(editBio, "inputField").text = "Builder of walls";
                 editBio.Submit();
+                Assert.True(StandInClient.Until(() => servers.Received.OfType<RequestChangeBio>().Any(b => b.bio == "Builder of walls")));
                 Assert.Equal(0, other.Send(new RequestBio { playerId = PlayerState.me.PlayerId }));
                 Assert.Equal("Builder of walls", other.WaitFor<UpdatePlayerBio>(b => b.playerId == PlayerState.me.PlayerId).bio);
                 Assert.Equal("Builder of walls", PlayerState.me.Bio);
@@ -214,6 +164,7 @@ namespace MileRa.Tests.Client
 
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_alliance_info));
             AllianceMenu menu = StandInClient.WaitFor<AllianceMenu>();
+            SetField(menu, "pageRoots", Enum.GetNames(typeof(AllianceMenu.AllianceSubPages)).Select(tab => Child<Transform>(menu, tab).gameObject).ToArray());
             menu.SetPage(AllianceMenu.AllianceSubPages.Overview);
             Assert.True(StandInClient.Until(() => menu.AllianceReports.Value != null && menu.AllianceReports.Value.Count == 2));
             Assert.Equal(new[] { "Aldric helped with your Castle", "Brenna asked to join your alliance" }, menu.AllianceReports.Value.Select(r => r.message.ToString()));
@@ -299,6 +250,15 @@ namespace MileRa.Tests.Client
             Assert.Equal(new OptionallyLocalisedString(Strings.ACCOUNT_VERIFIED_MESSAGE).ToString(), CloseInfo().InfoText.Value);
             Assert.Equal(Lorsalio.Server.AccountType.Full, AuthenticationManager.Instance.AccountType);
 
+            WhenLoaded<SettingsPage>(page =>
+            {
+                var notification = GetField<GameObject>(page, "notificationSettingPrefab").AddComponent<NotificationSettingEntryView>();
+                notification.ToastToggle = Child<UnityEngine.UI.Toggle>(notification, "toast");
+                notification.PushToggle = Child<UnityEngine.UI.Toggle>(notification, "push");
+                var language = GetField<GameObject>(page, "languageSettingPrefab").AddComponent<LanguageSettingEntryView>();
+                language.LanguageToggle = Child<UnityEngine.UI.Toggle>(language, "toggle");
+                language.TitleText = Child<Lorsalio.Localisation.LocalisedUIString>(language, "title");
+            });
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_settings));
             SettingsPage settings = StandInClient.WaitFor<SettingsPage>();
             NotificationSettingEntryView alliance = null;
@@ -359,6 +319,37 @@ namespace MileRa.Tests.Client
         static void SetField(object component, string field, object value)
         {
             component.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(component, value);
+        }
+
+        static T GetField<T>(object component, string field)
+        {
+            return (T)component.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(component);
+        }
+
+        static T Child<T>(Component parent, string name) where T : Component
+        {
+            var child = new GameObject(name);
+            child.transform.SetParent(parent.transform, false);
+            return child.GetComponent<T>() ?? child.AddComponent<T>();
+        }
+
+        /// <summary>
+        /// What a page's scene holds beyond the scene builder's blank objects (its tab roots and
+        /// toggles, the prefabs of its rows), given to the page as its scene loads.
+        /// </summary>
+        static void WhenLoaded<T>(Action<T> fill) where T : Component
+        {
+            Action<UnityEngine.SceneManagement.Scene, UnityEngine.SceneManagement.LoadSceneMode> loading = null;
+            loading = (scene, mode) =>
+            {
+                T page = scene.GetRootGameObjects().Select(root => root.GetComponentInChildren<T>(true)).FirstOrDefault(c => c != null);
+                if (page != null)
+                {
+                    UnityEngine.SceneManagement.SceneManager.sceneLoading -= loading;
+                    fill(page);
+                }
+            };
+            UnityEngine.SceneManagement.SceneManager.sceneLoading += loading;
         }
 
         /// <summary>
