@@ -117,7 +117,7 @@ namespace MileRa.Tests.Client
             PlayerState.Instance.ShowPlayerProfile("nobody");
             Assert.Equal(new OptionallyLocalisedString(Strings.MENU_PLAYER_NOT_FOUND).ToString(), CloseInfo().InfoText.Value);
 
-            WhenLoaded<PlayerPage>(page =>
+            WhenLoaded<PlayerPage>(GuiPageIdentifier.s_dialog_player_profile, page =>
             {
                 SetField(page, "pageRoots", Enum.GetNames(typeof(PlayerPage.PlayerPageTypes)).Select(tab => Child<Transform>(page, tab).gameObject).ToArray());
                 var tabs = GetField<Lorsalio.RadioHandler>(page, "radioHandler");
@@ -168,6 +168,26 @@ namespace MileRa.Tests.Client
             menu.SetPage(AllianceMenu.AllianceSubPages.Overview);
             Assert.True(StandInClient.Until(() => menu.AllianceReports.Value != null && menu.AllianceReports.Value.Count == 2));
             Assert.Equal(new[] { "Aldric helped with your Castle", "Brenna asked to join your alliance" }, menu.AllianceReports.Value.Select(r => r.message.ToString()));
+
+            WhenLoaded<ReportInboxPage>(GuiPageIdentifier.s_menu_report_inbox, page =>
+            {
+                GetField<GameObject>(page, "activityReportPrefab").AddComponent<ActivityLogEntryView>();
+                var filter = GetField<GameObject>(page, "activityReportFilterPrefab").AddComponent<ActivityLogFilterEntryView>();
+                filter.FilterToggle = Child<UnityEngine.UI.Toggle>(filter, "toggle");
+                filter.FilterToggle.isOn = true;
+            });
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_report_inbox));
+            ReportInboxPage inbox = StandInClient.WaitFor<ReportInboxPage>();
+            Assert.True(StandInClient.Until(() => !inbox.IsBusy.Value));
+            inbox.RadioHandler_ShowActivityReports(true);
+            Assert.True(StandInClient.Until(() => !inbox.IsBusy.Value && UnityEngine.Object.FindObjectsOfType<ActivityLogEntryView>().Length == 4));
+            ActivityLogFilterEntryView[] filters = UnityEngine.Object.FindObjectsOfType<ActivityLogFilterEntryView>();
+            foreach (ActivityLogFilterEntryView filter in filters.Where(f => f.Item.Category != NotificationCategories.Combat))
+            {
+                filter.FilterToggle.isOn = false;
+            }
+            filters[0].ChangeFilter(false);
+            Assert.True(StandInClient.Until(() => !inbox.IsBusy.Value && UnityEngine.Object.FindObjectsOfType<ActivityLogEntryView>().Select(v => v.Item.message.ToString()).SequenceEqual(new[] { "Your squad won at 12, 14" })));
         }
 
         [Fact]
@@ -250,7 +270,7 @@ namespace MileRa.Tests.Client
             Assert.Equal(new OptionallyLocalisedString(Strings.ACCOUNT_VERIFIED_MESSAGE).ToString(), CloseInfo().InfoText.Value);
             Assert.Equal(Lorsalio.Server.AccountType.Full, AuthenticationManager.Instance.AccountType);
 
-            WhenLoaded<SettingsPage>(page =>
+            WhenLoaded<SettingsPage>(GuiPageIdentifier.s_menu_settings, page =>
             {
                 var notification = GetField<GameObject>(page, "notificationSettingPrefab").AddComponent<NotificationSettingEntryView>();
                 notification.ToastToggle = Child<UnityEngine.UI.Toggle>(notification, "toast");
@@ -263,7 +283,7 @@ namespace MileRa.Tests.Client
             SettingsPage settings = StandInClient.WaitFor<SettingsPage>();
             NotificationSettingEntryView alliance = null;
             Assert.True(StandInClient.Until(() => (alliance = UnityEngine.Object.FindObjectsOfType<NotificationSettingEntryView>().FirstOrDefault(v => v.Item.Category == NotificationCategories.Alliance)) != null));
-            Assert.Equal(3, UnityEngine.Object.FindObjectsOfType<NotificationSettingEntryView>().Length);
+            Assert.Equal(Enum.GetValues(typeof(NotificationCategories)).Length, UnityEngine.Object.FindObjectsOfType<NotificationSettingEntryView>().Length);
             Assert.True(alliance.PushToggle.isOn);
             alliance.PushToggle.isOn = false;
             Assert.True(StandInClient.Until(() => servers.Received.OfType<Lorsalio.Server.SetNotificationSetting>().Any(s => s.category == (int)NotificationCategories.Alliance && !s.receiveOffline)));
@@ -335,21 +355,32 @@ namespace MileRa.Tests.Client
 
         /// <summary>
         /// What a page's scene holds beyond the scene builder's blank objects (its tab roots and
-        /// toggles, the prefabs of its rows), given to the page as its scene loads.
+        /// toggles, the prefabs of its rows), given to the page as its scene loads, or at once when
+        /// it is loaded.
         /// </summary>
-        static void WhenLoaded<T>(Action<T> fill) where T : Component
+        static void WhenLoaded<T>(GuiPageIdentifier page, Action<T> fill) where T : Component
         {
+            Func<UnityEngine.SceneManagement.Scene, bool> filled = scene =>
+            {
+                T content = scene.IsValid() ? scene.GetRootGameObjects().Select(root => root.GetComponentInChildren<T>(true)).FirstOrDefault(c => c != null) : null;
+                if (content != null)
+                {
+                    fill(content);
+                }
+                return content != null;
+            };
             Action<UnityEngine.SceneManagement.Scene, UnityEngine.SceneManagement.LoadSceneMode> loading = null;
             loading = (scene, mode) =>
             {
-                T page = scene.GetRootGameObjects().Select(root => root.GetComponentInChildren<T>(true)).FirstOrDefault(c => c != null);
-                if (page != null)
+                if (scene.name == page.ToString() && filled(scene))
                 {
                     UnityEngine.SceneManagement.SceneManager.sceneLoading -= loading;
-                    fill(page);
                 }
             };
-            UnityEngine.SceneManagement.SceneManager.sceneLoading += loading;
+            if (!filled(UnityEngine.SceneManagement.SceneManager.GetSceneByName(page.ToString())))
+            {
+                UnityEngine.SceneManagement.SceneManager.sceneLoading += loading;
+            }
         }
 
         /// <summary>
