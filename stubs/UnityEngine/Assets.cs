@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine: loading (WWW, AssetBundle, Caching, Resources, JsonUtility).
 // WWW fetches with .NET (HttpClient, or the file system for file:// and plain paths); an asset bundle
-// keeps the downloaded bytes but holds no assets (LoadAsset finds nothing). JsonUtility uses
-// System.Text.Json over public fields.
+// keeps the downloaded bytes, and its assets are the ones the host builds (LoadAsset finds nothing
+// without a host). JsonUtility uses System.Text.Json over public fields.
 using System;
 using System.IO;
 using System.Net.Http;
@@ -81,7 +81,13 @@ namespace UnityEngine
 
 		internal AssetBundle(byte[] data) { m_Data = data; }
 
-		public Object LoadAsset(string name, Type type) { return null; }
+		/// <summary>
+		/// The host's side, which Unity does not have: the bundle's asset of that name and type, as
+		/// the host builds it, or null.
+		/// </summary>
+		public static Func<AssetBundle, string, Type, Object> assetLoading;
+
+		public Object LoadAsset(string name, Type type) { return assetLoading != null ? assetLoading(this, name, type) : null; }
 
 		public void Unload(bool unloadAllLoadedObjects) { m_Destroyed = true; }
 	}

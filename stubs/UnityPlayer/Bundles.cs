@@ -1,0 +1,83 @@
+// Stands in for the contents of the asset bundles, which are not in the repository: an asset the
+// game loads from a downloaded bundle is built here, once, from code evidence. A prefab is an object
+// under an inactive holder (no scene holds it, so it never wakes; its instances do) carrying the
+// components the code asks of it; any other asset (art) is a blank placeholder.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
+using MileRa;
+using UnityEngine;
+
+namespace UnityPlayer
+{
+	public static class Bundles
+	{
+		static readonly Dictionary<string, UnityEngine.Object> loaded = new Dictionary<string, UnityEngine.Object>();
+		static GameObject prefabs;
+
+		/// <summary>
+		/// The player serves the bundles' assets from its start.
+		/// </summary>
+		[ModuleInitializer]
+		internal static void Install()
+		{
+			AssetBundle.assetLoading = Load;
+		}
+
+		static UnityEngine.Object Load(AssetBundle bundle, string name, Type type)
+		{
+			string key = bundle.name + "/" + name;
+			UnityEngine.Object asset;
+			if (!loaded.TryGetValue(key, out asset))
+			{
+				asset = type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type) ? Prefab(name) : Placeholder(name, type);
+				loaded[key] = asset;
+			}
+			var gameObject = asset as GameObject;
+			return gameObject != null && typeof(Component).IsAssignableFrom(type) ? gameObject.GetComponent(type) : asset;
+		}
+
+		/// <summary>
+		/// "{type}Tile-{level}" (BuildingTileValidator.GetCorrectName) is a building's city tile: the
+		/// validator the city tile shows it with, and the BuildingView it gives the building
+		/// (CityTile.AddValidator).
+		/// </summary>
+		static GameObject Prefab(string name)
+		{
+			if (prefabs == null)
+			{
+				prefabs = new GameObject("Bundle prefabs");
+				prefabs.SetActive(false);
+			}
+			var prefab = new GameObject(name, typeof(RectTransform));
+			prefab.transform.SetParent(prefabs.transform, false);
+
+			Match tile = Regex.Match(name, @"^(\w+)Tile-(\d+)$");
+			Entities type;
+			if (tile.Success && Enum.TryParse(tile.Groups[1].Value, out type))
+			{
+				var validator = prefab.AddComponent<BuildingTileValidator>();
+				SetField(validator, "type", type);
+				SetField(validator, "upgradeLevel", int.Parse(tile.Groups[2].Value));
+				prefab.AddComponent<BuildingView>();
+			}
+			return prefab;
+		}
+
+		static UnityEngine.Object Placeholder(string name, Type type)
+		{
+			if (type.IsAbstract || type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null)
+				return null;
+			var asset = (UnityEngine.Object)Activator.CreateInstance(type, true);
+			asset.name = name;
+			return asset;
+		}
+
+		static void SetField(object target, string fieldName, object value)
+		{
+			target.GetType().GetField(fieldName, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+		}
+	}
+}
