@@ -28,6 +28,8 @@ namespace MileRa.StandIn
 
         int nextCityId;
 
+        // Now() and Me() (the account's own player) are Map.cs's.
+
         /// <summary>
         /// Answers the request when it is one of this group's; false leaves it to the others.
         /// </summary>
@@ -61,11 +63,6 @@ namespace MileRa.StandIn
                 case RequestCancelHolidayShield request: CancelEntrenchment(HolidayEntrenchment); return true;
             }
             return false;
-        }
-
-        static long Now()
-        {
-            return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
         }
 
         string NewCityId(string kind)
@@ -375,11 +372,6 @@ namespace MileRa.StandIn
         IEnumerable<Player> Players()
         {
             return account.State.OfType<UpdatePlayerData>().SelectMany(m => m.players);
-        }
-
-        Player Me()
-        {
-            return Players().First(p => p.isMe);
         }
 
         Player FindPlayer(string playerId)
