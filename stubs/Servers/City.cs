@@ -28,7 +28,7 @@ namespace MileRa.StandIn
 
         int nextCityId;
 
-        // Now() and Me() (the account's own player) are Map.cs's.
+        // Now() and Me() (the account's own player) are Map.cs's, Definitions() Alliance.cs's.
 
         /// <summary>
         /// Answers the request when it is one of this group's; false leaves it to the others.
@@ -73,11 +73,6 @@ namespace MileRa.StandIn
         static AckStatusException Refused(string why)
         {
             return new AckStatusException((int)StatusCode.InvalidRequest, why);
-        }
-
-        UpdateGameDefinitions Definitions()
-        {
-            return State<UpdateGameDefinitions>();
         }
 
         // Entities: buildings and research
