@@ -23,8 +23,7 @@ namespace MileRa.Tests.Client
         {
             StandInServers servers = StandInClient.SignedIn();
             LeaveAlliance();
-            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_alliance_info));
-            AllianceMenu menu = StandInClient.WaitFor<AllianceMenu>();
+            AllianceMenu menu = OpenAllianceMenu();
             Assert.True(StandInClient.Until(() => menu.listAlliances.Value.Keys.OrderBy(k => k).SequenceEqual(new[] { "alliance-iron-wolves", "alliance-river-guild" })));
 
             StandInClient.Input(menu, "searchInput").text = "Nobody";
@@ -75,6 +74,70 @@ namespace MileRa.Tests.Client
                 rank.ConfirmSelection();
                 Confirm();
                 Assert.True(StandInClient.Until(() => menu.Alliance.Value.GetMember(other.PlayerId).memberLevel == (int)AllianceMemberLevels.Officer1));
+            }
+        }
+
+        [Fact]
+        public void AllianceMembersHelpTradeAndDonateAndAMemberIsRemovedBeforeTheLeaderLeaves()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            LeaveAlliance();
+            JoinAlliance();
+            AllianceData alliance = PlayerState.me.Alliance;
+            using (OtherPlayer other = OtherPlayer.SignIn(servers, "help-" + Guid.NewGuid()))
+            {
+                long otherWood = other.WaitFor<UpdatePlayerResources>().resources.First(r => r.type == (int)Resources.Wood).amount;
+                Assert.Equal(0, other.Send(new RequestJoinAlliance { allianceId = alliance.AllianceDefinition.allianceId, instantJoin = true }));
+                Assert.True(StandInClient.Until(() => alliance.GetMember(other.PlayerId) != null));
+
+                EntityState.Instance.RequestEntityUpgrade(EntityState.Instance.EntitiesByType[Entities.Castle]);
+                Entity castle = null;
+                Assert.True(StandInClient.Until(() => (castle = EntityState.Instance.EntitiesByType[Entities.Castle]).Upgrades.Count > 0));
+                var building = new GameObject("castle").AddComponent<BuildingView>();
+                building.Item = castle;
+                building.RequestHelp();
+                Assert.True(StandInClient.Until(() => alliance.AllianceDefinition.helpRequests.Any(h => h.playerId == PlayerState.me.PlayerId) && !castle.NetworkBusy.Value));
+                AllianceHelpRequest help = alliance.AllianceDefinition.helpRequests.First(h => h.playerId == PlayerState.me.PlayerId);
+                Assert.Equal(castle.Upgrades[0].Level, help.level);
+                Assert.Equal(0, other.Send(new RequestAllianceHelpContribution { helpId = help.id }));
+                Assert.True(StandInClient.Until(() => alliance.AllianceDefinition.helpRequests.First(h => h.id == help.id).contributors.Contains(other.PlayerId)));
+
+                DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_trade_request));
+                RequestTradeResourcesDialog trade = StandInClient.WaitFor<RequestTradeResourcesDialog>();
+                StandInClient.Input<UnityEngine.UI.Toggle>(trade, "ironToggle").isOn = true;
+                trade.OnToggleChanged();
+                trade.SendRequest();
+                Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage != GuiPageIdentifier.s_dialog_trade_request));
+                Assert.True(StandInClient.Until(() => alliance.GetMember(PlayerState.me.PlayerId).requestedResources.SequenceEqual(new[] { (int)Resources.Iron })));
+                other.WaitFor<AllianceResult>(r => r.alliance.members.Any(m => m.player.playerId == PlayerState.me.PlayerId && m.requestedResources.Contains((int)Resources.Iron)));
+
+                PlayerState.Instance.RequestPlayerDefinition(other.PlayerId);
+                Assert.True(StandInClient.Until(() => PlayerState.GetPlayer(other.PlayerId) != null));
+                DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_player_donate, new PlayerDonateDialogParameters(other.PlayerId)));
+                PlayerDonateDialog donate = StandInClient.WaitFor<PlayerDonateDialog>();
+                int wood = PlayerState.me.GetResourceCurrentAmount(Resources.Wood);
+                donate.SetDonationAmountWood(0.1f);
+                long given = donate.DonationAmount[Resources.Wood].Value, received = donate.ReceivedAmount[Resources.Wood].Value;
+                Assert.True(given > 0 && received > 0);
+                donate.Donate();
+                Assert.True(StandInClient.Until(() => !donate.Sending.Value));
+                Assert.True(StandInClient.Until(() => PlayerState.me.GetResourceCurrentAmount(Resources.Wood) == wood - given));
+                other.WaitFor<UpdatePlayerResources>(r => r.resources.Any(a => a.type == (int)Resources.Wood && a.amount == otherWood + received));
+
+                var leave = new GameObject("alliance").AddComponent<AllianceView>();
+                leave.Item = alliance;
+                leave.LeaveAlliance();
+                Assert.Equal(new OptionallyLocalisedString(Strings.ALLIANCE_LEADER_LEAVE_ERROR).ToString(), CloseInfo().InfoText.Value);
+                var member = new GameObject("member").AddComponent<AllianceMemberView>();
+                member.Alliance = alliance;
+                member.SetDefinition(alliance.GetMember(other.PlayerId), null, AllianceMemberLevels.Leader);
+                member.KickMember();
+                Confirm();
+                Assert.True(StandInClient.Until(() => alliance.GetMember(other.PlayerId) == null));
+                other.WaitFor<PlayerAllianceResult>(r => r.alliances.Count == 0);
+                leave.LeaveAlliance();
+                Confirm();
+                Assert.True(StandInClient.Until(() => PlayerState.me.Alliance == null));
             }
         }
 
@@ -162,8 +225,7 @@ namespace MileRa.Tests.Client
                 Assert.Equal("Builder of walls", PlayerState.me.Bio);
             }
 
-            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_alliance_info));
-            AllianceMenu menu = StandInClient.WaitFor<AllianceMenu>();
+            AllianceMenu menu = OpenAllianceMenu();
             SetField(menu, "pageRoots", Enum.GetNames(typeof(AllianceMenu.AllianceSubPages)).Select(tab => Child<Transform>(menu, tab).gameObject).ToArray());
             menu.SetPage(AllianceMenu.AllianceSubPages.Overview);
             Assert.True(StandInClient.Until(() => menu.AllianceReports.Value != null && menu.AllianceReports.Value.Count == 2));
@@ -388,9 +450,25 @@ namespace MileRa.Tests.Client
         /// </summary>
         static GeneralInfoDialog CloseInfo()
         {
+            Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_general_info));
             GeneralInfoDialog info = StandInClient.WaitFor<GeneralInfoDialog>();
             DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_general_info);
             return info;
+        }
+
+        /// <summary>
+        /// The alliance page; the advert it shows a player in no alliance is dismissed.
+        /// </summary>
+        static AllianceMenu OpenAllianceMenu()
+        {
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_alliance_info));
+            AllianceMenu menu = StandInClient.WaitFor<AllianceMenu>();
+            if (menu.Alliance.Value == null)
+            {
+                StandInClient.WaitFor<AllianceRequiredDialog>();
+                DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_alliance_advert);
+            }
+            return menu;
         }
 
         /// <summary>
@@ -398,6 +476,7 @@ namespace MileRa.Tests.Client
         /// </summary>
         static void Confirm()
         {
+            Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_confirmation));
             StandInClient.WaitFor<ConfirmationDialog>().OnOK();
             DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_confirmation);
         }
