@@ -217,8 +217,9 @@ namespace UnityEngine
 
 		/// <summary>
 		/// What Unity's serialiser gives a new component or asset: serialised fields left null get
-		/// empty values (strings "", empty arrays and lists, new [Serializable] objects and events);
-		/// references to Unity objects stay null.
+		/// empty values (strings "", empty arrays and lists, new [Serializable] objects and events),
+		/// also inside [Serializable] objects the component's own initialisers made; references to
+		/// Unity objects stay null.
 		/// </summary>
 		internal static void InitSerializedFields(object target, int depth)
 		{
@@ -231,7 +232,10 @@ namespace UnityEngine
 					if (!field.IsPublic && field.GetCustomAttribute<SerializeField>() == null)
 						continue;
 					Type ft = field.FieldType;
-					if (field.GetValue(target) != null || ft.IsValueType || !IsSerializableType(ft) || typeof(Object).IsAssignableFrom(ft))
+					object current = field.GetValue(target);
+					if (current != null && depth < 7 && !ft.IsValueType && !ft.IsGenericType && !ft.IsArray && ft != typeof(string) && IsSerializableType(ft) && !typeof(Object).IsAssignableFrom(ft) && !(current is Events.UnityEventBase))
+						InitSerializedFields(current, depth + 1);
+					if (current != null || ft.IsValueType || !IsSerializableType(ft) || typeof(Object).IsAssignableFrom(ft))
 						continue;
 					if (ft == typeof(string))
 						field.SetValue(target, "");

@@ -34,31 +34,34 @@ namespace UnityPlayer
 		/// <summary>
 		/// The GUI systems of s_gui. MenuSystem, DialogSystem and OverlaySystem are plain objects the
 		/// game creates itself; MenuSystemView follows the menu system. EmojiManager is internal to
-		/// the game, so it is found by name.
+		/// the game, so it is found by name. The context UI of city and map follows the selected object.
 		/// </summary>
 		static readonly Type[] GuiSystems =
 		{
 			typeof(GuiPageLoader), typeof(GlobalSpinner), typeof(GUILockout), typeof(MenuSystemView),
 			typeof(AndroidBackManager), typeof(UIElementRepository), typeof(GestureMonitor), typeof(GuiPage).Assembly.GetType("Lorsalio.UI.EmojiManager"),
+			typeof(ContextUIManager),
 		};
 
 		/// <summary>
 		/// Settings the scenes give their objects where the type's default would not do: the first
 		/// connection opens the player's city; the landing page's server button is a UI ConnectToServer
-		/// and its list sits in a scroll view.
+		/// and its list sits in a scroll view; the map camera films through the Camera on its object.
 		/// </summary>
 		static readonly Dictionary<Type, Action<Component>> SceneSettings = new Dictionary<Type, Action<Component>>
 		{
 			{ typeof(GameSequence), c => SetField(c, "initialPlayerConnectionPage", GuiPageIdentifier.s_menu_city_map) },
 			{ typeof(LandingPage), c => ServerList(c) },
 			{ typeof(CityMapView), c => CityTiles(c) },
+			{ typeof(MapCamera), c => MapCamera(c) },
 		};
 
 		/// <summary>
 		/// Each GUI page scene and the classes it holds: the page's content class first (on the
 		/// object the page activates when shown), then the other components the code ties to the
-		/// page, each on a child object of it. A page not listed holds no class of the code and
-		/// stays a bare GuiPage.
+		/// page, each on a child object of it (waking in this order when the page is shown), with a
+		/// '+' on that object itself, or with a '^' on an object of the page that wakes when the
+		/// scene loads. A page not listed holds no class of the code and stays a bare GuiPage.
 		/// </summary>
 		static readonly string[] PageScenes =
 		{
@@ -78,10 +81,10 @@ namespace UnityPlayer
 			"s_menu_auction_house AuctionPage",
 			"s_menu_battle_anamatic BattlePage",
 			"s_menu_bookmark_page BookmarkPage",
-			"s_menu_card_inventory_page SquadConstructionPage InventoryPage SynthesisPage",
+			"s_menu_card_inventory_page SquadConstructionPage InventoryPage SynthesisPage ^CardViewManager ^SquadViewManager",
 			"s_menu_card_store CardStorePage",
 			"s_menu_chat_messenger MessengerPage",
-			"s_menu_city_map CityPage CityMapView CityTile",
+			"s_menu_city_map CityPage CityDelayedPopulationManager CityMapView CityTile",
 			"s_menu_crafting CraftingPage",
 			"s_menu_crafting_equipment CraftingEquipmentPage",
 			"s_menu_crafting_main_menu CraftingMainMenuPage",
@@ -90,7 +93,7 @@ namespace UnityPlayer
 			"s_menu_incoming_attacks IncomingAttacksPage",
 			"s_menu_initial_player_info InitialPlayerInfoPage",
 			"s_menu_leaderboard LeaderboardPage",
-			"s_menu_main_map ShowSpecificOverlaysOnly MapView MapCamera",
+			"s_menu_main_map ShowSpecificOverlaysOnly ^TileOverlayManager ^TilePool MapCamera MapView",
 			"s_menu_player_inventory PlayerInventoryPage",
 			"s_menu_report_inbox ReportInboxPage",
 			"s_menu_research_categories ResearchCategoryPage",
@@ -129,7 +132,7 @@ namespace UnityPlayer
 			"s_dialog_chat_message_details ChatRoomMessageOptionsDialog",
 			"s_dialog_chat_room_contact_options ChatRoomContactOptionsDialog",
 			"s_dialog_chat_saved_messages SavedMessagesDialog",
-			"s_dialog_city_building_info CityBuildingInfoDialog BuildingView",
+			"s_dialog_city_building_info CityBuildingInfoDialog +BuildingView",
 			"s_dialog_city_building_list CityBuildingListDialog",
 			"s_dialog_city_build_req CityBuildingReqDialog SquadSelectDialogParameterComponent ItemStorePageParameterComponent",
 			"s_dialog_city_entrenchment EntrenchmentDialogue",
@@ -197,7 +200,7 @@ namespace UnityPlayer
 			"s_dialog_vip_protection VipProtectionDialog",
 			"s_dialog_vip_rewards VipRewardsDialog",
 			"s_overlay_card_draw_animation CardDrawRevealOverlay",
-			"s_overlay_city_context_menu CityBuildingInfoDialog BuildingView",
+			"s_overlay_city_context_menu CityBuildingInfoDialog +BuildingView",
 			"s_overlay_expanding_chat ChatWindow ExpandingChatShifter ExpandingChatSwiper",
 			"s_overlay_hero_render HeroAvatarRender",
 			"s_overlay_main_menu_bar MainMenuBar",
@@ -205,8 +208,37 @@ namespace UnityPlayer
 			"s_overlay_region_snapshot_view RegionSnapshotOverlay",
 		};
 
-		static readonly Dictionary<string, Type[]> PageContents = PageScenes.Select(row => row.Split(' ')).ToDictionary(
-			row => row[0], row => row.Skip(1).Select(name => typeof(GuiPage).Assembly.GetTypes().Single(t => t.Name == name)).ToArray());
+		public static readonly Dictionary<string, string[]> PageContents = PageScenes.Select(row => row.Split(' ')).ToDictionary(row => row[0], row => row.Skip(1).ToArray());
+
+		/// <summary>
+		/// Prefabs held in GameObject fields (Class.field) and the components the code takes from
+		/// their instances.
+		/// </summary>
+		static readonly Dictionary<string, string> PrefabComponents = new Dictionary<string, string>
+		{
+			{ "CityBuildingListDialog.listEntry", "CityBuildingListConfigurator" },
+			{ "DropDownBox.listEntryPrefab", "DropDownBoxEntry" },
+			{ "BookmarkPage.bookmarkPrefab", "BookmarkEntryView" },
+			{ "MapView.selectedTileInformation", "NamePlateOverlay" },
+			{ "MapView.arkPrefab", "ArkMovementView" },
+			{ "MapBaseListDialog.buildingIconPrefab", "BaseView" },
+			{ "LeaderboardPage.playerItemPrefab", "PlayerPowerRankingView" },
+			{ "LeaderboardPage.allianceItemPrefab", "AlliancePowerRankingView" },
+			{ "LeaderboardPage.allianceMemberItemPrefab", "AllianceMemberRankingView" },
+			{ "AllianceHelpPage.HelpRequestPrefab", "AllianceHelpRequestView" },
+			{ "AllianceHelpPage.PlayerHelpRequestPrefab", "AlliancePlayerHelpRequestView" },
+			{ "ReportInboxPage.activityReportFilterPrefab", "ActivityLogFilterEntryView" },
+			{ "SettingsPage.notificationSettingPrefab", "NotificationSettingEntryView" },
+			{ "SettingsPage.languageSettingPrefab", "LanguageSettingEntryView" },
+			{ "SquadConstructionPage.squadPrefab", "SquadConfigurator" },
+			{ "SquadConstructionPage.squadCollapsedPrefab", "SquadConfigurator InputCoverHandler" },
+			{ "InventoryPage.cardViewPrefab", "CardView" },
+		};
+
+		static Type GameType(string name)
+		{
+			return typeof(GuiPage).Assembly.GetTypes().Single(t => t.Name == name.TrimStart('+', '^'));
+		}
 
 		/// <summary>
 		/// The player's start: scene loads are built here from now on, and the first scene of the
@@ -244,6 +276,7 @@ namespace UnityPlayer
 				case "s_gui":
 					foreach (var type in GuiSystems)
 						CreateInactive(type.Name, type, null, roots);
+					CreateInactive("UI Camera", typeof(Camera), null, roots).tag = "UI Camera";
 					break;
 				default:
 					// The build holds a scene for each GUI page identifier and no other.
@@ -273,10 +306,10 @@ namespace UnityPlayer
 			SetField(page, "identifier", GuiList.SceneNameToIdentifier(sceneName));
 			SetField(page, "pageType", GuiList.SceneNameToPageType(sceneName));
 
-			Type[] classes;
+			string[] classes;
 			if (!PageContents.TryGetValue(sceneName, out classes))
 				return;
-			var content = new GameObject(classes[0].Name, typeof(RectTransform));
+			var content = new GameObject(classes[0], typeof(RectTransform));
 			content.transform.SetParent(page.transform, false);
 			content.SetActive(false);
 			page.ObjectsToActivate.Add(content);
@@ -286,15 +319,23 @@ namespace UnityPlayer
 			var prefabs = new GameObject("Prefabs", typeof(RectTransform));
 			prefabs.SetActive(false);
 			var scene = new SceneObjects { Prefabs = prefabs.transform };
-			scene.Components.Add(content.AddComponent(classes[0]));
-			foreach (var type in classes.Skip(1))
+			scene.Components.Add(content.AddComponent(GameType(classes[0])));
+			foreach (var name in classes.Skip(1))
 			{
-				var child = new GameObject(type.Name, typeof(RectTransform));
-				child.transform.SetParent(content.transform, false);
-				scene.Components.Add(child.AddComponent(type));
+				var holder = content;
+				if (!name.StartsWith("+"))
+				{
+					holder = new GameObject(name.TrimStart('^'), typeof(RectTransform));
+					holder.transform.SetParent(name.StartsWith("^") ? page.transform : content.transform, false);
+				}
+				scene.Components.Add(holder.AddComponent(GameType(name)));
 			}
 			foreach (var component in scene.Components.ToArray())
 				FillSerializedFields(component, scene, 0);
+			// A scroll view holds the content it scrolls.
+			foreach (var scrollRect in content.GetComponentsInChildren<ScrollRect>(true).Concat(prefabs.GetComponentsInChildren<ScrollRect>(true)))
+				if (scrollRect.content == null)
+					scrollRect.content = (RectTransform)BlankObject(typeof(RectTransform), "Content", scrollRect.transform, true);
 			foreach (var component in scene.Components.ToArray())
 			{
 				Action<Component> settings;
@@ -352,26 +393,55 @@ namespace UnityPlayer
 		/// </summary>
 		static void FillSerializedFields(Component component, SceneObjects scene = null, int depth = 0)
 		{
+			FillFields(component, component, scene, depth);
+		}
+
+		/// <summary>
+		/// Fills the serialized fields of a component, or of a [Serializable] object it holds (whose
+		/// Unity objects sit with the component).
+		/// </summary>
+		static void FillFields(object target, Component component, SceneObjects scene, int depth)
+		{
 			var unity = typeof(MonoBehaviour).Assembly;
 			var game = typeof(GuiPage).Assembly;
-			for (var type = component.GetType(); type != null && type.Assembly != unity; type = type.BaseType)
+			for (var type = target.GetType(); type != null && type.Assembly != unity && type != typeof(object); type = type.BaseType)
 			{
 				foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (field.IsInitOnly || field.IsDefined(typeof(NonSerializedAttribute), false) || (!field.IsPublic && field.GetCustomAttribute<SerializeField>() == null))
 						continue;
-					if (field.GetValue(component) != null)
+					var value = field.GetValue(target);
+					var array = value as Array;
+					if (scene != null && array != null && IsUnityObject(array.GetType().GetElementType()))
+					{
+						// A sized array holds an object in each of its slots.
+						for (int i = 0; i < array.Length; i++)
+							if (array.GetValue(i) == null)
+								array.SetValue(BlankObject(array.GetType().GetElementType(), field.Name + i, component.transform, true), i);
+						continue;
+					}
+					if (scene != null && value != null && depth < 4 && value.GetType().Assembly == game && value.GetType().IsSerializable && !(value is UnityEngine.Object))
+						FillFields(value, component, scene, depth + 1);
+					if (value != null)
 						continue;
 
 					var fieldType = field.FieldType;
-					if (fieldType.IsArray && IsUnityObject(fieldType.GetElementType()))
-						field.SetValue(component, Array.CreateInstance(fieldType.GetElementType(), 0));
+					string prefabComponents;
+					if (scene != null && PrefabComponents.TryGetValue(type.Name + "." + field.Name, out prefabComponents))
+					{
+						var prefab = GameComponent(GameType(prefabComponents.Split(' ')[0]), field, component, scene, depth).gameObject;
+						foreach (var name in prefabComponents.Split(' ').Skip(1))
+							FillSerializedFields(prefab.AddComponent(GameType(name)), scene, depth + 1);
+						field.SetValue(target, prefab);
+					}
+					else if (fieldType.IsArray && IsUnityObject(fieldType.GetElementType()))
+						field.SetValue(target, Array.CreateInstance(fieldType.GetElementType(), 0));
 					else if (fieldType.IsGenericType && fieldType.GetGenericTypeDefinition() == typeof(List<>) && IsUnityObject(fieldType.GetGenericArguments()[0]))
-						field.SetValue(component, Activator.CreateInstance(fieldType));
+						field.SetValue(target, Activator.CreateInstance(fieldType));
 					else if (IsUnityObject(fieldType) && fieldType.Assembly != game && !fieldType.IsAbstract)
-						field.SetValue(component, BlankObject(fieldType, field.Name, scene != null && IsPrefab(field) ? scene.Prefabs : component.transform, scene != null));
+						field.SetValue(target, BlankObject(fieldType, field.Name, scene != null && IsPrefab(field) ? scene.Prefabs : component.transform, scene != null));
 					else if (scene != null && typeof(Component).IsAssignableFrom(fieldType) && fieldType.Assembly == game)
-						field.SetValue(component, GameComponent(fieldType, field, component, scene, depth));
+						field.SetValue(target, GameComponent(fieldType, field, component, scene, depth));
 				}
 			}
 		}
@@ -394,7 +464,7 @@ namespace UnityPlayer
 		static bool IsPrefab(FieldInfo field)
 		{
 			string name = field.Name.ToLower();
-			return name.Contains("prefab") || name.Contains("template");
+			return name.Contains("prefab") || name.Contains("template") || PrefabComponents.ContainsKey(field.DeclaringType.Name + "." + field.Name);
 		}
 
 		static bool IsSingleton(Type type)
@@ -418,6 +488,8 @@ namespace UnityPlayer
 				gameObject.transform.SetParent(parent, false);
 				return type == typeof(GameObject) ? (UnityEngine.Object)gameObject : gameObject.AddComponent(type);
 			}
+			if (type == typeof(Material))
+				return new Material((Shader)null) { name = name };
 			if (type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null)
 				return null;
 			var asset = (UnityEngine.Object)Activator.CreateInstance(type, true);
@@ -441,6 +513,18 @@ namespace UnityPlayer
 				if (location.ToString().StartsWith("External"))
 					SetField(tile, "m_placement", EntityPlacementTypes.Outer);
 			}
+		}
+
+		/// <summary>
+		/// The map camera's Camera is on its object; its movement and zoom curves (set in the scene)
+		/// run from 0 to 1 at the full value: a blank placeholder.
+		/// </summary>
+		static void MapCamera(Component mapCamera)
+		{
+			mapCamera.gameObject.AddComponent<Camera>();
+			foreach (var control in new[] { "m_movementControl", "m_zoomControl" }.Select(name => GetField<object>(mapCamera, name)))
+				foreach (var field in control.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(AnimationCurve)))
+					field.SetValue(control, AnimationCurve.Linear(0, 1, 1, 1));
 		}
 
 		static void ServerList(Component landingPage)
