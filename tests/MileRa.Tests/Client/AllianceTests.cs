@@ -171,8 +171,8 @@ namespace MileRa.Tests.Client
 
             WhenLoaded<ReportInboxPage>(GuiPageIdentifier.s_menu_report_inbox, page =>
             {
-                GetField<GameObject>(page, "activityReportPrefab").AddComponent<ActivityLogEntryView>();
-                var filter = GetField<GameObject>(page, "activityReportFilterPrefab").AddComponent<ActivityLogFilterEntryView>();
+                Prefab<ActivityLogEntryView>(GetField<GameObject>(page, "activityReportPrefab"));
+                var filter = Prefab<ActivityLogFilterEntryView>(GetField<GameObject>(page, "activityReportFilterPrefab"));
                 filter.FilterToggle = Child<UnityEngine.UI.Toggle>(filter, "toggle");
                 filter.FilterToggle.isOn = true;
             });
@@ -272,10 +272,10 @@ namespace MileRa.Tests.Client
 
             WhenLoaded<SettingsPage>(GuiPageIdentifier.s_menu_settings, page =>
             {
-                var notification = GetField<GameObject>(page, "notificationSettingPrefab").AddComponent<NotificationSettingEntryView>();
+                var notification = Prefab<NotificationSettingEntryView>(GetField<GameObject>(page, "notificationSettingPrefab"));
                 notification.ToastToggle = Child<UnityEngine.UI.Toggle>(notification, "toast");
                 notification.PushToggle = Child<UnityEngine.UI.Toggle>(notification, "push");
-                var language = GetField<GameObject>(page, "languageSettingPrefab").AddComponent<LanguageSettingEntryView>();
+                var language = Prefab<LanguageSettingEntryView>(GetField<GameObject>(page, "languageSettingPrefab"));
                 language.LanguageToggle = Child<UnityEngine.UI.Toggle>(language, "toggle");
                 language.TitleText = Child<Lorsalio.Localisation.LocalisedUIString>(language, "title");
             });
@@ -320,12 +320,9 @@ namespace MileRa.Tests.Client
         /// <summary>
         /// The scene's row prefab carries its row view.
         /// </summary>
-        static void Prefab<T>(GameObject prefab) where T : Component
+        static T Prefab<T>(GameObject prefab) where T : Component
         {
-            if (prefab.GetComponent<T>() == null)
-            {
-                prefab.AddComponent<T>();
-            }
+            return prefab.GetComponent<T>() ?? prefab.AddComponent<T>();
         }
 
         static T[] Rows<T>(GameObject table) where T : Component
