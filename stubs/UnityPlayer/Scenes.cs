@@ -34,19 +34,21 @@ namespace UnityPlayer
 		/// <summary>
 		/// The GUI systems of s_gui. MenuSystem, DialogSystem and OverlaySystem are plain objects the
 		/// game creates itself; MenuSystemView follows the menu system. EmojiManager is internal to
-		/// the game, so it is found by name. The context UI of city and map follows the selected object.
+		/// the game, so it is found by name. The context UI of city and map follows the selected object;
+		/// the view managers refresh the card, squad, building and skill views of every page.
 		/// </summary>
 		static readonly Type[] GuiSystems =
 		{
 			typeof(GuiPageLoader), typeof(GlobalSpinner), typeof(GUILockout), typeof(MenuSystemView),
 			typeof(AndroidBackManager), typeof(UIElementRepository), typeof(GestureMonitor), typeof(GuiPage).Assembly.GetType("Lorsalio.UI.EmojiManager"),
-			typeof(ContextUIManager),
+			typeof(ContextUIManager), typeof(CardViewManager), typeof(SquadViewManager), typeof(BuildingViewManager), typeof(BuildingSimpleViewManager), typeof(SkillIconViewManager),
 		};
 
 		/// <summary>
 		/// Settings the scenes give their objects where the type's default would not do: the first
 		/// connection opens the player's city; the landing page's server button is a UI ConnectToServer
-		/// and its list sits in a scroll view; the map camera films through the Camera on its object.
+		/// and its list sits in a scroll view; the map camera films through the Camera on its object;
+		/// a page of tabs holds a root per tab; the building info's view shows the building it is about.
 		/// </summary>
 		static readonly Dictionary<Type, Action<Component>> SceneSettings = new Dictionary<Type, Action<Component>>
 		{
@@ -54,6 +56,10 @@ namespace UnityPlayer
 			{ typeof(LandingPage), c => ServerList(c) },
 			{ typeof(CityMapView), c => CityTiles(c) },
 			{ typeof(MapCamera), c => MapCamera(c) },
+			{ typeof(PlayerPage), c => { SubPageRoots(c, typeof(PlayerPage.PlayerPageTypes)); Radio(c, typeof(PlayerPage.PlayerPageTypes)); } },
+			{ typeof(ItemStorePage), c => Radio(c, typeof(ItemStorePage.ItemStoreTabs)) },
+			{ typeof(AllianceMenu), c => SubPageRoots(c, typeof(AllianceMenu.AllianceSubPages)) },
+			{ typeof(CityBuildingInfoDialog), c => c.GetComponent<BuildingView>().ItemBinding.BindTo(((CityBuildingInfoDialog)c).Entity) },
 		};
 
 		/// <summary>
@@ -81,7 +87,7 @@ namespace UnityPlayer
 			"s_menu_auction_house AuctionPage",
 			"s_menu_battle_anamatic BattlePage",
 			"s_menu_bookmark_page BookmarkPage",
-			"s_menu_card_inventory_page SquadConstructionPage InventoryPage SynthesisPage ^CardViewManager ^SquadViewManager",
+			"s_menu_card_inventory_page SquadConstructionPage InventoryPage SynthesisPage",
 			"s_menu_card_store CardStorePage",
 			"s_menu_chat_messenger MessengerPage",
 			"s_menu_city_map CityPage CityDelayedPopulationManager CityMapView CityTile",
@@ -180,7 +186,7 @@ namespace UnityPlayer
 			"s_dialog_skill_reward EntityBreakdownDialog",
 			"s_dialog_speedup EntitySpeedupDialog",
 			"s_dialog_speedup_request SpeedupRequestPage",
-			"s_dialog_squad_overview SquadOverviewDialog",
+			"s_dialog_squad_overview SquadOverviewDialog SquadView",
 			"s_dialog_squad_selection SquadSelectDialog",
 			"s_dialog_stat_breakdown CardStatBreakdownDialog",
 			"s_dialog_stat_points CardStatBreakdownDialog",
@@ -211,17 +217,16 @@ namespace UnityPlayer
 		public static readonly Dictionary<string, string[]> PageContents = PageScenes.Select(row => row.Split(' ')).ToDictionary(row => row[0], row => row.Skip(1).ToArray());
 
 		/// <summary>
-		/// Prefabs held in GameObject fields (Class.field) and the components the code takes from
-		/// their instances.
+		/// Objects of serialized fields (Class.field; mostly prefabs) and the components the code
+		/// takes from them or their instances.
 		/// </summary>
-		static readonly Dictionary<string, string> PrefabComponents = new Dictionary<string, string>
+		static readonly Dictionary<string, string> ObjectComponents = new Dictionary<string, string>
 		{
-			{ "CityBuildingListDialog.listEntry", "CityBuildingListConfigurator" },
+			{ "CityBuildingListDialog.listEntry", "CityBuildingListConfigurator BuildingView" },
 			{ "DropDownBox.listEntryPrefab", "DropDownBoxEntry" },
 			{ "BookmarkPage.bookmarkPrefab", "BookmarkEntryView" },
 			{ "MapView.selectedTileInformation", "NamePlateOverlay" },
 			{ "MapView.arkPrefab", "ArkMovementView" },
-			{ "MapBaseListDialog.buildingIconPrefab", "BaseView" },
 			{ "LeaderboardPage.playerItemPrefab", "PlayerPowerRankingView" },
 			{ "LeaderboardPage.allianceItemPrefab", "AlliancePowerRankingView" },
 			{ "LeaderboardPage.allianceMemberItemPrefab", "AllianceMemberRankingView" },
@@ -233,11 +238,24 @@ namespace UnityPlayer
 			{ "SquadConstructionPage.squadPrefab", "SquadConfigurator" },
 			{ "SquadConstructionPage.squadCollapsedPrefab", "SquadConfigurator InputCoverHandler" },
 			{ "InventoryPage.cardViewPrefab", "CardView" },
+			{ "InventoryPage.cardGrid", "GridLayoutGroup" },
+			{ "EntrenchmentTimeDialogue.HoursPrefab", "Text" },
+			{ "EntrenchmentTimeDialogue.MinutesPrefab", "Text" },
+			{ "EntrenchmentTimeDialogue.DaysPrefab", "Text" },
+			{ "EntrenchmentTimeDialogue.MonthsPrefab", "Text" },
+			{ "EntrenchmentTimeDialogue.YearsPrefab", "Text" },
+			{ "EntrenchmentTimeDialogue.HoursListRoot", "GridLayoutGroup" },
+			{ "EntrenchmentTimeDialogue.MinutesListRoot", "GridLayoutGroup" },
+			{ "EntrenchmentTimeDialogue.DaysListRoot", "GridLayoutGroup" },
+			{ "EntrenchmentTimeDialogue.MonthsListRoot", "GridLayoutGroup" },
+			{ "EntrenchmentTimeDialogue.YearsListRoot", "GridLayoutGroup" },
 		};
 
+		/// <summary>A class of the game or of the engine's UI, by name.</summary>
 		static Type GameType(string name)
 		{
-			return typeof(GuiPage).Assembly.GetTypes().Single(t => t.Name == name.TrimStart('+', '^'));
+			name = name.TrimStart('+', '^');
+			return typeof(GuiPage).Assembly.GetTypes().Concat(typeof(Text).Assembly.GetTypes()).First(t => t.Name == name && typeof(Component).IsAssignableFrom(t));
 		}
 
 		/// <summary>
@@ -422,19 +440,13 @@ namespace UnityPlayer
 					}
 					if (scene != null && value != null && depth < 4 && value.GetType().Assembly == game && value.GetType().IsSerializable && !(value is UnityEngine.Object))
 						FillFields(value, component, scene, depth + 1);
-					if (value != null)
+					// A component made by a field initialiser has no object: Unity's null, which the
+					// scene's reference replaces.
+					if (value is UnityEngine.Object ? (UnityEngine.Object)value != null : value != null)
 						continue;
 
 					var fieldType = field.FieldType;
-					string prefabComponents;
-					if (scene != null && PrefabComponents.TryGetValue(type.Name + "." + field.Name, out prefabComponents))
-					{
-						var prefab = GameComponent(GameType(prefabComponents.Split(' ')[0]), field, component, scene, depth).gameObject;
-						foreach (var name in prefabComponents.Split(' ').Skip(1))
-							FillSerializedFields(prefab.AddComponent(GameType(name)), scene, depth + 1);
-						field.SetValue(target, prefab);
-					}
-					else if (fieldType.IsArray && IsUnityObject(fieldType.GetElementType()))
+					if (fieldType.IsArray && IsUnityObject(fieldType.GetElementType()))
 						field.SetValue(target, Array.CreateInstance(fieldType.GetElementType(), 0));
 					else if (fieldType.IsGenericType && fieldType.GetGenericTypeDefinition() == typeof(List<>) && IsUnityObject(fieldType.GetGenericArguments()[0]))
 						field.SetValue(target, Activator.CreateInstance(fieldType));
@@ -442,6 +454,15 @@ namespace UnityPlayer
 						field.SetValue(target, BlankObject(fieldType, field.Name, scene != null && IsPrefab(field) ? scene.Prefabs : component.transform, scene != null));
 					else if (scene != null && typeof(Component).IsAssignableFrom(fieldType) && fieldType.Assembly == game)
 						field.SetValue(target, GameComponent(fieldType, field, component, scene, depth));
+
+					string components;
+					var created = field.GetValue(target) as UnityEngine.Object;
+					if (scene != null && created != null && ObjectComponents.TryGetValue(type.Name + "." + field.Name, out components))
+					{
+						var gameObject = created as GameObject ?? ((Component)created).gameObject;
+						foreach (var name in components.Split(' '))
+							FillSerializedFields(gameObject.AddComponent(GameType(name)), scene, depth + 1);
+					}
 				}
 			}
 		}
@@ -464,7 +485,8 @@ namespace UnityPlayer
 		static bool IsPrefab(FieldInfo field)
 		{
 			string name = field.Name.ToLower();
-			return name.Contains("prefab") || name.Contains("template") || PrefabComponents.ContainsKey(field.DeclaringType.Name + "." + field.Name);
+			// CityBuildingListDialog instantiates its list entry.
+			return name.Contains("prefab") || name.Contains("template") || field.Name == "listEntry";
 		}
 
 		static bool IsSingleton(Type type)
@@ -525,6 +547,31 @@ namespace UnityPlayer
 			foreach (var control in new[] { "m_movementControl", "m_zoomControl" }.Select(name => GetField<object>(mapCamera, name)))
 				foreach (var field in control.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(AnimationCurve)))
 					field.SetValue(control, AnimationCurve.Linear(0, 1, 1, 1));
+		}
+
+		/// <summary>
+		/// A root object for each tab of a page (pageRoots, indexed by the tab enum); a tab whose
+		/// page is in the scene (the alliance menu's Leaderboard) is that page's object.
+		/// </summary>
+		static void SubPageRoots(Component page, Type tabs)
+		{
+			var roots = Enum.GetNames(tabs).Select(tab =>
+			{
+				var existing = page.GetComponentsInChildren<GuiPageContent>(true).FirstOrDefault(c => c.GetType().Name == tab + "Page");
+				return existing != null ? existing.gameObject : (GameObject)BlankObject(typeof(GameObject), tab, page.transform, true);
+			});
+			SetField(page, "pageRoots", roots.ToArray());
+		}
+
+		/// <summary>
+		/// The page's tab radio holds a toggle per tab.
+		/// </summary>
+		static void Radio(Component page, Type tabs)
+		{
+			var radioHandler = GetField<RadioHandler>(page, "radioHandler");
+			foreach (var tab in Enum.GetNames(tabs))
+				BlankObject(typeof(Toggle), tab, radioHandler.transform, true);
+			radioHandler.RefreshFromChildren();
 		}
 
 		static void ServerList(Component landingPage)
