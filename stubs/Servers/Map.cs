@@ -103,7 +103,7 @@ namespace MileRa.StandIn
                 MapDataRegion all = MapRegion(bounds.xMin, bounds.yMin, bounds.xMax, bounds.yMax, false);
                 var response = new TileListResponse { city = request.city, ownedTiles = request.ownedTiles, objectives = request.objectives, mapRegion = new MapDataRegion { xMin = all.xMin, yMin = all.yMin, xMax = all.xMax, yMax = all.yMax } };
                 response.mapRegion.playerIdTable.AddRange(all.playerIdTable);
-                Coord city = City().location;
+                Coord city = OwnCity().location;
                 response.mapRegion.fullTiles.AddRange(all.fullTiles.Where(t =>
                     (request.city && t.position.x == city.x && t.position.y == city.y)
                     || (request.ownedTiles && t.playerIdIndex > 0 && all.playerIdTable[t.playerIdIndex - 1] == Account.PlayerId)
@@ -284,7 +284,7 @@ namespace MileRa.StandIn
                 var request = (InitiateTeleport)data;
                 if (!Validate(request.toLocation, request.teleportType).isValid)
                     throw new AckStatusException((int)StatusCode.InvalidRequest, "Teleport target is not valid");
-                Base city = City();
+                Base city = OwnCity();
                 var dirty = new MapChunksDirty();
                 dirty.chunks.Add(ChunkOf(city.location));
                 city.location = new Coord { x = request.toLocation.x, y = request.toLocation.y };
@@ -300,8 +300,15 @@ namespace MileRa.StandIn
             else if (data is RequestBuildBase)
             {
                 var request = (RequestBuildBase)data;
+                EntityUpgradeDefinition level = State<UpdateGameDefinitions>().entities.Last(e => e.type == request.baseType).upgrades.First(u => u.level == 1);
+                Spend(level.cost);
                 List<Base> bases = State<UpdateBaseStates>().bases;
-                var built = new Base { baseId = "base-" + (bases.Count + 1 + bases.Count(b => b.baseId == "base-" + (bases.Count + 1))), playerId = Account.PlayerId, baseType = request.baseType, scaffoldingType = City().scaffoldingType, location = request.position, upgradeLevel = 1 };
+                int number = bases.Count + 1;
+                while (bases.Any(b => b.baseId == "base-" + number))
+                    number++;
+                long start = Now();
+                var built = new Base { baseId = "base-" + number, playerId = Account.PlayerId, baseType = request.baseType, scaffoldingType = request.baseType, location = request.position, upgradeLevel = 1,
+                    task = new Task { startLocation = new FloatCoord { x = request.position.x, y = request.position.y }, endLocation = request.position, startTime = start, endTime = start + level.duration * 1000L, taskId = Guid.NewGuid().ToString("N") } };
                 bases.Add(built);
                 var update = new UpdateBaseStates();
                 update.bases.Add(built);
@@ -329,7 +336,7 @@ namespace MileRa.StandIn
                 Coord from = ark.location;
                 long start = Now();
                 ark.task = new Task { startLocation = new FloatCoord { x = from.x, y = from.y }, endLocation = request.location, startTime = start, endTime = start + MarchMilliseconds(World, new FloatCoord { x = from.x, y = from.y }, request.location), taskId = Guid.NewGuid().ToString("N") };
-                ark.state = request.location.x == City().location.x && request.location.y == City().location.y ? Returning : Deploying;
+                ark.state = request.location.x == OwnCity().location.x && request.location.y == OwnCity().location.y ? Returning : Deploying;
                 ark.location = request.location;
                 var deployments = new UpdateArkDeployment();
                 deployments.deployments.Add(new ArkDeploymentInfo { arkId = ark.baseId, startLocation = ark.task.startLocation, endLocation = request.location, state = ark.state, endTime = ark.task.endTime });
@@ -370,7 +377,7 @@ namespace MileRa.StandIn
             return State<UpdatePlayerData>().players.First(p => p.isMe);
         }
 
-        Base City()
+        Base OwnCity()
         {
             return State<UpdateBaseStates>().bases.First(b => b.baseType == Hash("City"));
         }
