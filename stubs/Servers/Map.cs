@@ -526,7 +526,8 @@ namespace MileRa.StandIn
             var movements = new SquadMovements();
             movements.movements.Add(new SquadMovement { id = squad.squadId, playerId = Account.PlayerId, task = squad.task });
             Send(update);
-            Send(movements);
+            foreach (Account player in Servers.Players)
+                SendTo(player, movements);
         }
 
         BattleSquad BattleSquad(Squad squad)
