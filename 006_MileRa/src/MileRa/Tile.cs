@@ -572,7 +572,9 @@ namespace MileRa {
             var highlightTeleport = MonoSingleton<MapView>.Instance.InTeleportMode ? tileData.CanTeleportTo : tileData.DetermineIfCapturable();
 
             GameObject groundTile = SpawnBaseTile(tileData, parent, highlightTeleport);
-            SpawnTileTopping(tileData, groundTile.transform, highlightTeleport);
+            // Without ground art for the tile the topping goes on the parent, and the null tells
+            // the caller to use the parent as the tile's content.
+            SpawnTileTopping(tileData, groundTile != null ? groundTile.transform : parent, highlightTeleport);
 
             return groundTile;
         }
