@@ -1,6 +1,7 @@
 // Stands in for the game server's database: the messages a client gets at login, read from a
 // JSON data file. "assetList" answers the asset list request, "login" lists game messages in the
-// order they are sent (each a Lorsalio.Server type name and its fields), "chatInit" is the chat
+// order they are sent (each a Lorsalio.Server type name and its fields), a group's own list (as
+// "progression") the messages its requests are answered from, "chatInit" is the chat
 // server's InitResponse. In the text, {playerId} and {playerName} become the signed-in account's,
 // {chatUrl} the chat server's address and {serverRoot} the HTTP root.
 using System;
@@ -40,8 +41,17 @@ namespace MileRa.StandIn
         /// </summary>
         public List<IProtocolBufferData> LoginMessages(string playerId, string playerName)
         {
+            return Messages("login", playerId, playerName);
+        }
+
+        /// <summary>
+        /// Fresh copies of the messages listed under the key, as "login" lists them: a group's
+        /// state that the server keeps for one account and sends only in answer to a request.
+        /// </summary>
+        public List<IProtocolBufferData> Messages(string key, string playerId, string playerName)
+        {
             var messages = new List<IProtocolBufferData>();
-            foreach (JsonNode entry in (JsonArray)Parse(Personal(playerId, playerName))["login"])
+            foreach (JsonNode entry in (JsonArray)Parse(Personal(playerId, playerName))[key])
             {
                 Type type = typeof(Lorsalio.Server.Dispatch).Assembly.GetType("Lorsalio.Server." + (string)entry["type"], true);
                 messages.Add((IProtocolBufferData)entry["message"].Deserialize(type, options));

@@ -1,14 +1,185 @@
 // Stands in for the game server's answers about quests, gifts, daily rewards, events and interstitials, the arena, monuments and the tutorial.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Lorsalio.Server;
+using Lorsalio.Websocket;
+
 namespace MileRa.StandIn
 {
     public partial class GameSession
     {
         /// <summary>
+        /// What the server keeps for each account beside its login state and sends only in answer
+        /// to a request: its copies of the data file's "progression" messages.
+        /// </summary>
+        static readonly Dictionary<Account, List<IProtocolBufferData>> kept = new Dictionary<Account, List<IProtocolBufferData>>();
+
+        /// <summary>
         /// Answers the request when it is one of this group's; false leaves it to the others.
         /// </summary>
         bool Progression(int messageId, object data)
         {
-            return false;
+            if (data is RequestClaimQuest)
+            {
+                ClaimQuest(((RequestClaimQuest)data).quest.questId);
+            }
+            else if (data is ClaimGift)
+            {
+                ClaimGift(((ClaimGift)data).giftId);
+            }
+            else if (data is RemoveExpiredGifts)
+            {
+                long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                RemoveGifts(State<UpdateGiftState>().giftsAdded.FindAll(g => g.expiryTime != 0 && g.expiryTime <= now));
+            }
+            else if (data is ClaimDailyReward)
+            {
+                ClaimDailyReward(((ClaimDailyReward)data).rewardType);
+            }
+            else if (data is RequestEventDetails)
+            {
+                string eventId = ((RequestEventDetails)data).eventId;
+                Send(Refuse(Kept<EventDetails>().FirstOrDefault(d => d.eventId == eventId), "No such event"));
+            }
+            else if (data is RecordInterstitialView)
+            {
+                // The view is recorded by the request itself; the interstitial stays in the
+                // account's state, so it shows again at the next login.
+                Refuse(State<UpdateInterstitialState>().added.Find(i => i.id == ((RecordInterstitialView)data).id), "No such interstitial");
+            }
+            else if (data is RequestArenaContests)
+            {
+                Send(Contests(((RequestArenaContests)data).arenaContestIds));
+            }
+            else if (data is EnterArenaCampaign)
+            {
+                EnterArenaCampaign((EnterArenaCampaign)data);
+            }
+            else if (data is ClaimArenaContestLoot)
+            {
+                ClaimArenaContestLoot(((ClaimArenaContestLoot)data).arenaContestId);
+            }
+            else
+            {
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The account's kept messages of type T.
+        /// </summary>
+        IEnumerable<T> Kept<T>()
+        {
+            List<IProtocolBufferData> messages;
+            if (!kept.TryGetValue(account, out messages))
+            {
+                messages = kept[account] = Servers.Data.Messages("progression", account.PlayerId, account.Username);
+            }
+            return messages.OfType<T>();
+        }
+
+        /// <summary>
+        /// The thing the request names, or a refusal when there is none.
+        /// </summary>
+        static T Refuse<T>(T found, string why) where T : class
+        {
+            if (found == null)
+            {
+                throw new AckStatusException((int)StatusCode.InvalidRequest, why);
+            }
+            return found;
+        }
+
+        /// <summary>
+        /// A completed quest's rewards (scaled by the reward tier of the quest's castle level where
+        /// its definition says so) are added and the quest is marked claimed.
+        /// </summary>
+        void ClaimQuest(int questId)
+        {
+            Quest quest = Refuse(State<UpdateQuestState>().quests.Concat(State<UpdateDailyQuests>().quests).FirstOrDefault(q => q.questId == questId && q.completed && !q.claimed), "No completed quest to claim");
+            UpdateGameDefinitions definitions = State<UpdateGameDefinitions>();
+            QuestRewardTierDefinition tier = definitions.questRewardTiers.Find(t => t.castleLevel == quest.castleLevel);
+            var rewards = definitions.quests.Find(d => d.questId == questId).rewards.Select(r => new ResourceAmount
+            {
+                type = r.type,
+                amount = r.scaleWithCastleLevel && tier != null ? (long)(r.amount * tier.multiplier) : r.amount
+            });
+            quest.claimed = true;
+            ChangeResources(rewards, 1);
+            Send(new UpdateQuestState { quests = { quest } });
+        }
+
+        void ClaimGift(string giftId)
+        {
+            Gift gift = Refuse(State<UpdateGiftState>().giftsAdded.Find(g => g.id == giftId), "No such gift");
+            ChangeResources(gift.contents, 1);
+            RemoveGifts(new List<Gift> { gift });
+        }
+
+        void RemoveGifts(List<Gift> gifts)
+        {
+            var update = new UpdateGiftState();
+            foreach (Gift gift in gifts)
+            {
+                State<UpdateGiftState>().giftsAdded.Remove(gift);
+                update.giftsRemoved.Add(gift.id);
+            }
+            Send(update);
+        }
+
+        void ClaimDailyReward(int rewardType)
+        {
+            DailyReward reward = Refuse(State<UpdateDailyRewards>().rewards.Find(r => r.rewardType == rewardType && r.canBeCollected), "No reward to collect");
+            reward.canBeCollected = false;
+            Send(new UpdateDailyRewards { rewards = { reward } });
+        }
+
+        /// <summary>
+        /// The account's contests of the ids, in the order asked.
+        /// </summary>
+        ArenaContestsResult Contests(IEnumerable<string> contestIds)
+        {
+            var result = new ArenaContestsResult();
+            foreach (string id in contestIds)
+            {
+                ArenaContestDefinition contest = Kept<ArenaContestsResult>().SelectMany(r => r.arenaContests).FirstOrDefault(c => c.id == id);
+                if (contest != null)
+                {
+                    result.arenaContests.Add(contest);
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// A contest of the campaign, entered with one of the account's squads, is fought as the
+        /// data file's battle of that contest records it.
+        /// </summary>
+        void EnterArenaCampaign(EnterArenaCampaign request)
+        {
+            ArenaCampaignDefinition campaign = Refuse(State<ArenaCampaignsResult>().arenaCampaigns.Find(c => c.id == request.arenaCampaignId && c.stageIds.Contains(request.arenaContestId)), "No such contest");
+            Refuse(State<UpdateSquadStates>().squads.Find(s => s.squadId == request.squadId), "No such squad");
+            ArenaContestDefinition contest = Contests(new[] { request.arenaContestId }).arenaContests[0];
+            ArenaBattleFinished battle = Kept<ArenaBattleFinished>().First(b => b.arenaContestId == contest.id);
+            battle.playerId = account.PlayerId;
+            contest.haveAttempted = true;
+            contest.haveWon |= battle.playerWon;
+            contest.battleLogIds.Clear();
+            contest.battleLogIds.AddRange(battle.battleLogIds);
+            Send(battle);
+        }
+
+        /// <summary>
+        /// A won contest's loot is added once; the campaign's contests are sent again.
+        /// </summary>
+        void ClaimArenaContestLoot(string contestId)
+        {
+            ArenaContestDefinition contest = Refuse(Contests(new[] { contestId }).arenaContests.Find(c => c.haveWon && !c.haveClaimedLoot), "No loot to claim");
+            contest.haveClaimedLoot = true;
+            ChangeResources(contest.loot.Select(l => new ResourceAmount { type = l.resourceType, amount = l.minAmount }), 1);
+            Send(Contests(State<ArenaCampaignsResult>().arenaCampaigns.Find(c => c.stageIds.Contains(contestId)).stageIds));
         }
     }
 }
