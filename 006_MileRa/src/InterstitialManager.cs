@@ -368,12 +368,13 @@ public class InterstitialManager : MonoSingleton<InterstitialManager>
     }
 
     /// <summary>
-    /// Records the view with the whole seconds the dialog was displayed, drops the entry from the
+    /// Records the view with the whole seconds the dialog was displayed (none when it was hidden
+    /// before it showed, as when its pages are unloaded at a new login), drops the entry from the
     /// queue and schedules the next check.
     /// </summary>
     private void OnInterstitialViewed()
     {
-        InterstitialState.Instance.RecordInterstitialView(currentInterstitial.interstitial.Id, (int)currentInterstitialDialogData.DisplayedTime, true);
+        InterstitialState.Instance.RecordInterstitialView(currentInterstitial.interstitial.Id, currentInterstitialDialogData != null ? (int)currentInterstitialDialogData.DisplayedTime : 0, true);
         interstitialQueue.Remove(currentInterstitial.interstitial);
         currentInterstitial = null;
         CheckForInterstitial();

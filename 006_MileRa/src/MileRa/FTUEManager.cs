@@ -23,7 +23,11 @@ namespace MileRa
 		private const int StatusGameInterruptedByError = 504;
 		private const int StatusGameInterruptedByPauseTimeout = 505;
 
-		public readonly Bindable<FTUEPhaseTypes> Phase = new Bindable<FTUEPhaseTypes>();
+		/// <summary>
+		/// No tutorial runs until one is started: the phase starts as None, which every check of
+		/// an active tutorial reads as none.
+		/// </summary>
+		public readonly Bindable<FTUEPhaseTypes> Phase = new Bindable<FTUEPhaseTypes>(FTUEPhaseTypes.None);
 		public int ActivePhaseStep { get; private set; }
 		[SerializeField] public FTUEFlow ftueFlow;
 		[SerializeField] private FTUEPhaseTypes activePhase = FTUEPhaseTypes.CreatePlayer;

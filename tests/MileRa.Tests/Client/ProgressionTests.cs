@@ -30,16 +30,41 @@ namespace MileRa.Tests.Client
 
             page.SelectSet(QuestSets.Daily);
             Assert.Equal(new[] { Quests.BetaQuest0003, Quests.BetaQuest0004 }, page.Quests.Value.Select(q => q.QuestID).OrderByDescending(q => q == Quests.BetaQuest0003));
-            long wood = PlayerState.me.GetResourceCurrentAmount(Resources.Wood);
+            long stone = PlayerState.me.GetResourceCurrentAmount(Resources.Stone);
             View<QuestView>(page.Quests.Value.First(q => !q.Completed)).ClaimReward();
             QuestView completed = View<QuestView>(page.SelectedQuest.Value);
             completed.Refresh();
             completed.ClaimReward();
 
             Assert.True(StandInClient.Until(() => !page.Quests.Value.Any(q => q.QuestID == Quests.BetaQuest0003)));
-            Assert.Equal(wood + 75, PlayerState.me.GetResourceCurrentAmount(Resources.Wood));
+            Assert.Equal(stone + 75, PlayerState.me.GetResourceCurrentAmount(Resources.Stone));
             Assert.Single(servers.Received.OfType<Lorsalio.Server.RequestClaimQuest>());
             DialogSystem.Instance.CloseCurrentPage();
+        }
+
+        [Fact]
+        public void EventsInterstitialShowsAtLoginAndIsRecordedAndTheEventsDialogListsEventsWhoseDetailsLoad()
+        {
+            StandInServers servers = StandInClient.AtLoginPage();
+            StandInClient.SignInAsGuest();
+            EventDetailsDialog interstitial = StandInClient.WaitFor<EventDetailsDialog>();
+            Assert.Equal("event-harvest", interstitial.Event.Value.EventId);
+            Assert.True(StandInClient.Until(() => interstitial.Event.Value.HasDetails));
+            Assert.Equal(3, interstitial.Event.Value.ProgressRewards.Count);
+            DialogSystem.Instance.CloseCurrentPage();
+            Assert.True(StandInClient.Until(() => servers.Received.OfType<Lorsalio.Server.RecordInterstitialView>().Any(r => r.id == "interstitial-harvest" && r.dismissed)));
+
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_events));
+            EventDialog events = StandInClient.WaitFor<EventDialog>();
+            Assert.Equal("event-harvest", events.PromotedEvents.Value.Single().EventId);
+            EventItem tournament = events.Events.Value.Single();
+            Assert.Equal("event-tournament", tournament.EventId);
+
+            View<DetailedEventView>(tournament).ShowEventDialog();
+            Assert.True(StandInClient.Until(() => tournament.HasDetails));
+            Assert.Equal(new[] { 1, 4 }, tournament.LeaderboardRewards.Select(r => r.HighPosition));
+            Assert.Equal(EventDetailsDialog.EventDetailTab.Rules, ((EventDetailsDialogParameters)DialogSystem.Instance.CurrentlyOpenPageData.parameters).StartingTab);
+            DialogSystem.Instance.CloseAllPages();
         }
 
         [Fact]
