@@ -44,9 +44,7 @@ namespace MileRa.StandIn
             }
             else if (data is RecordInterstitialView)
             {
-                // The view is recorded by the request itself; the interstitial stays in the
-                // account's state, so it shows again at the next login.
-                Refuse(State<UpdateInterstitialState>().added.Find(i => i.id == ((RecordInterstitialView)data).id), "No such interstitial");
+                RecordInterstitialView((RecordInterstitialView)data);
             }
             else if (data is RequestArenaContests)
             {
@@ -134,6 +132,19 @@ namespace MileRa.StandIn
             DailyReward reward = Refuse(State<UpdateDailyRewards>().rewards.Find(r => r.rewardType == rewardType && r.canBeCollected), "No reward to collect");
             reward.canBeCollected = false;
             Send(new UpdateDailyRewards { rewards = { reward } });
+        }
+
+        /// <summary>
+        /// A dismissed interstitial leaves the account's state: it is not shown again.
+        /// </summary>
+        void RecordInterstitialView(RecordInterstitialView view)
+        {
+            Interstitial interstitial = Refuse(State<UpdateInterstitialState>().added.Find(i => i.id == view.id), "No such interstitial");
+            if (view.dismissed)
+            {
+                State<UpdateInterstitialState>().added.Remove(interstitial);
+                Send(new UpdateInterstitialState { removed = { interstitial.id } });
+            }
         }
 
         /// <summary>

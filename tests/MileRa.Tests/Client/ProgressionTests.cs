@@ -45,14 +45,26 @@ namespace MileRa.Tests.Client
         [Fact]
         public void EventsInterstitialShowsAtLoginAndIsRecordedAndTheEventsDialogListsEventsWhoseDetailsLoad()
         {
+            // A new account: its interstitial has not been dismissed yet.
             StandInServers servers = StandInClient.AtLoginPage();
-            StandInClient.SignInAsGuest();
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_register_page));
+            RegisterPage register = StandInClient.WaitFor<RegisterPage>();
+            StandInClient.Input(register, "m_userName").text = "herald";
+            StandInClient.Input(register, "m_email").text = "herald@example.org";
+            StandInClient.Input(register, "m_password").text = "trumpet";
+            StandInClient.Input(register, "m_repeatPassword").text = "trumpet";
+            register.AttemptRegister();
+            LoginPage login = StandInClient.WaitFor<LoginPage>();
+            StandInClient.Input(login, "m_password").text = "trumpet";
+            login.AttemptLogIn();
+            StandInClient.ConnectFromLandingPage();
             EventDetailsDialog interstitial = StandInClient.WaitFor<EventDetailsDialog>();
             Assert.Equal("event-harvest", interstitial.Event.Value.EventId);
             Assert.True(StandInClient.Until(() => interstitial.Event.Value.HasDetails));
             Assert.Equal(3, interstitial.Event.Value.ProgressRewards.Count);
             DialogSystem.Instance.CloseCurrentPage();
-            Assert.True(StandInClient.Until(() => servers.Received.OfType<Lorsalio.Server.RecordInterstitialView>().Any(r => r.id == "interstitial-harvest" && r.dismissed)));
+            Assert.True(StandInClient.Until(() => InterstitialState.Instance.Interstitials.Count == 0));
+            Assert.Contains(servers.Received, m => m is Lorsalio.Server.RecordInterstitialView view && view.id == "interstitial-harvest" && view.dismissed);
 
             DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_events));
             EventDialog events = StandInClient.WaitFor<EventDialog>();
@@ -65,6 +77,64 @@ namespace MileRa.Tests.Client
             Assert.Equal(new[] { 1, 4 }, tournament.LeaderboardRewards.Select(r => r.HighPosition));
             Assert.Equal(EventDetailsDialog.EventDetailTab.Rules, ((EventDetailsDialogParameters)DialogSystem.Instance.CurrentlyOpenPageData.parameters).StartingTab);
             DialogSystem.Instance.CloseAllPages();
+        }
+
+        [Fact]
+        public void GiftInboxListsTheGiftsAClaimedGiftOpensItsLootAndPaysAndExpiredGiftsAreDiscarded()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            var inbox = new GameObject("GiftInbox").AddComponent<GiftInboxPage>();
+            inbox.OnShow(null);
+            Assert.True(StandInClient.Until(() => inbox.CurrentPageGifts.Value.Any(g => g.Id == "gift-old")));
+            Gift supplies = inbox.CurrentPageGifts.Value.Single(g => g.Id == "gift-supplies");
+            var view = View<GiftView>(supplies);
+
+            view.ShowFullGiftContentsDialog();
+            Assert.Same(supplies, StandInClient.WaitFor<SingleGiftDialog>().Gift.Value);
+            long stone = PlayerState.me.GetResourceCurrentAmount(Resources.Stone);
+            view.ClaimGift();
+            view.ClaimGift();
+            Assert.True(StandInClient.Until(() => !inbox.CurrentPageGifts.Value.Contains(supplies)));
+            Assert.Equal(stone + 300, PlayerState.me.GetResourceCurrentAmount(Resources.Stone));
+            Assert.Single(servers.Received.OfType<Lorsalio.Server.ClaimGift>());
+
+            new GameObject("GiftList").AddComponent<GiftListView>().DiscardExpired();
+            Assert.True(StandInClient.Until(() => !inbox.CurrentPageGifts.Value.Any(g => g.Id == "gift-old")));
+            Assert.Contains(inbox.CurrentPageGifts.Value, g => g.Id == "gift-welcome");
+            DialogSystem.Instance.CloseAllPages();
+        }
+
+        [Fact]
+        public void ArenaListsCampaignsAndContestsAndAContestEnteredWithTheArenaSquadIsFoughtAndItsLootClaimed()
+        {
+            StandInClient.SignedIn();
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_arena_campaign_select));
+            ArenaCampaignPage campaigns = StandInClient.WaitFor<ArenaCampaignPage>();
+            Assert.True(StandInClient.Until(() => campaigns.Campaigns.Value != null));
+            Assert.Equal(new[] { "campaign-plains", "campaign-peaks" }, campaigns.Campaigns.Value.Select(c => c.ID));
+
+            View<ArenaCampaignView>(campaigns.Campaigns.Value[1]).ShowCampaignContests();
+            ArenaCampaignContestsPage contests = StandInClient.WaitFor<ArenaCampaignContestsPage>();
+            Assert.True(StandInClient.Until(() => contests.IsReady.Value));
+            Assert.Equal(new[] { "contest-sentries", "contest-drake" }, contests.Contests.Value.Select(c => c.ID));
+            Assert.False(contests.Contests.Value[1].CanEnter);
+
+            contests.ShowUnitScreen();
+            Assert.Equal("squad-arena", ArenaState.Instance.SquadId);
+            MenuSystem.Instance.MoveToPreviousPage();
+            Assert.True(StandInClient.Until(() => MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_arena_contests));
+            View<ArenaContestView>(contests.Contests.Value[0]).SelectCampaignContest(true);
+            contests.EnterContest();
+            Assert.True(StandInClient.Until(() => MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_battle_anamatic));
+
+            ArenaState.Instance.ShowCampaignContestsScreen("campaign-peaks");
+            Assert.True(StandInClient.Until(() => ArenaState.Instance.GetContests().Count == 2 && ArenaState.Instance.GetContests()[0].HasWon));
+            long stone = PlayerState.me.GetResourceCurrentAmount(Resources.Stone);
+            View<ArenaContestView>(ArenaState.Instance.GetContests()[0]).CollectCampaignContestReward();
+            Assert.True(StandInClient.Until(() => ArenaState.Instance.GetContests().Count == 2 && ArenaState.Instance.GetContests()[0].HasClaimedLoot));
+            Assert.Equal(stone + 500, PlayerState.me.GetResourceCurrentAmount(Resources.Stone));
+            Assert.True(ArenaState.Instance.GetContests()[1].CanEnter);
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map));
         }
 
         [Fact]
