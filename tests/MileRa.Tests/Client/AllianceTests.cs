@@ -1,0 +1,431 @@
+using System;
+using System.Linq;
+using Lorsalio.ChatServer;
+using Lorsalio.Server;
+using Lorsalio.UI;
+using MileRa.StandIn;
+using UnityEngine;
+using Xunit;
+
+using OptionallyLocalisedString = Lorsalio.Localisation.OptionallyLocalisedString;
+
+namespace MileRa.Tests.Client
+{
+    /// <summary>
+    /// The alliance group against the stand-in: alliances, help, trade and donations, the
+    /// leaderboard, player profiles, the chat pages and the account and settings pages.
+    /// </summary>
+    [Collection("Unity player")]
+    public class AllianceTests
+    {
+        [Fact]
+        public void ACreatedAllianceHasThePlayerAsLeaderAndTakesInAnotherPlayerWhoAsksToJoinAndGetsARank()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            LeaveAlliance();
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_alliance_info));
+            AllianceMenu menu = StandInClient.WaitFor<AllianceMenu>();
+            Assert.True(StandInClient.Until(() => menu.listAlliances.Value.Keys.OrderBy(k => k).SequenceEqual(new[] { "alliance-iron-wolves", "alliance-river-guild" })));
+
+            StandInClient.Input(menu, "searchInput").text = "Nobody";
+            menu.SearchAlliances();
+            Assert.True(StandInClient.Until(() => !menu.Searching.Value && menu.NoAlliancesFound.Value));
+            Assert.Empty(menu.listAlliances.Value);
+            StandInClient.Input(menu, "searchInput").text = "river";
+            menu.SearchAlliances();
+            Assert.True(StandInClient.Until(() => !menu.Searching.Value && menu.listAlliances.Value.ContainsKey("alliance-river-guild")));
+            Assert.False(menu.NoAlliancesFound.Value);
+            Assert.Single(menu.listAlliances.Value);
+
+            menu.ShowCreateAlliance();
+            AllianceCreateDialog create = StandInClient.WaitFor<AllianceCreateDialog>();
+            create.AllianceName.text = "Ow";
+            create.OnInputValueChanged(create.AllianceName.text);
+            Assert.False(create.CanCreate.Value);
+            create.AllianceName.text = "Night Owls";
+            create.OnInputValueChanged(create.AllianceName.text);
+            create.CreateAlliance();
+            Confirm();
+            Assert.True(StandInClient.Until(() => menu.IsInAnAlliance.Value && menu.Alliance.Value != null));
+            Assert.Equal("Night Owls", menu.Alliance.Value.AllianceDefinition.allianceName);
+            Assert.Equal(PlayerState.me.PlayerId, menu.Alliance.Value.Leader.playerId);
+            string allianceId = PlayerState.me.AllianceId;
+
+            using (OtherPlayer other = OtherPlayer.SignIn(servers, "alliance-" + Guid.NewGuid()))
+            {
+                Assert.Equal(0, other.Send(new RequestJoinAlliance { allianceId = allianceId, message = "Room for one more?" }));
+                Assert.True(StandInClient.Until(() => menu.Alliance.Value.GetRequest(other.PlayerId) != null));
+                Assert.Equal("Room for one more?", menu.Alliance.Value.GetRequest(other.PlayerId).requestText);
+
+                var request = new GameObject("request").AddComponent<AllianceMemberRequestView>();
+                request.SetDefinition(menu.Alliance.Value.GetRequest(other.PlayerId), null, AllianceMemberLevels.Leader);
+                bool accepted = false;
+                request.AcceptRequest(success => accepted = success);
+                Assert.True(StandInClient.Until(() => accepted && menu.Alliance.Value.GetMember(other.PlayerId) != null));
+                Assert.Null(menu.Alliance.Value.GetRequest(other.PlayerId));
+                Assert.Equal(2, menu.Alliance.Value.NoOfMembers);
+                Assert.True(StandInClient.Until(() => other.Received.OfType<PlayerAllianceResult>().Any(r => r.alliances.Count == 1 && r.alliances[0].allianceId == allianceId)));
+
+                var member = new GameObject("member").AddComponent<AllianceMemberView>();
+                member.Alliance = menu.Alliance.Value;
+                member.SetDefinition(menu.Alliance.Value.GetMember(other.PlayerId), null, AllianceMemberLevels.Leader);
+                member.OpenMemberLevelSelector();
+                AllianceRankAssignDialog rank = StandInClient.WaitFor<AllianceRankAssignDialog>();
+                rank.CurrentSelection = rank.AvailableMemberLevels.Value.IndexOf(AllianceMemberLevels.Officer1);
+                rank.ConfirmSelection();
+                Confirm();
+                Assert.True(StandInClient.Until(() => menu.Alliance.Value.GetMember(other.PlayerId).memberLevel == (int)AllianceMemberLevels.Officer1));
+            }
+        }
+
+        [Fact]
+        public void TheLeaderboardListsThePlayersAndAlliancesByPowerAndScrollingFetchesTheNextPage()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            JoinAlliance();
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_leaderboard));
+            LeaderboardPage board = StandInClient.WaitFor<LeaderboardPage>();
+            Prefab<PlayerPowerRankingView>(board.playerItemPrefab);
+            Prefab<AlliancePowerRankingView>(board.allianceItemPrefab);
+            Prefab<AllianceMemberRankingView>(board.allianceMemberItemPrefab);
+            board.entriesVisible = 3;
+            board.entriesToFetch = 3;
+            board.OnShow(null);
+
+            Assert.True(StandInClient.Until(() => Rows<PlayerPowerRankingView>(board.playerTableContainer).Length == 3 && Rows<AlliancePowerRankingView>(board.allianceTableContainer).Length == 3));
+            PlayerPowerRankingEntry[] players = Rows<PlayerPowerRankingView>(board.playerTableContainer).Select(r => r.Item).ToArray();
+            Assert.Equal(new[] { 1, 2, 3 }, players.Select(p => p.rank));
+            Assert.Equal(new[] { "Aldric", "Brenna", "Corin" }, players.Select(p => p.playerName));
+            Assert.Equal("Iron Wolves", players[0].allianceName);
+            AlliancePowerRankingEntry[] alliances = Rows<AlliancePowerRankingView>(board.allianceTableContainer).Select(r => r.Item).ToArray();
+            Assert.Equal(new[] { "Iron Wolves", "River Guild" }, alliances.Take(2).Select(a => a.allianceName));
+            Assert.Equal(1350, alliances[0].power.total);
+            Assert.Equal("Aldric", alliances[0].allianceLeaderName);
+            Assert.True(StandInClient.Until(() => Rows<AllianceMemberRankingView>(board.allianceMemberTableContainer).Any(r => r.Item.playerId == PlayerState.me.PlayerId)));
+
+            board.playerScrollRect.verticalNormalizedPosition = -0.1f;
+            board.playerScrollRect.OnEndDrag(new UnityEngine.EventSystems.PointerEventData(null));
+            Assert.True(StandInClient.Until(() => Rows<PlayerPowerRankingView>(board.playerTableContainer).Select(r => r.Item.rank).SequenceEqual(new[] { 4, 5, 6 })));
+            Assert.Equal("Dara", Rows<PlayerPowerRankingView>(board.playerTableContainer)[0].Item.playerName);
+            Assert.Contains(servers.Received, m => m is RequestPlayerPowerRanking r && r.rankStart == 3 && r.rankCount == 3);
+        }
+
+        [Fact]
+        public void AnotherPlayersProfileShowsTheirBioStatsAndPowerWhileThePlayersOwnBioChangesAndTheActivityLogLists()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            PlayerState.Instance.ShowPlayerProfile("nobody");
+            Assert.Equal(new OptionallyLocalisedString(Strings.MENU_PLAYER_NOT_FOUND).ToString(), CloseInfo().InfoText.Value);
+
+            WhenLoaded<PlayerPage>(GuiPageIdentifier.s_dialog_player_profile, page =>
+            {
+                SetField(page, "pageRoots", Enum.GetNames(typeof(PlayerPage.PlayerPageTypes)).Select(tab => Child<Transform>(page, tab).gameObject).ToArray());
+                var tabs = GetField<Lorsalio.RadioHandler>(page, "radioHandler");
+                foreach (string tab in Enum.GetNames(typeof(PlayerPage.PlayerPageTypes)))
+                {
+                    Child<UnityEngine.UI.Toggle>(tabs, tab);
+                }
+                tabs.RefreshFromChildren();
+            });
+            using (OtherPlayer other = OtherPlayer.SignIn(servers, "profile-" + Guid.NewGuid()))
+            {
+                Assert.Equal(0, other.Send(new RequestChangeBio { bio = "Keeper of the east gate" }));
+                PlayerState.Instance.ShowPlayerProfile(other.PlayerId);
+                PlayerView profile = StandInClient.WaitFor<PlayerPage>().GetComponent<PlayerView>();
+                Assert.True(StandInClient.Until(() => profile.PlayerName.Value == other.Name));
+                Assert.Equal(120, profile.Power.Value);
+                SetField(profile, "shouldRequestBio", true);
+                SetField(profile, "requestStats", true);
+                profile.Refresh();
+                Assert.True(StandInClient.Until(() => profile.Bio.Value == "Keeper of the east gate" && profile.Stats[MileRa.Stats.PlayerBattleVictories].Value == 3));
+
+                profile.ShowPowerBreakdown();
+                PowerBreakdownDialog breakdown = StandInClient.WaitFor<PowerBreakdownDialog>();
+                Assert.True(StandInClient.Until(() => !breakdown.RequestingData.Value && breakdown.Name.Value == other.Name));
+                Assert.Equal(70, breakdown.PowerCity.Value);
+                Assert.Equal(120, breakdown.PowerPlayerTotal.Value);
+                DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_power_breakdown);
+                AllianceState.Instance.ShowPowerBreakdown("alliance-iron-wolves");
+                Assert.True(StandInClient.Until(() => breakdown.IsAlliance.Value && breakdown.Name.Value == "Iron Wolves"));
+                Assert.Equal(1350, breakdown.PowerTotal.Value);
+                DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_power_breakdown);
+
+                var editBio = new GameObject("bio").AddComponent<EditPlayerBio>();
+                SetField(editBio, "inputField", new GameObject("bio text").AddComponent<UnityEngine.UI.InputField>());
+                editBio.Player = PlayerState.me;
+                editBio.StartEditing();
+                StandInClient.Input(editBio, "inputField").text = "Builder of walls";
+                editBio.Submit();
+                Assert.True(StandInClient.Until(() => servers.Received.OfType<RequestChangeBio>().Any(b => b.bio == "Builder of walls")));
+                Assert.Equal(0, other.Send(new RequestBio { playerId = PlayerState.me.PlayerId }));
+                Assert.Equal("Builder of walls", other.WaitFor<UpdatePlayerBio>(b => b.playerId == PlayerState.me.PlayerId).bio);
+                Assert.Equal("Builder of walls", PlayerState.me.Bio);
+            }
+
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_alliance_info));
+            AllianceMenu menu = StandInClient.WaitFor<AllianceMenu>();
+            SetField(menu, "pageRoots", Enum.GetNames(typeof(AllianceMenu.AllianceSubPages)).Select(tab => Child<Transform>(menu, tab).gameObject).ToArray());
+            menu.SetPage(AllianceMenu.AllianceSubPages.Overview);
+            Assert.True(StandInClient.Until(() => menu.AllianceReports.Value != null && menu.AllianceReports.Value.Count == 2));
+            Assert.Equal(new[] { "Aldric helped with your Castle", "Brenna asked to join your alliance" }, menu.AllianceReports.Value.Select(r => r.message.ToString()));
+
+            WhenLoaded<ReportInboxPage>(GuiPageIdentifier.s_menu_report_inbox, page =>
+            {
+                GetField<GameObject>(page, "activityReportPrefab").AddComponent<ActivityLogEntryView>();
+                var filter = GetField<GameObject>(page, "activityReportFilterPrefab").AddComponent<ActivityLogFilterEntryView>();
+                filter.FilterToggle = Child<UnityEngine.UI.Toggle>(filter, "toggle");
+                filter.FilterToggle.isOn = true;
+            });
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_report_inbox));
+            ReportInboxPage inbox = StandInClient.WaitFor<ReportInboxPage>();
+            Assert.True(StandInClient.Until(() => !inbox.IsBusy.Value));
+            inbox.RadioHandler_ShowActivityReports(true);
+            Assert.True(StandInClient.Until(() => !inbox.IsBusy.Value && UnityEngine.Object.FindObjectsOfType<ActivityLogEntryView>().Length == 4));
+            ActivityLogFilterEntryView[] filters = UnityEngine.Object.FindObjectsOfType<ActivityLogFilterEntryView>();
+            foreach (ActivityLogFilterEntryView filter in filters.Where(f => f.Item.Category != NotificationCategories.Combat))
+            {
+                filter.FilterToggle.isOn = false;
+            }
+            filters[0].ChangeFilter(false);
+            Assert.True(StandInClient.Until(() => !inbox.IsBusy.Value && UnityEngine.Object.FindObjectsOfType<ActivityLogEntryView>().Select(v => v.Item.message.ToString()).SequenceEqual(new[] { "Your squad won at 12, 14" })));
+        }
+
+        [Fact]
+        public void TheChatListsTheRoomsWithTheirMessagesAndAConversationWithAnotherPlayerCarriesMessagesBothWaysAndIgnoresThem()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            Assert.True(StandInClient.Until(() => ChatState.Instance.LoginCompleted));
+            Assert.Contains(ChatState.Instance.JoinedChatRooms["room-kingdom"].Messages, m => m.GetTranslatedMessage() == "Welcome to the kingdom");
+            Assert.Contains(ChatState.Instance.JoinedChatRooms["room-trade"].Messages, m => m.GetTranslatedMessage() == "Buying stone");
+
+            using (OtherPlayer other = OtherPlayer.SignIn(servers, "chat-" + Guid.NewGuid()))
+            {
+                other.SignInToChat(servers);
+                MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_chat_messenger, new MessengerPageParameters(MessengerPageRoomSearchType.PlayerByName, "Nobody At All")));
+                MessengerPage messenger = StandInClient.WaitFor<MessengerPage>();
+                Assert.Equal(new OptionallyLocalisedString(Strings.CHAT_NEW_CONVERSATION).ToString(), CloseInfo().HeadingText.Value);
+                Assert.False(messenger.Loading.Value);
+
+                messenger.SearchAndOpen(MessengerPageRoomSearchType.PlayerByName, other.Name);
+                Assert.True(StandInClient.Until(() => !messenger.Loading.Value && ChatState.ActiveChatRoom != null && ChatState.ActiveChatRoom.ChatType == ChatRoom.ChatRoomType.PrivateMessage));
+                ChatRoom conversation = ChatState.ActiveChatRoom;
+                Assert.Equal(other.Name, conversation.Name);
+
+                ChatState.Send(new SendMessage { roomId = conversation.Id, message = "Trade you iron for stone?" });
+                Assert.True(StandInClient.Until(() => conversation.Messages.Any(m => m.GetTranslatedMessage() == "Trade you iron for stone?")));
+                other.WaitFor<NotifyMessage>(n => n.roomId == conversation.Id && n.message.translations[0].content == "Trade you iron for stone?");
+                Assert.Equal(0, other.Send(new SendMessage { roomId = conversation.Id, message = "Deal" }, other.Chat));
+                Assert.True(StandInClient.Until(() => conversation.Messages.Any(m => m.GetTranslatedMessage() == "Deal")));
+
+                var message = new GameObject("message").AddComponent<ChatMessageView>();
+                message.Item = conversation.Messages.Last(m => m.GetTranslatedMessage() == "Deal");
+                message.ShowOptions();
+                ChatRoomMessageOptionsDialog options = StandInClient.WaitFor<ChatRoomMessageOptionsDialog>();
+                Assert.True(options.CanMutePlayer.Value);
+                options.IgnorePlayer();
+                Assert.True(StandInClient.Until(() => options.CanUnmutePlayer.Value));
+                var ignoreList = new GameObject("ignore list").AddComponent<IgnoreListDialog>();
+                Assert.True(StandInClient.Until(() => ignoreList.Players.Value.Any(p => p.playerId == other.PlayerId)));
+            }
+        }
+
+        [Fact]
+        public void AGuestUpgradedFromItsPageLogsInWithItsUsernameAndItsSettingsAreListedAndChanged()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            string playerId = PlayerState.me.PlayerId;
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_guest_login));
+            GuestLoginPage account = StandInClient.WaitFor<GuestLoginPage>();
+            string username = "Wren" + playerId.Split('-').Last();
+            StandInClient.Input(account, "m_username").text = username;
+            StandInClient.Input(account, "m_email").text = "wren-at-example.org";
+            StandInClient.Input(account, "m_password").text = "feathers";
+            StandInClient.Input(account, "m_repeatPassword").text = "feathers";
+            account.OnUsernameChanged();
+            account.OnEmailChanged();
+            account.OnPasswordChanged();
+            account.OnRepeatPasswordChanged();
+            Assert.False(account.FormIsValid.Value);
+            StandInClient.Input(account, "m_email").text = username + "@example.org";
+            account.OnEmailChanged();
+            Assert.True(account.FormIsValid.Value);
+
+            account.RegisterAccount();
+            Confirm();
+            Assert.True(account.Processing.Value);
+            Assert.Equal(new OptionallyLocalisedString(Strings.MENU_VALIDATE_EMAIL_DESC).ToString(), CloseInfo().InfoText.Value);
+            Assert.True(account.IsPendingVerification.Value);
+            Assert.False(account.Processing.Value);
+            account.ResendVerification();
+            Confirm();
+            Assert.Equal(new OptionallyLocalisedString(Strings.ACCOUNT_RESEND_SUCCEEDED).ToString(), CloseInfo().InfoText.Value);
+            Assert.False(account.Processing.Value);
+
+            string code = servers.Verifications.Last(v => v.Key == username + "@example.org").Value;
+            using (var http = new System.Net.Http.HttpClient())
+            {
+                var body = new System.Net.Http.StringContent(System.Text.Json.JsonSerializer.Serialize(new { email = username + "@example.org", code = code }));
+                Assert.True(http.PostAsync(servers.ServerRoot + "/verify", body).Result.IsSuccessStatusCode);
+            }
+            Assert.Equal(new OptionallyLocalisedString(Strings.ACCOUNT_VERIFIED_MESSAGE).ToString(), CloseInfo().InfoText.Value);
+            Assert.Equal(Lorsalio.Server.AccountType.Full, AuthenticationManager.Instance.AccountType);
+
+            WhenLoaded<SettingsPage>(GuiPageIdentifier.s_menu_settings, page =>
+            {
+                var notification = GetField<GameObject>(page, "notificationSettingPrefab").AddComponent<NotificationSettingEntryView>();
+                notification.ToastToggle = Child<UnityEngine.UI.Toggle>(notification, "toast");
+                notification.PushToggle = Child<UnityEngine.UI.Toggle>(notification, "push");
+                var language = GetField<GameObject>(page, "languageSettingPrefab").AddComponent<LanguageSettingEntryView>();
+                language.LanguageToggle = Child<UnityEngine.UI.Toggle>(language, "toggle");
+                language.TitleText = Child<Lorsalio.Localisation.LocalisedUIString>(language, "title");
+            });
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_settings));
+            SettingsPage settings = StandInClient.WaitFor<SettingsPage>();
+            NotificationSettingEntryView alliance = null;
+            Assert.True(StandInClient.Until(() => (alliance = UnityEngine.Object.FindObjectsOfType<NotificationSettingEntryView>().FirstOrDefault(v => v.Item.Category == NotificationCategories.Alliance)) != null));
+            Assert.Equal(Enum.GetValues(typeof(NotificationCategories)).Length, UnityEngine.Object.FindObjectsOfType<NotificationSettingEntryView>().Length);
+            Assert.True(alliance.PushToggle.isOn);
+            alliance.PushToggle.isOn = false;
+            Assert.True(StandInClient.Until(() => servers.Received.OfType<Lorsalio.Server.SetNotificationSetting>().Any(s => s.category == (int)NotificationCategories.Alliance && !s.receiveOffline)));
+            settings.ShowLanguageSettings(true);
+            LanguageSettingEntryView english = null;
+            Assert.True(StandInClient.Until(() => (english = UnityEngine.Object.FindObjectsOfType<LanguageSettingEntryView>().LastOrDefault()) != null));
+            english.ChangeSetting(true);
+            Assert.True(StandInClient.Until(() => servers.Received.OfType<Lorsalio.Server.ChangeLanguage>().Any(l => l.language == (int)Languages.EnglishUS)));
+
+            StandInClient.AtLoginPage();
+            LoginPage login = StandInClient.WaitFor<LoginPage>();
+            StandInClient.Input(login, "m_userName").text = username;
+            StandInClient.Input(login, "m_password").text = "feathers";
+            login.AttemptLogIn();
+            StandInClient.ConnectFromLandingPage();
+            Assert.Equal(playerId, PlayerState.me.PlayerId);
+            Assert.Equal(Lorsalio.Server.AccountType.Full, AuthenticationManager.Instance.AccountType);
+            settings = null;
+
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_guest_login));
+            account = StandInClient.WaitFor<GuestLoginPage>();
+            account.NewGame();
+            Confirm();
+            Assert.Equal(new OptionallyLocalisedString(Strings.ACCOUNT_NEW_GAME_NOT_GUEST).ToString(), CloseInfo().InfoText.Value);
+            Assert.False(account.Processing.Value);
+            StandInClient.AtLoginPage();
+            StandInClient.SignInAsGuest();
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_guest_login));
+            StandInClient.WaitFor<GuestLoginPage>().NewGame();
+            Confirm();
+            Assert.True(StandInClient.Until(() => !GameServer4X.Connection.IsConnected && MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_login_page));
+        }
+
+        /// <summary>
+        /// The scene's row prefab carries its row view.
+        /// </summary>
+        static void Prefab<T>(GameObject prefab) where T : Component
+        {
+            if (prefab.GetComponent<T>() == null)
+            {
+                prefab.AddComponent<T>();
+            }
+        }
+
+        static T[] Rows<T>(GameObject table) where T : Component
+        {
+            return table.GetComponentsInChildren<T>().ToArray();
+        }
+
+        /// <summary>
+        /// A serialized setting of a component, as its scene gives it.
+        /// </summary>
+        static void SetField(object component, string field, object value)
+        {
+            component.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(component, value);
+        }
+
+        static T GetField<T>(object component, string field)
+        {
+            return (T)component.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(component);
+        }
+
+        static T Child<T>(Component parent, string name) where T : Component
+        {
+            var child = new GameObject(name);
+            child.transform.SetParent(parent.transform, false);
+            return child.GetComponent<T>() ?? child.AddComponent<T>();
+        }
+
+        /// <summary>
+        /// What a page's scene holds beyond the scene builder's blank objects (its tab roots and
+        /// toggles, the prefabs of its rows), given to the page as its scene loads, or at once when
+        /// it is loaded.
+        /// </summary>
+        static void WhenLoaded<T>(GuiPageIdentifier page, Action<T> fill) where T : Component
+        {
+            Func<UnityEngine.SceneManagement.Scene, bool> filled = scene =>
+            {
+                T content = scene.IsValid() ? scene.GetRootGameObjects().Select(root => root.GetComponentInChildren<T>(true)).FirstOrDefault(c => c != null) : null;
+                if (content != null)
+                {
+                    fill(content);
+                }
+                return content != null;
+            };
+            Action<UnityEngine.SceneManagement.Scene, UnityEngine.SceneManagement.LoadSceneMode> loading = null;
+            loading = (scene, mode) =>
+            {
+                if (scene.name == page.ToString() && filled(scene))
+                {
+                    UnityEngine.SceneManagement.SceneManager.sceneLoading -= loading;
+                }
+            };
+            if (!filled(UnityEngine.SceneManagement.SceneManager.GetSceneByName(page.ToString())))
+            {
+                UnityEngine.SceneManagement.SceneManager.sceneLoading += loading;
+            }
+        }
+
+        /// <summary>
+        /// The general info dialog shown, closed as its button does.
+        /// </summary>
+        static GeneralInfoDialog CloseInfo()
+        {
+            GeneralInfoDialog info = StandInClient.WaitFor<GeneralInfoDialog>();
+            DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_general_info);
+            return info;
+        }
+
+        /// <summary>
+        /// The confirmation dialog's OK button: its action, then the dialog closes.
+        /// </summary>
+        static void Confirm()
+        {
+            StandInClient.WaitFor<ConfirmationDialog>().OnOK();
+            DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_confirmation);
+        }
+
+        /// <summary>
+        /// Puts the shared player in an alliance of its own when an earlier test left it in none.
+        /// </summary>
+        static void JoinAlliance()
+        {
+            if (PlayerState.me.Alliance == null)
+            {
+                bool created = false;
+                AllianceState.Instance.CreateAlliance("Early Risers", PlayerState.me.PlayerId, success => created = success);
+                Assert.True(StandInClient.Until(() => created && PlayerState.me.Alliance != null));
+            }
+        }
+
+        /// <summary>
+        /// Takes the shared player out of any alliance an earlier test left it in.
+        /// </summary>
+        static void LeaveAlliance()
+        {
+            if (PlayerState.me.Alliance != null)
+            {
+                bool left = false;
+                AllianceState.Instance.LeaveAlliance(PlayerState.me.AllianceId, success => left = success);
+                Assert.True(StandInClient.Until(() => left && PlayerState.me.Alliance == null));
+            }
+        }
+    }
+}
