@@ -57,7 +57,7 @@ namespace MileRa.Tests.Client
             LoginPage login = StandInClient.WaitFor<LoginPage>();
             StandInClient.Input(login, "m_password").text = "trumpet";
             login.AttemptLogIn();
-            StandInClient.ConnectFromLandingPage();
+            StandInClient.ConnectFromLandingPage(false);
             EventDetailsDialog interstitial = StandInClient.WaitFor<EventDetailsDialog>();
             Assert.Equal("event-harvest", interstitial.Event.Value.EventId);
             Assert.True(StandInClient.Until(() => interstitial.Event.Value.HasDetails));

@@ -58,9 +58,10 @@ namespace MileRa.Tests.Client
         }
 
         /// <summary>
-        /// The landing page's server button, once a login has opened it.
+        /// The landing page's server button, once a login has opened it; then the player closes the
+        /// interstitial that the login shows over the city, unless the caller looks at it.
         /// </summary>
-        public static void ConnectFromLandingPage()
+        public static void ConnectFromLandingPage(bool closeInterstitial = true)
         {
             LandingPage landing = WaitFor<LandingPage>();
             var prefab = (GameObject)typeof(LandingPage).GetField("m_serverButtonPrefab", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(landing);
@@ -71,6 +72,12 @@ namespace MileRa.Tests.Client
             button.Connect();
             Assert.True(Until(() => !GameServer4X.Connection.LoginComplete));
             Assert.True(Until(() => GameServer4X.Connection.LoginComplete && MenuSystem.Instance.CurrentlyOpenPage != GuiPageIdentifier.s_menu_loading_page));
+            if (closeInterstitial && MileRa.InterstitialState.Instance.Interstitials.Count > 0 && !MileRa.FTUEManager.Instance.IsFTUEActive())
+            {
+                Assert.True(Until(() => DialogSystem.Instance.CurrentlyOpenPage != GuiPageIdentifier.None));
+                DialogSystem.Instance.CloseCurrentPage();
+                Assert.True(Until(() => MileRa.InterstitialState.Instance.Interstitials.Count == 0));
+            }
         }
 
         /// <summary>
