@@ -1,0 +1,155 @@
+using System.Linq;
+using Lorsalio.UI;
+using MileRa.StandIn;
+using UnityEngine;
+using Xunit;
+
+namespace MileRa.Tests.Client
+{
+    /// <summary>
+    /// Quests, gifts, daily rewards, events, the arena, monuments and the tutorial, driven through
+    /// their pages against the stand-in servers.
+    /// </summary>
+    [Collection("Unity player")]
+    public class ProgressionTests
+    {
+        static T View<T>(object item) where T : Component
+        {
+            var view = new GameObject(typeof(T).Name).AddComponent<T>();
+            view.GetType().GetProperty("Item").SetValue(view, item);
+            return view;
+        }
+
+        [Fact]
+        public void QuestsDialogListsKingdomAndDailyQuestsAndAClaimedQuestPaysItsReward()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_quests));
+            QuestPage page = StandInClient.WaitFor<QuestPage>();
+            Assert.True(StandInClient.Until(() => page.Quests.Value.Any(q => q.QuestID == Quests.BetaQuest0002)));
+
+            page.SelectSet(QuestSets.Daily);
+            Assert.Equal(new[] { Quests.BetaQuest0003, Quests.BetaQuest0004 }, page.Quests.Value.Select(q => q.QuestID).OrderByDescending(q => q == Quests.BetaQuest0003));
+            long stone = PlayerState.me.GetResourceCurrentAmount(Resources.Stone);
+            View<QuestView>(page.Quests.Value.First(q => !q.Completed)).ClaimReward();
+            QuestView completed = View<QuestView>(page.SelectedQuest.Value);
+            completed.Refresh();
+            completed.ClaimReward();
+
+            Assert.True(StandInClient.Until(() => !page.Quests.Value.Any(q => q.QuestID == Quests.BetaQuest0003)));
+            Assert.Equal(stone + 75, PlayerState.me.GetResourceCurrentAmount(Resources.Stone));
+            Assert.Single(servers.Received.OfType<Lorsalio.Server.RequestClaimQuest>());
+            DialogSystem.Instance.CloseCurrentPage();
+        }
+
+        [Fact]
+        public void EventsInterstitialShowsAtLoginAndIsRecordedAndTheEventsDialogListsEventsWhoseDetailsLoad()
+        {
+            // A new account: its interstitial has not been dismissed yet.
+            StandInServers servers = StandInClient.AtLoginPage();
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_register_page));
+            RegisterPage register = StandInClient.WaitFor<RegisterPage>();
+            StandInClient.Input(register, "m_userName").text = "herald";
+            StandInClient.Input(register, "m_email").text = "herald@example.org";
+            StandInClient.Input(register, "m_password").text = "trumpet";
+            StandInClient.Input(register, "m_repeatPassword").text = "trumpet";
+            register.AttemptRegister();
+            LoginPage login = StandInClient.WaitFor<LoginPage>();
+            StandInClient.Input(login, "m_password").text = "trumpet";
+            login.AttemptLogIn();
+            StandInClient.ConnectFromLandingPage(false);
+            EventDetailsDialog interstitial = StandInClient.WaitFor<EventDetailsDialog>();
+            Assert.Equal("event-harvest", interstitial.Event.Value.EventId);
+            Assert.True(StandInClient.Until(() => interstitial.Event.Value.HasDetails));
+            Assert.Equal(3, interstitial.Event.Value.ProgressRewards.Count);
+            DialogSystem.Instance.CloseCurrentPage();
+            Assert.True(StandInClient.Until(() => InterstitialState.Instance.Interstitials.Count == 0));
+            Assert.Contains(servers.Received, m => m is Lorsalio.Server.RecordInterstitialView view && view.id == "interstitial-harvest" && view.dismissed);
+
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_events));
+            EventDialog events = StandInClient.WaitFor<EventDialog>();
+            Assert.Equal("event-harvest", events.PromotedEvents.Value.Single().EventId);
+            EventItem tournament = events.Events.Value.Single();
+            Assert.Equal("event-tournament", tournament.EventId);
+
+            View<DetailedEventView>(tournament).ShowEventDialog();
+            Assert.True(StandInClient.Until(() => tournament.HasDetails));
+            Assert.Equal(new[] { 1, 4 }, tournament.LeaderboardRewards.Select(r => r.HighPosition));
+            Assert.Equal(EventDetailsDialog.EventDetailTab.Rules, ((EventDetailsDialogParameters)DialogSystem.Instance.CurrentlyOpenPageData.parameters).StartingTab);
+            DialogSystem.Instance.CloseAllPages();
+        }
+
+        [Fact]
+        public void GiftInboxListsTheGiftsAClaimedGiftOpensItsLootAndPaysAndExpiredGiftsAreDiscarded()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            var inbox = new GameObject("GiftInbox").AddComponent<GiftInboxPage>();
+            inbox.OnShow(null);
+            Assert.True(StandInClient.Until(() => inbox.CurrentPageGifts.Value.Any(g => g.Id == "gift-old")));
+            Gift supplies = inbox.CurrentPageGifts.Value.Single(g => g.Id == "gift-supplies");
+            var view = View<GiftView>(supplies);
+
+            view.ShowFullGiftContentsDialog();
+            Assert.Same(supplies, StandInClient.WaitFor<SingleGiftDialog>().Gift.Value);
+            long stone = PlayerState.me.GetResourceCurrentAmount(Resources.Stone);
+            view.ClaimGift();
+            view.ClaimGift();
+            Assert.True(StandInClient.Until(() => !inbox.CurrentPageGifts.Value.Contains(supplies)));
+            Assert.Equal(stone + 300, PlayerState.me.GetResourceCurrentAmount(Resources.Stone));
+            Assert.Single(servers.Received.OfType<Lorsalio.Server.ClaimGift>());
+
+            new GameObject("GiftList").AddComponent<GiftListView>().DiscardExpired();
+            Assert.True(StandInClient.Until(() => !inbox.CurrentPageGifts.Value.Any(g => g.Id == "gift-old")));
+            Assert.Contains(inbox.CurrentPageGifts.Value, g => g.Id == "gift-welcome");
+            DialogSystem.Instance.CloseAllPages();
+        }
+
+        [Fact]
+        public void ArenaListsCampaignsAndContestsAndAContestEnteredWithTheArenaSquadIsFoughtAndItsLootClaimed()
+        {
+            StandInClient.SignedIn();
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_arena_campaign_select));
+            ArenaCampaignPage campaigns = StandInClient.WaitFor<ArenaCampaignPage>();
+            Assert.True(StandInClient.Until(() => campaigns.Campaigns.Value != null));
+            Assert.Equal(new[] { "campaign-plains", "campaign-peaks" }, campaigns.Campaigns.Value.Select(c => c.ID));
+
+            View<ArenaCampaignView>(campaigns.Campaigns.Value[1]).ShowCampaignContests();
+            ArenaCampaignContestsPage contests = StandInClient.WaitFor<ArenaCampaignContestsPage>();
+            Assert.True(StandInClient.Until(() => contests.IsReady.Value));
+            Assert.Equal(new[] { "contest-sentries", "contest-drake" }, contests.Contests.Value.Select(c => c.ID));
+            Assert.False(contests.Contests.Value[1].CanEnter);
+
+            contests.ShowUnitScreen();
+            Assert.Equal("squad-arena", ArenaState.Instance.SquadId);
+            MenuSystem.Instance.MoveToPreviousPage();
+            Assert.True(StandInClient.Until(() => MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_arena_contests));
+            View<ArenaContestView>(contests.Contests.Value[0]).SelectCampaignContest(true);
+            contests.EnterContest();
+            Assert.True(StandInClient.Until(() => MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_battle_anamatic));
+
+            ArenaState.Instance.ShowCampaignContestsScreen("campaign-peaks");
+            Assert.True(StandInClient.Until(() => ArenaState.Instance.GetContests().Count == 2 && ArenaState.Instance.GetContests()[0].HasWon));
+            long stone = PlayerState.me.GetResourceCurrentAmount(Resources.Stone);
+            View<ArenaContestView>(ArenaState.Instance.GetContests()[0]).CollectCampaignContestReward();
+            Assert.True(StandInClient.Until(() => ArenaState.Instance.GetContests().Count == 2 && ArenaState.Instance.GetContests()[0].HasClaimedLoot));
+            Assert.Equal(stone + 500, PlayerState.me.GetResourceCurrentAmount(Resources.Stone));
+            Assert.True(ArenaState.Instance.GetContests()[1].CanEnter);
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map));
+        }
+
+        [Fact]
+        public void DailyRewardDialogShowsTheRewardAndTodaysRewardIsClaimed()
+        {
+            StandInClient.SignedIn();
+            Assert.True(StandInClient.Until(() => DailyRewardState.Instance.Rewards.Count == 2));
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_daily_reward, new DailyRewardDialogParameters { RewardType = DailyRewards.CityReward }));
+            DailyRewardDialog dialog = StandInClient.WaitFor<DailyRewardDialog>();
+            Assert.True(dialog.Reward.Value.CanCollect);
+
+            View<DailyRewardView>(dialog.Reward.Value).ClaimReward();
+
+            Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage != GuiPageIdentifier.s_dialog_daily_reward));
+            Assert.False(DailyRewardState.Instance.Rewards[DailyRewards.CityReward].CanCollect);
+        }
+    }
+}
