@@ -285,10 +285,8 @@ namespace MileRa.StandIn
                 if (!Validate(request.toLocation, request.teleportType).isValid)
                     throw new AckStatusException((int)StatusCode.InvalidRequest, "Teleport target is not valid");
                 Base city = OwnCity();
-                var dirty = new MapChunksDirty();
-                dirty.chunks.Add(ChunkOf(city.location));
+                MapChunksDirty dirty = Dirty(city.location, request.toLocation);
                 city.location = new Coord { x = request.toLocation.x, y = request.toLocation.y };
-                dirty.chunks.Add(ChunkOf(city.location));
                 Me().cityLocation = city.location;
                 foreach (Squad squad in State<UpdateSquadStates>().squads.Where(s => s.baseId == city.baseId && s.state == Idle))
                     squad.location = new FloatCoord { x = city.location.x, y = city.location.y };
@@ -313,6 +311,7 @@ namespace MileRa.StandIn
                 var update = new UpdateBaseStates();
                 update.bases.Add(built);
                 Send(update);
+                Send(Dirty(built.location));
             }
             else if (data is RequestDemolishBase)
             {
@@ -321,6 +320,7 @@ namespace MileRa.StandIn
                 var deleted = new DeleteBases();
                 deleted.baseIds.Add(demolished.baseId);
                 Send(deleted);
+                Send(Dirty(demolished.location));
             }
             else if (data is InitiateReleaseLand)
             {
@@ -344,6 +344,7 @@ namespace MileRa.StandIn
                 update.bases.Add(ark);
                 Send(deployments);
                 Send(update);
+                Send(Dirty(from, request.location));
             }
             else
             {
@@ -499,9 +500,19 @@ namespace MileRa.StandIn
             return int.Parse(setting.value);
         }
 
-        Coord ChunkOf(Coord location)
+        /// <summary>
+        /// The chunks of the locations, which the client monitoring them asks for again.
+        /// </summary>
+        MapChunksDirty Dirty(params Coord[] locations)
         {
-            return new Coord { x = (int)Math.Floor(location.x / (double)ChunkSize()), y = (int)Math.Floor(location.y / (double)ChunkSize()) };
+            var dirty = new MapChunksDirty();
+            foreach (Coord location in locations)
+            {
+                var chunk = new Coord { x = (int)Math.Floor(location.x / (double)ChunkSize()), y = (int)Math.Floor(location.y / (double)ChunkSize()) };
+                if (!dirty.chunks.Any(c => c.x == chunk.x && c.y == chunk.y))
+                    dirty.chunks.Add(chunk);
+            }
+            return dirty;
         }
 
         static long MarchMilliseconds(MapPart world, FloatCoord from, Coord to)

@@ -12,8 +12,18 @@ namespace MileRa.Tests.Client
     /// map (stubs/Servers/Map.cs and the data file's "map" part).
     /// </summary>
     [Collection("Unity player")]
-    public class MapTests
+    public class MapTests : System.IDisposable
     {
+        /// <summary>
+        /// Each test leaves no dialog or tile overlay open for the next.
+        /// </summary>
+        public void Dispose()
+        {
+            DialogSystem.Instance.CloseAllPages(true);
+            OverlaySystem.Instance.HidePage(GuiPageIdentifier.s_overlay_map_tile_info);
+            PlayerLoop.RunFrames(2);
+        }
+
         /// <summary>
         /// What a page's scene holds beyond the scene builder's blank objects, given to the page's
         /// component as its scene loads (or at once when it is loaded).
@@ -70,7 +80,7 @@ namespace MileRa.Tests.Client
             map.SelectTile(6, 9);
             TileInfoDialog info = StandInClient.WaitFor<TileInfoDialog>();
             Assert.True(OverlaySystem.Instance.IsOpen(GuiPageIdentifier.s_overlay_map_tile_info));
-            Assert.Equal(Entities.Horde, info.Base.Value.Type);
+            Assert.True(StandInClient.Until(() => info.Base.Value != null && info.Base.Value.ServerId == "nest-1"));
             Assert.True(StandInClient.Until(() => MapData.MainTileContainer.GetTile(6, 9).IncomingAttackingSquadsCount == 1));
 
             var more = new GameObject("more", typeof(UnityEngine.UI.Button));
@@ -83,11 +93,104 @@ namespace MileRa.Tests.Client
             Vector2 city = BaseState.Instance.City.Location;
             Assert.Equal(MapOverviewCache.OwnershipChunk.OwnershipKind.Self, Ownership(chunks, (int)city.x, (int)city.y));
             Assert.Equal(MapOverviewCache.OwnershipChunk.OwnershipKind.Enemy, Ownership(chunks, 16, 15));
-            Assert.Equal(MapOverviewCache.OwnershipChunk.OwnershipKind.Free, Ownership(chunks, 20, 20));
+            Assert.Equal(MapOverviewCache.OwnershipChunk.OwnershipKind.Free, Ownership(chunks, 25, 5));
 
             overview.SetSubPage(MapOverviewDialog.MapOverviewSubPage.Objectives);
             Assert.True(StandInClient.Until(() => !overview.RequestingContent.Value));
             Assert.Equal(new[] { "nest-1", "nest-2", "raider-city", "raider-outpost" }, overview.DetailContents.Value.Select(e => e.TileData.TileBase.baseId).OrderBy(id => id));
+        }
+
+        [Fact]
+        public void ATeleportToAnOccupiedTileIsRefusedAndOneToFreeLandMovesTheCity()
+        {
+            MapView map = OpenMap();
+            Assert.True(StandInClient.Until(() => MapData.MainTileContainer.GetTile(14, 12) != null && MapData.MainTileContainer.GetTile(14, 12).TileBase != null));
+            Vector2 city = BaseState.Instance.City.Location;
+            var target = city == new Vector2(20, 20) ? new Vector2(22, 22) : new Vector2(20, 20);
+
+            map.SelectTile(14, 12);
+            StandInClient.WaitFor<TileInfoDialog>().ShowTeleportDialog();
+            TeleportDialog teleport = StandInClient.WaitFor<TeleportDialog>();
+            Assert.True(StandInClient.Until(() => !teleport.Loading.Value));
+            Assert.False(teleport.AllValid.Value);
+            Assert.Contains(teleport.ValidationList.Value, r => !r.isSatisfied && r.ruleType == (int)TeleportRuleTypes.LandNotBuiltOn);
+            teleport.ConfirmTeleport(true);
+            Assert.True(DialogSystem.Instance.PageIsOpen(GuiPageIdentifier.s_dialog_teleport));
+            DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_teleport);
+
+            map.SelectTile((int)target.x, (int)target.y);
+            StandInClient.WaitFor<TileInfoDialog>().ShowTeleportDialog();
+            Assert.True(StandInClient.Until(() => !teleport.Loading.Value && teleport.TileLocation.Value == target));
+            Assert.True(teleport.AllValid.Value);
+            teleport.ConfirmTeleport(true);
+            Assert.True(StandInClient.Until(() => BaseState.Instance.City.Location == target));
+            Assert.True(StandInClient.Until(() => MapData.MainTileContainer.GetTile((int)target.x, (int)target.y).BuildingType == Entities.City));
+            Assert.NotEqual(Entities.City, MapData.MainTileContainer.GetTile((int)city.x, (int)city.y).BuildingType);
+        }
+
+        [Fact]
+        public void ASecondBaseIsBuiltAndDemolishedLandIsReleasedAndTheArkIsDeployedAndReturned()
+        {
+            MapView map = OpenMap();
+            Assert.True(StandInClient.Until(() => MapData.MainTileContainer.GetTile(11, 12) != null && MapData.MainTileContainer.GetTile(11, 12).PlayerId == PlayerState.me.PlayerId));
+            int wood = PlayerState.me.GetResourceCurrentAmount(Resources.Wood);
+
+            // The base list's row for a frontier base on the tile, as MapBaseListDialog makes it.
+            var option = new GameObject("frontier base").AddComponent<BaseView>();
+            option.Item = new Base(GameDefinitions.Entities[Entities.FrontierBase]);
+            option.MapTile = MapData.MainTileContainer.GetTile(11, 12);
+            option.ShowDetails();
+            StandInClient.WaitFor<MapBaseBuildDialog>().BuildBase();
+            Assert.True(StandInClient.Until(() => BaseState.Instance.GetBases(b => b.Type == Entities.FrontierBase && b.Location == new Vector2(11, 12)).Count == 1));
+            Assert.True(StandInClient.Until(() => PlayerState.me.GetResourceCurrentAmount(Resources.Wood) == wood - 100));
+            Base built = BaseState.Instance.GetBases(b => b.Type == Entities.FrontierBase)[0];
+            DialogSystem.Instance.CloseAllPages();
+
+            Assert.True(StandInClient.Until(() => MapData.MainTileContainer.GetTile(11, 12).BuildingType == Entities.FrontierBase));
+            map.SelectTile(11, 12);
+            TileInfoDialog info = StandInClient.WaitFor<TileInfoDialog>();
+            Assert.True(StandInClient.Until(() => info.Base.Value != null && info.Base.Value.ServerId == built.ServerId));
+            info.DemolishBase();
+            Confirm();
+            Assert.True(StandInClient.Until(() => BaseState.Instance.GetBase(built.ServerId) == null));
+
+            Tile land = OwnLand().First(t => t.X != 11 || t.Y != 12);
+            map.SelectTile(land.X, land.Y);
+            StandInClient.WaitFor<TileInfoDialog>().ReleaseLand();
+            Confirm();
+            Assert.True(StandInClient.Until(() => MapData.MainTileContainer.GetTile(land.X, land.Y).PlayerId == null));
+
+            Tile landing = OwnLand().First();
+            map.SelectTile(landing.X, landing.Y);
+            StandInClient.WaitFor<TileInfoDialog>().DeployArk();
+            ArkSelectDialog arks = StandInClient.WaitFor<ArkSelectDialog>();
+            Assert.True(arks.ValidTarget.Value);
+            Base ark = arks.Arks.Value.Single();
+            arks.DeployArk(ark);
+            Assert.True(StandInClient.Until(() => ArkMapState.Instance.Deployments.ContainsKey(ark.ServerId) && BaseState.Instance.GetBase(ark.ServerId).ArkState == ArkStates.Deploying));
+            Assert.True(StandInClient.Until(() => MapData.MainTileContainer.GetTile(landing.X, landing.Y).BuildingType == Entities.Ark));
+            map.SelectTile(landing.X, landing.Y);
+            info = StandInClient.WaitFor<TileInfoDialog>();
+            Assert.True(StandInClient.Until(() => info.ContainsOwnArk.Value));
+            info.ReturnArkToBase();
+            Assert.True(StandInClient.Until(() => BaseState.Instance.GetBase(ark.ServerId).ArkState == ArkStates.Returning));
+            Assert.Equal(BaseState.Instance.City.Location, ArkMapState.Instance.Deployments[ark.ServerId].EndLocation);
+        }
+
+        /// <summary>
+        /// The player's land with nothing built on it.
+        /// </summary>
+        static System.Collections.Generic.IEnumerable<Tile> OwnLand()
+        {
+            var tiles = new System.Collections.Generic.List<Tile>();
+            MapData.MainTileContainer.CopyContentsToList(tiles);
+            return tiles.Where(t => t.PlayerId == PlayerState.me.PlayerId && t.BuildingType == Entities.None).OrderBy(t => t.X).ThenBy(t => t.Y);
+        }
+
+        static void Confirm()
+        {
+            StandInClient.WaitFor<ConfirmationDialog>().OnOK();
+            DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_confirmation);
         }
     }
 }

@@ -480,6 +480,15 @@ namespace Lorsalio.UI
 		/// </summary>
 		private GuiPageData targetPageData { get { return this.Empty ? null : this.dialogQueue.First.Value.pageData;  } }
 		
+		private static void HideLoadedPage(GuiPageIdentifier identifier)
+		{
+			GuiPage page = GuiPageLoader.Instance.GetLoadedPage(identifier);
+			if(page != null)
+			{
+				page.Hide();
+			}
+		}
+
 		/// <summary>
 		/// Updates the current page component, and wake up client game
 		/// </summary>
@@ -503,8 +512,9 @@ namespace Lorsalio.UI
 					else
 					{
 						// The old page is hidden before CurrentlyOpenPageData is replaced, because
-						// its identifier is read from that data.
-						GuiPageLoader.Instance.GetLoadedPage(this.CurrentlyOpenPage).Hide();
+						// its identifier is read from that data. A page unloaded while open
+						// (GuiPageLoader.UnloadAllPages) has nothing left to hide.
+						HideLoadedPage(this.CurrentlyOpenPage);
 						pageWasClosed = true;
 					}
 					
@@ -516,7 +526,7 @@ namespace Lorsalio.UI
 			}
 			else if(this.Empty && this.CurrentlyOpenPage != GuiPageIdentifier.None)
 			{
-				GuiPageLoader.Instance.GetLoadedPage(this.CurrentlyOpenPage).Hide();
+				HideLoadedPage(this.CurrentlyOpenPage);
 				pageWasClosed = true;
 				previousPage = this.CurrentlyOpenPage;
 				this.CurrentlyOpenPageData = null;
