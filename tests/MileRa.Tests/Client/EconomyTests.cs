@@ -1,7 +1,9 @@
 using System.Linq;
+using System.Reflection;
 using Lorsalio.UI;
 using MileRa.StandIn;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace MileRa.Tests.Client
@@ -13,6 +15,59 @@ namespace MileRa.Tests.Client
     [Collection("Unity player")]
     public class EconomyTests
     {
+        [Fact]
+        public void StoresListTheirBundlesAGoldBundleIsBoughtTwiceAnUnaffordableOneOpensTheGoldDialogAndARealMoneyOneIsRefusedUntilPaid()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_store_hub));
+            StoreHubPage hub = StandInClient.WaitFor<StoreHubPage>();
+            Assert.True(StandInClient.Until(() => hub.FeaturedBundles.Value.Count >= 2));
+
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_gold_store, new StorePageParameters(StoreBundleItemTypes.Gold)));
+            StoreBundlesPage goldStore = StandInClient.WaitFor<StoreBundlesPage>();
+            goldStore.BundleType = StoreBundleItemTypes.Gold; // the gold store scene's setting
+            Assert.Equal(new[] { StoreBundles.GoldPack1, StoreBundles.GoldPack2 }, goldStore.Bundles.Value.Select(b => b.StoreBundleId).OrderBy(b => b.ToString()));
+
+            WhenLoaded<ItemStorePage>(page => Tabs(page, "radioHandler", 6));
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_general_store, new ItemStorePage.ItemStorePageParameters(ItemStorePage.ItemStoreTabs.Wood)));
+            ItemStorePage generalStore = StandInClient.WaitFor<ItemStorePage>();
+            Assert.Equal(new[] { StoreBundles.WoodPack1, StoreBundles.WoodPack2 }, generalStore.Bundles.Value.Select(b => b.StoreBundleId).OrderBy(b => b.ToString()));
+
+            StoreBundleView woodPack = Entry(generalStore, StoreBundles.WoodPack1);
+            int wood = PlayerState.me.GetResourceCurrentAmount(Resources.Wood), gold = PlayerState.me.GetResourceCurrentAmount(Resources.Gold);
+            for (int bought = 1; bought <= 2; bought++)
+            {
+                woodPack.Purchase();
+                StorePurchaseResultDialog result = StandInClient.WaitFor<StorePurchaseResultDialog>();
+                Assert.True(StandInClient.Until(() => PlayerState.me.GetResourceCurrentAmount(Resources.Wood) == wood + 1000 * bought));
+                Assert.Equal(1000, result.ResourcesGained.Value.Single(r => r.Type == Resources.Wood).Amount);
+                Assert.Equal(gold - 50 * bought, PlayerState.me.GetResourceCurrentAmount(Resources.Gold));
+                DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_store_purchase_results_page);
+                Assert.True(StandInClient.Until(() => Object.FindObjectOfType<StorePurchaseResultDialog>() == null && !woodPack.AnyTransactionInProgress.Value));
+            }
+
+            int requests = servers.Received.Count(m => m is Lorsalio.Server.RequestStoreBundlePurchase);
+            Entry(generalStore, StoreBundles.WoodPack2).Purchase();
+            Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_cannot_afford));
+            Assert.Equal(Resources.Gold, StandInClient.WaitFor<GoldFlowDialog>().ResourceType.Value);
+            Assert.Equal(requests, servers.Received.Count(m => m is Lorsalio.Server.RequestStoreBundlePurchase));
+            StandInClient.WaitFor<GoldFlowDialog>().CloseDialog();
+
+            StoreBundleView goldPack = Entry(goldStore, StoreBundles.GoldPack1);
+            gold = PlayerState.me.GetResourceCurrentAmount(Resources.Gold);
+            goldPack.Purchase();
+            StandInClient.WaitFor<ConfirmationDialog>().OnOK();
+            Assert.True(StandInClient.Until(() => DialogSystem.Instance.GetAllPageDatas().Any(d => d.parameters is GeneralInfoDialogParameters info && info.InfoText.ToString().Contains("gold_bundle_1"))));
+            Assert.Equal(gold, PlayerState.me.GetResourceCurrentAmount(Resources.Gold));
+            DialogSystem.Instance.CloseAllPages(false);
+
+            GameSession.MarkPaid(PlayerState.me.PlayerId, (int)StoreBundles.GoldPack1);
+            goldPack.Purchase();
+            StandInClient.WaitFor<ConfirmationDialog>().OnOK();
+            Assert.True(StandInClient.Until(() => PlayerState.me.GetResourceCurrentAmount(Resources.Gold) == gold + 500));
+            DialogSystem.Instance.CloseAllPages(false);
+        }
+
         [Fact]
         public void VipPageShowsTheVipStateAndItsTimeXpAndRewardsUpdateIt()
         {
@@ -43,6 +98,49 @@ namespace MileRa.Tests.Client
             PlayerState.Instance.RequestVipRewardsCollect(PlayerState.me.VipState.RewardLevelAvailable);
             Assert.True(StandInClient.Until(() => PlayerState.me.VipState.RewardLevelCollected == PlayerState.me.VipState.RewardLevelAvailable));
             Assert.True(StandInClient.Until(() => PlayerState.me.GetResourceCurrentAmount(Resources.Wood) == wood + 500));
+        }
+
+        /// <summary>
+        /// What a page's scene holds beyond the scene builder's blank objects, given to it as the
+        /// scene loads.
+        /// </summary>
+        static void WhenLoaded<T>(System.Action<T> fill) where T : Component
+        {
+            System.Action<Scene, LoadSceneMode> loading = null;
+            loading = (scene, mode) =>
+            {
+                T content = scene.GetRootGameObjects().Select(root => root.GetComponentInChildren<T>(true)).FirstOrDefault(c => c != null);
+                if (content != null)
+                {
+                    SceneManager.sceneLoading -= loading;
+                    fill(content);
+                }
+            };
+            SceneManager.sceneLoading += loading;
+        }
+
+        /// <summary>
+        /// The page's tab toggles under its radio handler.
+        /// </summary>
+        static void Tabs(Component page, string radioHandler, int count)
+        {
+            var radio = (Lorsalio.RadioHandler)page.GetType().GetField(radioHandler, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+            for (int i = 0; i < count; i++)
+            {
+                new GameObject("Tab" + i).AddComponent<UnityEngine.UI.Toggle>().transform.SetParent(radio.transform, false);
+            }
+            radio.RefreshFromChildren();
+        }
+
+        /// <summary>
+        /// The list entry a store page shows for the bundle.
+        /// </summary>
+        static StoreBundleView Entry(Component page, StoreBundles bundle)
+        {
+            var entry = new GameObject(bundle.ToString()).AddComponent<StoreBundleView>();
+            entry.transform.SetParent(page.transform, false);
+            entry.Item = StoreBundleState.Instance.StoreBundles[bundle];
+            return entry;
         }
     }
 }
