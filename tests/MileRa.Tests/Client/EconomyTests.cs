@@ -56,16 +56,20 @@ namespace MileRa.Tests.Client
             StoreBundleView goldPack = Entry(goldStore, StoreBundles.GoldPack1);
             gold = PlayerState.me.GetResourceCurrentAmount(Resources.Gold);
             goldPack.Purchase();
-            StandInClient.WaitFor<ConfirmationDialog>().OnOK();
+            Confirm();
             Assert.True(StandInClient.Until(() => DialogSystem.Instance.GetAllPageDatas().Any(d => d.parameters is GeneralInfoDialogParameters info && info.InfoText.ToString().Contains("gold_bundle_1"))));
+            StandInClient.WaitFor<GeneralInfoDialog>();
+            DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_general_info);
             Assert.Equal(gold, PlayerState.me.GetResourceCurrentAmount(Resources.Gold));
-            DialogSystem.Instance.CloseAllPages(false);
 
             GameSession.MarkPaid(PlayerState.me.PlayerId, (int)StoreBundles.GoldPack1);
             goldPack.Purchase();
-            StandInClient.WaitFor<ConfirmationDialog>().OnOK();
+            Confirm();
             Assert.True(StandInClient.Until(() => PlayerState.me.GetResourceCurrentAmount(Resources.Gold) == gold + 500));
-            DialogSystem.Instance.CloseAllPages(false);
+            Assert.Equal(500, StandInClient.WaitFor<StorePurchaseResultDialog>().ResourcesGained.Value.Single(r => r.Type == Resources.Gold).Amount);
+            DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_store_purchase_results_page);
+            DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_general_store);
+            Assert.True(StandInClient.Until(() => DialogSystem.Instance.PageCount == 0), string.Join(",", DialogSystem.Instance.GetAllPageDatas().Select(d => d.identifier)));
         }
 
         [Fact]
@@ -98,6 +102,15 @@ namespace MileRa.Tests.Client
             PlayerState.Instance.RequestVipRewardsCollect(PlayerState.me.VipState.RewardLevelAvailable);
             Assert.True(StandInClient.Until(() => PlayerState.me.VipState.RewardLevelCollected == PlayerState.me.VipState.RewardLevelAvailable));
             Assert.True(StandInClient.Until(() => PlayerState.me.GetResourceCurrentAmount(Resources.Wood) == wood + 500));
+        }
+
+        /// <summary>
+        /// The confirmation dialog's OK button: its action, then the dialog closes.
+        /// </summary>
+        static void Confirm()
+        {
+            StandInClient.WaitFor<ConfirmationDialog>().OnOK();
+            DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_confirmation);
         }
 
         /// <summary>
