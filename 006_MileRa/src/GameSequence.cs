@@ -96,6 +96,7 @@ public class GameSequence : MonoSingleton<GameSequence>
     //Build a fresh set of keys and challenge with our login token.
     public void OnSocketOpen()
     {
+        manualDisconnectInProgress = false;
         // Auth is sent on every socket open; only the UI reset depends on whether this is a full
         // login.
         AuthRequest req = new AuthRequest();
@@ -157,10 +158,10 @@ public class GameSequence : MonoSingleton<GameSequence>
     {
         if (manualDisconnectInProgress)
         {
-            // The flag is cleared after Shutdown runs, so a second disconnect reported during the
-            // shutdown still goes down the quiet path.
+            // The flag stays set until the next socket opens, so a second disconnect reported for
+            // the same logout (a write failing while the socket closes) still goes down the quiet
+            // path.
             Shutdown(GuiPageIdentifier.s_menu_login_page);
-            manualDisconnectInProgress = false;
             return;
         }
 

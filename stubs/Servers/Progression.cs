@@ -58,6 +58,19 @@ namespace MileRa.StandIn
             {
                 ClaimArenaContestLoot(((ClaimArenaContestLoot)data).arenaContestId);
             }
+            else if (data is DonateToMonument)
+            {
+                DonateToMonument(((DonateToMonument)data).resources);
+            }
+            else if (data is InitiateUpgradeMonument)
+            {
+                UpgradeMonument();
+            }
+            else if (data is RequestMonumentDonationRecords)
+            {
+                Monument();
+                Send(Kept<MonumentDonationRecordsResult>().First());
+            }
             else
             {
                 return false;
@@ -145,6 +158,65 @@ namespace MileRa.StandIn
                 State<UpdateInterstitialState>().added.Remove(interstitial);
                 Send(new UpdateInterstitialState { removed = { interstitial.id } });
             }
+        }
+
+        /// <summary>
+        /// The monument of the player's alliance; refused when the player is in none.
+        /// </summary>
+        AllianceMonumentUpdate Monument()
+        {
+            Refuse(AllianceOf(Account.PlayerId), "Not in an alliance");
+            return State<AllianceMonumentUpdate>();
+        }
+
+        /// <summary>
+        /// The donation is spent, added to the monument's totals and recorded.
+        /// </summary>
+        void DonateToMonument(List<ResourceAmount> resources)
+        {
+            AllianceMonumentUpdate monument = Monument();
+            Spend(resources);
+            foreach (ResourceAmount amount in resources)
+            {
+                ResourceAmount total = monument.resourceTotals.Find(r => r.type == amount.type);
+                if (total == null)
+                {
+                    monument.resourceTotals.Add(total = new ResourceAmount { type = amount.type });
+                }
+                total.amount += amount.amount;
+            }
+            var record = new DonationRecord
+            {
+                recordId = Guid.NewGuid().ToString("N"),
+                monumentId = monument.monumentId,
+                playerId = Account.PlayerId,
+                playerName = State<UpdatePlayerData>().players.Find(p => p.isMe).name,
+                time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
+                resourceTotal = resources.Sum(r => r.amount)
+            };
+            record.resources.AddRange(resources);
+            Kept<MonumentDonationRecordsResult>().First().records.Insert(0, record);
+            Send(monument);
+        }
+
+        /// <summary>
+        /// The next tier's cost is paid from the donated totals and the monument rises to it.
+        /// </summary>
+        void UpgradeMonument()
+        {
+            AllianceMonumentUpdate monument = Monument();
+            MonumentTierDefinition next = Refuse(State<UpdateGameDefinitions>().monumentTiers.Find(t => t.level == monument.level + 1), "No higher tier");
+            Refuse(next.cost.All(c => c.amount <= 0 || monument.resourceTotals.Exists(r => r.type == c.type && r.amount >= c.amount)) ? next : null, "Not enough donated");
+            foreach (ResourceAmount cost in next.cost)
+            {
+                ResourceAmount total = monument.resourceTotals.Find(r => r.type == cost.type);
+                if (total != null)
+                {
+                    total.amount -= cost.amount;
+                }
+            }
+            monument.level = next.level;
+            Send(monument);
         }
 
         /// <summary>

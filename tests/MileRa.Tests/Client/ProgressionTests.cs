@@ -138,6 +138,44 @@ namespace MileRa.Tests.Client
         }
 
         [Fact]
+        public void AllianceMonumentShowsItsStateTakesADonationRisesAWhenItsTierIsPaidAndListsItsDonations()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            if (PlayerState.me.Alliance == null)
+            {
+                bool created = false;
+                AllianceState.Instance.CreateAlliance("Stonemasons", PlayerState.me.PlayerId, success => created = success);
+                Assert.True(StandInClient.Until(() => created && PlayerState.me.Alliance != null));
+            }
+            Assert.Equal(1, MonumentState.Instance.Monument.Level);
+            long donated = MonumentState.Instance.Monument.ResourceTotals[Resources.Stone];
+
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_monument_donate));
+            DonateMonumentView donate = StandInClient.WaitFor<DonateMonumentView>();
+            donate.Monument = MonumentState.Instance.Monument;
+            long stone = PlayerState.me.GetResourceCurrentAmount(Resources.Stone);
+            Assert.Equal(1000 - donated, donate.NeededAmountResources[Resources.Stone].Value);
+            donate.InitiateUpgrade();
+            Assert.True(StandInClient.Until(() => servers.Received.OfType<Lorsalio.Server.InitiateUpgradeMonument>().Any()));
+            Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_monument_donate));
+            donate.SetDonationAmountStone(1f);
+            donate.SetDonationAmountIron(1f);
+            donate.Donate();
+            Assert.True(StandInClient.Until(() => MonumentState.Instance.Monument.ResourceTotals[Resources.Stone] == 1000));
+            Assert.Equal(stone - (1000 - donated), PlayerState.me.GetResourceCurrentAmount(Resources.Stone));
+            Assert.NotEqual(GuiPageIdentifier.s_dialog_monument_donate, DialogSystem.Instance.CurrentlyOpenPage);
+
+            donate.InitiateUpgrade();
+            Assert.True(StandInClient.Until(() => MonumentState.Instance.Monument.Level == 2));
+            Assert.Equal(0, MonumentState.Instance.Monument.ResourceTotals[Resources.Stone]);
+
+            var records = new GameObject("Donations").AddComponent<MonumentDonationsView>();
+            Assert.True(StandInClient.Until(() => !records.Loading.Value));
+            Assert.Equal(3, records.NumberOfResults.Value);
+            Assert.Equal(PlayerState.me.PlayerId, records.DonationsList.Value[0].PlayerId);
+        }
+
+        [Fact]
         public void DailyRewardDialogShowsTheRewardAndTodaysRewardIsClaimed()
         {
             StandInClient.SignedIn();
