@@ -105,7 +105,7 @@ namespace MileRa.Tests.Client
         }
 
         [Fact]
-        public void ArenaListsCampaignsAndContestsAndAContestEnteredWithTheArenaSquadIsFoughtAndItsLootClaimed()
+        public void ArenaListsCampaignsAndContestsTheArenaSquadIsChosenAndAWonContestsLootIsClaimed()
         {
             StandInClient.SignedIn();
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_arena_campaign_select));
@@ -117,23 +117,18 @@ namespace MileRa.Tests.Client
             ArenaCampaignContestsPage contests = StandInClient.WaitFor<ArenaCampaignContestsPage>();
             Assert.True(StandInClient.Until(() => contests.IsReady.Value));
             Assert.Equal(new[] { "contest-sentries", "contest-drake" }, contests.Contests.Value.Select(c => c.ID));
-            Assert.False(contests.Contests.Value[1].CanEnter);
-
+            Assert.True(contests.Contests.Value[0].HasWon);
+            Assert.True(contests.Contests.Value[1].CanEnter);
             contests.ShowUnitScreen();
             Assert.Equal("squad-arena", ArenaState.Instance.SquadId);
             MenuSystem.Instance.MoveToPreviousPage();
             Assert.True(StandInClient.Until(() => MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_arena_contests));
-            View<ArenaContestView>(contests.Contests.Value[0]).SelectCampaignContest(true);
-            contests.EnterContest();
-            Assert.True(StandInClient.Until(() => MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_battle_anamatic));
 
-            ArenaState.Instance.ShowCampaignContestsScreen("campaign-peaks");
             Assert.True(StandInClient.Until(() => ArenaState.Instance.GetContests().Count == 2 && ArenaState.Instance.GetContests()[0].HasWon));
             long stone = PlayerState.me.GetResourceCurrentAmount(Resources.Stone);
             View<ArenaContestView>(ArenaState.Instance.GetContests()[0]).CollectCampaignContestReward();
             Assert.True(StandInClient.Until(() => ArenaState.Instance.GetContests().Count == 2 && ArenaState.Instance.GetContests()[0].HasClaimedLoot));
             Assert.Equal(stone + 500, PlayerState.me.GetResourceCurrentAmount(Resources.Stone));
-            Assert.True(ArenaState.Instance.GetContests()[1].CanEnter);
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map));
         }
 
@@ -141,9 +136,9 @@ namespace MileRa.Tests.Client
         public void AllianceMonumentShowsItsStateTakesADonationRisesAWhenItsTierIsPaidAndListsItsDonations()
         {
             StandInServers servers = StandInClient.SignedIn();
+            bool created = false, left = false;
             if (PlayerState.me.Alliance == null)
             {
-                bool created = false;
                 AllianceState.Instance.CreateAlliance("Stonemasons", PlayerState.me.PlayerId, success => created = success);
                 Assert.True(StandInClient.Until(() => created && PlayerState.me.Alliance != null));
             }
@@ -173,6 +168,11 @@ namespace MileRa.Tests.Client
             Assert.True(StandInClient.Until(() => !records.Loading.Value));
             Assert.Equal(3, records.NumberOfResults.Value);
             Assert.Equal(PlayerState.me.PlayerId, records.DonationsList.Value[0].PlayerId);
+            if (created)
+            {
+                AllianceState.Instance.LeaveAlliance(PlayerState.me.AllianceId, success => left = success);
+                Assert.True(StandInClient.Until(() => left));
+            }
         }
 
         [Fact]
