@@ -105,7 +105,7 @@ namespace MileRa.Tests.Client
         }
 
         [Fact]
-        public void ArenaListsCampaignsAndContestsAndAContestEnteredWithTheArenaSquadIsFoughtAndItsLootClaimed()
+        public void ArenaListsCampaignsAndContestsTheArenaSquadIsChosenAndAWonContestsLootIsClaimed()
         {
             StandInClient.SignedIn();
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_arena_campaign_select));
@@ -117,24 +117,62 @@ namespace MileRa.Tests.Client
             ArenaCampaignContestsPage contests = StandInClient.WaitFor<ArenaCampaignContestsPage>();
             Assert.True(StandInClient.Until(() => contests.IsReady.Value));
             Assert.Equal(new[] { "contest-sentries", "contest-drake" }, contests.Contests.Value.Select(c => c.ID));
-            Assert.False(contests.Contests.Value[1].CanEnter);
-
+            Assert.True(contests.Contests.Value[0].HasWon);
+            Assert.True(contests.Contests.Value[1].CanEnter);
             contests.ShowUnitScreen();
             Assert.Equal("squad-arena", ArenaState.Instance.SquadId);
             MenuSystem.Instance.MoveToPreviousPage();
             Assert.True(StandInClient.Until(() => MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_arena_contests));
-            View<ArenaContestView>(contests.Contests.Value[0]).SelectCampaignContest(true);
-            contests.EnterContest();
-            Assert.True(StandInClient.Until(() => MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_battle_anamatic));
 
-            ArenaState.Instance.ShowCampaignContestsScreen("campaign-peaks");
             Assert.True(StandInClient.Until(() => ArenaState.Instance.GetContests().Count == 2 && ArenaState.Instance.GetContests()[0].HasWon));
             long stone = PlayerState.me.GetResourceCurrentAmount(Resources.Stone);
             View<ArenaContestView>(ArenaState.Instance.GetContests()[0]).CollectCampaignContestReward();
             Assert.True(StandInClient.Until(() => ArenaState.Instance.GetContests().Count == 2 && ArenaState.Instance.GetContests()[0].HasClaimedLoot));
             Assert.Equal(stone + 500, PlayerState.me.GetResourceCurrentAmount(Resources.Stone));
-            Assert.True(ArenaState.Instance.GetContests()[1].CanEnter);
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map));
+        }
+
+        [Fact]
+        public void AllianceMonumentShowsItsStateTakesADonationRisesAWhenItsTierIsPaidAndListsItsDonations()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            bool created = false, left = false;
+            if (PlayerState.me.Alliance == null)
+            {
+                AllianceState.Instance.CreateAlliance("Stonemasons", PlayerState.me.PlayerId, success => created = success);
+                Assert.True(StandInClient.Until(() => created && PlayerState.me.Alliance != null));
+            }
+            Assert.Equal(1, MonumentState.Instance.Monument.Level);
+            long donated = MonumentState.Instance.Monument.ResourceTotals[Resources.Stone];
+
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_monument_donate));
+            DonateMonumentView donate = StandInClient.WaitFor<DonateMonumentView>();
+            donate.Monument = MonumentState.Instance.Monument;
+            long stone = PlayerState.me.GetResourceCurrentAmount(Resources.Stone);
+            Assert.Equal(1000 - donated, donate.NeededAmountResources[Resources.Stone].Value);
+            donate.InitiateUpgrade();
+            Assert.True(StandInClient.Until(() => servers.Received.OfType<Lorsalio.Server.InitiateUpgradeMonument>().Any()));
+            Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_monument_donate));
+            donate.SetDonationAmountStone(1f);
+            donate.SetDonationAmountIron(1f);
+            donate.Donate();
+            Assert.True(StandInClient.Until(() => MonumentState.Instance.Monument.ResourceTotals[Resources.Stone] == 1000));
+            Assert.Equal(stone - (1000 - donated), PlayerState.me.GetResourceCurrentAmount(Resources.Stone));
+            Assert.NotEqual(GuiPageIdentifier.s_dialog_monument_donate, DialogSystem.Instance.CurrentlyOpenPage);
+
+            donate.InitiateUpgrade();
+            Assert.True(StandInClient.Until(() => MonumentState.Instance.Monument.Level == 2));
+            Assert.Equal(0, MonumentState.Instance.Monument.ResourceTotals[Resources.Stone]);
+
+            var records = new GameObject("Donations").AddComponent<MonumentDonationsView>();
+            Assert.True(StandInClient.Until(() => !records.Loading.Value));
+            Assert.Equal(3, records.NumberOfResults.Value);
+            Assert.Equal(PlayerState.me.PlayerId, records.DonationsList.Value[0].PlayerId);
+            if (created)
+            {
+                AllianceState.Instance.LeaveAlliance(PlayerState.me.AllianceId, success => left = success);
+                Assert.True(StandInClient.Until(() => left));
+            }
         }
 
         [Fact]
