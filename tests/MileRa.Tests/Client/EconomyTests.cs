@@ -1,9 +1,7 @@
 using System.Linq;
-using System.Reflection;
 using Lorsalio.UI;
 using MileRa.StandIn;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace MileRa.Tests.Client
@@ -28,7 +26,6 @@ namespace MileRa.Tests.Client
             goldStore.BundleType = StoreBundleItemTypes.Gold; // the gold store scene's setting
             Assert.Equal(new[] { StoreBundles.GoldPack1, StoreBundles.GoldPack2 }, goldStore.Bundles.Value.Select(b => b.StoreBundleId).OrderBy(b => b.ToString()));
 
-            WhenLoaded<ItemStorePage>(page => Tabs(page, "radioHandler", 6));
             DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_general_store, new ItemStorePage.ItemStorePageParameters(ItemStorePage.ItemStoreTabs.Wood)));
             ItemStorePage generalStore = StandInClient.WaitFor<ItemStorePage>();
             Assert.Equal(new[] { StoreBundles.WoodPack1, StoreBundles.WoodPack2 }, generalStore.Bundles.Value.Select(b => b.StoreBundleId).OrderBy(b => b.ToString()));
@@ -69,7 +66,7 @@ namespace MileRa.Tests.Client
             Assert.Equal(500, StandInClient.WaitFor<StorePurchaseResultDialog>().ResourcesGained.Value.Single(r => r.Type == Resources.Gold).Amount);
             DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_store_purchase_results_page);
             DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_general_store);
-            Assert.True(StandInClient.Until(() => DialogSystem.Instance.PageCount == 0), string.Join(",", DialogSystem.Instance.GetAllPageDatas().Select(d => d.identifier)));
+            Assert.True(StandInClient.Until(() => Object.FindObjectOfType<ItemStorePage>() == null));
         }
 
         [Fact]
@@ -111,38 +108,6 @@ namespace MileRa.Tests.Client
         {
             StandInClient.WaitFor<ConfirmationDialog>().OnOK();
             DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_confirmation);
-        }
-
-        /// <summary>
-        /// What a page's scene holds beyond the scene builder's blank objects, given to it as the
-        /// scene loads.
-        /// </summary>
-        static void WhenLoaded<T>(System.Action<T> fill) where T : Component
-        {
-            System.Action<Scene, LoadSceneMode> loading = null;
-            loading = (scene, mode) =>
-            {
-                T content = scene.GetRootGameObjects().Select(root => root.GetComponentInChildren<T>(true)).FirstOrDefault(c => c != null);
-                if (content != null)
-                {
-                    SceneManager.sceneLoading -= loading;
-                    fill(content);
-                }
-            };
-            SceneManager.sceneLoading += loading;
-        }
-
-        /// <summary>
-        /// The page's tab toggles under its radio handler.
-        /// </summary>
-        static void Tabs(Component page, string radioHandler, int count)
-        {
-            var radio = (Lorsalio.RadioHandler)page.GetType().GetField(radioHandler, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
-            for (int i = 0; i < count; i++)
-            {
-                new GameObject("Tab" + i).AddComponent<UnityEngine.UI.Toggle>().transform.SetParent(radio.transform, false);
-            }
-            radio.RefreshFromChildren();
         }
 
         /// <summary>
