@@ -26,8 +26,6 @@ namespace MileRa.StandIn
         const int PreparationPhase = -1962096669;       // EntrenchmentPhaseTypes.Preparation
         const int PreparationSecondsSetting = -701727654; // GlobalSettings.EntrenchmentPreparationDurationSeconds
 
-        int nextCityId;
-
         // Now() and Me() (the account's own player) are Map.cs's, Definitions() Alliance.cs's.
 
         /// <summary>
@@ -67,7 +65,7 @@ namespace MileRa.StandIn
 
         string NewCityId(string kind)
         {
-            return kind + "-" + account.PlayerId + "-" + (++nextCityId);
+            return kind + "-" + Guid.NewGuid().ToString("N");
         }
 
         static AckStatusException Refused(string why)
@@ -465,9 +463,9 @@ namespace MileRa.StandIn
         }
 
         /// <summary>
-        /// The entrenchment (or shield, which spends one of its items) is set to start at the time
-        /// given, replacing one of its kind; an emergency one starts now, in preparation for the
-        /// data file's preparation time.
+        /// The entrenchment (or shield, which spends one of its items and lasts the item's time) is
+        /// set to start at the time given, replacing one of its kind; an emergency one starts now,
+        /// in preparation for the data file's preparation time.
         /// </summary>
         void Entrench(int type, long startTime, int resourceType)
         {
@@ -478,6 +476,12 @@ namespace MileRa.StandIn
             }
             me.entrenchments.RemoveAll(e => e.type == type);
             var entrenchment = new Entrenchment { type = type, startTime = startTime, resourceType = resourceType };
+            ResourceEffectDefinition item = Definitions().resourceEffects.Find(e => e.type == resourceType);
+            int duration = item == null ? -1 : item.resourceType.IndexOf(DurationResource);
+            if (duration >= 0 && duration < item.amount.Count)
+            {
+                entrenchment.resourceDuration = item.amount[duration] * 1000L;
+            }
             if (type == EmergencyEntrenchment)
             {
                 Settings preparation = Definitions().globalSettings.Find(s => s.type == PreparationSecondsSetting);
