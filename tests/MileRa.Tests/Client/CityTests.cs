@@ -1,7 +1,11 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Lorsalio;
+using Lorsalio.UI;
 using MileRa.StandIn;
+using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace MileRa.Tests.Client
@@ -28,6 +32,146 @@ namespace MileRa.Tests.Client
             Assert.Equal(2, EquipmentState.Instance.HeroEquipment.Count);
             Assert.Equal(2, GiftState.Instance.SortedGifts.Count);
             Assert.Contains(EntityState.Instance.Entities, e => e.Type == Entities.Castle && e.Level == 1);
+        }
+
+        [Fact]
+        public void TheCityShowsTheBasesBuildingsAndTappingOneOpensItsInfo()
+        {
+            StandInClient.SignedIn();
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map));
+            CityMapView city = StandInClient.WaitFor<CityMapView>();
+
+            var buildings = EntityState.Instance.Entities.Where(e => e.Definition.Category == EntityCategories.City && e.Level > 0).ToList();
+            Assert.Contains(buildings, e => e.Type == Entities.Castle);
+            Assert.True(StandInClient.Until(() => buildings.All(e => city.FindTile(e.Location[0]).Building.ID == e.ID)));
+
+            CityTile castle = city.FindTile(Entities.Castle);
+            castle.GetComponentInChildren<BuildingTileValidator>().OnSelected(true);
+            CityBuildingInfoDialog info = StandInClient.WaitFor<CityBuildingInfoDialog>();
+            Assert.True(StandInClient.Until(() => OverlaySystem.Instance.IsOpen(GuiPageIdentifier.s_overlay_city_context_menu) && info.Entity.Value == castle.Building));
+        }
+
+        [Fact]
+        public void ResearchListsTheDataAndAResearchIsStartedAndSpedUpWhileASecondOneWaits()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_research_categories));
+            ResearchCategoryPage page = StandInClient.WaitFor<ResearchCategoryPage>();
+            Assert.True(StandInClient.Until(() => page.ResearchCategoryDefinitions.Value != null));
+            Assert.Equal(new[] { ResearchCategories.Economy, ResearchCategories.Undead }, page.ResearchCategoryDefinitions.Value.Select(c => c.Category).OrderBy(c => c.ToString()));
+
+            var category = new GameObject("category").AddComponent<ResearchCategoryView>();
+            category.Item = page.ResearchCategoryDefinitions.Value.First(c => c.Category == ResearchCategories.Undead);
+            category.OpenResearchTree();
+            ResearchTreeDialog tree = StandInClient.WaitFor<ResearchTreeDialog>();
+            var tiers = (List<ResearchTreeTier>)typeof(ResearchTreeDialog).GetField("instantiatedTiers", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tree);
+            Assert.Equal(new[] { Entities.UndeadBasicAttack, Entities.UndeadBasicDefence }, tiers.Select(t => t.Nodes[ResearchTreeTier.Rows.Bottom].Value.Type));
+
+            var research = new GameObject("research").AddComponent<ResearchView>();
+            research.Item = tiers[1].Nodes[ResearchTreeTier.Rows.Bottom].Value;
+            research.ShowDetail();
+            ResearchDetailDialog detail = StandInClient.WaitFor<ResearchDetailDialog>();
+            double stone = PlayerState.me.GetResourceCurrentAmountAsDouble(Resources.Stone);
+            research.OnRequestResearch(false);
+            Assert.True(StandInClient.Until(() => detail.Entity.Value.CurrentUpgrade != null && !detail.Entity.Value.IsFake));
+            EntityUpgrade upgrade = detail.Entity.Value.CurrentUpgrade;
+            Assert.Equal(1, upgrade.Level);
+            Assert.Equal(180, (upgrade.EndTime - upgrade.StartTime).TotalSeconds);
+            Assert.Equal(stone - 80, PlayerState.me.GetResourceCurrentAmountAsDouble(Resources.Stone));
+
+            int received = servers.Received.Count;
+            var second = new GameObject("second research").AddComponent<ResearchView>();
+            second.Item = tiers[0].Nodes[ResearchTreeTier.Rows.Bottom].Value;
+            second.OnRequestResearch(false);
+            Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_speedup_request));
+            Assert.Equal(received, servers.Received.Count);
+            DialogSystem.Instance.CloseCurrentPage();
+
+            research.Item = detail.Entity.Value;
+            research.ShowSpeedups();
+            EntitySpeedupDialog speedup = StandInClient.WaitFor<EntitySpeedupDialog>();
+            int speedups = PlayerState.me.GetResourceCurrentAmount(Resources.SpeedUp1);
+            var item = new GameObject("speedup").AddComponent<EntitySpeedupView>();
+            item.Item = GameDefinitions.Resources[Resources.SpeedUp1];
+            item.SetEntity(speedup.Entity.Value);
+            item.ConsumeItem();
+            Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_research_detail && detail.Entity.Value.Level == 1 && detail.Entity.Value.CurrentUpgrade == null));
+            Assert.Equal(speedups - 1, PlayerState.me.GetResourceCurrentAmount(Resources.SpeedUp1));
+            DialogSystem.Instance.CloseAllPages();
+        }
+
+        [Fact]
+        public void MonstersProducedInACardComeBackAsItsTroopsAndACancelledProductionReturnsItsCost()
+        {
+            StandInClient.SignedIn();
+            Monster goblin = CardInventoryState.Instance.GetMonsters()["card-goblin"];
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_monster_production, new CardDetailDialogParameters(goblin, false, false)));
+            CardDetailDialog dialog = StandInClient.WaitFor<CardDetailDialog>();
+            var production = (CardProductionView)typeof(CardDetailDialog).GetField("m_cardProductionView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+            InputField count = StandInClient.Input(production, "numericalInput");
+            count.text = "999";
+            production.InputChanged();
+            production.Refresh();
+            Assert.Equal(production.ProductionQueueSize.Value, production.MonstersToTrain.Value);
+
+            double wood = PlayerState.me.GetResourceCurrentAmountAsDouble(Resources.Wood);
+            count.text = "5";
+            production.InputChanged();
+            production.ProduceMonsters();
+            Assert.True(StandInClient.Until(() => (goblin.ProductionEndTime - goblin.ProductionStartTime).TotalSeconds == 15));
+            Assert.Equal(5, goblin.TroopsInProduction);
+            Assert.Equal(wood - 10, PlayerState.me.GetResourceCurrentAmountAsDouble(Resources.Wood));
+            production.Item = goblin;
+            production.CancelProduction();
+            StandInClient.WaitFor<ConfirmationDialog>().OnOK();
+            Assert.True(StandInClient.Until(() => !goblin.NetworkBusy.Value && PlayerState.me.GetResourceCurrentAmountAsDouble(Resources.Wood) == wood));
+            Assert.Equal(0, CardInventoryState.Instance.GetMonsters()["card-goblin"].TroopsInProduction);
+
+            int troops = goblin.TroopCount;
+            production.Item = goblin = CardInventoryState.Instance.GetMonsters()["card-goblin"];
+            count.text = "5";
+            production.InputChanged();
+            production.ProduceMonsters();
+            Assert.True(StandInClient.Until(() => CardInventoryState.Instance.GetMonsters()["card-goblin"].TroopsInProduction == 5));
+            var card = new GameObject("card").AddComponent<CardView>();
+            card.Item = CardInventoryState.Instance.GetMonsters()["card-goblin"];
+            card.SpeedupProduction();
+            StandInClient.WaitFor<EntitySpeedupDialog>();
+            var item = new GameObject("speedup").AddComponent<CardSpeedupView>();
+            item.Item = GameDefinitions.Resources[Resources.ProductionSpeedUp2];
+            item.SetCard(card.Item);
+            item.ConsumeItem();
+            Assert.True(StandInClient.Until(() => CardInventoryState.Instance.GetMonsters()["card-goblin"].TroopsInProduction == 0));
+            Assert.Equal(troops + 5, CardInventoryState.Instance.GetMonsters()["card-goblin"].TroopCount);
+            DialogSystem.Instance.CloseAllPages();
+        }
+
+        [Fact]
+        public void TheInventoryListsTheItemsAndAPackThatWouldOverflowIsUsedOnlyOnceConfirmed()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_player_inventory));
+            StandInClient.WaitFor<PlayerInventoryPage>();
+            var player = new GameObject("resource bar").AddComponent<PlayerView>();
+            player.Item = PlayerState.me;
+            var inventory = new GameObject("inventory").AddComponent<ResourceInventoryListView>();
+            var items = player.Resources.Value.Where(inventory.IncludeItem).Select(i => i.Type).ToList();
+            Assert.Subset(new HashSet<Resources>(items), new HashSet<Resources> { Resources.SpeedUp1, Resources.SpeedUp5, Resources.PackWood1, Resources.PackStone2, Resources.HeroRenameToken });
+            Assert.DoesNotContain(Resources.Wood, items);
+
+            double wood = player.ResourceDictionary[Resources.Wood].Value.CurrentAmount;
+            int received = servers.Received.Count;
+            var pack = new GameObject("pack").AddComponent<ResourceInventoryView>();
+            pack.Item = player.ResourceDictionary[Resources.PackWood1].Value;
+            pack.UseItem();
+            StandInClient.WaitFor<StoreWarnCapacityDialog>().ConfirmPurchase();
+            Assert.Equal(received, servers.Received.Count);
+            StorePurchaseResultDialog result = StandInClient.WaitFor<StorePurchaseResultDialog>();
+            Assert.True(StandInClient.Until(() => result.ResourcesGained.Value != null && player.ResourceDictionary[Resources.Wood].Value.CurrentAmount == wood + 100000));
+            Assert.Equal(new[] { "Wood 100000" }, result.ResourcesGained.Value.Select(r => r.Type + " " + r.Amount));
+            Assert.Equal(0, PlayerState.me.GetResourceCurrentAmount(Resources.PackWood1));
+            Assert.False(PlayerState.me.NetworkBusy.Value);
+            DialogSystem.Instance.CloseAllPages();
         }
     }
 }
