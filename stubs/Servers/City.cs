@@ -25,6 +25,10 @@ namespace MileRa.StandIn
         const int HolidayEntrenchment = 471905233;      // EntrenchmentTypes.Holiday
         const int PreparationPhase = -1962096669;       // EntrenchmentPhaseTypes.Preparation
         const int PreparationSecondsSetting = -701727654; // GlobalSettings.EntrenchmentPreparationDurationSeconds
+        const int DefaultAvatar = 602145082;            // HeroAvatars.Default
+        const int UnknownAvatar = 1838982690;           // HeroAvatars.Unknown
+        const int ChangeHeroAvatarItem = -2099460821;   // StoreItems.ChangeHeroAvatar
+        const int ResurrectHeroItem = -802650116;       // StoreItems.ResurrectHero
 
         // Now() and Me() (the account's own player) are Map.cs's, Definitions() Alliance.cs's.
 
@@ -46,7 +50,7 @@ namespace MileRa.StandIn
                 case ResetStatPoints request: ResetStatPoints(request); return true;
                 case HireCommander request: HireCommander(request); return true;
                 case ReleaseCommander request: ReleaseCommander(request); return true;
-                case RequestSelectAvatar request: Me().heroInfo.heroAvatar = request.avatarId; SendPlayers(Me()); return true;
+                case RequestSelectAvatar request: SelectAvatar(request); return true;
                 case RequestRenameHero request: RenameHero(request); return true;
                 case RequestRenameBase request: RenameBase(request); return true;
                 case RequestCaptureHero request: ChangeCaptive(request.playerId, CapturedHero, true); return true;
@@ -385,6 +389,33 @@ namespace MileRa.StandIn
         }
 
         /// <summary>
+        /// Spends the store item's cost, in its currency.
+        /// </summary>
+        void SpendStoreItem(int type)
+        {
+            StoreItem item = Definitions().storeItems.Find(i => i.type == type);
+            if (item == null)
+            {
+                throw Refused("No store item " + type);
+            }
+            Spend(new[] { new ResourceAmount { type = item.currency, amount = item.cost } });
+        }
+
+        /// <summary>
+        /// Changing an avatar chosen before costs the ChangeHeroAvatar store item.
+        /// </summary>
+        void SelectAvatar(RequestSelectAvatar request)
+        {
+            Player me = Me();
+            if (me.heroInfo.heroAvatar != 0 && me.heroInfo.heroAvatar != DefaultAvatar && me.heroInfo.heroAvatar != UnknownAvatar)
+            {
+                SpendStoreItem(ChangeHeroAvatarItem);
+            }
+            me.heroInfo.heroAvatar = request.avatarId;
+            SendPlayers(me);
+        }
+
+        /// <summary>
         /// A name chosen before costs a rename token.
         /// </summary>
         void RenameHero(RequestRenameHero request)
@@ -437,11 +468,12 @@ namespace MileRa.StandIn
         }
 
         /// <summary>
-        /// The player's own hero is free again.
+        /// The player's own hero is free again, for the ResurrectHero store item's cost.
         /// </summary>
         void ResurrectHero()
         {
             Player me = Me();
+            SpendStoreItem(ResurrectHeroItem);
             me.heroInfo.heroState = FreeHero;
             me.heroInfo.lastStateChange = Now();
             SendPlayers(me);

@@ -77,7 +77,7 @@ namespace MileRa
                 {
                     var header = new OptionallyLocalisedString(Strings.RENAME_TOKEN_REQUIRED);
                     var message = new OptionallyLocalisedString(Strings.MENU_INSUFFICIENT_RESOURCES);
-                    GeneralInfoDialog.ShowDialog(header, message);
+                    GeneralInfoDialog.ShowDialog(message, header);
                 }
                 else
                     MonoSingleton<PlayerState>.Instance.RenameLocalPlayer(name);

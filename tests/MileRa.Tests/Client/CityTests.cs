@@ -173,5 +173,80 @@ namespace MileRa.Tests.Client
             Assert.False(PlayerState.me.NetworkBusy.Value);
             DialogSystem.Instance.CloseAllPages();
         }
+
+        [Fact]
+        public void TheHeroCommandersPrisonAndEntrenchmentChangeThroughTheirOwnDialogs()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            var profile = new GameObject("profile").AddComponent<PlayerView>();
+            profile.Item = PlayerState.me;
+            var hero = new GameObject("hero").AddComponent<HeroView>();
+            hero.Item = profile.HeroInfo.Value;
+            Assert.Equal(1, hero.HeroLevel.Value);
+            Assert.Equal(HeroAvatars.Default, hero.HeroAvatar.Value.AvatarId);
+
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_avatar_select));
+            AvatarSelectDialog avatars = StandInClient.WaitFor<AvatarSelectDialog>();
+            var avatar = new GameObject("avatar").AddComponent<HeroAvatarView>();
+            avatar.Item = avatars.Avatars.Value.First(a => a.AvatarId == HeroAvatars.Hero01);
+            avatar.SelectAvatar();
+            Assert.True(StandInClient.Until(() => profile.HeroInfo.Value.HeroAvatar == HeroAvatars.Hero01 && !PlayerState.me.NetworkBusy.Value));
+
+            var rename = new GameObject("rename").AddComponent<RenameHero>();
+            rename.SubmitName("Aldric");
+            Assert.True(StandInClient.Until(() => profile.PlayerName.Value == "Aldric"));
+            Assert.Equal(0, PlayerState.me.GetResourceCurrentAmount(Resources.HeroRenameToken));
+            int received = servers.Received.Count;
+            rename.SubmitName("Bertram");
+            string tokenRequired = new Lorsalio.Localisation.OptionallyLocalisedString(Strings.RENAME_TOKEN_REQUIRED).ToString();
+            Assert.True(StandInClient.Until(() => DialogSystem.Instance.GetAllPageDatas().Any(d => d.parameters is GeneralInfoDialogParameters info && info.HeadingText.ToString() == tokenRequired)));
+            Assert.Equal(received, servers.Received.Count);
+            DialogSystem.Instance.CloseAllPages();
+
+            var ark = new GameObject("ark").AddComponent<BaseView>();
+            ark.Item = BaseState.Instance.GetBase("base-2");
+            ark.Rename("Cloudrunner");
+            Assert.True(StandInClient.Until(() => BaseState.Instance.GetBase("base-2").GetName() == "Cloudrunner"));
+            var city = new GameObject("city").AddComponent<BaseView>();
+            city.Item = BaseState.Instance.GetBase("base-1");
+            received = servers.Received.Count;
+            city.Rename("Cloudrunner");
+            Assert.Equal(received, servers.Received.Count);
+
+            var commander = new GameObject("commander").AddComponent<CardView>();
+            commander.Item = new Commander(Commanders.Gaius);
+            commander.HireCommander();
+            Assert.True(StandInClient.Until(() => CardInventoryState.Instance.CommandersByType[Commanders.Gaius] != null && commander.Item == CardInventoryState.Instance.CommandersByType[Commanders.Gaius]));
+            Assert.Equal(CommanderStates.Hired, commander.Item.CommanderState);
+            commander.ReleaseCommander();
+            Assert.True(StandInClient.Until(() => CardInventoryState.Instance.CommandersByType[Commanders.Gaius] == null));
+
+            var captive = new GameObject("captive").AddComponent<HeroView>();
+            captive.Item = PlayerState.GetPlayer("player-captive").HeroInfo;
+            Assert.True(captive.CanCaptureHero.Value);
+            captive.CaptureHero();
+            Assert.True(StandInClient.Until(() => PlayerState.me.HeroInfo.Captives.Contains("player-captive") && PlayerState.GetPlayer("player-captive").HeroInfo.HeroState == HeroStates.Captured));
+            captive.Item = PlayerState.GetPlayer("player-captive").HeroInfo;
+            captive.OpenShameDialog();
+            ShameHeroDialog shame = StandInClient.WaitFor<ShameHeroDialog>();
+            StandInClient.Input(shame, "textInput").text = "Orlan the Meek";
+            shame.SubmitName();
+            Assert.True(StandInClient.Until(() => PlayerState.GetPlayer("player-captive").Name == "Orlan the Meek"));
+            captive.SacrificeHero();
+            StandInClient.WaitFor<ConfirmationDialog>().OnOK();
+            Assert.True(StandInClient.Until(() => PlayerState.GetPlayer("player-captive").HeroInfo.HeroState == HeroStates.Sacrificed && !PlayerState.me.HeroInfo.Captives.Contains("player-captive")));
+            DialogSystem.Instance.CloseAllPages();
+
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_city_entrenchment));
+            EntrenchmentDialogue entrenchment = StandInClient.WaitFor<EntrenchmentDialogue>();
+            var player = (PlayerView)typeof(EntrenchmentDialogue).GetField("player", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(entrenchment);
+            entrenchment.OnActivateEntrenchmentButtonPressed();
+            Assert.True(StandInClient.Until(() => !entrenchment.IsBusy.Value && player.EntrenchmentPhaseType.Value == EntrenchmentPhaseTypes.Preparation));
+            entrenchment.OnCancelEntrenchmentButtonPressed();
+            StandInClient.WaitFor<ConfirmationDialog>().OnOK();
+            Assert.True(StandInClient.Until(() => !entrenchment.IsBusy.Value && player.EntrenchmentPhaseType.Value == EntrenchmentPhaseTypes.None));
+
+            DialogSystem.Instance.CloseAllPages();
+        }
     }
 }
