@@ -42,7 +42,8 @@ namespace UnityPlayer
 		/// <summary>
 		/// "{type}Tile-{level}" (BuildingTileValidator.GetCorrectName) is a building's city tile: the
 		/// validator the city tile shows it with, and the BuildingView it gives the building
-		/// (CityTile.AddValidator).
+		/// (CityTile.AddValidator). "{type}Preview-0" (CityTilePreview.CalculateCRC) is the preview
+		/// of a building in the building list.
 		/// </summary>
 		static GameObject Prefab(string name)
 		{
@@ -63,6 +64,8 @@ namespace UnityPlayer
 				SetField(validator, "upgradeLevel", int.Parse(tile.Groups[2].Value));
 				prefab.AddComponent<BuildingView>();
 			}
+			if (Regex.IsMatch(name, @"^\w+Preview-0$"))
+				prefab.AddComponent<CityTilePreview>();
 			return prefab;
 		}
 

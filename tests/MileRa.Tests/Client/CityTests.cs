@@ -38,8 +38,7 @@ namespace MileRa.Tests.Client
         public void TheCityShowsTheBasesBuildingsAndTappingOneOpensItsInfo()
         {
             StandInClient.SignedIn();
-            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map));
-            CityMapView city = StandInClient.WaitFor<CityMapView>();
+            CityMapView city = OpenCity();
 
             var buildings = EntityState.Instance.Entities.Where(e => e.Definition.Category == EntityCategories.City && e.Level > 0).ToList();
             Assert.Contains(buildings, e => e.Type == Entities.Castle);
@@ -49,6 +48,89 @@ namespace MileRa.Tests.Client
             castle.GetComponentInChildren<BuildingTileValidator>().OnSelected(true);
             CityBuildingInfoDialog info = StandInClient.WaitFor<CityBuildingInfoDialog>();
             Assert.True(StandInClient.Until(() => OverlaySystem.Instance.IsOpen(GuiPageIdentifier.s_overlay_city_context_menu) && info.Entity.Value == castle.Building));
+        }
+
+        [Fact]
+        public void ABuildingIsBuiltFromTheListAndCancelledAndAnUpgradeIsSpedUpWhileOneThePlayerCannotAffordIsNotSent()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            CityMapView city = OpenCity();
+            double wood = PlayerState.me.GetResourceCurrentAmountAsDouble(Resources.Wood);
+            CityTile plot = city.FindFreeTiles(EntityPlacementTypes.Inner)[0];
+            BuildingView building = Tap(plot);
+            building.ShowBuild();
+            CityBuildingListDialog list = StandInClient.WaitFor<CityBuildingListDialog>();
+            var entries = list.GetComponentsInChildren<BuildingView>().Where(v => v.Item != null).ToList();
+            Assert.Equal(new[] { Entities.MonsterBarracks, Entities.Sawmill }, entries.Select(v => v.Item.Type).OrderBy(t => t.ToString()));
+            entries.First(v => v.Item.Type == Entities.Sawmill).OnBuildingCreatePressed(false);
+            Assert.True(StandInClient.Until(() => plot.Building != null && plot.Building.HasRealID && plot.Building.CurrentUpgrade != null));
+            Entity sawmill = plot.Building;
+            Assert.Equal(new[] { Entities.Sawmill, (Entities)1 }, new[] { sawmill.Type, (Entities)sawmill.CurrentUpgrade.Level });
+            Assert.Equal(300, (sawmill.CurrentUpgrade.EndTime - sawmill.CurrentUpgrade.StartTime).TotalSeconds);
+            Assert.Equal(wood - 100, PlayerState.me.GetResourceCurrentAmountAsDouble(Resources.Wood));
+            building = Tap(plot);
+            building.RequestEntityCancelUpgrade();
+            StandInClient.WaitFor<ConfirmationDialog>().OnOK();
+            Assert.True(StandInClient.Until(() => EntityState.Instance.EntitiesById[sawmill.ID] == null && PlayerState.me.GetResourceCurrentAmountAsDouble(Resources.Wood) == wood));
+            DialogSystem.Instance.CloseAllPages();
+
+            CityTile castle = city.FindTile(Entities.Castle);
+            int level = castle.Building.Level;
+            building = Tap(castle);
+            building.OnBuildingUpgradePressed(false);
+            Assert.True(StandInClient.Until(() => castle.Building.CurrentUpgrade != null && castle.Building.HasRealID && !EntityState.Instance.IsDirty(castle.Building)));
+            Assert.Equal(level + 1, castle.Building.CurrentUpgrade.Level);
+            Assert.Equal(wood - 400, PlayerState.me.GetResourceCurrentAmountAsDouble(Resources.Wood));
+            building = Tap(castle);
+            building.ShowSpeedups();
+            EntitySpeedupDialog speedup = StandInClient.WaitFor<EntitySpeedupDialog>();
+            var item = new GameObject("speedup").AddComponent<EntitySpeedupView>();
+            item.Item = GameDefinitions.Resources[Resources.SpeedUp5];
+            item.SetEntity(speedup.Entity.Value);
+            item.ConsumeItem();
+            Assert.True(StandInClient.Until(() => castle.Building.Level == level + 1 && castle.Building.CurrentUpgrade == null));
+            DialogSystem.Instance.CloseAllPages();
+
+            int received = servers.Received.Count;
+            building = Tap(castle);
+            building.OnBuildingUpgradePressed(true);
+            StandInClient.WaitFor<GoldFlowDialog>();
+            Assert.Equal(GuiPageIdentifier.s_dialog_cannot_afford, DialogSystem.Instance.CurrentlyOpenPage);
+            Assert.Equal(received, servers.Received.Count);
+            DialogSystem.Instance.CloseAllPages();
+        }
+
+        /// <summary>
+        /// The city page, with what its scene holds beyond the scene builder's blank objects: the
+        /// camera (only its place is read) and the name of the plots' server-waiting marker.
+        /// </summary>
+        static CityMapView OpenCity()
+        {
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map));
+            CityMapView city = StandInClient.WaitFor<CityMapView>();
+            foreach (CityTile tile in city.GetComponentsInChildren<CityTile>(true))
+            {
+                typeof(CityTile).GetField("m_serverWaitingAssetName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(tile, "CityServerWaiting");
+            }
+            if (ContextUIManager.Instance.GameCamera == null)
+            {
+                var camera = new GameObject("city camera");
+                camera.SetActive(false);
+                ContextUIManager.Instance.GameCamera = camera.AddComponent<CityCamera>();
+            }
+            return city;
+        }
+
+        /// <summary>
+        /// A tap on the plot's building opens the context menu; its building view.
+        /// </summary>
+        static BuildingView Tap(CityTile plot)
+        {
+            plot.OnSelected(true);
+            CityBuildingInfoDialog info = StandInClient.WaitFor<CityBuildingInfoDialog>();
+            BuildingView view = info.GetComponent<BuildingView>();
+            Assert.True(StandInClient.Until(() => OverlaySystem.Instance.IsOpen(GuiPageIdentifier.s_overlay_city_context_menu) && view.Item != null && view.Tile == plot));
+            return view;
         }
 
         [Fact]
