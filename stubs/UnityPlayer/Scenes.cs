@@ -527,6 +527,10 @@ namespace UnityPlayer
 		{
 			var template = cityMapView.transform.parent.GetComponentInChildren<CityTile>(true);
 			template.transform.SetParent(cityMapView.transform, false);
+			// The level label a tile spawns also shows its building's upgrade (CityTile.RefreshLevel).
+			var level = GetField<BuildingSimpleView>(template, "m_levelAsset");
+			if (level.GetComponent<EntityUpgradeView>() == null)
+				level.gameObject.AddComponent<EntityUpgradeView>();
 			foreach (MileRa.CityTiles location in Enum.GetValues(typeof(MileRa.CityTiles)))
 			{
 				var tile = template.name == "CityTile" ? template : UnityEngine.Object.Instantiate(template, template.transform.parent);

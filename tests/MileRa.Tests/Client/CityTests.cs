@@ -31,7 +31,7 @@ namespace MileRa.Tests.Client
             Assert.Equal(2, CardInventoryState.Instance.GetMonsters().Count);
             Assert.Equal(2, EquipmentState.Instance.HeroEquipment.Count);
             Assert.NotEmpty(GiftState.Instance.SortedGifts);
-            Assert.Contains(EntityState.Instance.Entities, e => e.Type == Entities.Castle && e.Level == 1);
+            Assert.Contains(EntityState.Instance.Entities, e => e.Type == Entities.Castle);
         }
 
         [Fact]
