@@ -269,7 +269,7 @@ namespace MileRa.StandIn
             Card card = FindCard(request.cardId);
             MonsterDefinition monster = Definitions().monsters.Find(m => m.uniqueId == card.cardId);
             Stat unspent = CardStat(card, StatPointsStat, 0);
-            if (request.stats.Any(s => s.value < 0) || request.stats.Sum(s => s.value) > unspent.value)
+            if (request.stats.Sum(s => s.value) > unspent.value)
             {
                 throw Refused("Not enough stat points");
             }

@@ -295,6 +295,20 @@ namespace MileRa.Tests.Client
             city.Rename("Cloudrunner");
             Assert.Equal(received, servers.Received.Count);
 
+            Monster goblin = CardInventoryState.Instance.GetMonsters()["card-goblin"];
+            float attack = goblin.Stats[Stats.Attack];
+            int points = (int)goblin.Stats[Stats.StatPoints];
+            var stats = new GameObject("stat points").AddComponent<CardStatsView>();
+            stats.Item = goblin.StatsBreakdown;
+            stats.ModifyPoints(Stats.Attack, 2);
+            stats.ApplyStatPoints();
+            Assert.True(StandInClient.Until(() => !goblin.NetworkBusy.Value && CardInventoryState.Instance.GetMonsters()["card-goblin"].Stats[Stats.StatPoints] == points - 2));
+            Assert.Equal(attack + 2, CardInventoryState.Instance.GetMonsters()["card-goblin"].Stats[Stats.Attack]);
+            stats.Item = CardInventoryState.Instance.GetMonsters()["card-goblin"].StatsBreakdown;
+            stats.ResetStatPointsSoft();
+            Assert.True(StandInClient.Until(() => !goblin.NetworkBusy.Value && CardInventoryState.Instance.GetMonsters()["card-goblin"].Stats[Stats.StatPoints] == points));
+            Assert.Equal(attack, CardInventoryState.Instance.GetMonsters()["card-goblin"].Stats[Stats.Attack]);
+
             var commander = new GameObject("commander").AddComponent<CardView>();
             commander.Item = new Commander(Commanders.Gaius);
             commander.HireCommander();
