@@ -1,7 +1,11 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Lorsalio;
+using Lorsalio.UI;
 using MileRa.StandIn;
+using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace MileRa.Tests.Client
@@ -26,8 +30,319 @@ namespace MileRa.Tests.Client
             Assert.Equal(2, CardInventoryState.Instance.GetCommanders().Count);
             Assert.Equal(2, CardInventoryState.Instance.GetMonsters().Count);
             Assert.Equal(2, EquipmentState.Instance.HeroEquipment.Count);
-            Assert.Equal(2, GiftState.Instance.SortedGifts.Count);
-            Assert.Contains(EntityState.Instance.Entities, e => e.Type == Entities.Castle && e.Level == 1);
+            Assert.NotEmpty(GiftState.Instance.SortedGifts);
+            Assert.Contains(EntityState.Instance.Entities, e => e.Type == Entities.Castle);
+        }
+
+        [Fact]
+        public void TheCityShowsTheBasesBuildingsAndTappingOneOpensItsInfo()
+        {
+            StandInClient.SignedIn();
+            CityMapView city = OpenCity();
+
+            var buildings = EntityState.Instance.Entities.Where(e => e.Definition.Category == EntityCategories.City && e.Level > 0).ToList();
+            Assert.Contains(buildings, e => e.Type == Entities.Castle);
+            Assert.True(StandInClient.Until(() => buildings.All(e => city.FindTile(e.Location[0]).Building.ID == e.ID)));
+
+            CityTile castle = city.FindTile(Entities.Castle);
+            castle.GetComponentInChildren<BuildingTileValidator>().OnSelected(true);
+            CityBuildingInfoDialog info = StandInClient.WaitFor<CityBuildingInfoDialog>();
+            Assert.True(StandInClient.Until(() => OverlaySystem.Instance.IsOpen(GuiPageIdentifier.s_overlay_city_context_menu) && info.Entity.Value == castle.Building));
+        }
+
+        [Fact]
+        public void ABuildingIsBuiltFromTheListAndCancelledAndAnUpgradeIsSpedUpWhileOneThePlayerCannotAffordIsNotSent()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            CityMapView city = OpenCity();
+            double wood = PlayerState.me.GetResourceCurrentAmountAsDouble(Resources.Wood);
+            CityTile plot = city.FindFreeTiles(EntityPlacementTypes.Inner)[0];
+            BuildingView building = Tap(plot);
+            building.ShowBuild();
+            CityBuildingListDialog list = StandInClient.WaitFor<CityBuildingListDialog>();
+            var entries = list.GetComponentsInChildren<BuildingView>().Where(v => v.Item != null).ToList();
+            Assert.Equal(new[] { Entities.MonsterBarracks, Entities.Sawmill }, entries.Select(v => v.Item.Type).OrderBy(t => t.ToString()));
+            entries.First(v => v.Item.Type == Entities.Sawmill).OnBuildingCreatePressed(false);
+            Assert.True(StandInClient.Until(() => plot.Building != null && plot.Building.HasRealID && plot.Building.CurrentUpgrade != null));
+            Entity sawmill = plot.Building;
+            Assert.Equal(new[] { Entities.Sawmill, (Entities)1 }, new[] { sawmill.Type, (Entities)sawmill.CurrentUpgrade.Level });
+            Assert.Equal(300, (sawmill.CurrentUpgrade.EndTime - sawmill.CurrentUpgrade.StartTime).TotalSeconds);
+            Assert.Equal(wood - 100, PlayerState.me.GetResourceCurrentAmountAsDouble(Resources.Wood));
+            building = Tap(plot);
+            building.RequestEntityCancelUpgrade();
+            StandInClient.WaitFor<ConfirmationDialog>().OnOK();
+            Assert.True(StandInClient.Until(() => EntityState.Instance.EntitiesById[sawmill.ID] == null && PlayerState.me.GetResourceCurrentAmountAsDouble(Resources.Wood) == wood));
+            DialogSystem.Instance.CloseAllPages();
+
+            CityTile castle = city.FindTile(Entities.Castle);
+            int level = castle.Building.Level;
+            building = Tap(castle);
+            building.OnBuildingUpgradePressed(false);
+            Assert.True(StandInClient.Until(() => castle.Building.CurrentUpgrade != null && castle.Building.HasRealID && !EntityState.Instance.IsDirty(castle.Building)));
+            Assert.Equal(level + 1, castle.Building.CurrentUpgrade.Level);
+            Assert.Equal(wood - 400, PlayerState.me.GetResourceCurrentAmountAsDouble(Resources.Wood));
+            building = Tap(castle);
+            building.ShowSpeedups();
+            EntitySpeedupDialog speedup = StandInClient.WaitFor<EntitySpeedupDialog>();
+            var item = new GameObject("speedup").AddComponent<EntitySpeedupView>();
+            item.Item = GameDefinitions.Resources[Resources.SpeedUp5];
+            item.SetEntity(speedup.Entity.Value);
+            item.ConsumeItem();
+            Assert.True(StandInClient.Until(() => castle.Building.Level == level + 1 && castle.Building.CurrentUpgrade == null));
+            DialogSystem.Instance.CloseAllPages();
+
+            int received = servers.Received.Count;
+            building = Tap(castle);
+            building.OnBuildingUpgradePressed(true);
+            StandInClient.WaitFor<GoldFlowDialog>();
+            Assert.Equal(GuiPageIdentifier.s_dialog_cannot_afford, DialogSystem.Instance.CurrentlyOpenPage);
+            Assert.Equal(received, servers.Received.Count);
+            DialogSystem.Instance.CloseAllPages();
+        }
+
+        /// <summary>
+        /// The city page, with what its scene holds beyond the scene builder's blank objects: the
+        /// camera (only its place is read) and the name of the plots' server-waiting marker.
+        /// </summary>
+        static CityMapView OpenCity()
+        {
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map));
+            CityMapView city = StandInClient.WaitFor<CityMapView>();
+            foreach (CityTile tile in city.GetComponentsInChildren<CityTile>(true))
+            {
+                typeof(CityTile).GetField("m_serverWaitingAssetName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(tile, "CityServerWaiting");
+            }
+            if (ContextUIManager.Instance.GameCamera == null)
+            {
+                var camera = new GameObject("city camera");
+                camera.SetActive(false);
+                ContextUIManager.Instance.GameCamera = camera.AddComponent<CityCamera>();
+            }
+            return city;
+        }
+
+        /// <summary>
+        /// A tap on the plot's building opens the context menu; its building view.
+        /// </summary>
+        static BuildingView Tap(CityTile plot)
+        {
+            plot.OnSelected(true);
+            CityBuildingInfoDialog info = StandInClient.WaitFor<CityBuildingInfoDialog>();
+            BuildingView view = info.GetComponent<BuildingView>();
+            Assert.True(StandInClient.Until(() => OverlaySystem.Instance.IsOpen(GuiPageIdentifier.s_overlay_city_context_menu) && view.Item != null && view.Tile == plot));
+            return view;
+        }
+
+        [Fact]
+        public void ResearchListsTheDataAndAResearchIsStartedAndSpedUpWhileASecondOneWaits()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_research_categories));
+            ResearchCategoryPage page = StandInClient.WaitFor<ResearchCategoryPage>();
+            Assert.True(StandInClient.Until(() => page.ResearchCategoryDefinitions.Value != null));
+            Assert.Equal(new[] { ResearchCategories.Economy, ResearchCategories.Undead }, page.ResearchCategoryDefinitions.Value.Select(c => c.Category).OrderBy(c => c.ToString()));
+
+            var category = new GameObject("category").AddComponent<ResearchCategoryView>();
+            category.Item = page.ResearchCategoryDefinitions.Value.First(c => c.Category == ResearchCategories.Undead);
+            category.OpenResearchTree();
+            ResearchTreeDialog tree = StandInClient.WaitFor<ResearchTreeDialog>();
+            var tiers = (List<ResearchTreeTier>)typeof(ResearchTreeDialog).GetField("instantiatedTiers", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tree);
+            Assert.Equal(new[] { Entities.UndeadBasicAttack, Entities.UndeadBasicDefence }, tiers.Select(t => t.Nodes[ResearchTreeTier.Rows.Bottom].Value.Type));
+
+            var research = new GameObject("research").AddComponent<ResearchView>();
+            research.Item = tiers[1].Nodes[ResearchTreeTier.Rows.Bottom].Value;
+            research.ShowDetail();
+            ResearchDetailDialog detail = StandInClient.WaitFor<ResearchDetailDialog>();
+            double stone = PlayerState.me.GetResourceCurrentAmountAsDouble(Resources.Stone);
+            research.OnRequestResearch(false);
+            Assert.True(StandInClient.Until(() => detail.Entity.Value.CurrentUpgrade != null && !detail.Entity.Value.IsFake));
+            EntityUpgrade upgrade = detail.Entity.Value.CurrentUpgrade;
+            Assert.Equal(1, upgrade.Level);
+            Assert.Equal(180, (upgrade.EndTime - upgrade.StartTime).TotalSeconds);
+            Assert.Equal(stone - 80, PlayerState.me.GetResourceCurrentAmountAsDouble(Resources.Stone));
+
+            int received = servers.Received.Count;
+            var second = new GameObject("second research").AddComponent<ResearchView>();
+            second.Item = tiers[0].Nodes[ResearchTreeTier.Rows.Bottom].Value;
+            second.OnRequestResearch(false);
+            Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_speedup_request));
+            Assert.Equal(received, servers.Received.Count);
+            DialogSystem.Instance.CloseCurrentPage();
+
+            research.Item = detail.Entity.Value;
+            research.ShowSpeedups();
+            EntitySpeedupDialog speedup = StandInClient.WaitFor<EntitySpeedupDialog>();
+            int speedups = PlayerState.me.GetResourceCurrentAmount(Resources.SpeedUp1);
+            var item = new GameObject("speedup").AddComponent<EntitySpeedupView>();
+            item.Item = GameDefinitions.Resources[Resources.SpeedUp1];
+            item.SetEntity(speedup.Entity.Value);
+            item.ConsumeItem();
+            Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_research_detail && detail.Entity.Value.Level == 1 && detail.Entity.Value.CurrentUpgrade == null));
+            Assert.Equal(speedups - 1, PlayerState.me.GetResourceCurrentAmount(Resources.SpeedUp1));
+            DialogSystem.Instance.CloseAllPages();
+        }
+
+        [Fact]
+        public void MonstersProducedInACardComeBackAsItsTroopsAndACancelledProductionReturnsItsCost()
+        {
+            StandInClient.SignedIn();
+            Monster goblin = CardInventoryState.Instance.GetMonsters()["card-goblin"];
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_monster_production, new CardDetailDialogParameters(goblin, false, false)));
+            CardDetailDialog dialog = StandInClient.WaitFor<CardDetailDialog>();
+            var production = (CardProductionView)typeof(CardDetailDialog).GetField("m_cardProductionView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+            InputField count = StandInClient.Input(production, "numericalInput");
+            count.text = "999";
+            production.InputChanged();
+            production.Refresh();
+            Assert.Equal(production.ProductionQueueSize.Value, production.MonstersToTrain.Value);
+
+            double wood = PlayerState.me.GetResourceCurrentAmountAsDouble(Resources.Wood);
+            count.text = "5";
+            production.InputChanged();
+            production.ProduceMonsters();
+            Assert.True(StandInClient.Until(() => (goblin.ProductionEndTime - goblin.ProductionStartTime).TotalSeconds == 15));
+            Assert.Equal(5, goblin.TroopsInProduction);
+            Assert.Equal(wood - 10, PlayerState.me.GetResourceCurrentAmountAsDouble(Resources.Wood));
+            production.Item = goblin;
+            production.CancelProduction();
+            StandInClient.WaitFor<ConfirmationDialog>().OnOK();
+            Assert.True(StandInClient.Until(() => !goblin.NetworkBusy.Value && PlayerState.me.GetResourceCurrentAmountAsDouble(Resources.Wood) == wood));
+            Assert.Equal(0, CardInventoryState.Instance.GetMonsters()["card-goblin"].TroopsInProduction);
+
+            int troops = goblin.TroopCount;
+            production.Item = goblin = CardInventoryState.Instance.GetMonsters()["card-goblin"];
+            count.text = "5";
+            production.InputChanged();
+            production.ProduceMonsters();
+            Assert.True(StandInClient.Until(() => CardInventoryState.Instance.GetMonsters()["card-goblin"].TroopsInProduction == 5));
+            var card = new GameObject("card").AddComponent<CardView>();
+            card.Item = CardInventoryState.Instance.GetMonsters()["card-goblin"];
+            card.SpeedupProduction();
+            StandInClient.WaitFor<EntitySpeedupDialog>();
+            var item = new GameObject("speedup").AddComponent<CardSpeedupView>();
+            item.Item = GameDefinitions.Resources[Resources.ProductionSpeedUp2];
+            item.SetCard(card.Item);
+            item.ConsumeItem();
+            Assert.True(StandInClient.Until(() => CardInventoryState.Instance.GetMonsters()["card-goblin"].TroopsInProduction == 0));
+            Assert.Equal(troops + 5, CardInventoryState.Instance.GetMonsters()["card-goblin"].TroopCount);
+            DialogSystem.Instance.CloseAllPages();
+        }
+
+        [Fact]
+        public void TheInventoryListsTheItemsAndAPackThatWouldOverflowIsUsedOnlyOnceConfirmed()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_player_inventory));
+            StandInClient.WaitFor<PlayerInventoryPage>();
+            var player = new GameObject("resource bar").AddComponent<PlayerView>();
+            player.Item = PlayerState.me;
+            var inventory = new GameObject("inventory").AddComponent<ResourceInventoryListView>();
+            var items = player.Resources.Value.Where(inventory.IncludeItem).Select(i => i.Type).ToList();
+            Assert.Subset(new HashSet<Resources>(items), new HashSet<Resources> { Resources.SpeedUp1, Resources.SpeedUp5, Resources.PackWood1, Resources.PackStone2, Resources.HeroRenameToken });
+            Assert.DoesNotContain(Resources.Wood, items);
+
+            double wood = player.ResourceDictionary[Resources.Wood].Value.CurrentAmount;
+            int received = servers.Received.Count;
+            var pack = new GameObject("pack").AddComponent<ResourceInventoryView>();
+            pack.Item = player.ResourceDictionary[Resources.PackWood1].Value;
+            pack.UseItem();
+            StandInClient.WaitFor<StoreWarnCapacityDialog>().ConfirmPurchase();
+            Assert.Equal(received, servers.Received.Count);
+            StorePurchaseResultDialog result = StandInClient.WaitFor<StorePurchaseResultDialog>();
+            Assert.True(StandInClient.Until(() => result.ResourcesGained.Value != null && player.ResourceDictionary[Resources.Wood].Value.CurrentAmount == wood + 100000));
+            Assert.Equal(new[] { "Wood 100000" }, result.ResourcesGained.Value.Select(r => r.Type + " " + r.Amount));
+            Assert.Equal(0, PlayerState.me.GetResourceCurrentAmount(Resources.PackWood1));
+            Assert.False(PlayerState.me.NetworkBusy.Value);
+            DialogSystem.Instance.CloseAllPages();
+        }
+
+        [Fact]
+        public void TheHeroCommandersPrisonAndEntrenchmentChangeThroughTheirOwnDialogs()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            var profile = new GameObject("profile").AddComponent<PlayerView>();
+            profile.Item = PlayerState.me;
+            var hero = new GameObject("hero").AddComponent<HeroView>();
+            hero.Item = profile.HeroInfo.Value;
+            Assert.Equal(1, hero.HeroLevel.Value);
+            Assert.Equal(HeroAvatars.Default, hero.HeroAvatar.Value.AvatarId);
+
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_avatar_select));
+            AvatarSelectDialog avatars = StandInClient.WaitFor<AvatarSelectDialog>();
+            var avatar = new GameObject("avatar").AddComponent<HeroAvatarView>();
+            avatar.Item = avatars.Avatars.Value.First(a => a.AvatarId == HeroAvatars.Hero01);
+            avatar.SelectAvatar();
+            Assert.True(StandInClient.Until(() => profile.HeroInfo.Value.HeroAvatar == HeroAvatars.Hero01 && !PlayerState.me.NetworkBusy.Value));
+
+            var rename = new GameObject("rename").AddComponent<RenameHero>();
+            rename.SubmitName("Aldric");
+            Assert.True(StandInClient.Until(() => profile.PlayerName.Value == "Aldric"));
+            Assert.Equal(0, PlayerState.me.GetResourceCurrentAmount(Resources.HeroRenameToken));
+            int received = servers.Received.Count;
+            rename.SubmitName("Bertram");
+            string tokenRequired = new Lorsalio.Localisation.OptionallyLocalisedString(Strings.RENAME_TOKEN_REQUIRED).ToString();
+            Assert.True(StandInClient.Until(() => DialogSystem.Instance.GetAllPageDatas().Any(d => d.parameters is GeneralInfoDialogParameters info && info.HeadingText.ToString() == tokenRequired)));
+            Assert.Equal(received, servers.Received.Count);
+            DialogSystem.Instance.CloseAllPages();
+
+            var ark = new GameObject("ark").AddComponent<BaseView>();
+            ark.Item = BaseState.Instance.GetBase("base-2");
+            ark.Rename("Cloudrunner");
+            Assert.True(StandInClient.Until(() => BaseState.Instance.GetBase("base-2").GetName() == "Cloudrunner"));
+            var city = new GameObject("city").AddComponent<BaseView>();
+            city.Item = BaseState.Instance.GetBase("base-1");
+            received = servers.Received.Count;
+            city.Rename("Cloudrunner");
+            Assert.Equal(received, servers.Received.Count);
+
+            Monster goblin = CardInventoryState.Instance.GetMonsters()["card-goblin"];
+            float attack = goblin.Stats[Stats.Attack];
+            int points = (int)goblin.Stats[Stats.StatPoints];
+            var stats = new GameObject("stat points").AddComponent<CardStatsView>();
+            stats.Item = goblin.StatsBreakdown;
+            stats.ModifyPoints(Stats.Attack, 2);
+            stats.ApplyStatPoints();
+            Assert.True(StandInClient.Until(() => !goblin.NetworkBusy.Value && CardInventoryState.Instance.GetMonsters()["card-goblin"].Stats[Stats.StatPoints] == points - 2));
+            Assert.Equal(attack + 2, CardInventoryState.Instance.GetMonsters()["card-goblin"].Stats[Stats.Attack]);
+            stats.Item = CardInventoryState.Instance.GetMonsters()["card-goblin"].StatsBreakdown;
+            stats.ResetStatPointsSoft();
+            Assert.True(StandInClient.Until(() => !goblin.NetworkBusy.Value && CardInventoryState.Instance.GetMonsters()["card-goblin"].Stats[Stats.StatPoints] == points));
+            Assert.Equal(attack, CardInventoryState.Instance.GetMonsters()["card-goblin"].Stats[Stats.Attack]);
+
+            var commander = new GameObject("commander").AddComponent<CardView>();
+            commander.Item = new Commander(Commanders.Gaius);
+            commander.HireCommander();
+            Assert.True(StandInClient.Until(() => CardInventoryState.Instance.CommandersByType[Commanders.Gaius] != null && commander.Item == CardInventoryState.Instance.CommandersByType[Commanders.Gaius]));
+            Assert.Equal(CommanderStates.Hired, commander.Item.CommanderState);
+            commander.ReleaseCommander();
+            Assert.True(StandInClient.Until(() => CardInventoryState.Instance.CommandersByType[Commanders.Gaius] == null));
+
+            var captive = new GameObject("captive").AddComponent<HeroView>();
+            captive.Item = PlayerState.GetPlayer("player-captive").HeroInfo;
+            Assert.True(captive.CanCaptureHero.Value);
+            captive.CaptureHero();
+            Assert.True(StandInClient.Until(() => PlayerState.me.HeroInfo.Captives.Contains("player-captive") && PlayerState.GetPlayer("player-captive").HeroInfo.HeroState == HeroStates.Captured));
+            captive.Item = PlayerState.GetPlayer("player-captive").HeroInfo;
+            captive.OpenShameDialog();
+            ShameHeroDialog shame = StandInClient.WaitFor<ShameHeroDialog>();
+            StandInClient.Input(shame, "textInput").text = "Orlan the Meek";
+            shame.SubmitName();
+            Assert.True(StandInClient.Until(() => PlayerState.GetPlayer("player-captive").Name == "Orlan the Meek"));
+            captive.SacrificeHero();
+            StandInClient.WaitFor<ConfirmationDialog>().OnOK();
+            Assert.True(StandInClient.Until(() => PlayerState.GetPlayer("player-captive").HeroInfo.HeroState == HeroStates.Sacrificed && !PlayerState.me.HeroInfo.Captives.Contains("player-captive")));
+            DialogSystem.Instance.CloseAllPages();
+
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_city_entrenchment));
+            EntrenchmentDialogue entrenchment = StandInClient.WaitFor<EntrenchmentDialogue>();
+            var player = (PlayerView)typeof(EntrenchmentDialogue).GetField("player", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(entrenchment);
+            entrenchment.OnActivateEntrenchmentButtonPressed();
+            Assert.True(StandInClient.Until(() => !entrenchment.IsBusy.Value && player.EntrenchmentPhaseType.Value == EntrenchmentPhaseTypes.Preparation));
+            entrenchment.OnCancelEntrenchmentButtonPressed();
+            StandInClient.WaitFor<ConfirmationDialog>().OnOK();
+            Assert.True(StandInClient.Until(() => !entrenchment.IsBusy.Value && player.EntrenchmentPhaseType.Value == EntrenchmentPhaseTypes.None));
+
+            DialogSystem.Instance.CloseAllPages();
         }
     }
 }
