@@ -257,7 +257,7 @@ namespace MileRa.Tests.Client
         }
 
         [Fact]
-        public void TheHeroCommandersPrisonAndEntrenchmentChangeThroughTheirOwnDialogs()
+        public void TheHeroCommandersPrisonEntrenchmentAndShieldsChangeThroughTheirOwnDialogs()
         {
             StandInServers servers = StandInClient.SignedIn();
             var profile = new GameObject("profile").AddComponent<PlayerView>();
@@ -341,6 +341,18 @@ namespace MileRa.Tests.Client
             entrenchment.OnCancelEntrenchmentButtonPressed();
             StandInClient.WaitFor<ConfirmationDialog>().OnOK();
             Assert.True(StandInClient.Until(() => !entrenchment.IsBusy.Value && player.EntrenchmentPhaseType.Value == EntrenchmentPhaseTypes.None));
+
+            var shield = new GameObject("shield").AddComponent<EntrenchmentShieldView>();
+            shield.Item = GameDefinitions.Resources[Resources.EntrenchmentShield1];
+            shield.ConsumeItem();
+            EntrenchmentTimeDialogue time = StandInClient.WaitFor<EntrenchmentTimeDialogue>();
+            ((ScrollRectVerticalSnap)typeof(EntrenchmentTimeDialogue).GetField("year", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(time)).CurrentPage.Value = 1;
+            Assert.True(StandInClient.Until(() => time.StartTime.Value > System.DateTime.Now && !time.SelectedStartIsInThePast.Value && !time.SelectedStartIsInvalid.Value));
+            time.OnConfirmButtonPressed();
+            StandInClient.WaitFor<ShieldWarningDialog>().Confirm();
+            Assert.True(StandInClient.Until(() => profile.IsShieldScheduled.Value && profile.ShieldScheduledDate.Value > System.DateTime.Now));
+            Assert.Equal(System.TimeSpan.FromDays(1), profile.ShieldResourceDuration.Value);
+            Assert.Equal(0, PlayerState.me.GetResourceCurrentAmount(Resources.EntrenchmentShield1));
 
             DialogSystem.Instance.CloseAllPages();
         }
