@@ -145,6 +145,8 @@ namespace MileRa.StandIn
                 Squad squad = OwnSquad(((SquadQuickReturn)data).squadId);
                 if (squad.state != Returning)
                     throw new AckStatusException((int)StatusCode.InvalidRequest, "Squad is not returning");
+                StoreItem quickReturn = State<UpdateGameDefinitions>().storeItems.First(i => i.type == Hash("QuickReturn"));
+                Spend(new[] { new ResourceAmount { type = quickReturn.currency, amount = quickReturn.cost } });
                 Coord home = OwnBase(squad.baseId).location;
                 squad.state = Idle;
                 squad.task = new Task();

@@ -62,10 +62,13 @@ namespace MileRa.Tests.Client
         static MapView OpenMap()
         {
             StandInClient.SignedIn();
-            // The map's tile overlay shows the tile it is opened with.
+            // The map's tile overlay shows the tile it is opened with; the map's squad marker.
             WhenLoaded<TileInfoDialog>(GuiPageIdentifier.s_overlay_map_tile_info, info => SetField(info, "refreshTileOnEnable", true));
+            WhenLoaded<MapView>(GuiPageIdentifier.s_menu_main_map, view => Prefab(GetField<GameObject>(view, "mobileSquadIcon"), typeof(MobileSquadView), typeof(Canvas)));
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_main_map));
-            return StandInClient.WaitFor<MapView>();
+            MapView map = StandInClient.WaitFor<MapView>();
+            Assert.True(StandInClient.Until(() => map.GetTile(14, 12) != null && map.GetTile(14, 12).Tile.TileBase != null));
+            return map;
         }
 
         [Fact]
@@ -185,6 +188,65 @@ namespace MileRa.Tests.Client
             var tiles = new System.Collections.Generic.List<Tile>();
             MapData.MainTileContainer.CopyContentsToList(tiles);
             return tiles.Where(t => t.PlayerId == PlayerState.me.PlayerId && t.BuildingType == Entities.None).OrderBy(t => t.X).ThenBy(t => t.Y);
+        }
+
+        [Fact]
+        public void ASquadSentToAttackATileMarchesOnTheMapAndIsRecalledAndAnIncomingSquadShowsItsDetails()
+        {
+            MapView map = OpenMap();
+            // The overview's squad view, as its scene holds it.
+            WhenLoaded<SquadOverviewDialog>(GuiPageIdentifier.s_dialog_squad_overview, dialog => new GameObject("squad", typeof(RectTransform), typeof(SquadView)).transform.SetParent(dialog.transform, false));
+            Squad squad = SquadState.Instance.Squads.Values.First(s => s.RealSquad && s.State == SquadStates.Idle && s.SquadCards.Count > 0);
+            int gold = PlayerState.me.GetResourceCurrentAmount(Resources.Gold);
+
+            map.SelectTile(14, 12);
+            TileInfoDialog info = StandInClient.WaitFor<TileInfoDialog>();
+            Assert.True(StandInClient.Until(() => info.Base.Value != null && info.Base.Value.ServerId == "raider-outpost"));
+            info.AttackObjective();
+            SquadSelectDialog select = StandInClient.WaitFor<SquadSelectDialog>();
+            select.SelectSquad(squad);
+            Assert.True(select.CanSendSquad.Value);
+            select.ConfirmAction();
+            Assert.True(StandInClient.Until(() => squad.State == SquadStates.Deploying && !DialogSystem.Instance.PageIsOpen(GuiPageIdentifier.s_dialog_squad_selection)));
+            Assert.Equal(14, squad.Destination.x);
+            MobileSquadView marker = null;
+            Assert.True(StandInClient.Until(() => (marker = Object.FindObjectsOfType<MobileSquadView>().FirstOrDefault(v => v.Item != null && v.Item.SquadId == squad.SquadId)) != null));
+
+            marker.ViewSquadOverview();
+            SquadView overview = StandInClient.WaitFor<SquadOverviewDialog>().GetComponentInChildren<SquadView>();
+            overview.OnQuickReturn();
+            Assert.False(DialogSystem.Instance.PageIsOpen(GuiPageIdentifier.s_dialog_confirmation));
+            overview.OnCancel();
+            Confirm();
+            Assert.True(StandInClient.Until(() => squad.State == SquadStates.Returning));
+            overview.OnQuickReturn();
+            Confirm();
+            Assert.True(StandInClient.Until(() => squad.State == SquadStates.Idle && PlayerState.me.GetResourceCurrentAmount(Resources.Gold) == gold - 50));
+
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_squad_overview, new SquadOverviewDialogParameters("march-raider-1")));
+            SquadView enemy = StandInClient.WaitFor<SquadOverviewDialog>().GetComponentInChildren<SquadView>();
+            Assert.True(StandInClient.Until(() => enemy.Item != null && enemy.Item.SquadCards.Count == 2));
+        }
+
+        static T GetField<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
+        }
+
+        /// <summary>
+        /// Gives the object the components its instances are taken for, and keeps it, as a prefab,
+        /// out of the scene's life.
+        /// </summary>
+        static void Prefab(GameObject prefab, params System.Type[] components)
+        {
+            if (prefab.GetComponent(components[0]) == null)
+            {
+                var holder = new GameObject("prefabs");
+                holder.SetActive(false);
+                prefab.transform.SetParent(holder.transform, false);
+                foreach (System.Type component in components)
+                    prefab.AddComponent(component);
+            }
         }
 
         static void Confirm()
