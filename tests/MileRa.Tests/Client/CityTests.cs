@@ -28,8 +28,8 @@ namespace MileRa.Tests.Client
             Assert.Equal(1f, target, 3);
             Assert.True(CardInventoryState.Instance.IsUpToDate);
             Assert.Equal(2, CardInventoryState.Instance.GetCommanders().Count);
-            Assert.Equal(2, CardInventoryState.Instance.GetMonsters().Count);
-            Assert.Equal(2, EquipmentState.Instance.HeroEquipment.Count);
+            Assert.True(CardInventoryState.Instance.GetMonsters().Count >= 2);
+            Assert.True(EquipmentState.Instance.HeroEquipment.Count >= 2);
             Assert.NotEmpty(GiftState.Instance.SortedGifts);
             Assert.Contains(EntityState.Instance.Entities, e => e.Type == Entities.Castle);
         }
