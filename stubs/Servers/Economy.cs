@@ -2,7 +2,8 @@
 // The store's bundles are the account's UpdateStoreBundles; a bundle priced in real money (a
 // product id) is bought only once a test has marked it paid: there is no billing service. The
 // data file's "economy" part holds what no login message carries: the cards of each card pack
-// (its deck preview; a draw gives them in order) and the auctions other sellers have put up.
+// (its deck preview; a draw gives them in order), the skills' activation chances and the
+// auctions other sellers have put up.
 // The stand-in rolls no dice: a synthesis succeeds only when its chance is certain, and a
 // crafting job gives its recipe's first output at the lowest level the recipe level can give.
 using System;
@@ -18,8 +19,18 @@ namespace MileRa.StandIn
     /// </summary>
     public class EconomyPart
     {
+        public List<SkillChance> SkillChances { get; } = new List<SkillChance>();
         public List<CardBundlePreview> CardPacks { get; } = new List<CardBundlePreview>();
         public List<Listing> Auctions { get; } = new List<Listing>();
+    }
+
+    /// <summary>
+    /// A skill's activation chance (percent) at each of its levels, the first at level 1.
+    /// </summary>
+    public class SkillChance
+    {
+        public int Skill { get; set; }
+        public List<int> Chances { get; } = new List<int>();
     }
 
     /// <summary>
@@ -307,8 +318,7 @@ namespace MileRa.StandIn
 
         /// <summary>
         /// The card's monster's stats with the card's own over them, and each skill's activation
-        /// chance at its level and the next: the skill level effects of the card's rarity and the
-        /// skill's slot.
+        /// chance at its level and the next (the data's skill chances).
         /// </summary>
         CalculateStartingStatsResponse StartingStats(Card card)
         {
@@ -320,12 +330,12 @@ namespace MileRa.StandIn
             foreach (Skill skill in card.skills)
             {
                 Entity entity = FindEntity(skill.id);
-                Func<int, int> chance = level => Definitions().skillLevelEffects.Where(e => e.rarity == monster.rarity && e.slot == skill.activeSlot && e.level == level && e.type == ChanceStat).Select(e => e.amount).FirstOrDefault();
-                var levels = Definitions().skillLevelEffects.Where(e => e.rarity == monster.rarity && e.slot == skill.activeSlot && e.type == ChanceStat).ToList();
+                List<int> chances = (Market.SkillChances.Find(c => c.Skill == entity.type) ?? new SkillChance()).Chances;
+                Func<int, int> chance = level => chances.Count == 0 ? 0 : chances[Math.Min(Math.Max(level, 1), chances.Count) - 1];
                 response.skillInfo.Add(new SkillInfo
                 {
                     level = entity.level, nameCrc = entity.type, databaseId = entity.id, baseChance = chance(1), chance = chance(entity.level),
-                    nextLevelChance = chance(entity.level + 1), maxChance = levels.Count == 0 ? 0 : levels.Max(e => e.amount)
+                    nextLevelChance = chance(entity.level + 1), maxChance = chance(chances.Count)
                 });
             }
             return response;

@@ -1,7 +1,9 @@
 using System.Linq;
+using System.Reflection;
 using Lorsalio.UI;
 using MileRa.StandIn;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace MileRa.Tests.Client
@@ -101,6 +103,111 @@ namespace MileRa.Tests.Client
             Assert.True(StandInClient.Until(() => PlayerState.me.GetResourceCurrentAmount(Resources.Wood) == wood + 500));
         }
 
+        [Fact]
+        public void TheInventoryListsTheCardsWhichOpenFavouriteAndDiscardWhileAPackPreviewsAndDrawsItsCards()
+        {
+            StandInClient.SignedIn();
+            InventoryPage inventory = OpenInventory();
+            System.Func<string, CardView> listed = id => inventory.currentVisibleCards.Value.FirstOrDefault(v => v.Item.InventoryId == id);
+            Assert.True(StandInClient.Until(() => listed("card-liche") != null && listed("card-goblin-2") != null));
+
+            listed("card-liche").ShowInformationDialog();
+            Assert.True(StandInClient.Until(() => StandInClient.WaitFor<CardDetailDialog>().GetComponentInChildren<CardView>().Item.InventoryId == "card-liche"));
+            DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_card_details);
+
+            CardView goblin = listed("card-goblin-2");
+            goblin.SetFavourite(true);
+            Assert.True(StandInClient.Until(() => !goblin.Item.NetworkBusy.Value));
+            Object.FindObjectOfType<SquadConstructionPage>().ShowFavouriteTab();
+            Assert.True(StandInClient.Until(() => inventory.currentVisibleCards.Value.Select(v => v.Item.InventoryId).SequenceEqual(new[] { "card-goblin-2" })));
+            Object.FindObjectOfType<SquadConstructionPage>().ShowMonsterTab();
+
+            int souls = PlayerState.me.GetResourceCurrentAmount(Resources.Souls);
+            Assert.True(StandInClient.Until(() => listed("card-liche-2") != null));
+            listed("card-liche-2").DiscardCard(false);
+            Confirm();
+            Assert.True(StandInClient.Until(() => listed("card-liche-2") == null && CardInventoryState.Instance.GetMonsters()["card-liche-2"] == null));
+            Assert.True(StandInClient.Until(() => PlayerState.me.GetResourceCurrentAmount(Resources.Souls) == souls + GameDefinitions.Rarities[Rarities.Rare].DiscardValue));
+
+            WhenLoaded<CardStorePage>(page => SetField(page, "cardStoreEntry", CardPackEntry(page)));
+            WhenLoaded<CardDrawRevealOverlay>(overlay =>
+            {
+                var card = (CardView)overlay.GetType().GetField("revealableCardViewPrefab", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(overlay);
+                card.gameObject.AddComponent<RevealableCard>().View = card;
+            });
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_card_store, new CardStorePageParameters(StoreBundleItemTypes.DrawPack)));
+            CardStorePage cardStore = StandInClient.WaitFor<CardStorePage>();
+            Assert.True(StandInClient.Until(() => cardStore.GetComponentsInChildren<StoreBundleView>().Length == 2));
+            StoreBundleView pack = cardStore.GetComponentsInChildren<StoreBundleView>().Single(v => v.Item.StoreBundleId == StoreBundles.FirstCardPack);
+            Assert.True(StandInClient.Until(() => !pack.LoadingCards.Value));
+            Assert.Equal(new[] { Monsters.GoblinTrooperUC, Monsters.Liche }, pack.CardPreviews.Value.Select(c => (Monsters)c.CardId));
+
+            int monsters = CardInventoryState.Instance.GetMonsters().Count;
+            pack.Purchase();
+            CardDrawRevealOverlay draw = StandInClient.WaitFor<CardDrawRevealOverlay>();
+            Assert.True(StandInClient.Until(() => draw.CardsLoaded.Value));
+            Assert.Equal(2, draw.NumberOfCardsPurchased.Value);
+            Assert.Equal(monsters + 2, CardInventoryState.Instance.GetMonsters().Count);
+            draw.RevealAll();
+            Assert.True(StandInClient.Until(() => draw.NumberOfCardsRevealed.Value == 2));
+            OverlaySystem.Instance.HidePage(GuiPageIdentifier.s_overlay_card_draw_animation);
+        }
+
+        /// <summary>
+        /// The card inventory page, with the prefabs of its squads and cards that its scene holds.
+        /// </summary>
+        static InventoryPage OpenInventory()
+        {
+            WhenLoaded<SquadConstructionPage>(page => SetField(page, "squadPrefab", Prefab<SquadConfigurator>(page, true)));
+            WhenLoaded<InventoryPage>(page => SetField(page, "cardViewPrefab", Prefab<CardView>(page, false)));
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_card_inventory_page));
+            return StandInClient.WaitFor<InventoryPage>();
+        }
+
+        /// <summary>
+        /// What a page's scene holds beyond the scene builder's blank objects, given to it as the
+        /// scene loads.
+        /// </summary>
+        static void WhenLoaded<T>(System.Action<T> fill) where T : Component
+        {
+            System.Action<Scene, LoadSceneMode> loading = null;
+            loading = (scene, mode) =>
+            {
+                foreach (T content in scene.GetRootGameObjects().SelectMany(root => root.GetComponentsInChildren<T>(true)))
+                {
+                    SceneManager.sceneLoading -= loading;
+                    fill(content);
+                }
+            };
+            SceneManager.sceneLoading += loading;
+        }
+
+        /// <summary>
+        /// A prefab of the page's scene holding the component (on a child of it, or itself),
+        /// under an inactive holder, so only its instances wake.
+        /// </summary>
+        static GameObject Prefab<T>(Component page, bool onChild) where T : Component
+        {
+            var holder = new GameObject("Prefabs");
+            holder.SetActive(false);
+            holder.transform.SetParent(page.transform, false);
+            var prefab = new GameObject(typeof(T).Name, typeof(RectTransform));
+            prefab.transform.SetParent(holder.transform, false);
+            var content = prefab;
+            if (onChild)
+            {
+                content = new GameObject("Content", typeof(RectTransform));
+                content.transform.SetParent(prefab.transform, false);
+            }
+            content.AddComponent<T>();
+            return prefab;
+        }
+
+        static void SetField(object target, string field, object value)
+        {
+            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+        }
+
         /// <summary>
         /// The confirmation dialog's OK button: its action, then the dialog closes.
         /// </summary>
@@ -119,6 +226,20 @@ namespace MileRa.Tests.Client
             entry.transform.SetParent(page.transform, false);
             entry.Item = StoreBundleState.Instance.StoreBundles[bundle];
             return entry;
+        }
+
+        /// <summary>
+        /// The card store's entry prefab: a bundle view that loads its deck preview, and the
+        /// parameters that show its draw.
+        /// </summary>
+        static GameObject CardPackEntry(Component page)
+        {
+            GameObject prefab = Prefab<StoreBundleView>(page, false);
+            SetField(prefab.GetComponent<StoreBundleView>(), "loadCardPreviews", true);
+            var draw = new GameObject("Draw");
+            draw.transform.SetParent(prefab.transform, false);
+            SetField(draw.AddComponent<StoreBundlePurchaseCallbackParameterComponent>(), "bundleType", StoreBundleItemTypes.DrawPack);
+            return prefab;
         }
     }
 }
