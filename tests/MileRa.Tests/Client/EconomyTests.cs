@@ -153,6 +153,81 @@ namespace MileRa.Tests.Client
             OverlaySystem.Instance.HidePage(GuiPageIdentifier.s_overlay_card_draw_animation);
         }
 
+        [Fact]
+        public void ARecipeIsCraftedCancelledAndSpedUpMaterialsAreFusedAndEquipmentIsWornAndTakenOff()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            int recipes = PlayerState.me.GetResourceCurrentAmount(Resources.RecipeHeadTier1A, 1);
+            Craft();
+            var job = new GameObject("Job").AddComponent<CraftingStateView>();
+            job.Item = PlayerState.me.CraftingState;
+            Assert.True(job.IsCrafting.Value && job.JobProgress.Value < 1);
+            Assert.Equal(PlayerState.me.CraftingState.StartDate.AddSeconds(600), PlayerState.me.CraftingState.EndDate);
+            Assert.Equal(recipes - 1, PlayerState.me.GetResourceCurrentAmount(Resources.RecipeHeadTier1A, 1));
+
+            int requests = servers.Received.Count(m => m is Lorsalio.Server.StartCrafting);
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_crafting, new CraftingPageParameters { Slot = EquipmentSlots.Head }));
+            StandInClient.WaitFor<CraftingPage>().StartCrafting();
+            Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_already_crafting));
+            Assert.Equal(requests, servers.Received.Count(m => m is Lorsalio.Server.StartCrafting));
+            DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_already_crafting);
+            StandInClient.WaitFor<CraftingPage>().GoBack();
+            Assert.True(StandInClient.Until(() => MenuSystem.Instance.CurrentlyOpenPage != GuiPageIdentifier.s_menu_crafting));
+
+            job.CancelCrafting();
+            Confirm();
+            Assert.True(StandInClient.Until(() => PlayerState.me.CraftingState.EndDate <= ServerTime.CurrentTime && PlayerState.me.GetResourceCurrentAmount(Resources.RecipeHeadTier1A, 1) == recipes));
+
+            Craft();
+            int helms = EquipmentState.Instance.GetEquipmentByResourceType(Resources.EquipmentHeadTier1A).Count;
+            var speedup = new GameObject("SpeedUp4").AddComponent<CraftingSpeedupView>();
+            speedup.Set(GameDefinitions.Resources[Resources.SpeedUp4]);
+            speedup.SetCraftingState(PlayerState.me.CraftingState);
+            speedup.ConsumeItem();
+            Assert.True(StandInClient.Until(() => EquipmentState.Instance.GetEquipmentByResourceType(Resources.EquipmentHeadTier1A).Count == helms + 1));
+            Assert.True(StandInClient.Until(() => PlayerState.me.CraftingState.EndDate <= ServerTime.CurrentTime));
+
+            int fused = PlayerState.me.GetResourceCurrentAmount(Resources.CraftMaterial1, 2), unfused = PlayerState.me.GetResourceCurrentAmount(Resources.CraftMaterial1, 1);
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_crafting_material_info, new CraftingMaterialInfoDialogParameters { Material = new ResourceAmount(Resources.CraftMaterial1, 1, 1) }));
+            CraftingMaterialInfoDialog fusion = StandInClient.WaitFor<CraftingMaterialInfoDialog>();
+            fusion.DoFusion();
+            Assert.True(StandInClient.Until(() => !fusion.InFuseDelay.Value));
+            fusion.SendRequestAndCloseDialog();
+            Assert.True(StandInClient.Until(() => Object.FindObjectOfType<CraftingMaterialInfoDialog>() == null));
+            Assert.Equal(fused + 1, PlayerState.me.GetResourceCurrentAmount(Resources.CraftMaterial1, 2));
+            Assert.Equal(unfused - fusion.NumberRequiredToFuse.Value, PlayerState.me.GetResourceCurrentAmount(Resources.CraftMaterial1, 1));
+
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_crafting_equipment, new CraftingEquipmentPageParameters { Slot = EquipmentSlots.Torso }));
+            CraftingEquipmentPage equipment = StandInClient.WaitFor<CraftingEquipmentPage>();
+            equipment.currentSelectedEquipment.Value = new ResourceInventoryInfo(EquipmentState.Instance.GetEquipmentById("equipment-tunic"));
+            equipment.EquipItem();
+            Assert.True(StandInClient.Until(() => equipment.CurrentlyEquipped.Value != null && equipment.CurrentlyEquipped.Value.EquipmentObjectId == "equipment-tunic"));
+            equipment.UnequipItem();
+            Assert.True(StandInClient.Until(() => equipment.CurrentlyEquipped.Value == null));
+        }
+
+        /// <summary>
+        /// The crafting page for the head slot with the player's resources, its recipe chosen and
+        /// its materials filled in, crafting.
+        /// </summary>
+        static CraftingPage Craft()
+        {
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_crafting, new CraftingPageParameters { Slot = EquipmentSlots.Head }));
+            CraftingPage crafting = StandInClient.WaitFor<CraftingPage>();
+            var resources = new System.Collections.Generic.List<ResourceInventoryInfo>();
+            for (var held = PlayerState.me.GetResourcesEnumerator(); held.MoveNext();)
+            {
+                resources.Add(held.Current.Value);
+            }
+            crafting.SetPlayerResources = resources;
+            crafting.SetCurrentObject = PlayerState.me.GetNonZeroResourceAtLevel(Resources.RecipeHeadTier1A, 1);
+            crafting.FinaliseRecipeChoice();
+            Assert.Equal(CraftingPageState.ReadyToCraft, crafting.State.Value);
+            crafting.StartCrafting();
+            Assert.True(StandInClient.Until(() => PlayerState.me.CraftingState != null && PlayerState.me.CraftingState.EndDate > ServerTime.CurrentTime));
+            return crafting;
+        }
+
         /// <summary>
         /// The card inventory page, with the prefabs of its squads and cards that its scene holds.
         /// </summary>
