@@ -228,6 +228,61 @@ namespace MileRa.Tests.Client
             Assert.True(StandInClient.Until(() => enemy.Item != null && enemy.Item.SquadCards.Count == 2));
         }
 
+        [Fact]
+        public void ANestFightPlaysItsBattleAndTheInboxListsItsReportWhoseLogOpensAndATilesHistoryListsItsBattles()
+        {
+            StandInClient.SignedIn();
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map));
+            CityTile nest = StandInClient.WaitFor<CityMapView>().FindTile(CityTiles.MonsterNest2A);
+            Assert.True(StandInClient.Until(() => nest.Building != null && nest.Building.Type == Entities.MonsterNest2));
+            // The city's camera, whose place only is read.
+            var camera = new GameObject("city camera");
+            camera.SetActive(false);
+            ContextUIManager.Instance.GameCamera = camera.AddComponent<CityCamera>();
+            nest.OnSelected(true);
+            BuildingView building = StandInClient.WaitFor<CityBuildingInfoDialog>().GetComponent<BuildingView>();
+            Assert.True(StandInClient.Until(() => building.Item != null && building.Tile == nest));
+            // The battle page's banners and skill panel play on their Animators; its pause button fades.
+            WhenLoaded<BattlePage>(GuiPageIdentifier.s_menu_battle_anamatic, page =>
+            {
+                foreach (string animated in new[] { "roundAnimation", "skillAnimationRoot" })
+                    if (GetField<GameObject>(page, animated).GetComponent<Animator>() == null)
+                        GetField<GameObject>(page, animated).AddComponent<Animator>();
+                if (GetField<GameObject>(page, "pauseButtonRoot").GetComponent<CanvasGroup>() == null)
+                    GetField<GameObject>(page, "pauseButtonRoot").AddComponent<CanvasGroup>();
+            });
+            building.ShowAttack();
+            SquadSelectDialog select = StandInClient.WaitFor<SquadSelectDialog>();
+            Squad squad = SquadState.Instance.Squads.Values.First(s => s.RealSquad && s.State == SquadStates.Idle && s.SquadCards.Count > 0);
+            select.SelectSquad(squad);
+            select.ConfirmAction();
+            BattlePage battle = StandInClient.WaitFor<BattlePage>();
+            Assert.True(StandInClient.Until(() => battle.AttackerPlayerId.Value == PlayerState.me.PlayerId && !GlobalSpinner.Instance.SpinnerGroup.activeSelf));
+            if (!battle.IsPlaying.Value)
+                battle.OnPlayPressed();
+            Assert.True(StandInClient.Until(() => battle.PlaybackProgressScale.Value > 0));
+            string nestLog = BattleLogState.Instance.BattleLogs.Values.Cast<BattleLog>().Last(l => l.BattleType == BattleTypes.MonsterNest).Id;
+
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_report_inbox));
+            ReportInboxPage inbox = StandInClient.WaitFor<ReportInboxPage>();
+            BattleLogReportView row = null;
+            Assert.True(StandInClient.Until(() => !inbox.IsBusy.Value && (row = Object.FindObjectsOfType<BattleLogReportView>().FirstOrDefault(v => v.Item is BattleLogReport && ((BattleLogReport)v.Item).battleLogId == nestLog)) != null));
+            Assert.True(inbox.ReportCount.Value >= 3);
+            row.RequestViewDetails();
+            BattleLogDisplayDialog log = StandInClient.WaitFor<BattleLogDisplayDialog>();
+            Assert.True(StandInClient.Until(() => log.battleLog.Value != null && log.battleLog.Value.Id == nestLog));
+            DialogSystem.Instance.CloseAllPages();
+
+            MapView map = OpenMap();
+            map.SelectTile(6, 9);
+            TileInfoDialog info = StandInClient.WaitFor<TileInfoDialog>();
+            Assert.True(StandInClient.Until(() => info.Base.Value != null && info.Base.Value.ServerId == "nest-1"));
+            info.ShowBattleHistory();
+            BattleHistoryDialog history = StandInClient.WaitFor<BattleHistoryDialog>();
+            Assert.True(StandInClient.Until(() => !history.IsBusy.Value && history.Reports.Value != null && history.Reports.Value.Count == 1));
+            Assert.Equal("battle-1", ((BattleLogReport)history.Reports.Value[0]).battleLogId);
+        }
+
         static T GetField<T>(object target, string field)
         {
             return (T)target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
