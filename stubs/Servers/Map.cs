@@ -240,7 +240,11 @@ namespace MileRa.StandIn
             }
             else if (data is SnapshotBattleLog)
             {
-                Send(new SnapshotBattleLogResult { logSnapshotHash = Snapshot(Battle(AllReports().First(r => r.reportId == ((SnapshotBattleLog)data).reportId).battleLogReport.battleLogId)) });
+                var request = (SnapshotBattleLog)data;
+                BattleLog battle = World.Battles.Find(b => b.report.reportId == request.reportId && b.logHash == request.battleLogHash);
+                if (battle == null)
+                    throw new AckStatusException((int)StatusCode.InvalidRequest, "No such battle log");
+                Send(new SnapshotBattleLogResult { logSnapshotHash = Snapshot(battle, battle.logHash) });
             }
             else if (data is RequestBattleLogSnapshot)
             {
@@ -248,7 +252,7 @@ namespace MileRa.StandIn
             }
             else if (data is SnapshotSquad)
             {
-                Send(new SnapshotSquadResult { squadSnapshotHash = Snapshot(BattleSquad(OwnSquad(((SnapshotSquad)data).squadId))) });
+                Send(new SnapshotSquadResult { squadSnapshotHash = Snapshot(BattleSquad(OwnSquad(((SnapshotSquad)data).squadId)), Guid.NewGuid().ToString("N")) });
             }
             else if (data is RequestSquadSnapshot)
             {
@@ -256,10 +260,10 @@ namespace MileRa.StandIn
             }
             else if (data is SnapshotCard)
             {
-                Card card = State<UpdateInventoryState>().cardsAdded.Find(c => c.id == ((SnapshotCard)data).cardHash);
+                Card card = State<UpdateInventoryState>().cardsAdded.Find(c => !string.IsNullOrEmpty(c.cardHash) && c.cardHash == ((SnapshotCard)data).cardHash);
                 if (card == null)
                     throw new AckStatusException((int)StatusCode.InvalidRequest, "No such card");
-                Send(new SnapshotCardResult { cardSnapshotHash = Snapshot(card) });
+                Send(new SnapshotCardResult { cardSnapshotHash = Snapshot(card, card.cardHash) });
             }
             else if (data is RequestCardSnapshot)
             {
@@ -270,7 +274,7 @@ namespace MileRa.StandIn
             else if (data is SnapshotRegion)
             {
                 var request = (SnapshotRegion)data;
-                Send(new SnapshotRegionResult { regionSnapshotHash = Snapshot(MapRegion(request.xMin, request.yMin, request.xMax, request.yMax, false)) });
+                Send(new SnapshotRegionResult { regionSnapshotHash = Snapshot(MapRegion(request.xMin, request.yMin, request.xMax, request.yMax, false), Guid.NewGuid().ToString("N")) });
             }
             else if (data is RequestRegionSnapshot)
             {
@@ -616,9 +620,12 @@ namespace MileRa.StandIn
             return battle;
         }
 
-        string Snapshot(object taken)
+        /// <summary>
+        /// Keeps what was taken under its hash: a card's and a battle log's own hash (the client
+        /// bookmarks those), a new one for a squad or a region.
+        /// </summary>
+        string Snapshot(object taken, string hash)
         {
-            string hash = Guid.NewGuid().ToString("N");
             snapshots.GetValue(Servers, s => new Dictionary<string, object>())[hash] = taken;
             return hash;
         }

@@ -296,6 +296,8 @@ namespace MileRa {
         public void Refresh(TileData tile, MapDataRegion mapRegion) {
             if (tile == null) { return; }
 
+            // The server's data makes the tile valid (bookmarkable, reinforceable, abandonable).
+            this.Valid = true;
             this.X = tile.position.x;
             this.Y = tile.position.y;
             this.Location = new Vector2(this.X, this.Y);

@@ -15,12 +15,13 @@ namespace MileRa.Tests.Client
     public class MapTests : System.IDisposable
     {
         /// <summary>
-        /// Each test leaves no dialog or tile overlay open for the next.
+        /// Each test leaves no dialog, tile or snapshot overlay open for the next.
         /// </summary>
         public void Dispose()
         {
             DialogSystem.Instance.CloseAllPages(true);
             OverlaySystem.Instance.HidePage(GuiPageIdentifier.s_overlay_map_tile_info);
+            OverlaySystem.Instance.HidePage(GuiPageIdentifier.s_overlay_region_snapshot_view);
             PlayerLoop.RunFrames(2);
         }
 
@@ -67,6 +68,17 @@ namespace MileRa.Tests.Client
             WhenLoaded<MapView>(GuiPageIdentifier.s_menu_main_map, view => Prefab(GetField<GameObject>(view, "mobileSquadIcon"), typeof(MobileSquadView), typeof(Canvas)));
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_main_map));
             MapView map = StandInClient.WaitFor<MapView>();
+            // The scene names the map view for the buttons that look it up ("Map View").
+            if (ObjectReferences.FindReference("Map View") == null)
+            {
+                System.Type reference = typeof(ObjectReferences).GetNestedType("Reference", System.Reflection.BindingFlags.NonPublic);
+                object entry = System.Activator.CreateInstance(reference);
+                reference.GetField("referencedObject").SetValue(entry, map.gameObject);
+                reference.GetField("name").SetValue(entry, "Map View");
+                System.Array references = System.Array.CreateInstance(reference, 1);
+                references.SetValue(entry, 0);
+                SetField(map.gameObject.AddComponent<ObjectReferences>(), "m_references", references);
+            }
             Assert.True(StandInClient.Until(() => map.GetTile(14, 12) != null && map.GetTile(14, 12).Tile.TileBase != null));
             return map;
         }
@@ -281,6 +293,89 @@ namespace MileRa.Tests.Client
             BattleHistoryDialog history = StandInClient.WaitFor<BattleHistoryDialog>();
             Assert.True(StandInClient.Until(() => !history.IsBusy.Value && history.Reports.Value != null && history.Reports.Value.Count == 1));
             Assert.Equal("battle-1", ((BattleLogReport)history.Reports.Value[0]).battleLogId);
+        }
+
+        [Fact]
+        public void ATileIsBookmarkedRenamedAndRemovedAndSnapshotsOpenAgainFromTheBookmarkPage()
+        {
+            MapView map = OpenMap();
+            map.SelectTile(16, 15);
+            TileInfoDialog info = StandInClient.WaitFor<TileInfoDialog>();
+            Assert.True(StandInClient.Until(() => info.Base.Value != null && info.Base.Value.ServerId == "raider-city" && info.Bookmarkable.Value));
+            info.BookmarkTile();
+            SetBookmarkNameDialog naming = StandInClient.WaitFor<SetBookmarkNameDialog>();
+            int count = BookmarkState.Instance.Bookmarks.Count;
+            naming.NewBookmarkName.text = "";
+            naming.ConfirmName();
+            naming.NewBookmarkName.text = "Rook's keep";
+            naming.ConfirmName();
+            Assert.True(StandInClient.Until(() => BookmarkState.Instance.Bookmarks.Values.Any(b => b.bookmarkName == "Rook's keep")));
+            Assert.Equal(count + 1, BookmarkState.Instance.Bookmarks.Count);
+            Assert.True(StandInClient.Until(() => !info.Bookmarkable.Value));
+            DialogSystem.Instance.CloseAllPages();
+
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_bookmark_page));
+            Assert.True(StandInClient.Until(() => Entry("Rook's keep") != null));
+            Entry("Rook's keep").RequestRenameBookmark();
+            RenameBookmarkDialog renaming = StandInClient.WaitFor<RenameBookmarkDialog>();
+            renaming.NewBookmarkName.text = "Rook's castle";
+            renaming.ConfirmRename();
+            DialogSystem.Instance.CloseAllPages();
+            Assert.True(StandInClient.Until(() => Entry("Rook's castle") != null));
+            Entry("Rook's castle").RequestDeleteBookmark();
+            Confirm();
+            Assert.True(StandInClient.Until(() => !BookmarkState.Instance.Bookmarks.Values.Any(b => b.bookmarkName == "Rook's castle") && Entry("Rook's castle") == null));
+
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_battle_report, new BattleLogDisplayDialogParameters("battle-1")));
+            BattleLogDisplayDialog log = StandInClient.WaitFor<BattleLogDisplayDialog>();
+            Assert.True(StandInClient.Until(() => log.BookmarkEnabled.Value));
+            log.BookmarkBattleLog();
+            Snapshot(BookmarkTypes.BattleLogSnapshot, "Nest battle");
+            Entry("Nest battle").RequestViewBookmark();
+            Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_battle_report && log.battleLog.Value != null && log.battleLog.Value.LogHash == "battle-hash-1"));
+            DialogSystem.Instance.CloseAllPages();
+
+            Card linus = CardInventoryState.Instance.GetCommanders()["card-linus"];
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_card_details, new CardDetailDialogParameters(linus)));
+            CardDetailDialog details = StandInClient.WaitFor<CardDetailDialog>();
+            Assert.True(StandInClient.Until(() => details.Bookmarkable.Value));
+            details.BookmarkCard();
+            Snapshot(BookmarkTypes.CustomMonsterSnapshot, "Linus");
+            Entry("Linus").RequestViewBookmark();
+            Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_card_details && GetField<CardView>(details, "m_cardView").Item.CardId == linus.CardId));
+            DialogSystem.Instance.CloseAllPages();
+
+            map = OpenMap();
+            new GameObject("snapshot", typeof(UnityEngine.UI.Button)).AddComponent<SnapshotRegionOverlayButton>().SnapshotRegion();
+            Snapshot(BookmarkTypes.MapSnapshot, "Home region");
+            Entry("Home region").RequestViewBookmark();
+            Assert.True(StandInClient.Until(() => MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_main_map && OverlaySystem.Instance.IsOpen(GuiPageIdentifier.s_overlay_region_snapshot_view)));
+            var snapshot = (MapViewPageParameters)GuiPageLoader.Instance.GetLoadedPage(GuiPageIdentifier.s_menu_main_map).PageParameters;
+            Assert.True(snapshot.BookmarkViewMode);
+            Assert.Contains(snapshot.BookmarkMapRegion.fullTiles, t => t.bases.Any(b => b.baseId == "raider-outpost"));
+            StandInClient.WaitFor<RegionSnapshotOverlay>().CloseRegionSnapshot();
+            Assert.True(StandInClient.Until(() => MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_bookmark_page));
+        }
+
+        /// <summary>
+        /// The snapshot just taken is bookmarked under the name in the prompt it opened, and the
+        /// bookmark page lists it.
+        /// </summary>
+        static void Snapshot(BookmarkTypes type, string name)
+        {
+            SetBookmarkNameDialog naming = StandInClient.WaitFor<SetBookmarkNameDialog>();
+            Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_set_bookmark_name));
+            naming.NewBookmarkName.text = name;
+            naming.ConfirmName();
+            Assert.True(StandInClient.Until(() => BookmarkState.Instance.Bookmarks.Values.Any(b => b.type == type && b.bookmarkName == name)));
+            DialogSystem.Instance.CloseAllPages();
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_bookmark_page));
+            Assert.True(StandInClient.Until(() => Entry(name) != null));
+        }
+
+        static BookmarkEntryView Entry(string name)
+        {
+            return Object.FindObjectsOfType<BookmarkEntryView>().FirstOrDefault(e => e.Item != null && e.Item.bookmarkName == name);
         }
 
         static T GetField<T>(object target, string field)
