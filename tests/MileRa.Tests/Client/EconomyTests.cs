@@ -123,11 +123,11 @@ namespace MileRa.Tests.Client
             Object.FindObjectOfType<SquadConstructionPage>().ShowMonsterTab();
 
             int souls = PlayerState.me.GetResourceCurrentAmount(Resources.Souls);
-            Assert.True(StandInClient.Until(() => listed("card-liche-2") != null));
-            listed("card-liche-2").DiscardCard(false);
+            Assert.True(StandInClient.Until(() => listed("card-goblin-4") != null));
+            listed("card-goblin-4").DiscardCard(false);
             Confirm();
-            Assert.True(StandInClient.Until(() => listed("card-liche-2") == null && CardInventoryState.Instance.GetMonsters()["card-liche-2"] == null));
-            Assert.True(StandInClient.Until(() => PlayerState.me.GetResourceCurrentAmount(Resources.Souls) == souls + GameDefinitions.Rarities[Rarities.Rare].DiscardValue));
+            Assert.True(StandInClient.Until(() => listed("card-goblin-4") == null && CardInventoryState.Instance.GetMonsters()["card-goblin-4"] == null));
+            Assert.True(StandInClient.Until(() => PlayerState.me.GetResourceCurrentAmount(Resources.Souls) == souls + GameDefinitions.Rarities[Rarities.Common].DiscardValue));
 
             WhenLoaded<CardStorePage>(page => SetField(page, "cardStoreEntry", CardPackEntry(page)));
             WhenLoaded<CardDrawRevealOverlay>(overlay =>
@@ -204,6 +204,58 @@ namespace MileRa.Tests.Client
             Assert.True(StandInClient.Until(() => equipment.CurrentlyEquipped.Value != null && equipment.CurrentlyEquipped.Value.EquipmentObjectId == "equipment-tunic"));
             equipment.UnequipItem();
             Assert.True(StandInClient.Until(() => equipment.CurrentlyEquipped.Value == null));
+        }
+
+        [Fact]
+        public void TheAuctionTabsListTheAuctionsAndFollowACardPutUpBidOnBoughtOutAndAnotherRemoved()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_auction_house));
+            AuctionPage auction = StandInClient.WaitFor<AuctionPage>();
+            System.Action settled = () => Assert.True(StandInClient.Until(() => AuctionState.Instance.Status == GameServer4X.Status.Idle && !auction.IsLoading.Value));
+            System.Func<AuctionPage.AuctionView, AuctionEntry[]> tab = view =>
+            {
+                var toggle = new GameObject(view.ToString()).AddComponent<AuctionTabTypeData>();
+                toggle.PageType = view;
+                toggle.OnToggleChange(true);
+                settled();
+                return auction.GetComponentsInChildren<AuctionEntry>().Where(e => e.Monster.Value != null).ToArray();
+            };
+            Assert.True(tab(AuctionPage.AuctionView.AllAuctions).Length >= 2);
+
+            auction.SetActiveCard("card-goblin-3");
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_auction_set_reserve));
+            AuctionSetReserveDialog reserve = StandInClient.WaitFor<AuctionSetReserveDialog>();
+            reserve.SetReserve("a lot");
+            Assert.False(reserve.ValidReserve.Value);
+            reserve.SetReserve("200");
+            reserve.OnConfirm();
+            DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_auction_set_reserve);
+            settled();
+            AuctionEntry selling = tab(AuctionPage.AuctionView.CurrentlySelling).Single();
+            Assert.Equal(200, selling.Reserve.Value);
+            Assert.Null(CardInventoryState.Instance.GetMonsters()["card-goblin-3"]);
+
+            using (OtherPlayer buyer = OtherPlayer.SignIn(servers, "auction-buyer"))
+            {
+                buyer.Send(new Lorsalio.Server.RequestAuctionSearch());
+                string auctionId = buyer.WaitFor<Lorsalio.Server.AuctionResult>().auctions.Single(a => a.reserve == 200).id;
+                Assert.Equal(0, buyer.Send(new Lorsalio.Server.RequestAuctionBid { auctionId = auctionId, bid = 250 }));
+                Assert.Equal(1, tab(AuctionPage.AuctionView.CurrentlySelling).Single().Bids.Value);
+
+                int silver = PlayerState.me.GetResourceCurrentAmount(Resources.Silver);
+                Assert.Equal(0, buyer.Send(new Lorsalio.Server.RequestAuctionBuyout { auctionId = auctionId }));
+                buyer.WaitFor<Lorsalio.Server.UpdateInventoryState>(m => m.cardsAdded.Any(c => c.id == "card-goblin-3"));
+                Assert.True(StandInClient.Until(() => PlayerState.me.GetResourceCurrentAmount(Resources.Silver) == silver + 200));
+                Assert.Empty(tab(AuctionPage.AuctionView.CurrentlySelling));
+            }
+
+            auction.SetActiveCard("card-goblin-5");
+            auction.CreateAuctionEntry(100);
+            settled();
+            tab(AuctionPage.AuctionView.CurrentlySelling).Single().CancelSale();
+            Assert.True(StandInClient.Until(() => CardInventoryState.Instance.GetMonsters()["card-goblin-5"] != null));
+            Assert.Empty(tab(AuctionPage.AuctionView.CurrentlySelling));
         }
 
         /// <summary>
