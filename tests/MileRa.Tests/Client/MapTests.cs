@@ -345,6 +345,17 @@ namespace MileRa.Tests.Client
             Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_card_details && GetField<CardView>(details, "m_cardView").Item.CardId == linus.CardId));
             DialogSystem.Instance.CloseAllPages();
 
+            Squad shown = SquadState.Instance.Squads["squad-1"];
+            SquadConstructionPage squads = OpenSquadPage(new SquadConstructionPageParameters(CardTypes.Monster, shown.SquadId, shown.BaseId));
+            Assert.Equal(shown.SquadId, GetField<string>(squads, "currentSquadId"));
+            WhenLoaded<SquadOverviewDialog>(GuiPageIdentifier.s_dialog_squad_overview, dialog => new GameObject("squad", typeof(RectTransform), typeof(SquadView)).transform.SetParent(dialog.transform, false));
+            squads.BookmarkCurrentPage();
+            Snapshot(BookmarkTypes.UnitConfigSnapshot, "Squad Config");
+            Entry("Squad Config").RequestViewBookmark();
+            SquadView snapshotSquad = StandInClient.WaitFor<SquadOverviewDialog>().GetComponentInChildren<SquadView>();
+            Assert.True(StandInClient.Until(() => snapshotSquad.Item != null && snapshotSquad.Item.SquadCards.Count == shown.SquadCards.Count && !snapshotSquad.Item.RealSquad));
+            DialogSystem.Instance.CloseAllPages();
+
             map = OpenMap();
             new GameObject("snapshot", typeof(UnityEngine.UI.Button)).AddComponent<SnapshotRegionOverlayButton>().SnapshotRegion();
             Snapshot(BookmarkTypes.MapSnapshot, "Home region");
@@ -376,6 +387,58 @@ namespace MileRa.Tests.Client
         static BookmarkEntryView Entry(string name)
         {
             return Object.FindObjectsOfType<BookmarkEntryView>().FirstOrDefault(e => e.Item != null && e.Item.bookmarkName == name);
+        }
+
+        [Fact]
+        public void TheSquadPageListsTheCardsAndACommanderPutInASquadIsSaved()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            SquadConstructionPage page = OpenSquadPage();
+            Assert.Contains(Object.FindObjectOfType<InventoryPage>().currentVisibleCards.Value, v => v.Item != null && v.Item.InventoryId == "card-liche");
+            var configurators = GetField<System.Collections.Generic.List<SquadConfigurator>>(page, "squadConfigurators");
+            // Each configurator's view shows its squad, as the prefab binds them.
+            foreach (SquadConfigurator configurator in configurators)
+                GetField<SquadView>(configurator, "squadView").Item = configurator.ConfigurableSquad.Value;
+            Squad first = SquadState.Instance.Squads["squad-1"];
+            string commander = first.SquadCards[SquadGridTypes.Commander];
+            Assert.False(configurators.First(c => c.ConfigurableSquad.Value == first).UpdateSquadSlot(SquadGridTypes.Commander, CardInventoryState.Instance.GetCommanders()[commander]));
+
+            string other = CardInventoryState.Instance.GetCommanders().Keys.First(id => SquadState.Instance.GetSquadContainingCard(id) == null);
+            configurators.First(c => c.ConfigurableSquad.Value.SquadId == "squad-2").UpdateSquadSlot(SquadGridTypes.Commander, CardInventoryState.Instance.GetCommanders()[other]);
+            Assert.True(StandInClient.Until(() => servers.Received.OfType<Lorsalio.Server.ConfigureSquads>().Any(c => c.squads.Any(q => q.squadId == "squad-2" && q.cards.Any(card => card.inventoryId == other)))));
+            Assert.True(StandInClient.Until(() => SquadState.Instance.Status == GameServer4X.Status.Idle));
+            Assert.Equal(other, SquadState.Instance.Squads["squad-2"].SquadCards[SquadGridTypes.Commander]);
+            Assert.DoesNotContain(servers.Received.OfType<Lorsalio.Server.ConfigureSquads>(), c => c.squads.Any(q => q.squadId == "squad-1" && q.cards.Count == 0));
+        }
+
+        /// <summary>
+        /// The squad page, with what its scene holds beyond the scene builder's: a squad's
+        /// configurator and view below the squad prefab's root and the list that activates a squad.
+        /// </summary>
+        static SquadConstructionPage OpenSquadPage(GuiPageParameters parameters = null)
+        {
+            WhenLoaded<SquadConstructionPage>(GuiPageIdentifier.s_menu_card_inventory_page, squads =>
+            {
+                var configurator = GetField<GameObject>(squads, "squadPrefab");
+                if (configurator.GetComponent<SquadConfigurator>() != null)
+                {
+                    var root = new GameObject("squad", typeof(RectTransform));
+                    root.transform.SetParent(configurator.transform.parent, false);
+                    configurator.transform.SetParent(root.transform, false);
+                    configurator.AddComponent<SquadView>();
+                    SetField(squads, "squadPrefab", root);
+                }
+                var grid = GetField<RectTransform>(squads, "squadListGrid");
+                if (grid.parent.GetComponent<ScrollRectActivation>() == null)
+                {
+                    (grid.parent.GetComponent<UnityEngine.UI.ScrollRect>() ?? grid.parent.gameObject.AddComponent<UnityEngine.UI.ScrollRect>()).content = grid;
+                    grid.parent.gameObject.AddComponent<ScrollRectActivation>();
+                }
+            });
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_card_inventory_page, parameters));
+            SquadConstructionPage page = StandInClient.WaitFor<SquadConstructionPage>();
+            Assert.True(StandInClient.Until(() => page.SetUpComplete.Value && InventoryPage.RefreshEnabled));
+            return page;
         }
 
         static T GetField<T>(object target, string field)
