@@ -258,6 +258,52 @@ namespace MileRa.Tests.Client
             Assert.Empty(tab(AuctionPage.AuctionView.CurrentlySelling));
         }
 
+        [Fact]
+        public void ASynthesisChosenInTheSelectionShowsItsChanceFailsIntoItsAnimationAndItsRetrySucceeds()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            WhenLoaded<SynthesisPage>(page =>
+            {
+                // The sacrifice slot is a drop target of its own, holding the sacrifice's card.
+                var slot = new GameObject("SacrificeSlot").AddComponent<InputDropHandler>();
+                slot.transform.SetParent(page.transform, false);
+                SetField(page, "sacrificeCardView", slot.gameObject.AddComponent<CardView>());
+                page.SacrificeDropHandler = slot;
+            });
+            InventoryPage inventory = OpenInventory();
+            Monster liche = CardInventoryState.Instance.GetMonsters()["card-liche"];
+            int level = liche.Skills[0].Entity.Level;
+            // The card's skill, tapped: its synthesis selection.
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_synthesis_selection, new SynthesisSelectDialogParameters(liche, liche.Skills[0])));
+            SynthesisSelectDialog selection = StandInClient.WaitFor<SynthesisSelectDialog>();
+            Assert.True(StandInClient.Until(() => selection.activationChanceState.Value == RequestState.Success));
+            Assert.True(selection.activationNextLevelChance.Value > selection.activationChance.Value);
+            selection.SelectEnhance();
+            DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_synthesis_selection);
+            SynthesisPage synthesis = SynthesisPage.Instance;
+            Assert.True(StandInClient.Until(() => synthesis.isActiveAndEnabled && synthesis.Stage.Value == SynthesisStage.SelectSacrifice));
+
+            int requests = servers.Received.Count(m => m is Lorsalio.Server.Synthesis);
+            synthesis.SacrificeDropHandler.Drop(new GameObject("Goblin").AddComponent<CardView>().gameObject, Vector2.zero);
+            synthesis.SacrificeDropHandler.GetComponentInChildren<CardView>().Item = CardInventoryState.Instance.GetMonsters()["card-goblin-2"];
+            synthesis.Enhance(false);
+            StandInClient.WaitFor<GeneralInfoDialog>();
+            Assert.Equal(requests, servers.Received.Count(m => m is Lorsalio.Server.Synthesis));
+            DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_general_info);
+
+            Assert.True(StandInClient.Until(() => inventory.currentVisibleCards.Value.Any(v => v.Item.InventoryId == "card-liche-2")));
+            synthesis.SacrificeDropHandler.Drop(inventory.currentVisibleCards.Value.First(v => v.Item.InventoryId == "card-liche-2").gameObject, Vector2.zero);
+            synthesis.Enhance(false);
+            SynthesisAnimationPage animation = StandInClient.WaitFor<SynthesisAnimationPage>();
+            Assert.False(animation.Success.Value);
+            Assert.True(animation.CanRetry.Value);
+
+            animation.RetrySynthesis();
+            Assert.True(StandInClient.Until(() => animation.Success.Value && !animation.CanRetry.Value));
+            Assert.Equal(level + 1, liche.Skills[0].Entity.Level);
+            Assert.Null(CardInventoryState.Instance.GetMonsters()["card-liche-2"]);
+        }
+
         /// <summary>
         /// The crafting page for the head slot with the player's resources, its recipe chosen and
         /// its materials filled in, crafting.
