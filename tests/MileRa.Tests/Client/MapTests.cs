@@ -22,6 +22,15 @@ namespace MileRa.Tests.Client
             DialogSystem.Instance.CloseAllPages(true);
             OverlaySystem.Instance.HidePage(GuiPageIdentifier.s_overlay_map_tile_info);
             OverlaySystem.Instance.HidePage(GuiPageIdentifier.s_overlay_region_snapshot_view);
+            // The squad page's scene holds what OpenSquadPage gave it: it is unloaded, so the next
+            // test that opens it loads it afresh.
+            if (GuiPageLoader.Instance.IsLoaded(GuiPageIdentifier.s_menu_card_inventory_page))
+            {
+                if (MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_card_inventory_page)
+                    MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map));
+                StandInClient.Until(() => MenuSystem.Instance.CurrentlyOpenPage != GuiPageIdentifier.s_menu_card_inventory_page);
+                GuiPageLoader.Instance.UnloadPage(GuiPageIdentifier.s_menu_card_inventory_page);
+            }
             PlayerLoop.RunFrames(2);
         }
 
