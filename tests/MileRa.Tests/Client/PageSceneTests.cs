@@ -96,7 +96,8 @@ namespace MileRa.Tests.Client
             GuiPageIdentifier.s_dialog_hero_states, GuiPageIdentifier.s_dialog_interstitials_small, GuiPageIdentifier.s_dialog_map_base_list,
             GuiPageIdentifier.s_dialog_monster_production, GuiPageIdentifier.s_dialog_skill_info, GuiPageIdentifier.s_dialog_speedup,
             GuiPageIdentifier.s_dialog_squad_selection, GuiPageIdentifier.s_dialog_synthesis_research, GuiPageIdentifier.s_dialog_synthesis_retry,
-            GuiPageIdentifier.s_dialog_synthesis_selection,
+            GuiPageIdentifier.s_dialog_synthesis_selection, GuiPageIdentifier.s_dialog_ark_selection, GuiPageIdentifier.s_dialog_map_overview,
+            GuiPageIdentifier.s_dialog_teleport, GuiPageIdentifier.s_overlay_map_tile_info,
         };
 
         /// <summary>The pages of signing in, which the sign-in tests open.</summary>
