@@ -238,6 +238,8 @@ namespace UnityPlayer
 			{ "SquadConstructionPage.squadPrefab", "SquadConfigurator" },
 			{ "SquadConstructionPage.squadCollapsedPrefab", "SquadConfigurator InputCoverHandler" },
 			{ "InventoryPage.cardViewPrefab", "CardView" },
+			{ "AuctionPage.raceItemViewPrefab", "RaceView" },
+			{ "AuctionPage.rarityItemViewPrefab", "RarityView" },
 			{ "InventoryPage.cardGrid", "GridLayoutGroup" },
 			{ "EntrenchmentTimeDialogue.HoursPrefab", "Text" },
 			{ "EntrenchmentTimeDialogue.MinutesPrefab", "Text" },

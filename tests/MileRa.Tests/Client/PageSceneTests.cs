@@ -24,10 +24,11 @@ namespace MileRa.Tests.Client
         [Fact]
         public void EveryPageWithClassesShowsWithItsCallersParametersAndCloses()
         {
-            StandInClient.SignedIn();
-            if (PlayerState.me.Alliance == null)
+            servers = StandInClient.SignedIn();
+            // The alliance pages are about the player's own alliance; one made here goes again at the end.
+            bool ownAlliance = PlayerState.me.Alliance == null;
+            if (ownAlliance)
             {
-                // The alliance pages are about the player's own alliance.
                 bool created = false;
                 AllianceState.Instance.CreateAlliance("Page Turners", PlayerState.me.PlayerId, success => created = success);
                 Assert.True(StandInClient.Until(() => created && PlayerState.me.Alliance != null));
@@ -76,12 +77,23 @@ namespace MileRa.Tests.Client
             {
                 Application.logMessageReceived -= log;
                 CloseAll();
+                // The other tests find the pages as a new session would.
+                GuiPageLoader.Instance.UnloadAllPages();
                 MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map), false, null, true);
+                StandInClient.Until(() => IsOpen(GuiPageIdentifier.s_menu_city_map));
+                if (ownAlliance)
+                {
+                    bool left = false;
+                    AllianceState.Instance.LeaveAlliance(PlayerState.me.AllianceId, success => left = success);
+                    StandInClient.Until(() => left);
+                }
             }
             Assert.True(failures.Count == 0, string.Join("\n", failures));
         }
 
         const GuiPageIdentifier BareMenu = GuiPageIdentifier.s_menu_hero;
+
+        static MileRa.StandIn.StandInServers servers;
 
         /// <summary>
         /// Pages whose data the stand-in doesn't hold yet (the feature groups add it); they join
@@ -278,6 +290,15 @@ namespace MileRa.Tests.Client
                     member.Alliance = PlayerState.me.Alliance;
                     member.SetDefinition(PlayerState.me.Alliance.GetMember(PlayerState.me.PlayerId), null, AllianceMemberLevels.Leader);
                     return new AllianceRankAssignDialogParameters { View = member };
+                case GuiPageIdentifier.s_dialog_alliance_request:
+                    using (OtherPlayer other = OtherPlayer.SignIn(servers, "page-scenes-" + Guid.NewGuid()))
+                    {
+                        other.Send(new Lorsalio.Server.RequestJoinAlliance { allianceId = PlayerState.me.AllianceId, message = "Room for one more?" });
+                        Assert.True(StandInClient.Until(() => PlayerState.me.Alliance.GetRequest(other.PlayerId) != null));
+                        var request = new GameObject("request").AddComponent<AllianceMemberRequestView>();
+                        request.SetDefinition(PlayerState.me.Alliance.GetRequest(other.PlayerId), null, AllianceMemberLevels.Leader);
+                        return new AllianceRequestDetailsDialog.AllianceRequestParameters(request);
+                    }
                 case GuiPageIdentifier.s_dialog_alliance_join:
                 case GuiPageIdentifier.s_dialog_alliance_summary: return new AlliancePageParameters(Alliance);
                 case GuiPageIdentifier.s_dialog_alliance_manage: return new AlliancePageParameters(PlayerState.me.Alliance);
@@ -312,6 +333,15 @@ namespace MileRa.Tests.Client
                 case GuiPageIdentifier.s_dialog_chat_message_details: return new ChatRoomMessageOptionsDialogParameters(ChatRoom.Messages.First());
                 case GuiPageIdentifier.s_dialog_chat_room_contact_options: return new ChatRoomContactOptionsDialogParameters(new ChatRoomContact(ChatRoom.PlayersInRoom.First(), ChatRoom.Id, Lorsalio.ChatServer.PlayerRole.USER));
                 case GuiPageIdentifier.s_dialog_auction_search: return new AuctionSearchDialogParameters(text => { }, text => { }, Strings.MENU_CITY);
+                case GuiPageIdentifier.s_dialog_auction_filter:
+                    var races = (GameObject)typeof(AuctionPage).GetField("raceItemViewPrefab", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(AuctionPage.Instance);
+                    return new SortFilterDialogParameters(RaceListView.CreateGenerator(races), Strings.MENU_CITY, Strings.MENU_CITY, selection => { });
+                case GuiPageIdentifier.s_dialog_ascension_warning: return new AscensionWarningDialogParameters(BaseState.Instance.City, false, false, confirmed => { }, null);
+                case GuiPageIdentifier.s_menu_arena_contests:
+                    if (ArenaState.Instance.GetCampaigns().Count == 0)
+                        ArenaState.Instance.RequestArenaCampaigns();
+                    Assert.True(StandInClient.Until(() => ArenaState.Instance.GetCampaigns().Count > 0));
+                    return new ArenaCampaignContestsPageParameters(ArenaState.Instance.GetCampaigns()[0].ID);
                 default: return null;
             }
         }

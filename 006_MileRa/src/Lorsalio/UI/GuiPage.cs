@@ -187,6 +187,14 @@ namespace Lorsalio.UI
 		/// </summary>
 		public void Hide()
 		{
+			// An open page hides once: a content's OnHide that closes the dialogs (the disconnect
+			// dialog's callback shuts the game down) would otherwise hide it again without end.
+			if(!IsOpen)
+			{
+				return;
+			}
+			IsOpen = false;
+
 			// Load events are unsubscribed first so a page load during onHide cannot change this
 			// page's interactivity.
 			GuiPageLoader.PageLoadStarted -= OnPageLoadStart;
@@ -200,8 +208,6 @@ namespace Lorsalio.UI
 			}
 
 			SetObjectsActive(false);
-
-			IsOpen = false;
 
 			if(blockIfMenuVisible)
 			{
