@@ -1,7 +1,9 @@
 using System.Linq;
+using System.Reflection;
 using Lorsalio.UI;
 using MileRa.StandIn;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace MileRa.Tests.Client
@@ -101,6 +103,238 @@ namespace MileRa.Tests.Client
             Assert.True(StandInClient.Until(() => PlayerState.me.GetResourceCurrentAmount(Resources.Wood) == wood + 500));
         }
 
+        [Fact]
+        public void TheInventoryListsTheCardsWhichOpenFavouriteAndDiscardWhileAPackPreviewsAndDrawsItsCards()
+        {
+            StandInClient.SignedIn();
+            InventoryPage inventory = OpenInventory();
+            System.Func<string, CardView> listed = id => inventory.currentVisibleCards.Value.FirstOrDefault(v => v.Item.InventoryId == id);
+            Assert.True(StandInClient.Until(() => listed("card-liche") != null && listed("card-goblin-2") != null));
+
+            listed("card-liche").ShowInformationDialog();
+            Assert.True(StandInClient.Until(() => StandInClient.WaitFor<CardDetailDialog>().GetComponentInChildren<CardView>().Item.InventoryId == "card-liche"));
+            DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_card_details);
+
+            CardView goblin = listed("card-goblin-2");
+            goblin.SetFavourite(true);
+            Assert.True(StandInClient.Until(() => !goblin.Item.NetworkBusy.Value));
+            Object.FindObjectOfType<SquadConstructionPage>().ShowFavouriteTab();
+            Assert.True(StandInClient.Until(() => inventory.currentVisibleCards.Value.Select(v => v.Item.InventoryId).SequenceEqual(new[] { "card-goblin-2" })));
+            Object.FindObjectOfType<SquadConstructionPage>().ShowMonsterTab();
+
+            int souls = PlayerState.me.GetResourceCurrentAmount(Resources.Souls);
+            Assert.True(StandInClient.Until(() => listed("card-goblin-4") != null));
+            listed("card-goblin-4").DiscardCard(false);
+            Confirm();
+            Assert.True(StandInClient.Until(() => listed("card-goblin-4") == null && CardInventoryState.Instance.GetMonsters()["card-goblin-4"] == null));
+            Assert.True(StandInClient.Until(() => PlayerState.me.GetResourceCurrentAmount(Resources.Souls) == souls + GameDefinitions.Rarities[Rarities.Common].DiscardValue));
+
+            WhenLoaded<CardStorePage>(page => SetField(page, "cardStoreEntry", CardPackEntry(page)));
+            WhenLoaded<CardDrawRevealOverlay>(overlay =>
+            {
+                var card = (CardView)overlay.GetType().GetField("revealableCardViewPrefab", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(overlay);
+                card.gameObject.AddComponent<RevealableCard>().View = card;
+            });
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_card_store, new CardStorePageParameters(StoreBundleItemTypes.DrawPack)));
+            CardStorePage cardStore = StandInClient.WaitFor<CardStorePage>();
+            Assert.True(StandInClient.Until(() => cardStore.GetComponentsInChildren<StoreBundleView>().Length == 2));
+            StoreBundleView pack = cardStore.GetComponentsInChildren<StoreBundleView>().Single(v => v.Item.StoreBundleId == StoreBundles.FirstCardPack);
+            Assert.True(StandInClient.Until(() => !pack.LoadingCards.Value));
+            Assert.Equal(new[] { Monsters.GoblinTrooperUC, Monsters.Liche }, pack.CardPreviews.Value.Select(c => (Monsters)c.CardId));
+
+            int monsters = CardInventoryState.Instance.GetMonsters().Count;
+            pack.Purchase();
+            CardDrawRevealOverlay draw = StandInClient.WaitFor<CardDrawRevealOverlay>();
+            Assert.True(StandInClient.Until(() => draw.CardsLoaded.Value));
+            Assert.Equal(2, draw.NumberOfCardsPurchased.Value);
+            Assert.Equal(monsters + 2, CardInventoryState.Instance.GetMonsters().Count);
+            draw.RevealAll();
+            Assert.True(StandInClient.Until(() => draw.NumberOfCardsRevealed.Value == 2));
+            OverlaySystem.Instance.HidePage(GuiPageIdentifier.s_overlay_card_draw_animation);
+        }
+
+        [Fact]
+        public void ARecipeIsCraftedCancelledAndSpedUpMaterialsAreFusedAndEquipmentIsWornAndTakenOff()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            int recipes = PlayerState.me.GetResourceCurrentAmount(Resources.RecipeHeadTier1A, 1);
+            Craft();
+            var job = new GameObject("Job").AddComponent<CraftingStateView>();
+            job.Item = PlayerState.me.CraftingState;
+            Assert.True(job.IsCrafting.Value && job.JobProgress.Value < 1);
+            Assert.Equal(PlayerState.me.CraftingState.StartDate.AddSeconds(600), PlayerState.me.CraftingState.EndDate);
+            Assert.Equal(recipes - 1, PlayerState.me.GetResourceCurrentAmount(Resources.RecipeHeadTier1A, 1));
+
+            int requests = servers.Received.Count(m => m is Lorsalio.Server.StartCrafting);
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_crafting, new CraftingPageParameters { Slot = EquipmentSlots.Head }));
+            StandInClient.WaitFor<CraftingPage>().StartCrafting();
+            Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_already_crafting));
+            Assert.Equal(requests, servers.Received.Count(m => m is Lorsalio.Server.StartCrafting));
+            DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_already_crafting);
+            StandInClient.WaitFor<CraftingPage>().GoBack();
+            Assert.True(StandInClient.Until(() => MenuSystem.Instance.CurrentlyOpenPage != GuiPageIdentifier.s_menu_crafting));
+
+            job.CancelCrafting();
+            Confirm();
+            Assert.True(StandInClient.Until(() => PlayerState.me.CraftingState.EndDate <= ServerTime.CurrentTime && PlayerState.me.GetResourceCurrentAmount(Resources.RecipeHeadTier1A, 1) == recipes));
+
+            Craft();
+            int helms = EquipmentState.Instance.GetEquipmentByResourceType(Resources.EquipmentHeadTier1A).Count;
+            var speedup = new GameObject("SpeedUp4").AddComponent<CraftingSpeedupView>();
+            speedup.Set(GameDefinitions.Resources[Resources.SpeedUp4]);
+            speedup.SetCraftingState(PlayerState.me.CraftingState);
+            speedup.ConsumeItem();
+            Assert.True(StandInClient.Until(() => EquipmentState.Instance.GetEquipmentByResourceType(Resources.EquipmentHeadTier1A).Count == helms + 1));
+            Assert.True(StandInClient.Until(() => PlayerState.me.CraftingState.EndDate <= ServerTime.CurrentTime));
+
+            int fused = PlayerState.me.GetResourceCurrentAmount(Resources.CraftMaterial1, 2), unfused = PlayerState.me.GetResourceCurrentAmount(Resources.CraftMaterial1, 1);
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_crafting_material_info, new CraftingMaterialInfoDialogParameters { Material = new ResourceAmount(Resources.CraftMaterial1, 1, 1) }));
+            CraftingMaterialInfoDialog fusion = StandInClient.WaitFor<CraftingMaterialInfoDialog>();
+            fusion.DoFusion();
+            Assert.True(StandInClient.Until(() => !fusion.InFuseDelay.Value));
+            fusion.SendRequestAndCloseDialog();
+            Assert.True(StandInClient.Until(() => Object.FindObjectOfType<CraftingMaterialInfoDialog>() == null));
+            Assert.Equal(fused + 1, PlayerState.me.GetResourceCurrentAmount(Resources.CraftMaterial1, 2));
+            Assert.Equal(unfused - fusion.NumberRequiredToFuse.Value, PlayerState.me.GetResourceCurrentAmount(Resources.CraftMaterial1, 1));
+
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_crafting_equipment, new CraftingEquipmentPageParameters { Slot = EquipmentSlots.Torso }));
+            CraftingEquipmentPage equipment = StandInClient.WaitFor<CraftingEquipmentPage>();
+            equipment.currentSelectedEquipment.Value = new ResourceInventoryInfo(EquipmentState.Instance.GetEquipmentById("equipment-tunic"));
+            equipment.EquipItem();
+            Assert.True(StandInClient.Until(() => equipment.CurrentlyEquipped.Value != null && equipment.CurrentlyEquipped.Value.EquipmentObjectId == "equipment-tunic"));
+            equipment.UnequipItem();
+            Assert.True(StandInClient.Until(() => equipment.CurrentlyEquipped.Value == null));
+        }
+
+        [Fact]
+        public void TheAuctionTabsListTheAuctionsAndFollowACardPutUpBidOnBoughtOutAndAnotherRemoved()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_auction_house));
+            AuctionPage auction = StandInClient.WaitFor<AuctionPage>();
+            System.Action settled = () => Assert.True(StandInClient.Until(() => AuctionState.Instance.Status == GameServer4X.Status.Idle && !auction.IsLoading.Value));
+            System.Func<AuctionPage.AuctionView, AuctionEntry[]> tab = view =>
+            {
+                var toggle = new GameObject(view.ToString()).AddComponent<AuctionTabTypeData>();
+                toggle.PageType = view;
+                toggle.OnToggleChange(true);
+                settled();
+                return auction.GetComponentsInChildren<AuctionEntry>().Where(e => e.Monster.Value != null).ToArray();
+            };
+            Assert.True(tab(AuctionPage.AuctionView.AllAuctions).Length >= 2);
+
+            auction.SetActiveCard("card-goblin-3");
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_auction_set_reserve));
+            AuctionSetReserveDialog reserve = StandInClient.WaitFor<AuctionSetReserveDialog>();
+            reserve.SetReserve("a lot");
+            Assert.False(reserve.ValidReserve.Value);
+            reserve.SetReserve("200");
+            reserve.OnConfirm();
+            DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_auction_set_reserve);
+            settled();
+            AuctionEntry selling = tab(AuctionPage.AuctionView.CurrentlySelling).Single();
+            Assert.Equal(200, selling.Reserve.Value);
+            Assert.Null(CardInventoryState.Instance.GetMonsters()["card-goblin-3"]);
+
+            using (OtherPlayer buyer = OtherPlayer.SignIn(servers, "auction-buyer"))
+            {
+                buyer.Send(new Lorsalio.Server.RequestAuctionSearch());
+                string auctionId = buyer.WaitFor<Lorsalio.Server.AuctionResult>().auctions.Single(a => a.reserve == 200).id;
+                Assert.Equal(0, buyer.Send(new Lorsalio.Server.RequestAuctionBid { auctionId = auctionId, bid = 250 }));
+                Assert.Equal(1, tab(AuctionPage.AuctionView.CurrentlySelling).Single().Bids.Value);
+
+                int silver = PlayerState.me.GetResourceCurrentAmount(Resources.Silver);
+                Assert.Equal(0, buyer.Send(new Lorsalio.Server.RequestAuctionBuyout { auctionId = auctionId }));
+                buyer.WaitFor<Lorsalio.Server.UpdateInventoryState>(m => m.cardsAdded.Any(c => c.id == "card-goblin-3"));
+                Assert.True(StandInClient.Until(() => PlayerState.me.GetResourceCurrentAmount(Resources.Silver) == silver + 200));
+                Assert.Empty(tab(AuctionPage.AuctionView.CurrentlySelling));
+            }
+
+            auction.SetActiveCard("card-goblin-5");
+            auction.CreateAuctionEntry(100);
+            settled();
+            tab(AuctionPage.AuctionView.CurrentlySelling).Single().CancelSale();
+            Assert.True(StandInClient.Until(() => CardInventoryState.Instance.GetMonsters()["card-goblin-5"] != null));
+            Assert.Empty(tab(AuctionPage.AuctionView.CurrentlySelling));
+        }
+
+        /// <summary>
+        /// The crafting page for the head slot with the player's resources, its recipe chosen and
+        /// its materials filled in, crafting.
+        /// </summary>
+        static CraftingPage Craft()
+        {
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_crafting, new CraftingPageParameters { Slot = EquipmentSlots.Head }));
+            CraftingPage crafting = StandInClient.WaitFor<CraftingPage>();
+            var resources = new System.Collections.Generic.List<ResourceInventoryInfo>();
+            for (var held = PlayerState.me.GetResourcesEnumerator(); held.MoveNext();)
+            {
+                resources.Add(held.Current.Value);
+            }
+            crafting.SetPlayerResources = resources;
+            crafting.SetCurrentObject = PlayerState.me.GetNonZeroResourceAtLevel(Resources.RecipeHeadTier1A, 1);
+            crafting.FinaliseRecipeChoice();
+            Assert.Equal(CraftingPageState.ReadyToCraft, crafting.State.Value);
+            crafting.StartCrafting();
+            Assert.True(StandInClient.Until(() => PlayerState.me.CraftingState != null && PlayerState.me.CraftingState.EndDate > ServerTime.CurrentTime));
+            return crafting;
+        }
+
+        /// <summary>
+        /// The card inventory page, with the prefabs of its squads and cards that its scene holds.
+        /// </summary>
+        static InventoryPage OpenInventory()
+        {
+            WhenLoaded<SquadConstructionPage>(page => SetField(page, "squadPrefab", Prefab<SquadConfigurator>(page, true)));
+            WhenLoaded<InventoryPage>(page => SetField(page, "cardViewPrefab", Prefab<CardView>(page, false)));
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_card_inventory_page));
+            return StandInClient.WaitFor<InventoryPage>();
+        }
+
+        /// <summary>
+        /// What a page's scene holds beyond the scene builder's blank objects, given to it as the
+        /// scene loads.
+        /// </summary>
+        static void WhenLoaded<T>(System.Action<T> fill) where T : Component
+        {
+            System.Action<Scene, LoadSceneMode> loading = null;
+            loading = (scene, mode) =>
+            {
+                foreach (T content in scene.GetRootGameObjects().SelectMany(root => root.GetComponentsInChildren<T>(true)))
+                {
+                    SceneManager.sceneLoading -= loading;
+                    fill(content);
+                }
+            };
+            SceneManager.sceneLoading += loading;
+        }
+
+        /// <summary>
+        /// A prefab of the page's scene holding the component (on a child of it, or itself),
+        /// under an inactive holder, so only its instances wake.
+        /// </summary>
+        static GameObject Prefab<T>(Component page, bool onChild) where T : Component
+        {
+            var holder = new GameObject("Prefabs");
+            holder.SetActive(false);
+            holder.transform.SetParent(page.transform, false);
+            var prefab = new GameObject(typeof(T).Name, typeof(RectTransform));
+            prefab.transform.SetParent(holder.transform, false);
+            var content = prefab;
+            if (onChild)
+            {
+                content = new GameObject("Content", typeof(RectTransform));
+                content.transform.SetParent(prefab.transform, false);
+            }
+            content.AddComponent<T>();
+            return prefab;
+        }
+
+        static void SetField(object target, string field, object value)
+        {
+            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+        }
+
         /// <summary>
         /// The confirmation dialog's OK button: its action, then the dialog closes.
         /// </summary>
@@ -119,6 +353,20 @@ namespace MileRa.Tests.Client
             entry.transform.SetParent(page.transform, false);
             entry.Item = StoreBundleState.Instance.StoreBundles[bundle];
             return entry;
+        }
+
+        /// <summary>
+        /// The card store's entry prefab: a bundle view that loads its deck preview, and the
+        /// parameters that show its draw.
+        /// </summary>
+        static GameObject CardPackEntry(Component page)
+        {
+            GameObject prefab = Prefab<StoreBundleView>(page, false);
+            SetField(prefab.GetComponent<StoreBundleView>(), "loadCardPreviews", true);
+            var draw = new GameObject("Draw");
+            draw.transform.SetParent(prefab.transform, false);
+            SetField(draw.AddComponent<StoreBundlePurchaseCallbackParameterComponent>(), "bundleType", StoreBundleItemTypes.DrawPack);
+            return prefab;
         }
     }
 }

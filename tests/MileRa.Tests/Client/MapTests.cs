@@ -62,10 +62,13 @@ namespace MileRa.Tests.Client
         static MapView OpenMap()
         {
             StandInClient.SignedIn();
-            // The map's tile overlay shows the tile it is opened with.
+            // The map's tile overlay shows the tile it is opened with; the map's squad marker.
             WhenLoaded<TileInfoDialog>(GuiPageIdentifier.s_overlay_map_tile_info, info => SetField(info, "refreshTileOnEnable", true));
+            WhenLoaded<MapView>(GuiPageIdentifier.s_menu_main_map, view => Prefab(GetField<GameObject>(view, "mobileSquadIcon"), typeof(MobileSquadView), typeof(Canvas)));
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_main_map));
-            return StandInClient.WaitFor<MapView>();
+            MapView map = StandInClient.WaitFor<MapView>();
+            Assert.True(StandInClient.Until(() => map.GetTile(14, 12) != null && map.GetTile(14, 12).Tile.TileBase != null));
+            return map;
         }
 
         [Fact]
@@ -185,6 +188,120 @@ namespace MileRa.Tests.Client
             var tiles = new System.Collections.Generic.List<Tile>();
             MapData.MainTileContainer.CopyContentsToList(tiles);
             return tiles.Where(t => t.PlayerId == PlayerState.me.PlayerId && t.BuildingType == Entities.None).OrderBy(t => t.X).ThenBy(t => t.Y);
+        }
+
+        [Fact]
+        public void ASquadSentToAttackATileMarchesOnTheMapAndIsRecalledAndAnIncomingSquadShowsItsDetails()
+        {
+            MapView map = OpenMap();
+            // The overview's squad view, as its scene holds it.
+            WhenLoaded<SquadOverviewDialog>(GuiPageIdentifier.s_dialog_squad_overview, dialog => new GameObject("squad", typeof(RectTransform), typeof(SquadView)).transform.SetParent(dialog.transform, false));
+            Squad squad = SquadState.Instance.Squads.Values.First(s => s.RealSquad && s.State == SquadStates.Idle && s.SquadCards.Count > 0);
+            int gold = PlayerState.me.GetResourceCurrentAmount(Resources.Gold);
+
+            map.SelectTile(14, 12);
+            TileInfoDialog info = StandInClient.WaitFor<TileInfoDialog>();
+            Assert.True(StandInClient.Until(() => info.Base.Value != null && info.Base.Value.ServerId == "raider-outpost"));
+            info.AttackObjective();
+            SquadSelectDialog select = StandInClient.WaitFor<SquadSelectDialog>();
+            select.SelectSquad(squad);
+            Assert.True(select.CanSendSquad.Value);
+            select.ConfirmAction();
+            Assert.True(StandInClient.Until(() => squad.State == SquadStates.Deploying && !DialogSystem.Instance.PageIsOpen(GuiPageIdentifier.s_dialog_squad_selection)));
+            Assert.Equal(14, squad.Destination.x);
+            MobileSquadView marker = null;
+            Assert.True(StandInClient.Until(() => (marker = Object.FindObjectsOfType<MobileSquadView>().FirstOrDefault(v => v.Item != null && v.Item.SquadId == squad.SquadId)) != null));
+
+            marker.ViewSquadOverview();
+            SquadView overview = StandInClient.WaitFor<SquadOverviewDialog>().GetComponentInChildren<SquadView>();
+            overview.OnQuickReturn();
+            Assert.False(DialogSystem.Instance.PageIsOpen(GuiPageIdentifier.s_dialog_confirmation));
+            overview.OnCancel();
+            Confirm();
+            Assert.True(StandInClient.Until(() => squad.State == SquadStates.Returning));
+            overview.OnQuickReturn();
+            Confirm();
+            Assert.True(StandInClient.Until(() => squad.State == SquadStates.Idle && PlayerState.me.GetResourceCurrentAmount(Resources.Gold) == gold - 50));
+
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_squad_overview, new SquadOverviewDialogParameters("march-raider-1")));
+            SquadView enemy = StandInClient.WaitFor<SquadOverviewDialog>().GetComponentInChildren<SquadView>();
+            Assert.True(StandInClient.Until(() => enemy.Item != null && enemy.Item.SquadCards.Count == 2));
+        }
+
+        [Fact]
+        public void ANestFightPlaysItsBattleAndTheInboxListsItsReportWhoseLogOpensAndATilesHistoryListsItsBattles()
+        {
+            StandInClient.SignedIn();
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map));
+            CityTile nest = StandInClient.WaitFor<CityMapView>().FindTile(CityTiles.MonsterNest2A);
+            Assert.True(StandInClient.Until(() => nest.Building != null && nest.Building.Type == Entities.MonsterNest2));
+            // The city's camera, whose place only is read.
+            var camera = new GameObject("city camera");
+            camera.SetActive(false);
+            ContextUIManager.Instance.GameCamera = camera.AddComponent<CityCamera>();
+            nest.OnSelected(true);
+            BuildingView building = StandInClient.WaitFor<CityBuildingInfoDialog>().GetComponent<BuildingView>();
+            Assert.True(StandInClient.Until(() => building.Item != null && building.Tile == nest));
+            // The battle page's banners and skill panel play on their Animators; its pause button fades.
+            WhenLoaded<BattlePage>(GuiPageIdentifier.s_menu_battle_anamatic, page =>
+            {
+                foreach (string animated in new[] { "roundAnimation", "skillAnimationRoot" })
+                    if (GetField<GameObject>(page, animated).GetComponent<Animator>() == null)
+                        GetField<GameObject>(page, animated).AddComponent<Animator>();
+                if (GetField<GameObject>(page, "pauseButtonRoot").GetComponent<CanvasGroup>() == null)
+                    GetField<GameObject>(page, "pauseButtonRoot").AddComponent<CanvasGroup>();
+            });
+            building.ShowAttack();
+            SquadSelectDialog select = StandInClient.WaitFor<SquadSelectDialog>();
+            Squad squad = SquadState.Instance.Squads.Values.First(s => s.RealSquad && s.State == SquadStates.Idle && s.SquadCards.Count > 0);
+            select.SelectSquad(squad);
+            select.ConfirmAction();
+            BattlePage battle = StandInClient.WaitFor<BattlePage>();
+            Assert.True(StandInClient.Until(() => battle.AttackerPlayerId.Value == PlayerState.me.PlayerId && !GlobalSpinner.Instance.SpinnerGroup.activeSelf));
+            if (!battle.IsPlaying.Value)
+                battle.OnPlayPressed();
+            Assert.True(StandInClient.Until(() => battle.PlaybackProgressScale.Value > 0));
+            string nestLog = BattleLogState.Instance.BattleLogs.Values.Cast<BattleLog>().Last(l => l.BattleType == BattleTypes.MonsterNest).Id;
+
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_report_inbox));
+            ReportInboxPage inbox = StandInClient.WaitFor<ReportInboxPage>();
+            BattleLogReportView row = null;
+            Assert.True(StandInClient.Until(() => !inbox.IsBusy.Value && (row = Object.FindObjectsOfType<BattleLogReportView>().FirstOrDefault(v => v.Item is BattleLogReport && ((BattleLogReport)v.Item).battleLogId == nestLog)) != null));
+            Assert.True(inbox.ReportCount.Value >= 3);
+            row.RequestViewDetails();
+            BattleLogDisplayDialog log = StandInClient.WaitFor<BattleLogDisplayDialog>();
+            Assert.True(StandInClient.Until(() => log.battleLog.Value != null && log.battleLog.Value.Id == nestLog));
+            DialogSystem.Instance.CloseAllPages();
+
+            MapView map = OpenMap();
+            map.SelectTile(6, 9);
+            TileInfoDialog info = StandInClient.WaitFor<TileInfoDialog>();
+            Assert.True(StandInClient.Until(() => info.Base.Value != null && info.Base.Value.ServerId == "nest-1"));
+            info.ShowBattleHistory();
+            BattleHistoryDialog history = StandInClient.WaitFor<BattleHistoryDialog>();
+            Assert.True(StandInClient.Until(() => !history.IsBusy.Value && history.Reports.Value != null && history.Reports.Value.Count == 1));
+            Assert.Equal("battle-1", ((BattleLogReport)history.Reports.Value[0]).battleLogId);
+        }
+
+        static T GetField<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
+        }
+
+        /// <summary>
+        /// Gives the object the components its instances are taken for, and keeps it, as a prefab,
+        /// out of the scene's life.
+        /// </summary>
+        static void Prefab(GameObject prefab, params System.Type[] components)
+        {
+            if (prefab.GetComponent(components[0]) == null)
+            {
+                var holder = new GameObject("prefabs");
+                holder.SetActive(false);
+                prefab.transform.SetParent(holder.transform, false);
+                foreach (System.Type component in components)
+                    prefab.AddComponent(component);
+            }
         }
 
         static void Confirm()
