@@ -51,6 +51,8 @@ namespace UnityPlayer
 			{
 				prefabs = new GameObject("Bundle prefabs");
 				prefabs.SetActive(false);
+				// Assets outlive the scene that first loaded them.
+				UnityEngine.Object.DontDestroyOnLoad(prefabs);
 			}
 			var prefab = new GameObject(name, typeof(RectTransform));
 			prefab.transform.SetParent(prefabs.transform, false);

@@ -48,7 +48,8 @@ namespace UnityPlayer
 		/// Settings the scenes give their objects where the type's default would not do: the first
 		/// connection opens the player's city; the landing page's server button is a UI ConnectToServer
 		/// and its list sits in a scroll view; the map camera films through the Camera on its object;
-		/// a page of tabs holds a root per tab; the building info's view shows the building it is about.
+		/// a page of tabs holds a root per tab; the building info's view shows the building it is about;
+		/// the squad page's lists scroll (the expanded one by snapping to a squad).
 		/// </summary>
 		static readonly Dictionary<Type, Action<Component>> SceneSettings = new Dictionary<Type, Action<Component>>
 		{
@@ -60,6 +61,7 @@ namespace UnityPlayer
 			{ typeof(ItemStorePage), c => Radio(c, typeof(ItemStorePage.ItemStoreTabs)) },
 			{ typeof(AllianceMenu), c => SubPageRoots(c, typeof(AllianceMenu.AllianceSubPages)) },
 			{ typeof(CityBuildingInfoDialog), c => c.GetComponent<BuildingView>().ItemBinding.BindTo(((CityBuildingInfoDialog)c).Entity) },
+			{ typeof(SquadConstructionPage), c => { ScrollView(c, "squadListGrid", typeof(ScrollRectVerticalSnap), typeof(ScrollRectActivation)); ScrollView(c, "squadCollapsedListGrid"); } },
 		};
 
 		/// <summary>
@@ -218,7 +220,7 @@ namespace UnityPlayer
 
 		/// <summary>
 		/// Objects of serialized fields (Class.field; mostly prefabs) and the components the code
-		/// takes from them or their instances.
+		/// takes from them or their instances ('/': on a child of the object).
 		/// </summary>
 		static readonly Dictionary<string, string> ObjectComponents = new Dictionary<string, string>
 		{
@@ -235,9 +237,12 @@ namespace UnityPlayer
 			{ "ReportInboxPage.activityReportFilterPrefab", "ActivityLogFilterEntryView" },
 			{ "SettingsPage.notificationSettingPrefab", "NotificationSettingEntryView" },
 			{ "SettingsPage.languageSettingPrefab", "LanguageSettingEntryView" },
-			{ "SquadConstructionPage.squadPrefab", "SquadConfigurator" },
+			{ "SquadConstructionPage.squadPrefab", "/SquadConfigurator /SquadView" },
 			{ "SquadConstructionPage.squadCollapsedPrefab", "SquadConfigurator InputCoverHandler" },
 			{ "InventoryPage.cardViewPrefab", "CardView" },
+			{ "CardStorePage.goldStoreEntry", "StoreBundleView" },
+			{ "CardStorePage.resourceStoreEntry", "StoreBundleView" },
+			{ "CardStorePage.cardStoreEntry", "StoreBundleView" },
 			{ "AuctionPage.raceItemViewPrefab", "RaceView" },
 			{ "AuctionPage.rarityItemViewPrefab", "RarityView" },
 			{ "InventoryPage.cardGrid", "GridLayoutGroup" },
@@ -252,6 +257,18 @@ namespace UnityPlayer
 			{ "EntrenchmentTimeDialogue.MonthsListRoot", "GridLayoutGroup" },
 			{ "EntrenchmentTimeDialogue.YearsListRoot", "GridLayoutGroup" },
 		};
+
+		/// <summary>Prefabs whose field's name doesn't say so: the code instantiates them.</summary>
+		static readonly HashSet<string> PrefabFields = new HashSet<string>
+		{
+			"CityBuildingListDialog.listEntry", "CardStorePage.goldStoreEntry", "CardStorePage.resourceStoreEntry", "CardStorePage.cardStoreEntry",
+		};
+
+		/// <summary>
+		/// Optional references the scenes leave empty (the code checks for them): a snapping list's
+		/// pager holds a toggle for each of its pages, which vary.
+		/// </summary>
+		static readonly HashSet<string> Unset = new HashSet<string> { "ScrollRectVerticalSnap.Pagination" };
 
 		/// <summary>A class of the game or of the engine's UI, by name.</summary>
 		static Type GameType(string name)
@@ -299,7 +316,10 @@ namespace UnityPlayer
 					CreateInactive("UI Camera", typeof(Camera), null, roots).tag = "UI Camera";
 					break;
 				default:
-					// The build holds a scene for each GUI page identifier and no other.
+					// The build holds the scenes SceneNames lists: a scene for each GUI page
+					// identifier, and the battle terrains, which hold only art.
+					if (sceneName.StartsWith("battle_terrain_") && typeof(SceneNames).GetField(sceneName) != null)
+						break;
 					if (sceneName == GuiPageIdentifier.None.ToString() || !Enum.IsDefined(typeof(GuiPageIdentifier), sceneName))
 					{
 						Debug.LogError(string.Format("Scene '{0}' couldn't be loaded because it has not been added to the build settings", sceneName));
@@ -428,7 +448,7 @@ namespace UnityPlayer
 			{
 				foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (field.IsInitOnly || field.IsDefined(typeof(NonSerializedAttribute), false) || (!field.IsPublic && field.GetCustomAttribute<SerializeField>() == null))
+					if (field.IsInitOnly || field.IsDefined(typeof(NonSerializedAttribute), false) || (!field.IsPublic && field.GetCustomAttribute<SerializeField>() == null) || Unset.Contains(type.Name + "." + field.Name))
 						continue;
 					var value = field.GetValue(target);
 					var array = value as Array;
@@ -462,8 +482,14 @@ namespace UnityPlayer
 					if (scene != null && created != null && ObjectComponents.TryGetValue(type.Name + "." + field.Name, out components))
 					{
 						var gameObject = created as GameObject ?? ((Component)created).gameObject;
+						GameObject child = null;
 						foreach (var name in components.Split(' '))
-							FillSerializedFields(gameObject.AddComponent(GameType(name)), scene, depth + 1);
+						{
+							var holder = gameObject;
+							if (name.StartsWith("/"))
+								holder = child = child ?? (GameObject)BlankObject(typeof(GameObject), name.Substring(1), gameObject.transform, true);
+							FillSerializedFields(holder.AddComponent(GameType(name.TrimStart('/'))), scene, depth + 1);
+						}
 					}
 				}
 			}
@@ -487,8 +513,7 @@ namespace UnityPlayer
 		static bool IsPrefab(FieldInfo field)
 		{
 			string name = field.Name.ToLower();
-			// CityBuildingListDialog instantiates its list entry.
-			return name.Contains("prefab") || name.Contains("template") || field.Name == "listEntry";
+			return name.Contains("prefab") || name.Contains("template") || PrefabFields.Contains(field.DeclaringType.Name + "." + field.Name);
 		}
 
 		static bool IsSingleton(Type type)
@@ -578,6 +603,19 @@ namespace UnityPlayer
 			foreach (var tab in Enum.GetNames(tabs))
 				BlankObject(typeof(Toggle), tab, radioHandler.transform, true);
 			radioHandler.RefreshFromChildren();
+		}
+
+		/// <summary>
+		/// The list in the field sits in a scroll view of its own, carrying the given components.
+		/// </summary>
+		static void ScrollView(Component owner, string field, params Type[] components)
+		{
+			var content = GetField<RectTransform>(owner, field);
+			var scrollView = (GameObject)BlankObject(typeof(GameObject), field + " view", owner.transform, true);
+			content.SetParent(scrollView.transform, false);
+			scrollView.AddComponent<ScrollRect>().content = content;
+			foreach (var type in components)
+				FillSerializedFields(scrollView.AddComponent(type));
 		}
 
 		static void ServerList(Component landingPage)

@@ -58,9 +58,9 @@ namespace MileRa.Tests.Client
                     try
                     {
                         Open(page, ParametersFor(page));
-                        if (!StandInClient.Until(() => failures.Count > before || IsOpen(page)))
+                        // Shown, and no longer behind the spinner that blocks the player while it loads.
+                        if (!StandInClient.Until(() => failures.Count > before || IsOpen(page) && !GlobalSpinner.Instance.SpinnerGroup.activeSelf))
                             failures.Add(page + ": not shown");
-                        PlayerLoop.RunFrame();
                         Close(page);
                         if (!StandInClient.Until(() => !IsOpen(page)))
                             failures.Add(page + ": not closed");
@@ -109,7 +109,8 @@ namespace MileRa.Tests.Client
             GuiPageIdentifier.s_dialog_monster_production, GuiPageIdentifier.s_dialog_skill_info, GuiPageIdentifier.s_dialog_speedup,
             GuiPageIdentifier.s_dialog_squad_selection, GuiPageIdentifier.s_dialog_synthesis_research, GuiPageIdentifier.s_dialog_synthesis_retry,
             GuiPageIdentifier.s_dialog_synthesis_selection, GuiPageIdentifier.s_dialog_ark_selection, GuiPageIdentifier.s_dialog_map_overview,
-            GuiPageIdentifier.s_dialog_teleport, GuiPageIdentifier.s_overlay_map_tile_info,
+            GuiPageIdentifier.s_dialog_teleport, GuiPageIdentifier.s_overlay_map_tile_info, GuiPageIdentifier.s_menu_battle_anamatic,
+            GuiPageIdentifier.s_dialog_squad_overview,
         };
 
         /// <summary>The pages of signing in, which the sign-in tests open.</summary>
