@@ -22,8 +22,8 @@ namespace MileRa.Tests.Client
             DialogSystem.Instance.CloseAllPages(true);
             OverlaySystem.Instance.HidePage(GuiPageIdentifier.s_overlay_map_tile_info);
             OverlaySystem.Instance.HidePage(GuiPageIdentifier.s_overlay_region_snapshot_view);
-            // The squad page's scene holds what OpenSquadPage gave it: it is unloaded, so the next
-            // test that opens it loads it afresh.
+            // The squad page is unloaded, so a later test that fills its scene as it loads (the
+            // economy tests do) gets it afresh.
             if (GuiPageLoader.Instance.IsLoaded(GuiPageIdentifier.s_menu_card_inventory_page))
             {
                 if (MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_card_inventory_page)
@@ -414,6 +414,8 @@ namespace MileRa.Tests.Client
 
             string other = CardInventoryState.Instance.GetCommanders().Keys.First(id => SquadState.Instance.GetSquadContainingCard(id) == null);
             configurators.First(c => c.ConfigurableSquad.Value.SquadId == "squad-2").UpdateSquadSlot(SquadGridTypes.Commander, CardInventoryState.Instance.GetCommanders()[other]);
+            // Leaving the page saves its squads.
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map));
             Assert.True(StandInClient.Until(() => servers.Received.OfType<Lorsalio.Server.ConfigureSquads>().Any(c => c.squads.Any(q => q.squadId == "squad-2" && q.cards.Any(card => card.inventoryId == other)))));
             Assert.True(StandInClient.Until(() => SquadState.Instance.Status == GameServer4X.Status.Idle));
             Assert.Equal(other, SquadState.Instance.Squads["squad-2"].SquadCards[SquadGridTypes.Commander]);
@@ -421,29 +423,10 @@ namespace MileRa.Tests.Client
         }
 
         /// <summary>
-        /// The squad page, with what its scene holds beyond the scene builder's: a squad's
-        /// configurator and view below the squad prefab's root and the list that activates a squad.
+        /// The squad page, once its squads and cards are shown.
         /// </summary>
         static SquadConstructionPage OpenSquadPage(GuiPageParameters parameters = null)
         {
-            WhenLoaded<SquadConstructionPage>(GuiPageIdentifier.s_menu_card_inventory_page, squads =>
-            {
-                var configurator = GetField<GameObject>(squads, "squadPrefab");
-                if (configurator.GetComponent<SquadConfigurator>() != null)
-                {
-                    var root = new GameObject("squad", typeof(RectTransform));
-                    root.transform.SetParent(configurator.transform.parent, false);
-                    configurator.transform.SetParent(root.transform, false);
-                    configurator.AddComponent<SquadView>();
-                    SetField(squads, "squadPrefab", root);
-                }
-                var grid = GetField<RectTransform>(squads, "squadListGrid");
-                if (grid.parent.GetComponent<ScrollRectActivation>() == null)
-                {
-                    (grid.parent.GetComponent<UnityEngine.UI.ScrollRect>() ?? grid.parent.gameObject.AddComponent<UnityEngine.UI.ScrollRect>()).content = grid;
-                    grid.parent.gameObject.AddComponent<ScrollRectActivation>();
-                }
-            });
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_card_inventory_page, parameters));
             SquadConstructionPage page = StandInClient.WaitFor<SquadConstructionPage>();
             Assert.True(StandInClient.Until(() => page.SetUpComplete.Value && InventoryPage.RefreshEnabled));
