@@ -402,7 +402,8 @@ namespace MileRa.StandIn
             spent.AddRange(request.materials.Select(m => new ResourceAmount { type = m.type, amount = 1, level = m.level }));
             ChangeLevelled(spent, -1);
             craftingJobs.AddOrUpdate(Account, spent);
-            Me().craftingState = new Lorsalio.Server.CraftingState { currentJob = spent[0], startDate = Now(), endDate = Now() + recipe.duration * 1000L, duration = recipe.duration };
+            long now = Now();
+            Me().craftingState = new Lorsalio.Server.CraftingState { currentJob = spent[0], startDate = now, endDate = now + recipe.duration * 1000L, duration = recipe.duration };
             Send(Me().craftingState);
         }
 
