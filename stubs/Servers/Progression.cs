@@ -20,6 +20,10 @@ namespace MileRa.StandIn
         /// </summary>
         bool Progression(int messageId, object data)
         {
+            if (Tutorial(data))
+            {
+                return true;
+            }
             if (data is RequestClaimQuest)
             {
                 ClaimQuest(((RequestClaimQuest)data).quest.questId);
@@ -263,6 +267,57 @@ namespace MileRa.StandIn
             contest.haveClaimedLoot = true;
             ChangeResources(contest.loot.Select(l => new ResourceAmount { type = l.resourceType, amount = l.minAmount }), 1);
             Send(Contests(State<ArenaCampaignsResult>().arenaCampaigns.Find(c => c.stageIds.Contains(contestId)).stageIds));
+        }
+
+        // Tutorial (FTUE): where each account is in the data file's tutorials.
+
+        const int NoTutorialPhase = -1225125244; // FTUEPhaseTypes.None
+
+        /// <summary>
+        /// A new guest account starts at the first phase of the data file's first tutorial; called
+        /// when its login state is made.
+        /// </summary>
+        void StartTutorial()
+        {
+            FTUETutorialDefinition tutorial = State<UpdateGameDefinitions>().ftueTutorials.FirstOrDefault();
+            if (account.AccountType == AccountType.Guest && tutorial != null && tutorial.phases.Count > 0)
+            {
+                SetTutorialPhase(tutorial.phases[0].type);
+            }
+        }
+
+        /// <summary>
+        /// Answers a move to a tutorial phase (RequestFTUETransitionTo) with the player's data holding
+        /// that phase, before the ack the client then reads it from. Moving to a tutorial's last
+        /// phase completes that tutorial: it is not started again at the next login.
+        /// </summary>
+        bool Tutorial(object data)
+        {
+            var transition = data as RequestFTUETransitionTo;
+            if (transition == null)
+            {
+                return false;
+            }
+            FTUETutorialDefinition tutorial = Refuse(State<UpdateGameDefinitions>().ftueTutorials.Find(t => t.phases.Exists(p => p.type == transition.ftuePhaseType)), "No such tutorial phase");
+            Player me = SetTutorialPhase(transition.ftuePhaseType);
+            if (tutorial.phases.Last().type == transition.ftuePhaseType)
+            {
+                me.ftueTypesCompleted.Add(tutorial.type);
+                State<InitialDataRequestResponse>().ftuePhaseType = NoTutorialPhase;
+            }
+            Send(new UpdatePlayerData { players = { me } });
+            return true;
+        }
+
+        /// <summary>
+        /// The phase the account is in: the player's own and the one its login starts.
+        /// </summary>
+        Player SetTutorialPhase(int phase)
+        {
+            Player me = State<UpdatePlayerData>().players.Find(p => p.isMe);
+            me.ftuePhaseType = phase;
+            State<InitialDataRequestResponse>().ftuePhaseType = phase;
+            return me;
         }
     }
 }

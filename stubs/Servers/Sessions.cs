@@ -249,6 +249,7 @@ namespace MileRa.StandIn
                 if (account.State == null)
                 {
                     account.State = Servers.Data.LoginMessages(account.PlayerId, account.Username);
+                    StartTutorial();
                 }
                 foreach (IProtocolBufferData message in account.State)
                 {

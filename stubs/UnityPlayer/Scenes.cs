@@ -62,6 +62,8 @@ namespace UnityPlayer
 			{ typeof(AllianceMenu), c => SubPageRoots(c, typeof(AllianceMenu.AllianceSubPages)) },
 			{ typeof(CityBuildingInfoDialog), c => c.GetComponent<BuildingView>().ItemBinding.BindTo(((CityBuildingInfoDialog)c).Entity) },
 			{ typeof(SquadConstructionPage), c => { ScrollView(c, "squadListGrid", typeof(ScrollRectVerticalSnap), typeof(ScrollRectActivation)); ScrollView(c, "squadCollapsedListGrid"); } },
+			{ typeof(FTUEManager), c => Tutorial(c) },
+			{ typeof(MainMenuBar), c => ElementButton(c, "AccountButton", "OpenAccountPage") },
 		};
 
 		/// <summary>
@@ -256,6 +258,9 @@ namespace UnityPlayer
 			{ "EntrenchmentTimeDialogue.DaysListRoot", "GridLayoutGroup" },
 			{ "EntrenchmentTimeDialogue.MonthsListRoot", "GridLayoutGroup" },
 			{ "EntrenchmentTimeDialogue.YearsListRoot", "GridLayoutGroup" },
+			{ "FTUEGuidedPhase.handPrefab", "/FTUEHandController" },
+			{ "FTUEGuidedPhase.advancePUDPrefab", "TriggeredEvent /AutoType" },
+			{ "FTUEGuidedPhase.staticPUDPrefab", "UIObjectPositioner CanvasGroup /AutoType" },
 		};
 
 		/// <summary>Prefabs whose field's name doesn't say so: the code instantiates them.</summary>
@@ -616,6 +621,36 @@ namespace UnityPlayer
 			scrollView.AddComponent<ScrollRect>().content = content;
 			foreach (var type in components)
 				FillSerializedFields(scrollView.AddComponent(type));
+		}
+
+		/// <summary>
+		/// The tutorial's objects: the manager's flow beside it, and its prefabs (under an inactive
+		/// holder): the command processor with the guide's hand, dialogues and touchable areas, and the
+		/// blocker they sit on. A dialogue's typing events are set, as the scene serializes them.
+		/// </summary>
+		static void Tutorial(Component manager)
+		{
+			((FTUEManager)manager).ftueFlow = ((GameObject)BlankObject(typeof(GameObject), "FTUEFlow", manager.transform)).AddComponent<FTUEFlow>();
+			var prefabs = (GameObject)BlankObject(typeof(GameObject), "Prefabs", manager.transform);
+			prefabs.SetActive(false);
+			var processor = ((GameObject)BlankObject(typeof(GameObject), "FTUEGuidedPhase", prefabs.transform, true)).AddComponent<FTUEGuidedPhase>();
+			FillSerializedFields(processor, new SceneObjects { Prefabs = prefabs.transform });
+			foreach (var autoType in prefabs.GetComponentsInChildren<AutoType>(true))
+				foreach (var field in new[] { "onStart", "onComplete" })
+					SetField(autoType, field, new UnityEngine.Events.UnityEvent());
+			SetField(manager, "commandProcessorPrefab", processor);
+			SetField(manager, "uiBlockerPrefab", BlankObject(typeof(GameObject), "UIBlocker", prefabs.transform, true));
+		}
+
+		/// <summary>
+		/// A button of the page that calls its handler, named for the tutorial's steps
+		/// (UIElementIdentifier "Page/Name").
+		/// </summary>
+		static void ElementButton(Component page, string name, string handler)
+		{
+			var button = (Button)BlankObject(typeof(Button), name, page.transform, true);
+			button.onClick.AddListener(() => page.GetType().GetMethod(handler).Invoke(page, null));
+			SetField(button.gameObject.AddComponent<UIElementIdentifier>(), "ID", page.GetType().Name + "/" + name);
 		}
 
 		static void ServerList(Component landingPage)

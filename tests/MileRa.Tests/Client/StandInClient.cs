@@ -55,6 +55,31 @@ namespace MileRa.Tests.Client
         {
             WaitFor<LoginPage>().AttemptGuestLogin();
             ConnectFromLandingPage();
+            // A new guest starts in the tutorial: the player follows it to its end, on the account
+            // page, and goes back to the city.
+            if (MileRa.FTUEManager.Instance.IsFTUEActive())
+            {
+                FollowTutorial();
+                Assert.True(Until(() => MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_guest_login));
+                Object.FindObjectOfType<MileRa.MainMenuBar>().MoveToCityMap();
+                Assert.True(Until(() => MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_city_map));
+                CloseInterstitial();
+            }
+        }
+
+        /// <summary>
+        /// The player follows the tutorial to its end: taps each dialogue it shows and each button
+        /// its guide points at.
+        /// </summary>
+        public static void FollowTutorial()
+        {
+            Assert.True(Until(() =>
+            {
+                GameObject guide = MileRa.FTUEManager.Instance.GetUIBlocker();
+                foreach (Button area in guide.GetComponentsInChildren<Button>()) area.onClick.Invoke();
+                foreach (MileRa.TriggeredEvent dialogue in guide.GetComponentsInChildren<MileRa.TriggeredEvent>()) dialogue.OnPointerClick(null);
+                return !MileRa.FTUEManager.Instance.IsFTUEActive();
+            }));
         }
 
         /// <summary>
@@ -72,7 +97,18 @@ namespace MileRa.Tests.Client
             button.Connect();
             Assert.True(Until(() => !GameServer4X.Connection.LoginComplete));
             Assert.True(Until(() => GameServer4X.Connection.LoginComplete && MenuSystem.Instance.CurrentlyOpenPage != GuiPageIdentifier.s_menu_loading_page));
-            if (closeInterstitial && MileRa.InterstitialState.Instance.Interstitials.Count > 0 && !MileRa.FTUEManager.Instance.IsFTUEActive())
+            if (closeInterstitial)
+            {
+                CloseInterstitial();
+            }
+        }
+
+        /// <summary>
+        /// The player closes the interstitial shown over the city, when one is waiting.
+        /// </summary>
+        static void CloseInterstitial()
+        {
+            if (MileRa.InterstitialState.Instance.Interstitials.Count > 0 && !MileRa.FTUEManager.Instance.IsFTUEActive())
             {
                 Assert.True(Until(() => DialogSystem.Instance.CurrentlyOpenPage != GuiPageIdentifier.None));
                 DialogSystem.Instance.CloseCurrentPage();
