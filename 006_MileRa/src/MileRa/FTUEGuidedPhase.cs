@@ -436,7 +436,7 @@ namespace MileRa
             // The hand stays hidden until KeepHandOnTouchableArea has matched it to its target
             // after layout.
             handInstance.SetActive(false);
-            FTUEHandController handController = handInstance.GetComponentInChildren<FTUEHandController>();
+            FTUEHandController handController = handInstance.GetComponentInChildren<FTUEHandController>(true);
             handController.SetHandPosition();
         }
 
