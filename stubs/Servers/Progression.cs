@@ -238,19 +238,30 @@ namespace MileRa.StandIn
 
         /// <summary>
         /// A contest of the campaign, entered with one of the account's squads, is fought as the
-        /// data file's battle of that contest records it.
+        /// data file's battle of that contest records it, the squad its attacker; its log joins the
+        /// player's battles. The campaign's contests, now holding the fight's logs, go out before
+        /// the outcome, whose contest the client plays from them.
         /// </summary>
         void EnterArenaCampaign(EnterArenaCampaign request)
         {
             ArenaCampaignDefinition campaign = Refuse(State<ArenaCampaignsResult>().arenaCampaigns.Find(c => c.id == request.arenaCampaignId && c.stageIds.Contains(request.arenaContestId)), "No such contest");
-            Refuse(State<UpdateSquadStates>().squads.Find(s => s.squadId == request.squadId), "No such squad");
+            Squad squad = Refuse(State<UpdateSquadStates>().squads.Find(s => s.squadId == request.squadId), "No such squad");
             ArenaContestDefinition contest = Contests(new[] { request.arenaContestId }).arenaContests[0];
             ArenaBattleFinished battle = Kept<ArenaBattleFinished>().First(b => b.arenaContestId == contest.id);
+            foreach (BattleLog log in Kept<BattleLog>().Where(l => battle.battleLogIds.Contains(l.id)))
+            {
+                log.attacker = BattleSquad(squad);
+                log.report.timeStamp = Now();
+                log.report.battleLogReport.attackerSquadId = squad.squadId;
+                World.Battles.Remove(log);
+                World.Battles.Insert(0, log);
+            }
             battle.playerId = account.PlayerId;
             contest.haveAttempted = true;
             contest.haveWon |= battle.playerWon;
             contest.battleLogIds.Clear();
             contest.battleLogIds.AddRange(battle.battleLogIds);
+            Send(Contests(campaign.stageIds));
             Send(battle);
         }
 

@@ -256,6 +256,9 @@ namespace UnityPlayer
 			{ "EntrenchmentTimeDialogue.DaysListRoot", "GridLayoutGroup" },
 			{ "EntrenchmentTimeDialogue.MonthsListRoot", "GridLayoutGroup" },
 			{ "EntrenchmentTimeDialogue.YearsListRoot", "GridLayoutGroup" },
+			{ "BattlePage.roundAnimation", "Animator" },
+			{ "BattlePage.skillAnimationRoot", "Animator" },
+			{ "BattlePage.pauseButtonRoot", "CanvasGroup" },
 		};
 
 		/// <summary>Prefabs whose field's name doesn't say so: the code instantiates them.</summary>

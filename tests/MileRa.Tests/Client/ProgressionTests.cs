@@ -105,9 +105,9 @@ namespace MileRa.Tests.Client
         }
 
         [Fact]
-        public void ArenaListsCampaignsAndContestsTheArenaSquadIsChosenAndAWonContestsLootIsClaimed()
+        public void ArenaListsCampaignsAndContestsAContestEnteredWithTheArenaSquadPlaysItsBattleAndItsLootIsClaimed()
         {
-            StandInClient.SignedIn();
+            StandInServers servers = StandInClient.SignedIn();
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_arena_campaign_select));
             ArenaCampaignPage campaigns = StandInClient.WaitFor<ArenaCampaignPage>();
             Assert.True(StandInClient.Until(() => campaigns.Campaigns.Value != null));
@@ -119,16 +119,27 @@ namespace MileRa.Tests.Client
             Assert.Equal(new[] { "contest-sentries", "contest-drake" }, contests.Contests.Value.Select(c => c.ID));
             Assert.True(contests.Contests.Value[0].HasWon);
             Assert.True(contests.Contests.Value[1].CanEnter);
+            Assert.Equal("contest-drake", contests.SelectedContest.Value.ID);
             contests.ShowUnitScreen();
             Assert.Equal("squad-arena", ArenaState.Instance.SquadId);
             MenuSystem.Instance.MoveToPreviousPage();
-            Assert.True(StandInClient.Until(() => MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_arena_contests));
+            Assert.True(StandInClient.Until(() => MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_arena_contests && contests.IsReady.Value));
 
-            Assert.True(StandInClient.Until(() => ArenaState.Instance.GetContests().Count == 2 && ArenaState.Instance.GetContests()[0].HasWon));
+            View<ArenaContestView>(contests.Contests.Value[1]).SelectCampaignContest(true);
+            contests.EnterContest();
+            BattlePage battle = StandInClient.WaitFor<BattlePage>();
+            Assert.True(StandInClient.Until(() => battle.IsArenaBattle.Value && !GlobalSpinner.Instance.SpinnerGroup.activeSelf));
+            Assert.True(battle.AttackerWon.Value);
+            Assert.Equal("squad-arena", servers.Received.OfType<Lorsalio.Server.EnterArenaCampaign>().Single().squadId);
+            battle.OnClosePressed();
+            Assert.True(StandInClient.Until(() => MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_arena_contests && contests.IsReady.Value));
+            ArenaContest drake = contests.Contests.Value[1];
+            Assert.True(drake.HasWon && !drake.HasClaimedLoot);
+
             long stone = PlayerState.me.GetResourceCurrentAmount(Resources.Stone);
-            View<ArenaContestView>(ArenaState.Instance.GetContests()[0]).CollectCampaignContestReward();
-            Assert.True(StandInClient.Until(() => ArenaState.Instance.GetContests().Count == 2 && ArenaState.Instance.GetContests()[0].HasClaimedLoot));
-            Assert.Equal(stone + 500, PlayerState.me.GetResourceCurrentAmount(Resources.Stone));
+            View<ArenaContestView>(drake).CollectCampaignContestReward();
+            Assert.True(StandInClient.Until(() => ArenaState.Instance.GetContests().Count == 2 && ArenaState.Instance.GetContests()[1].HasClaimedLoot));
+            Assert.Equal(stone + 2000, PlayerState.me.GetResourceCurrentAmount(Resources.Stone));
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map));
         }
 
