@@ -49,7 +49,10 @@ namespace UnityPlayer
 		/// connection opens the player's city; the landing page's server button is a UI ConnectToServer
 		/// and its list sits in a scroll view; the map camera films through the Camera on its object;
 		/// a page of tabs holds a root per tab; the building info's view shows the building it is about;
-		/// the squad page's lists scroll (the expanded one by snapping to a squad).
+		/// the squad page's lists scroll (the expanded one by snapping to a squad); a profile asks for
+		/// the player's bio and stats, and its bio editor edits the player shown; the chat settings'
+		/// ignore list shows its players; the leaderboard's tables page by three rows; the activity
+		/// log's filters start on.
 		/// </summary>
 		static readonly Dictionary<Type, Action<Component>> SceneSettings = new Dictionary<Type, Action<Component>>
 		{
@@ -57,7 +60,11 @@ namespace UnityPlayer
 			{ typeof(LandingPage), c => ServerList(c) },
 			{ typeof(CityMapView), c => CityTiles(c) },
 			{ typeof(MapCamera), c => MapCamera(c) },
-			{ typeof(PlayerPage), c => { SubPageRoots(c, typeof(PlayerPage.PlayerPageTypes)); Radio(c, typeof(PlayerPage.PlayerPageTypes)); } },
+			{ typeof(PlayerPage), c => { SubPageRoots(c, typeof(PlayerPage.PlayerPageTypes)); Radio(c, typeof(PlayerPage.PlayerPageTypes)); SetField(c.GetComponent<PlayerView>(), "shouldRequestBio", true); SetField(c.GetComponent<PlayerView>(), "requestStats", true); } },
+			{ typeof(EditPlayerBio), c => { var view = c.transform.parent.GetComponent<PlayerView>(); view.ItemBinding.AddListener(() => ((EditPlayerBio)c).Player = view.Item); } },
+			{ typeof(IgnoreListDialog), c => { var list = c.GetComponentInChildren<IgnoreListEntryDynamicListView>(true); ((IgnoreListDialog)c).Players.AddListener(() => list.Items = ((IgnoreListDialog)c).Players.Value); } },
+			{ typeof(LeaderboardPage), c => { ((LeaderboardPage)c).entriesVisible = 3; ((LeaderboardPage)c).entriesToFetch = 3; } },
+			{ typeof(ReportInboxPage), c => GetField<GameObject>(c, "activityReportFilterPrefab").GetComponent<ActivityLogFilterEntryView>().FilterToggle.isOn = true },
 			{ typeof(ItemStorePage), c => Radio(c, typeof(ItemStorePage.ItemStoreTabs)) },
 			{ typeof(AllianceMenu), c => SubPageRoots(c, typeof(AllianceMenu.AllianceSubPages)) },
 			{ typeof(CityBuildingInfoDialog), c => c.GetComponent<BuildingView>().ItemBinding.BindTo(((CityBuildingInfoDialog)c).Entity) },
@@ -140,6 +147,7 @@ namespace UnityPlayer
 			"s_dialog_chat_message_details ChatRoomMessageOptionsDialog",
 			"s_dialog_chat_room_contact_options ChatRoomContactOptionsDialog",
 			"s_dialog_chat_saved_messages SavedMessagesDialog",
+			"s_dialog_chat_settings IgnoreListDialog IgnoreListEntryDynamicListView",
 			"s_dialog_city_building_info CityBuildingInfoDialog +BuildingView",
 			"s_dialog_city_building_list CityBuildingListDialog",
 			"s_dialog_city_build_req CityBuildingReqDialog SquadSelectDialogParameterComponent ItemStorePageParameterComponent",
@@ -171,7 +179,7 @@ namespace UnityPlayer
 			"s_dialog_new_conversation CreateConversationView",
 			"s_dialog_oversight_details OversightDialog",
 			"s_dialog_player_donate PlayerDonateDialog",
-			"s_dialog_player_profile PlayerPage",
+			"s_dialog_player_profile PlayerPage EditPlayerBio",
 			"s_dialog_power_breakdown PowerBreakdownDialog",
 			"s_dialog_quests QuestPage",
 			"s_dialog_registration RegistrationDialog",
@@ -234,6 +242,7 @@ namespace UnityPlayer
 			{ "LeaderboardPage.allianceMemberItemPrefab", "AllianceMemberRankingView" },
 			{ "AllianceHelpPage.HelpRequestPrefab", "AllianceHelpRequestView" },
 			{ "AllianceHelpPage.PlayerHelpRequestPrefab", "AlliancePlayerHelpRequestView" },
+			{ "ReportInboxPage.activityReportPrefab", "ActivityLogEntryView" },
 			{ "ReportInboxPage.activityReportFilterPrefab", "ActivityLogFilterEntryView" },
 			{ "SettingsPage.notificationSettingPrefab", "NotificationSettingEntryView" },
 			{ "SettingsPage.languageSettingPrefab", "LanguageSettingEntryView" },

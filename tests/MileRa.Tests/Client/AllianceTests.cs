@@ -148,12 +148,6 @@ namespace MileRa.Tests.Client
             JoinAlliance();
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_leaderboard));
             LeaderboardPage board = StandInClient.WaitFor<LeaderboardPage>();
-            Prefab<PlayerPowerRankingView>(board.playerItemPrefab);
-            Prefab<AlliancePowerRankingView>(board.allianceItemPrefab);
-            Prefab<AllianceMemberRankingView>(board.allianceMemberItemPrefab);
-            board.entriesVisible = 3;
-            board.entriesToFetch = 3;
-            board.OnShow(null);
 
             Assert.True(StandInClient.Until(() => Rows<PlayerPowerRankingView>(board.playerTableContainer).Length == 3 && Rows<AlliancePowerRankingView>(board.allianceTableContainer).Length == 3));
             PlayerPowerRankingEntry[] players = Rows<PlayerPowerRankingView>(board.playerTableContainer).Select(r => r.Item).ToArray();
@@ -180,16 +174,6 @@ namespace MileRa.Tests.Client
             PlayerState.Instance.ShowPlayerProfile("nobody");
             Assert.Equal(new OptionallyLocalisedString(Strings.MENU_PLAYER_NOT_FOUND).ToString(), CloseInfo().InfoText.Value);
 
-            WhenLoaded<PlayerPage>(GuiPageIdentifier.s_dialog_player_profile, page =>
-            {
-                SetField(page, "pageRoots", Enum.GetNames(typeof(PlayerPage.PlayerPageTypes)).Select(tab => Child<Transform>(page, tab).gameObject).ToArray());
-                var tabs = GetField<Lorsalio.RadioHandler>(page, "radioHandler");
-                foreach (string tab in Enum.GetNames(typeof(PlayerPage.PlayerPageTypes)))
-                {
-                    Child<UnityEngine.UI.Toggle>(tabs, tab);
-                }
-                tabs.RefreshFromChildren();
-            });
             using (OtherPlayer other = OtherPlayer.SignIn(servers, "profile-" + Guid.NewGuid()))
             {
                 Assert.Equal(0, other.Send(new RequestChangeBio { bio = "Keeper of the east gate" }));
@@ -197,9 +181,6 @@ namespace MileRa.Tests.Client
                 PlayerView profile = StandInClient.WaitFor<PlayerPage>().GetComponent<PlayerView>();
                 Assert.True(StandInClient.Until(() => profile.PlayerName.Value == other.Name));
                 Assert.Equal(120, profile.Power.Value);
-                SetField(profile, "shouldRequestBio", true);
-                SetField(profile, "requestStats", true);
-                profile.Refresh();
                 Assert.True(StandInClient.Until(() => profile.Bio.Value == "Keeper of the east gate" && profile.Stats[MileRa.Stats.PlayerBattleVictories].Value == 3));
 
                 profile.ShowPowerBreakdown();
@@ -213,9 +194,11 @@ namespace MileRa.Tests.Client
                 Assert.Equal(1350, breakdown.PowerTotal.Value);
                 DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_power_breakdown);
 
-                var editBio = new GameObject("bio").AddComponent<EditPlayerBio>();
-                SetField(editBio, "inputField", new GameObject("bio text").AddComponent<UnityEngine.UI.InputField>());
-                editBio.Player = PlayerState.me;
+                DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_player_profile);
+                PlayerState.Instance.ShowPlayerProfile(PlayerState.me.PlayerId);
+                Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_player_profile));
+                EditPlayerBio editBio = StandInClient.WaitFor<EditPlayerBio>();
+                Assert.True(StandInClient.Until(() => editBio.Player == PlayerState.me));
                 editBio.StartEditing();
                 StandInClient.Input(editBio, "inputField").text = "Builder of walls";
                 editBio.Submit();
@@ -226,18 +209,10 @@ namespace MileRa.Tests.Client
             }
 
             AllianceMenu menu = OpenAllianceMenu();
-            SetField(menu, "pageRoots", Enum.GetNames(typeof(AllianceMenu.AllianceSubPages)).Select(tab => Child<Transform>(menu, tab).gameObject).ToArray());
             menu.SetPage(AllianceMenu.AllianceSubPages.Overview);
             Assert.True(StandInClient.Until(() => menu.AllianceReports.Value != null && menu.AllianceReports.Value.Count == 2));
             Assert.Equal(new[] { "Aldric helped with your Castle", "Brenna asked to join your alliance" }, menu.AllianceReports.Value.Select(r => r.message.ToString()));
 
-            WhenLoaded<ReportInboxPage>(GuiPageIdentifier.s_menu_report_inbox, page =>
-            {
-                Prefab<ActivityLogEntryView>(GetField<GameObject>(page, "activityReportPrefab"));
-                var filter = Prefab<ActivityLogFilterEntryView>(GetField<GameObject>(page, "activityReportFilterPrefab"));
-                filter.FilterToggle = Child<UnityEngine.UI.Toggle>(filter, "toggle");
-                filter.FilterToggle.isOn = true;
-            });
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_report_inbox));
             ReportInboxPage inbox = StandInClient.WaitFor<ReportInboxPage>();
             Assert.True(StandInClient.Until(() => !inbox.IsBusy.Value));
@@ -286,8 +261,15 @@ namespace MileRa.Tests.Client
                 Assert.True(options.CanMutePlayer.Value);
                 options.IgnorePlayer();
                 Assert.True(StandInClient.Until(() => options.CanUnmutePlayer.Value));
-                var ignoreList = new GameObject("ignore list").AddComponent<IgnoreListDialog>();
-                Assert.True(StandInClient.Until(() => ignoreList.Players.Value.Any(p => p.playerId == other.PlayerId)));
+                DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_chat_message_details);
+
+                DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_chat_settings));
+                IgnoreListEntryView ignored = null;
+                Assert.True(StandInClient.Until(() => (ignored = UnityEngine.Object.FindObjectsOfType<IgnoreListEntryView>().FirstOrDefault(v => v.Item.playerId == other.PlayerId)) != null));
+                Assert.Equal(other.Name, ignored.PlayerName.Value);
+                ignored.RemoveMute();
+                Assert.True(StandInClient.Until(() => !ChatState.Instance.IsPlayerMuted(other.PlayerId)));
+                DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_chat_settings);
             }
         }
 
@@ -332,15 +314,6 @@ namespace MileRa.Tests.Client
             Assert.Equal(new OptionallyLocalisedString(Strings.ACCOUNT_VERIFIED_MESSAGE).ToString(), CloseInfo().InfoText.Value);
             Assert.Equal(Lorsalio.Server.AccountType.Full, AuthenticationManager.Instance.AccountType);
 
-            WhenLoaded<SettingsPage>(GuiPageIdentifier.s_menu_settings, page =>
-            {
-                var notification = Prefab<NotificationSettingEntryView>(GetField<GameObject>(page, "notificationSettingPrefab"));
-                notification.ToastToggle = Child<UnityEngine.UI.Toggle>(notification, "toast");
-                notification.PushToggle = Child<UnityEngine.UI.Toggle>(notification, "push");
-                var language = Prefab<LanguageSettingEntryView>(GetField<GameObject>(page, "languageSettingPrefab"));
-                language.LanguageToggle = Child<UnityEngine.UI.Toggle>(language, "toggle");
-                language.TitleText = Child<Lorsalio.Localisation.LocalisedUIString>(language, "title");
-            });
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_settings));
             SettingsPage settings = StandInClient.WaitFor<SettingsPage>();
             NotificationSettingEntryView alliance = null;
@@ -379,67 +352,9 @@ namespace MileRa.Tests.Client
             Assert.True(StandInClient.Until(() => !GameServer4X.Connection.IsConnected && MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_login_page));
         }
 
-        /// <summary>
-        /// The scene's row prefab carries its row view.
-        /// </summary>
-        static T Prefab<T>(GameObject prefab) where T : Component
-        {
-            return prefab.GetComponent<T>() ?? prefab.AddComponent<T>();
-        }
-
         static T[] Rows<T>(GameObject table) where T : Component
         {
             return table.GetComponentsInChildren<T>().ToArray();
-        }
-
-        /// <summary>
-        /// A serialized setting of a component, as its scene gives it.
-        /// </summary>
-        static void SetField(object component, string field, object value)
-        {
-            component.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(component, value);
-        }
-
-        static T GetField<T>(object component, string field)
-        {
-            return (T)component.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(component);
-        }
-
-        static T Child<T>(Component parent, string name) where T : Component
-        {
-            var child = new GameObject(name);
-            child.transform.SetParent(parent.transform, false);
-            return child.GetComponent<T>() ?? child.AddComponent<T>();
-        }
-
-        /// <summary>
-        /// What a page's scene holds beyond the scene builder's blank objects (its tab roots and
-        /// toggles, the prefabs of its rows), given to the page as its scene loads, or at once when
-        /// it is loaded.
-        /// </summary>
-        static void WhenLoaded<T>(GuiPageIdentifier page, Action<T> fill) where T : Component
-        {
-            Func<UnityEngine.SceneManagement.Scene, bool> filled = scene =>
-            {
-                T content = scene.IsValid() ? scene.GetRootGameObjects().Select(root => root.GetComponentInChildren<T>(true)).FirstOrDefault(c => c != null) : null;
-                if (content != null)
-                {
-                    fill(content);
-                }
-                return content != null;
-            };
-            Action<UnityEngine.SceneManagement.Scene, UnityEngine.SceneManagement.LoadSceneMode> loading = null;
-            loading = (scene, mode) =>
-            {
-                if (scene.name == page.ToString() && filled(scene))
-                {
-                    UnityEngine.SceneManagement.SceneManager.sceneLoading -= loading;
-                }
-            };
-            if (!filled(UnityEngine.SceneManagement.SceneManager.GetSceneByName(page.ToString())))
-            {
-                UnityEngine.SceneManagement.SceneManager.sceneLoading += loading;
-            }
         }
 
         /// <summary>
