@@ -62,6 +62,11 @@ namespace UnityPlayer
 			{ typeof(AllianceMenu), c => SubPageRoots(c, typeof(AllianceMenu.AllianceSubPages)) },
 			{ typeof(CityBuildingInfoDialog), c => c.GetComponent<BuildingView>().ItemBinding.BindTo(((CityBuildingInfoDialog)c).Entity) },
 			{ typeof(SquadConstructionPage), c => { ScrollView(c, "squadListGrid", typeof(ScrollRectVerticalSnap), typeof(ScrollRectActivation)); ScrollView(c, "squadCollapsedListGrid"); } },
+			{ typeof(StoreBundlesPage), c => SetField(c, "bundleType", StoreBundleItemTypes.Gold) },
+			{ typeof(CardStorePage), c => CardPackEntry(c) },
+			{ typeof(CardDrawRevealOverlay), c => { var card = GetField<CardView>(c, "revealableCardViewPrefab"); card.gameObject.AddComponent<RevealableCard>().View = card; } },
+			{ typeof(SynthesisPage), c => SacrificeSlot(c) },
+			{ typeof(AuctionPage), c => AuctionTabs(c) },
 		};
 
 		/// <summary>
@@ -108,7 +113,7 @@ namespace UnityPlayer
 			"s_menu_settings SettingsPage",
 			"s_menu_store_hub StoreHubPage",
 			"s_menu_synthesis_animation SynthesisAnimationPage",
-			"s_menu_vip VipPage",
+			"s_menu_vip VipPage VipTimeItemView VipXpItemView",
 			"s_dialog_alliance_advert AllianceRequiredDialog",
 			"s_dialog_alliance_assign_rank AllianceRankAssignDialog",
 			"s_dialog_alliance_create AllianceCreateDialog",
@@ -616,6 +621,42 @@ namespace UnityPlayer
 			scrollView.AddComponent<ScrollRect>().content = content;
 			foreach (var type in components)
 				FillSerializedFields(scrollView.AddComponent(type));
+		}
+
+		/// <summary>
+		/// The card store's pack entry loads its deck preview and shows its draw (the parameters of
+		/// a draw pack, on a child of it).
+		/// </summary>
+		static void CardPackEntry(Component cardStore)
+		{
+			var entry = GetField<GameObject>(cardStore, "cardStoreEntry");
+			SetField(entry.GetComponent<StoreBundleView>(), "loadCardPreviews", true);
+			var draw = (GameObject)BlankObject(typeof(GameObject), "Draw", entry.transform, true);
+			SetField(draw.AddComponent<StoreBundlePurchaseCallbackParameterComponent>(), "bundleType", StoreBundleItemTypes.DrawPack);
+		}
+
+		/// <summary>
+		/// The synthesis page's sacrifice slot is a drop target of its own, holding the sacrifice's card.
+		/// </summary>
+		static void SacrificeSlot(Component synthesisPage)
+		{
+			var slot = (GameObject)BlankObject(typeof(GameObject), "SacrificeSlot", synthesisPage.transform, true);
+			((SynthesisPage)synthesisPage).SacrificeDropHandler = slot.AddComponent<InputDropHandler>();
+			SetField(synthesisPage, "sacrificeCardView", slot.AddComponent<CardView>());
+		}
+
+		/// <summary>
+		/// The auction house's tabs: a toggle per view, which switches the page to it.
+		/// </summary>
+		static void AuctionTabs(Component auctionPage)
+		{
+			foreach (AuctionPage.AuctionView view in Enum.GetValues(typeof(AuctionPage.AuctionView)))
+			{
+				var toggle = (Toggle)BlankObject(typeof(Toggle), view.ToString(), auctionPage.transform, true);
+				var tab = toggle.gameObject.AddComponent<AuctionTabTypeData>();
+				tab.PageType = view;
+				toggle.onValueChanged.AddListener(tab.OnToggleChange);
+			}
 		}
 
 		static void ServerList(Component landingPage)

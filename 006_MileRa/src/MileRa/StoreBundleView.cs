@@ -869,11 +869,10 @@ public class StoreBundleView : NetworkItemView<StoreBundleDefinition>, IComparab
 
 			// Disable showing the store purchase result dialog for store bundles that are currently processing or fill resources
 			bool isSynthesiserOpen = (MonoSingleton<SynthesisPage>.Instance != null) && MonoSingleton<SynthesisPage>.Instance.IsActive.Value;
-			// Results for the teleport rune packs are not shown while the main map is open; their ids
-			// are the enum's, so a store without rune packs still shows its results.
-			int teleportARuneStoreBundleId = (int)StoreBundles.AllianceTeleportRunePack;
-			int teleportARunePackStoreBundleId = (int)StoreBundles.AdvancedTeleportRunePack;
-			int teleportMRunePackStoreBundleId = (int)StoreBundles.MonumentTeleportRunePack;
+			// Results for the teleport rune packs are not shown while the main map is open.
+			int teleportARuneStoreBundleId = (int)MonoSingleton<StoreBundleState>.Instance.StoreBundles[StoreBundles.AllianceTeleportRunePack].StoreBundleId;
+			int teleportARunePackStoreBundleId = (int)MonoSingleton<StoreBundleState>.Instance.StoreBundles[StoreBundles.AdvancedTeleportRunePack].StoreBundleId;
+			int teleportMRunePackStoreBundleId = (int)MonoSingleton<StoreBundleState>.Instance.StoreBundles[StoreBundles.MonumentTeleportRunePack].StoreBundleId;
 			bool isTeleportationRunePackOpenOnMap = (result.storeBundleId == teleportARuneStoreBundleId ||
 													 result.storeBundleId == teleportARunePackStoreBundleId ||
 													 result.storeBundleId == teleportMRunePackStoreBundleId) &&

@@ -1,9 +1,7 @@
 using System.Linq;
-using System.Reflection;
 using Lorsalio.UI;
 using MileRa.StandIn;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace MileRa.Tests.Client
@@ -25,14 +23,17 @@ namespace MileRa.Tests.Client
 
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_gold_store, new StorePageParameters(StoreBundleItemTypes.Gold)));
             StoreBundlesPage goldStore = StandInClient.WaitFor<StoreBundlesPage>();
-            goldStore.BundleType = StoreBundleItemTypes.Gold; // the gold store scene's setting
             Assert.Equal(new[] { StoreBundles.GoldPack1, StoreBundles.GoldPack2 }, goldStore.Bundles.Value.Select(b => b.StoreBundleId).OrderBy(b => b.ToString()));
 
             DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_general_store, new ItemStorePage.ItemStorePageParameters(ItemStorePage.ItemStoreTabs.Wood)));
             ItemStorePage generalStore = StandInClient.WaitFor<ItemStorePage>();
             Assert.Equal(new[] { StoreBundles.WoodPack1, StoreBundles.WoodPack2 }, generalStore.Bundles.Value.Select(b => b.StoreBundleId).OrderBy(b => b.ToString()));
+            DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_general_store);
 
-            StoreBundleView woodPack = Entry(generalStore, StoreBundles.WoodPack1);
+            // The card store's resource and gold tabs list the bundles' entries, which buy them.
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_card_store, new CardStorePageParameters(StoreBundleItemTypes.Resource)));
+            CardStorePage store = StandInClient.WaitFor<CardStorePage>();
+            StoreBundleView woodPack = Entry(store, StoreBundles.WoodPack1);
             int wood = PlayerState.me.GetResourceCurrentAmount(Resources.Wood), gold = PlayerState.me.GetResourceCurrentAmount(Resources.Gold);
             for (int bought = 1; bought <= 2; bought++)
             {
@@ -46,13 +47,14 @@ namespace MileRa.Tests.Client
             }
 
             int requests = servers.Received.Count(m => m is Lorsalio.Server.RequestStoreBundlePurchase);
-            Entry(generalStore, StoreBundles.WoodPack2).Purchase();
+            Entry(store, StoreBundles.WoodPack2).Purchase();
             Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_cannot_afford));
             Assert.Equal(Resources.Gold, StandInClient.WaitFor<GoldFlowDialog>().ResourceType.Value);
             Assert.Equal(requests, servers.Received.Count(m => m is Lorsalio.Server.RequestStoreBundlePurchase));
             StandInClient.WaitFor<GoldFlowDialog>().CloseDialog();
 
-            StoreBundleView goldPack = Entry(goldStore, StoreBundles.GoldPack1);
+            store.FilterGold(true);
+            StoreBundleView goldPack = Entry(store, StoreBundles.GoldPack1);
             gold = PlayerState.me.GetResourceCurrentAmount(Resources.Gold);
             goldPack.Purchase();
             Confirm();
@@ -67,8 +69,7 @@ namespace MileRa.Tests.Client
             Assert.True(StandInClient.Until(() => PlayerState.me.GetResourceCurrentAmount(Resources.Gold) == gold + 500));
             Assert.Equal(500, StandInClient.WaitFor<StorePurchaseResultDialog>().ResourcesGained.Value.Single(r => r.Type == Resources.Gold).Amount);
             DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_store_purchase_results_page);
-            DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_general_store);
-            Assert.True(StandInClient.Until(() => Object.FindObjectOfType<ItemStorePage>() == null));
+            Assert.True(StandInClient.Until(() => Object.FindObjectOfType<StorePurchaseResultDialog>() == null));
         }
 
         [Fact]
@@ -81,8 +82,9 @@ namespace MileRa.Tests.Client
             Assert.Contains(page.VipItems.Value, r => r.Type == Resources.VipXp1);
             Assert.True(PlayerState.me.VipState.XpLevel >= 1 && PlayerState.me.VipState.EndDate > new System.DateTime(2024, 1, 1));
 
-            var time = page.gameObject.AddComponent<VipTimeItemView>();
-            time.Set(GameDefinitions.Resources[Resources.VipTime1]);
+            // The page's item views show the items of its list.
+            var time = page.GetComponentInChildren<VipTimeItemView>();
+            time.Set(page.VipItems.Value.Single(r => r.Type == Resources.VipTime1));
             int gold = PlayerState.me.GetResourceCurrentAmount(Resources.Gold);
             System.DateTime end = new[] { ServerTime.CurrentTime, PlayerState.me.VipState.EndDate }.Max().AddHours(1).AddSeconds(-5);
             time.PurchaseItem();
@@ -90,8 +92,8 @@ namespace MileRa.Tests.Client
             Assert.True(PlayerState.me.VipState.IsVip);
             Assert.Equal(gold - time.PremiumCost.Value.Amount, PlayerState.me.GetResourceCurrentAmount(Resources.Gold));
 
-            var xp = page.gameObject.AddComponent<VipXpItemView>();
-            xp.Set(GameDefinitions.Resources[Resources.VipXp1]);
+            var xp = page.GetComponentInChildren<VipXpItemView>();
+            xp.Set(page.VipItems.Value.Single(r => r.Type == Resources.VipXp1));
             VipLevelDefinition expected = VipStateView.ProjectVipLevel(500, out int xpToNextLevel);
             xp.ConsumeItem();
             Assert.True(StandInClient.Until(() => PlayerState.me.VipState.XpLevel == expected.Level && PlayerState.me.VipState.Xp == expected.Xp - xpToNextLevel));
@@ -129,16 +131,10 @@ namespace MileRa.Tests.Client
             Assert.True(StandInClient.Until(() => listed("card-goblin-4") == null && CardInventoryState.Instance.GetMonsters()["card-goblin-4"] == null));
             Assert.True(StandInClient.Until(() => PlayerState.me.GetResourceCurrentAmount(Resources.Souls) == souls + GameDefinitions.Rarities[Rarities.Common].DiscardValue));
 
-            WhenLoaded<CardStorePage>(page => SetField(page, "cardStoreEntry", CardPackEntry(page)));
-            WhenLoaded<CardDrawRevealOverlay>(overlay =>
-            {
-                var card = (CardView)overlay.GetType().GetField("revealableCardViewPrefab", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(overlay);
-                card.gameObject.AddComponent<RevealableCard>().View = card;
-            });
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_card_store, new CardStorePageParameters(StoreBundleItemTypes.DrawPack)));
             CardStorePage cardStore = StandInClient.WaitFor<CardStorePage>();
             Assert.True(StandInClient.Until(() => cardStore.GetComponentsInChildren<StoreBundleView>().Length == 2));
-            StoreBundleView pack = cardStore.GetComponentsInChildren<StoreBundleView>().Single(v => v.Item.StoreBundleId == StoreBundles.FirstCardPack);
+            StoreBundleView pack = Entry(cardStore, StoreBundles.FirstCardPack);
             Assert.True(StandInClient.Until(() => !pack.LoadingCards.Value));
             Assert.Equal(new[] { Monsters.GoblinTrooperUC, Monsters.Liche }, pack.CardPreviews.Value.Select(c => (Monsters)c.CardId));
 
@@ -215,9 +211,7 @@ namespace MileRa.Tests.Client
             System.Action settled = () => Assert.True(StandInClient.Until(() => AuctionState.Instance.Status == GameServer4X.Status.Idle && !auction.IsLoading.Value));
             System.Func<AuctionPage.AuctionView, AuctionEntry[]> tab = view =>
             {
-                var toggle = new GameObject(view.ToString()).AddComponent<AuctionTabTypeData>();
-                toggle.PageType = view;
-                toggle.OnToggleChange(true);
+                auction.GetComponentsInChildren<AuctionTabTypeData>().Single(t => t.PageType == view).OnToggleChange(true);
                 settled();
                 return auction.GetComponentsInChildren<AuctionEntry>().Where(e => e.Monster.Value != null).ToArray();
             };
@@ -262,14 +256,6 @@ namespace MileRa.Tests.Client
         public void ASynthesisChosenInTheSelectionShowsItsChanceFailsIntoItsAnimationAndItsRetrySucceeds()
         {
             StandInServers servers = StandInClient.SignedIn();
-            WhenLoaded<SynthesisPage>(page =>
-            {
-                // The sacrifice slot is a drop target of its own, holding the sacrifice's card.
-                var slot = new GameObject("SacrificeSlot").AddComponent<InputDropHandler>();
-                slot.transform.SetParent(page.transform, false);
-                SetField(page, "sacrificeCardView", slot.gameObject.AddComponent<CardView>());
-                page.SacrificeDropHandler = slot;
-            });
             InventoryPage inventory = OpenInventory();
             Monster liche = CardInventoryState.Instance.GetMonsters()["card-liche"];
             int level = liche.Skills[0].Entity.Level;
@@ -327,58 +313,12 @@ namespace MileRa.Tests.Client
         }
 
         /// <summary>
-        /// The card inventory page, with the prefabs of its squads and cards that its scene holds.
+        /// The card inventory page.
         /// </summary>
         static InventoryPage OpenInventory()
         {
-            WhenLoaded<SquadConstructionPage>(page => SetField(page, "squadPrefab", Prefab<SquadConfigurator>(page, true)));
-            WhenLoaded<InventoryPage>(page => SetField(page, "cardViewPrefab", Prefab<CardView>(page, false)));
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_card_inventory_page));
             return StandInClient.WaitFor<InventoryPage>();
-        }
-
-        /// <summary>
-        /// What a page's scene holds beyond the scene builder's blank objects, given to it as the
-        /// scene loads.
-        /// </summary>
-        static void WhenLoaded<T>(System.Action<T> fill) where T : Component
-        {
-            System.Action<Scene, LoadSceneMode> loading = null;
-            loading = (scene, mode) =>
-            {
-                foreach (T content in scene.GetRootGameObjects().SelectMany(root => root.GetComponentsInChildren<T>(true)))
-                {
-                    SceneManager.sceneLoading -= loading;
-                    fill(content);
-                }
-            };
-            SceneManager.sceneLoading += loading;
-        }
-
-        /// <summary>
-        /// A prefab of the page's scene holding the component (on a child of it, or itself),
-        /// under an inactive holder, so only its instances wake.
-        /// </summary>
-        static GameObject Prefab<T>(Component page, bool onChild) where T : Component
-        {
-            var holder = new GameObject("Prefabs");
-            holder.SetActive(false);
-            holder.transform.SetParent(page.transform, false);
-            var prefab = new GameObject(typeof(T).Name, typeof(RectTransform));
-            prefab.transform.SetParent(holder.transform, false);
-            var content = prefab;
-            if (onChild)
-            {
-                content = new GameObject("Content", typeof(RectTransform));
-                content.transform.SetParent(prefab.transform, false);
-            }
-            content.AddComponent<T>();
-            return prefab;
-        }
-
-        static void SetField(object target, string field, object value)
-        {
-            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
         }
 
         /// <summary>
@@ -391,28 +331,12 @@ namespace MileRa.Tests.Client
         }
 
         /// <summary>
-        /// The list entry a store page shows for the bundle.
+        /// The entry the card store lists for the bundle.
         /// </summary>
-        static StoreBundleView Entry(Component page, StoreBundles bundle)
+        static StoreBundleView Entry(CardStorePage store, StoreBundles bundle)
         {
-            var entry = new GameObject(bundle.ToString()).AddComponent<StoreBundleView>();
-            entry.transform.SetParent(page.transform, false);
-            entry.Item = StoreBundleState.Instance.StoreBundles[bundle];
-            return entry;
-        }
-
-        /// <summary>
-        /// The card store's entry prefab: a bundle view that loads its deck preview, and the
-        /// parameters that show its draw.
-        /// </summary>
-        static GameObject CardPackEntry(Component page)
-        {
-            GameObject prefab = Prefab<StoreBundleView>(page, false);
-            SetField(prefab.GetComponent<StoreBundleView>(), "loadCardPreviews", true);
-            var draw = new GameObject("Draw");
-            draw.transform.SetParent(prefab.transform, false);
-            SetField(draw.AddComponent<StoreBundlePurchaseCallbackParameterComponent>(), "bundleType", StoreBundleItemTypes.DrawPack);
-            return prefab;
+            Assert.True(StandInClient.Until(() => store.GetComponentsInChildren<StoreBundleView>().Any(v => v.Item.StoreBundleId == bundle)));
+            return store.GetComponentsInChildren<StoreBundleView>().Single(v => v.Item.StoreBundleId == bundle);
         }
     }
 }
