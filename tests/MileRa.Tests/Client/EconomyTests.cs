@@ -75,7 +75,7 @@ namespace MileRa.Tests.Client
         [Fact]
         public void VipPageShowsTheVipStateAndItsTimeXpAndRewardsUpdateIt()
         {
-            StandInClient.SignedIn();
+            StandInServers servers = StandInClient.SignedIn();
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_vip));
             VipPage page = StandInClient.WaitFor<VipPage>();
             Assert.Contains(page.VipItems.Value, r => r.Type == Resources.VipTime1);
@@ -90,7 +90,13 @@ namespace MileRa.Tests.Client
             time.PurchaseItem();
             Assert.True(StandInClient.Until(() => PlayerState.me.VipState.EndDate >= end && !time.BuyingOrUsing.Value));
             Assert.True(PlayerState.me.VipState.IsVip);
+            Assert.Contains(servers.Received, m => m is Lorsalio.Server.RequestResourcePurchase p && p.resourceType == (int)Resources.VipTime1);
             Assert.Equal(gold - time.PremiumCost.Value.Amount, PlayerState.me.GetResourceCurrentAmount(Resources.Gold));
+            // The bought item was used at once: with none left, using one sends nothing.
+            int extensions = servers.Received.Count(m => m is Lorsalio.Server.RequestVipTimeExtension);
+            time.ConsumeItem();
+            Assert.False(time.BuyingOrUsing.Value);
+            Assert.Equal(extensions, servers.Received.Count(m => m is Lorsalio.Server.RequestVipTimeExtension));
 
             var xp = page.GetComponentInChildren<VipXpItemView>();
             xp.Set(page.VipItems.Value.Single(r => r.Type == Resources.VipXp1));
