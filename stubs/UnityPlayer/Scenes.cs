@@ -47,8 +47,9 @@ namespace UnityPlayer
 		/// <summary>
 		/// Settings the scenes give their objects where the type's default would not do: the first
 		/// connection opens the player's city; the landing page's server button is a UI ConnectToServer
-		/// and its list sits in a scroll view; the map camera films through the Camera on its object;
+		/// and its list sits in a scroll view; the map and city cameras film through the Camera on their object;
 		/// a page of tabs holds a root per tab; the building info's view shows the building it is about;
+		/// the speedup dialog lists its speedup items;
 		/// the squad page's lists scroll (the expanded one by snapping to a squad).
 		/// </summary>
 		static readonly Dictionary<Type, Action<Component>> SceneSettings = new Dictionary<Type, Action<Component>>
@@ -57,10 +58,12 @@ namespace UnityPlayer
 			{ typeof(LandingPage), c => ServerList(c) },
 			{ typeof(CityMapView), c => CityTiles(c) },
 			{ typeof(MapCamera), c => MapCamera(c) },
+			{ typeof(CityCamera), c => MapCamera(c) },
 			{ typeof(PlayerPage), c => { SubPageRoots(c, typeof(PlayerPage.PlayerPageTypes)); Radio(c, typeof(PlayerPage.PlayerPageTypes)); } },
 			{ typeof(ItemStorePage), c => Radio(c, typeof(ItemStorePage.ItemStoreTabs)) },
 			{ typeof(AllianceMenu), c => SubPageRoots(c, typeof(AllianceMenu.AllianceSubPages)) },
 			{ typeof(CityBuildingInfoDialog), c => c.GetComponent<BuildingView>().ItemBinding.BindTo(((CityBuildingInfoDialog)c).Entity) },
+			{ typeof(EntitySpeedupDialog), c => SpeedupList((EntitySpeedupDialog)c) },
 			{ typeof(SquadConstructionPage), c => { ScrollView(c, "squadListGrid", typeof(ScrollRectVerticalSnap), typeof(ScrollRectActivation)); ScrollView(c, "squadCollapsedListGrid"); } },
 		};
 
@@ -92,7 +95,7 @@ namespace UnityPlayer
 			"s_menu_card_inventory_page SquadConstructionPage InventoryPage SynthesisPage",
 			"s_menu_card_store CardStorePage",
 			"s_menu_chat_messenger MessengerPage",
-			"s_menu_city_map CityPage CityDelayedPopulationManager CityMapView CityTile",
+			"s_menu_city_map CityPage CityDelayedPopulationManager CityMapView CityTile CityCamera",
 			"s_menu_crafting CraftingPage",
 			"s_menu_crafting_equipment CraftingEquipmentPage",
 			"s_menu_crafting_main_menu CraftingMainMenuPage",
@@ -186,7 +189,7 @@ namespace UnityPlayer
 			"s_dialog_shield_warning ShieldWarningDialog",
 			"s_dialog_skill_info SkillInfoPage",
 			"s_dialog_skill_reward EntityBreakdownDialog",
-			"s_dialog_speedup EntitySpeedupDialog",
+			"s_dialog_speedup EntitySpeedupDialog EntitySpeedupListView",
 			"s_dialog_speedup_request SpeedupRequestPage",
 			"s_dialog_squad_overview SquadOverviewDialog SquadView",
 			"s_dialog_squad_selection SquadSelectDialog",
@@ -548,7 +551,7 @@ namespace UnityPlayer
 
 		/// <summary>
 		/// The city map holds a tile for each plot of the city, below it; the outer plots take outer
-		/// buildings.
+		/// buildings, and a plot waiting for the server shows the city's waiting marker.
 		/// </summary>
 		static void CityTiles(Component cityMapView)
 		{
@@ -558,6 +561,7 @@ namespace UnityPlayer
 			var level = GetField<BuildingSimpleView>(template, "m_levelAsset");
 			if (level.GetComponent<EntityUpgradeView>() == null)
 				level.gameObject.AddComponent<EntityUpgradeView>();
+			SetField(template, "m_serverWaitingAssetName", "CityServerWaiting");
 			foreach (MileRa.CityTiles location in Enum.GetValues(typeof(MileRa.CityTiles)))
 			{
 				var tile = template.name == "CityTile" ? template : UnityEngine.Object.Instantiate(template, template.transform.parent);
@@ -569,7 +573,7 @@ namespace UnityPlayer
 		}
 
 		/// <summary>
-		/// The map camera's Camera is on its object; its movement and zoom curves (set in the scene)
+		/// The map (or city) camera's Camera is on its object; its movement and zoom curves (set in the scene)
 		/// run from 0 to 1 at the full value: a blank placeholder.
 		/// </summary>
 		static void MapCamera(Component mapCamera)
@@ -616,6 +620,23 @@ namespace UnityPlayer
 			scrollView.AddComponent<ScrollRect>().content = content;
 			foreach (var type in components)
 				FillSerializedFields(scrollView.AddComponent(type));
+		}
+
+		/// <summary>
+		/// The speedup dialog's list shows the speedup items of the dialog's building or research,
+		/// a view per item, each made from the list's prefab.
+		/// </summary>
+		static void SpeedupList(EntitySpeedupDialog dialog)
+		{
+			var list = dialog.GetComponentInChildren<EntitySpeedupListView>(true);
+			typeof(ConsumableItemListView).GetField("resourceClass", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(list, ResourceClasses.SpeedUp);
+			var prefab = (GameObject)BlankObject(typeof(GameObject), "ViewPrefab", list.transform, true);
+			prefab.SetActive(false);
+			var view = prefab.AddComponent<EntitySpeedupView>();
+			FillSerializedFields(view);
+			SetField(list, "ViewPrefab", view);
+			dialog.Entity.AddListener(() => list.ParentEntity = dialog.Entity.Value);
+			dialog.EntitySpeedupItems.AddListener(() => list.Items = dialog.EntitySpeedupItems.Value);
 		}
 
 		static void ServerList(Component landingPage)

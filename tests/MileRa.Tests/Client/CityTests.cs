@@ -66,7 +66,7 @@ namespace MileRa.Tests.Client
             Assert.True(StandInClient.Until(() => plot.Building != null && plot.Building.HasRealID && plot.Building.CurrentUpgrade != null));
             Entity sawmill = plot.Building;
             Assert.Equal(new[] { Entities.Sawmill, (Entities)1 }, new[] { sawmill.Type, (Entities)sawmill.CurrentUpgrade.Level });
-            Assert.Equal(300, (sawmill.CurrentUpgrade.EndTime - sawmill.CurrentUpgrade.StartTime).TotalSeconds);
+            AssertShownInProgress(plot);
             Assert.Equal(wood - 100, PlayerState.me.GetResourceCurrentAmountAsDouble(Resources.Wood));
             building = Tap(plot);
             building.RequestEntityCancelUpgrade();
@@ -80,13 +80,12 @@ namespace MileRa.Tests.Client
             building.OnBuildingUpgradePressed(false);
             Assert.True(StandInClient.Until(() => castle.Building.CurrentUpgrade != null && castle.Building.HasRealID && !EntityState.Instance.IsDirty(castle.Building)));
             Assert.Equal(level + 1, castle.Building.CurrentUpgrade.Level);
+            AssertShownInProgress(castle);
             Assert.Equal(wood - 400, PlayerState.me.GetResourceCurrentAmountAsDouble(Resources.Wood));
             building = Tap(castle);
             building.ShowSpeedups();
-            EntitySpeedupDialog speedup = StandInClient.WaitFor<EntitySpeedupDialog>();
-            var item = new GameObject("speedup").AddComponent<EntitySpeedupView>();
-            item.Item = GameDefinitions.Resources[Resources.SpeedUp5];
-            item.SetEntity(speedup.Entity.Value);
+            EntitySpeedupView item = null;
+            Assert.True(StandInClient.Until(() => (item = StandInClient.WaitFor<EntitySpeedupDialog>().GetComponentsInChildren<EntitySpeedupView>().FirstOrDefault(v => v.Item.Type == Resources.SpeedUp5)) != null));
             item.ConsumeItem();
             Assert.True(StandInClient.Until(() => castle.Building.Level == level + 1 && castle.Building.CurrentUpgrade == null));
             DialogSystem.Instance.CloseAllPages();
@@ -100,25 +99,22 @@ namespace MileRa.Tests.Client
             DialogSystem.Instance.CloseAllPages();
         }
 
-        /// <summary>
-        /// The city page, with what its scene holds beyond the scene builder's blank objects: the
-        /// camera (only its place is read) and the name of the plots' server-waiting marker.
-        /// </summary>
         static CityMapView OpenCity()
         {
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map));
-            CityMapView city = StandInClient.WaitFor<CityMapView>();
-            foreach (CityTile tile in city.GetComponentsInChildren<CityTile>(true))
-            {
-                typeof(CityTile).GetField("m_serverWaitingAssetName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(tile, "CityServerWaiting");
-            }
-            if (ContextUIManager.Instance.GameCamera == null)
-            {
-                var camera = new GameObject("city camera");
-                camera.SetActive(false);
-                ContextUIManager.Instance.GameCamera = camera.AddComponent<CityCamera>();
-            }
-            return city;
+            return StandInClient.WaitFor<CityMapView>();
+        }
+
+        /// <summary>
+        /// The plot's level label shows its building's upgrade, running for the duration its
+        /// definition gives that level.
+        /// </summary>
+        static void AssertShownInProgress(CityTile plot)
+        {
+            EntityUpgradeView label = null;
+            Assert.True(StandInClient.Until(() => (label = plot.GetComponentsInChildren<EntityUpgradeView>().FirstOrDefault(v => v.Item == plot.Building.CurrentUpgrade)) != null));
+            int duration = GameDefinitions.Entities[plot.Building.Type].Upgrades[plot.Building.CurrentUpgrade.Level].DurationSeconds;
+            Assert.Equal(duration, (label.EndTime.Value - label.StartTime.Value).TotalSeconds);
         }
 
         /// <summary>
