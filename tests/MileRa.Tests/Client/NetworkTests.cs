@@ -22,12 +22,15 @@ namespace MileRa.Tests.Client
         [Fact]
         public void GuestLoginLoadsTheDataFilesPlayerAndBaseAndOpensTheFirstMenuPage()
         {
+            // The guest's wood as the account holds it (other tests share the guest and spend).
+            StandInClient.SignedIn();
+            int wood = PlayerState.me.GetResourceCurrentAmount(Resources.Wood);
             StandInClient.AtLoginPage();
 
             StandInClient.SignInAsGuest();
 
             Assert.StartsWith("Guest", PlayerState.me.Name);
-            Assert.Equal(1500, PlayerState.me.GetResourceCurrentAmount(Resources.Wood));
+            Assert.Equal(wood, PlayerState.me.GetResourceCurrentAmount(Resources.Wood));
             Base city = BaseState.Instance.GetBase("base-1");
             Assert.Equal(new Vector2(10, 12), city.Location);
             Assert.Equal(new OptionallyLocalisedString(Strings.MENU_CITY).ToString(), city.GetName());
