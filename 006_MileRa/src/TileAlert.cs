@@ -25,11 +25,6 @@ public class TileAlert : MonoBehaviour
 
     private bool alertIsReady = false;
 
-    private void Start()
-    {
-        StartCoroutine(SetUpAlert());
-    }
-
     /// <summary>
     /// Waits for the level info of the parent CityTile and attaches the alert.
     /// </summary>
@@ -78,6 +73,12 @@ public class TileAlert : MonoBehaviour
 
     private void OnEnable()
     {
+        // Hiding the city stops the set-up; it starts again until the level info has come.
+        if (m_buildingLevelInfo == null)
+        {
+            StartCoroutine(SetUpAlert());
+        }
+
         if (m_buildingLevelInfo != null)
         {
             var canvasGroup = m_buildingLevelInfo.GetComponent<CanvasGroup>();

@@ -2,18 +2,36 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using Lorsalio.Server;
 using Lorsalio.Websocket;
 
 namespace MileRa.StandIn
 {
+    /// <summary>
+    /// An alliance's monument and the donations made to it.
+    /// </summary>
+    public class AllianceMonument
+    {
+        public AllianceMonumentUpdate Update;
+        public MonumentDonationRecordsResult Records;
+    }
+
     public partial class GameSession
     {
+        const int Residence = -1206208205, CrystalTickets = -879798316; // Entities, Resources
+
         /// <summary>
         /// What the server keeps for each account beside its login state and sends only in answer
         /// to a request: its copies of the data file's "progression" messages.
         /// </summary>
         static readonly Dictionary<Account, List<IProtocolBufferData>> kept = new Dictionary<Account, List<IProtocolBufferData>>();
+
+        /// <summary>
+        /// The alliances' monuments on these servers, by alliance id, as the alliance stand-in keeps
+        /// the alliances: each starts as the monument and donations of the member who first asks.
+        /// </summary>
+        static readonly ConditionalWeakTable<StandInServers, Dictionary<string, AllianceMonument>> monuments = new ConditionalWeakTable<StandInServers, Dictionary<string, AllianceMonument>>();
 
         /// <summary>
         /// Answers the request when it is one of this group's; false leaves it to the others.
@@ -66,10 +84,13 @@ namespace MileRa.StandIn
             {
                 UpgradeMonument();
             }
+            else if (data is CollectCrystals)
+            {
+                CollectCrystals((CollectCrystals)data);
+            }
             else if (data is RequestMonumentDonationRecords)
             {
-                Monument();
-                Send(Kept<MonumentDonationRecordsResult>().First());
+                Send(Monument().Records);
             }
             else
             {
@@ -163,10 +184,30 @@ namespace MileRa.StandIn
         /// <summary>
         /// The monument of the player's alliance; refused when the player is in none.
         /// </summary>
-        AllianceMonumentUpdate Monument()
+        AllianceMonument Monument()
         {
-            Refuse(AllianceOf(Account.PlayerId), "Not in an alliance");
-            return State<AllianceMonumentUpdate>();
+            AllianceDefinition alliance = Refuse(AllianceOf(Account.PlayerId), "Not in an alliance");
+            Dictionary<string, AllianceMonument> held = monuments.GetValue(Servers, s => new Dictionary<string, AllianceMonument>());
+            AllianceMonument monument;
+            if (!held.TryGetValue(alliance.allianceId, out monument))
+            {
+                monument = held[alliance.allianceId] = new AllianceMonument { Update = State<AllianceMonumentUpdate>(), Records = Kept<MonumentDonationRecordsResult>().First() };
+            }
+            return monument;
+        }
+
+        /// <summary>
+        /// The changed monument goes to each signed-in member of the player's alliance, and is the
+        /// monument its next login shows.
+        /// </summary>
+        void MonumentChanged(AllianceMonument monument)
+        {
+            AllianceDefinition alliance = AllianceOf(Account.PlayerId);
+            foreach (Account member in Servers.Players.Where(a => alliance.members.Exists(m => m.player.playerId == a.PlayerId)))
+            {
+                member.State[member.State.IndexOf(StateOf<AllianceMonumentUpdate>(member))] = monument.Update;
+                SendTo(member, monument.Update);
+            }
         }
 
         /// <summary>
@@ -174,7 +215,8 @@ namespace MileRa.StandIn
         /// </summary>
         void DonateToMonument(List<ResourceAmount> resources)
         {
-            AllianceMonumentUpdate monument = Monument();
+            AllianceMonument held = Monument();
+            AllianceMonumentUpdate monument = held.Update;
             Spend(resources);
             foreach (ResourceAmount amount in resources)
             {
@@ -195,8 +237,8 @@ namespace MileRa.StandIn
                 resourceTotal = resources.Sum(r => r.amount)
             };
             record.resources.AddRange(resources);
-            Kept<MonumentDonationRecordsResult>().First().records.Insert(0, record);
-            Send(monument);
+            held.Records.records.Insert(0, record);
+            MonumentChanged(held);
         }
 
         /// <summary>
@@ -204,7 +246,8 @@ namespace MileRa.StandIn
         /// </summary>
         void UpgradeMonument()
         {
-            AllianceMonumentUpdate monument = Monument();
+            AllianceMonument held = Monument();
+            AllianceMonumentUpdate monument = held.Update;
             MonumentTierDefinition next = Refuse(State<UpdateGameDefinitions>().monumentTiers.Find(t => t.level == monument.level + 1), "No higher tier");
             Refuse(next.cost.All(c => c.amount <= 0 || monument.resourceTotals.Exists(r => r.type == c.type && r.amount >= c.amount)) ? next : null, "Not enough donated");
             foreach (ResourceAmount cost in next.cost)
@@ -216,7 +259,19 @@ namespace MileRa.StandIn
                 }
             }
             monument.level = next.level;
-            Send(monument);
+            MonumentChanged(held);
+        }
+
+        /// <summary>
+        /// The crystals the client counted at the residence are the player's, and the residence is
+        /// cleared now.
+        /// </summary>
+        void CollectCrystals(CollectCrystals request)
+        {
+            Entity residence = Refuse(State<UpdateEntityState>().entities.Find(e => e.id == request.residenceId && e.type == Residence), "No such residence");
+            residence.lastClearTime = Now();
+            ChangeResources(new[] { new ResourceAmount { type = CrystalTickets, amount = request.estimatedCrystals } }, 1);
+            Send(new UpdateEntityState { entities = { residence } });
         }
 
         /// <summary>

@@ -65,10 +65,28 @@ namespace UnityPlayer
 				SetField(validator, "type", type);
 				SetField(validator, "upgradeLevel", int.Parse(tile.Groups[2].Value));
 				prefab.AddComponent<BuildingView>();
+				if (type == Entities.Residence)
+					CrystalAlert(prefab);
 			}
 			if (Regex.IsMatch(name, @"^\w+Preview-0$"))
 				prefab.AddComponent<CityTilePreview>();
 			return prefab;
+		}
+
+		/// <summary>
+		/// A residence's tile shows the crystals it holds: its TileAlert places the crystal alert
+		/// (CrystalAlert, whose emitters fly the crystals collected) under the tile's UI root, where
+		/// the alert finds the building (CrystalAlert.Refresh) and the city tile finds the alert
+		/// (CollectCrystalsDialog.CollectCrystals).
+		/// </summary>
+		static void CrystalAlert(GameObject tile)
+		{
+			var alert = new GameObject("CrystalAlert", typeof(RectTransform));
+			alert.transform.SetParent(prefabs.transform, false);
+			var crystals = alert.AddComponent<CrystalAlert>();
+			SetField(crystals, "emittableResourceQueue", alert.AddComponent<QueueEmittableResources>());
+			SetField(tile.AddComponent<TileAlert>(), "m_tileAlertAsset", crystals);
+			new GameObject("UI root", typeof(RectTransform), typeof(CityBuildingUIRootNode)).transform.SetParent(tile.transform, false);
 		}
 
 		static UnityEngine.Object Placeholder(string name, Type type)

@@ -144,7 +144,7 @@ namespace MileRa.Tests.Client
         }
 
         [Fact]
-        public void AllianceMonumentShowsItsStateTakesADonationRisesAWhenItsTierIsPaidAndListsItsDonations()
+        public void AllianceMonumentShowsItsStateTakesADonationRisesWhenItsTierIsPaidListsItsDonationsAndIsSharedByItsMembersAndAResidencesCrystalsAreCollected()
         {
             StandInServers servers = StandInClient.SignedIn();
             bool created = false, left = false;
@@ -179,11 +179,33 @@ namespace MileRa.Tests.Client
             Assert.True(StandInClient.Until(() => !records.Loading.Value));
             Assert.Equal(3, records.NumberOfResults.Value);
             Assert.Equal(PlayerState.me.PlayerId, records.DonationsList.Value[0].PlayerId);
+
+            // A member who joins shares the alliance's monument: its donation reaches the player.
+            using (OtherPlayer other = OtherPlayer.SignIn(servers, "monument-" + System.Guid.NewGuid()))
+            {
+                Assert.Equal(0, other.Send(new Lorsalio.Server.RequestJoinAlliance { allianceId = PlayerState.me.AllianceId, instantJoin = true }));
+                long iron = MonumentState.Instance.Monument.ResourceTotals[Resources.Iron];
+                Assert.Equal(0, other.Send(new Lorsalio.Server.DonateToMonument { resources = { new Lorsalio.Server.ResourceAmount { type = (int)Resources.Iron, amount = 100 } } }));
+                Assert.True(StandInClient.Until(() => MonumentState.Instance.Monument.ResourceTotals[Resources.Iron] == iron + 100));
+                other.WaitFor<Lorsalio.Server.AllianceMonumentUpdate>(m => m.level == 2 && m.resourceTotals.Exists(r => r.type == (int)Resources.Iron && r.amount == iron + 100));
+                other.Send(new Lorsalio.Server.LeaveAlliance { allianceId = PlayerState.me.AllianceId });
+            }
             if (created)
             {
                 AllianceState.Instance.LeaveAlliance(PlayerState.me.AllianceId, success => left = success);
                 Assert.True(StandInClient.Until(() => left));
             }
+
+            // The residence's crystals are collected by a tap on its alert.
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map));
+            CityTile residence = null;
+            Assert.True(StandInClient.Until(() => (residence = StandInClient.WaitFor<CityMapView>().FindTile(Entities.Residence)) != null));
+            CrystalAlert crystals = null;
+            Assert.True(StandInClient.Until(() => (crystals = residence.GetComponentInChildren<CrystalAlert>()) != null && crystals.CanCollect.Value));
+            long tickets = PlayerState.me.GetResourceCurrentAmount(Resources.CrystalTickets);
+            residence.GetComponentInChildren<TileAlert>().OnSelected();
+            Assert.True(StandInClient.Until(() => PlayerState.me.GetResourceCurrentAmount(Resources.CrystalTickets) == tickets + 21));
+            Assert.Equal(21, servers.Received.OfType<Lorsalio.Server.CollectCrystals>().Single().estimatedCrystals);
         }
 
         [Fact]
