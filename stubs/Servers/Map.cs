@@ -1,8 +1,9 @@
 // Stands in for the game server's answers about the world map, squads, battles, reports, bookmarks, teleport, bases and the ark.
 // The world is the data file's "map" part (the land around the player's city, other players' bases
 // and monster nests); each account's own bases (UpdateBaseStates) and land lie over it. A march
-// takes the part's marchSecondsPerTile for each tile of its way; a nest fight is the battle the
-// part's nestBattle describes, fought by the squad sent.
+// takes the part's marchSecondsPerTile for each tile of its way, and a recalled one turns back from
+// where it has got to; a nest fight is the battle the part's nestBattle describes, fought by the
+// squad sent.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -138,6 +139,7 @@ namespace MileRa.StandIn
                 Squad squad = OwnSquad(((SquadCancelAction)data).squadId);
                 if (squad.state != Deploying && squad.state != Reinforcing)
                     throw new AckStatusException((int)StatusCode.InvalidRequest, "Squad is not on its way");
+                squad.location = Underway(squad.task);
                 March(squad, Return, Returning, OwnBase(squad.baseId).location);
             }
             else if (data is SquadQuickReturn)
@@ -147,10 +149,7 @@ namespace MileRa.StandIn
                     throw new AckStatusException((int)StatusCode.InvalidRequest, "Squad is not returning");
                 StoreItem quickReturn = State<UpdateGameDefinitions>().storeItems.First(i => i.type == Hash("QuickReturn"));
                 Spend(new[] { new ResourceAmount { type = quickReturn.currency, amount = quickReturn.cost } });
-                Coord home = OwnBase(squad.baseId).location;
-                squad.state = Idle;
-                squad.task = new Task();
-                squad.location = new FloatCoord { x = home.x, y = home.y };
+                Home(squad, OwnBase(squad.baseId).location);
                 var update = new UpdateSquadStates();
                 update.squads.Add(squad);
                 Send(update);
@@ -402,7 +401,17 @@ namespace MileRa.StandIn
             Squad found = State<UpdateSquadStates>().squads.Find(s => s.squadId == squadId);
             if (found == null)
                 throw new AckStatusException((int)StatusCode.InvalidRequest, "No such squad");
+            // A squad whose way home has run its time is home.
+            if (found.state == Returning && found.task.endTime <= Now())
+                Home(found, found.task.endLocation);
             return found;
+        }
+
+        static void Home(Squad squad, Coord home)
+        {
+            squad.state = Idle;
+            squad.task = new Task();
+            squad.location = new FloatCoord { x = home.x, y = home.y };
         }
 
         Bookmark OwnBookmark(string bookmarkId)
@@ -525,6 +534,15 @@ namespace MileRa.StandIn
         {
             double tiles = Math.Sqrt((to.x - from.x) * (to.x - from.x) + (to.y - from.y) * (to.y - from.y));
             return (long)(tiles * world.MarchSecondsPerTile * 1000);
+        }
+
+        /// <summary>
+        /// Where a march has got to: as far along its way as its time has run.
+        /// </summary>
+        static FloatCoord Underway(Task task)
+        {
+            double done = task.endTime > task.startTime ? Math.Min(1, (Now() - task.startTime) / (double)(task.endTime - task.startTime)) : 1;
+            return new FloatCoord { x = (float)(task.startLocation.x + (task.endLocation.x - task.startLocation.x) * done), y = (float)(task.startLocation.y + (task.endLocation.y - task.startLocation.y) * done) };
         }
 
         /// <summary>

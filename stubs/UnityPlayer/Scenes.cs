@@ -570,11 +570,15 @@ namespace UnityPlayer
 
 		/// <summary>
 		/// The map camera's Camera is on its object; its movement and zoom curves (set in the scene)
-		/// run from 0 to 1 at the full value: a blank placeholder.
+		/// run from 0 to 1 at the full value: a blank placeholder. The box it pans in is an object of
+		/// the scene, not of the camera, sized to the largest map the game supports.
 		/// </summary>
 		static void MapCamera(Component mapCamera)
 		{
 			mapCamera.gameObject.AddComponent<Camera>();
+			var movement = GetField<object>(mapCamera, "m_movementControl");
+			((Camera3DMovementControl)movement).m_collider.transform.SetParent(mapCamera.transform.parent, false);
+			typeof(Camera3DMovementControl).GetField("dynamicColliderSize", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(movement, true);
 			foreach (var control in new[] { "m_movementControl", "m_zoomControl" }.Select(name => GetField<object>(mapCamera, name)))
 				foreach (var field in control.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(AnimationCurve)))
 					field.SetValue(control, AnimationCurve.Linear(0, 1, 1, 1));

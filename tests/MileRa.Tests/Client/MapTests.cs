@@ -232,6 +232,8 @@ namespace MileRa.Tests.Client
             Assert.Equal(14, squad.Destination.x);
             MobileSquadView marker = null;
             Assert.True(StandInClient.Until(() => (marker = Object.FindObjectsOfType<MobileSquadView>().FirstOrDefault(v => v.Item != null && v.Item.SquadId == squad.SquadId)) != null));
+            // The squad is some way out when it is recalled, so it has a way back to hurry.
+            Assert.True(StandInClient.Until(() => ServerTime.CurrentTimeMS - squad.CurrentTask.startTime >= 1000));
 
             marker.ViewSquadOverview();
             SquadView overview = StandInClient.WaitFor<SquadOverviewDialog>().GetComponentInChildren<SquadView>();
