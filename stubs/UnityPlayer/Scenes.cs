@@ -53,7 +53,8 @@ namespace UnityPlayer
 		/// the squad page's lists scroll (the expanded one by snapping to a squad); a profile asks for
 		/// the player's bio and stats, and its bio editor edits the player shown; the chat settings'
 		/// ignore list shows its players; the leaderboard's tables page by three rows; the activity
-		/// log's filters start on.
+		/// log's filters start on; the map's tile overlay shows the tile it is opened on, and the map
+		/// scene names its view "Map View".
 		/// </summary>
 		static readonly Dictionary<Type, Action<Component>> SceneSettings = new Dictionary<Type, Action<Component>>
 		{
@@ -62,6 +63,8 @@ namespace UnityPlayer
 			{ typeof(CityMapView), c => CityTiles(c) },
 			{ typeof(MapCamera), c => MapCamera(c) },
 			{ typeof(CityCamera), c => MapCamera(c) },
+			{ typeof(TileInfoDialog), c => SetField(c, "refreshTileOnEnable", true) },
+			{ typeof(MapView), c => Reference(c, "Map View") },
 			{ typeof(PlayerPage), c => { SubPageRoots(c, typeof(PlayerPage.PlayerPageTypes)); Radio(c, typeof(PlayerPage.PlayerPageTypes)); SetField(c.GetComponent<PlayerView>(), "shouldRequestBio", true); SetField(c.GetComponent<PlayerView>(), "requestStats", true); } },
 			{ typeof(EditPlayerBio), c => { var view = c.transform.parent.GetComponent<PlayerView>(); view.ItemBinding.AddListener(() => ((EditPlayerBio)c).Player = view.Item); } },
 			{ typeof(IgnoreListDialog), c => { var list = c.GetComponentInChildren<IgnoreListEntryDynamicListView>(true); ((IgnoreListDialog)c).Players.AddListener(() => list.Items = ((IgnoreListDialog)c).Players.Value); } },
@@ -116,7 +119,7 @@ namespace UnityPlayer
 			"s_menu_incoming_attacks IncomingAttacksPage",
 			"s_menu_initial_player_info InitialPlayerInfoPage",
 			"s_menu_leaderboard LeaderboardPage",
-			"s_menu_main_map ShowSpecificOverlaysOnly ^TileOverlayManager ^TilePool MapCamera MapView",
+			"s_menu_main_map ShowSpecificOverlaysOnly ^TileOverlayManager ^TilePool MapCamera MapView +ObjectReferences",
 			"s_menu_player_inventory PlayerInventoryPage",
 			"s_menu_report_inbox ReportInboxPage",
 			"s_menu_research_categories ResearchCategoryPage",
@@ -245,6 +248,7 @@ namespace UnityPlayer
 			{ "BookmarkPage.bookmarkPrefab", "BookmarkEntryView" },
 			{ "MapView.selectedTileInformation", "NamePlateOverlay" },
 			{ "MapView.arkPrefab", "ArkMovementView" },
+			{ "MapView.mobileSquadIcon", "MobileSquadView Canvas" },
 			{ "LeaderboardPage.playerItemPrefab", "PlayerPowerRankingView" },
 			{ "LeaderboardPage.allianceItemPrefab", "AlliancePowerRankingView" },
 			{ "LeaderboardPage.allianceMemberItemPrefab", "AllianceMemberRankingView" },
@@ -282,6 +286,7 @@ namespace UnityPlayer
 		static readonly HashSet<string> PrefabFields = new HashSet<string>
 		{
 			"CityBuildingListDialog.listEntry", "CardStorePage.goldStoreEntry", "CardStorePage.resourceStoreEntry", "CardStorePage.cardStoreEntry",
+			"MapView.mobileSquadIcon",
 		};
 
 		/// <summary>
@@ -603,6 +608,20 @@ namespace UnityPlayer
 			foreach (var control in new[] { "m_movementControl", "m_zoomControl" }.Select(name => GetField<object>(mapCamera, name)))
 				foreach (var field in control.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(AnimationCurve)))
 					field.SetValue(control, AnimationCurve.Linear(0, 1, 1, 1));
+		}
+
+		/// <summary>
+		/// The object references of the component's scene (on the page's content) name its object.
+		/// </summary>
+		static void Reference(Component named, string name)
+		{
+			var type = typeof(ObjectReferences).GetNestedType("Reference", BindingFlags.NonPublic);
+			var reference = Activator.CreateInstance(type);
+			type.GetField("referencedObject").SetValue(reference, named.gameObject);
+			type.GetField("name").SetValue(reference, name);
+			var references = Array.CreateInstance(type, 1);
+			references.SetValue(reference, 0);
+			SetField(named.transform.parent.GetComponent<ObjectReferences>(), "m_references", references);
 		}
 
 		/// <summary>

@@ -22,44 +22,7 @@ namespace MileRa.Tests.Client
             DialogSystem.Instance.CloseAllPages(true);
             OverlaySystem.Instance.HidePage(GuiPageIdentifier.s_overlay_map_tile_info);
             OverlaySystem.Instance.HidePage(GuiPageIdentifier.s_overlay_region_snapshot_view);
-            // The squad page is unloaded, so a later test that fills its scene as it loads (the
-            // economy tests do) gets it afresh.
-            if (GuiPageLoader.Instance.IsLoaded(GuiPageIdentifier.s_menu_card_inventory_page))
-            {
-                if (MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_card_inventory_page)
-                    MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map));
-                StandInClient.Until(() => MenuSystem.Instance.CurrentlyOpenPage != GuiPageIdentifier.s_menu_card_inventory_page);
-                GuiPageLoader.Instance.UnloadPage(GuiPageIdentifier.s_menu_card_inventory_page);
-            }
             PlayerLoop.RunFrames(2);
-        }
-
-        /// <summary>
-        /// What a page's scene holds beyond the scene builder's blank objects, given to the page's
-        /// component as its scene loads (or at once when it is loaded).
-        /// </summary>
-        static void WhenLoaded<T>(GuiPageIdentifier page, System.Action<T> fill) where T : Component
-        {
-            System.Func<UnityEngine.SceneManagement.Scene, bool> filled = scene =>
-            {
-                T content = scene.IsValid() ? scene.GetRootGameObjects().Select(root => root.GetComponentInChildren<T>(true)).FirstOrDefault(c => c != null) : null;
-                if (content != null)
-                    fill(content);
-                return content != null;
-            };
-            System.Action<UnityEngine.SceneManagement.Scene, UnityEngine.SceneManagement.LoadSceneMode> loading = null;
-            loading = (scene, mode) =>
-            {
-                if (scene.name == page.ToString() && filled(scene))
-                    UnityEngine.SceneManagement.SceneManager.sceneLoading -= loading;
-            };
-            if (!filled(UnityEngine.SceneManagement.SceneManager.GetSceneByName(page.ToString())))
-                UnityEngine.SceneManagement.SceneManager.sceneLoading += loading;
-        }
-
-        static void SetField(object target, string field, object value)
-        {
-            target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.FlattenHierarchy).SetValue(target, value);
         }
 
         static MapOverviewCache.OwnershipChunk.OwnershipKind Ownership(System.Collections.Generic.IEnumerable<MapOverviewCache.OwnershipChunk> chunks, int x, int y)
@@ -72,22 +35,8 @@ namespace MileRa.Tests.Client
         static MapView OpenMap()
         {
             StandInClient.SignedIn();
-            // The map's tile overlay shows the tile it is opened with; the map's squad marker.
-            WhenLoaded<TileInfoDialog>(GuiPageIdentifier.s_overlay_map_tile_info, info => SetField(info, "refreshTileOnEnable", true));
-            WhenLoaded<MapView>(GuiPageIdentifier.s_menu_main_map, view => Prefab(GetField<GameObject>(view, "mobileSquadIcon"), typeof(MobileSquadView), typeof(Canvas)));
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_main_map));
             MapView map = StandInClient.WaitFor<MapView>();
-            // The scene names the map view for the buttons that look it up ("Map View").
-            if (ObjectReferences.FindReference("Map View") == null)
-            {
-                System.Type reference = typeof(ObjectReferences).GetNestedType("Reference", System.Reflection.BindingFlags.NonPublic);
-                object entry = System.Activator.CreateInstance(reference);
-                reference.GetField("referencedObject").SetValue(entry, map.gameObject);
-                reference.GetField("name").SetValue(entry, "Map View");
-                System.Array references = System.Array.CreateInstance(reference, 1);
-                references.SetValue(entry, 0);
-                SetField(map.gameObject.AddComponent<ObjectReferences>(), "m_references", references);
-            }
             Assert.True(StandInClient.Until(() => map.GetTile(14, 12) != null && map.GetTile(14, 12).Tile.TileBase != null));
             return map;
         }
@@ -215,8 +164,6 @@ namespace MileRa.Tests.Client
         public void ASquadSentToAttackATileMarchesOnTheMapAndIsRecalledAndAnIncomingSquadShowsItsDetails()
         {
             MapView map = OpenMap();
-            // The overview's squad view, as its scene holds it.
-            WhenLoaded<SquadOverviewDialog>(GuiPageIdentifier.s_dialog_squad_overview, dialog => new GameObject("squad", typeof(RectTransform), typeof(SquadView)).transform.SetParent(dialog.transform, false));
             Squad squad = SquadState.Instance.Squads.Values.First(s => s.RealSquad && s.State == SquadStates.Idle && s.SquadCards.Count > 0);
             int gold = PlayerState.me.GetResourceCurrentAmount(Resources.Gold);
 
@@ -258,22 +205,9 @@ namespace MileRa.Tests.Client
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map));
             CityTile nest = StandInClient.WaitFor<CityMapView>().FindTile(CityTiles.MonsterNest2A);
             Assert.True(StandInClient.Until(() => nest.Building != null && nest.Building.Type == Entities.MonsterNest2));
-            // The city's camera, whose place only is read.
-            var camera = new GameObject("city camera");
-            camera.SetActive(false);
-            ContextUIManager.Instance.GameCamera = camera.AddComponent<CityCamera>();
             nest.OnSelected(true);
             BuildingView building = StandInClient.WaitFor<CityBuildingInfoDialog>().GetComponent<BuildingView>();
             Assert.True(StandInClient.Until(() => building.Item != null && building.Tile == nest));
-            // The battle page's banners and skill panel play on their Animators; its pause button fades.
-            WhenLoaded<BattlePage>(GuiPageIdentifier.s_menu_battle_anamatic, page =>
-            {
-                foreach (string animated in new[] { "roundAnimation", "skillAnimationRoot" })
-                    if (GetField<GameObject>(page, animated).GetComponent<Animator>() == null)
-                        GetField<GameObject>(page, animated).AddComponent<Animator>();
-                if (GetField<GameObject>(page, "pauseButtonRoot").GetComponent<CanvasGroup>() == null)
-                    GetField<GameObject>(page, "pauseButtonRoot").AddComponent<CanvasGroup>();
-            });
             building.ShowAttack();
             SquadSelectDialog select = StandInClient.WaitFor<SquadSelectDialog>();
             Squad squad = SquadState.Instance.Squads.Values.First(s => s.RealSquad && s.State == SquadStates.Idle && s.SquadCards.Count > 0);
@@ -359,7 +293,6 @@ namespace MileRa.Tests.Client
             Squad shown = SquadState.Instance.Squads["squad-1"];
             SquadConstructionPage squads = OpenSquadPage(new SquadConstructionPageParameters(CardTypes.Monster, shown.SquadId, shown.BaseId));
             Assert.Equal(shown.SquadId, GetField<string>(squads, "currentSquadId"));
-            WhenLoaded<SquadOverviewDialog>(GuiPageIdentifier.s_dialog_squad_overview, dialog => new GameObject("squad", typeof(RectTransform), typeof(SquadView)).transform.SetParent(dialog.transform, false));
             squads.BookmarkCurrentPage();
             Snapshot(BookmarkTypes.UnitConfigSnapshot, "Squad Config");
             Entry("Squad Config").RequestViewBookmark();
@@ -438,22 +371,6 @@ namespace MileRa.Tests.Client
         static T GetField<T>(object target, string field)
         {
             return (T)target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
-        }
-
-        /// <summary>
-        /// Gives the object the components its instances are taken for, and keeps it, as a prefab,
-        /// out of the scene's life.
-        /// </summary>
-        static void Prefab(GameObject prefab, params System.Type[] components)
-        {
-            if (prefab.GetComponent(components[0]) == null)
-            {
-                var holder = new GameObject("prefabs");
-                holder.SetActive(false);
-                prefab.transform.SetParent(holder.transform, false);
-                foreach (System.Type component in components)
-                    prefab.AddComponent(component);
-            }
         }
 
         static void Confirm()
