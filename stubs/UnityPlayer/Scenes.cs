@@ -49,7 +49,8 @@ namespace UnityPlayer
 		/// connection opens the player's city; the landing page's server button is a UI ConnectToServer
 		/// and its list sits in a scroll view; the map and city cameras film through the Camera on their object;
 		/// a page of tabs holds a root per tab; the building info's view shows the building it is about;
-		/// the speedup dialog lists its speedup items;
+		/// the speedup dialog lists its speedup items; the research page lists its categories and the
+		/// research detail's view shows the research it is about;
 		/// the squad page's lists scroll (the expanded one by snapping to a squad); a profile asks for
 		/// the player's bio and stats, and its bio editor edits the player shown; the chat settings'
 		/// ignore list shows its players; the leaderboard's tables page by three rows; the activity
@@ -71,6 +72,8 @@ namespace UnityPlayer
 			{ typeof(AllianceMenu), c => SubPageRoots(c, typeof(AllianceMenu.AllianceSubPages)) },
 			{ typeof(CityBuildingInfoDialog), c => c.GetComponent<BuildingView>().ItemBinding.BindTo(((CityBuildingInfoDialog)c).Entity) },
 			{ typeof(EntitySpeedupDialog), c => SpeedupList((EntitySpeedupDialog)c) },
+			{ typeof(ResearchCategoryPage), c => { var list = GetField<ResearchCategoryListView>(c, "listView"); ((ResearchCategoryPage)c).ResearchCategoryDefinitions.AddListener(() => list.Items = ((ResearchCategoryPage)c).ResearchCategoryDefinitions.Value); } },
+			{ typeof(ResearchDetailDialog), c => c.GetComponent<ResearchView>().ItemBinding.BindTo(((ResearchDetailDialog)c).Entity) },
 			{ typeof(SquadConstructionPage), c => { ScrollView(c, "squadListGrid", typeof(ScrollRectVerticalSnap), typeof(ScrollRectActivation)); ScrollView(c, "squadCollapsedListGrid"); } },
 			{ typeof(StoreBundlesPage), c => SetField(c, "bundleType", StoreBundleItemTypes.Gold) },
 			{ typeof(CardStorePage), c => CardPackEntry(c) },
@@ -193,7 +196,7 @@ namespace UnityPlayer
 			"s_dialog_registration RegistrationDialog",
 			"s_dialog_rename_bookmark RenameBookmarkDialog",
 			"s_dialog_research_breakdown EntityBreakdownDialog",
-			"s_dialog_research_detail ResearchDetailDialog",
+			"s_dialog_research_detail ResearchDetailDialog +ResearchView",
 			"s_dialog_research_tree ResearchTreeDialog",
 			"s_dialog_reset_stat_points CardStatBreakdownDialog",
 			"s_dialog_set_bookmark_name SetBookmarkNameDialog",

@@ -138,17 +138,18 @@ namespace MileRa.Tests.Client
             Assert.True(StandInClient.Until(() => page.ResearchCategoryDefinitions.Value != null));
             Assert.Equal(new[] { ResearchCategories.Economy, ResearchCategories.Undead }, page.ResearchCategoryDefinitions.Value.Select(c => c.Category).OrderBy(c => c.ToString()));
 
-            var category = new GameObject("category").AddComponent<ResearchCategoryView>();
-            category.Item = page.ResearchCategoryDefinitions.Value.First(c => c.Category == ResearchCategories.Undead);
+            ResearchCategoryView category = null;
+            Assert.True(StandInClient.Until(() => (category = page.GetComponentsInChildren<ResearchCategoryView>().FirstOrDefault(v => v.Item.Category == ResearchCategories.Undead)) != null));
             category.OpenResearchTree();
             ResearchTreeDialog tree = StandInClient.WaitFor<ResearchTreeDialog>();
             var tiers = (List<ResearchTreeTier>)typeof(ResearchTreeDialog).GetField("instantiatedTiers", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tree);
             Assert.Equal(new[] { Entities.UndeadBasicAttack, Entities.UndeadBasicDefence }, tiers.Select(t => t.Nodes[ResearchTreeTier.Rows.Bottom].Value.Type));
 
-            var research = new GameObject("research").AddComponent<ResearchView>();
-            research.Item = tiers[1].Nodes[ResearchTreeTier.Rows.Bottom].Value;
-            research.ShowDetail();
+            var node = new GameObject("tree node").AddComponent<ResearchView>();
+            node.Item = tiers[1].Nodes[ResearchTreeTier.Rows.Bottom].Value;
+            node.ShowDetail();
             ResearchDetailDialog detail = StandInClient.WaitFor<ResearchDetailDialog>();
+            ResearchView research = detail.GetComponent<ResearchView>();
             double stone = PlayerState.me.GetResourceCurrentAmountAsDouble(Resources.Stone);
             research.OnRequestResearch(false);
             Assert.True(StandInClient.Until(() => detail.Entity.Value.CurrentUpgrade != null && !detail.Entity.Value.IsFake));
@@ -165,13 +166,10 @@ namespace MileRa.Tests.Client
             Assert.Equal(received, servers.Received.Count);
             DialogSystem.Instance.CloseCurrentPage();
 
-            research.Item = detail.Entity.Value;
             research.ShowSpeedups();
-            EntitySpeedupDialog speedup = StandInClient.WaitFor<EntitySpeedupDialog>();
             int speedups = PlayerState.me.GetResourceCurrentAmount(Resources.SpeedUp1);
-            var item = new GameObject("speedup").AddComponent<EntitySpeedupView>();
-            item.Item = GameDefinitions.Resources[Resources.SpeedUp1];
-            item.SetEntity(speedup.Entity.Value);
+            EntitySpeedupView item = null;
+            Assert.True(StandInClient.Until(() => (item = StandInClient.WaitFor<EntitySpeedupDialog>().GetComponentsInChildren<EntitySpeedupView>().FirstOrDefault(v => v.Item.Type == Resources.SpeedUp1)) != null));
             item.ConsumeItem();
             Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_research_detail && detail.Entity.Value.Level == 1 && detail.Entity.Value.CurrentUpgrade == null));
             Assert.Equal(speedups - 1, PlayerState.me.GetResourceCurrentAmount(Resources.SpeedUp1));
