@@ -49,7 +49,8 @@ namespace UnityPlayer
 		/// connection opens the player's city; the landing page's server button is a UI ConnectToServer
 		/// and its list sits in a scroll view; the map and city cameras film through the Camera on their object;
 		/// a page of tabs holds a root per tab; the building info's view shows the building it is about;
-		/// the speedup dialog lists its speedup items; the research page lists its categories and the
+		/// the speedup dialog lists its speedup items (of a building or research, or of a card's
+		/// production); the research page lists its categories and the
 		/// research detail's view shows the research it is about;
 		/// the squad page's lists scroll (the expanded one by snapping to a squad); a profile asks for
 		/// the player's bio and stats, and its bio editor edits the player shown; the chat settings'
@@ -205,7 +206,7 @@ namespace UnityPlayer
 			"s_dialog_shield_warning ShieldWarningDialog",
 			"s_dialog_skill_info SkillInfoPage",
 			"s_dialog_skill_reward EntityBreakdownDialog",
-			"s_dialog_speedup EntitySpeedupDialog EntitySpeedupListView",
+			"s_dialog_speedup EntitySpeedupDialog EntitySpeedupListView CardSpeedupListView",
 			"s_dialog_speedup_request SpeedupRequestPage",
 			"s_dialog_squad_overview SquadOverviewDialog SquadView",
 			"s_dialog_squad_selection SquadSelectDialog",
@@ -643,20 +644,32 @@ namespace UnityPlayer
 		}
 
 		/// <summary>
-		/// The speedup dialog's list shows the speedup items of the dialog's building or research,
-		/// a view per item, each made from the list's prefab.
+		/// The speedup dialog's lists show the speedup items of the dialog's building or research,
+		/// and the production speedups of its card, a view per item, each made from its list's prefab.
 		/// </summary>
 		static void SpeedupList(EntitySpeedupDialog dialog)
 		{
-			var list = dialog.GetComponentInChildren<EntitySpeedupListView>(true);
-			typeof(ConsumableItemListView).GetField("resourceClass", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(list, ResourceClasses.SpeedUp);
+			var entityList = dialog.GetComponentInChildren<EntitySpeedupListView>(true);
+			ConsumableItems(entityList, ResourceClasses.SpeedUp, typeof(EntitySpeedupView));
+			dialog.Entity.AddListener(() => entityList.ParentEntity = dialog.Entity.Value);
+			dialog.EntitySpeedupItems.AddListener(() => entityList.Items = dialog.EntitySpeedupItems.Value);
+			var cardList = dialog.GetComponentInChildren<CardSpeedupListView>(true);
+			ConsumableItems(cardList, ResourceClasses.ProductionSpeedUp, typeof(CardSpeedupView));
+			dialog.Card.AddListener(() => cardList.ParentCard = dialog.Card.Value);
+			dialog.CardSpeedupItems.AddListener(() => cardList.Items = dialog.CardSpeedupItems.Value);
+		}
+
+		/// <summary>
+		/// A list of consumable items lists one class of item, its views made from a prefab of the given view.
+		/// </summary>
+		static void ConsumableItems(ConsumableItemListView list, ResourceClasses resourceClass, Type viewType)
+		{
+			typeof(ConsumableItemListView).GetField("resourceClass", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(list, resourceClass);
 			var prefab = (GameObject)BlankObject(typeof(GameObject), "ViewPrefab", list.transform, true);
 			prefab.SetActive(false);
-			var view = prefab.AddComponent<EntitySpeedupView>();
+			var view = prefab.AddComponent(viewType);
 			FillSerializedFields(view);
 			SetField(list, "ViewPrefab", view);
-			dialog.Entity.AddListener(() => list.ParentEntity = dialog.Entity.Value);
-			dialog.EntitySpeedupItems.AddListener(() => list.Items = dialog.EntitySpeedupItems.Value);
 		}
 
 		/// <summary>

@@ -209,13 +209,10 @@ namespace MileRa.Tests.Client
             production.InputChanged();
             production.ProduceMonsters();
             Assert.True(StandInClient.Until(() => CardInventoryState.Instance.GetMonsters()["card-goblin"].TroopsInProduction == 5));
-            var card = new GameObject("card").AddComponent<CardView>();
-            card.Item = CardInventoryState.Instance.GetMonsters()["card-goblin"];
+            var card = (CardView)typeof(CardDetailDialog).GetField("m_cardView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
             card.SpeedupProduction();
-            StandInClient.WaitFor<EntitySpeedupDialog>();
-            var item = new GameObject("speedup").AddComponent<CardSpeedupView>();
-            item.Item = GameDefinitions.Resources[Resources.ProductionSpeedUp2];
-            item.SetCard(card.Item);
+            CardSpeedupView item = null;
+            Assert.True(StandInClient.Until(() => (item = StandInClient.WaitFor<EntitySpeedupDialog>().GetComponentsInChildren<CardSpeedupView>().FirstOrDefault(v => v.Item.Type == Resources.ProductionSpeedUp2)) != null));
             item.ConsumeItem();
             Assert.True(StandInClient.Until(() => CardInventoryState.Instance.GetMonsters()["card-goblin"].TroopsInProduction == 0));
             Assert.Equal(troops + 5, CardInventoryState.Instance.GetMonsters()["card-goblin"].TroopCount);
