@@ -181,8 +181,7 @@ namespace MileRa.Tests.Client
         {
             StandInClient.SignedIn();
             Monster goblin = CardInventoryState.Instance.GetMonsters()["card-goblin"];
-            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_monster_production, new CardDetailDialogParameters(goblin, false, false)));
-            CardDetailDialog dialog = StandInClient.WaitFor<CardDetailDialog>();
+            CardDetailDialog dialog = OpenProduction(goblin);
             var production = (CardProductionView)typeof(CardDetailDialog).GetField("m_cardProductionView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
             InputField count = StandInClient.Input(production, "numericalInput");
             count.text = "999";
@@ -197,18 +196,20 @@ namespace MileRa.Tests.Client
             Assert.True(StandInClient.Until(() => (goblin.ProductionEndTime - goblin.ProductionStartTime).TotalSeconds == 15));
             Assert.Equal(5, goblin.TroopsInProduction);
             Assert.Equal(wood - 10, PlayerState.me.GetResourceCurrentAmountAsDouble(Resources.Wood));
-            production.Item = goblin;
+            OpenProduction(CardInventoryState.Instance.GetMonsters()["card-goblin"]);
             production.CancelProduction();
             StandInClient.WaitFor<ConfirmationDialog>().OnOK();
             Assert.True(StandInClient.Until(() => !goblin.NetworkBusy.Value && PlayerState.me.GetResourceCurrentAmountAsDouble(Resources.Wood) == wood));
             Assert.Equal(0, CardInventoryState.Instance.GetMonsters()["card-goblin"].TroopsInProduction);
+            DialogSystem.Instance.CloseAllPages();
 
             int troops = goblin.TroopCount;
-            production.Item = goblin = CardInventoryState.Instance.GetMonsters()["card-goblin"];
+            OpenProduction(CardInventoryState.Instance.GetMonsters()["card-goblin"]);
             count.text = "5";
             production.InputChanged();
             production.ProduceMonsters();
             Assert.True(StandInClient.Until(() => CardInventoryState.Instance.GetMonsters()["card-goblin"].TroopsInProduction == 5));
+            OpenProduction(CardInventoryState.Instance.GetMonsters()["card-goblin"]);
             var card = (CardView)typeof(CardDetailDialog).GetField("m_cardView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
             card.SpeedupProduction();
             CardSpeedupView item = null;
@@ -217,6 +218,17 @@ namespace MileRa.Tests.Client
             Assert.True(StandInClient.Until(() => CardInventoryState.Instance.GetMonsters()["card-goblin"].TroopsInProduction == 0));
             Assert.Equal(troops + 5, CardInventoryState.Instance.GetMonsters()["card-goblin"].TroopCount);
             DialogSystem.Instance.CloseAllPages();
+        }
+
+        /// <summary>
+        /// The monster's production dialog, opened for the card as the inventory holds it now.
+        /// </summary>
+        static CardDetailDialog OpenProduction(Monster monster)
+        {
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_monster_production, new CardDetailDialogParameters(monster, false, false)));
+            CardDetailDialog dialog = StandInClient.WaitFor<CardDetailDialog>();
+            Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_monster_production));
+            return dialog;
         }
 
         [Fact]
