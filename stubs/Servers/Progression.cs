@@ -29,7 +29,8 @@ namespace MileRa.StandIn
 
         /// <summary>
         /// The alliances' monuments on these servers, by alliance id, as the alliance stand-in keeps
-        /// the alliances: each starts as the monument and donations of the member who first asks.
+        /// the alliances: each starts as the data file's monument and donations, made by the member
+        /// who first asks.
         /// </summary>
         static readonly ConditionalWeakTable<StandInServers, Dictionary<string, AllianceMonument>> monuments = new ConditionalWeakTable<StandInServers, Dictionary<string, AllianceMonument>>();
 
@@ -191,7 +192,11 @@ namespace MileRa.StandIn
             AllianceMonument monument;
             if (!held.TryGetValue(alliance.allianceId, out monument))
             {
-                monument = held[alliance.allianceId] = new AllianceMonument { Update = State<AllianceMonumentUpdate>(), Records = Kept<MonumentDonationRecordsResult>().First() };
+                monument = held[alliance.allianceId] = new AllianceMonument
+                {
+                    Update = Servers.Data.LoginMessages(Account.PlayerId, Account.Username).OfType<AllianceMonumentUpdate>().First(),
+                    Records = Servers.Data.Messages("progression", Account.PlayerId, Account.Username).OfType<MonumentDonationRecordsResult>().First()
+                };
             }
             return monument;
         }
