@@ -161,7 +161,7 @@ namespace MileRa.Tests.Client
         }
 
         [Fact]
-        public void ASquadSentToAttackATileMarchesOnTheMapAndIsRecalledAndAnIncomingSquadShowsItsDetails()
+        public void ASquadSentToAttackATileMarchesOnTheMapAndIsRecalledOneSentToReinforceComesHomeByItselfAndAnIncomingSquadShowsItsDetails()
         {
             MapView map = OpenMap();
             Squad squad = SquadState.Instance.Squads.Values.First(s => s.RealSquad && s.State == SquadStates.Idle && s.SquadCards.Count > 0);
@@ -192,6 +192,23 @@ namespace MileRa.Tests.Client
             overview.OnQuickReturn();
             Confirm();
             Assert.True(StandInClient.Until(() => squad.State == SquadStates.Idle && PlayerState.me.GetResourceCurrentAmount(Resources.Gold) == gold - 50));
+
+            // Sent to reinforce the player's land and recalled at once, the squad is soon home.
+            DialogSystem.Instance.CloseAllPages();
+            map.SelectTile(11, 12);
+            StandInClient.WaitFor<TileInfoDialog>().ReinforceTile();
+            select = StandInClient.WaitFor<SquadSelectDialog>();
+            select.SelectSquad(squad);
+            select.ConfirmAction();
+            Assert.True(StandInClient.Until(() => squad.State == SquadStates.Reinforcing && !DialogSystem.Instance.PageIsOpen(GuiPageIdentifier.s_dialog_squad_selection)));
+            Assert.Equal(11, squad.Destination.x);
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_squad_overview, new SquadOverviewDialogParameters(squad)));
+            overview = StandInClient.WaitFor<SquadOverviewDialog>().GetComponentInChildren<SquadView>();
+            Assert.True(StandInClient.Until(() => overview.Item == squad));
+            overview.OnCancel();
+            Confirm();
+            Assert.True(StandInClient.Until(() => squad.State == SquadStates.Idle));
+            DialogSystem.Instance.CloseAllPages();
 
             DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_squad_overview, new SquadOverviewDialogParameters("march-raider-1")));
             SquadView enemy = StandInClient.WaitFor<SquadOverviewDialog>().GetComponentInChildren<SquadView>();
