@@ -33,6 +33,8 @@ namespace UnityPlayer
 			if (!loaded.TryGetValue(key, out asset))
 			{
 				asset = type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type) ? Prefab(name) : Placeholder(name, type);
+				if (asset is SerialisedTileInfo)
+					TileInfo((SerialisedTileInfo)asset);
 				loaded[key] = asset;
 			}
 			var gameObject = asset as GameObject;
@@ -43,7 +45,8 @@ namespace UnityPlayer
 		/// "{type}Tile-{level}" (BuildingTileValidator.GetCorrectName) is a building's city tile: the
 		/// validator the city tile shows it with, and the BuildingView it gives the building
 		/// (CityTile.AddValidator). "{type}Preview-0" (CityTilePreview.CalculateCRC) is the preview
-		/// of a building in the building list.
+		/// of a building in the building list. "MapBaseIcon" is the view of a base the map's base list
+		/// offers (MapBaseListDialog.BuildingIconPrefab, which its scene names so).
 		/// </summary>
 		static GameObject Prefab(string name)
 		{
@@ -70,6 +73,8 @@ namespace UnityPlayer
 			}
 			if (Regex.IsMatch(name, @"^\w+Preview-0$"))
 				prefab.AddComponent<CityTilePreview>();
+			if (name == "MapBaseIcon")
+				prefab.AddComponent<BaseView>();
 			return prefab;
 		}
 
@@ -87,6 +92,17 @@ namespace UnityPlayer
 			SetField(crystals, "emittableResourceQueue", alert.AddComponent<QueueEmittableResources>());
 			SetField(tile.AddComponent<TileAlert>(), "m_tileAlertAsset", crystals);
 			new GameObject("UI root", typeof(RectTransform), typeof(CityBuildingUIRootNode)).transform.SetParent(tile.transform, false);
+		}
+
+		/// <summary>
+		/// The map's tile info (TilePool) holds the topper of each terrain, drawn from its art: a
+		/// blank placeholder (no sprite, particles or details).
+		/// </summary>
+		static void TileInfo(SerialisedTileInfo info)
+		{
+			foreach (Terrains terrain in Enum.GetValues(typeof(Terrains)))
+				if (terrain != Terrains.None && terrain != Terrains.NoneB)
+					info.MapToppers.Add(new MapTopper { TerrainValidatorCRC = TerrainValidator.CalculateCRC(terrain, 0, 0, MapData.Edges.None), Particles = new MapParticle[0], SpriteDetails = new SpriteDetail[0] });
 		}
 
 		static UnityEngine.Object Placeholder(string name, Type type)

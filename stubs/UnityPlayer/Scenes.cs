@@ -54,7 +54,7 @@ namespace UnityPlayer
 		/// the player's bio and stats, and its bio editor edits the player shown; the chat settings'
 		/// ignore list shows its players; the leaderboard's tables page by three rows; the activity
 		/// log's filters start on; the map's tile overlay shows the tile it is opened on, and the map
-		/// scene names its view "Map View".
+		/// scene names its view "Map View"; the map's base list makes its icons from the bundles' "MapBaseIcon".
 		/// </summary>
 		static readonly Dictionary<Type, Action<Component>> SceneSettings = new Dictionary<Type, Action<Component>>
 		{
@@ -64,6 +64,7 @@ namespace UnityPlayer
 			{ typeof(MapCamera), c => MapCamera(c) },
 			{ typeof(CityCamera), c => MapCamera(c) },
 			{ typeof(TileInfoDialog), c => SetField(c, "refreshTileOnEnable", true) },
+			{ typeof(MapBaseListDialog), c => SetField(c, "BuildingIconPrefab", "MapBaseIcon") },
 			{ typeof(MapView), c => Reference(c, "Map View") },
 			{ typeof(PlayerPage), c => { SubPageRoots(c, typeof(PlayerPage.PlayerPageTypes)); Radio(c, typeof(PlayerPage.PlayerPageTypes)); SetField(c.GetComponent<PlayerView>(), "shouldRequestBio", true); SetField(c.GetComponent<PlayerView>(), "requestStats", true); } },
 			{ typeof(EditPlayerBio), c => { var view = c.transform.parent.GetComponent<PlayerView>(); view.ItemBinding.AddListener(() => ((EditPlayerBio)c).Player = view.Item); } },

@@ -81,6 +81,12 @@ namespace MileRa.Tests.Client
                 GuiPageLoader.Instance.UnloadAllPages();
                 MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map), false, null, true);
                 StandInClient.Until(() => IsOpen(GuiPageIdentifier.s_menu_city_map));
+                if (startedResearch != null)
+                {
+                    GameServer4X.Send(new Lorsalio.Server.RequestEntityCancelUpgrade { entityId = startedResearch });
+                    StandInClient.Until(() => EntityState.Instance.EntitiesById[startedResearch].CurrentUpgrade == null);
+                    startedResearch = null;
+                }
                 if (ownAlliance)
                 {
                     bool left = false;
@@ -96,21 +102,14 @@ namespace MileRa.Tests.Client
         static MileRa.StandIn.StandInServers servers;
 
         /// <summary>
-        /// Pages whose data the stand-in doesn't hold yet (the feature groups add it); they join
-        /// the pass as it arrives.
+        /// Pages whose data the stand-in doesn't hold yet: the ballista dialog is about the city's
+        /// ballista, which the stand-in's city lacks (a Ballista entity with its interception timers);
+        /// the battle page plays its fight with the bundles' monster sound bank and placeholder
+        /// animation prefabs, which the stand-in's asset list lacks.
         /// </summary>
         static readonly GuiPageIdentifier[] AwaitingData =
         {
-            GuiPageIdentifier.s_dialog_city_building_list, GuiPageIdentifier.s_menu_main_map, GuiPageIdentifier.s_menu_bookmark_page,
-            GuiPageIdentifier.s_menu_report_inbox, GuiPageIdentifier.s_menu_synthesis_animation, GuiPageIdentifier.s_dialog_alliance_request_accept,
-            GuiPageIdentifier.s_dialog_ballista, GuiPageIdentifier.s_dialog_battle_log_display, GuiPageIdentifier.s_dialog_battle_report,
-            GuiPageIdentifier.s_dialog_cannot_afford, GuiPageIdentifier.s_dialog_card_details, GuiPageIdentifier.s_dialog_hero_level_up,
-            GuiPageIdentifier.s_dialog_hero_states, GuiPageIdentifier.s_dialog_interstitials_small, GuiPageIdentifier.s_dialog_map_base_list,
-            GuiPageIdentifier.s_dialog_monster_production, GuiPageIdentifier.s_dialog_skill_info, GuiPageIdentifier.s_dialog_speedup,
-            GuiPageIdentifier.s_dialog_squad_selection, GuiPageIdentifier.s_dialog_synthesis_research, GuiPageIdentifier.s_dialog_synthesis_retry,
-            GuiPageIdentifier.s_dialog_synthesis_selection, GuiPageIdentifier.s_dialog_ark_selection, GuiPageIdentifier.s_dialog_map_overview,
-            GuiPageIdentifier.s_dialog_teleport, GuiPageIdentifier.s_overlay_map_tile_info, GuiPageIdentifier.s_menu_battle_anamatic,
-            GuiPageIdentifier.s_dialog_squad_overview,
+            GuiPageIdentifier.s_dialog_ballista, GuiPageIdentifier.s_menu_battle_anamatic,
         };
 
         /// <summary>The pages of signing in, which the sign-in tests open.</summary>
@@ -161,9 +160,40 @@ namespace MileRa.Tests.Client
 
         static Entity Research => EntityState.Instance.Entities.First(e => e.Definition.Category == EntityCategories.ResearchTree);
 
+        /// <summary>The research started for the speedup dialog, which is cancelled again at the end.</summary>
+        static string startedResearch;
+
+        /// <summary>
+        /// A building or research in its upgrade, which a speedup is for: if nothing is upgrading,
+        /// the research is started.
+        /// </summary>
+        static Entity Upgrading
+        {
+            get
+            {
+                Entity entity = EntityState.Instance.Entities.FirstOrDefault(e => e.CurrentUpgrade != null && e.HasRealID);
+                if (entity == null)
+                {
+                    startedResearch = Research.ID;
+                    EntityState.Instance.RequestEntityUpgrade(Research);
+                    Assert.True(StandInClient.Until(() => (entity = EntityState.Instance.EntitiesById[startedResearch]).CurrentUpgrade != null && !EntityState.Instance.IsDirty(entity)));
+                }
+                return entity;
+            }
+        }
+
         static CityTile CityTile => MonoSingleton<CityMapView>.Instance.FindTile(Building.Location[0]);
 
-        static Tile MapTile => MapData.MainTileContainer.GetTile(BaseState.Instance.City.Location);
+        /// <summary>The city's map tile, once the map has brought it.</summary>
+        static Tile MapTile
+        {
+            get
+            {
+                Tile tile = null;
+                Assert.True(StandInClient.Until(() => (tile = MapData.MainTileContainer.GetTile(BaseState.Instance.City.Location)) != null));
+                return tile;
+            }
+        }
 
         static Monster Monster => CardInventoryState.Instance.GetMonsters().Values.First();
 
@@ -260,7 +290,7 @@ namespace MileRa.Tests.Client
                 case GuiPageIdentifier.s_dialog_city_reward: return new CityRewardDialogParameters { m_entity = ContextMenu.Item, m_tile = ContextMenu.Tile };
                 case GuiPageIdentifier.s_dialog_oversight_details: return new OversightDialogParameters(Building);
                 case GuiPageIdentifier.s_dialog_mana_convert: return new ConvertManaView.ConvertManaParameters(Building);
-                case GuiPageIdentifier.s_dialog_speedup: return new EntitySpeedupParameters { entity = Building };
+                case GuiPageIdentifier.s_dialog_speedup: return new EntitySpeedupParameters { entity = Upgrading };
                 case GuiPageIdentifier.s_dialog_speedup_request: return new SpeedupRequestParameters { Callback = () => { }, DesiredCategory = EntityCategories.City };
                 case GuiPageIdentifier.s_dialog_skill_info: return new SkillInfoPageParameters(Monster.Skills[0]);
                 case GuiPageIdentifier.s_dialog_synthesis_selection: return new SynthesisSelectDialogParameters(Monster, Monster.Skills[0]);
@@ -323,7 +353,7 @@ namespace MileRa.Tests.Client
                 case GuiPageIdentifier.s_dialog_monster_bundle_details: return new BundleDetailsParameters(StoreBundleState.Instance.StoreBundles.Values.First());
                 case GuiPageIdentifier.s_dialog_store_purchase_results_page: return new StorePurchaseResultDialogParameters(new List<ResourceAmount> { new ResourceAmount(Resources.Wood, 10) });
                 case GuiPageIdentifier.s_dialog_store_warn_capacity: return new StoreWarnCapacityDialogParameters(() => { });
-                case GuiPageIdentifier.s_dialog_cannot_afford: return new GoldFlowDialogParameters(new ResourceAmount(Resources.Wood, 1000000), (bought, used) => { }, () => { });
+                case GuiPageIdentifier.s_dialog_cannot_afford: return new GoldFlowDialogParameters(new ResourceAmount(Resources.Gold, 1000000), (bought, used) => { }, () => { });
                 case GuiPageIdentifier.s_dialog_card_draw_results_page:
                 case GuiPageIdentifier.s_overlay_card_draw_animation: return new StoreBundlePurchaseCallbackParameters { Bundle = StoreBundleState.Instance.StoreBundles.Values.First() };
                 case GuiPageIdentifier.s_dialog_set_time: return new EntrenchmentTimeDialogParameters { IsShield = true, OnStartDateSelectedCallback = start => { }, ShieldDuration = TimeSpan.FromHours(8) };
