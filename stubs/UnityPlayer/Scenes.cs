@@ -52,7 +52,8 @@ namespace UnityPlayer
 		/// the speedup dialog lists its speedup items (of a building or research, or of a card's
 		/// production); the research page lists its categories and the
 		/// research detail's view shows the research it is about;
-		/// the squad page's lists scroll (the expanded one by snapping to a squad); a profile asks for
+		/// the squad page's lists scroll (the expanded one by snapping to a squad) and its squads show
+		/// what they configure; a profile asks for
 		/// the player's bio and stats, and its bio editor edits the player shown; the chat settings'
 		/// ignore list shows its players; the leaderboard's tables page by three rows; the activity
 		/// log's filters start on; the map's tile overlay shows the tile it is opened on, and the map
@@ -78,7 +79,7 @@ namespace UnityPlayer
 			{ typeof(EntitySpeedupDialog), c => SpeedupList((EntitySpeedupDialog)c) },
 			{ typeof(ResearchCategoryPage), c => { var list = GetField<ResearchCategoryListView>(c, "listView"); ((ResearchCategoryPage)c).ResearchCategoryDefinitions.AddListener(() => list.Items = ((ResearchCategoryPage)c).ResearchCategoryDefinitions.Value); } },
 			{ typeof(ResearchDetailDialog), c => c.GetComponent<ResearchView>().ItemBinding.BindTo(((ResearchDetailDialog)c).Entity) },
-			{ typeof(SquadConstructionPage), c => { ScrollView(c, "squadListGrid", typeof(ScrollRectVerticalSnap), typeof(ScrollRectActivation)); ScrollView(c, "squadCollapsedListGrid"); } },
+			{ typeof(SquadConstructionPage), c => { ScrollView(c, "squadListGrid", typeof(ScrollRectVerticalSnap), typeof(ScrollRectActivation)); ScrollView(c, "squadCollapsedListGrid"); SquadBinding(GetField<GameObject>(c, "squadPrefab")); } },
 			{ typeof(StoreBundlesPage), c => SetField(c, "bundleType", StoreBundleItemTypes.Gold) },
 			{ typeof(CardStorePage), c => CardPackEntry(c) },
 			{ typeof(CardDrawRevealOverlay), c => { var card = GetField<CardView>(c, "revealableCardViewPrefab"); card.gameObject.AddComponent<RevealableCard>().View = card; } },
@@ -612,6 +613,20 @@ namespace UnityPlayer
 			foreach (var control in new[] { "m_movementControl", "m_zoomControl" }.Select(name => GetField<object>(mapCamera, name)))
 				foreach (var field in control.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(AnimationCurve)))
 					field.SetValue(control, AnimationCurve.Linear(0, 1, 1, 1));
+		}
+
+		/// <summary>
+		/// A squad of the squad page shows the squad its configurator configures, through a binder
+		/// on its object.
+		/// </summary>
+		static void SquadBinding(GameObject squadPrefab)
+		{
+			var configurator = squadPrefab.GetComponentInChildren<SquadConfigurator>(true);
+			var binder = configurator.gameObject.AddComponent<Lorsalio.UI.Binding.SimpleBinder>();
+			SetField(binder.Source, "target", configurator);
+			SetField(binder.Source, "memberName", "ConfigurableSquad");
+			SetField(binder.Target, "target", configurator.GetComponent<SquadView>());
+			SetField(binder.Target, "memberName", "Item");
 		}
 
 		/// <summary>

@@ -357,9 +357,6 @@ namespace MileRa.Tests.Client
             SquadConstructionPage page = OpenSquadPage();
             Assert.Contains(Object.FindObjectOfType<InventoryPage>().currentVisibleCards.Value, v => v.Item != null && v.Item.InventoryId == "card-liche");
             var configurators = GetField<System.Collections.Generic.List<SquadConfigurator>>(page, "squadConfigurators");
-            // Each configurator's view shows its squad, as the prefab binds them.
-            foreach (SquadConfigurator configurator in configurators)
-                GetField<SquadView>(configurator, "squadView").Item = configurator.ConfigurableSquad.Value;
             Squad first = SquadState.Instance.Squads["squad-1"];
             string commander = first.SquadCards[SquadGridTypes.Commander];
             Assert.False(configurators.First(c => c.ConfigurableSquad.Value == first).UpdateSquadSlot(SquadGridTypes.Commander, CardInventoryState.Instance.GetCommanders()[commander]));
