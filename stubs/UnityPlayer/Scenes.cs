@@ -51,7 +51,8 @@ namespace UnityPlayer
 		/// a page of tabs holds a root per tab; the building info's view shows the building it is about;
 		/// the speedup dialog lists its speedup items (of a building or research, or of a card's
 		/// production); the research page lists its categories and the
-		/// research detail's view shows the research it is about;
+		/// research detail's view shows the research it is about; the stat point dialogs' view shows
+		/// the card's stats; the avatar selection lists the avatars;
 		/// the squad page's lists scroll (the expanded one by snapping to a squad); a profile asks for
 		/// the player's bio and stats, and its bio editor edits the player shown; the chat settings'
 		/// ignore list shows its players; the leaderboard's tables page by three rows; the activity
@@ -78,6 +79,8 @@ namespace UnityPlayer
 			{ typeof(EntitySpeedupDialog), c => SpeedupList((EntitySpeedupDialog)c) },
 			{ typeof(ResearchCategoryPage), c => { var list = GetField<ResearchCategoryListView>(c, "listView"); ((ResearchCategoryPage)c).ResearchCategoryDefinitions.AddListener(() => list.Items = ((ResearchCategoryPage)c).ResearchCategoryDefinitions.Value); } },
 			{ typeof(ResearchDetailDialog), c => c.GetComponent<ResearchView>().ItemBinding.BindTo(((ResearchDetailDialog)c).Entity) },
+			{ typeof(CardStatBreakdownDialog), c => { if (c.GetComponent<CardStatsView>() != null) c.GetComponent<CardStatsView>().ItemBinding.BindTo(((CardStatBreakdownDialog)c).Breakdown); } },
+			{ typeof(AvatarSelectDialog), c => { var list = c.GetComponentInChildren<HeroAvatarListView>(true); ((AvatarSelectDialog)c).Avatars.AddListener(() => list.Items = ((AvatarSelectDialog)c).Avatars.Value); } },
 			{ typeof(SquadConstructionPage), c => { ScrollView(c, "squadListGrid", typeof(ScrollRectVerticalSnap), typeof(ScrollRectActivation)); ScrollView(c, "squadCollapsedListGrid"); } },
 			{ typeof(StoreBundlesPage), c => SetField(c, "bundleType", StoreBundleItemTypes.Gold) },
 			{ typeof(CardStorePage), c => CardPackEntry(c) },
@@ -148,7 +151,7 @@ namespace UnityPlayer
 			"s_dialog_auction_filter SortFilterDialog",
 			"s_dialog_auction_search AuctionSearchDialog",
 			"s_dialog_auction_set_reserve AuctionSetReserveDialog",
-			"s_dialog_avatar_select AvatarSelectDialog",
+			"s_dialog_avatar_select AvatarSelectDialog HeroAvatarListView",
 			"s_dialog_ballista BallistaDialog",
 			"s_dialog_battle_history BattleHistoryDialog",
 			"s_dialog_battle_log_display BattleLogDisplayDialog",
@@ -202,7 +205,7 @@ namespace UnityPlayer
 			"s_dialog_research_breakdown EntityBreakdownDialog",
 			"s_dialog_research_detail ResearchDetailDialog +ResearchView",
 			"s_dialog_research_tree ResearchTreeDialog",
-			"s_dialog_reset_stat_points CardStatBreakdownDialog",
+			"s_dialog_reset_stat_points CardStatBreakdownDialog +CardStatsView",
 			"s_dialog_set_bookmark_name SetBookmarkNameDialog",
 			"s_dialog_set_time EntrenchmentTimeDialogue",
 			"s_dialog_shame_hero ShameHeroDialog",
@@ -214,7 +217,7 @@ namespace UnityPlayer
 			"s_dialog_squad_overview SquadOverviewDialog SquadView",
 			"s_dialog_squad_selection SquadSelectDialog",
 			"s_dialog_stat_breakdown CardStatBreakdownDialog",
-			"s_dialog_stat_points CardStatBreakdownDialog",
+			"s_dialog_stat_points CardStatBreakdownDialog +CardStatsView",
 			"s_dialog_store_purchase_results_page StorePurchaseResultDialog",
 			"s_dialog_store_warn_capacity StoreWarnCapacityDialog",
 			"s_dialog_synthesis_research ResearchPage",

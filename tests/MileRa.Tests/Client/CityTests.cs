@@ -272,8 +272,8 @@ namespace MileRa.Tests.Client
 
             DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_avatar_select));
             AvatarSelectDialog avatars = StandInClient.WaitFor<AvatarSelectDialog>();
-            var avatar = new GameObject("avatar").AddComponent<HeroAvatarView>();
-            avatar.Item = avatars.Avatars.Value.First(a => a.AvatarId == HeroAvatars.Hero01);
+            HeroAvatarView avatar = null;
+            Assert.True(StandInClient.Until(() => (avatar = avatars.GetComponentsInChildren<HeroAvatarView>().FirstOrDefault(v => v.Item != null && v.Item.AvatarId == HeroAvatars.Hero01)) != null));
             avatar.SelectAvatar();
             Assert.True(StandInClient.Until(() => profile.HeroInfo.Value.HeroAvatar == HeroAvatars.Hero01 && !PlayerState.me.NetworkBusy.Value));
 
@@ -301,16 +301,23 @@ namespace MileRa.Tests.Client
             Monster goblin = CardInventoryState.Instance.GetMonsters()["card-goblin"];
             float attack = goblin.Stats[Stats.Attack];
             int points = (int)goblin.Stats[Stats.StatPoints];
-            var stats = new GameObject("stat points").AddComponent<CardStatsView>();
-            stats.Item = goblin.StatsBreakdown;
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_card_details, new CardDetailDialogParameters(goblin, false, false)));
+            var card = (CardView)typeof(CardDetailDialog).GetField("m_cardView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(StandInClient.WaitFor<CardDetailDialog>());
+            card.ShowCardStatsDialog();
+            CardStatsView stats = StatPoints(GuiPageIdentifier.s_dialog_stat_points);
             stats.ModifyPoints(Stats.Attack, 2);
             stats.ApplyStatPoints();
             Assert.True(StandInClient.Until(() => !goblin.NetworkBusy.Value && CardInventoryState.Instance.GetMonsters()["card-goblin"].Stats[Stats.StatPoints] == points - 2));
             Assert.Equal(attack + 2, CardInventoryState.Instance.GetMonsters()["card-goblin"].Stats[Stats.Attack]);
-            stats.Item = CardInventoryState.Instance.GetMonsters()["card-goblin"].StatsBreakdown;
+            DialogSystem.Instance.CloseAllPages();
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_card_details, new CardDetailDialogParameters(CardInventoryState.Instance.GetMonsters()["card-goblin"], false, false)));
+            StandInClient.WaitFor<CardDetailDialog>();
+            card.ShowCardResetDialog();
+            stats = StatPoints(GuiPageIdentifier.s_dialog_reset_stat_points);
             stats.ResetStatPointsSoft();
             Assert.True(StandInClient.Until(() => !goblin.NetworkBusy.Value && CardInventoryState.Instance.GetMonsters()["card-goblin"].Stats[Stats.StatPoints] == points));
             Assert.Equal(attack, CardInventoryState.Instance.GetMonsters()["card-goblin"].Stats[Stats.Attack]);
+            DialogSystem.Instance.CloseAllPages();
 
             var commander = new GameObject("commander").AddComponent<CardView>();
             commander.Item = new Commander(Commanders.Gaius);
@@ -358,6 +365,17 @@ namespace MileRa.Tests.Client
             Assert.Equal(0, PlayerState.me.GetResourceCurrentAmount(Resources.EntrenchmentShield1));
 
             DialogSystem.Instance.CloseAllPages();
+        }
+
+        /// <summary>
+        /// The open stat points dialog's view of the card's stats.
+        /// </summary>
+        static CardStatsView StatPoints(GuiPageIdentifier dialog)
+        {
+            Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == dialog));
+            CardStatsView stats = null;
+            Assert.True(StandInClient.Until(() => (stats = Object.FindObjectsOfType<CardStatsView>().FirstOrDefault(v => v.GetComponentInParent<GuiPage>().Identifier == dialog && v.Item != null)) != null));
+            return stats;
         }
     }
 }
