@@ -53,7 +53,8 @@ namespace UnityPlayer
 		/// production); the research page lists its categories and the
 		/// research detail's view shows the research it is about; the stat point dialogs' view shows
 		/// the card's stats; the avatar selection lists the avatars;
-		/// the squad page's lists scroll (the expanded one by snapping to a squad); a profile asks for
+		/// the squad page's lists scroll (the expanded one by snapping to a squad) and its squads show
+		/// what they configure; a profile asks for
 		/// the player's bio and stats, and its bio editor edits the player shown; the chat settings'
 		/// ignore list shows its players; the leaderboard's tables page by three rows; the activity
 		/// log's filters start on; the map's tile overlay shows the tile it is opened on, and the map
@@ -81,7 +82,7 @@ namespace UnityPlayer
 			{ typeof(ResearchDetailDialog), c => c.GetComponent<ResearchView>().ItemBinding.BindTo(((ResearchDetailDialog)c).Entity) },
 			{ typeof(CardStatBreakdownDialog), c => { if (c.GetComponent<CardStatsView>() != null) c.GetComponent<CardStatsView>().ItemBinding.BindTo(((CardStatBreakdownDialog)c).Breakdown); } },
 			{ typeof(AvatarSelectDialog), c => { var list = c.GetComponentInChildren<HeroAvatarListView>(true); ((AvatarSelectDialog)c).Avatars.AddListener(() => list.Items = ((AvatarSelectDialog)c).Avatars.Value); } },
-			{ typeof(SquadConstructionPage), c => { ScrollView(c, "squadListGrid", typeof(ScrollRectVerticalSnap), typeof(ScrollRectActivation)); ScrollView(c, "squadCollapsedListGrid"); } },
+			{ typeof(SquadConstructionPage), c => { ScrollView(c, "squadListGrid", typeof(ScrollRectVerticalSnap), typeof(ScrollRectActivation)); ScrollView(c, "squadCollapsedListGrid"); SquadBinding(GetField<GameObject>(c, "squadPrefab")); } },
 			{ typeof(StoreBundlesPage), c => SetField(c, "bundleType", StoreBundleItemTypes.Gold) },
 			{ typeof(CardStorePage), c => CardPackEntry(c) },
 			{ typeof(CardDrawRevealOverlay), c => { var card = GetField<CardView>(c, "revealableCardViewPrefab"); card.gameObject.AddComponent<RevealableCard>().View = card; } },
@@ -615,6 +616,20 @@ namespace UnityPlayer
 			foreach (var control in new[] { "m_movementControl", "m_zoomControl" }.Select(name => GetField<object>(mapCamera, name)))
 				foreach (var field in control.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(AnimationCurve)))
 					field.SetValue(control, AnimationCurve.Linear(0, 1, 1, 1));
+		}
+
+		/// <summary>
+		/// A squad of the squad page shows the squad its configurator configures, through a binder
+		/// on its object.
+		/// </summary>
+		static void SquadBinding(GameObject squadPrefab)
+		{
+			var configurator = squadPrefab.GetComponentInChildren<SquadConfigurator>(true);
+			var binder = configurator.gameObject.AddComponent<Lorsalio.UI.Binding.SimpleBinder>();
+			SetField(binder.Source, "target", configurator);
+			SetField(binder.Source, "memberName", "ConfigurableSquad");
+			SetField(binder.Target, "target", configurator.GetComponent<SquadView>());
+			SetField(binder.Target, "memberName", "Item");
 		}
 
 		/// <summary>
