@@ -45,6 +45,7 @@ namespace MileRa.StandIn
         static readonly int Docked = Hash("Docked"), Idle = Hash("Idle"), Deploying = Hash("Deploying"), Returning = Hash("Returning"), Reinforcing = Hash("Reinforcing");
         static readonly int Attack = Hash("Attack"), Reinforce = Hash("Reinforce"), Return = Hash("Return");
         static readonly int BattleLogReport = Hash("BattleLog"), LandNotBuiltOn = Hash("LandNotBuiltOn"), LandNotOwnedOtherPlayer = Hash("LandNotOwnedOtherPlayer");
+        static readonly int AllianceTeleport = Hash("AllianceTeleport"), PlayerInAlliance = Hash("PlayerInAlliance"), TeleportItemRequired = Hash("TeleportItemRequired");
 
         /// <summary>
         /// Each account's copy of the map part, changed by its requests.
@@ -283,6 +284,10 @@ namespace MileRa.StandIn
             {
                 var request = (ValidateTeleportRequest)data;
                 Send(Validate(request.toLocation, request.teleportType));
+            }
+            else if (data is PreValidateTeleportRequest)
+            {
+                Send(PreValidate(((PreValidateTeleportRequest)data).teleportType));
             }
             else if (data is InitiateTeleport)
             {
@@ -669,6 +674,23 @@ namespace MileRa.StandIn
             var response = new ValidateTeleportResponse { toLocation = location, teleportType = teleportType };
             response.validationList.Add(new ValidationReason { ruleType = LandNotBuiltOn, isSatisfied = tile != null && tile.bases.Count == 0, reason = new OptionallyLocalisedString { content = "TELEPORT_RULE_LAND_NOT_BUILT_ON", inStringTable = true } });
             response.validationList.Add(new ValidationReason { ruleType = LandNotOwnedOtherPlayer, isSatisfied = tile != null && (owner == null || owner == Account.PlayerId), reason = new OptionallyLocalisedString { content = "TELEPORT_RULE_LAND_NOT_OWNED_OTHER_PLAYER", inStringTable = true } });
+            response.isValid = response.validationList.All(r => r.isSatisfied);
+            return response;
+        }
+
+        /// <summary>
+        /// The reasons a teleport of the type is judged by before its target is chosen: the account
+        /// holds the type's rune (the one the client's invalid-teleport dialog names) and, for an
+        /// alliance teleport, is in an alliance.
+        /// </summary>
+        ValidateTeleportResponse PreValidate(int teleportType)
+        {
+            var response = new ValidateTeleportResponse { teleportType = teleportType, isPreValidation = true };
+            string rune = new[] { "AllianceTeleport", "AdvancedTeleport", "MonumentTeleport" }.FirstOrDefault(t => Hash(t) == teleportType);
+            if (rune != null)
+                response.validationList.Add(new ValidationReason { ruleType = TeleportItemRequired, isSatisfied = CanAfford(new[] { new ResourceAmount { type = Hash(rune + "Rune"), amount = 1 } }), reason = new OptionallyLocalisedString { content = "TELEPORT_RULE_TELEPORT_ITEM_REQUIRED", inStringTable = true } });
+            if (teleportType == AllianceTeleport)
+                response.validationList.Add(new ValidationReason { ruleType = PlayerInAlliance, isSatisfied = AllianceOf(Account.PlayerId) != null, reason = new OptionallyLocalisedString { content = "TELEPORT_RULE_PLAYER_IN_ALLIANCE", inStringTable = true } });
             response.isValid = response.validationList.All(r => r.isSatisfied);
             return response;
         }

@@ -99,6 +99,23 @@ namespace MileRa.Tests.Client
             Assert.True(StandInClient.Until(() => BaseState.Instance.City.Location == target));
             Assert.True(StandInClient.Until(() => MapData.MainTileContainer.GetTile((int)target.x, (int)target.y).BuildingType == Entities.City));
             Assert.NotEqual(Entities.City, MapData.MainTileContainer.GetTile((int)city.x, (int)city.y).BuildingType);
+
+            // An alliance teleport from the alliance's own button, with no alliance teleport rune held.
+            if (PlayerState.me.Alliance == null)
+            {
+                bool created = false;
+                AllianceState.Instance.CreateAlliance("Far Travellers", PlayerState.me.PlayerId, success => created = success);
+                Assert.True(StandInClient.Until(() => created && PlayerState.me.Alliance != null));
+            }
+            var alliance = new GameObject("alliance").AddComponent<AllianceView>();
+            alliance.Item = PlayerState.me.Alliance;
+            alliance.InitiateAllianceTeleport();
+            InvalidTeleportDialog invalid = StandInClient.WaitFor<InvalidTeleportDialog>();
+            Assert.True(DialogSystem.Instance.PageIsOpen(GuiPageIdentifier.s_dialog_teleport_invalid));
+            Assert.True(StandInClient.Until(() => invalid.Rune.Value != null));
+            Assert.Equal(Resources.AllianceTeleportRune, invalid.Rune.Value.Type);
+            Assert.Equal(new[] { (int)TeleportRuleTypes.TeleportItemRequired }, invalid.ValidationList.Value.Where(r => !r.isSatisfied).Select(r => r.ruleType));
+            Assert.Contains(invalid.ValidationList.Value, r => r.isSatisfied && r.ruleType == (int)TeleportRuleTypes.PlayerInAlliance);
         }
 
         [Fact]
