@@ -52,7 +52,7 @@ namespace UnityPlayer
 		/// the speedup dialog lists its speedup items (of a building or research, or of a card's
 		/// production); the research page lists its categories and the
 		/// research detail's view shows the research it is about; the stat point dialogs' view shows
-		/// the card's stats; the avatar selection lists the avatars;
+		/// the card's stats; the avatar selection lists the avatars, the shield dialog the shields;
 		/// the squad page's lists scroll (the expanded one by snapping to a squad) and its squads show
 		/// what they configure; a profile asks for
 		/// the player's bio and stats, and its bio editor edits the player shown; the chat settings'
@@ -82,6 +82,7 @@ namespace UnityPlayer
 			{ typeof(ResearchCategoryPage), c => { var list = GetField<ResearchCategoryListView>(c, "listView"); ((ResearchCategoryPage)c).ResearchCategoryDefinitions.AddListener(() => list.Items = ((ResearchCategoryPage)c).ResearchCategoryDefinitions.Value); } },
 			{ typeof(ResearchDetailDialog), c => c.GetComponent<ResearchView>().ItemBinding.BindTo(((ResearchDetailDialog)c).Entity) },
 			{ typeof(CardStatBreakdownDialog), c => { if (c.GetComponent<CardStatsView>() != null) c.GetComponent<CardStatsView>().ItemBinding.BindTo(((CardStatBreakdownDialog)c).Breakdown); } },
+			{ typeof(EntrenchmentShieldDialog), c => { var list = c.GetComponentInChildren<EntrenchmentShieldListView>(true); ConsumableItems(list, ResourceClasses.Shield, typeof(EntrenchmentShieldView)); ((EntrenchmentShieldDialog)c).Shields.AddListener(() => list.Items = ((EntrenchmentShieldDialog)c).Shields.Value); } },
 			{ typeof(AvatarSelectDialog), c => { var list = c.GetComponentInChildren<HeroAvatarListView>(true); ((AvatarSelectDialog)c).Avatars.AddListener(() => list.Items = ((AvatarSelectDialog)c).Avatars.Value); } },
 			{ typeof(SquadConstructionPage), c => { ScrollView(c, "squadListGrid", typeof(ScrollRectVerticalSnap), typeof(ScrollRectActivation)); ScrollView(c, "squadCollapsedListGrid"); SquadBinding(GetField<GameObject>(c, "squadPrefab")); } },
 			{ typeof(StoreBundlesPage), c => SetField(c, "bundleType", StoreBundleItemTypes.Gold) },
@@ -232,7 +233,7 @@ namespace UnityPlayer
 			"s_dialog_tile_unit_details TileUnitDetailsDialog",
 			"s_dialog_trade_request RequestTradeResourcesDialog",
 			"s_dialog_unit_transfer UnitTransferMenu",
-			"s_dialog_use_shield EntrenchmentShieldDialog",
+			"s_dialog_use_shield EntrenchmentShieldDialog EntrenchmentShieldListView",
 			"s_dialog_vip_protection VipProtectionDialog",
 			"s_dialog_vip_rewards VipRewardsDialog",
 			"s_overlay_card_draw_animation CardDrawRevealOverlay",

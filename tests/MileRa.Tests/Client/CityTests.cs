@@ -352,8 +352,9 @@ namespace MileRa.Tests.Client
             StandInClient.WaitFor<ConfirmationDialog>().OnOK();
             Assert.True(StandInClient.Until(() => !entrenchment.IsBusy.Value && player.EntrenchmentPhaseType.Value == EntrenchmentPhaseTypes.None));
 
-            var shield = new GameObject("shield").AddComponent<EntrenchmentShieldView>();
-            shield.Item = GameDefinitions.Resources[Resources.EntrenchmentShield1];
+            entrenchment.OnActivateShieldButtonPressed();
+            EntrenchmentShieldView shield = null;
+            Assert.True(StandInClient.Until(() => (shield = StandInClient.WaitFor<EntrenchmentShieldDialog>().GetComponentsInChildren<EntrenchmentShieldView>().FirstOrDefault(v => v.Item.Type == Resources.EntrenchmentShield1)) != null));
             shield.ConsumeItem();
             EntrenchmentTimeDialogue time = StandInClient.WaitFor<EntrenchmentTimeDialogue>();
             ((ScrollRectVerticalSnap)typeof(EntrenchmentTimeDialogue).GetField("year", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(time)).CurrentPage.Value = 1;
