@@ -249,8 +249,9 @@ namespace MileRa.Tests.Client
             var pack = new GameObject("pack").AddComponent<ResourceInventoryView>();
             pack.Item = player.ResourceDictionary[Resources.PackWood1].Value;
             pack.UseItem();
-            StandInClient.WaitFor<StoreWarnCapacityDialog>().ConfirmPurchase();
+            StoreWarnCapacityDialog warning = StandInClient.WaitFor<StoreWarnCapacityDialog>();
             Assert.Equal(received, servers.Received.Count);
+            warning.ConfirmPurchase();
             StorePurchaseResultDialog result = StandInClient.WaitFor<StorePurchaseResultDialog>();
             Assert.True(StandInClient.Until(() => result.ResourcesGained.Value != null && player.ResourceDictionary[Resources.Wood].Value.CurrentAmount == wood + 100000));
             Assert.Equal(new[] { "Wood 100000" }, result.ResourcesGained.Value.Select(r => r.Type + " " + r.Amount));
