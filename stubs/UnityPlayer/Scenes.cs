@@ -90,6 +90,7 @@ namespace UnityPlayer
 			{ typeof(CardDrawRevealOverlay), c => { var card = GetField<CardView>(c, "revealableCardViewPrefab"); card.gameObject.AddComponent<RevealableCard>().View = card; } },
 			{ typeof(SynthesisPage), c => SacrificeSlot(c) },
 			{ typeof(AuctionPage), c => AuctionTabs(c) },
+			{ typeof(PlayerInventoryPage), c => InventoryList(c) },
 		};
 
 		/// <summary>
@@ -130,7 +131,7 @@ namespace UnityPlayer
 			"s_menu_initial_player_info InitialPlayerInfoPage",
 			"s_menu_leaderboard LeaderboardPage",
 			"s_menu_main_map ShowSpecificOverlaysOnly ^TileOverlayManager ^TilePool MapCamera MapView +ObjectReferences",
-			"s_menu_player_inventory PlayerInventoryPage",
+			"s_menu_player_inventory PlayerInventoryPage +LocalPlayerStateView +PlayerView ResourceInventoryListView",
 			"s_menu_report_inbox ReportInboxPage",
 			"s_menu_research_categories ResearchCategoryPage",
 			"s_menu_settings SettingsPage",
@@ -632,6 +633,26 @@ namespace UnityPlayer
 			SetField(binder.Source, "memberName", "ConfigurableSquad");
 			SetField(binder.Target, "target", configurator.GetComponent<SquadView>());
 			SetField(binder.Target, "memberName", "Item");
+		}
+
+		/// <summary>
+		/// The player inventory lists the local player's items: its player view shows the local
+		/// player, and its list the resources of that view, each through a binder.
+		/// </summary>
+		static void InventoryList(Component page)
+		{
+			var player = page.GetComponent<PlayerView>();
+			Binder(page.GetComponent<LocalPlayerStateView>(), "Player", player, "Item");
+			Binder(player, "Resources", page.GetComponentInChildren<ResourceInventoryListView>(true), "Items");
+		}
+
+		static void Binder(Component source, string sourceMember, Component target, string targetMember)
+		{
+			var binder = target.gameObject.AddComponent<Lorsalio.UI.Binding.SimpleBinder>();
+			SetField(binder.Source, "target", source);
+			SetField(binder.Source, "memberName", sourceMember);
+			SetField(binder.Target, "target", target);
+			SetField(binder.Target, "memberName", targetMember);
 		}
 
 		/// <summary>

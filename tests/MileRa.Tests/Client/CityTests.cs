@@ -236,19 +236,17 @@ namespace MileRa.Tests.Client
         {
             StandInServers servers = StandInClient.SignedIn();
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_player_inventory));
-            StandInClient.WaitFor<PlayerInventoryPage>();
-            var player = new GameObject("resource bar").AddComponent<PlayerView>();
-            player.Item = PlayerState.me;
-            var inventory = new GameObject("inventory").AddComponent<ResourceInventoryListView>();
-            var items = player.Resources.Value.Where(inventory.IncludeItem).Select(i => i.Type).ToList();
+            PlayerInventoryPage page = StandInClient.WaitFor<PlayerInventoryPage>();
+            var player = page.GetComponent<PlayerView>();
+            var inventory = page.GetComponentInChildren<ResourceInventoryListView>();
+            Assert.True(StandInClient.Until(() => inventory.Views.Count > 0));
+            var items = inventory.Views.Select(v => v.Item.Type).ToList();
             Assert.Subset(new HashSet<Resources>(items), new HashSet<Resources> { Resources.SpeedUp1, Resources.SpeedUp5, Resources.PackWood1, Resources.PackStone2, Resources.HeroRenameToken });
             Assert.DoesNotContain(Resources.Wood, items);
 
             double wood = player.ResourceDictionary[Resources.Wood].Value.CurrentAmount;
             int received = servers.Received.Count;
-            var pack = new GameObject("pack").AddComponent<ResourceInventoryView>();
-            pack.Item = player.ResourceDictionary[Resources.PackWood1].Value;
-            pack.UseItem();
+            inventory.Views.Single(v => v.Item.Type == Resources.PackWood1).UseItem();
             StoreWarnCapacityDialog warning = StandInClient.WaitFor<StoreWarnCapacityDialog>();
             Assert.Equal(received, servers.Received.Count);
             warning.ConfirmPurchase();
