@@ -46,7 +46,9 @@ namespace UnityPlayer
 		/// validator the city tile shows it with, and the BuildingView it gives the building
 		/// (CityTile.AddValidator). "{type}Preview-0" (CityTilePreview.CalculateCRC) is the preview
 		/// of a building in the building list. "MapBaseIcon" is the view of a base the map's base list
-		/// offers (MapBaseListDialog.BuildingIconPrefab, which its scene names so).
+		/// offers (MapBaseListDialog.BuildingIconPrefab, which its scene names so). "AudioBankMonster" is
+		/// the battle's sound bank (BattlePage.LoadMonsterAudioBank); "PlaceHolder...AnimationPrefab" the
+		/// animated unit the battle shows for a card without art of its own (BattlePage.CreatePreWaveSteps).
 		/// </summary>
 		static GameObject Prefab(string name)
 		{
@@ -75,6 +77,10 @@ namespace UnityPlayer
 				prefab.AddComponent<CityTilePreview>();
 			if (name == "MapBaseIcon")
 				prefab.AddComponent<BaseView>();
+			if (name == "AudioBankMonster")
+				prefab.AddComponent<AudioBank>();
+			if (Regex.IsMatch(name, @"^PlaceHolder\w+AnimationPrefab$"))
+				AnimatedUnit(prefab);
 			return prefab;
 		}
 
@@ -92,6 +98,23 @@ namespace UnityPlayer
 			SetField(crystals, "emittableResourceQueue", alert.AddComponent<QueueEmittableResources>());
 			SetField(tile.AddComponent<TileAlert>(), "m_tileAlertAsset", crystals);
 			new GameObject("UI root", typeof(RectTransform), typeof(CityBuildingUIRootNode)).transform.SetParent(tile.transform, false);
+		}
+
+		/// <summary>
+		/// An animated unit of the battle: a skeleton standing idle, whose skeleton holds an animation
+		/// for each of the battle's animation types (BattlePage's animationIds), blank.
+		/// </summary>
+		static void AnimatedUnit(GameObject prefab)
+		{
+			prefab.AddComponent<MeshRenderer>();
+			prefab.AddComponent<Animator>();
+			var skeleton = (SkeletonDataAsset)Placeholder(prefab.name, typeof(SkeletonDataAsset));
+			foreach (SkillAnimationTypes type in Enum.GetValues(typeof(SkillAnimationTypes)))
+				skeleton.GetSkeletonData(true).animations.Add(new Spine.Animation(type.ToString().ToLower(), 1));
+			var unit = prefab.AddComponent<SkeletonAnimation>();
+			unit.skeletonDataAsset = skeleton;
+			unit.loop = true;
+			SetField(unit, "_animationName", SkillAnimationTypes.Idle.ToString().ToLower());
 		}
 
 		/// <summary>

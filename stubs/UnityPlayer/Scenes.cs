@@ -57,7 +57,8 @@ namespace UnityPlayer
 		/// the player's bio and stats, and its bio editor edits the player shown; the chat settings'
 		/// ignore list shows its players; the leaderboard's tables page by three rows; the activity
 		/// log's filters start on; the map's tile overlay shows the tile it is opened on, and the map
-		/// scene names its view "Map View"; the map's base list makes its icons from the bundles' "MapBaseIcon".
+		/// scene names its view "Map View"; the map's base list makes its icons from the bundles' "MapBaseIcon"; the battle
+		/// page places each team's units on its layout.
 		/// </summary>
 		static readonly Dictionary<Type, Action<Component>> SceneSettings = new Dictionary<Type, Action<Component>>
 		{
@@ -68,6 +69,7 @@ namespace UnityPlayer
 			{ typeof(CityCamera), c => MapCamera(c) },
 			{ typeof(TileInfoDialog), c => SetField(c, "refreshTileOnEnable", true) },
 			{ typeof(MapBaseListDialog), c => SetField(c, "BuildingIconPrefab", "MapBaseIcon") },
+			{ typeof(BattlePage), c => BattleLayouts(c) },
 			{ typeof(MapView), c => Reference(c, "Map View") },
 			{ typeof(PlayerPage), c => { SubPageRoots(c, typeof(PlayerPage.PlayerPageTypes)); Radio(c, typeof(PlayerPage.PlayerPageTypes)); SetField(c.GetComponent<PlayerView>(), "shouldRequestBio", true); SetField(c.GetComponent<PlayerView>(), "requestStats", true); } },
 			{ typeof(EditPlayerBio), c => { var view = c.transform.parent.GetComponent<PlayerView>(); view.ItemBinding.AddListener(() => ((EditPlayerBio)c).Player = view.Item); } },
@@ -286,6 +288,7 @@ namespace UnityPlayer
 			{ "BattlePage.roundAnimation", "Animator" },
 			{ "BattlePage.skillAnimationRoot", "Animator" },
 			{ "BattlePage.pauseButtonRoot", "CanvasGroup" },
+			{ "BattlePage.statChangePrefab", "BattleGridSlotOccupantBindings" },
 		};
 
 		/// <summary>Prefabs whose field's name doesn't say so: the code instantiates them.</summary>
@@ -642,6 +645,31 @@ namespace UnityPlayer
 			var references = Array.CreateInstance(type, 1);
 			references.SetValue(reference, 0);
 			SetField(named.transform.parent.GetComponent<ObjectReferences>(), "m_references", references);
+		}
+
+		/// <summary>
+		/// The battle's scene holds a layout for each team: a marker for each place of its squad's
+		/// grid, holding the place's bindings and the anchor its unit stands on. A unit without art
+		/// of its own is shown by the bundles' placeholder animation prefabs.
+		/// </summary>
+		static void BattleLayouts(Component battlePage)
+		{
+			var root = GetField<GameObject>(battlePage, "animationSceneRoot");
+			var anchor = GetField<GameObject>(battlePage, "spineAnchorPrefab");
+			foreach (var team in new[] { BattleSquadLayout.Team.Attackers, BattleSquadLayout.Team.Defenders })
+			{
+				var layout = (BattleSquadLayout)BlankObject(typeof(BattleSquadLayout), team + " layout", root.transform);
+				layout.SquadTeam = team;
+				foreach (var place in typeof(BattleSquadLayout).GetFields().Where(f => f.FieldType == typeof(GameObject)))
+				{
+					var marker = (GameObject)BlankObject(typeof(GameObject), place.Name, layout.transform);
+					marker.AddComponent<BattleGridSlotBindings>();
+					BlankObject(typeof(GameObject), anchor.name, marker.transform);
+					place.SetValue(layout, marker);
+				}
+			}
+			SetField(battlePage, "placeHolderCommanderAnimationPrefab", "PlaceHolderCommanderAnimationPrefab");
+			SetField(battlePage, "placeHolderMonsterAnimationPrefab", "PlaceHolderMonsterAnimationPrefab");
 		}
 
 		/// <summary>

@@ -58,8 +58,11 @@ namespace MileRa.Tests.Client
                     try
                     {
                         Open(page, ParametersFor(page));
-                        // Shown, and no longer behind the spinner that blocks the player while it loads.
-                        if (!StandInClient.Until(() => failures.Count > before || IsOpen(page) && !GlobalSpinner.Instance.SpinnerGroup.activeSelf))
+                        // Shown, and no longer behind the spinner that blocks the player while it loads
+                        // (which shows from the frame after the page began it).
+                        bool open = StandInClient.Until(() => failures.Count > before || IsOpen(page));
+                        PlayerLoop.RunFrame();
+                        if (!open || !StandInClient.Until(() => failures.Count > before || !GlobalSpinner.Instance.SpinnerGroup.activeSelf))
                             failures.Add(page + ": not shown");
                         Close(page);
                         if (!StandInClient.Until(() => !IsOpen(page)))
@@ -103,13 +106,11 @@ namespace MileRa.Tests.Client
 
         /// <summary>
         /// Pages whose data the stand-in doesn't hold yet: the ballista dialog is about the city's
-        /// ballista, which the stand-in's city lacks (a Ballista entity with its interception timers);
-        /// the battle page plays its fight with the bundles' monster sound bank and placeholder
-        /// animation prefabs, which the stand-in's asset list lacks.
+        /// ballista, which the stand-in's city lacks (a Ballista entity with its interception timers).
         /// </summary>
         static readonly GuiPageIdentifier[] AwaitingData =
         {
-            GuiPageIdentifier.s_dialog_ballista, GuiPageIdentifier.s_menu_battle_anamatic,
+            GuiPageIdentifier.s_dialog_ballista,
         };
 
         /// <summary>The pages of signing in, which the sign-in tests open.</summary>
