@@ -51,7 +51,8 @@ namespace UnityPlayer
 		/// a page of tabs holds a root per tab; the building info's view shows the building it is about;
 		/// the speedup dialog lists its speedup items (of a building or research, or of a card's
 		/// production); the research page lists its categories and the
-		/// research detail's view shows the research it is about;
+		/// research detail's view shows the research it is about; the stat point dialogs' view shows
+		/// the card's stats; the avatar selection lists the avatars, the shield dialog the shields;
 		/// the squad page's lists scroll (the expanded one by snapping to a squad) and its squads show
 		/// what they configure; a profile asks for
 		/// the player's bio and stats, and its bio editor edits the player shown; the chat settings'
@@ -82,6 +83,9 @@ namespace UnityPlayer
 			{ typeof(EntitySpeedupDialog), c => SpeedupList((EntitySpeedupDialog)c) },
 			{ typeof(ResearchCategoryPage), c => { var list = GetField<ResearchCategoryListView>(c, "listView"); ((ResearchCategoryPage)c).ResearchCategoryDefinitions.AddListener(() => list.Items = ((ResearchCategoryPage)c).ResearchCategoryDefinitions.Value); } },
 			{ typeof(ResearchDetailDialog), c => c.GetComponent<ResearchView>().ItemBinding.BindTo(((ResearchDetailDialog)c).Entity) },
+			{ typeof(CardStatBreakdownDialog), c => { if (c.GetComponent<CardStatsView>() != null) c.GetComponent<CardStatsView>().ItemBinding.BindTo(((CardStatBreakdownDialog)c).Breakdown); } },
+			{ typeof(EntrenchmentShieldDialog), c => { var list = c.GetComponentInChildren<EntrenchmentShieldListView>(true); ConsumableItems(list, ResourceClasses.Shield, typeof(EntrenchmentShieldView)); ((EntrenchmentShieldDialog)c).Shields.AddListener(() => list.Items = ((EntrenchmentShieldDialog)c).Shields.Value); } },
+			{ typeof(AvatarSelectDialog), c => { var list = c.GetComponentInChildren<HeroAvatarListView>(true); ((AvatarSelectDialog)c).Avatars.AddListener(() => list.Items = ((AvatarSelectDialog)c).Avatars.Value); } },
 			{ typeof(SquadConstructionPage), c => { ScrollView(c, "squadListGrid", typeof(ScrollRectVerticalSnap), typeof(ScrollRectActivation)); ScrollView(c, "squadCollapsedListGrid"); SquadBinding(GetField<GameObject>(c, "squadPrefab")); } },
 			{ typeof(StoreBundlesPage), c => SetField(c, "bundleType", StoreBundleItemTypes.Gold) },
 			{ typeof(CardStorePage), c => CardPackEntry(c) },
@@ -152,7 +156,7 @@ namespace UnityPlayer
 			"s_dialog_auction_filter SortFilterDialog",
 			"s_dialog_auction_search AuctionSearchDialog",
 			"s_dialog_auction_set_reserve AuctionSetReserveDialog",
-			"s_dialog_avatar_select AvatarSelectDialog",
+			"s_dialog_avatar_select AvatarSelectDialog HeroAvatarListView",
 			"s_dialog_ballista BallistaDialog",
 			"s_dialog_battle_history BattleHistoryDialog",
 			"s_dialog_battle_log_display BattleLogDisplayDialog",
@@ -206,7 +210,7 @@ namespace UnityPlayer
 			"s_dialog_research_breakdown EntityBreakdownDialog",
 			"s_dialog_research_detail ResearchDetailDialog +ResearchView",
 			"s_dialog_research_tree ResearchTreeDialog",
-			"s_dialog_reset_stat_points CardStatBreakdownDialog",
+			"s_dialog_reset_stat_points CardStatBreakdownDialog +CardStatsView",
 			"s_dialog_set_bookmark_name SetBookmarkNameDialog",
 			"s_dialog_set_time EntrenchmentTimeDialogue",
 			"s_dialog_shame_hero ShameHeroDialog",
@@ -218,7 +222,7 @@ namespace UnityPlayer
 			"s_dialog_squad_overview SquadOverviewDialog SquadView",
 			"s_dialog_squad_selection SquadSelectDialog",
 			"s_dialog_stat_breakdown CardStatBreakdownDialog",
-			"s_dialog_stat_points CardStatBreakdownDialog",
+			"s_dialog_stat_points CardStatBreakdownDialog +CardStatsView",
 			"s_dialog_store_purchase_results_page StorePurchaseResultDialog",
 			"s_dialog_store_warn_capacity StoreWarnCapacityDialog",
 			"s_dialog_synthesis_research ResearchPage",
@@ -231,7 +235,7 @@ namespace UnityPlayer
 			"s_dialog_tile_unit_details TileUnitDetailsDialog",
 			"s_dialog_trade_request RequestTradeResourcesDialog",
 			"s_dialog_unit_transfer UnitTransferMenu",
-			"s_dialog_use_shield EntrenchmentShieldDialog",
+			"s_dialog_use_shield EntrenchmentShieldDialog EntrenchmentShieldListView",
 			"s_dialog_vip_protection VipProtectionDialog",
 			"s_dialog_vip_rewards VipRewardsDialog",
 			"s_overlay_card_draw_animation CardDrawRevealOverlay",
