@@ -40,7 +40,7 @@ namespace MileRa.Tests.Client
                 GuiPageIdentifier.s_dialog_city_building_list, GuiPageIdentifier.s_dialog_city_build_req, GuiPageIdentifier.s_dialog_city_reward,
                 GuiPageIdentifier.s_menu_main_map,
             };
-            var pages = first.Concat(UnityPlayer.Scenes.PageContents.Keys.Select(Enum.Parse<GuiPageIdentifier>).Except(first).Except(SignInPages)).Except(AwaitingData);
+            var pages = first.Concat(UnityPlayer.Scenes.PageContents.Keys.Select(Enum.Parse<GuiPageIdentifier>).Except(first).Except(SignInPages));
             var failures = new List<string>();
             GuiPageIdentifier page = GuiPageIdentifier.None;
             Application.LogCallback log = (message, stack, type) =>
@@ -103,15 +103,6 @@ namespace MileRa.Tests.Client
         const GuiPageIdentifier BareMenu = GuiPageIdentifier.s_menu_hero;
 
         static MileRa.StandIn.StandInServers servers;
-
-        /// <summary>
-        /// Pages whose data the stand-in doesn't hold yet: the ballista dialog is about the city's
-        /// ballista, which the stand-in's city lacks (a Ballista entity with its interception timers).
-        /// </summary>
-        static readonly GuiPageIdentifier[] AwaitingData =
-        {
-            GuiPageIdentifier.s_dialog_ballista,
-        };
 
         /// <summary>The pages of signing in, which the sign-in tests open.</summary>
         static readonly GuiPageIdentifier[] SignInPages = { GuiPageIdentifier.s_menu_login_page, GuiPageIdentifier.s_menu_landing_page, GuiPageIdentifier.s_menu_loading_page };
@@ -274,7 +265,7 @@ namespace MileRa.Tests.Client
                 case GuiPageIdentifier.s_menu_battle_anamatic:
                 case GuiPageIdentifier.s_dialog_battle_log_display:
                 case GuiPageIdentifier.s_dialog_battle_report: return new BattleLogDisplayDialogParameters(BattleLogId);
-                case GuiPageIdentifier.s_dialog_ballista: return new BallistaDialogParameters { Entity = Building };
+                case GuiPageIdentifier.s_dialog_ballista: return new BallistaDialogParameters { Entity = EntityState.Instance.Entities.First(e => e.Type == Entities.Ballista) };
                 case GuiPageIdentifier.s_dialog_building_upgrade_breakdown:
                 case GuiPageIdentifier.s_dialog_research_breakdown: return new EntityBreakdownParameters { entity = page == GuiPageIdentifier.s_dialog_research_breakdown ? Research : Building };
                 case GuiPageIdentifier.s_dialog_research_detail: return new ResearchDetailParameters { entity = Research };
