@@ -163,6 +163,8 @@ public class InterstitialManager : MonoSingleton<InterstitialManager>
 
     private void ProcessIntersitialQueue()
     {
+        // Each pass restarts the loops, so a pass that one of them began adds no parallel chain.
+        StopCoroutines();
         // A pass runs only when no dialog is open; otherwise it retries after displayRetryTime
         // seconds.
         if (DialogSystem.Instance.Empty)
