@@ -66,7 +66,7 @@ namespace UnityPlayer
 			{ typeof(LeaderboardPage), c => { ((LeaderboardPage)c).entriesVisible = 3; ((LeaderboardPage)c).entriesToFetch = 3; } },
 			{ typeof(ReportInboxPage), c => GetField<GameObject>(c, "activityReportFilterPrefab").GetComponent<ActivityLogFilterEntryView>().FilterToggle.isOn = true },
 			{ typeof(ItemStorePage), c => Radio(c, typeof(ItemStorePage.ItemStoreTabs)) },
-			{ typeof(AllianceMenu), c => SubPageRoots(c, typeof(AllianceMenu.AllianceSubPages)) },
+			{ typeof(AllianceMenu), c => { SubPageRoots(c, typeof(AllianceMenu.AllianceSubPages)); AllianceMembers((AllianceMenu)c); } },
 			{ typeof(CityBuildingInfoDialog), c => c.GetComponent<BuildingView>().ItemBinding.BindTo(((CityBuildingInfoDialog)c).Entity) },
 			{ typeof(SquadConstructionPage), c => { ScrollView(c, "squadListGrid", typeof(ScrollRectVerticalSnap), typeof(ScrollRectActivation)); ScrollView(c, "squadCollapsedListGrid"); } },
 		};
@@ -89,7 +89,7 @@ namespace UnityPlayer
 			"s_menu_register_page RegisterPage",
 			"s_menu_account_management AccountManagementPage",
 			"s_menu_alliance_help AllianceHelpPage",
-			"s_menu_alliance_info AllianceMenu LeaderboardPage",
+			"s_menu_alliance_info AllianceMenu LeaderboardPage +AllianceView AllianceMemberList AllianceMemberList",
 			"s_menu_alliance_trade AllianceTradeMenu",
 			"s_menu_arena_campaign_select ArenaCampaignPage",
 			"s_menu_arena_contests ArenaCampaignContestsPage",
@@ -604,6 +604,25 @@ namespace UnityPlayer
 				return existing != null ? existing.gameObject : (GameObject)BlankObject(typeof(GameObject), tab, page.transform, true);
 			});
 			SetField(page, "pageRoots", roots.ToArray());
+		}
+
+		/// <summary>
+		/// The alliance page shows the player's alliance (its view) and lists its members and, on
+		/// the Requests tab, the requests to join, each row made from its list's prefab.
+		/// </summary>
+		static void AllianceMembers(AllianceMenu menu)
+		{
+			var view = menu.GetComponent<AllianceView>();
+			var lists = menu.GetComponentsInChildren<AllianceMemberList>(true);
+			SetField(lists[1], "memberType", AllianceMemberList.AllianceMemberListMemberType.Request);
+			FillSerializedFields(GetField<GameObject>(lists[0], "allianceMemberPrefab").AddComponent<AllianceMemberView>());
+			FillSerializedFields(GetField<GameObject>(lists[1], "allianceMemberPrefab").AddComponent<AllianceMemberRequestView>());
+			menu.Alliance.AddListener(() =>
+			{
+				view.Item = menu.Alliance.Value;
+				foreach (var list in lists)
+					list.Alliance = menu.Alliance.Value;
+			});
 		}
 
 		/// <summary>

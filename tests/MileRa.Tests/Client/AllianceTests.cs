@@ -56,8 +56,8 @@ namespace MileRa.Tests.Client
                 Assert.True(StandInClient.Until(() => menu.Alliance.Value.GetRequest(other.PlayerId) != null));
                 Assert.Equal("Room for one more?", menu.Alliance.Value.GetRequest(other.PlayerId).requestText);
 
-                var request = new GameObject("request").AddComponent<AllianceMemberRequestView>();
-                request.SetDefinition(menu.Alliance.Value.GetRequest(other.PlayerId), null, AllianceMemberLevels.Leader);
+                menu.SetPage(AllianceMenu.AllianceSubPages.Requests);
+                AllianceMemberRequestView request = Row<AllianceMemberRequestView>(r => r.Item.player.playerId == other.PlayerId);
                 bool accepted = false;
                 request.AcceptRequest(success => accepted = success);
                 Assert.True(StandInClient.Until(() => accepted && menu.Alliance.Value.GetMember(other.PlayerId) != null));
@@ -65,9 +65,8 @@ namespace MileRa.Tests.Client
                 Assert.Equal(2, menu.Alliance.Value.NoOfMembers);
                 Assert.True(StandInClient.Until(() => other.Received.OfType<PlayerAllianceResult>().Any(r => r.alliances.Count == 1 && r.alliances[0].allianceId == allianceId)));
 
-                var member = new GameObject("member").AddComponent<AllianceMemberView>();
-                member.Alliance = menu.Alliance.Value;
-                member.SetDefinition(menu.Alliance.Value.GetMember(other.PlayerId), null, AllianceMemberLevels.Leader);
+                menu.SetPage(AllianceMenu.AllianceSubPages.Members);
+                AllianceMemberView member = Row<AllianceMemberView>(m => m.Item.player.playerId == other.PlayerId);
                 member.OpenMemberLevelSelector();
                 AllianceRankAssignDialog rank = StandInClient.WaitFor<AllianceRankAssignDialog>();
                 rank.CurrentSelection = rank.AvailableMemberLevels.Value.IndexOf(AllianceMemberLevels.Officer1);
@@ -93,14 +92,19 @@ namespace MileRa.Tests.Client
                 EntityState.Instance.RequestEntityUpgrade(EntityState.Instance.EntitiesByType[Entities.Castle]);
                 Entity castle = null;
                 Assert.True(StandInClient.Until(() => (castle = EntityState.Instance.EntitiesByType[Entities.Castle]).Upgrades.Count > 0));
-                var building = new GameObject("castle").AddComponent<BuildingView>();
-                building.Item = castle;
+                MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map));
+                CityTile castleTile = null;
+                Assert.True(StandInClient.Until(() => (castleTile = StandInClient.WaitFor<CityMapView>().FindTile(Entities.Castle)) != null));
+                DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_city_building_info, new CityBuildingInfoDialogParameters { m_tile = castleTile }));
+                BuildingView building = StandInClient.WaitFor<CityBuildingInfoDialog>().GetComponent<BuildingView>();
+                Assert.True(StandInClient.Until(() => building.Item == castle));
                 building.RequestHelp();
                 Assert.True(StandInClient.Until(() => alliance.AllianceDefinition.helpRequests.Any(h => h.playerId == PlayerState.me.PlayerId) && !castle.NetworkBusy.Value));
                 AllianceHelpRequest help = alliance.AllianceDefinition.helpRequests.First(h => h.playerId == PlayerState.me.PlayerId);
                 Assert.Equal(castle.Upgrades[0].Level, help.level);
                 Assert.Equal(0, other.Send(new RequestAllianceHelpContribution { helpId = help.id }));
                 Assert.True(StandInClient.Until(() => alliance.AllianceDefinition.helpRequests.First(h => h.id == help.id).contributors.Contains(other.PlayerId)));
+                DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_city_building_info);
 
                 DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_trade_request));
                 RequestTradeResourcesDialog trade = StandInClient.WaitFor<RequestTradeResourcesDialog>();
@@ -124,14 +128,12 @@ namespace MileRa.Tests.Client
                 Assert.True(StandInClient.Until(() => PlayerState.me.GetResourceCurrentAmount(Resources.Wood) == wood - given));
                 other.WaitFor<UpdatePlayerResources>(r => r.resources.Any(a => a.type == (int)Resources.Wood && a.amount == otherWood + received));
 
-                var leave = new GameObject("alliance").AddComponent<AllianceView>();
-                leave.Item = alliance;
+                AllianceMenu menu = OpenAllianceMenu();
+                AllianceView leave = menu.GetComponent<AllianceView>();
                 leave.LeaveAlliance();
                 Assert.Equal(new OptionallyLocalisedString(Strings.ALLIANCE_LEADER_LEAVE_ERROR).ToString(), CloseInfo().InfoText.Value);
-                var member = new GameObject("member").AddComponent<AllianceMemberView>();
-                member.Alliance = alliance;
-                member.SetDefinition(alliance.GetMember(other.PlayerId), null, AllianceMemberLevels.Leader);
-                member.KickMember();
+                menu.SetPage(AllianceMenu.AllianceSubPages.Members);
+                Row<AllianceMemberView>(m => m.Item.player.playerId == other.PlayerId).KickMember();
                 Confirm();
                 Assert.True(StandInClient.Until(() => alliance.GetMember(other.PlayerId) == null));
                 other.WaitFor<PlayerAllianceResult>(r => r.alliances.Count == 0);
@@ -355,6 +357,16 @@ namespace MileRa.Tests.Client
         static T[] Rows<T>(GameObject table) where T : Component
         {
             return table.GetComponentsInChildren<T>().ToArray();
+        }
+
+        /// <summary>
+        /// The row of a page's list that shows the item.
+        /// </summary>
+        static T Row<T>(Func<T, bool> shows) where T : Component
+        {
+            T row = null;
+            Assert.True(StandInClient.Until(() => (row = UnityEngine.Object.FindObjectsOfType<T>().FirstOrDefault(shows)) != null), typeof(T).Name + " did not show");
+            return row;
         }
 
         /// <summary>
