@@ -49,7 +49,8 @@ namespace UnityPlayer
 		/// connection opens the player's city; the landing page's server button is a UI ConnectToServer
 		/// and its list sits in a scroll view; the map camera films through the Camera on its object;
 		/// a page of tabs holds a root per tab; the building info's view shows the building it is about;
-		/// the squad page's lists scroll (the expanded one by snapping to a squad); a profile asks for
+		/// the squad page's lists scroll (the expanded one by snapping to a squad); the chat pages list
+		/// the rooms joined and the messages of the room shown; a profile asks for
 		/// the player's bio and stats, and its bio editor edits the player shown; the chat settings'
 		/// ignore list shows its players; the leaderboard's tables page by three rows; the activity
 		/// log's filters start on.
@@ -63,6 +64,8 @@ namespace UnityPlayer
 			{ typeof(PlayerPage), c => { SubPageRoots(c, typeof(PlayerPage.PlayerPageTypes)); Radio(c, typeof(PlayerPage.PlayerPageTypes)); SetField(c.GetComponent<PlayerView>(), "shouldRequestBio", true); SetField(c.GetComponent<PlayerView>(), "requestStats", true); } },
 			{ typeof(EditPlayerBio), c => { var view = c.transform.parent.GetComponent<PlayerView>(); view.ItemBinding.AddListener(() => ((EditPlayerBio)c).Player = view.Item); } },
 			{ typeof(IgnoreListDialog), c => { var list = c.GetComponentInChildren<IgnoreListEntryDynamicListView>(true); ((IgnoreListDialog)c).Players.AddListener(() => list.Items = ((IgnoreListDialog)c).Players.Value); } },
+			{ typeof(ChatRoomDynamicListView), c => ChatRooms((ChatRoomDynamicListView)c) },
+			{ typeof(ChatRoomView), c => OpenChatRoom((ChatRoomView)c) },
 			{ typeof(LeaderboardPage), c => { ((LeaderboardPage)c).entriesVisible = 3; ((LeaderboardPage)c).entriesToFetch = 3; } },
 			{ typeof(ReportInboxPage), c => GetField<GameObject>(c, "activityReportFilterPrefab").GetComponent<ActivityLogFilterEntryView>().FilterToggle.isOn = true },
 			{ typeof(ItemStorePage), c => Radio(c, typeof(ItemStorePage.ItemStoreTabs)) },
@@ -98,7 +101,7 @@ namespace UnityPlayer
 			"s_menu_bookmark_page BookmarkPage",
 			"s_menu_card_inventory_page SquadConstructionPage InventoryPage SynthesisPage",
 			"s_menu_card_store CardStorePage",
-			"s_menu_chat_messenger MessengerPage",
+			"s_menu_chat_messenger MessengerPage ChatRoomDynamicListView ChatRoomView ChatMessageDynamicListView",
 			"s_menu_city_map CityPage CityDelayedPopulationManager CityMapView CityTile",
 			"s_menu_crafting CraftingPage",
 			"s_menu_crafting_equipment CraftingEquipmentPage",
@@ -217,7 +220,7 @@ namespace UnityPlayer
 			"s_dialog_vip_rewards VipRewardsDialog",
 			"s_overlay_card_draw_animation CardDrawRevealOverlay",
 			"s_overlay_city_context_menu CityBuildingInfoDialog +BuildingView",
-			"s_overlay_expanding_chat ChatWindow ExpandingChatShifter ExpandingChatSwiper",
+			"s_overlay_expanding_chat ChatWindow ExpandingChatShifter ExpandingChatSwiper ChatRoomDynamicListView ChatRoomView ChatMessageDynamicListView",
 			"s_overlay_hero_render HeroAvatarRender",
 			"s_overlay_main_menu_bar MainMenuBar",
 			"s_overlay_map_tile_info TileInfoDialog",
@@ -623,6 +626,43 @@ namespace UnityPlayer
 				foreach (var list in lists)
 					list.Alliance = menu.Alliance.Value;
 			});
+		}
+
+		/// <summary>
+		/// A chat page lists the rooms the player has joined, as they are joined.
+		/// </summary>
+		static void ChatRooms(ChatRoomDynamicListView rooms)
+		{
+			Action<ChatRoom> joined = null;
+			joined = room =>
+			{
+				if (rooms == null)
+					ChatState._onChatRoomJoined -= joined;
+				else
+					rooms.Items = ChatState.Instance.JoinedChatRooms.Values.ToList();
+			};
+			ChatState._onChatRoomJoined += joined;
+			joined(null);
+		}
+
+		/// <summary>
+		/// A chat page shows the room shown last, its messages listed.
+		/// </summary>
+		static void OpenChatRoom(ChatRoomView view)
+		{
+			SetField(view, "populateChatMessages", true);
+			var messages = view.transform.parent.GetComponentInChildren<ChatMessageDynamicListView>(true);
+			view.ChatMessages.AddListener(() => messages.Items = view.ChatMessages.Value);
+			Action shown = null;
+			shown = () =>
+			{
+				if (view == null)
+					ChatState._onShowRoom -= shown;
+				else
+					view.Item = ChatState.ActiveChatRoom;
+			};
+			ChatState._onShowRoom += shown;
+			shown();
 		}
 
 		/// <summary>

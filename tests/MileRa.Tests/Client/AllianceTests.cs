@@ -234,8 +234,6 @@ namespace MileRa.Tests.Client
         {
             StandInServers servers = StandInClient.SignedIn();
             Assert.True(StandInClient.Until(() => ChatState.Instance.LoginCompleted));
-            Assert.Contains(ChatState.Instance.JoinedChatRooms["room-kingdom"].Messages, m => m.GetTranslatedMessage() == "Welcome to the kingdom");
-            Assert.Contains(ChatState.Instance.JoinedChatRooms["room-trade"].Messages, m => m.GetTranslatedMessage() == "Buying stone");
 
             using (OtherPlayer other = OtherPlayer.SignIn(servers, "chat-" + Guid.NewGuid()))
             {
@@ -244,6 +242,10 @@ namespace MileRa.Tests.Client
                 MessengerPage messenger = StandInClient.WaitFor<MessengerPage>();
                 Assert.Equal(new OptionallyLocalisedString(Strings.CHAT_NEW_CONVERSATION).ToString(), CloseInfo().HeadingText.Value);
                 Assert.False(messenger.Loading.Value);
+                Row<ChatRoomView>(r => r.Item != null && r.Item.Id == "room-kingdom").ShowRoom();
+                Row<ChatMessageView>(m => m.Item.GetTranslatedMessage() == "Welcome to the kingdom");
+                Row<ChatRoomView>(r => r.Item != null && r.Item.Id == "room-trade").ShowRoom();
+                Row<ChatMessageView>(m => m.Item.GetTranslatedMessage() == "Buying stone");
 
                 messenger.SearchAndOpen(MessengerPageRoomSearchType.PlayerByName, other.Name);
                 Assert.True(StandInClient.Until(() => !messenger.Loading.Value && ChatState.ActiveChatRoom != null && ChatState.ActiveChatRoom.ChatType == ChatRoom.ChatRoomType.PrivateMessage));
@@ -256,9 +258,13 @@ namespace MileRa.Tests.Client
                 Assert.Equal(0, other.Send(new SendMessage { roomId = conversation.Id, message = "Deal" }, other.Chat));
                 Assert.True(StandInClient.Until(() => conversation.Messages.Any(m => m.GetTranslatedMessage() == "Deal")));
 
-                var message = new GameObject("message").AddComponent<ChatMessageView>();
-                message.Item = conversation.Messages.Last(m => m.GetTranslatedMessage() == "Deal");
-                message.ShowOptions();
+
+                OverlaySystem.Instance.ShowPage(GuiPageIdentifier.s_overlay_expanding_chat);
+                ChatWindow window = StandInClient.WaitFor<ChatWindow>();
+                Assert.True(StandInClient.Until(() => window.GetComponentsInChildren<ChatRoomView>().Count(r => r.Item != null && r.Item.Id == "room-kingdom") == 1 && window.GetComponentsInChildren<ChatMessageView>().Any(m => m.Item.GetTranslatedMessage() == "Deal")));
+                OverlaySystem.Instance.HidePage(GuiPageIdentifier.s_overlay_expanding_chat);
+
+                Row<ChatMessageView>(m => m.Item.GetTranslatedMessage() == "Deal").ShowOptions();
                 ChatRoomMessageOptionsDialog options = StandInClient.WaitFor<ChatRoomMessageOptionsDialog>();
                 Assert.True(options.CanMutePlayer.Value);
                 options.IgnorePlayer();
