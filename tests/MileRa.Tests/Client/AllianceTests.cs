@@ -173,6 +173,7 @@ namespace MileRa.Tests.Client
         public void AnotherPlayersProfileShowsTheirBioStatsAndPowerWhileThePlayersOwnBioChangesAndTheActivityLogLists()
         {
             StandInServers servers = StandInClient.SignedIn();
+            CloseDialogs();
             PlayerState.Instance.ShowPlayerProfile("nobody");
             Assert.Equal(new OptionallyLocalisedString(Strings.MENU_PLAYER_NOT_FOUND).ToString(), CloseInfo().InfoText.Value);
 
@@ -373,6 +374,18 @@ namespace MileRa.Tests.Client
             T row = null;
             Assert.True(StandInClient.Until(() => (row = UnityEngine.Object.FindObjectsOfType<T>().FirstOrDefault(shows)) != null), typeof(T).Name + " did not show");
             return row;
+        }
+
+        /// <summary>
+        /// The player closes the dialogs the game has left open (an interstitial the login showed
+        /// a second time), so a dialog queued next opens.
+        /// </summary>
+        static void CloseDialogs()
+        {
+            while (DialogSystem.Instance.CurrentlyOpenPage != GuiPageIdentifier.None)
+            {
+                DialogSystem.Instance.CloseCurrentPage();
+            }
         }
 
         /// <summary>
