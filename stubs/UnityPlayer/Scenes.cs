@@ -49,13 +49,17 @@ namespace UnityPlayer
 		/// connection opens the player's city; the landing page's server button is a UI ConnectToServer
 		/// and its list sits in a scroll view; the map and city cameras film through the Camera on their object;
 		/// a page of tabs holds a root per tab; the building info's view shows the building it is about;
-		/// the speedup dialog lists its speedup items;
-		/// the squad page's lists scroll (the expanded one by snapping to a squad); the chat pages list
-		/// the rooms joined and the messages of the room shown; a profile asks for
+		/// the speedup dialog lists its speedup items (of a building or research, or of a card's
+		/// production); the research page lists its categories and the
+		/// research detail's view shows the research it is about; the stat point dialogs' view shows
+		/// the card's stats; the avatar selection lists the avatars, the shield dialog the shields;
+		/// the squad page's lists scroll (the expanded one by snapping to a squad) and its squads show
+		/// what they configure; the chat pages list the rooms joined and the messages of the room
+		/// shown; a profile asks for
 		/// the player's bio and stats, and its bio editor edits the player shown; the chat settings'
 		/// ignore list shows its players; the leaderboard's tables page by three rows; the activity
 		/// log's filters start on; the map's tile overlay shows the tile it is opened on, and the map
-		/// scene names its view "Map View".
+		/// scene names its view "Map View"; the map's base list makes its icons from the bundles' "MapBaseIcon".
 		/// </summary>
 		static readonly Dictionary<Type, Action<Component>> SceneSettings = new Dictionary<Type, Action<Component>>
 		{
@@ -65,6 +69,7 @@ namespace UnityPlayer
 			{ typeof(MapCamera), c => MapCamera(c) },
 			{ typeof(CityCamera), c => MapCamera(c) },
 			{ typeof(TileInfoDialog), c => SetField(c, "refreshTileOnEnable", true) },
+			{ typeof(MapBaseListDialog), c => SetField(c, "BuildingIconPrefab", "MapBaseIcon") },
 			{ typeof(MapView), c => Reference(c, "Map View") },
 			{ typeof(PlayerPage), c => { SubPageRoots(c, typeof(PlayerPage.PlayerPageTypes)); Radio(c, typeof(PlayerPage.PlayerPageTypes)); SetField(c.GetComponent<PlayerView>(), "shouldRequestBio", true); SetField(c.GetComponent<PlayerView>(), "requestStats", true); } },
 			{ typeof(EditPlayerBio), c => { var view = c.transform.parent.GetComponent<PlayerView>(); view.ItemBinding.AddListener(() => ((EditPlayerBio)c).Player = view.Item); } },
@@ -77,7 +82,12 @@ namespace UnityPlayer
 			{ typeof(AllianceMenu), c => { SubPageRoots(c, typeof(AllianceMenu.AllianceSubPages)); AllianceMembers((AllianceMenu)c); } },
 			{ typeof(CityBuildingInfoDialog), c => c.GetComponent<BuildingView>().ItemBinding.BindTo(((CityBuildingInfoDialog)c).Entity) },
 			{ typeof(EntitySpeedupDialog), c => SpeedupList((EntitySpeedupDialog)c) },
-			{ typeof(SquadConstructionPage), c => { ScrollView(c, "squadListGrid", typeof(ScrollRectVerticalSnap), typeof(ScrollRectActivation)); ScrollView(c, "squadCollapsedListGrid"); } },
+			{ typeof(ResearchCategoryPage), c => { var list = GetField<ResearchCategoryListView>(c, "listView"); ((ResearchCategoryPage)c).ResearchCategoryDefinitions.AddListener(() => list.Items = ((ResearchCategoryPage)c).ResearchCategoryDefinitions.Value); } },
+			{ typeof(ResearchDetailDialog), c => c.GetComponent<ResearchView>().ItemBinding.BindTo(((ResearchDetailDialog)c).Entity) },
+			{ typeof(CardStatBreakdownDialog), c => { if (c.GetComponent<CardStatsView>() != null) c.GetComponent<CardStatsView>().ItemBinding.BindTo(((CardStatBreakdownDialog)c).Breakdown); } },
+			{ typeof(EntrenchmentShieldDialog), c => { var list = c.GetComponentInChildren<EntrenchmentShieldListView>(true); ConsumableItems(list, ResourceClasses.Shield, typeof(EntrenchmentShieldView)); ((EntrenchmentShieldDialog)c).Shields.AddListener(() => list.Items = ((EntrenchmentShieldDialog)c).Shields.Value); } },
+			{ typeof(AvatarSelectDialog), c => { var list = c.GetComponentInChildren<HeroAvatarListView>(true); ((AvatarSelectDialog)c).Avatars.AddListener(() => list.Items = ((AvatarSelectDialog)c).Avatars.Value); } },
+			{ typeof(SquadConstructionPage), c => { ScrollView(c, "squadListGrid", typeof(ScrollRectVerticalSnap), typeof(ScrollRectActivation)); ScrollView(c, "squadCollapsedListGrid"); SquadBinding(GetField<GameObject>(c, "squadPrefab")); } },
 			{ typeof(StoreBundlesPage), c => SetField(c, "bundleType", StoreBundleItemTypes.Gold) },
 			{ typeof(CardStorePage), c => CardPackEntry(c) },
 			{ typeof(CardDrawRevealOverlay), c => { var card = GetField<CardView>(c, "revealableCardViewPrefab"); card.gameObject.AddComponent<RevealableCard>().View = card; } },
@@ -147,7 +157,7 @@ namespace UnityPlayer
 			"s_dialog_auction_filter SortFilterDialog",
 			"s_dialog_auction_search AuctionSearchDialog",
 			"s_dialog_auction_set_reserve AuctionSetReserveDialog",
-			"s_dialog_avatar_select AvatarSelectDialog",
+			"s_dialog_avatar_select AvatarSelectDialog HeroAvatarListView",
 			"s_dialog_ballista BallistaDialog",
 			"s_dialog_battle_history BattleHistoryDialog",
 			"s_dialog_battle_log_display BattleLogDisplayDialog",
@@ -199,21 +209,21 @@ namespace UnityPlayer
 			"s_dialog_registration RegistrationDialog",
 			"s_dialog_rename_bookmark RenameBookmarkDialog",
 			"s_dialog_research_breakdown EntityBreakdownDialog",
-			"s_dialog_research_detail ResearchDetailDialog",
+			"s_dialog_research_detail ResearchDetailDialog +ResearchView",
 			"s_dialog_research_tree ResearchTreeDialog",
-			"s_dialog_reset_stat_points CardStatBreakdownDialog",
+			"s_dialog_reset_stat_points CardStatBreakdownDialog +CardStatsView",
 			"s_dialog_set_bookmark_name SetBookmarkNameDialog",
 			"s_dialog_set_time EntrenchmentTimeDialogue",
 			"s_dialog_shame_hero ShameHeroDialog",
 			"s_dialog_shield_warning ShieldWarningDialog",
 			"s_dialog_skill_info SkillInfoPage",
 			"s_dialog_skill_reward EntityBreakdownDialog",
-			"s_dialog_speedup EntitySpeedupDialog EntitySpeedupListView",
+			"s_dialog_speedup EntitySpeedupDialog EntitySpeedupListView CardSpeedupListView",
 			"s_dialog_speedup_request SpeedupRequestPage",
 			"s_dialog_squad_overview SquadOverviewDialog SquadView",
 			"s_dialog_squad_selection SquadSelectDialog",
 			"s_dialog_stat_breakdown CardStatBreakdownDialog",
-			"s_dialog_stat_points CardStatBreakdownDialog",
+			"s_dialog_stat_points CardStatBreakdownDialog +CardStatsView",
 			"s_dialog_store_purchase_results_page StorePurchaseResultDialog",
 			"s_dialog_store_warn_capacity StoreWarnCapacityDialog",
 			"s_dialog_synthesis_research ResearchPage",
@@ -226,7 +236,7 @@ namespace UnityPlayer
 			"s_dialog_tile_unit_details TileUnitDetailsDialog",
 			"s_dialog_trade_request RequestTradeResourcesDialog",
 			"s_dialog_unit_transfer UnitTransferMenu",
-			"s_dialog_use_shield EntrenchmentShieldDialog",
+			"s_dialog_use_shield EntrenchmentShieldDialog EntrenchmentShieldListView",
 			"s_dialog_vip_protection VipProtectionDialog",
 			"s_dialog_vip_rewards VipRewardsDialog",
 			"s_overlay_card_draw_animation CardDrawRevealOverlay",
@@ -614,6 +624,20 @@ namespace UnityPlayer
 		}
 
 		/// <summary>
+		/// A squad of the squad page shows the squad its configurator configures, through a binder
+		/// on its object.
+		/// </summary>
+		static void SquadBinding(GameObject squadPrefab)
+		{
+			var configurator = squadPrefab.GetComponentInChildren<SquadConfigurator>(true);
+			var binder = configurator.gameObject.AddComponent<Lorsalio.UI.Binding.SimpleBinder>();
+			SetField(binder.Source, "target", configurator);
+			SetField(binder.Source, "memberName", "ConfigurableSquad");
+			SetField(binder.Target, "target", configurator.GetComponent<SquadView>());
+			SetField(binder.Target, "memberName", "Item");
+		}
+
+		/// <summary>
 		/// The object references of the component's scene (on the page's content) name its object.
 		/// </summary>
 		static void Reference(Component named, string name)
@@ -722,20 +746,32 @@ namespace UnityPlayer
 		}
 
 		/// <summary>
-		/// The speedup dialog's list shows the speedup items of the dialog's building or research,
-		/// a view per item, each made from the list's prefab.
+		/// The speedup dialog's lists show the speedup items of the dialog's building or research,
+		/// and the production speedups of its card, a view per item, each made from its list's prefab.
 		/// </summary>
 		static void SpeedupList(EntitySpeedupDialog dialog)
 		{
-			var list = dialog.GetComponentInChildren<EntitySpeedupListView>(true);
-			typeof(ConsumableItemListView).GetField("resourceClass", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(list, ResourceClasses.SpeedUp);
+			var entityList = dialog.GetComponentInChildren<EntitySpeedupListView>(true);
+			ConsumableItems(entityList, ResourceClasses.SpeedUp, typeof(EntitySpeedupView));
+			dialog.Entity.AddListener(() => entityList.ParentEntity = dialog.Entity.Value);
+			dialog.EntitySpeedupItems.AddListener(() => entityList.Items = dialog.EntitySpeedupItems.Value);
+			var cardList = dialog.GetComponentInChildren<CardSpeedupListView>(true);
+			ConsumableItems(cardList, ResourceClasses.ProductionSpeedUp, typeof(CardSpeedupView));
+			dialog.Card.AddListener(() => cardList.ParentCard = dialog.Card.Value);
+			dialog.CardSpeedupItems.AddListener(() => cardList.Items = dialog.CardSpeedupItems.Value);
+		}
+
+		/// <summary>
+		/// A list of consumable items lists one class of item, its views made from a prefab of the given view.
+		/// </summary>
+		static void ConsumableItems(ConsumableItemListView list, ResourceClasses resourceClass, Type viewType)
+		{
+			typeof(ConsumableItemListView).GetField("resourceClass", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(list, resourceClass);
 			var prefab = (GameObject)BlankObject(typeof(GameObject), "ViewPrefab", list.transform, true);
 			prefab.SetActive(false);
-			var view = prefab.AddComponent<EntitySpeedupView>();
+			var view = prefab.AddComponent(viewType);
 			FillSerializedFields(view);
 			SetField(list, "ViewPrefab", view);
-			dialog.Entity.AddListener(() => list.ParentEntity = dialog.Entity.Value);
-			dialog.EntitySpeedupItems.AddListener(() => list.Items = dialog.EntitySpeedupItems.Value);
 		}
 
 		/// <summary>

@@ -99,6 +99,23 @@ namespace MileRa.Tests.Client
             Assert.True(StandInClient.Until(() => BaseState.Instance.City.Location == target));
             Assert.True(StandInClient.Until(() => MapData.MainTileContainer.GetTile((int)target.x, (int)target.y).BuildingType == Entities.City));
             Assert.NotEqual(Entities.City, MapData.MainTileContainer.GetTile((int)city.x, (int)city.y).BuildingType);
+
+            // An alliance teleport from the alliance's own button, with no alliance teleport rune held.
+            if (PlayerState.me.Alliance == null)
+            {
+                bool created = false;
+                AllianceState.Instance.CreateAlliance("Far Travellers", PlayerState.me.PlayerId, success => created = success);
+                Assert.True(StandInClient.Until(() => created && PlayerState.me.Alliance != null));
+            }
+            var alliance = new GameObject("alliance").AddComponent<AllianceView>();
+            alliance.Item = PlayerState.me.Alliance;
+            alliance.InitiateAllianceTeleport();
+            InvalidTeleportDialog invalid = StandInClient.WaitFor<InvalidTeleportDialog>();
+            Assert.True(DialogSystem.Instance.PageIsOpen(GuiPageIdentifier.s_dialog_teleport_invalid));
+            Assert.True(StandInClient.Until(() => invalid.Rune.Value != null));
+            Assert.Equal(Resources.AllianceTeleportRune, invalid.Rune.Value.Type);
+            Assert.Equal(new[] { (int)TeleportRuleTypes.TeleportItemRequired }, invalid.ValidationList.Value.Where(r => !r.isSatisfied).Select(r => r.ruleType));
+            Assert.Contains(invalid.ValidationList.Value, r => r.isSatisfied && r.ruleType == (int)TeleportRuleTypes.PlayerInAlliance);
         }
 
         [Fact]
@@ -161,7 +178,7 @@ namespace MileRa.Tests.Client
         }
 
         [Fact]
-        public void ASquadSentToAttackATileMarchesOnTheMapAndIsRecalledAndAnIncomingSquadShowsItsDetails()
+        public void ASquadSentToAttackATileMarchesOnTheMapAndIsRecalledOneSentToReinforceComesHomeByItselfAndAnIncomingSquadShowsItsDetails()
         {
             MapView map = OpenMap();
             Squad squad = SquadState.Instance.Squads.Values.First(s => s.RealSquad && s.State == SquadStates.Idle && s.SquadCards.Count > 0);
@@ -192,6 +209,23 @@ namespace MileRa.Tests.Client
             overview.OnQuickReturn();
             Confirm();
             Assert.True(StandInClient.Until(() => squad.State == SquadStates.Idle && PlayerState.me.GetResourceCurrentAmount(Resources.Gold) == gold - 50));
+
+            // Sent to reinforce the player's land and recalled at once, the squad is soon home.
+            DialogSystem.Instance.CloseAllPages();
+            map.SelectTile(11, 12);
+            StandInClient.WaitFor<TileInfoDialog>().ReinforceTile();
+            select = StandInClient.WaitFor<SquadSelectDialog>();
+            select.SelectSquad(squad);
+            select.ConfirmAction();
+            Assert.True(StandInClient.Until(() => squad.State == SquadStates.Reinforcing && !DialogSystem.Instance.PageIsOpen(GuiPageIdentifier.s_dialog_squad_selection)));
+            Assert.Equal(11, squad.Destination.x);
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_squad_overview, new SquadOverviewDialogParameters(squad)));
+            overview = StandInClient.WaitFor<SquadOverviewDialog>().GetComponentInChildren<SquadView>();
+            Assert.True(StandInClient.Until(() => overview.Item == squad));
+            overview.OnCancel();
+            Confirm();
+            Assert.True(StandInClient.Until(() => squad.State == SquadStates.Idle));
+            DialogSystem.Instance.CloseAllPages();
 
             DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_squad_overview, new SquadOverviewDialogParameters("march-raider-1")));
             SquadView enemy = StandInClient.WaitFor<SquadOverviewDialog>().GetComponentInChildren<SquadView>();
@@ -340,9 +374,6 @@ namespace MileRa.Tests.Client
             SquadConstructionPage page = OpenSquadPage();
             Assert.Contains(Object.FindObjectOfType<InventoryPage>().currentVisibleCards.Value, v => v.Item != null && v.Item.InventoryId == "card-liche");
             var configurators = GetField<System.Collections.Generic.List<SquadConfigurator>>(page, "squadConfigurators");
-            // Each configurator's view shows its squad, as the prefab binds them.
-            foreach (SquadConfigurator configurator in configurators)
-                GetField<SquadView>(configurator, "squadView").Item = configurator.ConfigurableSquad.Value;
             Squad first = SquadState.Instance.Squads["squad-1"];
             string commander = first.SquadCards[SquadGridTypes.Commander];
             Assert.False(configurators.First(c => c.ConfigurableSquad.Value == first).UpdateSquadSlot(SquadGridTypes.Commander, CardInventoryState.Instance.GetCommanders()[commander]));
