@@ -173,7 +173,6 @@ namespace MileRa.Tests.Client
         public void AnotherPlayersProfileShowsTheirBioStatsAndPowerWhileThePlayersOwnBioChangesAndTheActivityLogLists()
         {
             StandInServers servers = StandInClient.SignedIn();
-            CloseDialogs();
             PlayerState.Instance.ShowPlayerProfile("nobody");
             Assert.Equal(new OptionallyLocalisedString(Strings.MENU_PLAYER_NOT_FOUND).ToString(), CloseInfo().InfoText.Value);
 
@@ -181,6 +180,7 @@ namespace MileRa.Tests.Client
             {
                 Assert.Equal(0, other.Send(new RequestChangeBio { bio = "Keeper of the east gate" }));
                 PlayerState.Instance.ShowPlayerProfile(other.PlayerId);
+                WaitForDialog(GuiPageIdentifier.s_dialog_player_profile);
                 PlayerView profile = StandInClient.WaitFor<PlayerPage>().GetComponent<PlayerView>();
                 Assert.True(StandInClient.Until(() => profile.PlayerName.Value == other.Name));
                 Assert.Equal(120, profile.Power.Value);
@@ -199,7 +199,7 @@ namespace MileRa.Tests.Client
 
                 DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_player_profile);
                 PlayerState.Instance.ShowPlayerProfile(PlayerState.me.PlayerId);
-                Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_player_profile));
+                WaitForDialog(GuiPageIdentifier.s_dialog_player_profile);
                 EditPlayerBio editBio = StandInClient.WaitFor<EditPlayerBio>();
                 Assert.True(StandInClient.Until(() => editBio.Player == PlayerState.me));
                 editBio.StartEditing();
@@ -377,15 +377,19 @@ namespace MileRa.Tests.Client
         }
 
         /// <summary>
-        /// The player closes the dialogs the game has left open (an interstitial the login showed
-        /// a second time), so a dialog queued next opens.
+        /// Waits for the dialog to open; a dialog the game shows before it (an interstitial, which
+        /// the login may show again) is closed by the player first.
         /// </summary>
-        static void CloseDialogs()
+        static void WaitForDialog(GuiPageIdentifier dialog)
         {
-            while (DialogSystem.Instance.CurrentlyOpenPage != GuiPageIdentifier.None)
+            Assert.True(StandInClient.Until(() =>
             {
-                DialogSystem.Instance.CloseCurrentPage();
-            }
+                if (DialogSystem.Instance.CurrentlyOpenPage != dialog && DialogSystem.Instance.CurrentlyOpenPage != GuiPageIdentifier.None)
+                {
+                    DialogSystem.Instance.CloseCurrentPage();
+                }
+                return DialogSystem.Instance.CurrentlyOpenPage == dialog;
+            }), dialog + " did not open");
         }
 
         /// <summary>
