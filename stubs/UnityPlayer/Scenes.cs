@@ -59,7 +59,8 @@ namespace UnityPlayer
 		/// the player's bio and stats, and its bio editor edits the player shown; the chat settings'
 		/// ignore list shows its players; the leaderboard's tables page by three rows; the activity
 		/// log's filters start on; the map's tile overlay shows the tile it is opened on, and the map
-		/// scene names its view "Map View"; the map's base list makes its icons from the bundles' "MapBaseIcon".
+		/// scene names its view "Map View"; the map's base list makes its icons from the bundles' "MapBaseIcon"; the battle
+		/// page places each team's units on its layout.
 		/// </summary>
 		static readonly Dictionary<Type, Action<Component>> SceneSettings = new Dictionary<Type, Action<Component>>
 		{
@@ -70,6 +71,7 @@ namespace UnityPlayer
 			{ typeof(CityCamera), c => MapCamera(c) },
 			{ typeof(TileInfoDialog), c => SetField(c, "refreshTileOnEnable", true) },
 			{ typeof(MapBaseListDialog), c => SetField(c, "BuildingIconPrefab", "MapBaseIcon") },
+			{ typeof(BattlePage), c => BattleLayouts(c) },
 			{ typeof(MapView), c => Reference(c, "Map View") },
 			{ typeof(PlayerPage), c => { SubPageRoots(c, typeof(PlayerPage.PlayerPageTypes)); Radio(c, typeof(PlayerPage.PlayerPageTypes)); SetField(c.GetComponent<PlayerView>(), "shouldRequestBio", true); SetField(c.GetComponent<PlayerView>(), "requestStats", true); } },
 			{ typeof(EditPlayerBio), c => { var view = c.transform.parent.GetComponent<PlayerView>(); view.ItemBinding.AddListener(() => ((EditPlayerBio)c).Player = view.Item); } },
@@ -93,6 +95,7 @@ namespace UnityPlayer
 			{ typeof(CardDrawRevealOverlay), c => { var card = GetField<CardView>(c, "revealableCardViewPrefab"); card.gameObject.AddComponent<RevealableCard>().View = card; } },
 			{ typeof(SynthesisPage), c => SacrificeSlot(c) },
 			{ typeof(AuctionPage), c => AuctionTabs(c) },
+			{ typeof(PlayerInventoryPage), c => InventoryList(c) },
 		};
 
 		/// <summary>
@@ -133,7 +136,7 @@ namespace UnityPlayer
 			"s_menu_initial_player_info InitialPlayerInfoPage",
 			"s_menu_leaderboard LeaderboardPage",
 			"s_menu_main_map ShowSpecificOverlaysOnly ^TileOverlayManager ^TilePool MapCamera MapView +ObjectReferences",
-			"s_menu_player_inventory PlayerInventoryPage",
+			"s_menu_player_inventory PlayerInventoryPage +LocalPlayerStateView +PlayerView ResourceInventoryListView",
 			"s_menu_report_inbox ReportInboxPage",
 			"s_menu_research_categories ResearchCategoryPage",
 			"s_menu_settings SettingsPage",
@@ -293,6 +296,7 @@ namespace UnityPlayer
 			{ "BattlePage.roundAnimation", "Animator" },
 			{ "BattlePage.skillAnimationRoot", "Animator" },
 			{ "BattlePage.pauseButtonRoot", "CanvasGroup" },
+			{ "BattlePage.statChangePrefab", "BattleGridSlotOccupantBindings" },
 		};
 
 		/// <summary>Prefabs whose field's name doesn't say so: the code instantiates them.</summary>
@@ -638,6 +642,26 @@ namespace UnityPlayer
 		}
 
 		/// <summary>
+		/// The player inventory lists the local player's items: its player view shows the local
+		/// player, and its list the resources of that view, each through a binder.
+		/// </summary>
+		static void InventoryList(Component page)
+		{
+			var player = page.GetComponent<PlayerView>();
+			Binder(page.GetComponent<LocalPlayerStateView>(), "Player", player, "Item");
+			Binder(player, "Resources", page.GetComponentInChildren<ResourceInventoryListView>(true), "Items");
+		}
+
+		static void Binder(Component source, string sourceMember, Component target, string targetMember)
+		{
+			var binder = target.gameObject.AddComponent<Lorsalio.UI.Binding.SimpleBinder>();
+			SetField(binder.Source, "target", source);
+			SetField(binder.Source, "memberName", sourceMember);
+			SetField(binder.Target, "target", target);
+			SetField(binder.Target, "memberName", targetMember);
+		}
+
+		/// <summary>
 		/// The object references of the component's scene (on the page's content) name its object.
 		/// </summary>
 		static void Reference(Component named, string name)
@@ -649,6 +673,31 @@ namespace UnityPlayer
 			var references = Array.CreateInstance(type, 1);
 			references.SetValue(reference, 0);
 			SetField(named.transform.parent.GetComponent<ObjectReferences>(), "m_references", references);
+		}
+
+		/// <summary>
+		/// The battle's scene holds a layout for each team: a marker for each place of its squad's
+		/// grid, holding the place's bindings and the anchor its unit stands on. A unit without art
+		/// of its own is shown by the bundles' placeholder animation prefabs.
+		/// </summary>
+		static void BattleLayouts(Component battlePage)
+		{
+			var root = GetField<GameObject>(battlePage, "animationSceneRoot");
+			var anchor = GetField<GameObject>(battlePage, "spineAnchorPrefab");
+			foreach (var team in new[] { BattleSquadLayout.Team.Attackers, BattleSquadLayout.Team.Defenders })
+			{
+				var layout = (BattleSquadLayout)BlankObject(typeof(BattleSquadLayout), team + " layout", root.transform);
+				layout.SquadTeam = team;
+				foreach (var place in typeof(BattleSquadLayout).GetFields().Where(f => f.FieldType == typeof(GameObject)))
+				{
+					var marker = (GameObject)BlankObject(typeof(GameObject), place.Name, layout.transform);
+					marker.AddComponent<BattleGridSlotBindings>();
+					BlankObject(typeof(GameObject), anchor.name, marker.transform);
+					place.SetValue(layout, marker);
+				}
+			}
+			SetField(battlePage, "placeHolderCommanderAnimationPrefab", "PlaceHolderCommanderAnimationPrefab");
+			SetField(battlePage, "placeHolderMonsterAnimationPrefab", "PlaceHolderMonsterAnimationPrefab");
 		}
 
 		/// <summary>
