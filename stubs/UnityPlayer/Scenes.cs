@@ -54,7 +54,8 @@ namespace UnityPlayer
 		/// research detail's view shows the research it is about; the stat point dialogs' view shows
 		/// the card's stats; the avatar selection lists the avatars, the shield dialog the shields;
 		/// the squad page's lists scroll (the expanded one by snapping to a squad) and its squads show
-		/// what they configure; a profile asks for
+		/// what they configure; the chat pages list the rooms joined and the messages of the room
+		/// shown; a profile asks for
 		/// the player's bio and stats, and its bio editor edits the player shown; the chat settings'
 		/// ignore list shows its players; the leaderboard's tables page by three rows; the activity
 		/// log's filters start on; the map's tile overlay shows the tile it is opened on, and the map
@@ -75,10 +76,12 @@ namespace UnityPlayer
 			{ typeof(PlayerPage), c => { SubPageRoots(c, typeof(PlayerPage.PlayerPageTypes)); Radio(c, typeof(PlayerPage.PlayerPageTypes)); SetField(c.GetComponent<PlayerView>(), "shouldRequestBio", true); SetField(c.GetComponent<PlayerView>(), "requestStats", true); } },
 			{ typeof(EditPlayerBio), c => { var view = c.transform.parent.GetComponent<PlayerView>(); view.ItemBinding.AddListener(() => ((EditPlayerBio)c).Player = view.Item); } },
 			{ typeof(IgnoreListDialog), c => { var list = c.GetComponentInChildren<IgnoreListEntryDynamicListView>(true); ((IgnoreListDialog)c).Players.AddListener(() => list.Items = ((IgnoreListDialog)c).Players.Value); } },
+			{ typeof(ChatRoomDynamicListView), c => ChatRooms((ChatRoomDynamicListView)c) },
+			{ typeof(ChatRoomView), c => OpenChatRoom((ChatRoomView)c) },
 			{ typeof(LeaderboardPage), c => { ((LeaderboardPage)c).entriesVisible = 3; ((LeaderboardPage)c).entriesToFetch = 3; } },
 			{ typeof(ReportInboxPage), c => GetField<GameObject>(c, "activityReportFilterPrefab").GetComponent<ActivityLogFilterEntryView>().FilterToggle.isOn = true },
 			{ typeof(ItemStorePage), c => Radio(c, typeof(ItemStorePage.ItemStoreTabs)) },
-			{ typeof(AllianceMenu), c => SubPageRoots(c, typeof(AllianceMenu.AllianceSubPages)) },
+			{ typeof(AllianceMenu), c => { SubPageRoots(c, typeof(AllianceMenu.AllianceSubPages)); AllianceMembers((AllianceMenu)c); } },
 			{ typeof(CityBuildingInfoDialog), c => c.GetComponent<BuildingView>().ItemBinding.BindTo(((CityBuildingInfoDialog)c).Entity) },
 			{ typeof(EntitySpeedupDialog), c => SpeedupList((EntitySpeedupDialog)c) },
 			{ typeof(ResearchCategoryPage), c => { var list = GetField<ResearchCategoryListView>(c, "listView"); ((ResearchCategoryPage)c).ResearchCategoryDefinitions.AddListener(() => list.Items = ((ResearchCategoryPage)c).ResearchCategoryDefinitions.Value); } },
@@ -115,7 +118,7 @@ namespace UnityPlayer
 			"s_menu_register_page RegisterPage",
 			"s_menu_account_management AccountManagementPage",
 			"s_menu_alliance_help AllianceHelpPage",
-			"s_menu_alliance_info AllianceMenu LeaderboardPage",
+			"s_menu_alliance_info AllianceMenu LeaderboardPage +AllianceView AllianceMemberList AllianceMemberList",
 			"s_menu_alliance_trade AllianceTradeMenu",
 			"s_menu_arena_campaign_select ArenaCampaignPage",
 			"s_menu_arena_contests ArenaCampaignContestsPage",
@@ -124,7 +127,7 @@ namespace UnityPlayer
 			"s_menu_bookmark_page BookmarkPage",
 			"s_menu_card_inventory_page SquadConstructionPage InventoryPage SynthesisPage",
 			"s_menu_card_store CardStorePage",
-			"s_menu_chat_messenger MessengerPage",
+			"s_menu_chat_messenger MessengerPage ChatRoomDynamicListView ChatRoomView ChatMessageDynamicListView",
 			"s_menu_city_map CityPage CityDelayedPopulationManager CityMapView CityTile CityCamera",
 			"s_menu_crafting CraftingPage",
 			"s_menu_crafting_equipment CraftingEquipmentPage",
@@ -243,7 +246,7 @@ namespace UnityPlayer
 			"s_dialog_vip_rewards VipRewardsDialog",
 			"s_overlay_card_draw_animation CardDrawRevealOverlay",
 			"s_overlay_city_context_menu CityBuildingInfoDialog +BuildingView",
-			"s_overlay_expanding_chat ChatWindow ExpandingChatShifter ExpandingChatSwiper",
+			"s_overlay_expanding_chat ChatWindow ExpandingChatShifter ExpandingChatSwiper ChatRoomDynamicListView ChatRoomView ChatMessageDynamicListView",
 			"s_overlay_hero_render HeroAvatarRender",
 			"s_overlay_main_menu_bar MainMenuBar",
 			"s_overlay_map_tile_info TileInfoDialog",
@@ -714,6 +717,62 @@ namespace UnityPlayer
 				return existing != null ? existing.gameObject : (GameObject)BlankObject(typeof(GameObject), tab, page.transform, true);
 			});
 			SetField(page, "pageRoots", roots.ToArray());
+		}
+
+		/// <summary>
+		/// The alliance page shows the player's alliance (its view) and lists its members and, on
+		/// the Requests tab, the requests to join, each row made from its list's prefab.
+		/// </summary>
+		static void AllianceMembers(AllianceMenu menu)
+		{
+			var view = menu.GetComponent<AllianceView>();
+			var lists = menu.GetComponentsInChildren<AllianceMemberList>(true);
+			SetField(lists[1], "memberType", AllianceMemberList.AllianceMemberListMemberType.Request);
+			FillSerializedFields(GetField<GameObject>(lists[0], "allianceMemberPrefab").AddComponent<AllianceMemberView>());
+			FillSerializedFields(GetField<GameObject>(lists[1], "allianceMemberPrefab").AddComponent<AllianceMemberRequestView>());
+			menu.Alliance.AddListener(() =>
+			{
+				view.Item = menu.Alliance.Value;
+				foreach (var list in lists)
+					list.Alliance = menu.Alliance.Value;
+			});
+		}
+
+		/// <summary>
+		/// A chat page lists the rooms the player has joined, as they are joined.
+		/// </summary>
+		static void ChatRooms(ChatRoomDynamicListView rooms)
+		{
+			Action<ChatRoom> joined = null;
+			joined = room =>
+			{
+				if (rooms == null)
+					ChatState._onChatRoomJoined -= joined;
+				else
+					rooms.Items = ChatState.Instance.JoinedChatRooms.Values.ToList();
+			};
+			ChatState._onChatRoomJoined += joined;
+			joined(null);
+		}
+
+		/// <summary>
+		/// A chat page shows the room shown last, its messages listed.
+		/// </summary>
+		static void OpenChatRoom(ChatRoomView view)
+		{
+			SetField(view, "populateChatMessages", true);
+			var messages = view.transform.parent.GetComponentInChildren<ChatMessageDynamicListView>(true);
+			view.ChatMessages.AddListener(() => messages.Items = view.ChatMessages.Value);
+			Action shown = null;
+			shown = () =>
+			{
+				if (view == null)
+					ChatState._onShowRoom -= shown;
+				else
+					view.Item = ChatState.ActiveChatRoom;
+			};
+			ChatState._onShowRoom += shown;
+			shown();
 		}
 
 		/// <summary>
