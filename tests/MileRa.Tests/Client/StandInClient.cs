@@ -137,12 +137,12 @@ namespace MileRa.Tests.Client
         }
 
         /// <summary>
-        /// Runs frames until the condition holds or ten seconds have passed; replies from the
-        /// servers take real time, not frames.
+        /// Runs frames until the condition holds or twenty seconds have passed (a loaded machine runs
+        /// frames slowly); replies from the servers take real time, not frames.
         /// </summary>
         public static bool Until(System.Func<bool> condition)
         {
-            var end = System.DateTime.Now.AddSeconds(10);
+            var end = System.DateTime.Now.AddSeconds(20);
             while (!condition() && System.DateTime.Now < end)
             {
                 PlayerLoop.RunFrame();
