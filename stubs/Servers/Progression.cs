@@ -241,7 +241,7 @@ namespace MileRa.StandIn
                 recordId = Guid.NewGuid().ToString("N"),
                 monumentId = monument.monumentId,
                 playerId = Account.PlayerId,
-                playerName = State<UpdatePlayerData>().players.Find(p => p.isMe).name,
+                playerName = Me().name,
                 time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
                 resourceTotal = resources.Sum(r => r.amount)
             };
@@ -385,7 +385,7 @@ namespace MileRa.StandIn
         /// </summary>
         Player SetTutorialPhase(int phase)
         {
-            Player me = State<UpdatePlayerData>().players.Find(p => p.isMe);
+            Player me = Me();
             me.ftuePhaseType = phase;
             State<InitialDataRequestResponse>().ftuePhaseType = phase;
             return me;
