@@ -581,6 +581,23 @@ namespace MileRa
             }
         }
 
+        /// <summary>
+        /// The chat input's send: the text of the form's message field goes to this room and the
+        /// field empties. A text shorter or longer than the chat settings' message allows stays
+        /// in the field, unsent.
+        /// </summary>
+        public void SendChatMessage(ChatMessageFormData form)
+        {
+            string message = form.MessageField.text;
+            InputFilter length = ChatState.Settings.message;
+            if (message.Length < length.min || message.Length > length.max)
+            {
+                return;
+            }
+            ChatState.Send(new SendMessage { roomId = RoomId.Value, message = message });
+            form.MessageField.text = string.Empty;
+        }
+
         public void OnMessagesEndScrollDrag(ScrollRectDragEvents rect)
         {
             // A position above 1 means the list was dragged past its top, which is taken as the

@@ -253,8 +253,14 @@ namespace MileRa.Tests.Client
                 ChatRoom conversation = ChatState.ActiveChatRoom;
                 Assert.Equal(other.Name, conversation.Name);
 
-                ChatState.Send(new SendMessage { roomId = conversation.Id, message = "Trade you iron for stone?" });
+                ChatRoomView shown = messenger.GetComponentsInChildren<ChatRoomView>().Single(v => v.transform.parent == messenger.transform);
+                ChatMessageFormData input = messenger.GetComponentInChildren<ChatMessageFormData>();
+                shown.SendChatMessage(input);
+                input.MessageField.text = "Trade you iron for stone?";
+                shown.SendChatMessage(input);
+                Assert.Equal(string.Empty, input.MessageField.text);
                 Assert.True(StandInClient.Until(() => conversation.Messages.Any(m => m.GetTranslatedMessage() == "Trade you iron for stone?")));
+                Assert.Equal(new[] { "Trade you iron for stone?" }, servers.Received.OfType<SendMessage>().Where(m => m.roomId == conversation.Id).Select(m => m.message));
                 other.WaitFor<NotifyMessage>(n => n.roomId == conversation.Id && n.message.translations[0].content == "Trade you iron for stone?");
                 Assert.Equal(0, other.Send(new SendMessage { roomId = conversation.Id, message = "Deal" }, other.Chat));
                 Assert.True(StandInClient.Until(() => conversation.Messages.Any(m => m.GetTranslatedMessage() == "Deal")));
