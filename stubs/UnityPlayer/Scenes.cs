@@ -79,7 +79,7 @@ namespace UnityPlayer
 			{ typeof(ChatRoomDynamicListView), c => ChatRooms((ChatRoomDynamicListView)c) },
 			{ typeof(ChatRoomView), c => OpenChatRoom((ChatRoomView)c) },
 			{ typeof(LeaderboardPage), c => { ((LeaderboardPage)c).entriesVisible = 3; ((LeaderboardPage)c).entriesToFetch = 3; } },
-			{ typeof(ReportInboxPage), c => GetField<GameObject>(c, "activityReportFilterPrefab").GetComponent<ActivityLogFilterEntryView>().FilterToggle.isOn = true },
+			{ typeof(ReportInboxPage), c => { GetField<GameObject>(c, "activityReportFilterPrefab").GetComponent<ActivityLogFilterEntryView>().FilterToggle.isOn = true; RadioTabs(c); } },
 			{ typeof(ItemStorePage), c => Radio(c, typeof(ItemStorePage.ItemStoreTabs)) },
 			{ typeof(AllianceMenu), c => { SubPageRoots(c, typeof(AllianceMenu.AllianceSubPages)); AllianceMembers((AllianceMenu)c); } },
 			{ typeof(CityBuildingInfoDialog), c => c.GetComponent<BuildingView>().ItemBinding.BindTo(((CityBuildingInfoDialog)c).Entity) },
@@ -784,6 +784,24 @@ namespace UnityPlayer
 			foreach (var tab in Enum.GetNames(tabs))
 				BlankObject(typeof(Toggle), tab, radioHandler.transform, true);
 			radioHandler.RefreshFromChildren();
+		}
+
+		/// <summary>
+		/// The page's tabs: a radio of toggles, one per RadioHandler_ method of the page, which it
+		/// calls; the first is on when the page opens.
+		/// </summary>
+		static void RadioTabs(Component page)
+		{
+			var radio = (RadioHandler)BlankObject(typeof(RadioHandler), "Tabs", page.transform, true);
+			var group = radio.gameObject.AddComponent<ToggleGroup>();
+			var toggles = GetField<List<ToggleHandler.UiToggle>>(radio, "toggleList");
+			foreach (var method in page.GetType().GetMethods().Where(m => m.Name.StartsWith("RadioHandler_")))
+			{
+				var toggle = (Toggle)BlankObject(typeof(Toggle), method.Name.Substring("RadioHandler_".Length), radio.transform, true);
+				toggle.group = group;
+				toggle.onValueChanged.AddListener(on => method.Invoke(page, new object[] { on }));
+				toggles.Add(new ToggleHandler.UiToggle(toggle) { toggleStateOnEnable = toggles.Count == 0 });
+			}
 		}
 
 		/// <summary>

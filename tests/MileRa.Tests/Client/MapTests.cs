@@ -259,10 +259,18 @@ namespace MileRa.Tests.Client
             BattleLogReportView row = null;
             Assert.True(StandInClient.Until(() => !inbox.IsBusy.Value && (row = Object.FindObjectsOfType<BattleLogReportView>().FirstOrDefault(v => v.Item is BattleLogReport && ((BattleLogReport)v.Item).battleLogId == nestLog)) != null));
             Assert.True(inbox.ReportCount.Value >= 3);
+            Assert.Equal(BattleReportContextTypes.Player, inbox.BattleReportContextTypeSelection.Value);
+            Assert.Equal(GetField<RectTransform>(inbox, "battleLogParent"), row.transform.parent);
             row.RequestViewDetails();
             BattleLogDisplayDialog log = StandInClient.WaitFor<BattleLogDisplayDialog>();
             Assert.True(StandInClient.Until(() => log.battleLog.Value != null && log.battleLog.Value.Id == nestLog));
             DialogSystem.Instance.CloseAllPages();
+
+            // The map-location filter lists the battles at the location typed in.
+            StandInClient.Input(inbox, "battleReportLocationXInput").text = "6";
+            StandInClient.Input(inbox, "battleReportLocationYInput").text = "9";
+            inbox.OnBattleReportMapLocationButtonPressed();
+            Assert.True(StandInClient.Until(() => !inbox.IsBusy.Value && inbox.ReportCount.Value == 1 && Object.FindObjectsOfType<BattleLogReportView>().Select(v => ((BattleLogReport)v.Item).battleLogId).SequenceEqual(new[] { "battle-1" })));
 
             MapView map = OpenMap();
             map.SelectTile(6, 9);
