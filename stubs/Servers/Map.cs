@@ -57,6 +57,11 @@ namespace MileRa.StandIn
         /// </summary>
         static readonly ConditionalWeakTable<StandInServers, Dictionary<string, object>> snapshots = new ConditionalWeakTable<StandInServers, Dictionary<string, object>>();
 
+        /// <summary>
+        /// The other players whose data this session has sent with the land they own.
+        /// </summary>
+        readonly HashSet<string> ownersSent = new HashSet<string>();
+
         MapPart World
         {
             get { return worlds.GetValue(Account, NewWorld); }
@@ -81,7 +86,12 @@ namespace MileRa.StandIn
             if (data is RegionRequest)
             {
                 var request = (RegionRequest)data;
-                Send(new RegionResponse { mapRegion = MapRegion(request.xMin, request.yMin, request.xMax, request.yMax, request.validateTeleportType != 0), lastUpdate = Now() });
+                MapDataRegion region = MapRegion(request.xMin, request.yMin, request.xMax, request.yMax, request.validateTeleportType != 0);
+                var owners = new UpdatePlayerData();
+                owners.players.AddRange(World.Players.Where(p => region.playerIdTable.Contains(p.playerId) && ownersSent.Add(p.playerId)));
+                if (owners.players.Count > 0)
+                    Send(owners);
+                Send(new RegionResponse { mapRegion = region, lastUpdate = Now() });
             }
             else if (data is RequestDetailedTileInfo)
             {

@@ -50,8 +50,11 @@ namespace MileRa.Tests.Client
             Assert.Equal(Terrains.Forest, MapData.MainTileContainer.GetTile(14, 12).Terrain);
             Assert.Equal(PlayerState.me.PlayerId, MapData.MainTileContainer.GetTile(11, 12).PlayerId);
 
-            map.SelectTile(6, 9);
+            map.SelectTile(16, 15);
             TileInfoDialog info = StandInClient.WaitFor<TileInfoDialog>();
+            Assert.True(StandInClient.Until(() => info.Player.Value != null && info.Player.Value.Name == "Rook" && info.GetComponentInChildren<TileView>().OccupiedBy.Value == TileStates.Enemy));
+
+            map.SelectTile(6, 9);
             Assert.True(OverlaySystem.Instance.IsOpen(GuiPageIdentifier.s_overlay_map_tile_info));
             Assert.True(StandInClient.Until(() => info.Base.Value != null && info.Base.Value.ServerId == "nest-1"));
             Assert.True(StandInClient.Until(() => MapData.MainTileContainer.GetTile(6, 9).IncomingAttackingSquadsCount == 1));
