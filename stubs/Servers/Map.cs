@@ -304,15 +304,24 @@ namespace MileRa.StandIn
                 var request = (InitiateTeleport)data;
                 if (!Validate(request.toLocation, request.teleportType).isValid)
                     throw new AckStatusException((int)StatusCode.InvalidRequest, "Teleport target is not valid");
+                Spend(Rune(request.teleportType));
                 Base city = OwnCity();
                 MapChunksDirty dirty = Dirty(city.location, request.toLocation);
                 city.location = new Coord { x = request.toLocation.x, y = request.toLocation.y };
                 Me().cityLocation = city.location;
+                var squads = new UpdateSquadStates();
                 foreach (Squad squad in State<UpdateSquadStates>().squads.Where(s => s.baseId == city.baseId && s.state == Idle))
+                {
                     squad.location = new FloatCoord { x = city.location.x, y = city.location.y };
+                    squads.squads.Add(squad);
+                }
                 var update = new UpdateBaseStates();
                 update.bases.Add(city);
+                var player = new UpdatePlayerData();
+                player.players.Add(Me());
                 Send(update);
+                Send(player);
+                Send(squads);
                 Send(dirty);
             }
             else if (data is RequestBuildBase)
@@ -696,13 +705,22 @@ namespace MileRa.StandIn
         ValidateTeleportResponse PreValidate(int teleportType)
         {
             var response = new ValidateTeleportResponse { teleportType = teleportType, isPreValidation = true };
-            string rune = new[] { "AllianceTeleport", "AdvancedTeleport", "MonumentTeleport" }.FirstOrDefault(t => Hash(t) == teleportType);
-            if (rune != null)
-                response.validationList.Add(new ValidationReason { ruleType = TeleportItemRequired, isSatisfied = CanAfford(new[] { new ResourceAmount { type = Hash(rune + "Rune"), amount = 1 } }), reason = new OptionallyLocalisedString { content = "TELEPORT_RULE_TELEPORT_ITEM_REQUIRED", inStringTable = true } });
+            ResourceAmount[] rune = Rune(teleportType);
+            if (rune.Length > 0)
+                response.validationList.Add(new ValidationReason { ruleType = TeleportItemRequired, isSatisfied = CanAfford(rune), reason = new OptionallyLocalisedString { content = "TELEPORT_RULE_TELEPORT_ITEM_REQUIRED", inStringTable = true } });
             if (teleportType == AllianceTeleport)
                 response.validationList.Add(new ValidationReason { ruleType = PlayerInAlliance, isSatisfied = AllianceOf(Account.PlayerId) != null, reason = new OptionallyLocalisedString { content = "TELEPORT_RULE_PLAYER_IN_ALLIANCE", inStringTable = true } });
             response.isValid = response.validationList.All(r => r.isSatisfied);
             return response;
+        }
+
+        /// <summary>
+        /// The rune a teleport of the type takes (one of its type's rune; none for a type without one).
+        /// </summary>
+        static ResourceAmount[] Rune(int teleportType)
+        {
+            string teleport = new[] { "AllianceTeleport", "AdvancedTeleport", "MonumentTeleport" }.FirstOrDefault(t => Hash(t) == teleportType);
+            return teleport == null ? new ResourceAmount[0] : new[] { new ResourceAmount { type = Hash(teleport + "Rune"), amount = 1 } };
         }
     }
 }

@@ -83,6 +83,7 @@ namespace MileRa.Tests.Client
             Assert.True(StandInClient.Until(() => MapData.MainTileContainer.GetTile(14, 12) != null && MapData.MainTileContainer.GetTile(14, 12).TileBase != null));
             Vector2 city = BaseState.Instance.City.Location;
             var target = city == new Vector2(20, 20) ? new Vector2(22, 22) : new Vector2(20, 20);
+            int runes = PlayerState.me.GetResourceCurrentAmount(Resources.AdvancedTeleportRune);
 
             map.SelectTile(14, 12);
             StandInClient.WaitFor<TileInfoDialog>().ShowTeleportDialog();
@@ -99,7 +100,8 @@ namespace MileRa.Tests.Client
             Assert.True(StandInClient.Until(() => !teleport.Loading.Value && teleport.TileLocation.Value == target));
             Assert.True(teleport.AllValid.Value);
             teleport.ConfirmTeleport(true);
-            Assert.True(StandInClient.Until(() => BaseState.Instance.City.Location == target));
+            Assert.True(StandInClient.Until(() => BaseState.Instance.City.Location == target && PlayerState.me.CityLocation == target));
+            Assert.True(StandInClient.Until(() => PlayerState.me.GetResourceCurrentAmount(Resources.AdvancedTeleportRune) == runes - 1));
             Assert.True(StandInClient.Until(() => MapData.MainTileContainer.GetTile((int)target.x, (int)target.y).BuildingType == Entities.City));
             Assert.NotEqual(Entities.City, MapData.MainTileContainer.GetTile((int)city.x, (int)city.y).BuildingType);
 
