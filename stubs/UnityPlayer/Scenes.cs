@@ -53,6 +53,7 @@ namespace UnityPlayer
 		/// production); the research page lists its categories and the
 		/// research detail's view shows the research it is about; the stat point dialogs' view shows
 		/// the card's stats; the avatar selection lists the avatars, the shield dialog the shields;
+		/// the quest, event, arena and daily reward pages list what their page holds;
 		/// the squad page's lists scroll (the expanded one by snapping to a squad) and its squads show
 		/// what they configure; the chat pages list the rooms joined and the messages of the room
 		/// shown; a profile asks for
@@ -89,6 +90,11 @@ namespace UnityPlayer
 			{ typeof(CardStatBreakdownDialog), c => { if (c.GetComponent<CardStatsView>() != null) c.GetComponent<CardStatsView>().ItemBinding.BindTo(((CardStatBreakdownDialog)c).Breakdown); } },
 			{ typeof(EntrenchmentShieldDialog), c => { var list = c.GetComponentInChildren<EntrenchmentShieldListView>(true); ConsumableItems(list, ResourceClasses.Shield, typeof(EntrenchmentShieldView)); ((EntrenchmentShieldDialog)c).Shields.AddListener(() => list.Items = ((EntrenchmentShieldDialog)c).Shields.Value); } },
 			{ typeof(AvatarSelectDialog), c => { var list = c.GetComponentInChildren<HeroAvatarListView>(true); ((AvatarSelectDialog)c).Avatars.AddListener(() => list.Items = ((AvatarSelectDialog)c).Avatars.Value); } },
+			{ typeof(QuestPage), c => Binder(c, "Quests", c.GetComponentInChildren<QuestListView>(true), "Items") },
+			{ typeof(EventDialog), c => { var lists = c.GetComponentsInChildren<EventListView>(true); Binder(c, "PromotedEvents", lists[0], "Items"); Binder(c, "Events", lists[1], "Items"); } },
+			{ typeof(ArenaCampaignPage), c => Binder(c, "Campaigns", c.GetComponentInChildren<ArenaCampaignListView>(true), "Items") },
+			{ typeof(ArenaCampaignContestsPage), c => ArenaContests(c) },
+			{ typeof(DailyRewardDialog), c => { var list = c.GetComponentInChildren<DailyRewardListView>(true); ((DailyRewardDialog)c).Reward.AddListener(() => list.Items = new List<DailyReward> { ((DailyRewardDialog)c).Reward.Value }); } },
 			{ typeof(SquadConstructionPage), c => { ScrollView(c, "squadListGrid", typeof(ScrollRectVerticalSnap), typeof(ScrollRectActivation)); ScrollView(c, "squadCollapsedListGrid"); SquadBinding(GetField<GameObject>(c, "squadPrefab")); } },
 			{ typeof(FTUEManager), c => Tutorial(c) },
 			{ typeof(MainMenuBar), c => ElementButton(c, "AccountButton", "OpenAccountPage") },
@@ -120,8 +126,8 @@ namespace UnityPlayer
 			"s_menu_alliance_help AllianceHelpPage",
 			"s_menu_alliance_info AllianceMenu LeaderboardPage +AllianceView AllianceMemberList AllianceMemberList",
 			"s_menu_alliance_trade AllianceTradeMenu",
-			"s_menu_arena_campaign_select ArenaCampaignPage",
-			"s_menu_arena_contests ArenaCampaignContestsPage",
+			"s_menu_arena_campaign_select ArenaCampaignPage ArenaCampaignListView",
+			"s_menu_arena_contests ArenaCampaignContestsPage ArenaContestListView",
 			"s_menu_auction_house AuctionPage",
 			"s_menu_battle_anamatic BattlePage",
 			"s_menu_bookmark_page BookmarkPage",
@@ -185,8 +191,8 @@ namespace UnityPlayer
 			"s_dialog_consume_multiple ConsumeMultipleDialog",
 			"s_dialog_crafting_equipment_recipe_info CraftingEquipmentRecipeInfoDialog",
 			"s_dialog_crafting_material_info CraftingMaterialInfoDialog",
-			"s_dialog_daily_reward DailyRewardDialog",
-			"s_dialog_events EventDialog",
+			"s_dialog_daily_reward DailyRewardDialog DailyRewardListView",
+			"s_dialog_events EventDialog EventListView EventListView",
 			"s_dialog_event_details EventDetailsDialog",
 			"s_dialog_event_rewards EventProgressDialog",
 			"s_dialog_general_store ItemStorePage",
@@ -210,7 +216,7 @@ namespace UnityPlayer
 			"s_dialog_player_donate PlayerDonateDialog",
 			"s_dialog_player_profile PlayerPage EditPlayerBio",
 			"s_dialog_power_breakdown PowerBreakdownDialog",
-			"s_dialog_quests QuestPage",
+			"s_dialog_quests QuestPage QuestListView",
 			"s_dialog_registration RegistrationDialog",
 			"s_dialog_rename_bookmark RenameBookmarkDialog",
 			"s_dialog_research_breakdown EntityBreakdownDialog",
@@ -655,6 +661,19 @@ namespace UnityPlayer
 			var player = page.GetComponent<PlayerView>();
 			Binder(page.GetComponent<LocalPlayerStateView>(), "Player", player, "Item");
 			Binder(player, "Resources", page.GetComponentInChildren<ResourceInventoryListView>(true), "Items");
+		}
+
+		/// <summary>
+		/// The arena contest page lists its contests in the list its scroll view scrolls.
+		/// </summary>
+		static void ArenaContests(Component page)
+		{
+			var scrollRect = GetField<ScrollRect>(page, "scrollRect");
+			var list = page.GetComponentInChildren<ArenaContestListView>(true);
+			UnityEngine.Object.Destroy(scrollRect.content.gameObject);
+			list.transform.SetParent(scrollRect.transform, false);
+			scrollRect.content = (RectTransform)list.transform;
+			Binder(page, "Contests", list, "Items");
 		}
 
 		static void Binder(Component source, string sourceMember, Component target, string targetMember)

@@ -20,6 +20,16 @@ namespace MileRa.Tests.Client
             return view;
         }
 
+        /// <summary>
+        /// The row of the page's list that shows the item.
+        /// </summary>
+        static T Row<T>(Component page, object item) where T : Component
+        {
+            T row = null;
+            Assert.True(StandInClient.Until(() => (row = page.GetComponentsInChildren<T>().FirstOrDefault(v => v.GetType().GetProperty("Item").GetValue(v) == item)) != null), typeof(T).Name + " did not show");
+            return row;
+        }
+
         [Fact]
         public void QuestsDialogListsKingdomAndDailyQuestsAndAClaimedQuestPaysItsReward()
         {
@@ -30,11 +40,10 @@ namespace MileRa.Tests.Client
 
             page.SelectSet(QuestSets.Daily);
             Assert.Equal(new[] { Quests.BetaQuest0003, Quests.BetaQuest0004 }, page.Quests.Value.Select(q => q.QuestID).OrderByDescending(q => q == Quests.BetaQuest0003));
+            Assert.Equal(page.Quests.Value, page.GetComponentInChildren<QuestListView>().Views.Select(v => v.Item));
             long stone = PlayerState.me.GetResourceCurrentAmount(Resources.Stone);
-            View<QuestView>(page.Quests.Value.First(q => !q.Completed)).ClaimReward();
-            QuestView completed = View<QuestView>(page.SelectedQuest.Value);
-            completed.Refresh();
-            completed.ClaimReward();
+            Row<QuestView>(page, page.Quests.Value.First(q => !q.Completed)).ClaimReward();
+            Row<QuestView>(page, page.SelectedQuest.Value).ClaimReward();
 
             Assert.True(StandInClient.Until(() => !page.Quests.Value.Any(q => q.QuestID == Quests.BetaQuest0003)));
             Assert.Equal(stone + 75, PlayerState.me.GetResourceCurrentAmount(Resources.Stone));
@@ -69,10 +78,11 @@ namespace MileRa.Tests.Client
             DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_events));
             EventDialog events = StandInClient.WaitFor<EventDialog>();
             Assert.Equal("event-harvest", events.PromotedEvents.Value.Single().EventId);
+            Row<DetailedEventView>(events, events.PromotedEvents.Value.Single());
             EventItem tournament = events.Events.Value.Single();
             Assert.Equal("event-tournament", tournament.EventId);
 
-            View<DetailedEventView>(tournament).ShowEventDialog();
+            Row<DetailedEventView>(events, tournament).ShowEventDialog();
             Assert.True(StandInClient.Until(() => tournament.HasDetails));
             Assert.Equal(new[] { 1, 4 }, tournament.LeaderboardRewards.Select(r => r.HighPosition));
             Assert.Equal(EventDetailsDialog.EventDetailTab.Rules, ((EventDetailsDialogParameters)DialogSystem.Instance.CurrentlyOpenPageData.parameters).StartingTab);
@@ -113,7 +123,7 @@ namespace MileRa.Tests.Client
             Assert.True(StandInClient.Until(() => campaigns.Campaigns.Value != null));
             Assert.Equal(new[] { "campaign-plains", "campaign-peaks" }, campaigns.Campaigns.Value.Select(c => c.ID));
 
-            View<ArenaCampaignView>(campaigns.Campaigns.Value[1]).ShowCampaignContests();
+            Row<ArenaCampaignView>(campaigns, campaigns.Campaigns.Value[1]).ShowCampaignContests();
             ArenaCampaignContestsPage contests = StandInClient.WaitFor<ArenaCampaignContestsPage>();
             Assert.True(StandInClient.Until(() => contests.IsReady.Value));
             Assert.Equal(new[] { "contest-sentries", "contest-drake" }, contests.Contests.Value.Select(c => c.ID));
@@ -125,7 +135,7 @@ namespace MileRa.Tests.Client
             MenuSystem.Instance.MoveToPreviousPage();
             Assert.True(StandInClient.Until(() => MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_arena_contests && contests.IsReady.Value));
 
-            View<ArenaContestView>(contests.Contests.Value[1]).SelectCampaignContest(true);
+            Row<ArenaContestView>(contests, contests.Contests.Value[1]).SelectCampaignContest(true);
             contests.EnterContest();
             BattlePage battle = StandInClient.WaitFor<BattlePage>();
             Assert.True(StandInClient.Until(() => battle.IsArenaBattle.Value && !GlobalSpinner.Instance.SpinnerGroup.activeSelf));
@@ -137,7 +147,7 @@ namespace MileRa.Tests.Client
             Assert.True(drake.HasWon && !drake.HasClaimedLoot);
 
             long stone = PlayerState.me.GetResourceCurrentAmount(Resources.Stone);
-            View<ArenaContestView>(drake).CollectCampaignContestReward();
+            Row<ArenaContestView>(contests, drake).CollectCampaignContestReward();
             Assert.True(StandInClient.Until(() => ArenaState.Instance.GetContests().Count == 2 && ArenaState.Instance.GetContests()[1].HasClaimedLoot));
             Assert.Equal(stone + 2000, PlayerState.me.GetResourceCurrentAmount(Resources.Stone));
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map));
@@ -217,7 +227,7 @@ namespace MileRa.Tests.Client
             DailyRewardDialog dialog = StandInClient.WaitFor<DailyRewardDialog>();
             Assert.True(dialog.Reward.Value.CanCollect);
 
-            View<DailyRewardView>(dialog.Reward.Value).ClaimReward();
+            Row<DailyRewardView>(dialog, dialog.Reward.Value).ClaimReward();
 
             Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage != GuiPageIdentifier.s_dialog_daily_reward));
             Assert.False(DailyRewardState.Instance.Rewards[DailyRewards.CityReward].CanCollect);
