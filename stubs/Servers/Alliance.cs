@@ -268,6 +268,7 @@ namespace MileRa.StandIn
             Book.Alliances.Add(alliance);
             Send(new CreateAllianceResult { alliance = alliance });
             Send(PlayerAlliances(Account));
+            MonumentChanged(NewMonument());
         }
 
         void JoinAlliance(AllianceDefinition alliance, string message, bool instantJoin)

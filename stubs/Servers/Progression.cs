@@ -29,8 +29,9 @@ namespace MileRa.StandIn
 
         /// <summary>
         /// The alliances' monuments on these servers, by alliance id, as the alliance stand-in keeps
-        /// the alliances: each starts as the data file's monument and donations, made by the member
-        /// who first asks.
+        /// the alliances: a new alliance's is made with it and has no donations yet; one of the data
+        /// file's alliances starts as the data file's monument and donations, made by the member who
+        /// first asks.
         /// </summary>
         static readonly ConditionalWeakTable<StandInServers, Dictionary<string, AllianceMonument>> monuments = new ConditionalWeakTable<StandInServers, Dictionary<string, AllianceMonument>>();
 
@@ -202,6 +203,18 @@ namespace MileRa.StandIn
                     Records = Servers.Data.Messages("progression", Account.PlayerId, Account.Username).OfType<MonumentDonationRecordsResult>().First()
                 };
             }
+            return monument;
+        }
+
+        /// <summary>
+        /// The monument of the alliance the player has just created: the data file's, with no
+        /// donations made to it yet.
+        /// </summary>
+        AllianceMonument NewMonument()
+        {
+            AllianceMonument monument = Monument();
+            monument.Update.resourceTotals.Clear();
+            monument.Records.records.Clear();
             return monument;
         }
 

@@ -53,7 +53,8 @@ namespace UnityPlayer
 		/// production); the research page lists its categories and the
 		/// research detail's view shows the research it is about; the stat point dialogs' view shows
 		/// the card's stats; the avatar selection lists the avatars, the shield dialog the shields;
-		/// the quest, event, arena and daily reward pages list what their page holds;
+		/// the quest, event, arena and daily reward pages list what their page holds, and the
+		/// monument donation dialog shows the alliance's monument (through a monument view);
 		/// the squad page's lists scroll (the expanded one by snapping to a squad) and its squads show
 		/// what they configure; the chat pages list the rooms joined and the messages of the room
 		/// shown; a profile asks for
@@ -95,6 +96,7 @@ namespace UnityPlayer
 			{ typeof(ArenaCampaignPage), c => Binder(c, "Campaigns", c.GetComponentInChildren<ArenaCampaignListView>(true), "Items") },
 			{ typeof(ArenaCampaignContestsPage), c => ArenaContests(c) },
 			{ typeof(DailyRewardDialog), c => { var list = c.GetComponentInChildren<DailyRewardListView>(true); ((DailyRewardDialog)c).Reward.AddListener(() => list.Items = new List<DailyReward> { ((DailyRewardDialog)c).Reward.Value }); } },
+			{ typeof(DonateMonumentView), c => Binder(c.GetComponent<MonumentView>(), "ItemBinding", c, "Monument") },
 			{ typeof(SquadConstructionPage), c => { ScrollView(c, "squadListGrid", typeof(ScrollRectVerticalSnap), typeof(ScrollRectActivation)); ScrollView(c, "squadCollapsedListGrid"); SquadBinding(GetField<GameObject>(c, "squadPrefab")); } },
 			{ typeof(FTUEManager), c => Tutorial(c) },
 			{ typeof(MainMenuBar), c => ElementButton(c, "AccountButton", "OpenAccountPage") },
@@ -209,7 +211,8 @@ namespace UnityPlayer
 			"s_dialog_map_overview MapOverviewDialog",
 			"s_dialog_monster_bundle_details BundleDetailsDialog",
 			"s_dialog_monster_production CardDetailDialog",
-			"s_dialog_monument_donate DonateMonumentView",
+			"s_dialog_monument_donate DonateMonumentView +MonumentView",
+			"s_dialog_monument_donations MonumentDonationsView",
 			"s_dialog_new_chatroom CreateChatRoomView",
 			"s_dialog_new_conversation CreateConversationView",
 			"s_dialog_oversight_details OversightDialog",

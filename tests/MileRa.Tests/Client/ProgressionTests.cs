@@ -163,14 +163,16 @@ namespace MileRa.Tests.Client
                 AllianceState.Instance.CreateAlliance("Stonemasons", PlayerState.me.PlayerId, success => created = success);
                 Assert.True(StandInClient.Until(() => created && PlayerState.me.Alliance != null));
             }
+            // The alliance's new monument has no donations yet.
             Assert.Equal(1, MonumentState.Instance.Monument.Level);
-            long donated = MonumentState.Instance.Monument.ResourceTotals[Resources.Stone];
+            Assert.Equal(0, MonumentState.Instance.Monument.ResourceTotals[Resources.Stone]);
 
-            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_monument_donate));
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_alliance_info, new AlliancePageParameters(PlayerState.me.Alliance)));
+            StandInClient.WaitFor<AllianceMenu>().ShowMonumentDonation();
             DonateMonumentView donate = StandInClient.WaitFor<DonateMonumentView>();
-            donate.Monument = MonumentState.Instance.Monument;
+            Assert.Same(MonumentState.Instance.Monument, donate.Monument);
             long stone = PlayerState.me.GetResourceCurrentAmount(Resources.Stone);
-            Assert.Equal(1000 - donated, donate.NeededAmountResources[Resources.Stone].Value);
+            Assert.Equal(1000, donate.NeededAmountResources[Resources.Stone].Value);
             donate.InitiateUpgrade();
             Assert.True(StandInClient.Until(() => servers.Received.OfType<Lorsalio.Server.InitiateUpgradeMonument>().Any()));
             Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_monument_donate));
@@ -178,17 +180,21 @@ namespace MileRa.Tests.Client
             donate.SetDonationAmountIron(1f);
             donate.Donate();
             Assert.True(StandInClient.Until(() => MonumentState.Instance.Monument.ResourceTotals[Resources.Stone] == 1000));
-            Assert.Equal(stone - (1000 - donated), PlayerState.me.GetResourceCurrentAmount(Resources.Stone));
+            Assert.Equal(stone - 1000, PlayerState.me.GetResourceCurrentAmount(Resources.Stone));
+            Assert.Equal(new[] { (int)Resources.Stone, (int)Resources.Iron }, servers.Received.OfType<Lorsalio.Server.DonateToMonument>().Single().resources.Select(r => r.type));
+            Assert.Equal(new[] { 1000L, 500L }, servers.Received.OfType<Lorsalio.Server.DonateToMonument>().Single().resources.Select(r => r.amount));
             Assert.NotEqual(GuiPageIdentifier.s_dialog_monument_donate, DialogSystem.Instance.CurrentlyOpenPage);
 
             donate.InitiateUpgrade();
             Assert.True(StandInClient.Until(() => MonumentState.Instance.Monument.Level == 2));
             Assert.Equal(0, MonumentState.Instance.Monument.ResourceTotals[Resources.Stone]);
 
-            var records = new GameObject("Donations").AddComponent<MonumentDonationsView>();
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_monument_donations));
+            MonumentDonationsView records = StandInClient.WaitFor<MonumentDonationsView>();
             Assert.True(StandInClient.Until(() => !records.Loading.Value));
-            Assert.Equal(3, records.NumberOfResults.Value);
+            Assert.Equal(1, records.NumberOfResults.Value);
             Assert.Equal(PlayerState.me.PlayerId, records.DonationsList.Value[0].PlayerId);
+            DialogSystem.Instance.CloseCurrentPage();
 
             // A member who joins shares the alliance's monument: its donation reaches the player.
             using (OtherPlayer other = OtherPlayer.SignIn(servers, "monument-" + System.Guid.NewGuid()))
