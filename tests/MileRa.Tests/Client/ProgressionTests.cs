@@ -20,6 +20,16 @@ namespace MileRa.Tests.Client
             return view;
         }
 
+        /// <summary>
+        /// The row of the page's list that shows the item.
+        /// </summary>
+        static T Row<T>(Component page, object item) where T : Component
+        {
+            T row = null;
+            Assert.True(StandInClient.Until(() => (row = page.GetComponentsInChildren<T>().FirstOrDefault(v => v.GetType().GetProperty("Item").GetValue(v) == item)) != null), typeof(T).Name + " did not show");
+            return row;
+        }
+
         [Fact]
         public void QuestsDialogListsKingdomAndDailyQuestsAndAClaimedQuestPaysItsReward()
         {
@@ -30,11 +40,10 @@ namespace MileRa.Tests.Client
 
             page.SelectSet(QuestSets.Daily);
             Assert.Equal(new[] { Quests.BetaQuest0003, Quests.BetaQuest0004 }, page.Quests.Value.Select(q => q.QuestID).OrderByDescending(q => q == Quests.BetaQuest0003));
+            Assert.Equal(page.Quests.Value, page.GetComponentInChildren<QuestListView>().Views.Select(v => v.Item));
             long stone = PlayerState.me.GetResourceCurrentAmount(Resources.Stone);
-            View<QuestView>(page.Quests.Value.First(q => !q.Completed)).ClaimReward();
-            QuestView completed = View<QuestView>(page.SelectedQuest.Value);
-            completed.Refresh();
-            completed.ClaimReward();
+            Row<QuestView>(page, page.Quests.Value.First(q => !q.Completed)).ClaimReward();
+            Row<QuestView>(page, page.SelectedQuest.Value).ClaimReward();
 
             Assert.True(StandInClient.Until(() => !page.Quests.Value.Any(q => q.QuestID == Quests.BetaQuest0003)));
             Assert.Equal(stone + 75, PlayerState.me.GetResourceCurrentAmount(Resources.Stone));
@@ -69,10 +78,11 @@ namespace MileRa.Tests.Client
             DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_events));
             EventDialog events = StandInClient.WaitFor<EventDialog>();
             Assert.Equal("event-harvest", events.PromotedEvents.Value.Single().EventId);
+            Row<DetailedEventView>(events, events.PromotedEvents.Value.Single());
             EventItem tournament = events.Events.Value.Single();
             Assert.Equal("event-tournament", tournament.EventId);
 
-            View<DetailedEventView>(tournament).ShowEventDialog();
+            Row<DetailedEventView>(events, tournament).ShowEventDialog();
             Assert.True(StandInClient.Until(() => tournament.HasDetails));
             Assert.Equal(new[] { 1, 4 }, tournament.LeaderboardRewards.Select(r => r.HighPosition));
             Assert.Equal(EventDetailsDialog.EventDetailTab.Rules, ((EventDetailsDialogParameters)DialogSystem.Instance.CurrentlyOpenPageData.parameters).StartingTab);
@@ -113,7 +123,7 @@ namespace MileRa.Tests.Client
             Assert.True(StandInClient.Until(() => campaigns.Campaigns.Value != null));
             Assert.Equal(new[] { "campaign-plains", "campaign-peaks" }, campaigns.Campaigns.Value.Select(c => c.ID));
 
-            View<ArenaCampaignView>(campaigns.Campaigns.Value[1]).ShowCampaignContests();
+            Row<ArenaCampaignView>(campaigns, campaigns.Campaigns.Value[1]).ShowCampaignContests();
             ArenaCampaignContestsPage contests = StandInClient.WaitFor<ArenaCampaignContestsPage>();
             Assert.True(StandInClient.Until(() => contests.IsReady.Value));
             Assert.Equal(new[] { "contest-sentries", "contest-drake" }, contests.Contests.Value.Select(c => c.ID));
@@ -125,7 +135,7 @@ namespace MileRa.Tests.Client
             MenuSystem.Instance.MoveToPreviousPage();
             Assert.True(StandInClient.Until(() => MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_arena_contests && contests.IsReady.Value));
 
-            View<ArenaContestView>(contests.Contests.Value[1]).SelectCampaignContest(true);
+            Row<ArenaContestView>(contests, contests.Contests.Value[1]).SelectCampaignContest(true);
             contests.EnterContest();
             BattlePage battle = StandInClient.WaitFor<BattlePage>();
             Assert.True(StandInClient.Until(() => battle.IsArenaBattle.Value && !GlobalSpinner.Instance.SpinnerGroup.activeSelf));
@@ -137,7 +147,7 @@ namespace MileRa.Tests.Client
             Assert.True(drake.HasWon && !drake.HasClaimedLoot);
 
             long stone = PlayerState.me.GetResourceCurrentAmount(Resources.Stone);
-            View<ArenaContestView>(drake).CollectCampaignContestReward();
+            Row<ArenaContestView>(contests, drake).CollectCampaignContestReward();
             Assert.True(StandInClient.Until(() => ArenaState.Instance.GetContests().Count == 2 && ArenaState.Instance.GetContests()[1].HasClaimedLoot));
             Assert.Equal(stone + 2000, PlayerState.me.GetResourceCurrentAmount(Resources.Stone));
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map));
@@ -153,14 +163,16 @@ namespace MileRa.Tests.Client
                 AllianceState.Instance.CreateAlliance("Stonemasons", PlayerState.me.PlayerId, success => created = success);
                 Assert.True(StandInClient.Until(() => created && PlayerState.me.Alliance != null));
             }
+            // The alliance's new monument has no donations yet.
             Assert.Equal(1, MonumentState.Instance.Monument.Level);
-            long donated = MonumentState.Instance.Monument.ResourceTotals[Resources.Stone];
+            Assert.Equal(0, MonumentState.Instance.Monument.ResourceTotals[Resources.Stone]);
 
-            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_monument_donate));
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_alliance_info, new AlliancePageParameters(PlayerState.me.Alliance)));
+            StandInClient.WaitFor<AllianceMenu>().ShowMonumentDonation();
             DonateMonumentView donate = StandInClient.WaitFor<DonateMonumentView>();
-            donate.Monument = MonumentState.Instance.Monument;
+            Assert.Same(MonumentState.Instance.Monument, donate.Monument);
             long stone = PlayerState.me.GetResourceCurrentAmount(Resources.Stone);
-            Assert.Equal(1000 - donated, donate.NeededAmountResources[Resources.Stone].Value);
+            Assert.Equal(1000, donate.NeededAmountResources[Resources.Stone].Value);
             donate.InitiateUpgrade();
             Assert.True(StandInClient.Until(() => servers.Received.OfType<Lorsalio.Server.InitiateUpgradeMonument>().Any()));
             Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_monument_donate));
@@ -168,17 +180,21 @@ namespace MileRa.Tests.Client
             donate.SetDonationAmountIron(1f);
             donate.Donate();
             Assert.True(StandInClient.Until(() => MonumentState.Instance.Monument.ResourceTotals[Resources.Stone] == 1000));
-            Assert.Equal(stone - (1000 - donated), PlayerState.me.GetResourceCurrentAmount(Resources.Stone));
+            Assert.Equal(stone - 1000, PlayerState.me.GetResourceCurrentAmount(Resources.Stone));
+            Assert.Equal(new[] { (int)Resources.Stone, (int)Resources.Iron }, servers.Received.OfType<Lorsalio.Server.DonateToMonument>().Single().resources.Select(r => r.type));
+            Assert.Equal(new[] { 1000L, 500L }, servers.Received.OfType<Lorsalio.Server.DonateToMonument>().Single().resources.Select(r => r.amount));
             Assert.NotEqual(GuiPageIdentifier.s_dialog_monument_donate, DialogSystem.Instance.CurrentlyOpenPage);
 
             donate.InitiateUpgrade();
             Assert.True(StandInClient.Until(() => MonumentState.Instance.Monument.Level == 2));
             Assert.Equal(0, MonumentState.Instance.Monument.ResourceTotals[Resources.Stone]);
 
-            var records = new GameObject("Donations").AddComponent<MonumentDonationsView>();
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_monument_donations));
+            MonumentDonationsView records = StandInClient.WaitFor<MonumentDonationsView>();
             Assert.True(StandInClient.Until(() => !records.Loading.Value));
-            Assert.Equal(3, records.NumberOfResults.Value);
+            Assert.Equal(1, records.NumberOfResults.Value);
             Assert.Equal(PlayerState.me.PlayerId, records.DonationsList.Value[0].PlayerId);
+            DialogSystem.Instance.CloseCurrentPage();
 
             // A member who joins shares the alliance's monument: its donation reaches the player.
             using (OtherPlayer other = OtherPlayer.SignIn(servers, "monument-" + System.Guid.NewGuid()))
@@ -217,7 +233,7 @@ namespace MileRa.Tests.Client
             DailyRewardDialog dialog = StandInClient.WaitFor<DailyRewardDialog>();
             Assert.True(dialog.Reward.Value.CanCollect);
 
-            View<DailyRewardView>(dialog.Reward.Value).ClaimReward();
+            Row<DailyRewardView>(dialog, dialog.Reward.Value).ClaimReward();
 
             Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage != GuiPageIdentifier.s_dialog_daily_reward));
             Assert.False(DailyRewardState.Instance.Rewards[DailyRewards.CityReward].CanCollect);
