@@ -98,6 +98,7 @@ namespace UnityPlayer
 			{ typeof(SynthesisPage), c => SacrificeSlot(c) },
 			{ typeof(AuctionPage), c => AuctionTabs(c) },
 			{ typeof(PlayerInventoryPage), c => InventoryList(c) },
+			{ typeof(VipPage), c => VipItems((VipPage)c) },
 		};
 
 		/// <summary>
@@ -144,7 +145,7 @@ namespace UnityPlayer
 			"s_menu_settings SettingsPage",
 			"s_menu_store_hub StoreHubPage",
 			"s_menu_synthesis_animation SynthesisAnimationPage",
-			"s_menu_vip VipPage VipTimeItemView VipXpItemView",
+			"s_menu_vip VipPage ConsumableItemListView ConsumableItemListView",
 			"s_dialog_alliance_advert AllianceRequiredDialog",
 			"s_dialog_alliance_assign_rank AllianceRankAssignDialog",
 			"s_dialog_alliance_create AllianceCreateDialog",
@@ -859,6 +860,21 @@ namespace UnityPlayer
 		}
 
 		/// <summary>
+		/// <summary>
+		/// The VIP page lists its time items and its XP items, a view per item.
+		/// </summary>
+		static void VipItems(VipPage page)
+		{
+			var lists = page.GetComponentsInChildren<ConsumableItemListView>(true);
+			ConsumableItems(lists[0], ResourceClasses.VipTime, typeof(VipTimeItemView));
+			ConsumableItems(lists[1], ResourceClasses.VipXp, typeof(VipXpItemView));
+			page.VipItems.AddListener(() =>
+			{
+				foreach (var list in lists)
+					list.Items = page.VipItems.Value;
+			});
+		}
+
 		/// The card store's pack entry loads its deck preview and shows its draw (the parameters of
 		/// a draw pack, on a child of it).
 		/// </summary>

@@ -83,8 +83,7 @@ namespace MileRa.Tests.Client
             Assert.True(PlayerState.me.VipState.XpLevel >= 1 && PlayerState.me.VipState.EndDate > new System.DateTime(2024, 1, 1));
 
             // The page's item views show the items of its list.
-            var time = page.GetComponentInChildren<VipTimeItemView>();
-            time.Set(page.VipItems.Value.Single(r => r.Type == Resources.VipTime1));
+            var time = page.GetComponentsInChildren<VipTimeItemView>().Single(v => v.Item.Type == Resources.VipTime1);
             int gold = PlayerState.me.GetResourceCurrentAmount(Resources.Gold);
             System.DateTime end = new[] { ServerTime.CurrentTime, PlayerState.me.VipState.EndDate }.Max().AddHours(1).AddSeconds(-5);
             time.PurchaseItem();
@@ -98,8 +97,7 @@ namespace MileRa.Tests.Client
             Assert.False(time.BuyingOrUsing.Value);
             Assert.Equal(extensions, servers.Received.Count(m => m is Lorsalio.Server.RequestVipTimeExtension));
 
-            var xp = page.GetComponentInChildren<VipXpItemView>();
-            xp.Set(page.VipItems.Value.Single(r => r.Type == Resources.VipXp1));
+            var xp = page.GetComponentsInChildren<VipXpItemView>().Single(v => v.Item.Type == Resources.VipXp1);
             VipLevelDefinition expected = VipStateView.ProjectVipLevel(500, out int xpToNextLevel);
             xp.ConsumeItem();
             Assert.True(StandInClient.Until(() => PlayerState.me.VipState.XpLevel == expected.Level && PlayerState.me.VipState.Xp == expected.Xp - xpToNextLevel));
