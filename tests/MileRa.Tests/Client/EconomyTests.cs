@@ -46,6 +46,14 @@ namespace MileRa.Tests.Client
                 Assert.True(StandInClient.Until(() => Object.FindObjectOfType<StorePurchaseResultDialog>() == null && !woodPack.AnyTransactionInProgress.Value));
             }
 
+            // A rune, which the player can hold a thousand of, is bought without a capacity warning.
+            int runes = PlayerState.me.GetResourceCurrentAmount(Resources.AllianceTeleportRune);
+            Entry(store, StoreBundles.AllianceTeleportRunePack).Purchase();
+            StandInClient.WaitFor<StorePurchaseResultDialog>();
+            Assert.Equal(runes + 1, PlayerState.me.GetResourceCurrentAmount(Resources.AllianceTeleportRune));
+            DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_store_purchase_results_page);
+            Assert.True(StandInClient.Until(() => Object.FindObjectOfType<StorePurchaseResultDialog>() == null && !woodPack.AnyTransactionInProgress.Value));
+
             int requests = servers.Received.Count(m => m is Lorsalio.Server.RequestStoreBundlePurchase);
             Entry(store, StoreBundles.WoodPack2).Purchase();
             Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_cannot_afford));
@@ -164,6 +172,9 @@ namespace MileRa.Tests.Client
             Assert.True(job.IsCrafting.Value && job.JobProgress.Value < 1);
             Assert.Equal(PlayerState.me.CraftingState.StartDate.AddSeconds(600), PlayerState.me.CraftingState.EndDate);
             Assert.Equal(recipes - 1, PlayerState.me.GetResourceCurrentAmount(Resources.RecipeHeadTier1A, 1));
+            job.SpeedupCrafting();
+            Assert.True(StandInClient.Until(() => StandInClient.WaitFor<EntitySpeedupDialog>().CraftingJobName.Value == "Helm recipe"));
+            DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_speedup);
 
             int requests = servers.Received.Count(m => m is Lorsalio.Server.StartCrafting);
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_crafting, new CraftingPageParameters { Slot = EquipmentSlots.Head }));
