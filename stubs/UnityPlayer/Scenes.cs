@@ -860,7 +860,6 @@ namespace UnityPlayer
 		}
 
 		/// <summary>
-		/// <summary>
 		/// The VIP page lists its time items and its XP items, a view per item.
 		/// </summary>
 		static void VipItems(VipPage page)
@@ -876,6 +875,7 @@ namespace UnityPlayer
 		}
 
 		/// The card store's pack entry loads its deck preview and shows its draw (the parameters of
+		/// <summary>
 		/// a draw pack, on a child of it).
 		/// </summary>
 		static void CardPackEntry(Component cardStore)
