@@ -874,8 +874,8 @@ namespace UnityPlayer
 			});
 		}
 
-		/// The card store's pack entry loads its deck preview and shows its draw (the parameters of
 		/// <summary>
+		/// The card store's pack entry loads its deck preview and shows its draw (the parameters of
 		/// a draw pack, on a child of it).
 		/// </summary>
 		static void CardPackEntry(Component cardStore)
