@@ -98,6 +98,7 @@ namespace UnityPlayer
 			{ typeof(SynthesisPage), c => SacrificeSlot(c) },
 			{ typeof(AuctionPage), c => AuctionTabs(c) },
 			{ typeof(PlayerInventoryPage), c => InventoryList(c) },
+			{ typeof(CraftingEquipmentPage), c => { InventoryList(c); SetField(c.GetComponentInChildren<EquipmentResourceInventoryListView>(true), "Container", c.GetComponentInChildren<ScrollRectVerticalSnap>(true).GetComponent<ScrollRect>().content); } },
 			{ typeof(VipPage), c => VipItems((VipPage)c) },
 		};
 
@@ -131,7 +132,7 @@ namespace UnityPlayer
 			"s_menu_chat_messenger MessengerPage ChatRoomDynamicListView ChatRoomView ChatMessageDynamicListView ChatMessageFormData",
 			"s_menu_city_map CityPage CityDelayedPopulationManager CityMapView CityTile CityCamera",
 			"s_menu_crafting CraftingPage",
-			"s_menu_crafting_equipment CraftingEquipmentPage",
+			"s_menu_crafting_equipment CraftingEquipmentPage +LocalPlayerStateView +PlayerView ScrollRectVerticalSnap EquipmentResourceInventoryListView",
 			"s_menu_crafting_main_menu CraftingMainMenuPage",
 			"s_menu_gold_store StoreBundlesPage",
 			"s_menu_guest_login GuestLoginPage",

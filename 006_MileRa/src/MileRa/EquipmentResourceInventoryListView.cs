@@ -21,8 +21,7 @@ namespace MileRa {
 		EquipmentSlots slot;
 		public EquipmentSlots SlotRestriction {
 			set {
-				// This reads the slot before the new value is stored.
-				restrictToSlot = slot != 0;
+				restrictToSlot = value != 0;
 				if (slot != value) {
 					slot = value;
 					ReloadSameItems();

@@ -210,7 +210,9 @@ namespace MileRa.Tests.Client
 
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_crafting_equipment, new CraftingEquipmentPageParameters { Slot = EquipmentSlots.Torso }));
             CraftingEquipmentPage equipment = StandInClient.WaitFor<CraftingEquipmentPage>();
-            equipment.currentSelectedEquipment.Value = new ResourceInventoryInfo(EquipmentState.Instance.GetEquipmentById("equipment-tunic"));
+            // The page lists the slot's equipment, and the piece its list scrolls to is selected.
+            Assert.True(StandInClient.Until(() => equipment.currentSelectedEquipment.Value != null && equipment.currentSelectedEquipment.Value.EquipmentObjectId == "equipment-tunic"));
+            Assert.Equal(new[] { "equipment-tunic" }, equipment.GetComponentInChildren<EquipmentResourceInventoryListView>().Items.Select(i => i.EquipmentObjectId));
             equipment.EquipItem();
             Assert.True(StandInClient.Until(() => equipment.CurrentlyEquipped.Value != null && equipment.CurrentlyEquipped.Value.EquipmentObjectId == "equipment-tunic"));
             equipment.UnequipItem();
