@@ -106,6 +106,8 @@ namespace UnityPlayer
 			{ typeof(SynthesisPage), c => SacrificeSlot(c) },
 			{ typeof(AuctionPage), c => AuctionTabs(c) },
 			{ typeof(PlayerInventoryPage), c => InventoryList(c) },
+			{ typeof(CraftingEquipmentPage), c => { InventoryList(c); SetField(c.GetComponentInChildren<EquipmentResourceInventoryListView>(true), "Container", c.GetComponentInChildren<ScrollRectVerticalSnap>(true).GetComponent<ScrollRect>().content); } },
+			{ typeof(VipPage), c => VipItems((VipPage)c) },
 		};
 
 		/// <summary>
@@ -138,7 +140,7 @@ namespace UnityPlayer
 			"s_menu_chat_messenger MessengerPage ChatRoomDynamicListView ChatRoomView ChatMessageDynamicListView ChatMessageFormData",
 			"s_menu_city_map CityPage CityDelayedPopulationManager CityMapView CityTile CityCamera",
 			"s_menu_crafting CraftingPage",
-			"s_menu_crafting_equipment CraftingEquipmentPage",
+			"s_menu_crafting_equipment CraftingEquipmentPage +LocalPlayerStateView +PlayerView ScrollRectVerticalSnap EquipmentResourceInventoryListView",
 			"s_menu_crafting_main_menu CraftingMainMenuPage",
 			"s_menu_gold_store StoreBundlesPage",
 			"s_menu_guest_login GuestLoginPage",
@@ -152,7 +154,7 @@ namespace UnityPlayer
 			"s_menu_settings SettingsPage",
 			"s_menu_store_hub StoreHubPage",
 			"s_menu_synthesis_animation SynthesisAnimationPage",
-			"s_menu_vip VipPage VipTimeItemView VipXpItemView",
+			"s_menu_vip VipPage ConsumableItemListView ConsumableItemListView",
 			"s_dialog_alliance_advert AllianceRequiredDialog",
 			"s_dialog_alliance_assign_rank AllianceRankAssignDialog",
 			"s_dialog_alliance_create AllianceCreateDialog",
@@ -896,6 +898,21 @@ namespace UnityPlayer
 			var view = prefab.AddComponent(viewType);
 			FillSerializedFields(view);
 			SetField(list, "ViewPrefab", view);
+		}
+
+		/// <summary>
+		/// The VIP page lists its time items and its XP items, a view per item.
+		/// </summary>
+		static void VipItems(VipPage page)
+		{
+			var lists = page.GetComponentsInChildren<ConsumableItemListView>(true);
+			ConsumableItems(lists[0], ResourceClasses.VipTime, typeof(VipTimeItemView));
+			ConsumableItems(lists[1], ResourceClasses.VipXp, typeof(VipXpItemView));
+			page.VipItems.AddListener(() =>
+			{
+				foreach (var list in lists)
+					list.Items = page.VipItems.Value;
+			});
 		}
 
 		/// <summary>

@@ -46,6 +46,14 @@ namespace MileRa.Tests.Client
                 Assert.True(StandInClient.Until(() => Object.FindObjectOfType<StorePurchaseResultDialog>() == null && !woodPack.AnyTransactionInProgress.Value));
             }
 
+            // A rune, which the player can hold a thousand of, is bought without a capacity warning.
+            int runes = PlayerState.me.GetResourceCurrentAmount(Resources.AllianceTeleportRune);
+            Entry(store, StoreBundles.AllianceTeleportRunePack).Purchase();
+            StandInClient.WaitFor<StorePurchaseResultDialog>();
+            Assert.Equal(runes + 1, PlayerState.me.GetResourceCurrentAmount(Resources.AllianceTeleportRune));
+            DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_store_purchase_results_page);
+            Assert.True(StandInClient.Until(() => Object.FindObjectOfType<StorePurchaseResultDialog>() == null && !woodPack.AnyTransactionInProgress.Value));
+
             int requests = servers.Received.Count(m => m is Lorsalio.Server.RequestStoreBundlePurchase);
             Entry(store, StoreBundles.WoodPack2).Purchase();
             Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_cannot_afford));
@@ -83,8 +91,7 @@ namespace MileRa.Tests.Client
             Assert.True(PlayerState.me.VipState.XpLevel >= 1 && PlayerState.me.VipState.EndDate > new System.DateTime(2024, 1, 1));
 
             // The page's item views show the items of its list.
-            var time = page.GetComponentInChildren<VipTimeItemView>();
-            time.Set(page.VipItems.Value.Single(r => r.Type == Resources.VipTime1));
+            var time = page.GetComponentsInChildren<VipTimeItemView>().Single(v => v.Item.Type == Resources.VipTime1);
             int gold = PlayerState.me.GetResourceCurrentAmount(Resources.Gold);
             System.DateTime end = new[] { ServerTime.CurrentTime, PlayerState.me.VipState.EndDate }.Max().AddHours(1).AddSeconds(-5);
             time.PurchaseItem();
@@ -98,8 +105,7 @@ namespace MileRa.Tests.Client
             Assert.False(time.BuyingOrUsing.Value);
             Assert.Equal(extensions, servers.Received.Count(m => m is Lorsalio.Server.RequestVipTimeExtension));
 
-            var xp = page.GetComponentInChildren<VipXpItemView>();
-            xp.Set(page.VipItems.Value.Single(r => r.Type == Resources.VipXp1));
+            var xp = page.GetComponentsInChildren<VipXpItemView>().Single(v => v.Item.Type == Resources.VipXp1);
             VipLevelDefinition expected = VipStateView.ProjectVipLevel(500, out int xpToNextLevel);
             xp.ConsumeItem();
             Assert.True(StandInClient.Until(() => PlayerState.me.VipState.XpLevel == expected.Level && PlayerState.me.VipState.Xp == expected.Xp - xpToNextLevel));
@@ -166,6 +172,9 @@ namespace MileRa.Tests.Client
             Assert.True(job.IsCrafting.Value && job.JobProgress.Value < 1);
             Assert.Equal(PlayerState.me.CraftingState.StartDate.AddSeconds(600), PlayerState.me.CraftingState.EndDate);
             Assert.Equal(recipes - 1, PlayerState.me.GetResourceCurrentAmount(Resources.RecipeHeadTier1A, 1));
+            job.SpeedupCrafting();
+            Assert.True(StandInClient.Until(() => StandInClient.WaitFor<EntitySpeedupDialog>().CraftingJobName.Value == "Helm recipe"));
+            DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_speedup);
 
             int requests = servers.Received.Count(m => m is Lorsalio.Server.StartCrafting);
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_crafting, new CraftingPageParameters { Slot = EquipmentSlots.Head }));
@@ -201,7 +210,9 @@ namespace MileRa.Tests.Client
 
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_crafting_equipment, new CraftingEquipmentPageParameters { Slot = EquipmentSlots.Torso }));
             CraftingEquipmentPage equipment = StandInClient.WaitFor<CraftingEquipmentPage>();
-            equipment.currentSelectedEquipment.Value = new ResourceInventoryInfo(EquipmentState.Instance.GetEquipmentById("equipment-tunic"));
+            // The page lists the slot's equipment, and the piece its list scrolls to is selected.
+            Assert.True(StandInClient.Until(() => equipment.currentSelectedEquipment.Value != null && equipment.currentSelectedEquipment.Value.EquipmentObjectId == "equipment-tunic"));
+            Assert.Equal(new[] { "equipment-tunic" }, equipment.GetComponentInChildren<EquipmentResourceInventoryListView>().Items.Select(i => i.EquipmentObjectId));
             equipment.EquipItem();
             Assert.True(StandInClient.Until(() => equipment.CurrentlyEquipped.Value != null && equipment.CurrentlyEquipped.Value.EquipmentObjectId == "equipment-tunic"));
             equipment.UnequipItem();
