@@ -1,8 +1,10 @@
 // Stands in for the JSON plug-in's global JsonSerializer. Objects decode to Hashtable, arrays to
 // ArrayList, numbers to double; Encode writes dictionaries, lists, strings, numbers, bools and
-// null. The parsing and writing are System.Text.Json's.
+// null, a dictionary's keys in ordinal order, so equal data always writes the same text. The parsing
+// and writing are System.Text.Json's.
 using System.Collections;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Text.Json;
 
@@ -84,7 +86,7 @@ public static class JsonSerializer
         else if (value is IDictionary)
         {
             writer.WriteStartObject();
-            foreach (DictionaryEntry entry in (IDictionary)value)
+            foreach (DictionaryEntry entry in ((IDictionary)value).Cast<DictionaryEntry>().OrderBy(e => e.Key.ToString(), System.StringComparer.Ordinal))
             {
                 writer.WritePropertyName(entry.Key.ToString());
                 Write(writer, entry.Value);

@@ -281,6 +281,14 @@ namespace MileRa.Tests.Client
             map.SelectTile(16, 15);
             TileInfoDialog info = StandInClient.WaitFor<TileInfoDialog>();
             Assert.True(StandInClient.Until(() => info.Base.Value != null && info.Base.Value.ServerId == "raider-city" && info.Bookmarkable.Value));
+            // The nest, which the login's bookmarks hold, is not bookmarked a second time.
+            map.SelectTile(6, 9);
+            Assert.True(StandInClient.Until(() => info.Base.Value != null && info.Base.Value.ServerId == "nest-1"));
+            Assert.False(info.Bookmarkable.Value);
+            info.BookmarkTile();
+            Assert.False(DialogSystem.Instance.PageIsOpen(GuiPageIdentifier.s_dialog_set_bookmark_name));
+            map.SelectTile(16, 15);
+            Assert.True(StandInClient.Until(() => info.Base.Value != null && info.Base.Value.ServerId == "raider-city" && info.Bookmarkable.Value));
             info.BookmarkTile();
             SetBookmarkNameDialog naming = StandInClient.WaitFor<SetBookmarkNameDialog>();
             int count = BookmarkState.Instance.Bookmarks.Count;
