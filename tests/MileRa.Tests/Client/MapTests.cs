@@ -388,14 +388,16 @@ namespace MileRa.Tests.Client
 
             string other = CardInventoryState.Instance.GetCommanders().Keys.First(id => SquadState.Instance.GetSquadContainingCard(id) == null);
             configurators.First(c => c.ConfigurableSquad.Value.SquadId == "squad-2").UpdateSquadSlot(SquadGridTypes.Commander, CardInventoryState.Instance.GetCommanders()[other]);
-            // A monster dropped on a slot its commander opens joins the squad.
-            Assert.True(configurators.First(c => c.ConfigurableSquad.Value.SquadId == "squad-2").UpdateSquadSlot(SquadGridTypes.FrontMiddle, CardInventoryState.Instance.GetMonsters()["card-goblin-3"]));
+            // The squad's monster, dropped on another slot its commander opens, takes that slot.
+            string monster = first.SquadCards[SquadGridTypes.FrontTop];
+            Assert.True(configurators.First(c => c.ConfigurableSquad.Value == first).UpdateSquadSlot(SquadGridTypes.FrontMiddle, CardInventoryState.Instance.GetMonsters()[monster]));
             // Leaving the page saves its squads.
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map));
-            Assert.True(StandInClient.Until(() => servers.Received.OfType<Lorsalio.Server.ConfigureSquads>().Any(c => c.squads.Any(q => q.squadId == "squad-2" && q.cards.Any(card => card.inventoryId == other) && q.cards.Any(card => card.inventoryId == "card-goblin-3")))));
+            Assert.True(StandInClient.Until(() => servers.Received.OfType<Lorsalio.Server.ConfigureSquads>().Any(c => c.squads.Any(q => q.squadId == "squad-2" && q.cards.Any(card => card.inventoryId == other)))));
+            Assert.True(StandInClient.Until(() => servers.Received.OfType<Lorsalio.Server.ConfigureSquads>().Any(c => c.squads.Any(q => q.squadId == "squad-1" && q.cards.Any(card => card.inventoryId == monster && card.squadGridType == (int)SquadGridTypes.FrontMiddle)))));
             Assert.True(StandInClient.Until(() => SquadState.Instance.Status == GameServer4X.Status.Idle));
             Assert.Equal(other, SquadState.Instance.Squads["squad-2"].SquadCards[SquadGridTypes.Commander]);
-            Assert.Equal("card-goblin-3", SquadState.Instance.Squads["squad-2"].SquadCards[SquadGridTypes.FrontMiddle]);
+            Assert.Equal(monster, SquadState.Instance.Squads["squad-1"].SquadCards[SquadGridTypes.FrontMiddle]);
             Assert.DoesNotContain(servers.Received.OfType<Lorsalio.Server.ConfigureSquads>(), c => c.squads.Any(q => q.squadId == "squad-1" && q.cards.Count == 0));
         }
 
