@@ -294,6 +294,14 @@ namespace MileRa.Tests.Client
             map.SelectTile(16, 15);
             TileInfoDialog info = StandInClient.WaitFor<TileInfoDialog>();
             Assert.True(StandInClient.Until(() => info.Base.Value != null && info.Base.Value.ServerId == "raider-city" && info.Bookmarkable.Value));
+            // The nest, which the login's bookmarks hold, is not bookmarked a second time.
+            map.SelectTile(6, 9);
+            Assert.True(StandInClient.Until(() => info.Base.Value != null && info.Base.Value.ServerId == "nest-1"));
+            Assert.False(info.Bookmarkable.Value);
+            info.BookmarkTile();
+            Assert.False(DialogSystem.Instance.PageIsOpen(GuiPageIdentifier.s_dialog_set_bookmark_name));
+            map.SelectTile(16, 15);
+            Assert.True(StandInClient.Until(() => info.Base.Value != null && info.Base.Value.ServerId == "raider-city" && info.Bookmarkable.Value));
             info.BookmarkTile();
             SetBookmarkNameDialog naming = StandInClient.WaitFor<SetBookmarkNameDialog>();
             int count = BookmarkState.Instance.Bookmarks.Count;
@@ -393,11 +401,16 @@ namespace MileRa.Tests.Client
 
             string other = CardInventoryState.Instance.GetCommanders().Keys.First(id => SquadState.Instance.GetSquadContainingCard(id) == null);
             configurators.First(c => c.ConfigurableSquad.Value.SquadId == "squad-2").UpdateSquadSlot(SquadGridTypes.Commander, CardInventoryState.Instance.GetCommanders()[other]);
+            // The squad's monster, dropped on another slot its commander opens, takes that slot.
+            string monster = first.SquadCards[SquadGridTypes.FrontTop];
+            Assert.True(configurators.First(c => c.ConfigurableSquad.Value == first).UpdateSquadSlot(SquadGridTypes.FrontMiddle, CardInventoryState.Instance.GetMonsters()[monster]));
             // Leaving the page saves its squads.
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map));
             Assert.True(StandInClient.Until(() => servers.Received.OfType<Lorsalio.Server.ConfigureSquads>().Any(c => c.squads.Any(q => q.squadId == "squad-2" && q.cards.Any(card => card.inventoryId == other)))));
+            Assert.True(StandInClient.Until(() => servers.Received.OfType<Lorsalio.Server.ConfigureSquads>().Any(c => c.squads.Any(q => q.squadId == "squad-1" && q.cards.Any(card => card.inventoryId == monster && card.squadGridType == (int)SquadGridTypes.FrontMiddle)))));
             Assert.True(StandInClient.Until(() => SquadState.Instance.Status == GameServer4X.Status.Idle));
             Assert.Equal(other, SquadState.Instance.Squads["squad-2"].SquadCards[SquadGridTypes.Commander]);
+            Assert.Equal(monster, SquadState.Instance.Squads["squad-1"].SquadCards[SquadGridTypes.FrontMiddle]);
             Assert.DoesNotContain(servers.Received.OfType<Lorsalio.Server.ConfigureSquads>(), c => c.squads.Any(q => q.squadId == "squad-1" && q.cards.Count == 0));
         }
 
