@@ -12,6 +12,7 @@ namespace MileRa.StandIn
         const int DurationResource = -1080827021;      // Resources.Duration
         const int InstantCompleteResource = -859342089; // Resources.InstantComplete
         const int HeroRenameTokenResource = 2085343698; // Resources.HeroRenameToken
+        const int CardStatsResetResource = 1637310621;  // Resources.CardStatsReset
         const int TroopCountStat = 183596194;           // Stats.TroopCount
         const int TroopsInProductionStat = 652830113;   // Stats.TroopsInProduction
         const int StatPointsStat = 902126947;           // Stats.StatPoints
@@ -131,8 +132,34 @@ namespace MileRa.StandIn
         }
 
         /// <summary>
-        /// A speedup finishes the entity's upgrades, spending the speedup items it names (the
-        /// instant completion is no item).
+        /// The job's end (ms) moved forward by the speedup items: each item's time (ItemSeconds)
+        /// times the amount, the items spent; the instant completion (no item) ends it now. It
+        /// ends no earlier than now.
+        /// </summary>
+        long SpedUpEnd(long endTime, int speedupType, long amount)
+        {
+            if (speedupType == InstantCompleteResource)
+            {
+                return Now();
+            }
+            Spend(new[] { new ResourceAmount { type = speedupType, amount = amount } });
+            return Math.Max(Now(), endTime - ItemSeconds(speedupType) * amount * 1000L);
+        }
+
+        /// <summary>
+        /// The item's time: the Duration (seconds) its resource effect in the data file gives, 0
+        /// when it gives none.
+        /// </summary>
+        long ItemSeconds(int type)
+        {
+            ResourceEffectDefinition item = Definitions().resourceEffects.Find(e => e.type == type);
+            int duration = item == null ? -1 : item.resourceType.IndexOf(DurationResource);
+            return duration >= 0 && duration < item.amount.Count ? item.amount[duration] : 0;
+        }
+
+        /// <summary>
+        /// A speedup moves the end of the entity's current upgrade forward (SpedUpEnd); an upgrade
+        /// that ends by now is done.
         /// </summary>
         void SpeedupEntity(RequestEntitySpeedup request)
         {
@@ -141,12 +168,13 @@ namespace MileRa.StandIn
             {
                 throw Refused("Nothing to speed up");
             }
-            if (request.speedupType != InstantCompleteResource)
+            Lorsalio.Server.EntityUpgrade upgrade = entity.upgrades[0];
+            upgrade.endTime = SpedUpEnd(upgrade.endTime, request.speedupType, request.amount);
+            if (upgrade.endTime <= Now())
             {
-                Spend(new[] { new ResourceAmount { type = request.speedupType, amount = request.amount } });
+                entity.level = upgrade.level;
+                entity.upgrades.Remove(upgrade);
             }
-            entity.level = entity.upgrades.Max(u => u.level);
-            entity.upgrades.Clear();
             Send(new UpdateEntityState { entities = { entity } });
         }
 
@@ -224,7 +252,8 @@ namespace MileRa.StandIn
         }
 
         /// <summary>
-        /// A speedup finishes the production: the monsters join the card's troops.
+        /// A speedup moves the production's end forward (SpedUpEnd); a production that ends by now
+        /// is done: the monsters join the card's troops.
         /// </summary>
         void SpeedupMonsterProduction(SpeedupMonsterProduction request)
         {
@@ -234,13 +263,12 @@ namespace MileRa.StandIn
             {
                 throw Refused("Nothing in production");
             }
-            if (request.speedup != null && request.speedup.type != InstantCompleteResource)
+            card.productionEndTime = SpedUpEnd(card.productionEndTime, request.speedup == null ? InstantCompleteResource : request.speedup.type, request.amount);
+            if (card.productionEndTime <= Now())
             {
-                Spend(new[] { new ResourceAmount { type = request.speedup.type, amount = request.amount } });
+                CardStat(card, TroopCountStat, 0).value += producing.value;
+                producing.value = 0;
             }
-            CardStat(card, TroopCountStat, 0).value += producing.value;
-            producing.value = 0;
-            card.productionEndTime = Now();
             Send(new UpdateInventoryState { cardsAdded = { card } });
         }
 
@@ -283,12 +311,19 @@ namespace MileRa.StandIn
         }
 
         /// <summary>
-        /// The stats the card's points went into return to its monster's, and the points to its
-        /// unspent ones.
+        /// The reset spends its cost, a CardStatsReset token or, when premium, the token's premium
+        /// price from its definition; the stats the card's points went into return to its
+        /// monster's, and the points to its unspent ones.
         /// </summary>
         void ResetStatPoints(ResetStatPoints request)
         {
             Card card = FindCard(request.cardId);
+            Lorsalio.Server.ResourceDefinition token = Definitions().resources.Find(r => r.type == CardStatsResetResource);
+            if (request.spendPremium && token == null)
+            {
+                throw Refused("No premium price of a stat reset");
+            }
+            Spend(new[] { request.spendPremium ? new ResourceAmount { type = token.premiumCurrency, amount = (long)Math.Round(Math.Pow(token.premiumCostMultiplier, token.premiumCostExponent)) } : new ResourceAmount { type = CardStatsResetResource, amount = 1 } });
             MonsterDefinition monster = Definitions().monsters.Find(m => m.uniqueId == card.cardId);
             Stat unspent = CardStat(card, StatPointsStat, 0);
             foreach (Stat start in monster == null ? new List<Stat>() : monster.stat)
@@ -507,13 +542,7 @@ namespace MileRa.StandIn
                 Spend(new[] { new ResourceAmount { type = resourceType, amount = 1 } });
             }
             me.entrenchments.RemoveAll(e => e.type == type);
-            var entrenchment = new Entrenchment { type = type, startTime = startTime, resourceType = resourceType };
-            ResourceEffectDefinition item = Definitions().resourceEffects.Find(e => e.type == resourceType);
-            int duration = item == null ? -1 : item.resourceType.IndexOf(DurationResource);
-            if (duration >= 0 && duration < item.amount.Count)
-            {
-                entrenchment.resourceDuration = item.amount[duration] * 1000L;
-            }
+            var entrenchment = new Entrenchment { type = type, startTime = startTime, resourceType = resourceType, resourceDuration = ItemSeconds(resourceType) * 1000L };
             if (type == EmergencyEntrenchment)
             {
                 Settings preparation = Definitions().globalSettings.Find(s => s.type == PreparationSecondsSetting);

@@ -408,16 +408,19 @@ namespace MileRa.StandIn
         }
 
         /// <summary>
-        /// A speedup finishes the job, spending the speedup item it names (the instant completion
-        /// is no item): the recipe's first output comes as new equipment.
+        /// A speedup moves the job's end forward (City.cs's SpedUpEnd; one item when the request
+        /// names no amount); a job that ends by now is done: the recipe's first output comes as
+        /// new equipment.
         /// </summary>
         void SpeedupCrafting(SpeedupCrafting request)
         {
             Lorsalio.Server.CraftingState job = Me().craftingState;
             Refuse(job == null || job.currentJob == null, "Nothing to speed up");
-            if (request.speedupType != InstantComplete)
+            Me().craftingState = new Lorsalio.Server.CraftingState { currentJob = job.currentJob, startDate = job.startDate, endDate = SpedUpEnd(job.endDate, request.speedupType, Math.Max(1, request.amount)), duration = job.duration };
+            if (Me().craftingState.endDate > Now())
             {
-                Spend(new[] { new ResourceAmount { type = request.speedupType, amount = Math.Max(1, request.amount) } });
+                Send(Me().craftingState);
+                return;
             }
             CraftingRecipeDefinition recipe = Definitions().craftingRecipes.Find(r => r.resourceType == job.currentJob.type);
             CraftingRecipeLevelDefinition level = Definitions().craftingRecipeLevels.Find(l => l.level == job.currentJob.level);
@@ -425,7 +428,6 @@ namespace MileRa.StandIn
             var made = new HeroEquipment { equipmentId = "equipment-" + Guid.NewGuid().ToString("N").Substring(0, 12), type = recipe.output[0], level = Math.Max(1, outputLevel) };
             State<UpdateEquipmentState>().equipmentAdded.Add(made);
             Send(new UpdateEquipmentState { equipmentAdded = { made } });
-            Me().craftingState = new Lorsalio.Server.CraftingState { currentJob = job.currentJob, startDate = job.startDate, endDate = Now(), duration = job.duration };
             Send(Me().craftingState);
             Send(new CraftingResult { newItems = { new ResourceAmount { type = made.type, amount = 1, level = made.level } }, uniqueIds = { made.equipmentId } });
         }

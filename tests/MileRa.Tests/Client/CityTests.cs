@@ -85,6 +85,12 @@ namespace MileRa.Tests.Client
             building = Tap(castle);
             building.ShowSpeedups();
             EntitySpeedupView item = null;
+            Assert.True(StandInClient.Until(() => (item = StandInClient.WaitFor<EntitySpeedupDialog>().GetComponentsInChildren<EntitySpeedupView>().FirstOrDefault(v => v.Item.Type == Resources.SpeedUp1)) != null));
+            System.DateTime end = castle.Building.CurrentUpgrade.EndTime;
+            item.ConsumeItem();
+            StandInClient.WaitFor<ConsumeMultipleDialog>().Consume();
+            Assert.True(StandInClient.Until(() => castle.Building.CurrentUpgrade != null && (end - castle.Building.CurrentUpgrade.EndTime).TotalSeconds == 300));
+            Assert.Equal(level, castle.Building.Level);
             Assert.True(StandInClient.Until(() => (item = StandInClient.WaitFor<EntitySpeedupDialog>().GetComponentsInChildren<EntitySpeedupView>().FirstOrDefault(v => v.Item.Type == Resources.SpeedUp5)) != null));
             item.ConsumeItem();
             Assert.True(StandInClient.Until(() => castle.Building.Level == level + 1 && castle.Building.CurrentUpgrade == null));
@@ -205,18 +211,22 @@ namespace MileRa.Tests.Client
 
             int troops = goblin.TroopCount;
             OpenProduction(CardInventoryState.Instance.GetMonsters()["card-goblin"]);
-            count.text = "5";
+            count.text = "120";
             production.InputChanged();
             production.ProduceMonsters();
-            Assert.True(StandInClient.Until(() => CardInventoryState.Instance.GetMonsters()["card-goblin"].TroopsInProduction == 5));
+            Assert.True(StandInClient.Until(() => CardInventoryState.Instance.GetMonsters()["card-goblin"].TroopsInProduction == 120));
             OpenProduction(CardInventoryState.Instance.GetMonsters()["card-goblin"]);
             var card = (CardView)typeof(CardDetailDialog).GetField("m_cardView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
             card.SpeedupProduction();
             CardSpeedupView item = null;
             Assert.True(StandInClient.Until(() => (item = StandInClient.WaitFor<EntitySpeedupDialog>().GetComponentsInChildren<CardSpeedupView>().FirstOrDefault(v => v.Item.Type == Resources.ProductionSpeedUp2)) != null));
             item.ConsumeItem();
+            StandInClient.WaitFor<ConsumeMultipleDialog>().Consume();
+            Assert.True(StandInClient.Until(() => (goblin.ProductionEndTime - goblin.ProductionStartTime).TotalSeconds == 360 - 300));
+            Assert.Equal(120, CardInventoryState.Instance.GetMonsters()["card-goblin"].TroopsInProduction);
+            item.ConsumeItem();
             Assert.True(StandInClient.Until(() => CardInventoryState.Instance.GetMonsters()["card-goblin"].TroopsInProduction == 0));
-            Assert.Equal(troops + 5, CardInventoryState.Instance.GetMonsters()["card-goblin"].TroopCount);
+            Assert.Equal(troops + 120, CardInventoryState.Instance.GetMonsters()["card-goblin"].TroopCount);
             DialogSystem.Instance.CloseAllPages();
         }
 
@@ -313,9 +323,11 @@ namespace MileRa.Tests.Client
             StandInClient.WaitFor<CardDetailDialog>();
             card.ShowCardResetDialog();
             stats = StatPoints(GuiPageIdentifier.s_dialog_reset_stat_points);
+            int tokens = PlayerState.me.GetResourceCurrentAmount(Resources.CardStatsReset);
             stats.ResetStatPointsSoft();
             Assert.True(StandInClient.Until(() => !goblin.NetworkBusy.Value && CardInventoryState.Instance.GetMonsters()["card-goblin"].Stats[Stats.StatPoints] == points));
             Assert.Equal(attack, CardInventoryState.Instance.GetMonsters()["card-goblin"].Stats[Stats.Attack]);
+            Assert.Equal(tokens - 1, PlayerState.me.GetResourceCurrentAmount(Resources.CardStatsReset));
             DialogSystem.Instance.CloseAllPages();
 
             var commander = new GameObject("commander").AddComponent<CardView>();

@@ -182,6 +182,14 @@ namespace MileRa.Tests.Client
 
             Craft();
             int helms = EquipmentState.Instance.GetEquipmentByResourceType(Resources.EquipmentHeadTier1A).Count;
+            System.DateTime endDate = PlayerState.me.CraftingState.EndDate;
+            var shortSpeedup = new GameObject("SpeedUp1").AddComponent<CraftingSpeedupView>();
+            shortSpeedup.Set(GameDefinitions.Resources[Resources.SpeedUp1]);
+            shortSpeedup.SetCraftingState(PlayerState.me.CraftingState);
+            shortSpeedup.ConsumeItem();
+            StandInClient.WaitFor<ConsumeMultipleDialog>().Consume();
+            Assert.True(StandInClient.Until(() => (endDate - PlayerState.me.CraftingState.EndDate).TotalSeconds == 300));
+            Assert.Equal(helms, EquipmentState.Instance.GetEquipmentByResourceType(Resources.EquipmentHeadTier1A).Count);
             var speedup = new GameObject("SpeedUp4").AddComponent<CraftingSpeedupView>();
             speedup.Set(GameDefinitions.Resources[Resources.SpeedUp4]);
             speedup.SetCraftingState(PlayerState.me.CraftingState);
