@@ -53,6 +53,8 @@ namespace UnityPlayer
 		/// production); the research page lists its categories and the
 		/// research detail's view shows the research it is about; the stat point dialogs' view shows
 		/// the card's stats; the avatar selection lists the avatars, the shield dialog the shields;
+		/// the time picker's wheels each scroll a list of their own; the research tree's tiers show
+		/// their rows' research; the prison lists its players with their heroes;
 		/// the squad page's lists scroll (the expanded one by snapping to a squad) and its squads show
 		/// what they configure; the chat pages list the rooms joined and the messages of the room
 		/// shown; a profile asks for
@@ -85,9 +87,12 @@ namespace UnityPlayer
 			{ typeof(CityBuildingInfoDialog), c => c.GetComponent<BuildingView>().ItemBinding.BindTo(((CityBuildingInfoDialog)c).Entity) },
 			{ typeof(EntitySpeedupDialog), c => SpeedupList((EntitySpeedupDialog)c) },
 			{ typeof(ResearchCategoryPage), c => { var list = GetField<ResearchCategoryListView>(c, "listView"); ((ResearchCategoryPage)c).ResearchCategoryDefinitions.AddListener(() => list.Items = ((ResearchCategoryPage)c).ResearchCategoryDefinitions.Value); } },
+			{ typeof(ResearchTreeDialog), c => ResearchTier(GetField<ResearchTreeTier>(c, "researchLayerPrefab")) },
 			{ typeof(ResearchDetailDialog), c => c.GetComponent<ResearchView>().ItemBinding.BindTo(((ResearchDetailDialog)c).Entity) },
 			{ typeof(CardStatBreakdownDialog), c => { if (c.GetComponent<CardStatsView>() != null) c.GetComponent<CardStatsView>().ItemBinding.BindTo(((CardStatBreakdownDialog)c).Breakdown); } },
+			{ typeof(EntrenchmentTimeDialogue), c => TimeWheels((EntrenchmentTimeDialogue)c) },
 			{ typeof(EntrenchmentShieldDialog), c => { var list = c.GetComponentInChildren<EntrenchmentShieldListView>(true); ConsumableItems(list, ResourceClasses.Shield, typeof(EntrenchmentShieldView)); ((EntrenchmentShieldDialog)c).Shields.AddListener(() => list.Items = ((EntrenchmentShieldDialog)c).Shields.Value); } },
+			{ typeof(MagicPrisonDialog), c => Prisoners((MagicPrisonDialog)c) },
 			{ typeof(AvatarSelectDialog), c => { var list = c.GetComponentInChildren<HeroAvatarListView>(true); ((AvatarSelectDialog)c).Avatars.AddListener(() => list.Items = ((AvatarSelectDialog)c).Avatars.Value); } },
 			{ typeof(SquadConstructionPage), c => { ScrollView(c, "squadListGrid", typeof(ScrollRectVerticalSnap), typeof(ScrollRectActivation)); ScrollView(c, "squadCollapsedListGrid"); SquadBinding(GetField<GameObject>(c, "squadPrefab")); } },
 			{ typeof(FTUEManager), c => Tutorial(c) },
@@ -196,7 +201,7 @@ namespace UnityPlayer
 			"s_dialog_interstitials_small SmallInterstitialDialog",
 			"s_dialog_loot_chest_reward LootChestRewardDialog",
 			"s_dialog_loot_info LootInfoDialog",
-			"s_dialog_magic_prison MagicPrisonDialog",
+			"s_dialog_magic_prison MagicPrisonDialog DeferredPlayerListView",
 			"s_dialog_mana_convert ConvertManaView",
 			"s_dialog_map_base_build MapBaseBuildDialog",
 			"s_dialog_map_base_list MapBaseListDialog",
@@ -657,13 +662,45 @@ namespace UnityPlayer
 			Binder(player, "Resources", page.GetComponentInChildren<ResourceInventoryListView>(true), "Items");
 		}
 
-		static void Binder(Component source, string sourceMember, Component target, string targetMember)
+		static void Binder(Component source, string sourceMember, Component target, string targetMember, int sourceKey = 0)
 		{
 			var binder = target.gameObject.AddComponent<Lorsalio.UI.Binding.SimpleBinder>();
 			SetField(binder.Source, "target", source);
 			SetField(binder.Source, "memberName", sourceMember);
+			SetField(binder.Source, "key", sourceKey);
 			SetField(binder.Target, "target", target);
 			SetField(binder.Target, "memberName", targetMember);
+		}
+
+		/// <summary>
+		/// A tier of the research tree shows the research of each of its rows: a view per row,
+		/// bound to the tier's node of that row.
+		/// </summary>
+		static void ResearchTier(ResearchTreeTier tier)
+		{
+			foreach (ResearchTreeTier.Rows row in Enum.GetValues(typeof(ResearchTreeTier.Rows)))
+			{
+				var view = (ResearchView)BlankObject(typeof(ResearchView), row.ToString(), tier.transform, true);
+				FillSerializedFields(view);
+				Binder(tier, "Nodes", view, "Item", (int)row);
+			}
+		}
+
+		/// <summary>
+		/// The prison lists the players its filter picks; a row shows the player of its id and that
+		/// player's hero, each through a binder.
+		/// </summary>
+		static void Prisoners(MagicPrisonDialog prison)
+		{
+			var list = prison.GetComponentInChildren<DeferredPlayerListView>(true);
+			var row = GetField<DeferredPlayerView>(list, "ViewPrefab");
+			var player = row.gameObject.AddComponent<PlayerView>();
+			var hero = row.gameObject.AddComponent<HeroView>();
+			FillSerializedFields(player);
+			FillSerializedFields(hero);
+			Binder(row, "Player", player, "Item");
+			Binder(player, "HeroInfo", hero, "Item");
+			prison.PlayerIds.AddListener(() => list.Items = prison.PlayerIds.Value);
 		}
 
 		/// <summary>
@@ -773,6 +810,26 @@ namespace UnityPlayer
 			};
 			ChatState._onShowRoom += shown;
 			shown();
+		}
+
+		/// <summary>
+		/// The time picker's wheels (hours, minutes, day, month, year) are each a snapping list of
+		/// its own, scrolling the list of its unit's values; the one wheel the fields shared goes.
+		/// </summary>
+		static void TimeWheels(EntrenchmentTimeDialogue dialog)
+		{
+			UnityEngine.Object.Destroy(GetField<ScrollRectVerticalSnap>(dialog, "hours").gameObject);
+			var lists = new[] { dialog.HoursListRoot, dialog.MinutesListRoot, dialog.DaysListRoot, dialog.MonthsListRoot, dialog.YearsListRoot };
+			var wheels = new[] { "hours", "minutes", "day", "month", "year" };
+			for (int i = 0; i < wheels.Length; i++)
+			{
+				var wheel = (GameObject)BlankObject(typeof(GameObject), wheels[i], dialog.transform, true);
+				lists[i].transform.SetParent(wheel.transform, false);
+				wheel.AddComponent<ScrollRect>().content = (RectTransform)lists[i].transform;
+				var snap = wheel.AddComponent<ScrollRectVerticalSnap>();
+				FillSerializedFields(snap);
+				SetField(dialog, wheels[i], snap);
+			}
 		}
 
 		/// <summary>

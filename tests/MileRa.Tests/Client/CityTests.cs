@@ -148,12 +148,11 @@ namespace MileRa.Tests.Client
             Assert.True(StandInClient.Until(() => (category = page.GetComponentsInChildren<ResearchCategoryView>().FirstOrDefault(v => v.Item.Category == ResearchCategories.Undead)) != null));
             category.OpenResearchTree();
             ResearchTreeDialog tree = StandInClient.WaitFor<ResearchTreeDialog>();
-            var tiers = (List<ResearchTreeTier>)typeof(ResearchTreeDialog).GetField("instantiatedTiers", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tree);
-            Assert.Equal(new[] { Entities.UndeadBasicAttack, Entities.UndeadBasicDefence }, tiers.Select(t => t.Nodes[ResearchTreeTier.Rows.Bottom].Value.Type));
+            List<ResearchView> nodes = null;
+            Assert.True(StandInClient.Until(() => (nodes = tree.GetComponentsInChildren<ResearchTreeTier>().Select(t => t.GetComponentsInChildren<ResearchView>().SingleOrDefault(v => v.Item != null)).ToList()).Count == 2 && nodes.All(v => v != null)));
+            Assert.Equal(new[] { Entities.UndeadBasicAttack, Entities.UndeadBasicDefence }, nodes.Select(v => v.Item.Type));
 
-            var node = new GameObject("tree node").AddComponent<ResearchView>();
-            node.Item = tiers[1].Nodes[ResearchTreeTier.Rows.Bottom].Value;
-            node.ShowDetail();
+            nodes[1].ShowDetail();
             ResearchDetailDialog detail = StandInClient.WaitFor<ResearchDetailDialog>();
             ResearchView research = detail.GetComponent<ResearchView>();
             double stone = PlayerState.me.GetResourceCurrentAmountAsDouble(Resources.Stone);
@@ -165,9 +164,7 @@ namespace MileRa.Tests.Client
             Assert.Equal(stone - 80, PlayerState.me.GetResourceCurrentAmountAsDouble(Resources.Stone));
 
             int received = servers.Received.Count;
-            var second = new GameObject("second research").AddComponent<ResearchView>();
-            second.Item = tiers[0].Nodes[ResearchTreeTier.Rows.Bottom].Value;
-            second.OnRequestResearch(false);
+            nodes[0].OnRequestResearch(false);
             Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_speedup_request));
             Assert.Equal(received, servers.Received.Count);
             DialogSystem.Instance.CloseCurrentPage();
@@ -338,12 +335,15 @@ namespace MileRa.Tests.Client
             commander.ReleaseCommander();
             Assert.True(StandInClient.Until(() => CardInventoryState.Instance.CommandersByType[Commanders.Gaius] == null));
 
-            var captive = new GameObject("captive").AddComponent<HeroView>();
-            captive.Item = PlayerState.GetPlayer("player-captive").HeroInfo;
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_magic_prison));
+            MagicPrisonDialog prison = StandInClient.WaitFor<MagicPrisonDialog>();
+            prison.FilterPotentialCaptives();
+            HeroView captive = Prisoner(prison, "player-captive");
             Assert.True(captive.CanCaptureHero.Value);
             captive.CaptureHero();
             Assert.True(StandInClient.Until(() => PlayerState.me.HeroInfo.Captives.Contains("player-captive") && PlayerState.GetPlayer("player-captive").HeroInfo.HeroState == HeroStates.Captured));
-            captive.Item = PlayerState.GetPlayer("player-captive").HeroInfo;
+            prison.FilterCurrentCaptives();
+            captive = Prisoner(prison, "player-captive");
             captive.OpenShameDialog();
             ShameHeroDialog shame = StandInClient.WaitFor<ShameHeroDialog>();
             StandInClient.Input(shame, "textInput").text = "Orlan the Meek";
@@ -362,21 +362,53 @@ namespace MileRa.Tests.Client
             entrenchment.OnCancelEntrenchmentButtonPressed();
             StandInClient.WaitFor<ConfirmationDialog>().OnOK();
             Assert.True(StandInClient.Until(() => !entrenchment.IsBusy.Value && player.EntrenchmentPhaseType.Value == EntrenchmentPhaseTypes.None));
+            entrenchment.OnSetEntrenchmentTimeButtonPressed();
+            System.DateTime start = PickTime(18, 30);
+            Assert.True(StandInClient.Until(() => !entrenchment.IsBusy.Value && player.IsEntrenchmentScheduled.Value));
+            Assert.Equal(start, player.EntrenchmentScheduledDate.Value);
 
             entrenchment.OnActivateShieldButtonPressed();
             EntrenchmentShieldView shield = null;
             Assert.True(StandInClient.Until(() => (shield = StandInClient.WaitFor<EntrenchmentShieldDialog>().GetComponentsInChildren<EntrenchmentShieldView>().FirstOrDefault(v => v.Item.Type == Resources.EntrenchmentShield1)) != null));
             shield.ConsumeItem();
-            EntrenchmentTimeDialogue time = StandInClient.WaitFor<EntrenchmentTimeDialogue>();
-            ((ScrollRectVerticalSnap)typeof(EntrenchmentTimeDialogue).GetField("year", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(time)).CurrentPage.Value = 1;
-            Assert.True(StandInClient.Until(() => time.StartTime.Value > System.DateTime.Now && !time.SelectedStartIsInThePast.Value && !time.SelectedStartIsInvalid.Value));
-            time.OnConfirmButtonPressed();
+            start = PickTime(7, 45);
             StandInClient.WaitFor<ShieldWarningDialog>().Confirm();
-            Assert.True(StandInClient.Until(() => profile.IsShieldScheduled.Value && profile.ShieldScheduledDate.Value > System.DateTime.Now));
+            Assert.True(StandInClient.Until(() => profile.IsShieldScheduled.Value));
+            Assert.Equal(start, profile.ShieldScheduledDate.Value);
             Assert.Equal(System.TimeSpan.FromDays(1), profile.ShieldResourceDuration.Value);
             Assert.Equal(0, PlayerState.me.GetResourceCurrentAmount(Resources.EntrenchmentShield1));
 
             DialogSystem.Instance.CloseAllPages();
+        }
+
+        /// <summary>
+        /// The prison's row for the player: the view of that player's hero.
+        /// </summary>
+        static HeroView Prisoner(MagicPrisonDialog prison, string playerId)
+        {
+            HeroView hero = null;
+            Assert.True(StandInClient.Until(() => (hero = prison.GetComponentsInChildren<DeferredPlayerView>().Where(v => v.Item == playerId).Select(v => v.GetComponent<HeroView>()).FirstOrDefault(h => h.Item != null && h.Item.HeroPlayer.PlayerId == playerId)) != null));
+            return hero;
+        }
+
+        /// <summary>
+        /// The player turns the open time picker's wheels, once they show the time now, to the hour
+        /// and minute given on the first of the month a year on, and confirms; the start it showed.
+        /// </summary>
+        static System.DateTime PickTime(int hour, int minute)
+        {
+            EntrenchmentTimeDialogue time = StandInClient.WaitFor<EntrenchmentTimeDialogue>();
+            Assert.True(StandInClient.Until(() => System.Math.Abs((time.StartTime.Value - ServerTime.CurrentTime.ToLocalTime()).TotalMinutes) < 2));
+            StandInClient.Input<ScrollRectVerticalSnap>(time, "hours").CurrentPage.Value = hour;
+            StandInClient.Input<ScrollRectVerticalSnap>(time, "minutes").CurrentPage.Value = minute;
+            StandInClient.Input<ScrollRectVerticalSnap>(time, "day").CurrentPage.Value = 0;
+            StandInClient.Input<ScrollRectVerticalSnap>(time, "year").CurrentPage.Value = 1;
+            System.DateTime now = ServerTime.CurrentTime.ToLocalTime();
+            Assert.True(StandInClient.Until(() => time.StartTime.Value == new System.DateTime(ServerTime.CurrentTime.Year + 1, now.Month, 1, hour, minute, 0)));
+            Assert.True(time.StartTime.Value > System.DateTime.Now && !time.SelectedStartIsInThePast.Value && !time.SelectedStartIsInvalid.Value);
+            System.DateTime start = time.StartTime.Value;
+            time.OnConfirmButtonPressed();
+            return start;
         }
 
         /// <summary>
