@@ -219,7 +219,7 @@ namespace MileRa.Tests.Client
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_report_inbox));
             ReportInboxPage inbox = StandInClient.WaitFor<ReportInboxPage>();
             Assert.True(StandInClient.Until(() => !inbox.IsBusy.Value));
-            inbox.RadioHandler_ShowActivityReports(true);
+            inbox.GetComponentsInChildren<UnityEngine.UI.Toggle>().First(t => t.name == "ShowActivityReports").isOn = true;
             Assert.True(StandInClient.Until(() => !inbox.IsBusy.Value && UnityEngine.Object.FindObjectsOfType<ActivityLogEntryView>().Length == 4));
             ActivityLogFilterEntryView[] filters = UnityEngine.Object.FindObjectsOfType<ActivityLogFilterEntryView>();
             foreach (ActivityLogFilterEntryView filter in filters.Where(f => f.Item.Category != NotificationCategories.Combat))
