@@ -239,7 +239,7 @@ namespace UnityPlayer
 			"s_dialog_shield_warning ShieldWarningDialog",
 			"s_dialog_skill_info SkillInfoPage",
 			"s_dialog_skill_reward EntityBreakdownDialog",
-			"s_dialog_speedup EntitySpeedupDialog EntitySpeedupListView CardSpeedupListView",
+			"s_dialog_speedup EntitySpeedupDialog EntitySpeedupListView CardSpeedupListView CraftingSpeedupListView",
 			"s_dialog_speedup_request SpeedupRequestPage",
 			"s_dialog_squad_overview SquadOverviewDialog SquadView",
 			"s_dialog_squad_selection SquadSelectDialog",
@@ -930,7 +930,8 @@ namespace UnityPlayer
 
 		/// <summary>
 		/// The speedup dialog's lists show the speedup items of the dialog's building or research,
-		/// and the production speedups of its card, a view per item, each made from its list's prefab.
+		/// the production speedups of its card and the speedup items of its crafting job, a view per
+		/// item, each made from its list's prefab.
 		/// </summary>
 		static void SpeedupList(EntitySpeedupDialog dialog)
 		{
@@ -942,6 +943,10 @@ namespace UnityPlayer
 			ConsumableItems(cardList, ResourceClasses.ProductionSpeedUp, typeof(CardSpeedupView));
 			dialog.Card.AddListener(() => cardList.ParentCard = dialog.Card.Value);
 			dialog.CardSpeedupItems.AddListener(() => cardList.Items = dialog.CardSpeedupItems.Value);
+			var craftingList = dialog.GetComponentInChildren<CraftingSpeedupListView>(true);
+			ConsumableItems(craftingList, ResourceClasses.SpeedUp, typeof(CraftingSpeedupView));
+			dialog.CraftingState.AddListener(() => craftingList.ParentCraftingState = dialog.CraftingState.Value);
+			dialog.CraftingSpeedupItems.AddListener(() => craftingList.Items = dialog.CraftingSpeedupItems.Value);
 		}
 
 		/// <summary>
