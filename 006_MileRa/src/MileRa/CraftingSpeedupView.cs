@@ -89,6 +89,7 @@ namespace MileRa
 
             var request = new Lorsalio.Server.SpeedupCrafting();
             request.speedupType = (int)Item.Type;
+            request.amount = howMany;
     
             // Cleared when the next crafting state arrives through SetCraftingState, not in the
             // ack handler.

@@ -198,6 +198,7 @@ namespace MileRa.Tests.Client
             speedup.ConsumeItem();
             StandInClient.WaitFor<ConsumeMultipleDialog>().Consume();
             Assert.True(StandInClient.Until(() => (endDate - PlayerState.me.CraftingState.EndDate).TotalSeconds == 300));
+            Assert.Equal(1, servers.Received.OfType<Lorsalio.Server.SpeedupCrafting>().Last().amount);
             Assert.Equal(helms, EquipmentState.Instance.GetEquipmentByResourceType(Resources.EquipmentHeadTier1A).Count);
             Assert.True(StandInClient.Until(() => (speedup = StandInClient.WaitFor<EntitySpeedupDialog>().GetComponentsInChildren<CraftingSpeedupView>().FirstOrDefault(v => v.Item.Type == Resources.SpeedUp4)) != null));
             speedup.ConsumeItem();
