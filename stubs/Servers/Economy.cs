@@ -54,7 +54,6 @@ namespace MileRa.StandIn
         const int PremiumChanceStat = -902794652; // Stats.PremiumChance
         const int SoulsResource = 1103108494;     // Resources.Souls
         const int SilverResource = 542908450;     // Resources.Silver
-        const int InstantComplete = -859342089;   // Resources.InstantComplete
         const int AuctionResultsPerPage = -2007887871, AuctionBidDurationSeconds = 1765574615;       // GlobalSettings
         const int AcquireChanceStandard = -2113085500, AcquireChancePremium = -1345209265;            // GlobalSettings
         const int FusionNumberRequired = 2107221820;                                                 // GlobalSettings.CraftingMaterialFusionNumberRequired
