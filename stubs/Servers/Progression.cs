@@ -30,8 +30,8 @@ namespace MileRa.StandIn
         /// <summary>
         /// The alliances' monuments on these servers, by alliance id, as the alliance stand-in keeps
         /// the alliances: a new alliance's is made with it and has no donations yet; one of the data
-        /// file's alliances starts as the data file's monument and donations, made by the member who
-        /// first asks.
+        /// file's alliances starts as the data file's monument and donations, made by its first
+        /// member (its leader), whoever asks.
         /// </summary>
         static readonly ConditionalWeakTable<StandInServers, Dictionary<string, AllianceMonument>> monuments = new ConditionalWeakTable<StandInServers, Dictionary<string, AllianceMonument>>();
 
@@ -197,10 +197,11 @@ namespace MileRa.StandIn
             AllianceMonument monument;
             if (!held.TryGetValue(alliance.allianceId, out monument))
             {
+                Player founder = alliance.members[0].player;
                 monument = held[alliance.allianceId] = new AllianceMonument
                 {
-                    Update = Servers.Data.LoginMessages(Account.PlayerId, Account.Username).OfType<AllianceMonumentUpdate>().First(),
-                    Records = Servers.Data.Messages("progression", Account.PlayerId, Account.Username).OfType<MonumentDonationRecordsResult>().First()
+                    Update = Servers.Data.LoginMessages(founder.playerId, founder.name).OfType<AllianceMonumentUpdate>().First(),
+                    Records = Servers.Data.Messages("progression", founder.playerId, founder.name).OfType<MonumentDonationRecordsResult>().First()
                 };
             }
             return monument;

@@ -206,11 +206,21 @@ namespace MileRa.Tests.Client
                 other.WaitFor<Lorsalio.Server.AllianceMonumentUpdate>(m => m.level == 2 && m.resourceTotals.Exists(r => r.type == (int)Resources.Iron && r.amount == iron + 100));
                 other.Send(new Lorsalio.Server.LeaveAlliance { allianceId = PlayerState.me.AllianceId });
             }
-            if (created)
-            {
-                AllianceState.Instance.LeaveAlliance(PlayerState.me.AllianceId, success => left = success);
-                Assert.True(StandInClient.Until(() => left));
-            }
+            AllianceState.Instance.LeaveAlliance(PlayerState.me.AllianceId, success => left = success);
+            Assert.True(StandInClient.Until(() => left));
+
+            // A member who joins Iron Wolves finds its members' donations, none of their own.
+            bool joined = false;
+            AllianceState.Instance.RequestJoinAlliance("alliance-iron-wolves", null, true, success => joined = success);
+            Assert.True(StandInClient.Until(() => joined && PlayerState.me.AllianceId == "alliance-iron-wolves"));
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_monument_donations));
+            records = StandInClient.WaitFor<MonumentDonationsView>();
+            Assert.True(StandInClient.Until(() => !records.Loading.Value && records.NumberOfResults.Value > 0));
+            Assert.DoesNotContain(records.DonationsList.Value, r => r.PlayerId == PlayerState.me.PlayerId);
+            DialogSystem.Instance.CloseCurrentPage();
+            left = false;
+            AllianceState.Instance.LeaveAlliance(PlayerState.me.AllianceId, success => left = success);
+            Assert.True(StandInClient.Until(() => left));
 
             // The residence's crystals are collected by a tap on its alert.
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map));
