@@ -278,6 +278,7 @@ namespace MileRa.StandIn
             if (instantJoin)
             {
                 alliance.members.Add(new AllianceMemberDefinition { player = MemberPlayer(Me(Account)), memberLevel = Member, canTrade = true });
+                MonumentChanged(Monument());
             }
             else
             {
@@ -294,6 +295,7 @@ namespace MileRa.StandIn
             alliance.requests.Remove(request);
             alliance.members.Add(new AllianceMemberDefinition { player = request.player, memberLevel = Member, canTrade = true });
             AllianceChanged(alliance);
+            MonumentChanged(Monument());
         }
 
         /// <summary>

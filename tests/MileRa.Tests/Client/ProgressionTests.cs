@@ -209,10 +209,12 @@ namespace MileRa.Tests.Client
             AllianceState.Instance.LeaveAlliance(PlayerState.me.AllianceId, success => left = success);
             Assert.True(StandInClient.Until(() => left));
 
-            // A member who joins Iron Wolves finds its members' donations, none of their own.
+            // A member who joins Iron Wolves is sent its monument, made by its leader, and finds its members'
+            // donations, none of their own.
             bool joined = false;
             AllianceState.Instance.RequestJoinAlliance("alliance-iron-wolves", null, true, success => joined = success);
             Assert.True(StandInClient.Until(() => joined && PlayerState.me.AllianceId == "alliance-iron-wolves"));
+            Assert.True(StandInClient.Until(() => MonumentState.Instance.Monument.CreatedByPlayerId != PlayerState.me.PlayerId));
             DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_monument_donations));
             records = StandInClient.WaitFor<MonumentDonationsView>();
             Assert.True(StandInClient.Until(() => !records.Loading.Value && records.NumberOfResults.Value > 0));
