@@ -210,6 +210,8 @@ namespace MileRa.StandIn
 
         // VIP
 
+        const int VipLevelUpInterstitial = -1645691413; // InterstitialTypes.VIPLevelUp
+
         void ExtendVip(VipTimeExtension extension)
         {
             Lorsalio.Server.VipState vip = UseVipItems(extension.type, extension.amount, out int seconds);
@@ -221,10 +223,12 @@ namespace MileRa.StandIn
 
         /// <summary>
         /// A level's xp is what it takes to reach the next level; what is left over carries on.
+        /// A level gained comes with a VIPLevelUp interstitial from the old level to the new one.
         /// </summary>
         void IncreaseVipXp(VipXpIncrease increase)
         {
             Lorsalio.Server.VipState vip = UseVipItems(increase.type, increase.amount, out int xp);
+            int oldLevel = vip.xpLevel;
             vip.xp += xp;
             VipLevelDefinition level;
             while ((level = Definitions().vipLevels.Find(l => l.level == vip.xpLevel)) != null && vip.xp >= level.xp
@@ -236,6 +240,12 @@ namespace MileRa.StandIn
                 vip.isNewLevel = true;
             }
             Send(new UpdateVipState { vipState = vip });
+            if (vip.xpLevel > oldLevel)
+            {
+                var levelUp = new Interstitial { id = "interstitial-vip-" + vip.xpLevel, type = VipLevelUpInterstitial, vipLevelUpData = new VIPLevelUpInterstitialData { newLevel = vip.xpLevel, oldLevel = oldLevel } };
+                State<UpdateInterstitialState>().added.Add(levelUp);
+                Send(new UpdateInterstitialState { added = { levelUp } });
+            }
         }
 
         void CollectVipRewards(int upToLevel)

@@ -113,6 +113,7 @@ namespace UnityPlayer
 			{ typeof(PlayerInventoryPage), c => InventoryList(c) },
 			{ typeof(CraftingEquipmentPage), c => { InventoryList(c); SetField(c.GetComponentInChildren<EquipmentResourceInventoryListView>(true), "Container", c.GetComponentInChildren<ScrollRectVerticalSnap>(true).GetComponent<ScrollRect>().content); } },
 			{ typeof(VipPage), c => VipItems((VipPage)c) },
+			{ typeof(VipRewardsDialog), c => { var player = c.GetComponent<PlayerView>(); Binder(c.GetComponent<LocalPlayerStateView>(), "Player", player, "Item"); Binder(player, "VipState", c, "CurrentVipState"); } },
 		};
 
 		/// <summary>
@@ -259,7 +260,7 @@ namespace UnityPlayer
 			"s_dialog_unit_transfer UnitTransferMenu",
 			"s_dialog_use_shield EntrenchmentShieldDialog EntrenchmentShieldListView",
 			"s_dialog_vip_protection VipProtectionDialog",
-			"s_dialog_vip_rewards VipRewardsDialog",
+			"s_dialog_vip_rewards VipRewardsDialog +LocalPlayerStateView +PlayerView",
 			"s_overlay_card_draw_animation CardDrawRevealOverlay",
 			"s_overlay_city_context_menu CityBuildingInfoDialog +BuildingView",
 			"s_overlay_expanding_chat ChatWindow ExpandingChatShifter ExpandingChatSwiper ChatRoomDynamicListView ChatRoomView ChatMessageDynamicListView ChatMessageFormData",

@@ -41,9 +41,13 @@ namespace MileRa
 
         public void ClaimRewards()
         {
-            // Nothing is sent from here; the flag is cleared and all pages are closed.
-            BusyClaiming.Value = false;
-            DialogSystem.Instance.CloseAllPages();
+            // The rewards up to the new level are collected; the answer clears the flag and closes all pages.
+            BusyClaiming.Value = true;
+            PlayerState.Instance.RequestVipRewardsCollect(NewLevel, (messageId, status) =>
+            {
+                BusyClaiming.Value = false;
+                DialogSystem.Instance.CloseAllPages();
+            });
         }
 
         private void Refresh()

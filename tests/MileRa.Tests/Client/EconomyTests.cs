@@ -107,14 +107,23 @@ namespace MileRa.Tests.Client
 
             var xp = page.GetComponentsInChildren<VipXpItemView>().Single(v => v.Item.Type == Resources.VipXp1);
             VipLevelDefinition expected = VipStateView.ProjectVipLevel(500, out int xpToNextLevel);
+            int oldLevel = PlayerState.me.VipLevel;
             xp.ConsumeItem();
             Assert.True(StandInClient.Until(() => PlayerState.me.VipState.XpLevel == expected.Level && PlayerState.me.VipState.Xp == expected.Xp - xpToNextLevel));
             Assert.True(PlayerState.me.VipState.RewardLevelAvailable > PlayerState.me.VipState.RewardLevelCollected);
 
+            // Back in the city, the level-up's interstitial opens the rewards dialog, whose Claim collects the level's rewards.
             int wood = PlayerState.me.GetResourceCurrentAmount(Resources.Wood);
-            PlayerState.Instance.RequestVipRewardsCollect(PlayerState.me.VipState.RewardLevelAvailable);
-            Assert.True(StandInClient.Until(() => PlayerState.me.VipState.RewardLevelCollected == PlayerState.me.VipState.RewardLevelAvailable));
-            Assert.True(StandInClient.Until(() => PlayerState.me.GetResourceCurrentAmount(Resources.Wood) == wood + 500));
+            DialogSystem.Instance.CloseAllPages();
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map));
+            VipRewardsDialog rewards = StandInClient.WaitFor<VipRewardsDialog>();
+            Assert.Equal(GuiPageIdentifier.s_dialog_vip_rewards, DialogSystem.Instance.CurrentlyOpenPage);
+            Assert.Equal(expected.Level, rewards.NewLevel.Value);
+            Assert.Equal(oldLevel, rewards.OldLevel.Value);
+            Assert.Contains(rewards.Rewards.Value, r => r.ResourceType == Resources.Wood && r.Delta == 500);
+            rewards.ClaimRewards();
+            Assert.True(StandInClient.Until(() => PlayerState.me.VipState.RewardLevelCollected == expected.Level && !rewards.BusyClaiming.Value));
+            Assert.True(StandInClient.Until(() => PlayerState.me.GetResourceCurrentAmount(Resources.Wood) == wood + 500 && DialogSystem.Instance.Empty));
         }
 
         [Fact]
