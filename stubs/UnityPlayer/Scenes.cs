@@ -57,8 +57,9 @@ namespace UnityPlayer
 		/// monument donation dialog shows the alliance's monument (through a monument view);
 		/// the time picker's wheels each scroll a list of their own; the research tree's tiers show
 		/// their rows' research; the prison lists its players with their heroes;
-		/// the squad page's lists scroll (the expanded one by snapping to a squad) and its squads show
-		/// what they configure; the chat pages list the rooms joined and the messages of the room
+		/// the squad page's lists scroll (the expanded one by snapping to a squad), its squads show
+		/// what they configure in slots cards are dragged to and from, and the page is their drag
+		/// area; the chat pages list the rooms joined and the messages of the room
 		/// shown; a profile asks for
 		/// the player's bio and stats, and its bio editor edits the player shown; the chat settings'
 		/// ignore list shows its players; the leaderboard's tables page by three rows; the activity
@@ -102,7 +103,7 @@ namespace UnityPlayer
 			{ typeof(ArenaCampaignContestsPage), c => ArenaContests(c) },
 			{ typeof(DailyRewardDialog), c => { var list = c.GetComponentInChildren<DailyRewardListView>(true); ((DailyRewardDialog)c).Reward.AddListener(() => list.Items = new List<DailyReward> { ((DailyRewardDialog)c).Reward.Value }); } },
 			{ typeof(DonateMonumentView), c => Binder(c.GetComponent<MonumentView>(), "ItemBinding", c, "Monument") },
-			{ typeof(SquadConstructionPage), c => { ScrollView(c, "squadListGrid", typeof(ScrollRectVerticalSnap), typeof(ScrollRectActivation)); ScrollView(c, "squadCollapsedListGrid"); SquadBinding(GetField<GameObject>(c, "squadPrefab")); } },
+			{ typeof(SquadConstructionPage), c => { ScrollView(c, "squadListGrid", typeof(ScrollRectVerticalSnap), typeof(ScrollRectActivation)); ScrollView(c, "squadCollapsedListGrid"); SquadBinding(GetField<GameObject>(c, "squadPrefab")); SquadSlots(GetField<GameObject>(c, "squadPrefab")); DragAreas(c); } },
 			{ typeof(FTUEManager), c => Tutorial(c) },
 			{ typeof(MainMenuBar), c => ElementButton(c, "AccountButton", "OpenAccountPage") },
 			{ typeof(StoreBundlesPage), c => SetField(c, "bundleType", StoreBundleItemTypes.Gold) },
@@ -294,7 +295,7 @@ namespace UnityPlayer
 			{ "SettingsPage.languageSettingPrefab", "LanguageSettingEntryView" },
 			{ "SquadConstructionPage.squadPrefab", "/SquadConfigurator /SquadView" },
 			{ "SquadConstructionPage.squadCollapsedPrefab", "SquadConfigurator InputCoverHandler" },
-			{ "InventoryPage.cardViewPrefab", "CardView" },
+			{ "InventoryPage.cardViewPrefab", "CardView CardDragHandler" },
 			{ "CardStorePage.goldStoreEntry", "StoreBundleView" },
 			{ "CardStorePage.resourceStoreEntry", "StoreBundleView" },
 			{ "CardStorePage.cardStoreEntry", "StoreBundleView" },
@@ -329,9 +330,10 @@ namespace UnityPlayer
 
 		/// <summary>
 		/// Optional references the scenes leave empty (the code checks for them): a snapping list's
-		/// pager holds a toggle for each of its pages, which vary.
+		/// pager holds a toggle for each of its pages, which vary; a squad's configurator is given
+		/// its page's inventory drop target by the page.
 		/// </summary>
-		static readonly HashSet<string> Unset = new HashSet<string> { "ScrollRectVerticalSnap.Pagination" };
+		static readonly HashSet<string> Unset = new HashSet<string> { "ScrollRectVerticalSnap.Pagination", "SquadConfigurator.InventoryDropHandler" };
 
 		/// <summary>A class of the game or of the engine's UI, by name.</summary>
 		static Type GameType(string name)
@@ -660,6 +662,55 @@ namespace UnityPlayer
 			SetField(binder.Source, "memberName", "ConfigurableSquad");
 			SetField(binder.Target, "target", configurator.GetComponent<SquadView>());
 			SetField(binder.Target, "memberName", "Item");
+		}
+
+		/// <summary>
+		/// A squad of the squad page has a slot for each place of its grid: a drop target for that
+		/// place and, on a child shown while the place is filled, a spawner showing its card through a
+		/// card view that can be dragged (made from a prefab beside the squad's).
+		/// </summary>
+		static void SquadSlots(GameObject squadPrefab)
+		{
+			var configurator = squadPrefab.GetComponentInChildren<SquadConfigurator>(true);
+			var view = configurator.GetComponent<SquadView>();
+			var cardView = (GameObject)BlankObject(typeof(GameObject), "CardView", squadPrefab.transform.parent, true);
+			FillSerializedFields(cardView.AddComponent<CardView>());
+			FillSerializedFields(cardView.AddComponent<CardDragHandler>());
+			var slots = new List<InputDropHandler>();
+			var spawners = new List<CardViewSpawner>();
+			foreach (SquadGridTypes place in Enum.GetValues(typeof(SquadGridTypes)))
+			{
+				var slot = (SquadDropHandler)BlankObject(typeof(SquadDropHandler), place.ToString(), configurator.transform, true);
+				SetField(slot, "GridType", place);
+				var spawner = (CardViewSpawner)BlankObject(typeof(CardViewSpawner), "Card", slot.transform, true);
+				SetField(spawner, "cardViewPrefab", cardView);
+				Binder(view, "Cards", spawner, "SpawnCard", (int)place);
+				var shown = slot.gameObject.AddComponent<Lorsalio.UI.Binding.SimpleBinder>();
+				SetField(shown.Source, "target", view);
+				SetField(shown.Source, "memberName", "SlotFilled");
+				SetField(shown.Source, "key", (int)place);
+				SetField(shown.Target, "target", spawner.gameObject);
+				SetField(shown.Target, "memberName", "SetActive");
+				slots.Add(slot);
+				spawners.Add(spawner);
+			}
+			SetField(configurator, "dropHandlers", slots.ToArray());
+			SetField(configurator, "cardViewSpawners", spawners.ToArray());
+		}
+
+		/// <summary>
+		/// The squad page's drag areas are the page itself, which holds the squads' slots and the
+		/// inventory's drop target; a dragged card follows the finger on the page's dragAreaRoot.
+		/// </summary>
+		static void DragAreas(Component page)
+		{
+			var inventory = GetField<InventoryPage>(page, "monsterInventoryPage");
+			foreach (var unused in new[] { GetField<GameObject>(page, "dragAreaCommander"), GetField<GameObject>(page, "dragAreaMonster"), inventory.CardDragArea, inventory.CardDragAreaRoot })
+				UnityEngine.Object.Destroy(unused);
+			SetField(page, "dragAreaCommander", page.gameObject);
+			SetField(page, "dragAreaMonster", page.gameObject);
+			inventory.CardDragArea = page.gameObject;
+			inventory.CardDragAreaRoot = GetField<GameObject>(page, "dragAreaRoot");
 		}
 
 		/// <summary>

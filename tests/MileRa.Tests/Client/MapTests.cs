@@ -401,9 +401,30 @@ namespace MileRa.Tests.Client
 
             string other = CardInventoryState.Instance.GetCommanders().Keys.First(id => SquadState.Instance.GetSquadContainingCard(id) == null);
             configurators.First(c => c.ConfigurableSquad.Value.SquadId == "squad-2").UpdateSquadSlot(SquadGridTypes.Commander, CardInventoryState.Instance.GetCommanders()[other]);
-            // The squad's monster, dropped on another slot its commander opens, takes that slot.
+            // The squad's monster, its slot's card released on the inventory, leaves the squad once
+            // the loss of its extra troops is confirmed.
             string monster = first.SquadCards[SquadGridTypes.FrontTop];
-            Assert.True(configurators.First(c => c.ConfigurableSquad.Value == first).UpdateSquadSlot(SquadGridTypes.FrontMiddle, CardInventoryState.Instance.GetMonsters()[monster]));
+            CardView slotCard = Slot(configurators.First(c => c.ConfigurableSquad.Value == first), SquadGridTypes.FrontTop).GetComponentInChildren<CardView>();
+            Assert.Equal(monster, slotCard.Item.InventoryId);
+            InputDropHandler inventoryDrop = GetField<InputDropHandler>(page, "inventoryDropHandler");
+            Assert.Contains(inventoryDrop, slotCard.GetComponent<CardDragHandler>().DragArea.GetComponentsInChildren<InputDropHandler>());
+            inventoryDrop.Drop(slotCard.gameObject, slotCard.transform.position);
+            Confirm();
+            Assert.True(StandInClient.Until(() => servers.Received.OfType<Lorsalio.Server.ConfigureSquads>().Any(c => c.squads.Any(q => q.squadId == "squad-1" && q.cards.Count > 0 && q.cards.All(card => card.inventoryId != monster)))));
+            Assert.True(StandInClient.Until(() => SquadState.Instance.Status == GameServer4X.Status.Idle && configurators.All(c => !c.IsSquadModified())));
+            // Back on the page, the inventory lists it; its card released on another slot the
+            // squad's commander opens takes that slot.
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map));
+            page = OpenSquadPage();
+            InventoryPage inventory = Object.FindObjectOfType<InventoryPage>();
+            CardView inventoryCard = null;
+            Assert.True(StandInClient.Until(() => (inventoryCard = inventory.currentVisibleCards.Value.FirstOrDefault(v => v.Item != null && v.Item.InventoryId == monster)) != null));
+            configurators = GetField<System.Collections.Generic.List<SquadConfigurator>>(page, "squadConfigurators");
+            SquadConfigurator squad = configurators.First(c => c.ConfigurableSquad.Value.SquadId == "squad-1");
+            Assert.Null(Slot(squad, SquadGridTypes.FrontTop).GetComponentInChildren<CardView>());
+            Assert.Contains(Slot(squad, SquadGridTypes.FrontMiddle), inventoryCard.GetComponent<CardDragHandler>().DragArea.GetComponentsInChildren<InputDropHandler>());
+            Slot(squad, SquadGridTypes.FrontMiddle).Drop(inventoryCard.gameObject, inventoryCard.transform.position);
+            Assert.True(StandInClient.Until(() => Slot(squad, SquadGridTypes.FrontMiddle).GetComponentInChildren<CardView>() != null && Slot(squad, SquadGridTypes.FrontMiddle).GetComponentInChildren<CardView>().Item.InventoryId == monster));
             // Leaving the page saves its squads.
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map));
             Assert.True(StandInClient.Until(() => servers.Received.OfType<Lorsalio.Server.ConfigureSquads>().Any(c => c.squads.Any(q => q.squadId == "squad-2" && q.cards.Any(card => card.inventoryId == other)))));
@@ -423,6 +444,14 @@ namespace MileRa.Tests.Client
             SquadConstructionPage page = StandInClient.WaitFor<SquadConstructionPage>();
             Assert.True(StandInClient.Until(() => page.SetUpComplete.Value && InventoryPage.RefreshEnabled));
             return page;
+        }
+
+        /// <summary>
+        /// The drop target of a place of the squad's grid, on its squad of the page.
+        /// </summary>
+        static SquadDropHandler Slot(SquadConfigurator squad, SquadGridTypes place)
+        {
+            return squad.GetComponentsInChildren<SquadDropHandler>().First(slot => slot.SquadGridType.Value == place);
         }
 
         static T GetField<T>(object target, string field)
