@@ -125,8 +125,10 @@ namespace MileRa.StandIn
             }
             else
             {
-                long now = Now();
-                entity.upgrades.Add(new Lorsalio.Server.EntityUpgrade { id = NewCityId("upgrade"), level = level, startTime = now, endTime = now + upgrade.duration * 1000L });
+                long now = Now(), end = now + upgrade.duration * 1000L;
+                var job = new Lorsalio.Server.EntityUpgrade { id = NewCityId("upgrade"), level = level, startTime = now, endTime = end };
+                entity.upgrades.Add(job);
+                EndAt(end, session => session.EndUpgrade(entity, job, end));
             }
             Send(new UpdateEntityState { entities = { entity } });
         }
@@ -158,6 +160,29 @@ namespace MileRa.StandIn
         }
 
         /// <summary>
+        /// Ends the job at its end time (ms), at once when that has passed: under the game state's
+        /// lock, on the account's open game session, which gets what the end sends (on this one when
+        /// none is open: the state changes, and the next login sends it).
+        /// </summary>
+        void EndAt(long endTime, Action<GameSession> end)
+        {
+            long wait = endTime - Now();
+            if (wait <= 0)
+            {
+                end(this);
+                return;
+            }
+            Account owner = account;
+            System.Threading.Tasks.Task.Delay(TimeSpan.FromMilliseconds(wait)).ContinueWith(_ =>
+            {
+                lock (Servers.GameState)
+                {
+                    end(Servers.GameSessions.FindLast(s => s.Account == owner) ?? this);
+                }
+            });
+        }
+
+        /// <summary>
         /// A speedup moves the end of the entity's current upgrade forward (SpedUpEnd); an upgrade
         /// that ends by now is done.
         /// </summary>
@@ -169,13 +194,25 @@ namespace MileRa.StandIn
                 throw Refused("Nothing to speed up");
             }
             Lorsalio.Server.EntityUpgrade upgrade = entity.upgrades[0];
-            upgrade.endTime = SpedUpEnd(upgrade.endTime, request.speedupType, request.amount);
-            if (upgrade.endTime <= Now())
+            long end = upgrade.endTime = SpedUpEnd(upgrade.endTime, request.speedupType, request.amount);
+            if (end > Now())
+            {
+                Send(new UpdateEntityState { entities = { entity } });
+            }
+            EndAt(end, session => session.EndUpgrade(entity, upgrade, end));
+        }
+
+        /// <summary>
+        /// The upgrade ends: the entity holds its level and the upgrade is gone. One cancelled, or
+        /// moved to another end since, is left as it is.
+        /// </summary>
+        void EndUpgrade(Entity entity, Lorsalio.Server.EntityUpgrade upgrade, long endTime)
+        {
+            if (upgrade.endTime == endTime && entity.upgrades.Remove(upgrade))
             {
                 entity.level = upgrade.level;
-                entity.upgrades.Remove(upgrade);
+                Send(new UpdateEntityState { entities = { entity } });
             }
-            Send(new UpdateEntityState { entities = { entity } });
         }
 
         /// <summary>
@@ -246,9 +283,10 @@ namespace MileRa.StandIn
 
             long now = Now();
             card.productionStartTime = now;
-            card.productionEndTime = now + cost.Where(c => c.type == DurationResource).Sum(c => c.amount) * 1000L;
+            long end = card.productionEndTime = now + cost.Where(c => c.type == DurationResource).Sum(c => c.amount) * 1000L;
             CardStat(card, TroopsInProductionStat, 0).value = request.count;
             Send(new UpdateInventoryState { cardsAdded = { card } });
+            EndAt(end, session => session.EndProduction(card, end));
         }
 
         /// <summary>
@@ -263,13 +301,27 @@ namespace MileRa.StandIn
             {
                 throw Refused("Nothing in production");
             }
-            card.productionEndTime = SpedUpEnd(card.productionEndTime, request.speedup == null ? InstantCompleteResource : request.speedup.type, request.amount);
-            if (card.productionEndTime <= Now())
+            long end = card.productionEndTime = SpedUpEnd(card.productionEndTime, request.speedup == null ? InstantCompleteResource : request.speedup.type, request.amount);
+            if (end > Now())
+            {
+                Send(new UpdateInventoryState { cardsAdded = { card } });
+            }
+            EndAt(end, session => session.EndProduction(card, end));
+        }
+
+        /// <summary>
+        /// The production ends: the monsters join the card's troops. One cancelled, or moved to
+        /// another end since, is left as it is.
+        /// </summary>
+        void EndProduction(Card card, long endTime)
+        {
+            Stat producing = CardStat(card, TroopsInProductionStat, 0);
+            if (card.productionEndTime == endTime && producing.value > 0)
             {
                 CardStat(card, TroopCountStat, 0).value += producing.value;
                 producing.value = 0;
+                Send(new UpdateInventoryState { cardsAdded = { card } });
             }
-            Send(new UpdateInventoryState { cardsAdded = { card } });
         }
 
         /// <summary>

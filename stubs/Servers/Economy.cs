@@ -402,8 +402,9 @@ namespace MileRa.StandIn
             ChangeLevelled(spent, -1);
             craftingJobs.AddOrUpdate(Account, spent);
             long now = Now();
-            Me().craftingState = new Lorsalio.Server.CraftingState { currentJob = spent[0], startDate = now, endDate = now + recipe.duration * 1000L, duration = recipe.duration };
-            Send(Me().craftingState);
+            Lorsalio.Server.CraftingState job = Me().craftingState = new Lorsalio.Server.CraftingState { currentJob = spent[0], startDate = now, endDate = now + recipe.duration * 1000L, duration = recipe.duration };
+            Send(job);
+            EndAt(job.endDate, session => session.EndCrafting(job));
         }
 
         /// <summary>
@@ -415,10 +416,22 @@ namespace MileRa.StandIn
         {
             Lorsalio.Server.CraftingState job = Me().craftingState;
             Refuse(job == null || job.currentJob == null, "Nothing to speed up");
-            Me().craftingState = new Lorsalio.Server.CraftingState { currentJob = job.currentJob, startDate = job.startDate, endDate = SpedUpEnd(job.endDate, request.speedupType, Math.Max(1, request.amount)), duration = job.duration };
-            if (Me().craftingState.endDate > Now())
+            Lorsalio.Server.CraftingState sped = Me().craftingState = new Lorsalio.Server.CraftingState { currentJob = job.currentJob, startDate = job.startDate, endDate = SpedUpEnd(job.endDate, request.speedupType, Math.Max(1, request.amount)), duration = job.duration };
+            if (sped.endDate > Now())
             {
-                Send(Me().craftingState);
+                Send(sped);
+            }
+            EndAt(sped.endDate, session => session.EndCrafting(sped));
+        }
+
+        /// <summary>
+        /// The job ends: the recipe's first output comes as new equipment. One cancelled or sped
+        /// up since is left as it is.
+        /// </summary>
+        void EndCrafting(Lorsalio.Server.CraftingState job)
+        {
+            if (Me().craftingState != job)
+            {
                 return;
             }
             CraftingRecipeDefinition recipe = Definitions().craftingRecipes.Find(r => r.resourceType == job.currentJob.type);

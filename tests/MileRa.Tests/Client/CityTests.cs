@@ -136,7 +136,7 @@ namespace MileRa.Tests.Client
         }
 
         [Fact]
-        public void ResearchListsTheDataAndAResearchIsStartedAndSpedUpWhileASecondOneWaits()
+        public void ResearchListsTheDataAndAResearchIsStartedAndSpedUpWhileASecondOneWaitsAndTheNextLevelEndsAtItsEndTime()
         {
             StandInServers servers = StandInClient.SignedIn();
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_research_categories));
@@ -176,11 +176,18 @@ namespace MileRa.Tests.Client
             item.ConsumeItem();
             Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_research_detail && detail.Entity.Value.Level == 1 && detail.Entity.Value.CurrentUpgrade == null));
             Assert.Equal(speedups - 1, PlayerState.me.GetResourceCurrentAmount(Resources.SpeedUp1));
+
+            // Level 2 (5 s) ends at its end time, with no speedup.
+            int spedUp = servers.Received.Count(m => m is Lorsalio.Server.RequestEntitySpeedup);
+            research.OnRequestResearch(false);
+            Assert.True(StandInClient.Until(() => detail.Entity.Value.CurrentUpgrade != null && detail.Entity.Value.CurrentUpgrade.Level == 2));
+            Assert.True(StandInClient.Until(() => detail.Entity.Value.Level == 2 && detail.Entity.Value.CurrentUpgrade == null));
+            Assert.Equal(spedUp, servers.Received.Count(m => m is Lorsalio.Server.RequestEntitySpeedup));
             DialogSystem.Instance.CloseAllPages();
         }
 
         [Fact]
-        public void MonstersProducedInACardComeBackAsItsTroopsAndACancelledProductionReturnsItsCost()
+        public void MonstersProducedInACardComeBackAsItsTroopsWhenSpedUpOrAtTheEndAndACancelledProductionReturnsItsCost()
         {
             StandInClient.SignedIn();
             Monster goblin = CardInventoryState.Instance.GetMonsters()["card-goblin"];
@@ -224,6 +231,15 @@ namespace MileRa.Tests.Client
             item.ConsumeItem();
             Assert.True(StandInClient.Until(() => CardInventoryState.Instance.GetMonsters()["card-goblin"].TroopsInProduction == 0));
             Assert.Equal(troops + 120, CardInventoryState.Instance.GetMonsters()["card-goblin"].TroopCount);
+
+            // Two more (3 s each) join the troops at the production's end, with no speedup.
+            OpenProduction(CardInventoryState.Instance.GetMonsters()["card-goblin"]);
+            count.text = "2";
+            production.InputChanged();
+            production.ProduceMonsters();
+            Assert.True(StandInClient.Until(() => CardInventoryState.Instance.GetMonsters()["card-goblin"].TroopsInProduction == 2));
+            Assert.True(StandInClient.Until(() => CardInventoryState.Instance.GetMonsters()["card-goblin"].TroopsInProduction == 0));
+            Assert.Equal(troops + 122, CardInventoryState.Instance.GetMonsters()["card-goblin"].TroopCount);
             DialogSystem.Instance.CloseAllPages();
         }
 
