@@ -134,6 +134,20 @@ namespace MileRa.StandIn
                     update.squads.Add(squad);
                 }
                 Send(update);
+                // The cards that joined or left a squad carry their new squad (an arena squad shares its cards
+                // and holds none).
+                var moved = new UpdateInventoryState();
+                foreach (Card card in State<UpdateInventoryState>().cardsAdded)
+                {
+                    string squadId = State<UpdateSquadStates>().squads.Find(s => !s.isSpecialArenaSquad && s.cards.Exists(c => c.inventoryId == card.id))?.squadId ?? "";
+                    if (card.squadId != squadId)
+                    {
+                        card.squadId = squadId;
+                        moved.cardsAdded.Add(card);
+                    }
+                }
+                if (moved.cardsAdded.Count > 0)
+                    Send(moved);
             }
             else if (data is AttackMoveSquad)
             {

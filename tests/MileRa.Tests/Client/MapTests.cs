@@ -412,14 +412,11 @@ namespace MileRa.Tests.Client
             Confirm();
             Assert.True(StandInClient.Until(() => servers.Received.OfType<Lorsalio.Server.ConfigureSquads>().Any(c => c.squads.Any(q => q.squadId == "squad-1" && q.cards.Count > 0 && q.cards.All(card => card.inventoryId != monster)))));
             Assert.True(StandInClient.Until(() => SquadState.Instance.Status == GameServer4X.Status.Idle && configurators.All(c => !c.IsSquadModified())));
-            // Back on the page, the inventory lists it; its card released on another slot the
-            // squad's commander opens takes that slot.
-            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_city_map));
-            page = OpenSquadPage();
+            // The inventory lists it again; its card released on another slot the squad's commander
+            // opens takes that slot.
             InventoryPage inventory = Object.FindObjectOfType<InventoryPage>();
             CardView inventoryCard = null;
             Assert.True(StandInClient.Until(() => (inventoryCard = inventory.currentVisibleCards.Value.FirstOrDefault(v => v.Item != null && v.Item.InventoryId == monster)) != null));
-            configurators = GetField<System.Collections.Generic.List<SquadConfigurator>>(page, "squadConfigurators");
             SquadConfigurator squad = configurators.First(c => c.ConfigurableSquad.Value.SquadId == "squad-1");
             Assert.Null(Slot(squad, SquadGridTypes.FrontTop).GetComponentInChildren<CardView>());
             Assert.Contains(Slot(squad, SquadGridTypes.FrontMiddle), inventoryCard.GetComponent<CardDragHandler>().DragArea.GetComponentsInChildren<InputDropHandler>());
