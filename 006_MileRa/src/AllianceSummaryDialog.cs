@@ -49,6 +49,7 @@ public class AllianceSummaryDialog : GuiPageContent
                 Alliance.Value = autoStartParams.Alliance;
                 if (!Alliance.Value.IsLimited)
                 {
+                    DeferredAllianceId.Value = null;
                     HasFullData.Value = true;
                 }
                 else
@@ -99,16 +100,20 @@ public class AllianceSummaryDialog : GuiPageContent
         }
         BusyOrWaiting.Value = true;
 
-        // When the full alliance is not cached, BusyOrWaiting stays true and later calls return
-        // early.
-        if (AllianceState.Instance.HasFullAlliance(DeferredAllianceId.Value))
+        // When the full alliance is not cached, it is fetched first; BusyOrWaiting clears once the
+        // leader's profile is shown, or at once when no full alliance comes back.
+        AllianceState.Instance.GetAllianceAsync(DeferredAllianceId.Value, (fullAlliance) =>
         {
-            AllianceData fullAlliance = AllianceState.Instance.GetAlliance(DeferredAllianceId.Value);
+            if (fullAlliance == null || fullAlliance.IsLimited)
+            {
+                BusyOrWaiting.Value = false;
+                return;
+            }
             PlayerState.Instance.ShowPlayerProfile(fullAlliance.Leader.playerId, true, () =>
             {
                 BusyOrWaiting.Value = false;
             });
-        }
+        });
     }
 
     public void BookmarkAlliance()
