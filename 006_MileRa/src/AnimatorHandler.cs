@@ -25,6 +25,7 @@ public class AnimatorHandler : MonoBehaviour {
         // Coroutines cannot start on an inactive object, so calls made while inactive do nothing.
         if ( gameObject.activeSelf ) {
             animator.enabled = true;
+            previousStateName = string.Empty;
             animator.Play( animationName );
             StopAllCoroutines();
             StartCoroutine( SwitchOffAnimatorAfterState( animationName ) );
