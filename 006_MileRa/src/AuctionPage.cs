@@ -378,7 +378,7 @@ public class AuctionPage : MonoSingleton<AuctionPage> {
                 // We need to figure out if this monster is one we actually want
                 // If the monster name doesn't contain the text bits we're interested in we remove it.
                 if (!string.IsNullOrEmpty(SearchLabel.Value)) {
-                    var found = true;
+                    var found = false;
 
                     // We only filter using this if there are explicit monster type searches.
                     if (monsterFilters.Count > 0) found = monsterFilters.Contains((Monsters) monsters[i].CardId);

@@ -249,6 +249,11 @@ namespace MileRa.Tests.Client
                 return auction.GetComponentsInChildren<AuctionEntry>().Where(e => e.Monster.Value != null).ToArray();
             };
             Assert.True(tab(AuctionPage.AuctionView.AllAuctions).Length >= 2);
+            // A search that matches no monster or skill name leaves the sell tab empty.
+            Assert.NotEmpty(tab(AuctionPage.AuctionView.Sell));
+            auction.Search("zzz");
+            Assert.True(StandInClient.Until(() => tab(AuctionPage.AuctionView.Sell).Length == 0));
+            auction.Search(string.Empty);
 
             auction.SetActiveCard("card-goblin-3");
             DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_auction_set_reserve));
