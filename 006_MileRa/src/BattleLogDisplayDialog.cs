@@ -169,6 +169,8 @@ public class BattleLogDisplayDialog : MonoBehaviour
         // Checked again so a stale enabled state cannot snapshot a log that is already bookmarked.
         if(BookmarkEnabled.Value && logBookmark != null && !BookmarkState.Instance.HasBookmark(logBookmark))
         {
+            GameServer4X._onSnapshotBattleLogResult -= SnapshotBookmarkCompleted;
+            GameServer4X._onSnapshotBattleLogResult += SnapshotBookmarkCompleted;
             BookmarkState.Instance.SnapshotBattleLog(battleLog.Value);
         }
         BookmarkEnabled.Value = false;
@@ -177,8 +179,8 @@ public class BattleLogDisplayDialog : MonoBehaviour
     BookmarkDataTypeBattleLog logBookmark = null;
     public void SnapshotBookmarkCompleted(Lorsalio.Server.SnapshotBattleLogResult snapshotResult)
     {
-        // Unsubscribes after the first result, so later snapshots need the dialog to be re-enabled
-        // to be prompted.
+        // Unsubscribes after the first result; BookmarkBattleLog subscribes again for each new
+        // snapshot.
         GameServer4X._onSnapshotBattleLogResult -= SnapshotBookmarkCompleted;
 
         BookmarkDataTypeBattleLog bookmark = new BookmarkDataTypeBattleLog(battleLog.Value.LogHash);
@@ -218,7 +220,7 @@ public class BattleLogDisplayDialog : MonoBehaviour
 
     public void NextPage()
     {
-        int numBattleLogs = pageParameters.logData.logIds.Count;
+        int numBattleLogs = Mathf.Max(pageParameters.logData.logIds.Count, pageParameters.totalLogCount);
         if (numBattleLogs > 1)
         {
             UpdatePage(pageParameters.logIndex + 1);
@@ -227,7 +229,7 @@ public class BattleLogDisplayDialog : MonoBehaviour
 
     public void PrevPage()
     {
-        int numBattleLogs = pageParameters.logData.logIds.Count;
+        int numBattleLogs = Mathf.Max(pageParameters.logData.logIds.Count, pageParameters.totalLogCount);
         if (numBattleLogs > 1)
         {
             UpdatePage(pageParameters.logIndex - 1);
@@ -265,9 +267,9 @@ public class BattleLogDisplayDialog : MonoBehaviour
         }
         else if(pageIndex < 0)
         {
-            // Past the start of the list: the marker set to Count makes GetBattleLogIds land on
+            // Past the start of the list: the marker set to int.MaxValue makes GetBattleLogIds land on
             // the last log of the previous page once it loads.
-            pageParameters.logIndex = pageParameters.logData.logIds.Count;
+            pageParameters.logIndex = int.MaxValue;
             pageParameters.PreviousPage();
         }
         else if(pageIndex >= pageParameters.logData.logIds.Count)
@@ -292,9 +294,9 @@ public class BattleLogDisplayDialog : MonoBehaviour
     {
         pageParameters.GetBattleLogIds();
 
-        // A negative index (set when moving to the next page) becomes 0; any other index becomes
-        // the last log.
-        pageParameters.logIndex = pageParameters.logIndex < 0 ? 0 : pageParameters.logData.logIds.Count - 1;
+        // A negative index (set when moving to the next page) becomes 0; any other index is kept,
+        // limited to the last log.
+        pageParameters.logIndex = pageParameters.logIndex < 0 ? 0 : Mathf.Min(pageParameters.logIndex, pageParameters.logData.logIds.Count - 1);
 
         SetPage();
     }
