@@ -154,8 +154,8 @@ public class Camera2DMovementControl : CameraControl
             // Inertia is applied before the elastic offset is subtracted.
             localPosition += m_inertia;
 
-            // The return value is discarded, so the unscaled offset is what gets subtracted.
-            CalculateOffset(localPosition, offset, localScale, contentBounds, viewBounds);
+            // The curve-scaled offset is what gets subtracted.
+            offset = CalculateOffset(localPosition, offset, localScale, contentBounds, viewBounds);
             localPosition -= offset;
         }
 
