@@ -71,6 +71,11 @@ public class Camera3DMovementControl : CameraControl
         m_scaleFactor = lockCameraInPlace == true ? Vector2.zero : storedMovementSpeed;
         // Passing null falls back to the collider captured in Start.
         m_collider = boxCollider != null ? boxCollider : storedBoxCollider;
+        if (this.m_collider == null)
+        {
+            this.Reset();
+            return;
+        }
         Quaternion worldRotation = this.m_collider.transform.rotation;
         Vector3 localSize = this.m_collider.size;
         // Three corners are enough: tl to tr spans the horizontal axis and tl to bl the vertical
