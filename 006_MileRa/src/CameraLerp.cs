@@ -16,8 +16,11 @@ public class CameraLerp : MonoBehaviour {
         startingPosition = movingCamera.transform.position;
         endPosition      = target;
 
-        // A second call starts another glide without stopping the first, and only the newest is
+        // A second call stops the previous glide before starting a new one, so only one is
         // tracked.
+        if (lerpingRoutine != null) {
+            StopCoroutine(lerpingRoutine);
+        }
         lerpingRoutine = StartCoroutine(Lerping());
     }
 
