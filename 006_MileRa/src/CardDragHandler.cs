@@ -40,7 +40,7 @@ public class CardDragHandler : InputDragHandler
 		GameObject item = base.InstantiateDraggingObject( position );
 		if (item != null)
 		{
-			CardView oldCardView = item.GetComponent<CardView>();
+			CardView oldCardView = GetComponent<CardView>();
 			CardView cardView = item.GetComponent<CardView>();
 			if (oldCardView != null && cardView != null)
 				cardView.SetInSquadView(oldCardView.IsInSquad);
