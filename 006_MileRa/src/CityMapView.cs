@@ -258,9 +258,9 @@ public class CityMapView : MonoSingleton<CityMapView>
         }
 
         var activate = true;
-        // Tiles are placed from the deepest level down to the roots. Within a level, the order
+        // Tiles are placed from the roots up to the deepest level. Within a level, the order
         // follows the entity list.
-        for (int i = maxDepth; i >= 0; --i)
+        for (int i = 0; i <= maxDepth; ++i)
         {
             //parent must be created first
             foreach (Entity b in buildings)
