@@ -109,6 +109,7 @@ public class CityTile : MonoBehaviour
     private GameObject m_levelObject = null;
     private AdditionalBuildingInfoView m_additionalLevelObject = null;
     private bool m_pendingLevelObject = false;
+    private int m_levelRequestId = 0;
     private CityBuildingUIRootNode m_uiRoot = null;
     private GameObject m_serverWaitingObject = null;
 
@@ -340,6 +341,7 @@ public class CityTile : MonoBehaviour
 
             Destroy(m_tileValidator.gameObject);
             m_tileValidator = null;
+            var oldRootNode = m_uiRoot;
             m_uiRoot = null;
 
             // Children were deactivated when the validator was added; they are restored here.
@@ -361,7 +363,7 @@ public class CityTile : MonoBehaviour
             {
                 // The destroyed validator may still be found this frame, since Destroy is
                 // deferred, so its old root node is skipped.
-                m_uiRoot = GetUIRootNode(m_uiRoot);
+                m_uiRoot = GetUIRootNode(oldRootNode);
                 this.AddLevel();
             }
         }
@@ -576,11 +578,12 @@ public class CityTile : MonoBehaviour
             {
                 // RemoveLevel clears this flag, cancelling a spawn still in the queue.
                 m_pendingLevelObject = true;
+                int requestId = ++m_levelRequestId;
                 HLAssert.True(CityDelayedPopulationManager.Instance != null, "AddLevel - CityDelayedPopulationManager.Instance is null!");
                 CityDelayedPopulationManager.Instance.AddObjectToQueue(
                                                     parentTransform,
                                                     m_levelAsset.gameObject,
-                                                    () => { return m_pendingLevelObject; },
+                                                    () => { return m_pendingLevelObject && requestId == m_levelRequestId; },
                                                     (GameObject newLevelObj) =>
                                                     {
                                                         BuildingSimpleView simpleView = newLevelObj.GetComponent<BuildingSimpleView>();
@@ -683,6 +686,11 @@ public class CityTile : MonoBehaviour
         {
             Destroy(m_levelObject);
             m_levelObject = null;
+        }
+        if (m_additionalLevelObject != null)
+        {
+            Destroy(m_additionalLevelObject.gameObject);
+            m_additionalLevelObject = null;
         }
         m_pendingLevelObject = false;
     }
