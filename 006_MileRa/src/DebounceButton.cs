@@ -9,18 +9,21 @@ public class DebounceButton : Button
 {
     [SerializeField]
     public float debounceTime = 1f;
-    private float clickTime = 0;
+    private float clickTime = float.NegativeInfinity;
 
     public override void OnPointerDown(PointerEventData eventData)
     {
-        // Records the press time so the click can compare it with debounceTime on release.
-        clickTime = Time.time;
+        // Keeps the default press handling; the click time is recorded when a click is accepted.
+        base.OnPointerDown(eventData);
     }
 
     public override void OnPointerClick(PointerEventData eventData)
     {
         // Validate debounce time until the next action happens
-        if (Time.time - clickTime < debounceTime)
+        if (Time.time - clickTime >= debounceTime)
+        {
+            clickTime = Time.time;
             base.OnPointerClick(eventData);
+        }
     }
 }
