@@ -151,8 +151,8 @@ public class DropDownBox : Selectable
 
 			base.OnDeselect(eventData);
 
-			// This toggles rather than closes, so it reopens the list if it was already closed.
-			ToggleDropDown();
+			// This closes the list, leaving it closed if it was already closed.
+			droplistContainer.gameObject.SetActive(false);
 		}
 	}
 
@@ -173,9 +173,9 @@ public class DropDownBox : Selectable
 		VerticalLayoutGroup layoutGroup = droplistEntriesContainer.GetComponent<VerticalLayoutGroup>();
 		if (layoutGroup != null)
 		{
-			// A VerticalLayoutGroup overrides the grid cell size; its preferred height is used as
-			// the height of one row.
-			cellHeight = layoutGroup.preferredHeight;
+			// A VerticalLayoutGroup overrides the grid cell size; one entry's preferred height plus
+			// the spacing is used as the height of one row.
+			cellHeight = LayoutUtility.GetPreferredHeight((RectTransform)entries[0].transform) + layoutGroup.spacing;
 		}
 		// Without a recognised layout group there is no row height, so the window keeps its
 		// current size.

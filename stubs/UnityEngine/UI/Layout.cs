@@ -324,6 +324,8 @@ namespace UnityEngine.UI
 		}
 
 		public static float GetPreferredWidth(RectTransform rect) { return GetPreferredSize(rect, 0); }
+
+		public static float GetPreferredHeight(RectTransform rect) { return GetPreferredSize(rect, 1); }
 	}
 
 	public static class LayoutRebuilder
