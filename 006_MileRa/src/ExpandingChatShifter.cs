@@ -26,7 +26,7 @@ class ExpandingChatShifter : MonoBehaviour
 
   private int GetKeyboardHeight()
   {
-#if UNITY_IOS || UNITY_ANDROID
+#if UNITY_ANDROID
     if (TouchScreenKeyboard.visible)
     {
       using (AndroidJavaClass unityPlayerClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
