@@ -81,7 +81,7 @@ public class HeroStateDialog : GuiPageContent
 	{
 		// AllianceData.Value is never reset, so this reads whatever alliance was last populated,
 		// and it is null until one is.
-		if (AllianceData.Value.AllianceDefinition != null)
+		if (AllianceData.Value != null && AllianceData.Value.AllianceDefinition != null)
 		{
 			MonoSingleton<AllianceState>.Instance.ShowAllianceProfilePage(AllianceData.Value.AllianceDefinition.allianceId);
 			DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_hero_states);
