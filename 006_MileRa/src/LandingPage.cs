@@ -103,7 +103,7 @@ public class LandingPage : MonoBehaviour
         {
             // Buttons whose objects were already destroyed elsewhere are skipped; the list is
             // emptied either way.
-            if (m_worldServerButtons[i].gameObject != null)
+            if (m_worldServerButtons[i] != null)
             {
                 // Detach before Destroy, which only takes effect at frame end, so the content
                 // parent loses the child at once.
