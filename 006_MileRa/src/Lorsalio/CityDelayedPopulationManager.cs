@@ -63,6 +63,8 @@ namespace Lorsalio
 
         protected void OnEnable()
         {
+            // Disabling stopped any running queue coroutine, so none is processing now.
+            processingQueue = false;
             if (delayedDataList.Count > 0)
             {
                 StartCoroutine(ProcessQueue());
