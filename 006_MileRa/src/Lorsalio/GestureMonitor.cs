@@ -931,8 +931,9 @@ namespace Lorsalio
 
             m_lastDragPosition = position;
             // Five-slot ring of per-frame velocities in screen fractions per second. ReleaseDrag
-            // averages all slots, including ones left from earlier drags.
-            m_dragMovements[m_dragMovementIdx] = offsetSinceLastStep / Time.deltaTime;
+            // averages all slots, including ones left from earlier drags. A frame with no game time
+            // (time scale zero) stores zero.
+            m_dragMovements[m_dragMovementIdx] = Time.deltaTime > 0 ? offsetSinceLastStep / Time.deltaTime : Vector2.zero;
             m_dragMovementIdx = (m_dragMovementIdx + 1) % m_dragMovements.Length;
 
 
