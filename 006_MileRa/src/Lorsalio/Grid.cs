@@ -46,6 +46,8 @@ namespace Lorsalio
             coordMult = coordRange;
             terrainIndexMult = coordMult * coordRange;
             playerIndexMult = terrainIndexMult * terrainIndexRange;
+            playerIndexRange = coordRange * coordRange;
+            teleportFlagMult = playerIndexMult * playerIndexRange;
             IntVector2 minChunk = GridToChunk( -halfMax, -halfMax );
             IntVector2 maxChunk = GridToChunk( halfMax - 1, halfMax - 1 );
             // The second argument is maxChunk.y, not maxChunk.x, so the x range of these bounds
