@@ -137,6 +137,7 @@ namespace Lorsalio.UI
 			textToType = string.Empty;
 			stringBuilder = new System.Text.StringBuilder();
 			textPosition = 0;
+			textModifiers.Clear();
 		}
 		#endregion
 
@@ -267,7 +268,7 @@ namespace Lorsalio.UI
 
 			modStringBuilder.Append(textArray[charRef]);
 
-			while (textArray[charRef] != '>')
+			while (charRef < textArray.Length - 1 && textArray[charRef] != '>')
 			{
 				++charRef;
 				modStringBuilder.Append(textArray[charRef]);
