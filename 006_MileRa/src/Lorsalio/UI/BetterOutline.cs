@@ -27,6 +27,7 @@ namespace Lorsalio.UI
 
 			ModifyVertices(verts);
 
+			vh.Clear();
 			vh.AddUIVertexTriangleStream(verts);
 		}
 
