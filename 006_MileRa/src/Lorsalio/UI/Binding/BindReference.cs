@@ -127,7 +127,7 @@ namespace Lorsalio.UI.Binding
 
         /// <summary>
         /// In play mode only the first call evaluates target and member, and that answer is kept
-        /// for the life of the object. In edit mode it is evaluated on every call.
+        /// until SetTarget changes the target or member. In edit mode it is evaluated on every call.
         /// </summary>
         public bool IsSet
         {
@@ -245,6 +245,7 @@ namespace Lorsalio.UI.Binding
             {
                 this.target = target;
                 this.memberName = memberName;
+                haveCheckedIfSet = false;
                 if (IsSet) CacheMetaData();
             }
 
