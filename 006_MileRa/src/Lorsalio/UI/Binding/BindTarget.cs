@@ -47,7 +47,8 @@ namespace Lorsalio.UI.Binding
             {
                 this.target = target;
                 this.memberName = memberName;
-                Cache();
+                if (target != null) Cache();
+                else cached = false;
             }
         }
 
