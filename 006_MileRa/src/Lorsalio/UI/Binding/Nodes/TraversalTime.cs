@@ -24,7 +24,11 @@ namespace Lorsalio.UI.Binding.Nodes {
       // Speed in distance units per second, e.g. 100 units at 20 per second gives 5 seconds.
       float kps = UnitsPerSecond.GetValue<float>();
 
-      // Zero speed gives infinity, which TimeSpan.FromSeconds rejects with an exception.
+      // Zero speed would give infinity or NaN, which TimeSpan.FromSeconds rejects, so it gives a zero span.
+      if (kps == 0f) {
+        Time.Value = TimeSpan.Zero;
+        return;
+      }
       float time = dist / kps;
 
       Time.Value = TimeSpan.FromSeconds(time);
