@@ -40,6 +40,7 @@ namespace Lorsalio.UI
 				// On disable this field's text becomes the shared text and is copied into every
 				// other listed field, so the next box shown starts from it.
 				SharedText = LocalField.text;
+				SharedFields.Remove(LocalField);
 
 				for (var i = 0; i < SharedFields.Count; i++)
 				{
