@@ -141,6 +141,21 @@ namespace MileRa.Tests.Client
         }
 
         [Fact]
+        public void ADialogShownBeforeTheSystemIsReadyAnswersItsCallerAndFreesItsButton()
+        {
+            var page = RegisterPage(GuiPageIdentifier.s_menu_arena_contests);
+            var button = new GameObject("button").AddComponent<UnityEngine.UI.Button>();
+            GuiPage loaded = null;
+            DialogSystem.Instance.SetReady(false);
+            DialogSystem.Instance.ShowPage(new GuiPageData(page.Identifier), button, p => loaded = p);
+            DialogSystem.Instance.SetReady(true);
+            Assert.Same(page, loaded);
+            Assert.True(button.interactable);
+            Assert.True(page.IsOpen);
+            DialogSystem.Instance.CloseCurrentPage();
+        }
+
+        [Fact]
         public void WaitOnInstanceEndsOnceTheSingletonWakes()
         {
             var waiter = new GameObject("waiter").AddComponent<Waiter>();

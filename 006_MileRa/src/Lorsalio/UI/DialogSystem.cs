@@ -116,8 +116,8 @@ namespace Lorsalio.UI
 			if(suppressedPages.Contains(pageData.identifier))
 				return;
 
-			//Add the new dialog data to the queue
-			this.dialogQueue.AddFirst(new PendingDialogData(pageData, onLoaded));
+			//Add the new dialog data to the queue; the callback is invoked below once the page loads
+			this.dialogQueue.AddFirst(new PendingDialogData(pageData, null));
 			
 			// Store if the object was previously interactable, and turn it off until the page is loaded
 			bool wasInteractable = false;
@@ -130,16 +130,15 @@ namespace Lorsalio.UI
 			//Make sure the page is loaded, then show it
 			GuiPageLoader.Instance.LoadPage(pageData.identifier, (GuiPage loadedPage, bool alreadyLoaded) =>
 			{
-				// If the system is not ready when the load finishes, the page stays queued and the
-				// element stays non-interactable until SetReady(true) calls UpdateCurrentPage.
+				// The element and the callback are served once the load finishes; if the system is
+				// not ready then, the page stays queued until SetReady(true) calls UpdateCurrentPage.
+				if(uiElement != null) { uiElement.interactable = wasInteractable; }
+				if(onLoaded != null)
+				{
+					onLoaded(loadedPage);	
+				}
 				if(this.ReadyToShow)
 				{
-					if(uiElement != null) { uiElement.interactable = wasInteractable; }
-					if(onLoaded != null)
-					{
-						onLoaded(loadedPage);	
-					}
-					
 					// UpdateCurrentPage shows whatever is at the head now, which may be a
 					// different page if another ShowPage call ran during the load.
 					UpdateCurrentPage();
@@ -240,10 +239,11 @@ namespace Lorsalio.UI
 		/// </summary>
 		public void SuppressPages(GuiPageIdentifier page)
 		{
+			CullPage(page);
 			if(page == this.CurrentlyOpenPage)
 			{
-				// Closing happens before the page is added to the suppressed list; copies of it
-				// further back in the queue are not removed here.
+				// Queued copies are culled before the open page closes, so none of them is shown
+				// next.
 				CloseCurrentPage(GuiPageIdentifier.None);
 			}
 			
@@ -329,8 +329,10 @@ namespace Lorsalio.UI
 			{
 				// The new head may not be loaded yet, so it is loaded first and UpdateCurrentPage
 				// then hides the old page and shows it.
+				PendingDialogData headData = this.dialogQueue.First.Value;
 				GuiPageLoader.Instance.LoadPage(this.targetPageData.identifier, (GuiPage loadedPage, bool alreadyLoaded)=>
 				{
+					InvokeLoadedCallback(headData, loadedPage);
 					UpdateCurrentPage();
 				});
 			}
@@ -339,6 +341,16 @@ namespace Lorsalio.UI
 		private bool IsSystemPage(GuiPageData pageData)
 		{
 			return pageData != null && pageData.identifier == GuiPageIdentifier.s_dialog_general_info;
+		}
+
+		private static void InvokeLoadedCallback(PendingDialogData data, GuiPage loadedPage)
+		{
+			Action<GuiPage> callback = data.onLoadedCallback;
+			data.onLoadedCallback = null;
+			if(callback != null)
+			{
+				callback(loadedPage);
+			}
 		}
 
 		/// <summary>
@@ -373,8 +385,10 @@ namespace Lorsalio.UI
 			}
 			else
 			{
+				PendingDialogData headData = this.dialogQueue.First.Value;
 				GuiPageLoader.Instance.LoadPage(this.targetPageData.identifier, (GuiPage loadedPage, bool alreadyLoaded)=>
 				{
+					InvokeLoadedCallback(headData, loadedPage);
 					UpdateCurrentPage();
 				});
 			}
