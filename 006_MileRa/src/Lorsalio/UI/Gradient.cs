@@ -30,6 +30,7 @@ namespace Lorsalio.UI
 			List<UIVertex> verts = new List<UIVertex>();
 			vh.GetUIVertexStream(verts);
 			ModifyVertices(verts);
+			vh.Clear();
 			vh.AddUIVertexTriangleStream(verts);
 		}
 
