@@ -345,9 +345,21 @@ namespace Lorsalio.UI
 				var loadingObject = loadingQueue.Dequeue();
 
 				// The page can already be registered when its turn comes, for example when the
-				// same identifier was queued twice. That request's callback is then not invoked.
+				// same identifier was queued twice. That request's callback then runs with alreadyLoaded true.
 				if (IsLoaded(loadingObject.identifier))
 				{
+					if (loadingObject.onLoaded != null)
+					{
+						try
+						{
+							loadingObject.onLoaded(loadedPages[loadingObject.identifier], true);
+						}
+						catch (Exception e)
+						{
+							HLOutput.LogError(e.Message);
+							HLOutput.LogError(e.StackTrace);
+						}
+					}
 					continue;
 				}
 				var sceneName = GuiList.IdentifierToSceneName(loadingObject.identifier);
