@@ -126,6 +126,20 @@ namespace MileRa.Tests.Client
         }
 
         [Fact]
+        public void AnOverlayShownTwiceWhileItLoadsAnswersBothAndOneHideClosesIt()
+        {
+            StandInClient.SignedIn();
+            var id = GuiPageIdentifier.s_overlay_simple_resource_bar;
+            GuiPageLoader.Instance.UnloadPage(id);
+            int done = 0;
+            OverlaySystem.Instance.ShowPage(id, () => done++);
+            OverlaySystem.Instance.ShowPage(id, () => done++);
+            Assert.True(StandInClient.Until(() => done == 2));
+            OverlaySystem.Instance.HidePage(id);
+            Assert.False(OverlaySystem.Instance.IsOpen(id));
+        }
+
+        [Fact]
         public void ClosingTheTopDialogShowsTheOneBelowAgain()
         {
             var below = RegisterPage(GuiPageIdentifier.s_menu_arena_contests);

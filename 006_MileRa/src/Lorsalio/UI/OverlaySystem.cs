@@ -69,7 +69,8 @@ namespace Lorsalio.UI
         // completes and a second ShowPage before then starts another load.
         GuiPageLoader.Instance.LoadPage(identifier, (page, alreadyLoaded) =>
         {
-          openPages.Add(identifier);
+          if (!openPages.Contains(identifier))
+            openPages.Add(identifier);
           page.Show(parameters);
           whenDone?.Invoke();
         });
