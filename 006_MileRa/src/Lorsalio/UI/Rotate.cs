@@ -29,13 +29,14 @@ namespace Lorsalio.UI {
 
 			ModifyVertices(stream);
 
+			vh.Clear();
 			vh.AddUIVertexTriangleStream(stream);
 		}
 
 		/// <summary>
 		/// Only positions move; UVs and colours stay with their vertex, so the graphic turns inside
-		/// its own quad. The tables have six entries, one quad as two triangles, so a rotation
-		/// other than None needs at most six vertices.
+		/// its own quad. The tables have six entries, one quad as two triangles, so each run of
+		/// six vertices is rotated as its own quad.
 		/// </summary>
 		public void ModifyVertices(List<UIVertex> verts) {
 			if(!IsActive() || verts.Count == 0)
@@ -46,17 +47,19 @@ namespace Lorsalio.UI {
 
 			for(int i = 0; i < verts.Count; i++) {
 				int vertToCopy = i;
+				int quadStart = i - i % 6;
+				if(quadStart + 6 <= verts.Count)
 				switch(rotation) {
 					case Rotation.Quarter: {
-						vertToCopy = ninety[i];
+						vertToCopy = quadStart + ninety[i % 6];
 						break;
 					}
 					case Rotation.Half: {
-						vertToCopy = oneEighty[i];
+						vertToCopy = quadStart + oneEighty[i % 6];
 						break;
 					}
 					case Rotation.ThreeQuarter: {
-						vertToCopy = twoSeventy[i];
+						vertToCopy = quadStart + twoSeventy[i % 6];
 						break;
 					}
 				}
