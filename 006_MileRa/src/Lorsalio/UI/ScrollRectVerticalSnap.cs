@@ -99,6 +99,7 @@ namespace Lorsalio.UI
         /// because coroutines cannot start on an inactive object.
         /// </summary>
         private bool willStartCoroutine;
+        private int pendingSlideIndex = invalidIndex;
 
         public delegate void OnPageChangedDelegate(int pageIndex);
 
@@ -150,7 +151,7 @@ namespace Lorsalio.UI
 
             if (willStartCoroutine)
             {
-                StartCoroutine(UpdateScrollPositionSlide(invalidIndex));
+                StartCoroutine(UpdateScrollPositionSlide(pendingSlideIndex));
                 willStartCoroutine = false;
             }
         }
@@ -522,6 +523,7 @@ namespace Lorsalio.UI
             {
                 // We set this so the scroll position can start after the panel reopens (which it will quickly) rather than staying shut
                 willStartCoroutine = true;
+                pendingSlideIndex = index;
             }
         }
 
