@@ -66,6 +66,10 @@ public class MapOverviewCache
         if(cache != null && cache.chunkCache != null)
         {
             bool hadDataBefore = cache.chunkCache.Keys.Count > 0;
+            foreach (var chunk in cache.chunkCache.Values)
+            {
+                UnityEngine.Object.Destroy(chunk.GetTexture());
+            }
             cache.chunkCache.Clear();
             return hadDataBefore;
         }
@@ -105,12 +109,12 @@ public class MapOverviewCache
         int startY = viewableRegion.yMin;
         // Steps start one tile outside the region and advance by chunk size, so chunks that only
         // touch the border are included. For example, with a region 20 wide and chunk size 16, x
-        // takes -1, 15 and 31, which covers up to 20.
-        for (int y = -1; y < viewableRegion.Height() + 1; y += Grid.ChunkSize)
+        // takes -1, 15 and 31, the last held at 20, which covers up to 20.
+        for (int y = -1; y < viewableRegion.Height() + Grid.ChunkSize; y += Grid.ChunkSize)
         {
-            for (int x = -1; x < viewableRegion.Width() + 1; x += Grid.ChunkSize)
+            for (int x = -1; x < viewableRegion.Width() + Grid.ChunkSize; x += Grid.ChunkSize)
             {
-                AddChunk(startX + x, startY + y);
+                AddChunk(startX + Math.Min(x, viewableRegion.Width()), startY + Math.Min(y, viewableRegion.Height()));
             }
         }
 
@@ -236,6 +240,11 @@ public class MapOverviewCache
         foreach (var chunk in newChunks)
         {
             index = MapData.GridToHash(chunk);
+            OwnershipChunk oldChunk;
+            if (chunkCache.TryGetValue(index, out oldChunk))
+            {
+                UnityEngine.Object.Destroy(oldChunk.GetTexture());
+            }
             chunkCache[index] = ProcessChunk(chunk);
         }
     }

@@ -70,6 +70,11 @@ namespace MileRa.Tests.Client
             Assert.Equal(MapOverviewCache.OwnershipChunk.OwnershipKind.Self, Ownership(chunks, (int)city.x, (int)city.y));
             Assert.Equal(MapOverviewCache.OwnershipChunk.OwnershipKind.Enemy, Ownership(chunks, 16, 15));
             Assert.Equal(MapOverviewCache.OwnershipChunk.OwnershipKind.Free, Ownership(chunks, 25, 5));
+            // A region 20 wide (0..19) takes in the chunk that covers its far side, where 16, 15 lies.
+            chunks = null;
+            MapOverviewCache.GetOwnershipForRegion(new Lorsalio.Grid.Region(0, 19, 0, 19), shown => chunks = shown.ToList());
+            Assert.True(StandInClient.Until(() => chunks != null));
+            Assert.Equal(MapOverviewCache.OwnershipChunk.OwnershipKind.Enemy, Ownership(chunks, 16, 15));
 
             overview.SetSubPage(MapOverviewDialog.MapOverviewSubPage.Objectives);
             Assert.True(StandInClient.Until(() => !overview.RequestingContent.Value));
