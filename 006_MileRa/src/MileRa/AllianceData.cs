@@ -259,8 +259,7 @@ namespace MileRa {
             for (int i = 0; i < allianceDefinition.harvestEfficiencyBonuses.Count; ++i)
                 HarvestEfficiencyBonuses[(Resources)allianceDefinition.harvestEfficiencyBonuses[i].resourceType] = allianceDefinition.harvestEfficiencyBonuses[i].amount;
 
-            // membersAvailable is not reset here, so it keeps its value from the first definition
-            // it was built from.
+            membersAvailable = null;
             memberNames = null;
             memberCounts = null;
 
@@ -305,7 +304,7 @@ namespace MileRa {
         }
 
         /// <summary>
-        /// Compares in reverse so that sorting puts the smaller rank value first. A null alliance
+        /// Compares by rank so that sorting puts the smaller rank value first. A null alliance
         /// sorts after this one.
         /// </summary>
         public int CompareTo(AllianceData alliance) {
@@ -313,7 +312,7 @@ namespace MileRa {
                 return -1;
             }
 
-            int compareValue = alliance.GetStat(Stats.Rank).CompareTo(GetStat(Stats.Rank));
+            int compareValue = GetStat(Stats.Rank).CompareTo(alliance.GetStat(Stats.Rank));
             return compareValue;
         }
 
