@@ -140,9 +140,10 @@ namespace MileRa
 
 		public override bool Equals(object obj)
 		{
-			// This compares Item with obj cast to AllianceData, not to another view, so comparing
-			// two views throws.
-			return this.Item.Equals((AllianceData)obj);
+			// Another view is compared by its Item; an AllianceData is compared with Item directly.
+			AllianceMergeRequestView other = obj as AllianceMergeRequestView;
+			if (other != null) return object.Equals(this.Item, other.Item);
+			return obj is AllianceData && object.Equals(this.Item, obj);
 		}
 
 		public override int GetHashCode()
