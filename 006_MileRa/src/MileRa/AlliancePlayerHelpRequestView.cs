@@ -75,9 +75,8 @@ namespace MileRa {
 			ContributorTotal.Value = Item.contributionLimit;
 			StartTime.Value = TimeUtils.FromUnixTime(Item.startTime);
 			EndTime.Value = TimeUtils.FromUnixTime(Item.endTime);
-			// Fraction of contributors to the limit, e.g. 3 of 10 gives 0.3. A limit of 0 gives 0
-			// * infinity, which is NaN, or NaN when there are no contributors.
-			Progress.Value = ((float)1 / Item.contributionLimit) * Item.contributors.Count;
+			// Fraction of contributors to the limit, e.g. 3 of 10 gives 0.3. A limit of 0 gives 0.
+			Progress.Value = Item.contributionLimit == 0 ? 0f : ((float)1 / Item.contributionLimit) * Item.contributors.Count;
 			id = Item.id;
 			// Reset first so a view reused for another request does not keep the previous entity's
 			// state.
