@@ -60,8 +60,14 @@ public class ArenaCampaignContestsPage : GuiPageContent
             }
             LoadCampaignState(ArenaState.Instance.GetCampaigns());
             LoadContestsState(ArenaState.Instance.GetContests());
+            ArenaState.ArenaContestSelected -= OnContestSelected;
             ArenaState.ArenaContestSelected += OnContestSelected;
         }
+    }
+
+    private void OnDestroy()
+    {
+        ArenaState.ArenaContestSelected -= OnContestSelected;
     }
 
     private void OnEnable()
