@@ -201,6 +201,10 @@ namespace MileRa
         public void OnBattleLog(ArenaBattleFinished battle)
         {
             ArenaContest contest = Contests[battle.arenaContestId];
+            if (contest == null)
+            {
+                return;
+            }
             // Passes the cached contest's list, so the reference check below matches the selected
             // contest only when the finished battle is for it.
             OnBattleLogDisplay(contest.BattleLogIds);
