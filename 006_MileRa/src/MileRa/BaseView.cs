@@ -236,7 +236,7 @@ namespace MileRa
 
             // Level-specific images and labels are laid over the definition defaults only when
             // non-empty, so empty entries keep the defaults.
-            if (Item.Definition.MapBuildings.ContainsKey(Item.UpgradeLevel))
+            if (Item.Definition.MapBuildings != null && Item.Definition.MapBuildings.ContainsKey(Item.UpgradeLevel))
             {
                 EntityDefinition.MapBuilding upgradeMapBuilding = Item.Definition.MapBuildings[Item.UpgradeLevel];
                 upgradeMapBuilding.overrideWithSquadImagesAndLabels(Item.UpgradeLevel, Item.SubType);
@@ -260,8 +260,12 @@ namespace MileRa
 
         private void RefreshLoot()
         {
-            // Built fresh each refresh; LootPerEvent is never cleared here, so its lists keep
-            // growing over repeated refreshes.
+            // Built fresh each refresh; the LootPerEvent lists are emptied first so they are
+            // refilled rather than grown.
+            foreach (List<ResourceAmount> eventLoot in LootPerEvent.Values)
+            {
+                eventLoot.Clear();
+            }
             List<ResourceAmount> Loot = new List<ResourceAmount>();
             foreach (EntityLoot lootData in Item.Definition.Loot)
             {
