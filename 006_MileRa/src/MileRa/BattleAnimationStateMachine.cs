@@ -16,6 +16,7 @@ namespace MileRa
         private         List<Action>                                          childrenModifications;
         private         float                                                 elapsed;
         private         float                                                 elapsedPredicted;
+        private         BattleStep                                            enteredBattleStep;
 
         public BattleAnimationStateMachine()
         {
@@ -59,12 +60,12 @@ namespace MileRa
                 var battleStep = BattleSteps[i];
 
                 if (battleStep.IsComplete) continue;
-                // A step counts as started once its Elapsed is positive, so Elapsed is kept at
-                // zero until Enter has run.
-                var hasStarted = battleStep.Elapsed > 0;
+                // A step counts as started once Enter has run on it, whatever its Elapsed value.
+                var hasStarted = battleStep == enteredBattleStep;
 
                 if (!hasStarted)
                 {
+                    enteredBattleStep    = battleStep;
                     battleStep.StartTime = elapsed;
                     // Carries over any lag or lead against the predicted timeline, so the step
                     // enters already offset. For example, with elapsed 2.3 and elapsedPredicted
@@ -157,6 +158,7 @@ namespace MileRa
                     battleStep.Elapsed =  battleStepElapsed;
 
                     battleStep.State.Enter(battleStepElapsed, timescale);
+                    enteredBattleStep = battleStep;
                     break;
                 }
             }
@@ -200,6 +202,8 @@ namespace MileRa
                         battleStep.State.Apply();
                     }
                 }
+
+                battleStepIndex = GetLastBattleStepIndex();
             }
         }
 
@@ -239,7 +243,7 @@ namespace MileRa
                     var battleStep = BattleSteps[battleStepIndex];
 
                     // Steps that never started are not reverted.
-                    if (battleStep.Elapsed > 0 || battleStep.IsComplete)
+                    if (battleStep.Elapsed > 0 || battleStep.IsComplete || battleStep == enteredBattleStep)
                     {
                         battleStep.IsComplete = false;
                         battleStep.Elapsed    = 0;
@@ -251,7 +255,8 @@ namespace MileRa
                     battleStepIndex--;
                 }
 
-                battleStepIndex = 0;
+                battleStepIndex   = 0;
+                enteredBattleStep = null;
 
                 foreach (var child in children)
                 {
@@ -283,7 +288,7 @@ namespace MileRa
                 children.Clear();
                 // Removes steps minus one items, which keeps the last replayed step as the new
                 // first step.
-                BattleSteps.RemoveRange(0, steps - 1);
+                BattleSteps.RemoveRange(0, Mathf.Max(steps - 1, 0));
                 elapsed          = 0;
                 elapsedPredicted = 0;
                 battleStepIndex = 0;

@@ -8,7 +8,7 @@ namespace MileRa
         public BattlePresentationState State                              { get; set; }
         public bool                    IsComplete                         { get; set; }
         /// <summary>
-        /// A value of 0 means the step has not started yet.
+        /// Time into the step since it was entered; zero or less just after Enter.
         /// </summary>
         public float                   Elapsed                            { get; set; }
         public float                   Duration                           { get; set; }
