@@ -672,9 +672,9 @@ namespace MileRa
             GlobalSpinner.Instance.EndSpinnerBlocking();
             transitionAnimator.enabled = true;
             transitionAnimator.Play(transitionStateHash);
-            // The scale is forced to 1 so the play press below can't land in a paused state. A
+            // The scale is forced to 0 so the play press below always starts playback. A
             // finished machine is also reset.
-            timeScale = 1;
+            timeScale = 0;
             OnPlayPressed();
             
             // Index 0 is treated as the starting speed. Setting the index to the count makes the
@@ -1245,9 +1245,9 @@ namespace MileRa
 
             ParticleSystem runtimeRef = deathParticlesInstance.GetComponent<ParticleSystem>();
 
-            // Keyed by the CRC of the instance name. Adding a second death-particle instance with
-            // the same name to one slot would throw on the duplicate key.
-            gridSlot.ParticleSystems.Add(CRCUtils.GenerateInt(runtimeRef.name), runtimeRef);
+            // Keyed by the CRC of the instance name. A later death-particle instance with the
+            // same name on one slot replaces the earlier entry.
+            gridSlot.ParticleSystems[CRCUtils.GenerateInt(runtimeRef.name)] = runtimeRef;
 
             return CreateBattleStep(new EmitParticleState(runtimeRef));
         }
