@@ -46,8 +46,8 @@ namespace MileRa
 
             if (jsonContents != null && jsonContents.ContainsKey(BOOKMARK_CITYTILE_KEY) == true)
             {
-                // The value is read back as a string and parsed to the enum's integer.
-                newDataType.CityTile = (CityTiles)(int.Parse(jsonContents[BOOKMARK_CITYTILE_KEY] as string));
+                // The value is read back as a number or a string and converted to the enum's integer.
+                newDataType.CityTile = (CityTiles)(System.Convert.ToInt32(jsonContents[BOOKMARK_CITYTILE_KEY]));
             }
 
             newDataType.jsonData = newJsonData;
