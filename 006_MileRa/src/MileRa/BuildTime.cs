@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System;
+using System.Globalization;
 
 namespace MileRa
 {
@@ -52,7 +53,7 @@ namespace MileRa
 			// ParseExact throws if the file text does not match BuildTimeFormat, for example
 			// "05/03/2021 14:30" parses but "2021-03-05" does not; the update event is then not
 			// raised.
-			BuildTimeMS = ServerTime.DateTimeToUnixTime(DateTime.ParseExact(BuildTimeString, BuildTimeFormat, null));
+			BuildTimeMS = ServerTime.DateTimeToUnixTime(DateTime.ParseExact(BuildTimeString, BuildTimeFormat, CultureInfo.InvariantCulture));
 			onBuildTimeUpdated();
 		}
 
