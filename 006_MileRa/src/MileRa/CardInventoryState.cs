@@ -302,9 +302,9 @@ namespace MileRa
         public void RequestFullCardInventory()
         {
             // Local leaders and creatures are emptied before the request so the reply rebuilds
-            // them from scratch; CommandersByType is not cleared here and keeps its entries until
-            // a newer card replaces them.
+            // them from scratch; CommandersByType is cleared with them.
             Commanders.Clear();
+            CommandersByType.Clear();
             Monsters.Clear();
 
             Status = GameServer4X.Status.Requesting;
