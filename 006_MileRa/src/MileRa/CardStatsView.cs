@@ -143,7 +143,7 @@ namespace MileRa
 				{
 					// Without addition prediction, assigned points count back toward the pool. For
 					// example, 3 unspent and a total of -2 assigned gives 5 available.
-					PointsAvailable.Value = Mathf.Abs(TotalPointsAssigned.Value) + 
+					PointsAvailable.Value = -TotalPointsAssigned.Value + 
 						Item.UnspentPoints;
 				}
 
