@@ -323,12 +323,13 @@ namespace MileRa
         }
 
         /// <summary>
-        /// Identity is the player id, so two views of the same player compare equal. obj must be an
-        /// AllianceMemberView, or the cast throws.
+        /// Identity is the player id, so two views of the same player compare equal. Any obj that
+        /// is not an AllianceMemberView is not equal.
         /// </summary>
         public override bool Equals(object obj)
         {
-            AllianceMemberDefinition thisMemberDef = ((AllianceMemberView)obj).Item;
+            AllianceMemberView other = obj as AllianceMemberView;
+            AllianceMemberDefinition thisMemberDef = other == null ? null : other.Item;
             if (thisMemberDef == null || Item == null) return false;
             return thisMemberDef.player.playerId == Item.player.playerId;
         }

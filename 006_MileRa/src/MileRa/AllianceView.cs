@@ -469,9 +469,10 @@ namespace MileRa
 
 		public override bool Equals(object obj)
 		{
-			// Throws for objects that are not an AllianceView; equality is by alliance id, and two
-			// views with no alliance are never equal.
-			AllianceData item = ((AllianceView)obj).Item;
+			// Objects that are not an AllianceView are not equal; equality is by alliance id, and
+			// two views with no alliance are never equal.
+			AllianceView other = obj as AllianceView;
+			AllianceData item = other == null ? null : other.Item;
 			if (item == null || Item == null)
 			{
 				return false;

@@ -314,8 +314,8 @@ namespace MileRa
         /// </summary>
         public override bool Equals(object obj)
         {
-            ChatRoomView other = (ChatRoomView)obj;
-            ChatRoom otherChatRoom = other.Item;
+            ChatRoomView other = obj as ChatRoomView;
+            ChatRoom otherChatRoom = other == null ? null : other.Item;
             if (otherChatRoom == null || Item == null)
             {
                 return false;

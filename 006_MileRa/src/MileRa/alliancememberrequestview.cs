@@ -115,8 +115,9 @@ namespace MileRa {
         }
 
         public override bool Equals(object obj) {
-            // Throws on a null argument or an object that is not a request view.
-            AllianceMemberRequestDefinition entree = ((AllianceMemberRequestView)obj).Item;
+            // A null argument or an object that is not a request view is not equal.
+            AllianceMemberRequestView other = obj as AllianceMemberRequestView;
+            AllianceMemberRequestDefinition entree = other == null ? null : other.Item;
 
             // Views with no item are never equal, not even to themselves.
             if (entree == null || Item == null)
