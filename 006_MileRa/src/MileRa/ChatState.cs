@@ -292,6 +292,7 @@ namespace MileRa
             if (JoinedChatRooms.ContainsKey(roomId))
             {
                 ShowRoom(roomId);
+                callback?.Invoke();
             }
             else
             {
@@ -321,6 +322,7 @@ namespace MileRa
                 if (status == Ack.STATUS_SUCCESS)
                 {
                     RemoveRoom(roomId);
+                    callback?.Invoke();
                 }
             }));
         }
