@@ -122,7 +122,7 @@ namespace MileRa
                 return;
             }
 
-            CurrentUpgrade.Value = EntityState.Instance.CurrentUpgrade(EntityCategories.ResearchTree);
+            CurrentUpgrade.Value = entity.CurrentUpgrade;
             bool upgradesAvailable = entity.Level < entity.MaxLevel;
             bool isDefenseBuilding = entity.Definition.Placement == EntityPlacementTypes.Attackable;
             
