@@ -39,6 +39,7 @@ namespace MileRa
 				{
 					Stats[(Stats)stat.type] = stat.value;
 				}
+				RebuildSkill();
 			}
 		}
 
@@ -83,6 +84,7 @@ namespace MileRa
 				{
 					Stats[(Stats)item.type] = item.value;
 				}
+				RebuildSkill();
 			}
 		}
 
@@ -108,11 +110,21 @@ namespace MileRa
 
 				Prerequisites = definition.Prerequisites;
 
-				// Level comes from the definition's stat table here, so the skill is built at the
-				// definition level, not the server level.
+				// Level comes from the definition's stat table here; the skill is rebuilt once
+				// server or battle stats have been applied.
 				var level = (int)Stats[MileRa.Stats.Level];
 				Skills = new BattleSkill[1];
 				Skills[0] = new BattleSkill(definition.Skill, level, 0, 0, IsFake);
+			}
+		}
+
+		private void RebuildSkill()
+		{
+			var definition = GameDefinitions.Commanders[(Commanders)CardId];
+			if (definition != null && Stats != null)
+			{
+				Skills = new BattleSkill[1];
+				Skills[0] = new BattleSkill(definition.Skill, (int)Stats[MileRa.Stats.Level], 0, 0, IsFake);
 			}
 		}
 

@@ -405,6 +405,8 @@ namespace MileRa.Tests.Client
             Assert.False(configurators.First(c => c.ConfigurableSquad.Value == first).UpdateSquadSlot(SquadGridTypes.Commander, CardInventoryState.Instance.GetCommanders()[commander]));
 
             string other = CardInventoryState.Instance.GetCommanders().Keys.First(id => SquadState.Instance.GetSquadContainingCard(id) == null);
+            // A leader's skill takes the leader's level from the server, not its definition's.
+            Assert.Equal(2, CardInventoryState.Instance.GetCommanders()["card-podromus"].Skills[0].Entity.Level);
             configurators.First(c => c.ConfigurableSquad.Value.SquadId == "squad-2").UpdateSquadSlot(SquadGridTypes.Commander, CardInventoryState.Instance.GetCommanders()[other]);
             // The squad's monster, its slot's card released on the inventory, leaves the squad once
             // the loss of its extra troops is confirmed.
