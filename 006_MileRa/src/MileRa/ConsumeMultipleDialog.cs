@@ -210,6 +210,7 @@ namespace MileRa
                         slider.minValue = 1;
                         slider.maxValue = MaxCount.Value;
                         slider.wholeNumbers = true;
+                        slider.value = 1;
                     }
                     UpdateNumberToConsume(1);
                 }
