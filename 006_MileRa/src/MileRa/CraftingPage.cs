@@ -291,6 +291,7 @@ namespace MileRa
 		{
 			if (State.Value == CraftingPageState.ReadyToCraft)
 			{
+				State.Value = CraftingPageState.SendingCraftingRequest;
 				SendCraftingRequest();
 			}
 		}
@@ -346,8 +347,13 @@ namespace MileRa
 				sc.catalyst = SelectedCatalyst.Value.EquipmentObjectId;
 			}
 
-			// The page is left when the server replies, whatever the reply status.
-			GameServer4X.Send(sc, (messageId, status) => MenuSystem.Instance.MoveToPreviousPage(), true);
+			// When the server replies, whatever the reply status, the state goes back to picking a
+			// recipe and the page is left.
+			GameServer4X.Send(sc, (messageId, status) =>
+			{
+				State.Value = CraftingPageState.PickingRecipe;
+				MenuSystem.Instance.MoveToPreviousPage();
+			}, true);
 		}
 
 		private void OnCraftingCompleted(CraftingResult result)
@@ -421,13 +427,13 @@ namespace MileRa
 				recipeLevelDefinition = GameDefinitions.CraftingRecipeLevels[recipe.Level];
 				SelectedPickingSlot.Value = CraftingMaterialSlot.None;
 
-				Vector2 outputRange = recipeLevelDefinition.GetDefinedOutputLevelRange();
-				// Output levels start at 1 while the chance list starts at 0, so the lowest
-				// defined output level is turned into a list offset.
-				minOutputIndex = (int)outputRange.x - 1;
-
 				if (recipeDefinition != null && recipeLevelDefinition != null)
 				{
+					Vector2 outputRange = recipeLevelDefinition.GetDefinedOutputLevelRange();
+					// Output levels start at 1 while the chance list starts at 0, so the lowest
+					// defined output level is turned into a list offset.
+					minOutputIndex = (int)outputRange.x - 1;
+
 					MinMaterialLevel.Value = recipeLevelDefinition.MinMaterialLevel;
 
 					// Slots from a previous recipe are cleared first so that a recipe with fewer

@@ -175,6 +175,7 @@ namespace MileRa.Tests.Client
         {
             StandInServers servers = StandInClient.SignedIn();
             int recipes = PlayerState.me.GetResourceCurrentAmount(Resources.RecipeHeadTier1A, 1);
+            int sent = servers.Received.Count(m => m is Lorsalio.Server.StartCrafting);
             Craft();
             var job = new GameObject("Job").AddComponent<CraftingStateView>();
             job.Item = PlayerState.me.CraftingState;
@@ -186,6 +187,8 @@ namespace MileRa.Tests.Client
             DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_speedup);
 
             int requests = servers.Received.Count(m => m is Lorsalio.Server.StartCrafting);
+            // Craft presses the button twice; the second press waits on the first request.
+            Assert.Equal(sent + 1, requests);
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_crafting, new CraftingPageParameters { Slot = EquipmentSlots.Head }));
             StandInClient.WaitFor<CraftingPage>().StartCrafting();
             Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_already_crafting));
@@ -345,6 +348,7 @@ namespace MileRa.Tests.Client
             crafting.SetCurrentObject = PlayerState.me.GetNonZeroResourceAtLevel(Resources.RecipeHeadTier1A, 1);
             crafting.FinaliseRecipeChoice();
             Assert.Equal(CraftingPageState.ReadyToCraft, crafting.State.Value);
+            crafting.StartCrafting();
             crafting.StartCrafting();
             Assert.True(StandInClient.Until(() => PlayerState.me.CraftingState != null && PlayerState.me.CraftingState.EndDate > ServerTime.CurrentTime));
             return crafting;
