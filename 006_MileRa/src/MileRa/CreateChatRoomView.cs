@@ -350,6 +350,7 @@ namespace MileRa
                     else
                     {
                         ErrorString.Value = StringTable.GetString(Strings.CHAT_ROOM_NAME_ALREADY_EXISTS);
+                        ShowErrorText.Value = true;
                     }
                 });
             }
