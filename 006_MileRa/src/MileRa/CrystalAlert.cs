@@ -160,12 +160,17 @@ namespace MileRa
 
                 GameServer4X.Send(collect, (messageId, status) =>
                 {
-                    // Only status 0 ends the collect; on other statuses IsCollecting stays true
-                    // until the object is disabled.
+                    // Status 0 ends the collect after hideAfterSeconds; other statuses return to
+                    // normal polling so the crystals can be collected again.
                     if (status == 0)
                     {
                         Invoke("EndCollect", hideAfterSeconds);
                         emittableResourceQueue.Queue();
+                    }
+                    else
+                    {
+                        IsCollecting.Value = false;
+                        refreshCoroutine = RestartTimedRefresh(crystalTickSeconds / 2f);
                     }
                 }
                 , true);
