@@ -63,6 +63,7 @@ namespace MileRa
             if (Item != null && alliance.AllianceDefinition.allianceId == Item)
             {
                 Alliance.Value = alliance;
+                Loading.Value = false;
             }
         }
 
