@@ -335,12 +335,11 @@ namespace MileRa {
 		}
 
 		/// <summary>
-		/// Divides by the raw Count rather than TargetCount, so a non-resource prerequisite with
-		/// Count 0 gives infinity even though it needs only 1. Example: current 3, Count 4 gives
-		/// 0.75.
+		/// Divides by TargetCount, so a non-resource prerequisite with Count 0 measures progress
+		/// toward 1. Example: current 3, Count 4 gives 0.75.
 		/// </summary>
 		public float Progress() {
-			return CurrentCount() / (float)Count;
+			return CurrentCount() / (float)TargetCount();
 		}
 
 		public int CompareTo(Prerequisite other) {
@@ -350,7 +349,7 @@ namespace MileRa {
 				return ResourceDefinition.Compare(ResourceType, other.ResourceType);
 			}
 			//Otherwise, sort by progress
-			return (int)Mathf.Sign(Progress() - other.Progress());
+			return Progress().CompareTo(other.Progress());
 		}
 	}
 	public class QuestCategoryDefinition {
