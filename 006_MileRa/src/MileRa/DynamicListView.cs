@@ -232,8 +232,8 @@ namespace MileRa {
 				}
 			}
 
-			// The last view is held back from removal while overflowing.
-			int viewCount = views.Count - (overflowing ? 1 : 0);
+			// Every existing view is considered for removal.
+			int viewCount = views.Count;
 			if (removeAllViews)
 			{
 				for (int i = views.Count - 1; i >= 0; i--)
@@ -298,6 +298,13 @@ namespace MileRa {
 			{
 				overflowObject.transform.SetAsLastSibling();
 				overflowObject.SetActive(true);
+
+				var list = overflowObject.GetComponent<DynamicListView<T, TItem>>();
+
+				if (list != null)
+				{
+					list.Items = Items;
+				}
 			}
 			else if (!overflowing && overflowObject != null)
 			{
