@@ -23,9 +23,13 @@ namespace MileRa
         {
             if (CanEdit)
             {
-                // An empty bio is replaced with a prompt string, which is then submitted as the
-                // bio if left unchanged.
-                inputField.text = string.IsNullOrEmpty(Player.Bio) ? StringTable.GetString(Strings.ENTER_DESCRIPTION) : Player.Bio;
+                // An empty bio shows a prompt string as the placeholder, which is never submitted.
+                var placeholderText = inputField.placeholder as Text;
+                if (placeholderText != null)
+                {
+                    placeholderText.text = StringTable.GetString(Strings.ENTER_DESCRIPTION);
+                }
+                inputField.text = Player.Bio ?? string.Empty;
                 IsEditingBio.Value = true;
                 inputField.Select();
             }

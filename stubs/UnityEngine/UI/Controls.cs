@@ -288,6 +288,8 @@ namespace UnityEngine.UI
 
 		public ContentType contentType { get; set; }
 
+		public Graphic placeholder { get; set; }
+
 		public char asteriskChar { get; set; } = '*';
 
 		public bool wasCanceled { get { return m_WasCanceled; } }
