@@ -37,7 +37,12 @@ namespace MileRa
         {
             parentEntity = parent ;
 
-            ParentEntity.Value = parentEntity ;
+            EntityDefinition.Upgrade data = Item ;
+
+            // A research upgrade keeps the owned entity found in Refresh.
+            if (data == null || GameDefinitions.Entities[data.EntityType].ResearchCategory == ResearchCategories.None) {
+                ParentEntity.Value = parentEntity ;
+            }
         }
 
         public override void Refresh()
