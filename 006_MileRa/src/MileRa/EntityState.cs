@@ -228,7 +228,7 @@ namespace MileRa
                 id = entity.ID,
                 speedupType = (int)speedup.Type,
                 amount = amount
-            }, callback);
+            }, FailureHandler(entity) + callback);
 
             AddEntityUpdate(entity);
         }
