@@ -170,7 +170,8 @@ namespace MileRa
         /// </summary>
         public int CompareTo(EntityUpgradeView other)
         {
-            if (other.Item == null) { return -1 ; } 
+            if (Item == null && other.Item == null) { return 0 ; }
+            else if (other.Item == null) { return -1 ; }
             else if (Item == null) { return 1 ; }
 
             bool amIHelped = Item.CanBeHelped() ;
