@@ -139,6 +139,7 @@ namespace MileRa
             AttackMoveSquad attack = new AttackMoveSquad();
 
             List<Squad> squadsInBase = SquadState.Instance.GetSquadsInBase(BaseState.Instance.City.ServerId);
+            bool squadFound = false;
 
             for (int i = 0; i < squadsInBase.Count; ++i)
             {
@@ -147,13 +148,14 @@ namespace MileRa
                     if(squadsInBase[i].State != SquadStates.Deploying)
                     {
                         attack.squadId = squadsInBase[i].SquadId;
+                        squadFound = true;
                         break;
                     }
                 }else
                 {
                     // An empty squad only ends the search when it is the last one. A squad that is
-                    // still deploying never triggers this, so in that case the attack is sent with
-                    // the default squad id.
+                    // still deploying never triggers this, so that case is caught after the
+                    // search.
                     if(i == squadsInBase.Count - 1)
                     {
                         HLOutput.LogError("No non-deployed squad to send");
@@ -162,6 +164,12 @@ namespace MileRa
                 }
             }
             
+
+            if(!squadFound)
+            {
+                HLOutput.LogError("No non-deployed squad to send");
+                return;
+            }
 
             Coord destination = new Coord();
             destination.x = (int)tileView.Location.Value.x;
