@@ -91,7 +91,7 @@ namespace MileRa
 			// The command processor is respawned by SetPhase, so the old one goes first.
 			if(commandProcessorInstance != null)
 			{
-				Destroy(commandProcessorInstance);
+				Destroy(commandProcessorInstance.gameObject);
 			}
 			MonoSingleton<GuiPageLoader>.Instance.UnloadAllPages(GuiPageIdentifier.s_menu_loading_page);
 			Phase.SetValue(FTUEPhaseTypes.None);
@@ -392,7 +392,7 @@ namespace MileRa
 			{
 				// Handlers were only added by LaunchCommandProcessor when the phase has commands,
 				// so they are only removed in that case.
-				if(GameDefinitions.FTUETutorialDefinitions[ftueFlow.Type].Commands[Phase.Value].Count == 0)
+				if(GameDefinitions.FTUETutorialDefinitions[ftueFlow.Type].Commands[Phase.Value].Count != 0)
 				{
 					DialogSystem.Instance.OnPagesUpdated -= OnDialogSystemUpdated;
 					MenuSystem.Instance.OnPageChanged -= OnMenuUpdated;
@@ -446,7 +446,7 @@ namespace MileRa
 
 			HLAssert.True(commandProcessorPrefab != null, "FTUE Command Processor prefab is missing");
 			if(commandProcessorInstance != null)
-				Destroy(commandProcessorInstance);
+				Destroy(commandProcessorInstance.gameObject);
 			commandProcessorInstance = ObjectUtils.SpawnPrefab(commandProcessorPrefab, this.transform);
 
 			DialogSystem.Instance.OnPagesUpdated += OnDialogSystemUpdated;
@@ -517,7 +517,7 @@ namespace MileRa
 				{
 					if(commandProcessorInstance != null)
 					{
-						Destroy(commandProcessorInstance);
+						Destroy(commandProcessorInstance.gameObject);
 					}
 					SetPhase(PlayerState.me.FTUEPhase);
 				}
@@ -577,6 +577,10 @@ namespace MileRa
 				}
 			}
 			isPaused = pausedState;
+			if(isPaused)
+			{
+				SetUIBlockerActive(false);
+			}
 		}
 
 		public void OnMenuUpdated(GuiPageIdentifier menuPage)
