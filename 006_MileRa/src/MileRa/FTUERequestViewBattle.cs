@@ -38,8 +38,9 @@ namespace MileRa
 			if(MonoSingleton<ReportState>.Instance.Reports[ReportTypes.BattleLog].Count == 0)
 			{
 				HLOutput.LogError($"No battle reports in FTUE phase: {FTUEManager.Instance.Phase.Value}");
+				yield break;
 			}
-			// With no reports, key 0 is still looked up below.
+			// Key 0 is the default until a newer report is found.
 			int mostRecent = 0;
 			ulong mostRecentTimeStamp = 0;
 			foreach(var report in MonoSingleton<ReportState>.Instance.Reports[ReportTypes.BattleLog])
