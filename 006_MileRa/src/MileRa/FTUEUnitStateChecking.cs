@@ -41,6 +41,8 @@ namespace MileRa
 
             // Only squads holding at least one card count as a valid unit; empty squads are
             // skipped and leave the flags untouched.
+            bool anyAttacking = false;
+            bool anyReturning = false;
             for (int i = 0; i < squads.Count; i++)
             {
                 if (squads[i].SquadCards.Count > 0)
@@ -49,18 +51,20 @@ namespace MileRa
 
                     if (squads[i].State == SquadStates.Deploying)
                     {
+                        anyAttacking = true;
                         UnitIsAttacking.Value = true;
                     }
 
                     else if (squads[i].CurrentTask != null && squads[i].State == SquadStates.Returning)
                     {
+                        anyReturning = true;
                         UnitIsReturning.Value = true;
                     }
 
                     else
                     {
-                        UnitIsAttacking.Value = false;
-                        UnitIsReturning.Value = false;
+                        UnitIsAttacking.Value = anyAttacking;
+                        UnitIsReturning.Value = anyReturning;
                     }
                 }
             }
