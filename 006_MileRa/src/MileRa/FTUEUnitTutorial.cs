@@ -89,19 +89,25 @@ namespace MileRa
                 Destroy(slotHighlightInstance);
             }
 
-            // activeSlot and activeCard are read without null checks, so disabling before both
-            // were found would throw.
-            CardDragHandler dropHandler = activeSlot.GetComponentInChildren<CardDragHandler>();
-            if (dropHandler != null)
+            // activeSlot and activeCard may not have been found yet if disabled early.
+            if (activeSlot != null)
             {
-                dropHandler.CanDrag = false;
-                dropHandler.enabled = false;
+                activeSlot.OnDrop -= OnDropCallBack;
+                CardDragHandler dropHandler = activeSlot.GetComponentInChildren<CardDragHandler>();
+                if (dropHandler != null)
+                {
+                    dropHandler.CanDrag = false;
+                    dropHandler.enabled = false;
+                }
             }
 
-            CardDragHandler dragHandler = activeCard.GetComponentInChildren<CardDragHandler>();
-            if (dragHandler != null)
+            if (activeCard != null)
             {
-                dragHandler.enabled = false;
+                CardDragHandler dragHandler = activeCard.GetComponentInChildren<CardDragHandler>();
+                if (dragHandler != null)
+                {
+                    dragHandler.enabled = false;
+                }
             }
         }
 
