@@ -193,8 +193,7 @@ namespace MileRa
         }
 
         /// <summary>
-        /// Advances once per matching entity in the update, so several matches in one message
-        /// advance several times unless disabling stops them.
+        /// Advances once, on the first matching entity in the update.
         /// </summary>
         private void OnUpdateEntityState(UpdateEntityState result)
         {
@@ -206,6 +205,7 @@ namespace MileRa
                 if (e.Definition.Type == observedEntity)
                 {
                     OnServerMessage();
+                    return;
                 }
             }
         }
