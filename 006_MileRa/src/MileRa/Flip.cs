@@ -35,6 +35,7 @@ namespace MileRa
  
 			ModifyVertices(vertices);
  
+			vh.Clear();
 			vh.AddUIVertexTriangleStream(vertices);
 		}
  
@@ -100,21 +101,25 @@ namespace MileRa
 		public void FlipHorizontal()
 		{
 			flipHorizontal = !flipHorizontal;
+			if (graphic != null) graphic.SetVerticesDirty();
 		}
  
 		public void FlipVertical()
 		{
 			flipVertical =	!flipVertical;
+			if (graphic != null) graphic.SetVerticesDirty();
 		}
 
 		public void SetVerticalFlip(bool on)
 		{
 			flipVertical = on;
+			if (graphic != null) graphic.SetVerticesDirty();
 		}
 
 		public void SetHorizontalFlip(bool on)
 		{
 			flipHorizontal = on;
+			if (graphic != null) graphic.SetVerticesDirty();
 		}
 	}
 }
