@@ -31,12 +31,12 @@ namespace MileRa
         }
 
         /// <summary>
-        /// SortedGifts is not cleared here, so it keeps stale entries until the next update
-        /// rebuilds it.
+        /// SortedGifts is cleared here along with Gifts.
         /// </summary>
         protected override void ResetState()
         {
             Gifts.Clear();
+            SortedGifts.Clear();
             _onUpdateGiftState();
         }
 
