@@ -60,9 +60,12 @@ namespace MileRa.Guided
 
         public override void OnCleanUp()
         {
-            // dropHandler stays null until the element is found, so this line needs the handler to
-            // have been resolved.
-            dropHandler.OnDrop -= OnDrop;
+            // dropHandler stays null until the element is found, so unsubscribing only applies once
+            // the handler has been resolved.
+            if (dropHandler != null)
+            {
+                dropHandler.OnDrop -= OnDrop;
+            }
             processor.RemoveButtonHighlight();
         }
     }
