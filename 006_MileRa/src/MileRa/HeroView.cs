@@ -106,7 +106,7 @@ namespace MileRa
 
                 // State
                 HeroState.Value =
-                    (PlayerState.me.HeroInfo.Captives.Contains(Item.HeroPlayer.PlayerId)) ? HeroStates.InPrison : Item.HeroState;
+                    (Item.HeroPlayer != null && PlayerState.me.HeroInfo.Captives.Contains(Item.HeroPlayer.PlayerId)) ? HeroStates.InPrison : Item.HeroState;
 
                 //Avatar
                 HeroAvatar.Value = GameDefinitions.HeroAvatars[Item.HeroAvatar];
