@@ -29,9 +29,10 @@ namespace MileRa
 
         protected override void ResetState()
         {
-            // SortedInterstitials is not cleared here; it is only rebuilt when the next update
+            // SortedInterstitials is cleared along with Interstitials and rebuilt when the next update
             // arrives.
             Interstitials.Clear();
+            SortedInterstitials.Clear();
             _onUpdateInterstitialState();
         }
 
