@@ -240,14 +240,14 @@ namespace MileRa {
             
             float pos = playerScrollRect.verticalNormalizedPosition;
 
-            if(pos > 1.0f && table.currentRangeStart > 1) {
+            if(pos > 1.0f && table.currentRangeStart > 0) {
                 var request = CreatePlayerPowerRankingRequest();
                 // Step back by entriesToFetch but still ask for a full page, clamped so the start
-                // is not below 1.
+                // is not below 0.
                 request.rankStart = table.currentRangeStart - entriesToFetch;
                 request.rankCount = entriesVisible;
-                if(request.rankStart < 1) {
-                    request.rankStart = 1;
+                if(request.rankStart < 0) {
+                    request.rankStart = 0;
                 }
                 GameServer4X.Send(request, null);
                 table.State = ScrollDataState.Fetching;
@@ -351,12 +351,12 @@ namespace MileRa {
             
             float pos = allianceScrollRect.verticalNormalizedPosition;
 
-            if(pos > 1.0f && table.currentRangeStart > 1) {
+            if(pos > 1.0f && table.currentRangeStart > 0) {
                 var request = CreateAlliancePowerRankingRequest();
                 request.rankStart = table.currentRangeStart - entriesToFetch;
                 request.rankCount = entriesVisible;
-                if(request.rankStart < 1) {
-                    request.rankStart = 1;
+                if(request.rankStart < 0) {
+                    request.rankStart = 0;
                 }
                 GameServer4X.Send(request, null, true);
                 table.State = ScrollDataState.Fetching;
@@ -452,12 +452,12 @@ namespace MileRa {
             
             float pos = allianceMemberScrollRect.verticalNormalizedPosition;
 
-            if(pos > 1.0f && table.currentRangeStart > 1) {
+            if(pos > 1.0f && table.currentRangeStart > 0) {
                 var request = CreateAllianceMemberRankingRequest();
                 request.rankStart = table.currentRangeStart - entriesToFetch;
                 request.rankCount = entriesVisible;
-                if(request.rankStart < 1) {
-                    request.rankStart = 1;
+                if(request.rankStart < 0) {
+                    request.rankStart = 0;
                 }
                 GameServer4X.Send(request, null, true);
                 table.State = ScrollDataState.Fetching;

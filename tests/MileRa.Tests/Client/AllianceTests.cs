@@ -167,6 +167,9 @@ namespace MileRa.Tests.Client
             Assert.True(StandInClient.Until(() => Rows<PlayerPowerRankingView>(board.playerTableContainer).Select(r => r.Item.rank).SequenceEqual(new[] { 4, 5, 6 })));
             Assert.Equal("Dara", Rows<PlayerPowerRankingView>(board.playerTableContainer)[0].Item.playerName);
             Assert.Contains(servers.Received, m => m is RequestPlayerPowerRanking r && r.rankStart == 3 && r.rankCount == 3);
+            board.playerScrollRect.verticalNormalizedPosition = 1.1f;
+            board.playerScrollRect.OnEndDrag(new UnityEngine.EventSystems.PointerEventData(null));
+            Assert.True(StandInClient.Until(() => Rows<PlayerPowerRankingView>(board.playerTableContainer).Select(r => r.Item.rank).SequenceEqual(new[] { 1, 2, 3 })));
         }
 
         [Fact]
