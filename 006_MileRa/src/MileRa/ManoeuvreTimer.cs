@@ -191,6 +191,11 @@ namespace MileRa
 
 	private void CheckArkDeploymentChanged()
 	{
+	    if (manoeuvreType != TileManoeuvreType.LocalPlayerArk && manoeuvreType != TileManoeuvreType.OtherArk)
+	    {
+		return;
+	    }
+
 	    bool found = false;
 	    foreach (var deployment in ArkMapState.Instance.Deployments.Values)
 	    {
