@@ -206,6 +206,7 @@ namespace MileRa
             {
                 case MapOverviewDetailEntry.EntryType.Ark:
                 case MapOverviewDetailEntry.EntryType.Base:
+                    if (Item.BaseData == null) break;
                     if (Item.BaseData.Task != null)
                     {
                         Status.Value = TimeFormatting.LocaliseDuration(Item.BaseData.Task.endTime.FromUnixTime() - ServerTime.CurrentTime, true, " ", ":", false, false);
