@@ -463,6 +463,10 @@ namespace MileRa {
             RequestingContent.Value = true;
             MonoSingleton<MapOverviewData>
                 .Instance.GetTileList(MapOverviewData.DataType.Objectives, tileList => {
+                                          if(CurrentTab.Value != MapOverviewSubPage.Objectives) {
+                                              RequestingContent.Value = false;
+                                              return;
+                                          }
                                           DetailContents.Value.Clear();
                                           for(int i = 0; i < tileList.Count; i++) {
                                               DetailContents.Value.Add(new MapOverviewDetailEntry(DetailContents.Value.Count, tileList[i], true));
@@ -483,6 +487,10 @@ namespace MileRa {
 
             MonoSingleton<MapOverviewData>
                 .Instance.GetTileList(MapOverviewData.DataType.OwnedTiles, tileList => {
+                                          if(CurrentTab.Value != MapOverviewSubPage.Tiles) {
+                                              RequestingContent.Value = false;
+                                              return;
+                                          }
                                           DetailContents.Value.Clear();
                                           for(int i = 0; i < tileList.Count; i++) {
                                               DetailContents.Value.Add(new MapOverviewDetailEntry(DetailContents.Value.Count, tileList[i], false));
