@@ -196,10 +196,12 @@ namespace MileRa
         /// Every spawned object is recorded so CleanUp can destroy it on the next repopulation.
         /// </summary>
         void PopulateCollection() {
-            // Always spawn city
-            var cityObject = ObjectUtils.SpawnPrefab(minimapCityPrefab, cityRoot);
-			cityObject.transform.localPosition = TransformToLocalMap(BaseState.Instance.City.Location);
-			spawnedMapElements.Add(cityObject);
+            // Spawn city whenever the player has one
+            if (BaseState.Instance.City != null) {
+                var cityObject = ObjectUtils.SpawnPrefab(minimapCityPrefab, cityRoot);
+				cityObject.transform.localPosition = TransformToLocalMap(BaseState.Instance.City.Location);
+				spawnedMapElements.Add(cityObject);
+            }
 
 			// Allies, Bases and Kingdom spawn only the city and leave TabEmpty unchanged.
 			switch (CurrentTab.Value) {
