@@ -429,13 +429,13 @@ namespace MileRa
 
             if (currentlySelectedTile != null)
             {
-                // Large buildings are always tracked by their centre tile view. The lookup returns
-                // null if the centre is outside the loaded views.
+                // Large buildings are tracked by their centre tile view. If the centre is outside
+                // the loaded views, the tapped tile is kept instead.
                 if (currentlySelectedTile.Tile.IsLargeBuilding)
                 {
                     currentlySelectedTile = GetTile(
                         (int)currentlySelectedTile.Tile.LargeBuildingCenter.x,
-                        (int)currentlySelectedTile.Tile.LargeBuildingCenter.y);
+                        (int)currentlySelectedTile.Tile.LargeBuildingCenter.y) ?? hitTile;
                 }
 
                 // do whatever the current tile needs
@@ -529,9 +529,9 @@ namespace MileRa
 
             if (selectedTile.Tile.OccupiedBy != TileStates.Empty && selectedTile.Tile.PlayerId != PlayerState.me.PlayerId)
             {
-                // Only the queue is emptied here. Renderers that were already pulsing keep their
-                // material until the next RemoveLinkedLandPulse.
-                highlightedOccupiedTiles.Clear();
+                // Renderers that were already pulsing get the occupied material back before the
+                // new set is queued.
+                RemoveLinkedLandPulse();
 
                 if (currentlySelectedTile == null || currentlySelectedTile.Highlight == null)
                 {
@@ -1608,9 +1608,12 @@ namespace MileRa
             }
 
             int gridHash = MapData.GridToHash(tileData.X, tileData.Y);
-            // The indexer throws if the tile has no view, so this relies on the view being in
-            // visibleTiles.
-            SimpleTileView tileViewInstance = visibleTiles[gridHash];
+            // A tile whose view is no longer in visibleTiles gets no teleport highlight.
+            SimpleTileView tileViewInstance = GetTile(gridHash);
+            if (tileViewInstance == null)
+            {
+                return;
+            }
 
             if (tileData.CanTeleportTo)
             {
