@@ -196,7 +196,7 @@ namespace MileRa {
 		/// RefreshImmediate. Without the singleton nothing is refreshed.
 		/// </summary>
 		public override void Refresh() {
-			if (MonoSingleton<BuildingViewManager>.Instance != null)
+			if (MonoSingleton<BuildingSimpleViewManager>.Instance != null)
 			{
 				MonoSingleton<BuildingSimpleViewManager>.Instance.AddToQueue(this);
 			}
