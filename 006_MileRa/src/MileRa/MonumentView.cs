@@ -58,7 +58,10 @@ namespace MileRa
             {
                 Level.Value = Item.Level;
                 GuardianSouls.Value = Item.GuardianSouls;
-                RequiredGuardianSouls.Value = (int)Item.Tier.Guardians;
+                if (Item.Tier != null)
+                {
+                    RequiredGuardianSouls.Value = (int)Item.Tier.Guardians;
+                }
                 Exists.Value = Item.Exists;
                 State.Value = Item.State;
                 MonumentTokens.Value = Item.MonumentTokens;
