@@ -209,9 +209,10 @@ namespace MileRa
         {
             if (tile != null && tile.Index == selectedTile.Index)
             {
-                // Saves what was visible so deselection can restore exactly that.
-                previousLandOwnerNamesVisibility = landOwnerNames.enabled;
-                previousObjectiveNamesVisibility = objectiveNames.enabled;
+                // Keeps the wanted state, so deselection restores what the tile wants rather than
+                // what zoom fading left visible.
+                previousLandOwnerNamesVisibility |= landOwnerNames.enabled;
+                previousObjectiveNamesVisibility |= objectiveNames.enabled;
                 landOwnerNames.enabled = false;
                 objectiveNames.enabled = false;
                 selected = true;
