@@ -50,11 +50,12 @@ namespace MileRa
             PlayerDonateDialogParameters donateToPlayerParameters =
                 parameters as PlayerDonateDialogParameters;
 
-            // Closes only when this page is the open one; other null-parameter cases continue to
-            // the lines below.
-            if (donateToPlayerParameters == null && DialogSystem.Instance.CurrentlyOpenPage == ParentPage.Identifier)
+            // Closes only when this page is the open one; other null-parameter cases return without
+            // closing.
+            if (donateToPlayerParameters == null)
             {
-                DialogSystem.Instance.CloseCurrentPage();
+                if (DialogSystem.Instance.CurrentlyOpenPage == ParentPage.Identifier)
+                    DialogSystem.Instance.CloseCurrentPage();
                 return;
             }
             
