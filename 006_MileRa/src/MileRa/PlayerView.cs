@@ -161,9 +161,7 @@ namespace MileRa {
 			// signalled.
 			RefreshResources();
 			
-			if (!Stats.ContainsKey(MileRa.Stats.Level)) {
-				Stats[MileRa.Stats.Level].Value = player.HeroInfo.HeroLevel;
-			}
+			Stats[MileRa.Stats.Level].Value = player.HeroInfo.HeroLevel;
 			// GetStatList receives requestStats, so the serialized flag decides whether the list
 			// call asks for stats.
 			foreach (var playerStat in Item.GetStatList(requestStats)) {
