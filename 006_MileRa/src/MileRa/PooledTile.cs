@@ -108,7 +108,7 @@ namespace MileRa
 
         public void Apply(MapBuilding mapData, bool capturable)
         {
-            Apply((MapBase)mapData, capturable);
+            Apply((PoolBase)mapData, capturable);
             gameObject.name = mapData.name;
 
             for (int i = 0; i < mapData.SpriteDetails.Length; i++)
@@ -121,8 +121,7 @@ namespace MileRa
                 }
             }
 
-            // Particles are attached here again after the MapBase apply above has attached the
-            // same list.
+            // Particles are attached here, as the PoolBase apply above only sets up the sprite.
             for (int i = 0; i < mapData.Particles.Length; i++)
             {
                 if (mapData.Particles[i].FeatureRequired < 0 ||
