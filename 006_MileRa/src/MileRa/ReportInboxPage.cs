@@ -170,6 +170,10 @@ namespace MileRa
             frontierBaseDef = GameDefinitions.Entities[Entities.FrontierBase];
             this.FrontierBase.Value = new Base(frontierBaseDef);
 
+            bool allianceContext = this.BattleReportContextTypeSelection.Value == BattleReportContextTypes.Alliance;
+            this.locationXInput = allianceContext ? this.battleAllianceReportLocationXInput : this.battleReportLocationXInput;
+            this.locationYInput = allianceContext ? this.battleAllianceReportLocationYInput : this.battleReportLocationYInput;
+
             this.ResetBattleReportFilters();
             this.CreateActivityLogFilters();
             // Runs last because it needs the pools and filters created above.
@@ -647,6 +651,11 @@ namespace MileRa
 
         void OnActivityLogUpdate(ToastLogResult result)
         {
+            if (this.CurrentType.Value != ReportTypes.ActivityLog)
+            {
+                return;
+            }
+
             this.ClearViews();
 
             for (var i = 0; i < result.records.Count; i++)
