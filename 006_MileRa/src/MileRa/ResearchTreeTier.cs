@@ -49,7 +49,7 @@ namespace MileRa {
                 var possibleConnections = GameDefinitions.Entities.GetValues().FindAll( e => e.Category == EntityCategories.ResearchTree && e.ResearchCategory == nodeDef.ResearchCategory && e.Tier == nodeDef.Tier + 1);
                 // Upgrades[1] is read as the first upgrade level; a next-tier entity counts as
                 // linked when that level needs this node's type.
-                var actualConnections = possibleConnections.FindAll(next => next.Upgrades[1].Prerequisites.Exists( prereq => prereq.EntityType == node.Type));
+                var actualConnections = possibleConnections.FindAll(next => next.Upgrades.ContainsKey(1) && next.Upgrades[1].Prerequisites.Exists( prereq => prereq.EntityType == node.Type));
 
                 foreach (EntityDefinition actualConnection in actualConnections) {
                     connections.Add(new Connection(nodeDef.Row, actualConnection.Row));
