@@ -86,7 +86,7 @@ namespace MileRa
         /// <summary>
         /// Returns the highest level declared as part of this resource amount object. Note that the highest level tier might be zero, as levels are sent as an array and <= the maximum available level in the game definitions.
         /// </summary>
-        public int MaxDefinedLevel => HasLevels && levels != null ? levels.Length + 1 : 0;
+        public int MaxDefinedLevel => HasLevels && levels != null ? levels.Length : 0;
 
         /// <summary>
         /// Sets the level array and total amount of this resource, from a ServerResourceInventoryInfo object as sent by the server.
