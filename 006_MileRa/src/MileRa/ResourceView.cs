@@ -45,9 +45,9 @@ namespace MileRa
 			PopulateImages(definition.Images);
 
 			MaxAmount.Value = maxAmount;
-			// Amount is an implicit int conversion of the bindable just set, so Headroom is the
-			// definition cap minus this item's amount, e.g. cap 500 and amount 120 give 380.
-			Headroom.Value = maxAmount - (int)Amount;
+			// Headroom is the definition cap minus the player's current holding, e.g. cap 500 and
+			// a holding of 120 give 380.
+			Headroom.Value = maxAmount - currentResourceAmount;
 			HideLabel.Value = definition.HideLabel;
 
 			BindingUtils.Populate(Flags, definition.Flag);
