@@ -147,12 +147,13 @@ namespace MileRa
         public MapTopper(GameObject prefab) : base(prefab)
         {
             var sd = prefab.GetComponentsInChildren<SpriteRenderer>();
-            // This assumes the root has a SpriteRenderer and it is first in the list; with no
-            // renderer at all the length would be -1 and the array allocation throws.
-            SpriteDetails = new SpriteDetail[sd.Length - 1]; // The first renderer is actually the parent
+            // Skips the first renderer only when the root has one, so a topper without a root
+            // renderer keeps every child detail.
+            var iterStart = prefab.GetComponent<SpriteRenderer>() == null ? 0 : 1;
+            SpriteDetails = new SpriteDetail[sd.Length - iterStart]; // The first renderer is the parent when it has one
             // Because we can't interpose ourselves onto the middle of a child object, I've made lists of details with the same child object
-            for (int i = 1; i < sd.Length; i++) 
-                SpriteDetails[i - 1] = new SpriteDetail(sd[i].gameObject);
+            for (int i = iterStart; i < sd.Length; i++) 
+                SpriteDetails[i - iterStart] = new SpriteDetail(sd[i].gameObject);
         }
     }
 
