@@ -36,7 +36,7 @@ namespace MileRa
 
 			// The field starts with the player's original name and is validated at once, so the
 			// valid flag is correct before any edit.
-			textInput.text = Player.Value.OriginalName;
+			textInput.text = Player.Value == null ? string.Empty : Player.Value.OriginalName;
 			textInput.onValueChanged.AddListener(ValidateInput);
 
 			ValidateInput(textInput.text);
