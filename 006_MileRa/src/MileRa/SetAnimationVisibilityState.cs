@@ -24,14 +24,13 @@ namespace MileRa
         {
             hudVisibleOnEnter = slot.OccupantBindings.HUDRoot.activeInHierarchy;
             skillEffectVisibleOnEnter = slot.OccupantBindings.EffectsRoot.activeInHierarchy;
-            // This records the GameObject's active state, but SetVisible toggles the renderer's
-            // enabled flag, so Revert writes an active state into enabled.
-            meshVisibleOnEnter = slot.AnimationRoot.GetComponent<MeshRenderer>().gameObject.activeInHierarchy;
+            // This records the renderer's enabled flag, which is what SetVisible toggles.
+            meshVisibleOnEnter = slot.AnimationRoot.GetComponent<MeshRenderer>().enabled;
             // The search includes inactive children, so a hidden image is still found. With no
             // image, imageVisibleOnEnter keeps its earlier value.
             var image = slot.AnimationRoot.GetComponentInChildren<Image>(true);
             if (image != null)
-                imageVisibleOnEnter = slot.AnimationRoot.GetComponentInChildren<Image>(true).gameObject.activeInHierarchy;
+                imageVisibleOnEnter = slot.AnimationRoot.GetComponentInChildren<Image>(true).enabled;
         }
 
         public override void Apply()
