@@ -116,16 +116,13 @@ namespace MileRa
 			{
 				bool enable = skill != null;
 				canvas.enabled = enable;
-				if (!enable)
+				if (animators != null)
 				{
-					if (animators != null)
+					int count = animators.Count;
+					for (int i = 0; i < count; i++)
 					{
-						int count = animators.Count;
-						for (int i = 0; i < count; i++)
-						{
-							if (animators[i] != null)
-								animators[i].enabled = false;
-						}
+						if (animators[i] != null)
+							animators[i].enabled = enable;
 					}
 				}
 			}
