@@ -50,6 +50,8 @@ namespace MileRa
 				{
 					viewsInChildren[i].gameObject.SetActive(false);
 					views.Add(viewsInChildren[i]);
+					var childView = viewsInChildren[i];
+					childView._onSelect += () => SelectSkill(childView);
 				}
 			}
 		}
@@ -128,7 +130,7 @@ namespace MileRa
 					SkillView viewToSelect = null;
 					foreach (var view in views)
 					{
-						if (view.IsEditable && view.IsValid)
+						if (view.gameObject.activeSelf && view.IsEditable && view.IsValid)
 						{
 							// In enhance mode, skills that are already upgrading are skipped when
 							// choosing the first selection.
