@@ -205,7 +205,7 @@ namespace MileRa
         /// </summary>
         private bool GetLevelWillUnlock(int level)
         {
-            return ActiveSlot.Value == 0 && ParentCard.LevelUnlocksSkill(level);
+            return skill.Value.ActiveSlot == 0 && ParentCard.LevelUnlocksSkill(level);
         }
 
         public void OnSelect()
