@@ -96,8 +96,9 @@ namespace MileRa
 		{
 			SquadId = copyData.SquadId;
 			BaseId = copyData.BaseId;
-			// PopulateCards reads RealSquad to choose the inventory group, but RealSquad has not
-			// been copied at this point.
+			RealSquad = copyData.RealSquad;
+			// PopulateCards reads RealSquad to choose the inventory group, so RealSquad is copied
+			// before it.
 			PopulateCards (copyData.SquadCards);
 
 			// The label entries are copied into a new dictionary, so changing this squad's labels
