@@ -441,10 +441,10 @@ namespace MileRa
                             var realMonsters = MonoSingleton<CardInventoryState>.Instance.
                                 GetMonsters(CardInventoryState.Group.Real);
                             string tgtSquadInventoryId = squadCards.ContainsKey(slot) ? squadCards[slot] : null;
-                            // Indexing the dictionary assumes every id in the squad exists among
-                            // the real monsters.
-                            Monster tgtCard = tgtSquadInventoryId == null
-                                ? null : realMonsters[tgtSquadInventoryId];
+                            // An id missing from the real monsters leaves the target card null.
+                            Monster tgtCard = null;
+                            if (tgtSquadInventoryId != null)
+                                realMonsters.TryGetValue(tgtSquadInventoryId, out tgtCard);
 
                             ///////// Check if the srcCard has a production in progress
                             if (SquadSlotRemovesCardInProduction(cardData, tgtCard))
