@@ -1079,7 +1079,7 @@ namespace MileRa
 
 				// When the server states are still Invalid they are requested, and the squads are
 				// built later through the LoadBaseState and LoadSquadState callbacks.
-				if (MonoSingleton<SquadState>.Instance.Squads.Count > 0)
+				if (Bases.Value != null && MonoSingleton<SquadState>.Instance.Squads.Count > 0)
 				{
 					if (!string.IsNullOrEmpty(squadId))
 					{
@@ -1263,6 +1263,14 @@ namespace MileRa
 		public void LoadSquadState(Server.UpdateSquadStates states)
 		{
 			SquadsLoaded.Value = true;
+
+			// The squads are listed here only when our bases are listed and no squads are shown
+			// yet; each shown squad's configurator reloads its own squad on later updates.
+			if (Bases.Value != null && squadConfigurators.Count == 0)
+			{
+				UpdateBase();
+				UpdateCurrentBaseSquads(false);
+			}
 		}
 
 		public void LoadBaseState(Server.UpdateBaseStates states)
