@@ -60,8 +60,7 @@ namespace MileRa
 			Skill.Value = pageParameters.Skill;
 			SynthesisCard = pageParameters.SynthesisCard;
 			SacrificeCardId = pageParameters.SacrificeCardId;
-			// With no card the chance stays 0, but the lines after still read
-			// SynthesisCard.CardRarity, so a null card is not actually supported here.
+			// With no card the chance stays 0 and no retry cost is computed.
 			if (SynthesisCard != null)
 			{
 				if (Acquire)
@@ -81,6 +80,11 @@ namespace MileRa
 			// Rounds up, so a chance of 0.123 shows as 13 and any non-zero chance shows as at
 			// least 1.
 			RetryChancePercent.Value = Mathf.CeilToInt(RetryChance.Value * 100);
+
+			if (SynthesisCard == null)
+			{
+				return;
+			}
 
 			Rarities rarity = SynthesisCard.CardRarity;
 			int level = Skill.Value.Entity.Level;
