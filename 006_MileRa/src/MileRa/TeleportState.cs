@@ -69,6 +69,7 @@ namespace MileRa
             if (lord != null)
             {
                 MoveToMapAtAllianceTeleportLocation(lord.CityLocation);
+                requestedAllianceLordID = null;
             }
             else
             {
