@@ -223,7 +223,7 @@ namespace MileRa
                 cancelableMonumentTeleport = (Allied.Value && PlayerState.me.IsAllianceLord() && 
                     (MonumentState.Instance.IsLocationWithinMonumentTeleportLocation(tile.Location) || tile.BuildingType == Entities.Monument));
                 CanCancelTeleport.Value = cancelableMonumentTeleport? cancelableMonumentTeleport :
-                    ownTile && PlayerState.me.TeleportingInfo.teleportType != 0;
+                    ownTile && PlayerState.me.TeleportingInfo != null && PlayerState.me.TeleportingInfo.teleportType != 0;
             }
             else
             {
