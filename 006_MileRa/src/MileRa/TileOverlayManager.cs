@@ -211,14 +211,27 @@ namespace MileRa {
 
 				for (var i = 0; i < manoeuvreList.Count; i++) {
 					if (manoeuvreList[i].ManoeuvreType == type && manoeuvreList[i].Id == id) {
-						// Returns the overlay to the pool only while it is active; an inactive one
-						// is already considered released, and the tracker is dropped either way.
-						if (manoeuvreList[i].CurrentTileTimerObject != null && manoeuvreList[i].CurrentTileTimerObject.gameObject.activeInHierarchy) {
-							MonoSingleton<TilePool>.Instance.DisposeOfTileOverlays(manoeuvreList[i].CurrentTileTimerObject.gameObject);
-							manoeuvreList[i].CurrentTileTimerObject = null;
+						// Returns the overlay to the pool only while it is active and no other tracker
+						// on the tile still holds it; an inactive one is already considered released,
+						// and the tracker is dropped either way.
+						var removedTracker = manoeuvreList[i];
+						var hadTimer = removedTracker.CurrentTileTimerObject != null;
+						if (removedTracker.CurrentTileTimerObject != null && removedTracker.CurrentTileTimerObject.gameObject.activeInHierarchy) {
+							var timer = removedTracker.CurrentTileTimerObject;
+							if (!manoeuvreList.Exists(other => other != removedTracker && other.CurrentTileTimerObject == timer)) {
+								MonoSingleton<TilePool>.Instance.DisposeOfTileOverlays(timer.gameObject);
+							}
+							removedTracker.CurrentTileTimerObject = null;
 						}
 
 						manoeuvreList.RemoveAt(i);
+						if (hadTimer && manoeuvreList.Count > 0) {
+							var remainingTask = manoeuvreList[0].Task;
+							var tileView = MonoSingleton<MapView>.Instance.GetTile(remainingTask.endLocation.x, remainingTask.endLocation.y);
+							if (tileView != null) {
+								UpdateVisibleManoeuvreTimer(tileView.transform, MapData.GridToHash(remainingTask.endLocation.x, remainingTask.endLocation.y));
+							}
+						}
 						// Only the first match in each tile list is removed; the outer loop still
 						// checks every other tile.
 						break;
