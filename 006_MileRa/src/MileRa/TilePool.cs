@@ -418,15 +418,16 @@ namespace MileRa
 				var s = sprites[i];
 				var extraSpriteData = sprites[i].GetComponent<AdditionalMapSpriteData>();
 				bool applyOffsetting = true;
+				bool spriteHighlighted = highlighted;
 				if (extraSpriteData)
 				{
 					// Sprites marked to ignore the capturable material always get the highlighted
-					// one. Because the parameter is reassigned, that value also carries over to
-					// the sprites after this one.
-					highlighted = extraSpriteData.IgnoreCapturableMaterial ? true : highlighted;
+					// one. The value is kept per sprite, so it does not carry over to the sprites
+					// after this one.
+					spriteHighlighted = extraSpriteData.IgnoreCapturableMaterial ? true : highlighted;
 					applyOffsetting = !extraSpriteData.DisableMaterialOffsetting;
 				}
-				SetTileMaterial(s, highlighted, applyOffsetting);
+				SetTileMaterial(s, spriteHighlighted, applyOffsetting);
 			}
 			return item;
 		}
@@ -458,12 +459,14 @@ namespace MileRa
 			Queue<Transform> pooledObjects = new Queue<Transform>(tile.GetComponentsInChildren<Transform>());
 			pooledObjects.Dequeue();
 			// Children are collected before the tile is returned, so the walk still covers every
-			// child that was attached.
+			// child that was attached. Only children of the tile or of a pooled tile are disposed;
+			// the children of a particle system or other object stay with it.
 			tileDataPool.ReturnToPool(tile);
 			while (pooledObjects.Count > 0)
 			{
 				Transform t = pooledObjects.Dequeue();
-				Dispose(t);
+				if (t.parent == tile.transform || t.parent.GetComponent<PooledTile>() != null)
+					Dispose(t);
 			}
 		}
  
