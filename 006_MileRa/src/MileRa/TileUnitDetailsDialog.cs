@@ -120,7 +120,7 @@ namespace MileRa
             {             
                 // Friendly means squads of our alliance or our own squads, so our own attacks show
                 // even when we belong to no alliance.
-                CurrentSquadList.Value = incomingAttacks.FindAll(squad => squad.allianceId == PlayerState.me.AllianceId || squad.playerId == PlayerState.me.PlayerId);
+                CurrentSquadList.Value = incomingAttacks.FindAll(squad => (!string.IsNullOrEmpty(squad.allianceId) && squad.allianceId == PlayerState.me.AllianceId) || squad.playerId == PlayerState.me.PlayerId);
             }
             else
             {
@@ -135,8 +135,8 @@ namespace MileRa
             if (incomingAttacks != null)
             {
                 // Every squad not in our alliance counts as an enemy, including those of players
-                // without an alliance if our own alliance id differs.
-                CurrentSquadList.Value = incomingAttacks.FindAll(squad => squad.allianceId != PlayerState.me.AllianceId);
+                // without an alliance.
+                CurrentSquadList.Value = incomingAttacks.FindAll(squad => squad.playerId != PlayerState.me.PlayerId && (string.IsNullOrEmpty(squad.allianceId) || squad.allianceId != PlayerState.me.AllianceId));
             }
             else
             {
@@ -179,14 +179,29 @@ namespace MileRa
         }
 
         /// <summary>
-        /// Only replaces the cached lists; CurrentSquadList is not rebuilt here, so the shown tab
-        /// updates on the next tab change.
+        /// Replaces the cached lists and rebuilds CurrentSquadList for the shown tab.
         /// </summary>
         private void UpdateOwnedTilesSquadData(UpdateTileSquadDataForOwnedTiles response)
         {
             incomingAttacks = response.tileSquadData.incomingAttacks == null ? null : new List<DetailedTileSquad>(response.tileSquadData.incomingAttacks);
             incomingReinforcements = response.tileSquadData.incomingReinforcements == null ? null : new List<DetailedTileSquad>(response.tileSquadData.incomingReinforcements);
             reinforcements = response.tileSquadData.reinforcements == null ? null : new List<DetailedTileSquad>(response.tileSquadData.reinforcements);
+
+            switch (CurrentTab.Value)
+            {
+                case ManoeuvreTypes.CurrentReinforcements:
+                    MoveToCurrentReinforcementsTab();
+                    break;
+                case ManoeuvreTypes.IncomingFriendlyAttacks:
+                    MoveToIncomingFriendlyAttacksTab();
+                    break;
+                case ManoeuvreTypes.IncomingEnemyAttacks:
+                    MoveToIncomingEnemyAttacksTab();
+                    break;
+                case ManoeuvreTypes.IncomingReinforcements:
+                    MoveToIncomingReinforcementsTab();
+                    break;
+            }
         }
     }
 }

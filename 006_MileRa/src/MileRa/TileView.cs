@@ -152,7 +152,7 @@ namespace MileRa
             if (incomingAttackingCount > 0)
             {
                 IncomingFriendlyAttackCount.Value = Item.IncomingAttackingSquads.FindAll(squad =>
-                    squad.allianceId == PlayerState.me.AllianceId
+                    (!string.IsNullOrEmpty(squad.allianceId) && squad.allianceId == PlayerState.me.AllianceId)
                     || squad.playerId == PlayerState.me.PlayerId).Count;
             }
             else
