@@ -457,7 +457,7 @@ namespace MileRa
                                     Player foundPlayer = PlayerState.GetPlayer(foundTile.PlayerId);
                                     // A vassal entry can name either a player or an alliance, so
                                     // both ids are matched.
-                                    string foundAllianceId = foundPlayer.AllianceId;
+                                    string foundAllianceId = foundPlayer?.AllianceId;
 
                                     Vassal vassalForFoundTile = lordsVassals.Find(
                                         vassal => vassal.vassalId == foundTile.PlayerId
