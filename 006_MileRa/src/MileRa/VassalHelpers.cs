@@ -147,11 +147,18 @@ namespace MileRa
 		}
 		
 		/// <summary>
-		/// Index of the entry in a sorted copy of every view, or -1 if it is not among them.
+		/// Index of the entry in a sorted copy of the views sharing its parent, or -1 if it is not among them.
 		/// </summary>
 		private static int GetSiblingIndex(VassalView newEntry, Dictionary<string, VassalView> existingEntries)
 		{
-			List<VassalView> entries = new List<VassalView>(existingEntries.Values);
+			List<VassalView> entries = new List<VassalView>();
+			foreach (VassalView view in existingEntries.Values)
+			{
+				if (view.transform.parent == newEntry.transform.parent)
+				{
+					entries.Add(view);
+				}
+			}
 			entries.Sort();
 			return entries.IndexOf(newEntry);
 		}
