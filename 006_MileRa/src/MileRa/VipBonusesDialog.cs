@@ -48,9 +48,14 @@ namespace MileRa
 
             if (vipLevelsListView != null)
             {
-                // Moves the selection to the next level up, and only when that is above the
-                // current selection.
-                vipLevelsListView.SetSelectedIfHigher(vipState.XpLevel + 1);
+                // Moves the selection to the next level up, capped at the highest defined level,
+                // and only when that is above the current selection.
+                int highestVipLevel = 0;
+                foreach (var levelDef in GameDefinitions.VipLevels)
+                {
+                    highestVipLevel = Mathf.Max(highestVipLevel, levelDef.Value.Level);
+                }
+                vipLevelsListView.SetSelectedIfHigher(Mathf.Min(vipState.XpLevel + 1, highestVipLevel));
             }
         }
 
