@@ -115,6 +115,7 @@ namespace MileRa
                 }
 
                 currentLevel++;
+                xpToNextLevel = GameDefinitions.VipLevels[currentLevel].Xp;
             }
 
             return GameDefinitions.VipLevels[currentLevel];
