@@ -30,8 +30,8 @@ namespace MileRa
         // If the child state machine is skipped, make sure we won't be.
         public override void Apply() => stateMachine.JumpToEnd();
 
-        // We must predict our duration by clamping it between the upper and lower bounds of
-        // when the child state machine was expected to run and how long it was expected to take
+        // We must predict our duration from when the child state machine was expected to run and
+        // how long it was expected to take, keeping it at least one frame
         public override float CalculatePredictedDuration(float startTime)
         {
             var minStartTime = stateMachine.Spawner.PredictedAbsoluteStartTime;
@@ -39,9 +39,9 @@ namespace MileRa
             // The gap between the child's spawn time and our parent's start, plus the child's
             // length and one frame.
             var minDuration = stateMachine.Spawner.PredictedAbsoluteStartTime - Parent.PredictedAbsoluteStartTime + maxDuration + MinimumAnimationDuration;
-            // Keeps the wait at least one frame and at most the child's length plus one frame. For
-            // example, a child predicted at 2s with a 1s offset gives min(3+1/30, 2+1/30).
-            var expectedDelay = Mathf.Clamp(minDuration, MinimumAnimationDuration, maxDuration + MinimumAnimationDuration);
+            // Keeps the wait at least one frame. For example, a child predicted at 2s with a 1s
+            // offset gives 3+1/30.
+            var expectedDelay = Mathf.Max(minDuration, MinimumAnimationDuration);
             return expectedDelay;
         }
     }
