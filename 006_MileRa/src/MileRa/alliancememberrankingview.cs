@@ -31,10 +31,11 @@ namespace MileRa {
             }
 
             // A different player, or a null on either side, replaces the bound entry; the same
-            // player only marks the binding changed so views keep their binding.
+            // player takes the new entry and marks the binding changed so views keep their binding.
             if (Item == null || entry == null || Item.playerId != entry.playerId) {
                 ItemBinding.Value = entry;
             } else {
+                ItemBinding.Value = entry;
                 ItemBinding.MarkChanged();
             }
 
