@@ -93,7 +93,7 @@ public class MobileSquadView : SquadView
         // refreshes again.
         for (int i = 0; i < squadStates.squads.Count; i++)
         {
-            if (squadStates.squads[i].squadId == Item.SquadId)
+            if (Item != null && squadStates.squads[i].squadId == Item.SquadId)
             {
                 Refresh();
             }
