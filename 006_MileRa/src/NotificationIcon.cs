@@ -17,9 +17,14 @@ public class NotificationIcon : MonoBehaviour
 
 	public void Awake()
 	{
-		// The listener is added in Awake and never removed here.
+		// The listener is added in Awake and removed in OnDestroy.
 		NotificationState.UnseenNotifications[notificationType].AddListener(this.Refresh);
 		this.Refresh();
+	}
+
+	private void OnDestroy()
+	{
+		NotificationState.UnseenNotifications[notificationType].RemoveListener(this.Refresh);
 	}
 
 	/// <summary>
