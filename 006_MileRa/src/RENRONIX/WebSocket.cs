@@ -147,7 +147,7 @@ namespace RENRONIX {
             m_state = State.Closed;
             m_client = null;
             m_stream = null;
-            m_headers = new Dictionary<string, string>();
+            m_headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             m_header = new byte[14];
             m_extendedHeaderLength = 0;
             m_fin = false;
@@ -413,6 +413,7 @@ namespace RENRONIX {
         }
 
         private void BeginHandshake() {
+            m_headers.Clear();
             byte[] keyAsBytes = new byte[16];
             m_random.NextBytes(keyAsBytes);
             string key = Convert.ToBase64String(keyAsBytes);
@@ -506,11 +507,11 @@ namespace RENRONIX {
         }
 
         private void ValidateHTTPHeaders() {
-            if (!m_headers.ContainsKey("Connection") || m_headers["Connection"] != "Upgrade") {
+            if (!m_headers.ContainsKey("Connection") || !string.Equals(m_headers["Connection"], "Upgrade", StringComparison.OrdinalIgnoreCase)) {
                 ConnectionError(ErrorType.BadHTTPHeader);
                 return;
             }
-            if (!m_headers.ContainsKey("Upgrade") || m_headers["Upgrade"] != "websocket") {
+            if (!m_headers.ContainsKey("Upgrade") || !string.Equals(m_headers["Upgrade"], "websocket", StringComparison.OrdinalIgnoreCase)) {
                 ConnectionError(ErrorType.BadHTTPHeader);
                 return;
             }
@@ -736,7 +737,9 @@ namespace RENRONIX {
             }
 
             if (!m_fin) {
-                m_continuationType = m_opcode;
+                if (m_opcode != Opcode.Continuation) {
+                    m_continuationType = m_opcode;
+                }
                 m_payloads.Add(m_payload);
                 ReadSmallHeader();
                 return;
@@ -1120,7 +1123,7 @@ namespace RENRONIX {
                 return;
             }
             if (m_state == State.Connecting) {
-                m_state = State.Closed;
+                ClearState();
                 return;
             }
             if (m_state == State.Connected) {

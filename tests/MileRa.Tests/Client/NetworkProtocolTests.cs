@@ -47,6 +47,39 @@ namespace MileRa.Tests.Client
         }
 
         [Fact]
+        public void AMessageSentInThreeFragmentsArrivesWhole()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var socket = new WebSocket("ws://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/");
+            string message = null;
+            var arrived = new ManualResetEventSlim();
+            socket.OnMessage += (sender, args) => { message = args.Message; arrived.Set(); };
+            socket.Connect();
+            using (TcpClient peer = listener.AcceptTcpClient())
+            {
+                var reader = new System.IO.StreamReader(peer.GetStream(), Encoding.ASCII);
+                string key = null;
+                for (string line = reader.ReadLine(); line != ""; line = reader.ReadLine())
+                    if (line.StartsWith("Sec-WebSocket-Key: ")) key = line.Substring(19);
+                string accept = Convert.ToBase64String(System.Security.Cryptography.SHA1.HashData(Encoding.ASCII.GetBytes(key + "258EAFA5-E914-47DA-95CA-C5AB0DC85B11")));
+                var server = new List<byte>(Encoding.ASCII.GetBytes("HTTP/1.1 101 Switching Protocols\r\nUpgrade: websocket\r\nConnection: Upgrade\r\nSec-WebSocket-Accept: " + accept + "\r\nSec-WebSocket-Protocol: chat\r\n\r\n"));
+                // A text frame and two continuations, the last one final.
+                foreach (var (head, text) in new[] { (0x01, "Hel"), (0x00, "lo, "), (0x80, "world") })
+                {
+                    server.Add((byte)head);
+                    server.Add((byte)text.Length);
+                    server.AddRange(Encoding.ASCII.GetBytes(text));
+                }
+                peer.GetStream().Write(server.ToArray(), 0, server.Count);
+
+                Assert.True(arrived.Wait(5000));
+                Assert.Equal("Hello, world", message);
+            }
+            listener.Stop();
+        }
+
+        [Fact]
         public void AnUnknownTokenClosesTheGameSocketAsUnauthorizedAndFailsTheWaitingRequest()
         {
             using (var servers = StandInServers.Start())
