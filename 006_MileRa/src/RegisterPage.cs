@@ -133,6 +133,7 @@ public class RegisterPage : MonoBehaviour
             instantCheckPassword1 = true;
         }
 
+        CheckPassword2();
         CheckReady();
     }
 
@@ -222,8 +223,8 @@ public class RegisterPage : MonoBehaviour
     {
         if (!string.IsNullOrEmpty(m_repeatPassword.text))
         {
-            // Re-checked only when the repeat field changes, so editing the first password
-            // afterwards does not update this flag.
+            // Re-checked when either password field changes, so editing the first password
+            // afterwards updates this flag too.
             InvalidPassword2.Value = m_repeatPassword.text.Length < 6 || m_password.text != m_repeatPassword.text;
 
             return true;

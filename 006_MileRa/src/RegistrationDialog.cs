@@ -125,12 +125,13 @@ public class RegistrationDialog : GuiPageContent
     }
     
     /// <summary>
-    /// Changing the password does not re-check the repeat field, so a mismatch is only caught when
-    /// the repeat field changes.
+    /// Changing the password also re-checks the repeat field, so a mismatch is caught whichever
+    /// field changes.
     /// </summary>
     public void OnPasswordChanged()
     {
         InvalidPassword.Value = string.IsNullOrEmpty(m_password.text) || m_password.text.Length < 6;
+        InvalidRepeatPassword.Value = string.IsNullOrEmpty(m_repeatPassword.text) || m_repeatPassword.text.Length < 6 || m_password.text != m_repeatPassword.text;
         FormIsValid.Value = !InvalidEmail.Value && !InvalidPassword.Value && !InvalidRepeatPassword.Value;
     }
     
