@@ -47,7 +47,8 @@ public class Server4XView : MonoBehaviour
 
     public void OnDisable()
     {
-		// The repeating poll is not cancelled here.
+		// The repeating poll is cancelled here and started again on enable.
+		CancelInvoke("Refresh");
 		GameServer4X.ServerName.RemoveListener(Refresh);
 	}
 
