@@ -132,6 +132,7 @@ public class SquadOverviewDialog : MonoBehaviour
 					{
 						ClearSquad();
 						DialogSystem.Instance.CloseAllPages();
+						break;
 					}
 					else if (DialogSystem.Instance.CurrentlyOpenPage != dialogId && DialogSystem.Instance.PageIsOpen(dialogId))
 					{
