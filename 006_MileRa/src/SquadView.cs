@@ -153,14 +153,15 @@ public class SquadView : NetworkItemView<Squad>, IComparable<SquadView>
 
     public void OnCancel()
     {
-        if (Item != null)
+        var squad = Item;
+        if (squad != null)
         {
             var titleString = new OptionallyLocalisedString(Strings.MENU_CONFIRM_CANCEL_SQUAD);
             var message = new OptionallyLocalisedString(Strings.MENU_ARE_YOU_SURE);
 
             var confirmParams = new ConfirmationDialogParameters(titleString, message, () =>
             {
-                SquadState.Instance.RequestSquadCancelAction(Item);
+                SquadState.Instance.RequestSquadCancelAction(squad);
             });
 
             Lorsalio.UI.DialogSystem.Instance.ShowPage(new Lorsalio.UI.GuiPageData(Lorsalio.UI.GuiPageIdentifier.s_dialog_confirmation, confirmParams));
@@ -191,7 +192,7 @@ public class SquadView : NetworkItemView<Squad>, IComparable<SquadView>
 
                     var confirmParams = new ConfirmationDialogParameters(titleString, message, () =>
                     {
-                        SquadState.Instance.RequestSquadQuickReturn(Item);
+                        SquadState.Instance.RequestSquadQuickReturn(squad);
                     });
 
                     Lorsalio.UI.DialogSystem.Instance.ShowPage(new Lorsalio.UI.GuiPageData(Lorsalio.UI.GuiPageIdentifier.s_dialog_confirmation, confirmParams));
@@ -330,6 +331,8 @@ public class SquadView : NetworkItemView<Squad>, IComparable<SquadView>
         }
 
         State.Value = squadState;
+        // Recomputed so the stamina prediction sees this refresh's state and grid position.
+        CalculateTimesToDestination();
         // For a stationed squad the state text is a format string whose first placeholder takes
         // the base name.
         string s = StringTable.GetString(GameDefinitions.SquadStateDefinitions[squadState].Labels[LabelTypes.State]);
@@ -354,12 +357,12 @@ public class SquadView : NetworkItemView<Squad>, IComparable<SquadView>
         RealSquad.Value = squad.RealSquad;
         IsArenaSquad.Value = squad.IsForArena;
 
-        int currentTroops;
-        // Returns the troops in production and gives the current troops through the out parameter.
-        int troopsInProduction = Item.GetTroopCountWithProduction(out currentTroops);
+        int troopsInProduction;
+        // Returns the current troops and gives the troops in production through the out parameter.
+        int currentTroops = Item.GetTroopCountWithProduction(out troopsInProduction);
 
         CurrentTroops.Value = currentTroops;
-        TroopsInProduction.Value = currentTroops;
+        TroopsInProduction.Value = troopsInProduction;
         TotalTroops.Value = currentTroops + troopsInProduction;
         IsFocus.Value = squad.IsFocus;
 

@@ -401,6 +401,9 @@ namespace MileRa.Tests.Client
             Assert.Contains(Object.FindObjectOfType<InventoryPage>().currentVisibleCards.Value, v => v.Item != null && v.Item.InventoryId == "card-liche");
             var configurators = GetField<System.Collections.Generic.List<SquadConfigurator>>(page, "squadConfigurators");
             Squad first = SquadState.Instance.Squads["squad-1"];
+            // Its squad shows the goblin's troops as present, none in production.
+            SquadView firstView = configurators.First(c => c.ConfigurableSquad.Value == first).GetComponent<SquadView>();
+            Assert.True(StandInClient.Until(() => firstView.CurrentTroops.Value == 100 && firstView.TroopsInProduction.Value == 0));
             string commander = first.SquadCards[SquadGridTypes.Commander];
             Assert.False(configurators.First(c => c.ConfigurableSquad.Value == first).UpdateSquadSlot(SquadGridTypes.Commander, CardInventoryState.Instance.GetCommanders()[commander]));
 
