@@ -35,6 +35,8 @@ public class SynthesisSelectDialog : GuiPageContent
 
 	string cachedCardId;
 
+	BattleSkill cachedSkill;
+
 	public readonly Bindable<Card> researchCard = new Bindable<Card>();
 
 	public readonly Bindable<EntityUpgrade> researchSkill = new Bindable<EntityUpgrade>();
@@ -81,7 +83,7 @@ public class SynthesisSelectDialog : GuiPageContent
 			// Since the card was copied, the passed skill belongs to the original; the matching
 			// skill is found on the copy by entity type. If no type matches, synthesisSkill keeps
 			// its previous value.
-			if (synthParameters.synthesisCard.IsFake)
+			if (synthParameters.synthesisCard.IsFake && synthParameters.synthesisSkill != null)
 			{
 				Entities searchedType = synthParameters.synthesisSkill.Entity.Type;
 				for (int i = 0; i < synthesisCard.Skills.Length; i++)
@@ -108,13 +110,14 @@ public class SynthesisSelectDialog : GuiPageContent
 		// the handler runs more than once.
 		GameServer4X._onCalculateStartingStats += OnActivationChanceResponse;
 
-		// Only recalculates when a different card is shown; reopening for the same card reuses the
-		// activation values already bound. This dereferences synthesisCard, so it must be set by
-		// now.
-		if (cachedCardId != synthesisCard.InventoryId)
+		// Only recalculates when a different card or skill is shown; reopening for the same card
+		// and skill reuses the activation values already bound. This dereferences synthesisCard, so
+		// it must be set by now.
+		if (cachedCardId != synthesisCard.InventoryId || cachedSkill != synthesisSkill)
 		{
 			CalculateActivationChance();
 			cachedCardId = synthesisCard.InventoryId;
+			cachedSkill = synthesisSkill;
 		}
 		EntityState.EntitiesUpdated.Add(OnEntityStateUpdated);
 
