@@ -73,6 +73,11 @@ public class UIUtils
                 errorOutput = string.Format(StringTable.GetString(Strings.ERROR_STRING_INVALID_CHARACTER), fieldName);
                 return false;
             }
+            else if (inputValue.Length < minimumLength)
+            {
+                errorOutput = string.Format(StringTable.GetString(Strings.ERROR_STRING_SIZE_MINIMUM), fieldName, minimumLength);
+                result = false;
+            }
         }
 
         // Blank these outputs of their any strings they might have beforehand
