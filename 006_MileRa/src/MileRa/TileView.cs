@@ -152,7 +152,7 @@ namespace MileRa
             if (incomingAttackingCount > 0)
             {
                 IncomingFriendlyAttackCount.Value = Item.IncomingAttackingSquads.FindAll(squad =>
-                    squad.allianceId == PlayerState.me.AllianceId
+                    (!string.IsNullOrEmpty(squad.allianceId) && squad.allianceId == PlayerState.me.AllianceId)
                     || squad.playerId == PlayerState.me.PlayerId).Count;
             }
             else
@@ -457,7 +457,7 @@ namespace MileRa
                                     Player foundPlayer = PlayerState.GetPlayer(foundTile.PlayerId);
                                     // A vassal entry can name either a player or an alliance, so
                                     // both ids are matched.
-                                    string foundAllianceId = foundPlayer.AllianceId;
+                                    string foundAllianceId = foundPlayer?.AllianceId;
 
                                     Vassal vassalForFoundTile = lordsVassals.Find(
                                         vassal => vassal.vassalId == foundTile.PlayerId

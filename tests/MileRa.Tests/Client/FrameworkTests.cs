@@ -126,6 +126,20 @@ namespace MileRa.Tests.Client
         }
 
         [Fact]
+        public void AnOverlayShownTwiceWhileItLoadsAnswersBothAndOneHideClosesIt()
+        {
+            StandInClient.SignedIn();
+            var id = GuiPageIdentifier.s_overlay_simple_resource_bar;
+            GuiPageLoader.Instance.UnloadPage(id);
+            int done = 0;
+            OverlaySystem.Instance.ShowPage(id, () => done++);
+            OverlaySystem.Instance.ShowPage(id, () => done++);
+            Assert.True(StandInClient.Until(() => done == 2));
+            OverlaySystem.Instance.HidePage(id);
+            Assert.False(OverlaySystem.Instance.IsOpen(id));
+        }
+
+        [Fact]
         public void ClosingTheTopDialogShowsTheOneBelowAgain()
         {
             var below = RegisterPage(GuiPageIdentifier.s_menu_arena_contests);
@@ -137,6 +151,21 @@ namespace MileRa.Tests.Client
             DialogSystem.Instance.CloseCurrentPage();
             Assert.True(below.IsOpen);
             Assert.False(top.IsOpen);
+            DialogSystem.Instance.CloseCurrentPage();
+        }
+
+        [Fact]
+        public void ADialogShownBeforeTheSystemIsReadyAnswersItsCallerAndFreesItsButton()
+        {
+            var page = RegisterPage(GuiPageIdentifier.s_menu_arena_contests);
+            var button = new GameObject("button").AddComponent<UnityEngine.UI.Button>();
+            GuiPage loaded = null;
+            DialogSystem.Instance.SetReady(false);
+            DialogSystem.Instance.ShowPage(new GuiPageData(page.Identifier), button, p => loaded = p);
+            DialogSystem.Instance.SetReady(true);
+            Assert.Same(page, loaded);
+            Assert.True(button.interactable);
+            Assert.True(page.IsOpen);
             DialogSystem.Instance.CloseCurrentPage();
         }
 

@@ -70,6 +70,11 @@ namespace MileRa.Tests.Client
             Assert.Equal(MapOverviewCache.OwnershipChunk.OwnershipKind.Self, Ownership(chunks, (int)city.x, (int)city.y));
             Assert.Equal(MapOverviewCache.OwnershipChunk.OwnershipKind.Enemy, Ownership(chunks, 16, 15));
             Assert.Equal(MapOverviewCache.OwnershipChunk.OwnershipKind.Free, Ownership(chunks, 25, 5));
+            // A region 20 wide (0..19) takes in the chunk that covers its far side, where 16, 15 lies.
+            chunks = null;
+            MapOverviewCache.GetOwnershipForRegion(new Lorsalio.Grid.Region(0, 19, 0, 19), shown => chunks = shown.ToList());
+            Assert.True(StandInClient.Until(() => chunks != null));
+            Assert.Equal(MapOverviewCache.OwnershipChunk.OwnershipKind.Enemy, Ownership(chunks, 16, 15));
 
             overview.SetSubPage(MapOverviewDialog.MapOverviewSubPage.Objectives);
             Assert.True(StandInClient.Until(() => !overview.RequestingContent.Value));
@@ -396,10 +401,15 @@ namespace MileRa.Tests.Client
             Assert.Contains(Object.FindObjectOfType<InventoryPage>().currentVisibleCards.Value, v => v.Item != null && v.Item.InventoryId == "card-liche");
             var configurators = GetField<System.Collections.Generic.List<SquadConfigurator>>(page, "squadConfigurators");
             Squad first = SquadState.Instance.Squads["squad-1"];
+            // Its squad shows the goblin's troops as present, none in production.
+            SquadView firstView = configurators.First(c => c.ConfigurableSquad.Value == first).GetComponent<SquadView>();
+            Assert.True(StandInClient.Until(() => firstView.CurrentTroops.Value == 100 && firstView.TroopsInProduction.Value == 0));
             string commander = first.SquadCards[SquadGridTypes.Commander];
             Assert.False(configurators.First(c => c.ConfigurableSquad.Value == first).UpdateSquadSlot(SquadGridTypes.Commander, CardInventoryState.Instance.GetCommanders()[commander]));
 
             string other = CardInventoryState.Instance.GetCommanders().Keys.First(id => SquadState.Instance.GetSquadContainingCard(id) == null);
+            // A leader's skill takes the leader's level from the server, not its definition's.
+            Assert.Equal(2, CardInventoryState.Instance.GetCommanders()["card-podromus"].Skills[0].Entity.Level);
             configurators.First(c => c.ConfigurableSquad.Value.SquadId == "squad-2").UpdateSquadSlot(SquadGridTypes.Commander, CardInventoryState.Instance.GetCommanders()[other]);
             // The squad's monster, its slot's card released on the inventory, leaves the squad once
             // the loss of its extra troops is confirmed.
