@@ -168,26 +168,26 @@ namespace Lorsalio.ChatServer {
     public RequestSavedMessages() {}
     public const int PacketId = -1058230588;
     
-    private int _count = (int)0;
+    private int _count = 0;
     /// <summary>
     /// With IsRequired false, a value equal to the DefaultValue is left off the wire. A count of 0
     /// is therefore sent as nothing, and the receiver cannot tell it apart from an omitted count.
     /// Changing the default on only one side changes what an omitted field means.
     /// </summary>
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"count", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue((int)0)]
+    [global::System.ComponentModel.DefaultValue(0)]
     public int count
     {
       get { return _count; }
       set { _count = value; }
     }
-    private int _from = (int)0;
+    private int _from = 0;
     /// <summary>
     /// As with count, a from of 0 is never written, so paging that starts at 0 sends an empty field
     /// set.
     /// </summary>
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"from", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue((int)0)]
+    [global::System.ComponentModel.DefaultValue(0)]
     public int from
     {
       get { return _from; }
@@ -255,13 +255,13 @@ namespace Lorsalio.ChatServer {
       get { return _playerId; }
       set { _playerId = value; }
     }
-    private bool _unmute = (bool)false;
+    private bool _unmute = false;
     /// <summary>
     /// This is omitted when false, so a message without the field reads as a mute. Only an explicit
     /// true reverses a mute.
     /// </summary>
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"unmute", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue((bool)false)]
+    [global::System.ComponentModel.DefaultValue(false)]
     public bool unmute
     {
       get { return _unmute; }
@@ -289,21 +289,21 @@ namespace Lorsalio.ChatServer {
     public RequestMutedPlayers() {}
     public const int PacketId = -2057913898;
     
-    private int _count = (int)0;
+    private int _count = 0;
     /// <summary>
     /// The same defaults and omission rules as RequestSavedMessages apply: 0 for count or from is
     /// not transmitted.
     /// </summary>
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"count", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue((int)0)]
+    [global::System.ComponentModel.DefaultValue(0)]
     public int count
     {
       get { return _count; }
       set { _count = value; }
     }
-    private int _from = (int)0;
+    private int _from = 0;
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"from", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue((int)0)]
+    [global::System.ComponentModel.DefaultValue(0)]
     public int from
     {
       get { return _from; }
@@ -423,13 +423,13 @@ namespace Lorsalio.ChatServer {
       get { return _messages; }
     }
   
-    private bool _isEndOfHistory = (bool)false;
+    private bool _isEndOfHistory = false;
     /// <summary>
     /// This is false unless the sender sets it, so an older sender that never writes it makes the
     /// receiver assume more history exists.
     /// </summary>
     [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"isEndOfHistory", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue((bool)false)]
+    [global::System.ComponentModel.DefaultValue(false)]
     public bool isEndOfHistory
     {
       get { return _isEndOfHistory; }
@@ -512,9 +512,9 @@ namespace Lorsalio.ChatServer {
       get { return _originalLanguage; }
       set { _originalLanguage = value; }
     }
-    private bool _isSystemMessage = (bool)false;
+    private bool _isSystemMessage = false;
     [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"isSystemMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue((bool)false)]
+    [global::System.ComponentModel.DefaultValue(false)]
     public bool isSystemMessage
     {
       get { return _isSystemMessage; }
@@ -569,13 +569,13 @@ namespace Lorsalio.ChatServer {
       get { return _content; }
       set { _content = value; }
     }
-    private bool _inStringTable = (bool)false;
+    private bool _inStringTable = false;
     /// <summary>
     /// When false, which is the default and is not sent, content is meant to be used as given. True
     /// flags content for string-table lookup.
     /// </summary>
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"inStringTable", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue((bool)false)]
+    [global::System.ComponentModel.DefaultValue(false)]
     public bool inStringTable
     {
       get { return _inStringTable; }
@@ -679,9 +679,9 @@ namespace Lorsalio.ChatServer {
       get { return _kingdomPlayerId; }
       set { _kingdomPlayerId = value; }
     }
-    private bool _isMuted = (bool)false;
+    private bool _isMuted = false;
     [global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"isMuted", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue((bool)false)]
+    [global::System.ComponentModel.DefaultValue(false)]
     public bool isMuted
     {
       get { return _isMuted; }
@@ -789,13 +789,13 @@ namespace Lorsalio.ChatServer {
       get { return _welcomeMessage; }
       set { _welcomeMessage = value; }
     }
-    private int _unreadMessageCount = (int)0;
+    private int _unreadMessageCount = 0;
     /// <summary>
     /// 0 unread is the default and is not written. A room with nothing unread therefore adds no
     /// bytes for this field.
     /// </summary>
     [global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"unreadMessageCount", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue((int)0)]
+    [global::System.ComponentModel.DefaultValue(0)]
     public int unreadMessageCount
     {
       get { return _unreadMessageCount; }

@@ -87,9 +87,9 @@ namespace Lorsalio.Server
     /// When false the flag is not written at all, so a reader with no such field sees the same
     /// false it would have decoded.
     /// </summary>
-    private bool _inStringTable = (bool)false;
+    private bool _inStringTable = false;
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"inStringTable", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue((bool)false)]
+    [global::System.ComponentModel.DefaultValue(false)]
     public bool inStringTable
     {
       get { return _inStringTable; }
@@ -620,9 +620,9 @@ namespace Lorsalio.Server
       get { return _baseLevel; }
       set { _baseLevel = value; }
     }
-    private bool _alternateVersion = (bool)false;
+    private bool _alternateVersion = false;
     [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name = @"alternateVersion", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue((bool)false)]
+    [global::System.ComponentModel.DefaultValue(false)]
     public bool alternateVersion
     {
       get { return _alternateVersion; }
