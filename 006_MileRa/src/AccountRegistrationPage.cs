@@ -150,7 +150,7 @@ public class AccountRegistrationPage: GuiPageContent
     /// Uses EnqueuePage, not ShowPage, so this dialog waits behind any dialog already open rather
     /// than replacing it.
     /// </summary>
-    private void OnAccountVerified(AccountVerified obj)
+    private void OnAccountVerified(AccountVerified verified)
     {
         OptionallyLocalisedString title = new OptionallyLocalisedString(Strings.ACCOUNT_VERIFIED_TITLE);
         OptionallyLocalisedString message = new OptionallyLocalisedString(Strings.ACCOUNT_VERIFIED_MESSAGE);

@@ -32,11 +32,11 @@ public class CityBuildingListDialogPreviewCache : MonoBehaviour
 		this.previewCacheParent = new GameObject("PreviewCacheParent");
     }
 
-    public void EnablePreview(Entities entities, Transform transform)
+    public void EnablePreview(Entities entities, Transform slot)
     {
         // The preview is attached under the slot's first child, so the passed transform must have
         // at least one child.
-        Transform transform2 = transform.GetChild(0);
+        Transform previewParent = slot.GetChild(0);
         this.previewCacheParent.SetActive(true);
         // Only the previous preview is hidden; the entry stays cached and is reactivated if the
         // same type is shown again.
@@ -64,7 +64,7 @@ public class CityBuildingListDialogPreviewCache : MonoBehaviour
         {
             // Passing false keeps the cache parent's local position, rotation and scale, so it
             // sits at the slot's origin instead of keeping its world placement.
-            this.previewCacheParent.transform.SetParent(transform2, false);
+            this.previewCacheParent.transform.SetParent(previewParent, false);
             if (!this.currentPreview.preview.activeInHierarchy)
             {
                 this.currentPreview.preview.SetActive(true);

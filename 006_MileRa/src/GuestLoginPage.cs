@@ -180,7 +180,7 @@ public class GuestLoginPage : GuiPageContent
 		DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_general_info, generalInfoDialogParameters));
 	}
 
-	private void OnAccountVerified(AccountVerified obj)
+	private void OnAccountVerified(AccountVerified verified)
 	{
 		OptionallyLocalisedString title = new OptionallyLocalisedString(Strings.ACCOUNT_VERIFIED_TITLE);
 		OptionallyLocalisedString content = new OptionallyLocalisedString(Strings.ACCOUNT_VERIFIED_MESSAGE);
@@ -211,8 +211,8 @@ public class GuestLoginPage : GuiPageContent
 			{
 				if (status != 0)
 				{
-					OptionallyLocalisedString content2 = new OptionallyLocalisedString(Strings.ACCOUNT_CONNECTION_FAILURE);
-					GeneralInfoDialogParameters generalInfoDialogParameters = new GeneralInfoDialogParameters(content2, new OptionallyLocalisedString(Strings.ACCOUNT_TITLE_NEW_GAME), null, null);
+					OptionallyLocalisedString failureMessage = new OptionallyLocalisedString(Strings.ACCOUNT_CONNECTION_FAILURE);
+					GeneralInfoDialogParameters generalInfoDialogParameters = new GeneralInfoDialogParameters(failureMessage, new OptionallyLocalisedString(Strings.ACCOUNT_TITLE_NEW_GAME), null, null);
 					generalInfoDialogParameters.onDialogClosed += delegate
 					{
 						Processing.Value = false;

@@ -20,16 +20,16 @@ public class SmallInterstitialDialog : GuiPageContent
 
     public override void OnShow(GuiPageParameters parameters)
     {
-        SmallInterstitialsDialogParameters parameters1 = parameters as SmallInterstitialsDialogParameters;
+        SmallInterstitialsDialogParameters interstitialParameters = parameters as SmallInterstitialsDialogParameters;
 
-        if (parameters1 != null)
+        if (interstitialParameters != null)
         {
-            Type.Value = parameters1.type;
+            Type.Value = interstitialParameters.type;
             // The message is turned into a string once, when the dialog is shown.
-            Message.Value = parameters1.message.ToString();
-            location = parameters1.location;
-            PopulateLabels(parameters1.labels);
-            DialogUtilities.PopulateImages(parameters1.images, Images);
+            Message.Value = interstitialParameters.message.ToString();
+            location = interstitialParameters.location;
+            PopulateLabels(interstitialParameters.labels);
+            DialogUtilities.PopulateImages(interstitialParameters.images, Images);
         }
     }
     public void GoToLocation()

@@ -84,9 +84,9 @@ public class AdditionalBuildingInfoView : NetworkItemView<Entity> {
     }
 
     protected IEnumerator RefreshInSeconds(float seconds) {
-        var seconds2 = new WaitForSeconds(seconds);
+        var interval = new WaitForSeconds(seconds);
         while (true) {
-            yield return seconds2;
+            yield return interval;
             this.Refresh();
         }
     }

@@ -286,10 +286,10 @@ namespace MileRa
         /// </summary>
         private void DelayedCancelSetMemberLevel(OptionallyLocalisedString header, Strings message)
         {
-            var message2 = new OptionallyLocalisedString(message);
-            message2.AddParameter(TransferringRoleString.Value);
-            GeneralInfoDialogParameters p2 = new GeneralInfoDialogParameters(message2, header, null, null);
-            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_general_info, p2));
+            var infoMessage = new OptionallyLocalisedString(message);
+            infoMessage.AddParameter(TransferringRoleString.Value);
+            GeneralInfoDialogParameters infoParameters = new GeneralInfoDialogParameters(infoMessage, header, null, null);
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_general_info, infoParameters));
 
             // The cancel runs one frame-time later through Unity's Invoke, so it happens after the
             // info page has been shown.

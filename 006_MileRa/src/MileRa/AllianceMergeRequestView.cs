@@ -113,8 +113,8 @@ namespace MileRa
 		{
 			OptionallyLocalisedString confirmMessage = new OptionallyLocalisedString(Strings.ALLIANCE_MERGE_ACCEPT_CONFIRM);
 			confirmMessage.AddParameter(Name.Value);
-			ConfirmationDialogParameters p2 = new ConfirmationDialogParameters(confirmMessage,null, () => ConfirmAcceptRequest(onFinished));
-			DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_confirmation, p2));
+			ConfirmationDialogParameters confirmParameters = new ConfirmationDialogParameters(confirmMessage,null, () => ConfirmAcceptRequest(onFinished));
+			DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_confirmation, confirmParameters));
 		}
 
 		public void ConfirmAcceptRequest(Action<bool> onFinished = null)
@@ -134,8 +134,8 @@ namespace MileRa
 
 		public void ViewRequestDetails()
 		{
-            AllianceRequestDetailsDialog.AllianceRequestParameters p2 = new AllianceRequestDetailsDialog.AllianceRequestParameters(this);
-            DialogSystem.Instance.EnqueuePage(new GuiPageData(GuiPageIdentifier.s_dialog_alliance_request, p2));
+            AllianceRequestDetailsDialog.AllianceRequestParameters requestParameters = new AllianceRequestDetailsDialog.AllianceRequestParameters(this);
+            DialogSystem.Instance.EnqueuePage(new GuiPageData(GuiPageIdentifier.s_dialog_alliance_request, requestParameters));
 		}
 
 		public override bool Equals(object obj)

@@ -113,18 +113,18 @@ namespace MileRa
             float velocity = velocityWeight * -this.velocity.x / rectTransform.rect.width;
             float absVelocity = Mathf.Abs(this.velocity.x / rectTransform.rect.width);
 
-            float num = displacement + velocity;
+            float swipe = displacement + velocity;
             // A drag of a whole element or more snaps to the nearest child instead of the stored
             // neighbour.
             if (Mathf.Abs(displacement) >= 1.0f)
             {
                 SnapTo(CurrentIndex);
             }
-            else if (num > threshold)
+            else if (swipe > threshold)
             {
                 SnapTo(nextIndex, absVelocity);
             }
-            else if (num < -threshold)
+            else if (swipe < -threshold)
             {
                 SnapTo(prevIndex, absVelocity);
             }

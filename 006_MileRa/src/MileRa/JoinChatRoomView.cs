@@ -89,13 +89,13 @@ namespace MileRa
             ErrorString.Value = string.Empty;
             ShowErrorText.Value = false;
 
-            List<ChatRoom> results2 = new List<ChatRoom>(results.Count);
+            List<ChatRoom> chatRooms = new List<ChatRoom>(results.Count);
             foreach (Room item in results)
             {
-                results2.Add(new ChatRoom(item));
+                chatRooms.Add(new ChatRoom(item));
             }
 
-            RoomResults.Value = results2;
+            RoomResults.Value = chatRooms;
         }
 
         public void ClearSearchResults()

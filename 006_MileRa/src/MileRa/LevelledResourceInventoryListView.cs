@@ -25,12 +25,12 @@ namespace MileRa
 
             if (item.HasLevels)
             {
-                List<int> array = item.GetAmountSplitByLevel(expandUpToLevel);
+                List<int> amountsByLevel = item.GetAmountSplitByLevel(expandUpToLevel);
                 // Level 0 is skipped; a level shows when it has stock or lies at or below
                 // expandUpToLevel, e.g. with 1, empty level 1 still appears.
-                for (int i = 1; i < array.Count; i++)
+                for (int i = 1; i < amountsByLevel.Count; i++)
                 {
-                    if (array[i] > 0 || i <= expandUpToLevel)
+                    if (amountsByLevel[i] > 0 || i <= expandUpToLevel)
                     {
                         if (ShouldIncludeLevel(item, i))
                         {

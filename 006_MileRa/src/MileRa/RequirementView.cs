@@ -113,11 +113,11 @@ namespace MileRa {
 					world = true;
 				}
 				else {
-					EntityTagDefinition entity2 = GameDefinitions.EntityTags[Item.EntityTag];
+					EntityTagDefinition entityTag = GameDefinitions.EntityTags[Item.EntityTag];
 
-					if (entity2 != null) {
-						PopulateImages(entity2.Images);
-						PopulateLabels(entity2.Labels);
+					if (entityTag != null) {
+						PopulateImages(entityTag.Images);
+						PopulateLabels(entityTag.Labels);
 
 						if ( Images[ImageTypes.Icon].Value == null ) {
 							Images[ImageTypes.Icon].Value = Images[ImageTypes.Main].Value ?? defaultSprite;
@@ -149,7 +149,7 @@ namespace MileRa {
 			else if (prerequisite == PrerequisiteTypes.Campaign) {
                 RequirementMet.Value = Current.Value >= Target.Value;
     			ArenaCampaign campaign = MonoSingleton<ArenaState>.Instance.GetCampaigns()
-					.Find(campaign2 => campaign2.ID == Item.CampaignId);
+					.Find(c => c.ID == Item.CampaignId);
 
 				Labels[LabelTypes.Name].Value = StringTable.GetString(campaign.Label[LabelTypes.Name]);
 				Images[ImageTypes.Icon].SetCRC(CRCUtils.GenerateInt("arena_campaign"));

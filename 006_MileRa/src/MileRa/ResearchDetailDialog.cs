@@ -80,8 +80,8 @@ namespace MileRa
 			// progress, since that decides whether the queue shows.
 			if (CurrentUpgrade.Value != null)
 			{
-				Entity entity2 = entities.Find((Entity e) => e.IsSameEntity(CurrentUpgrade.Value.Parent));
-				if (entity2 != null)
+				Entity upgradingParent = entities.Find((Entity e) => e.IsSameEntity(CurrentUpgrade.Value.Parent));
+				if (upgradingParent != null)
 				{
 					Refresh();
 				}
@@ -90,22 +90,22 @@ namespace MileRa
 
 		private void Refresh()
 		{
-			Entity value = Entity.Value;
-			if (value == null)
+			Entity entity = Entity.Value;
+			if (entity == null)
 			{
 				return;
 			}
 			CurrentUpgrade.Value = MonoSingleton<EntityState>.Instance.CurrentUpgrade(EntityCategories.ResearchTree);
-			MaxedOut.Value = value.Level >= value.MaxLevel;
-			bool flag = CurrentUpgrade.Value != null;
-			EntityDefinition.Upgrade nextLevelDefinition = value.NextLevelDefinition;
-			bool flag2 = flag && CurrentUpgrade.Value.Parent == value;
+			MaxedOut.Value = entity.Level >= entity.MaxLevel;
+			bool researchInProgress = CurrentUpgrade.Value != null;
+			EntityDefinition.Upgrade nextLevelDefinition = entity.NextLevelDefinition;
+			bool thisInProgress = researchInProgress && CurrentUpgrade.Value.Parent == entity;
 			// If this entity is the one in progress or has no next level, the duration is
 			// int.MaxValue, so the zero check below cannot hide the queue.
-			int num = (nextLevelDefinition != null && !flag2) ? nextLevelDefinition.DurationSeconds : int.MaxValue;
+			int nextLevelDuration = (nextLevelDefinition != null && !thisInProgress) ? nextLevelDefinition.DurationSeconds : int.MaxValue;
 			// The queue shows only when another research is running, this one is not maxed, and
 			// its next level takes time. A zero-second level hides it.
-			ShowResearchQueue.Value = (!MaxedOut.Value && flag && num != 0);
+			ShowResearchQueue.Value = (!MaxedOut.Value && researchInProgress && nextLevelDuration != 0);
 		}
 	}
 }

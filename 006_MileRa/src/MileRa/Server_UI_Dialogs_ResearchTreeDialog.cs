@@ -72,10 +72,10 @@ namespace MileRa
 
 		private void CreateTree()
 		{
-			List<EntityDefinition> list = GameDefinitions.Entities.GetValues().FindAll((EntityDefinition d) => d.Category == EntityCategories.ResearchTree && d.ResearchCategory == category);
-			List<Entity> list2 = new List<Entity>();
-			int num = 0;
-			using (List<EntityDefinition>.Enumerator enumerator = list.GetEnumerator())
+			List<EntityDefinition> researchDefinitions = GameDefinitions.Entities.GetValues().FindAll((EntityDefinition d) => d.Category == EntityCategories.ResearchTree && d.ResearchCategory == category);
+			List<Entity> researchEntities = new List<Entity>();
+			int tierCount = 0;
+			using (List<EntityDefinition>.Enumerator enumerator = researchDefinitions.GetEnumerator())
 			{
 				EntityDefinition researchDef;
 				while (enumerator.MoveNext())
@@ -83,29 +83,29 @@ namespace MileRa
 					researchDef = enumerator.Current;
 					// Researches the player has no entity for are shown as level 0 placeholders.
 					Entity entity = MonoSingleton<EntityState>.Instance.Entities.Find((Entity e) => e.Type == researchDef.Type);
-					list2.Add(entity ?? new Entity(researchDef.Type, 0));
+					researchEntities.Add(entity ?? new Entity(researchDef.Type, 0));
 					// Tiers count from 1, so the highest tier is the number of rows. For example,
 					// tiers 1, 2 and 4 give four rows, and row 3 stays empty.
-					num = Mathf.Max(num, researchDef.Tier);
+					tierCount = Mathf.Max(tierCount, researchDef.Tier);
 				}
 			}
 			// Rows are added or removed one at a time at the end until the count matches.
-			while (instantiatedTiers.Count != num)
+			while (instantiatedTiers.Count != tierCount)
 			{
-				if (instantiatedTiers.Count > num)
+				if (instantiatedTiers.Count > tierCount)
 				{
-					int num2 = instantiatedTiers.Count - 1;
-					UnityEngine.Object.Destroy(instantiatedTiers[num2].gameObject);
-					instantiatedTiers.RemoveAt(num2);
+					int lastIndex = instantiatedTiers.Count - 1;
+					UnityEngine.Object.Destroy(instantiatedTiers[lastIndex].gameObject);
+					instantiatedTiers.RemoveAt(lastIndex);
 				} else
 				{
 					instantiatedTiers.Add(ObjectUtils.SpawnPrefab(researchLayerPrefab, treeGrid));
 				}
 			}
-			for (int tierIndex = 0; tierIndex < num; tierIndex++)
+			for (int tierIndex = 0; tierIndex < tierCount; tierIndex++)
 			{
 				// Row index 0 holds tier 1.
-				instantiatedTiers[tierIndex].SetNodes(list2.FindAll((Entity n) => n.Definition.Tier == tierIndex + 1));
+				instantiatedTiers[tierIndex].SetNodes(researchEntities.FindAll((Entity n) => n.Definition.Tier == tierIndex + 1));
 			}
 		}
 

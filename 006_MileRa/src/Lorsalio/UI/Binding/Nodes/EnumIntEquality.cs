@@ -23,10 +23,10 @@ namespace Lorsalio.UI.Binding.Nodes
 		/// </summary>
 		public override void Refresh()
 		{
-			int obj1 = First.GetValue<int>();
-			int obj2 = Second.GetValue<int>();
+			int first = First.GetValue<int>();
+			int second = Second.GetValue<int>();
 			// True only when that number equals the int on Second.
-			Output.Value = obj1 == obj2;
+			Output.Value = first == second;
 		}
 		
 		protected override void SetUpBindReferenceFields()

@@ -19,11 +19,11 @@ namespace Lorsalio.UI.Binding.Nodes
 		
 		public override void Refresh()
 		{
-			object obj1 = First.GetValue<object>();
-			object obj2 = Second.GetValue<object>();
+			object first = First.GetValue<object>();
+			object second = Second.GetValue<object>();
 			// Two nulls count as equal; otherwise First's own Equals decides, so a boxed int never
 			// equals a boxed long.
-			Output.Value = obj1 == null ? obj2 == null : obj1.Equals(obj2);
+			Output.Value = first == null ? second == null : first.Equals(second);
 		}
 		
 		protected override void SetUpBindReferenceFields()

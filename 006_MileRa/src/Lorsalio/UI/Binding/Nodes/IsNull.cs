@@ -15,10 +15,10 @@ namespace Lorsalio.UI.Binding.Nodes
 		
 		public override void Refresh()
 		{
-			object obj = Input.GetValue<object>();
+			object input = Input.GetValue<object>();
 			// Only a null reference gives true; a default value such as 0 or false counts as
 			// present.
-			Output.Value = obj == null;
+			Output.Value = input == null;
 		}
 		
 		protected override void SetUpBindReferenceFields()

@@ -17,15 +17,15 @@ namespace Lorsalio.UI.Binding.Nodes
 		
 		public override void Refresh()
 		{
-			object obj = Location.GetValue<object>();
-			if(obj is Vector2)
+			object location = Location.GetValue<object>();
+			if(location is Vector2)
 			{
-				Vector2 vec = (Vector2)obj;
+				Vector2 vec = (Vector2)location;
 				Output.Value = TextFormatting.FormatLocation(vec);
 			}
-			else if( obj is Vector3)
+			else if( location is Vector3)
 			{
-				Vector3 vec = (Vector3)obj;
+				Vector3 vec = (Vector3)location;
 				Output.Value = TextFormatting.FormatLocation(new Vector2(vec.x, vec.y));
 			}
 		}

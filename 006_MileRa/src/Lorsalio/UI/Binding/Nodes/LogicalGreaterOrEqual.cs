@@ -21,9 +21,9 @@ namespace Lorsalio.UI.Binding.Nodes
 		{
 			// Only First needs to be IComparable; a non-comparable or null First always gives
 			// false.
-			IComparable obj1 = First.GetValue<object>() as IComparable;
+			IComparable first = First.GetValue<object>() as IComparable;
 			// True when First is at least Second, e.g. 5 vs 5 gives true.
-			Output.Value = obj1 == null ? false : obj1.CompareTo(Second.GetValue<object>()) >= 0;
+			Output.Value = first == null ? false : first.CompareTo(Second.GetValue<object>()) >= 0;
 		}
 		
 		protected override void SetUpBindReferenceFields()

@@ -19,9 +19,9 @@ namespace Lorsalio.UI.Binding.Nodes
 		
 		public override void Refresh()
 		{
-			IComparable obj1 = First.GetValue<object>() as IComparable;
+			IComparable first = First.GetValue<object>() as IComparable;
 			// True only when First is strictly greater, e.g. 5 vs 5 gives false.
-			Output.Value = obj1 == null ? false : obj1.CompareTo(Second.GetValue<object>()) > 0;
+			Output.Value = first == null ? false : first.CompareTo(Second.GetValue<object>()) > 0;
 		}
 		
 		protected override void SetUpBindReferenceFields()

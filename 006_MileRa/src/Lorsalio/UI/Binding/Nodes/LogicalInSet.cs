@@ -28,17 +28,17 @@ namespace Lorsalio.UI.Binding.Nodes
 		
 		public override void Refresh()
 		{
-			object obj = Item.GetValue<object>();
+			object item = Item.GetValue<object>();
 			// A null Item is never in the set, even if a set slot is also null.
-			if (obj == null)
+			if (item == null)
 			{
 				Output.Value = false;
 			}
 			else
 			{
 				// Uses Item's Equals, so each slot must hold the same boxed type to match.
-				Output.Value = obj.Equals(SetItem1.GetValue<object>()) || obj.Equals(SetItem2.GetValue<object>()) ||
-					obj.Equals(SetItem3.GetValue<object>()) || obj.Equals(SetItem4.GetValue<object>());
+				Output.Value = item.Equals(SetItem1.GetValue<object>()) || item.Equals(SetItem2.GetValue<object>()) ||
+					item.Equals(SetItem3.GetValue<object>()) || item.Equals(SetItem4.GetValue<object>());
 			}
 		}
 

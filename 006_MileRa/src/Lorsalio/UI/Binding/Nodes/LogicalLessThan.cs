@@ -19,9 +19,9 @@ namespace Lorsalio.UI.Binding.Nodes
 		
 		public override void Refresh()
 		{
-			IComparable obj1 = First.GetValue<object>() as IComparable;
+			IComparable first = First.GetValue<object>() as IComparable;
 			// True only when First is strictly less than Second.
-			Output.Value = obj1 == null ? false : obj1.CompareTo(Second.GetValue<object>()) < 0;
+			Output.Value = first == null ? false : first.CompareTo(Second.GetValue<object>()) < 0;
 		}
 		
 		protected override void SetUpBindReferenceFields()

@@ -88,13 +88,13 @@ namespace Lorsalio.UI.Binding.Nodes
 
 
 
-		bool Equality( BindReference a, BindReference b )
+		bool Equality( BindReference left, BindReference right )
 		{
-			object obj1 = a.GetValue<object>();
-			object obj2 = b.GetValue<object>();
+			object first = left.GetValue<object>();
+			object second = right.GetValue<object>();
 			
 			// Same rule as the Equality node: two nulls match, otherwise Equals decides.
-			return obj1 == null ? obj2 == null : obj1.Equals(obj2);
+			return first == null ? second == null : first.Equals(second);
 		}
 
 
