@@ -115,20 +115,19 @@ public class GuestLoginPage : GuiPageContent
 		}
 		// Any unlisted non-zero status falls through to the generic registration failure text.
 		OptionallyLocalisedString content;
-		int status2 = status.status;
-		if (status2 == UpgradeNotGuest)
+		if (status.status == UpgradeNotGuest)
 		{
 			content = new OptionallyLocalisedString(Strings.ACCOUNT_REGISTER_NOT_GUEST);
 		}
-		else if (status2 == UpgradeDuplicateEmail)
+		else if (status.status == UpgradeDuplicateEmail)
 		{
 			content = new OptionallyLocalisedString(Strings.ACCOUNT_REGISTER_DUPLICATE_EMAIL);
 		}
-		else if (status2 == UpgradeNotWhiteListed)
+		else if (status.status == UpgradeNotWhiteListed)
 		{
 			content = new OptionallyLocalisedString(Strings.ACCOUNT_NOT_WHITELISTED);
 		}
-		else if (status2 == UpgradeDuplicateUsername)
+		else if (status.status == UpgradeDuplicateUsername)
 		{
 			content = new OptionallyLocalisedString(Strings.ACCOUNT_DUPLICATE_USERNAME);
 		}
