@@ -597,15 +597,15 @@ public class CityTile : MonoBehaviour
 
                                                         if (m_tileValidator != null)
                                                         {
-                                                            AdditionalCityBuildingInfo aibMono = m_tileValidator.GetComponent<AdditionalCityBuildingInfo>();
-                                                            if (aibMono)
+                                                            AdditionalCityBuildingInfo additionalInfo = m_tileValidator.GetComponent<AdditionalCityBuildingInfo>();
+                                                            if (additionalInfo)
                                                             {
                                                                 // The extra info view goes beside or under the level
                                                                 // label as the building's component asks.
-                                                                var aibParentTransform = aibMono.SetAsSiblingNotChild ? m_levelObject.transform.parent : m_levelObject.transform;
+                                                                var aibParentTransform = additionalInfo.SetAsSiblingNotChild ? m_levelObject.transform.parent : m_levelObject.transform;
 
                                                                 CityDelayedPopulationManager.Instance.AddObjectToQueue( aibParentTransform,
-                                                                                                                        aibMono.AdditionalCityBuildingInfoPrefab.gameObject,
+                                                                                                                        additionalInfo.AdditionalCityBuildingInfoPrefab.gameObject,
                                                                                                                         null,
                                                                                                                         (GameObject newAdditionalObj) =>
                                                                                                                         {

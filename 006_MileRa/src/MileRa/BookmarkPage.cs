@@ -39,9 +39,9 @@ namespace MileRa
 		public override void OnShow(GuiPageParameters parameters)
 		{
 			//Opening the page from a specific chat room will share into that room
-			if (parameters is BookmarkPageParameters rparameters)
+			if (parameters is BookmarkPageParameters bookmarkParameters)
 			{
-				chatRoomId = rparameters.ChatRoomId;
+				chatRoomId = bookmarkParameters.ChatRoomId;
 			}
 
 			//On show removes the filter.

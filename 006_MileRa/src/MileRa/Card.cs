@@ -205,9 +205,9 @@ namespace MileRa
 				// Run through them:
 				for(int i = 0; i < entities.Count; ++i)
 				{
-					Entity ent = entities[i];
+					Entity entity = entities[i];
 					// Any single entity of the required type at or above the level satisfies it.
-					if(ent.Type == prerequisite.EntityType && ent.Level >= prerequisite.Level)
+					if(entity.Type == prerequisite.EntityType && entity.Level >= prerequisite.Level)
 					{
 						return true;
 					}

@@ -29,11 +29,11 @@ namespace MileRa
 		{
 			GameServer4X._onCardBundlePreview += OnCardPreviewResult;
 			
-			CardDeckPreviewPageParameters cdppp = parameters as CardDeckPreviewPageParameters;
+			CardDeckPreviewPageParameters deckParameters = parameters as CardDeckPreviewPageParameters;
 			// Casting with as means parameters of another type give a null reference here.
 			GameServer4X.Send(new Lorsalio.Server.RequestCardBundlePreview
 			{
-				storeBundleId = (int) cdppp.CardDeck
+				storeBundleId = (int) deckParameters.CardDeck
 			}, null, true);
 		}
 

@@ -151,11 +151,11 @@ namespace MileRa
                     break;
             }
 
-            Sprite spr = BundleRegistry.LoadAsset<Sprite>(hash, false);
+            Sprite sprite = BundleRegistry.LoadAsset<Sprite>(hash, false);
 
             // The null-coalescing fallback relies on the load returning a real null for a missing
             // asset.
-            return spr ?? BundleRegistry.LoadAsset<Sprite>(CRCUtils.DefaultSprite, false);
+            return sprite ?? BundleRegistry.LoadAsset<Sprite>(CRCUtils.DefaultSprite, false);
         }
     }
 }

@@ -16,11 +16,11 @@ namespace MileRa
         {
             base.OnShow( parameters );
             // For other parameter types the bindings keep whatever values they had before.
-            var parms = parameters as CardStatBreakdownDialogParameters;
-            if ( parms != null )
+            var breakdownParameters = parameters as CardStatBreakdownDialogParameters;
+            if ( breakdownParameters != null )
             {
-                DetailStat.Value = parms.DetailStat;
-                Breakdown.Value = parms.Breakdown;
+                DetailStat.Value = breakdownParameters.DetailStat;
+                Breakdown.Value = breakdownParameters.Breakdown;
             }
         }
     }

@@ -98,10 +98,10 @@ namespace MileRa
 
         private IEnumerator RefreshInSeconds(float seconds)
         {
-            var wfs = new WaitForSeconds(seconds);
+            var interval = new WaitForSeconds(seconds);
             while (true)
             {
-                yield return wfs;
+                yield return interval;
                 Refresh();
             }
         }

@@ -84,12 +84,12 @@ namespace MileRa
         public void ShowRewardDialog()
         {
             // Only the reward type is passed; the dialog looks up the rest itself.
-            var parms = new GuiPageData(GuiPageIdentifier.s_dialog_daily_reward, new DailyRewardDialogParameters()
+            var pageData = new GuiPageData(GuiPageIdentifier.s_dialog_daily_reward, new DailyRewardDialogParameters()
             {
                 RewardType = RewardType.Value
             });
 
-            DialogSystem.Instance.ShowPage(parms, null, null);
+            DialogSystem.Instance.ShowPage(pageData, null, null);
         }
     }
 }

@@ -60,11 +60,11 @@ namespace MileRa
             AccumulatedEffects.Value = new List<EffectDefinition>(data.AccumulatedEffects) ;
             EntityType.Value = data.EntityType ;
 
-            EntityDefinition edef = GameDefinitions.Entities[data.EntityType] ;
+            EntityDefinition definition = GameDefinitions.Entities[data.EntityType] ;
 
             // A research upgrade belongs to whichever entity of this type the player owns, not to
             // the entity passed in. Find returns null if the player owns none.
-            if (edef.ResearchCategory != ResearchCategories.None) {
+            if (definition.ResearchCategory != ResearchCategories.None) {
                 ParentEntity.Value = EntityState.Instance.Entities.Find((Entity e) => {
                     return e.Type == EntityType.Value ;
                 }) ;

@@ -115,17 +115,17 @@ namespace MileRa
 
             // Entity labels are applied after the upgrade's own labels and overwrite any keys both
             // define.
-            EntityDefinition edef = GameDefinitions.Entities[item.Parent.Type] ;
+            EntityDefinition definition = GameDefinitions.Entities[item.Parent.Type] ;
 
-            BindingUtils.PopulateStrings(Labels, edef.Labels) ;
+            BindingUtils.PopulateStrings(Labels, definition.Labels) ;
 
             // Clearing means attackable entities with no secondary type, or obstructions with one.
-            bool clearFogOfWar = edef.Placement == EntityPlacementTypes.Attackable && edef.SecondaryType == Entities.None ;
-            bool clearObstruction = edef.Placement == EntityPlacementTypes.Obstruction && edef.SecondaryType != Entities.None ;
+            bool clearFogOfWar = definition.Placement == EntityPlacementTypes.Attackable && definition.SecondaryType == Entities.None ;
+            bool clearObstruction = definition.Placement == EntityPlacementTypes.Obstruction && definition.SecondaryType != Entities.None ;
             
             IsClearing.Value = clearFogOfWar || clearObstruction ;
 
-            Category.Value = edef.Category ;
+            Category.Value = definition.Category ;
         }
 
         private IEnumerator RefreshInSeconds(float seconds) {

@@ -41,9 +41,9 @@ namespace MileRa {
 				foreach (var i in eq) {
 					if (i != null) {
 						if (!restrictToSlot || i.Slot == slot) {
-							var rii = new ResourceInventoryInfo(i);
-							items.Add(rii);
-							_itemAdded?.Invoke(rii);
+							var info = new ResourceInventoryInfo(i);
+							items.Add(info);
+							_itemAdded?.Invoke(info);
 						}
 					}
 				}

@@ -90,11 +90,11 @@ namespace MileRa
 
         public void ShowFullGiftContentsDialog()
         {
-            GiftDialogParameters parms = new GiftDialogParameters
+            GiftDialogParameters giftParameters = new GiftDialogParameters
             {
                 Gifts = new Gift[] { Item }
             };
-            var page = new GuiPageData(GuiPageIdentifier.s_dialog_gift_loot, parms);
+            var page = new GuiPageData(GuiPageIdentifier.s_dialog_gift_loot, giftParameters);
             DialogSystem.Instance.ShowPage(page);
         }
 

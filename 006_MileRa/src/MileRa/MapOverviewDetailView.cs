@@ -124,8 +124,8 @@ namespace MileRa
                         // Unit entries are assumed to carry SquadData. The constructor taking a
                         // Squad always sets it.
                         Name.Value = Item.SquadData.SquadOrCommanderName;
-                        CommanderDefinition cdef = GameDefinitions.Commanders[Item.SquadData.squadCommander];
-                        Images[ImageTypes.Icon].Value = BundleRegistry.LoadAsset<Sprite>(cdef.images[ImageTypes.Thumb]);
+                        CommanderDefinition commanderDefinition = GameDefinitions.Commanders[Item.SquadData.squadCommander];
+                        Images[ImageTypes.Icon].Value = BundleRegistry.LoadAsset<Sprite>(commanderDefinition.images[ImageTypes.Thumb]);
                         HasDestination.Value = Item.SquadData.IsMoving;
                         CanQuickReturn.Value = Item.SquadData.State == SquadStates.Returning;
                         SquadItem.Value = Item.SquadData;

@@ -418,7 +418,7 @@ namespace MileRa {
         }
 
         private void RefreshArks() {
-            var ourBases = MonoSingleton<BaseState>.Instance.GetBases(ele => ele.IsArk);
+            var ourBases = MonoSingleton<BaseState>.Instance.GetBases(candidate => candidate.IsArk);
             ourBases.Sort(BaseState.CreationDateSort);
 
             for(int i = 0; i < ourBases.Count; i++) {
@@ -437,7 +437,7 @@ namespace MileRa {
 
         private void RefreshBases() {
 
-            var ourBases = MonoSingleton<BaseState>.Instance.GetBases(ele => ele.IsPlayerMapBase());
+            var ourBases = MonoSingleton<BaseState>.Instance.GetBases(candidate => candidate.IsPlayerMapBase());
             ourBases.Sort(BaseState.CreationDateSort);
 
             for(int i = 0; i < ourBases.Count; i++) {
@@ -448,8 +448,8 @@ namespace MileRa {
         // Add bookmarks to our detailsContents
         private void RefreshBookmarks() {
             // Add every map tile bookmark
-            foreach(KeyValuePair<string, BookmarkData> bookpair in MonoSingleton<BookmarkState>.Instance.Bookmarks) {
-                BookmarkData bookmark = bookpair.Value;
+            foreach(KeyValuePair<string, BookmarkData> entry in MonoSingleton<BookmarkState>.Instance.Bookmarks) {
+                BookmarkData bookmark = entry.Value;
                 if(bookmark.type == BookmarkTypes.MapTileLink) {
                     DetailContents.Value.Add(new MapOverviewDetailEntry(DetailContents.Value.Count, bookmark));
                 }

@@ -836,7 +836,7 @@ namespace MileRa
 			{
 				foreach (EntrenchmentTypes entrenchmentType in entrenchmentDisplayMapping[entrenchmentDisplayType])
 				{
-					entrenchment = entrenchments.Find(delegate (Lorsalio.Server.Entrenchment ent) { return ent.type == (int)entrenchmentType; });
+					entrenchment = entrenchments.Find(delegate (Lorsalio.Server.Entrenchment candidate) { return candidate.type == (int)entrenchmentType; });
 					// With startTimeRequired, an entry without a start time is skipped in favour
 					// of the next mapped type. If none has one, the last entry found is still
 					// returned.

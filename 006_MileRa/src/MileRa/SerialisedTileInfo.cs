@@ -171,10 +171,10 @@ namespace MileRa
         public MapBuilding(GameObject prefab) : base(prefab)
         {
 
-            var bv = prefab.GetComponent<BuildingValidator>();
-            if (bv != null)
+            var validator = prefab.GetComponent<BuildingValidator>();
+            if (validator != null)
             {
-                BuildingValidatorCRC = bv.CalculateCRC();
+                BuildingValidatorCRC = validator.CalculateCRC();
             }
 
             var sd = prefab.GetComponentsInChildren<SpriteRenderer>();

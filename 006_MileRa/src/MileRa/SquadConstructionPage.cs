@@ -336,11 +336,11 @@ namespace MileRa
 		{
 			if (card != null && !monsterInventoryPage.synthesisActive.Value && inSquadView)
 			{
-				foreach (SquadConfigurator sqc in squadConfigurators)
+				foreach (SquadConfigurator configurator in squadConfigurators)
 				{
-					if (sqc.Squad.ContainsCard(card.InventoryId))
+					if (configurator.Squad.ContainsCard(card.InventoryId))
 					{
-						scrollRectVerticalSnap.SetPage(sqc.Squad.SquadIndex);
+						scrollRectVerticalSnap.SetPage(configurator.Squad.SquadIndex);
 						break;
 					}
 				}
@@ -353,9 +353,9 @@ namespace MileRa
 			{
 				Squad focus = null;
 
-				foreach (SquadConfigurator sqc in squadConfigurators)
+				foreach (SquadConfigurator configurator in squadConfigurators)
 				{
-					Squad squad = sqc.ConfigurableSquad.Value;
+					Squad squad = configurator.ConfigurableSquad.Value;
 
 					if (squad != null)
 					{
@@ -371,7 +371,7 @@ namespace MileRa
 							squad.IsFocus = isFocused;
 						}
 
-						sqc.OnFocusChanged(isFocused);
+						configurator.OnFocusChanged(isFocused);
 
 						if (isFocused)
 						{
@@ -380,8 +380,8 @@ namespace MileRa
 					}
 					else
 					{
-						bool isFocused = pageIndex == sqc.LockedLevel.Value;
-						sqc.OnFocusChanged(isFocused);
+						bool isFocused = pageIndex == configurator.LockedLevel.Value;
+						configurator.OnFocusChanged(isFocused);
 					}
 				}
 
@@ -644,23 +644,23 @@ namespace MileRa
 
 				if (squadFrom != null)
 				{
-					foreach (KeyValuePair<SquadGridTypes, string> squadkvp in squadFrom.SquadCards)
+					foreach (KeyValuePair<SquadGridTypes, string> squadCard in squadFrom.SquadCards)
 					{
-						if (squadkvp.Value == cardData.InventoryId)
+						if (squadCard.Value == cardData.InventoryId)
 						{
 							Squad squadFromRef = squadFrom;
 
 							// If not the same slot in the same squad.
-							if (squadFromRef != squadTo || squadkvp.Key != slot)
+							if (squadFromRef != squadTo || squadCard.Key != slot)
 							{
-								squadFromRef.SquadCards.Remove(squadkvp.Key);
+								squadFromRef.SquadCards.Remove(squadCard.Key);
 								squadFromRef.MarkSquadMonsterStatsAsDirty();
 
 								// If the new squad already has a card in this slot.
 								if (squadTo.SquadCards.ContainsKey(slot))
 								{
 									// Move this card to the old squad slot.
-									squadFromRef.SquadCards[squadkvp.Key] = squadTo.SquadCards[slot];
+									squadFromRef.SquadCards[squadCard.Key] = squadTo.SquadCards[slot];
 								}
 								// Cancel production as commander has moved.
 								else if (slot == SquadGridTypes.Commander && squadFromRef != squadTo)
@@ -962,9 +962,9 @@ namespace MileRa
 
 		private void RefreshSquadView(Squad squad)
 		{
-			foreach (SquadConfigurator sqc in squadCollapsedConfigurators)
+			foreach (SquadConfigurator configurator in squadCollapsedConfigurators)
 			{
-				SquadView squadView = sqc.GetComponent<SquadView>();
+				SquadView squadView = configurator.GetComponent<SquadView>();
 				if(squadView != null && squadView.Item == squad)
 				{
 					squadView.Refresh();
@@ -973,11 +973,11 @@ namespace MileRa
 				}
 			}
 
-			foreach (SquadConfigurator sqc in squadConfigurators)
+			foreach (SquadConfigurator configurator in squadConfigurators)
 			{
-				if(sqc.Squad == squad)
+				if(configurator.Squad == squad)
 				{
-					sqc.Refresh();
+					configurator.Refresh();
 
 					break;
 				}
@@ -1753,9 +1753,9 @@ namespace MileRa
 
 		public void ShowArenaSquadSelect()
 		{
-			foreach(SquadConfigurator sqc in squadConfigurators)
+			foreach(SquadConfigurator configurator in squadConfigurators)
 			{
-				SquadView squadView = sqc.GetComponent<SquadView>();
+				SquadView squadView = configurator.GetComponent<SquadView>();
 
 				if (squadView != null && squadView.Item.IsForArena)
 				{

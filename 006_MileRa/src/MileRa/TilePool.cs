@@ -399,11 +399,11 @@ namespace MileRa
 			{
 				// A failed load returns null without creating a pool, so the next request for this
 				// CRC tries the load again.
-				var bv = BundleRegistry.LoadComponentAndCache<BuildingValidator>(crc, true);
-				if (bv != null)
+				var validator = BundleRegistry.LoadComponentAndCache<BuildingValidator>(crc, true);
+				if (validator != null)
 				{
-					bv.gameObject.tag = prefabTag;
-					pool = new GameObjectPool(poolParent, bv.gameObject, prewarmPrefabBuildings);
+					validator.gameObject.tag = prefabTag;
+					pool = new GameObjectPool(poolParent, validator.gameObject, prewarmPrefabBuildings);
 					prefabPools[crc] = pool;
 				}
 				else

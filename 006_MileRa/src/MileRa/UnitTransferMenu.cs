@@ -90,14 +90,14 @@ namespace MileRa
         public override void OnShow(GuiPageParameters parameters)
         {
 
-            UnitTransferMenuParameters stationpage = parameters as UnitTransferMenuParameters;
+            UnitTransferMenuParameters transferParameters = parameters as UnitTransferMenuParameters;
 
-            if (stationpage == null)
+            if (transferParameters == null)
             {
                 HLOutput.LogError("Tried to open unit transfer dialog without passing a valid base");
                 return;
             }
-            FromBase.Value = stationpage.squadBase;
+            FromBase.Value = transferParameters.squadBase;
 
             // Any later change to the source base rebuilds the target list.
             FromBase.AddListener(Refresh);

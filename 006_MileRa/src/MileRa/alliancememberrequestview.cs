@@ -117,12 +117,12 @@ namespace MileRa {
         public override bool Equals(object obj) {
             // A null argument or an object that is not a request view is not equal.
             AllianceMemberRequestView other = obj as AllianceMemberRequestView;
-            AllianceMemberRequestDefinition entree = other == null ? null : other.Item;
+            AllianceMemberRequestDefinition otherItem = other == null ? null : other.Item;
 
             // Views with no item are never equal, not even to themselves.
-            if (entree == null || Item == null)
+            if (otherItem == null || Item == null)
                 return false;
-            return entree.player.playerId == Item.player.playerId;
+            return otherItem.player.playerId == Item.player.playerId;
         }
 
         /// <summary>

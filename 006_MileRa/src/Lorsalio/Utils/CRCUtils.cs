@@ -161,9 +161,9 @@ namespace Lorsalio.Utils
 
             // The hash covers the ASCII bytes of the decoded text, not the raw file bytes;
             // characters outside ASCII become '?' first.
-            byte[] datapass = Encoding.ASCII.GetBytes(text);
+            byte[] bytes = Encoding.ASCII.GetBytes(text);
 
-            return GenerateHashFromData(datapass);
+            return GenerateHashFromData(bytes);
         }
 
         public static string GenerateHashFromData(byte[] inputBytes)
