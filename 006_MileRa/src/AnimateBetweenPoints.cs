@@ -32,10 +32,10 @@ public class AnimateBetweenPoints : MonoBehaviour
 		StartCoroutine(PlayAnimation(dragFrom.transform, dragTo.transform));
 	}
 
-	public void SetDragPositions(Vector3 startDragPosition, Vector3 endDragPostion)
+	public void SetDragPositions(Vector3 startDragPosition, Vector3 endDragPosition)
 	{
 		dragFrom.transform.position = startDragPosition;
-		dragTo.transform.position = endDragPostion;
+		dragTo.transform.position = endDragPosition;
 	}
 
 	IEnumerator PlayAnimation(Vector3 startPosition, Vector3 endPosition)

@@ -129,17 +129,17 @@ public class AuctionEntry : ItemView<Lorsalio.Server.Auction>
     /// </summary>
     CardView CreateCardView(Transform parent) {
         CardView cardView = ObjectUtils.SpawnPrefab(cardViewSmallPrefab, parent);
-        RectTransform rectTranform = cardView.GetComponent<RectTransform>();
+        RectTransform rectTransform = cardView.GetComponent<RectTransform>();
         CardDragHandler dragHandler = cardView.GetComponentInChildren<CardDragHandler>();
         if (dragHandler != null) {
             dragHandler.CanDrag = false;
             dragHandler.enabled = false;
         }
 
-        rectTranform.anchorMin = Vector2.zero;
-        rectTranform.anchorMax = Vector2.one;
-        rectTranform.offsetMin = Vector2.zero;
-        rectTranform.offsetMax = Vector2.zero;
+        rectTransform.anchorMin = Vector2.zero;
+        rectTransform.anchorMax = Vector2.one;
+        rectTransform.offsetMin = Vector2.zero;
+        rectTransform.offsetMax = Vector2.zero;
 
         return cardView;
     }

@@ -276,7 +276,7 @@ public class CityMapView : MonoSingleton<CityMapView>
                             //First must set building before Clear accesses it
                             tile.SetBuilding(b);
 
-                            bool dependendantsActivated = false;
+                            bool dependantsActivated = false;
                             //If level 0 and is still being built, don't show it
                             if (b.Level == 0 && b.CurrentUpgrade == null && b.Definition.CanDelete)
                             {
@@ -288,15 +288,15 @@ public class CityMapView : MonoSingleton<CityMapView>
 
                                     if(GameDefinitions.EntityPreExisting.ContainsKey(b.Type))
                                     {
-                                        dependendantsActivated = GameDefinitions.EntityPreExisting[b.Type].Location.Count > 1;
+                                        dependantsActivated = GameDefinitions.EntityPreExisting[b.Type].Location.Count > 1;
                                     }
                                 }
 
-                                ActivateDependantTiles(b, dependendantsActivated);
+                                ActivateDependantTiles(b, dependantsActivated);
                             }
                             else
                             {
-                                ActivateDependantTiles(b, dependendantsActivated);
+                                ActivateDependantTiles(b, dependantsActivated);
                             }
                         }
                         else

@@ -525,13 +525,13 @@ public class CityTile : MonoBehaviour
         if (m_buildLock == null && m_pendingBuildLock == false)
         {
             m_uiRoot = GetUIRootNode();
-            var parentTransofrm = m_uiRoot != null ? m_uiRoot.transform : m_tileValidator.transform;
+            var parentTransform = m_uiRoot != null ? m_uiRoot.transform : m_tileValidator.transform;
 
             // The queue checks this flag before spawning, so clearing it cancels the request.
             m_pendingBuildLock = true;
             HLAssert.True(CityDelayedPopulationManager.Instance != null, "AddLock - CityDelayedPopulationManager.Instance is null!");
             CityDelayedPopulationManager.Instance.AddObjectToQueue(
-                                                parentTransofrm,
+                                                parentTransform,
                                                 m_lockAsset.gameObject,
                                                 () => { return m_pendingBuildLock; },
                                                 (GameObject newObj) =>

@@ -142,7 +142,7 @@ public class InterstitialManager : MonoSingleton<InterstitialManager>
         if (inInterstitialMenu && CheckForInterstitialMenu())
         {
             StopCoroutines();
-            ProcessIntersitialQueue();
+            ProcessInterstitialQueue();
         }
     }
 
@@ -161,7 +161,7 @@ public class InterstitialManager : MonoSingleton<InterstitialManager>
         interstitialQueue = InterstitialState.Instance.SortedInterstitials;
     }
 
-    private void ProcessIntersitialQueue()
+    private void ProcessInterstitialQueue()
     {
         // Each pass restarts the loops, so a pass that one of them began adds no parallel chain.
         StopCoroutines();
@@ -216,7 +216,7 @@ public class InterstitialManager : MonoSingleton<InterstitialManager>
     private IEnumerator RetryProcessingCoroutine()
     {
         yield return displayRetryWait;
-        ProcessIntersitialQueue();
+        ProcessInterstitialQueue();
     }
 
     private void CheckForInterstitial()
@@ -227,7 +227,7 @@ public class InterstitialManager : MonoSingleton<InterstitialManager>
     private IEnumerator CheckForInterstitialCoroutine()
     {
         yield return checkFrequencyWait;
-        ProcessIntersitialQueue();
+        ProcessInterstitialQueue();
     }
 
     // Display specified interstitial associated with the specified event type.
@@ -244,9 +244,9 @@ public class InterstitialManager : MonoSingleton<InterstitialManager>
         this.currentInterstitial = interstitialToDisplay;
         // DialogCRC from the definition is used directly as the page identifier, so each
         // definition selects which dialog prefab opens.
-        GuiPageIdentifier guiPageIndentifier = (GuiPageIdentifier)interstitialToDisplay.definition.DialogCRC;
+        GuiPageIdentifier guiPageIdentifier = (GuiPageIdentifier)interstitialToDisplay.definition.DialogCRC;
         GuiPageParameters pageParameters = GetPageParameters(interstitialToDisplay);
-        DialogSystem.Instance.EnqueuePageAfterCurrent(new GuiPageData(guiPageIndentifier, pageParameters), OnInterstitialDialogLoaded);
+        DialogSystem.Instance.EnqueuePageAfterCurrent(new GuiPageData(guiPageIdentifier, pageParameters), OnInterstitialDialogLoaded);
     }
 
     /// <summary>

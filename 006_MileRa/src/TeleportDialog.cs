@@ -153,12 +153,12 @@ public class TeleportDialog : MonoBehaviour
 		return Teleports.AllianceTeleport;
 	}
 
-	public void UpdateStoreBundle(ResourceInventoryInfo runeIneventoryInfo)
+	public void UpdateStoreBundle(ResourceInventoryInfo runeInventoryInfo)
 	{
 		
 		// Other rune types leave runeStoreBundle as it was, so the view keeps showing the previous
 		// bundle.
-		switch (runeIneventoryInfo.Type)
+		switch (runeInventoryInfo.Type)
 		{
 			case MileRa.Resources.AllianceTeleportRune:
 				runeStoreBundle = MonoSingleton<StoreBundleState>.Instance.StoreBundles[StoreBundles.AllianceTeleportRunePack];

@@ -125,14 +125,14 @@ namespace Lorsalio
             {
                 DelayedData data = RemoveBestFromList();
 
-                bool instatiate = true;
+                bool instantiate = true;
                 if (data.prePopulateCallback != null)
                 {
                     // A false result skips this entry permanently; it is not requeued.
-                    instatiate = data.prePopulateCallback();
+                    instantiate = data.prePopulateCallback();
                 }
 
-                if (instatiate && data.parent != null)
+                if (instantiate && data.parent != null)
                 {
                     GameObject newObj = GameObject.Instantiate(data.objectToPlace);
                     newObj.transform.SetParent(data.parent, false);

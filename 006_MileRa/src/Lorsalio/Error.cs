@@ -16,7 +16,7 @@ namespace Lorsalio
     /// <summary>
     /// Passed the debug exception message and stacktrace. Can be used to submit logs.
     /// </summary>
-    public delegate void ExceptionHandler(string messsage, string stackTrace);
+    public delegate void ExceptionHandler(string message, string stackTrace);
 
 		public static event ExceptionHandler ExceptionHandlers;
 

@@ -333,7 +333,7 @@ namespace Lorsalio
         private float m_holdY = 0f;
         private float m_holdDuration = 0;
         private int m_numContinuousGestures = 0;
-        private int m_fingureIdForCurrentTouch = -1;
+        private int m_fingerIdForCurrentTouch = -1;
         
 
         private GestureDirection m_lastGestureDirection = GestureDirection.None;
@@ -421,7 +421,7 @@ namespace Lorsalio
             m_nextState = State.Idle;
             m_currentState = State.Idle;
             ResetGestureFlags();
-            m_fingureIdForCurrentTouch = -1;
+            m_fingerIdForCurrentTouch = -1;
             m_prevNumTouches = 0;
             m_stateTimer = 0;
             m_currentGestureIdentifier = 0;
@@ -1172,7 +1172,7 @@ namespace Lorsalio
                         for ( int i = 0; i < Input.touchCount; ++i )
                         {
                             Touch finger = Input.GetTouch(i);
-                            if ( finger.fingerId == m_fingureIdForCurrentTouch )
+                            if ( finger.fingerId == m_fingerIdForCurrentTouch )
                             {
                                 bestTouchIndex = i;
                                 break;
@@ -1203,10 +1203,10 @@ namespace Lorsalio
                     m_touchDelta = t.deltaPosition;
                     // Switching to another finger restarts the gesture from that finger's
                     // position, so a swipe is never measured across two fingers.
-                    if ( t.fingerId != m_fingureIdForCurrentTouch )
+                    if ( t.fingerId != m_fingerIdForCurrentTouch )
                     {
                         ResetGesture();
-                        m_fingureIdForCurrentTouch = t.fingerId;
+                        m_fingerIdForCurrentTouch = t.fingerId;
                     }
                 }
                 else
@@ -1216,7 +1216,7 @@ namespace Lorsalio
                     Touch t = Input.GetTouch(0);
                     m_touchPosition = t.position;
                     m_touchDelta = t.deltaPosition;
-                    m_fingureIdForCurrentTouch = t.fingerId;
+                    m_fingerIdForCurrentTouch = t.fingerId;
                     m_touched = true;
                 }
             }
@@ -1378,7 +1378,7 @@ namespace Lorsalio
                     if ( ( m_numContinuousGestures > 0 && m_lastGestureDirection != direction ) || m_numContinuousGestures == 0 )
                     {
                         SwipeDirection swipeDirection = SwipeDirection.Down;
-                        bool swipDetected = false;
+                        bool swipeDetected = false;
 
                         switch(direction)
                         {
@@ -1386,7 +1386,7 @@ namespace Lorsalio
                             {
                                 if ( minGestureLength > m_gestureActivationLengthInPixelsVertical )
                                 {
-                                    swipDetected = true;
+                                    swipeDetected = true;
                                     m_swipeUp = true;
                                     swipeDirection = SwipeDirection.Up;
                                 }
@@ -1397,7 +1397,7 @@ namespace Lorsalio
                             {
                                 if ( minGestureLength > m_gestureActivationLengthInPixelsVertical )
                                 {
-                                    swipDetected = true;
+                                    swipeDetected = true;
                                     m_swipeDown = true;
                                     swipeDirection = SwipeDirection.Down;
                                 }
@@ -1408,7 +1408,7 @@ namespace Lorsalio
                             {
                                 if ( minGestureLength > m_gestureActivationLengthInPixelsHorizontal )
                                 {
-                                    swipDetected = true;
+                                    swipeDetected = true;
                                     m_swipeLeft = true;
                                     swipeDirection = SwipeDirection.Left;
                                 }
@@ -1419,7 +1419,7 @@ namespace Lorsalio
                             {
                                 if ( minGestureLength > m_gestureActivationLengthInPixelsHorizontal )
                                 {
-                                    swipDetected = true;
+                                    swipeDetected = true;
                                     m_swipeRight = true;
                                     swipeDirection = SwipeDirection.Right;
                                 }
@@ -1427,7 +1427,7 @@ namespace Lorsalio
                             }
                         }           
 
-                        if(swipDetected)
+                        if(swipeDetected)
                         {
                             if(SwipeHandlers != null)
                             {

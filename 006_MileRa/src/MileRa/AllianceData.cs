@@ -146,16 +146,16 @@ namespace MileRa {
                 if (AllianceDefinition.vassals == null) {
                     return 0;
                 }
-                int vassalcount = 0;
+                int vassalCount = 0;
                 foreach (Vassal vassal in AllianceDefinition.vassals) {
                     if (vassal.isPlayer) {
-                        vassalcount++;
+                        vassalCount++;
                     } else {
                         AllianceData vassalAlliance = MonoSingleton<AllianceState>.Instance.GetAlliance(vassal.vassalId);
                         if (vassalAlliance != null) {
-                            vassalcount += vassalAlliance.NoOfMembers;
+                            vassalCount += vassalAlliance.NoOfMembers;
                         } else {
-                            vassalcount++;
+                            vassalCount++;
                         }
                     }
                 }

@@ -54,7 +54,7 @@ namespace MileRa
 			
 			// A fixed pool of inactive views is built once per enable; the pool size caps how many
 			// alliance requests can be listed.
-			InitaliseHelpViews(GameDefinitions.GlobalSettingAsInt(GlobalSettings.AllianceHelpMaxRequestsDisplayed));
+			InitialiseHelpViews(GameDefinitions.GlobalSettingAsInt(GlobalSettings.AllianceHelpMaxRequestsDisplayed));
 
 			playerHelpRequestViews = new Dictionary<EntityCategories, AlliancePlayerHelpRequestView>();
 
@@ -237,7 +237,7 @@ namespace MileRa
 			}
 		}
 
-		private bool InitaliseHelpView(AllianceHelpRequest helpRequest)
+		private bool InitialiseHelpView(AllianceHelpRequest helpRequest)
 		{
 			// Pop throws if the stack is empty; callers must stop once this returns false.
 			var helpRequestView = helpRequestViews.Pop();	
@@ -256,7 +256,7 @@ namespace MileRa
 			return true;
 		}
 
-		private void InitaliseHelpViews(int total)
+		private void InitialiseHelpViews(int total)
 		{
 			helpRequestViews = new Stack<AllianceHelpRequestView>();
 			
@@ -295,7 +295,7 @@ namespace MileRa
 					
 					if (canContribute)
 					{
-						if (!InitaliseHelpView(helpRequest))
+						if (!InitialiseHelpView(helpRequest))
 						{
 							break;
 						}

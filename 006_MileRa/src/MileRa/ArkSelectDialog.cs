@@ -30,14 +30,14 @@ namespace MileRa {
         
 		public override void OnShow(GuiPageParameters parameters) 
 		{
-			var arkSelectparams = parameters as ArkSelectDialogParameters;
-			if (arkSelectparams == null) 
+			var arkSelectParams = parameters as ArkSelectDialogParameters;
+			if (arkSelectParams == null) 
 			{
 				HLOutput.LogError("Tried to open ark selection dialog without passing a valid target tile", "LogError");
 				return;
 			}
 
-			TargetTile.Value = arkSelectparams.tileData;
+			TargetTile.Value = arkSelectParams.tileData;
 			// Changing TargetTile, for example when map tiles update, refreshes the list and the
 			// target's validity.
 			TargetTile.AddListener(Refresh);

@@ -93,7 +93,7 @@ namespace MileRa
 
         private Dictionary<BattleSquadLayout.Team, Bindable<bool>> playerBindings;
         private Dictionary<BattleSquadLayout.Team, Bindable<string>> playerIdBindings;
-        private Dictionary<BattleSquadLayout.Team, BindableAsset<Sprite>> playerAvatartBindings;
+        private Dictionary<BattleSquadLayout.Team, BindableAsset<Sprite>> playerAvatarBindings;
         private Dictionary<BattleSquadLayout.Team, Bindable<string>> playerNameBindings;
         private Dictionary<BattleSquadLayout.Team, Bindable<string>> allianceNameBindings;
 
@@ -210,7 +210,7 @@ namespace MileRa
                 { BattleSquadLayout.Team.Defenders, DefenderPlayerId }
             };
 
-            playerAvatartBindings = new Dictionary<BattleSquadLayout.Team, BindableAsset<Sprite>>()
+            playerAvatarBindings = new Dictionary<BattleSquadLayout.Team, BindableAsset<Sprite>>()
             {
                 { BattleSquadLayout.Team.Attackers, AttackerAvatar },
                 { BattleSquadLayout.Team.Defenders, DefenderAvatar }
@@ -269,8 +269,8 @@ namespace MileRa
             rootAnimationStateMachine.Reset();
             foreach (var wave in waves)
             {
-                DestoryBattleGridSlotOccupants(wave[BattleSquadLayout.Team.Attackers].Values);
-                DestoryBattleGridSlotOccupants(wave[BattleSquadLayout.Team.Defenders].Values);
+                DestroyBattleGridSlotOccupants(wave[BattleSquadLayout.Team.Attackers].Values);
+                DestroyBattleGridSlotOccupants(wave[BattleSquadLayout.Team.Defenders].Values);
             }
 
             for(int i=0; i<timelineBookmarks.Count; i++)
@@ -935,7 +935,7 @@ namespace MileRa
             return targets;
         }
 
-        private List<BattleGridSlot> GetAllParticiapntGridSlots(BattleAnimationSkillCast skillCast)
+        private List<BattleGridSlot> GetAllParticipantGridSlots(BattleAnimationSkillCast skillCast)
         {
             List<BattleGridSlot> slots = new List<BattleGridSlot>();
 
@@ -951,16 +951,16 @@ namespace MileRa
             return slots;
         }
 
-        private BattleSquadLayout.Team GetTeam(BattleAnimationParticipant paritipant)
+        private BattleSquadLayout.Team GetTeam(BattleAnimationParticipant participant)
         {
             // A participant counts as an attacker when its attacker grid type is non-zero.
             // Otherwise it's a defender.
-            return (paritipant.attackerSquadGridType != 0) ? BattleSquadLayout.Team.Attackers : BattleSquadLayout.Team.Defenders;
+            return (participant.attackerSquadGridType != 0) ? BattleSquadLayout.Team.Attackers : BattleSquadLayout.Team.Defenders;
         }
 
-        private SquadGridTypes GetSquadGridType(BattleAnimationParticipant paritipant)
+        private SquadGridTypes GetSquadGridType(BattleAnimationParticipant participant)
         {
-            return (SquadGridTypes)((GetTeam(paritipant) == BattleSquadLayout.Team.Attackers) ? paritipant.attackerSquadGridType : paritipant.defenderSquadGridType);
+            return (SquadGridTypes)((GetTeam(participant) == BattleSquadLayout.Team.Attackers) ? participant.attackerSquadGridType : participant.defenderSquadGridType);
         }
 
         private BattleSquadLayout.Team GetEnemyTeam(BattleAnimationSkillCast skillCast)
@@ -1582,7 +1582,7 @@ namespace MileRa
             return uniqueSubTypes.Count;
         }
 
-        private BattleAnimationStateMachine AddSkillRecieverAnimationSteps(BattleAnimationStateMachine parent, BattleAnimationSkillCast skillCast)
+        private BattleAnimationStateMachine AddSkillReceiverAnimationSteps(BattleAnimationStateMachine parent, BattleAnimationSkillCast skillCast)
         {
             BattleAnimationStateMachine skillReceiverSteps = new BattleAnimationStateMachine();
             Dictionary<BattleAnimationSkillCastOutcome, int> outcomeToUniqueSubTypeMap = new Dictionary<BattleAnimationSkillCastOutcome, int>();
@@ -1706,7 +1706,7 @@ namespace MileRa
         {
             List<BattleAnimationStateMachine> stateMachines = new List<BattleAnimationStateMachine>();
 
-            List<BattleGridSlot> participants = GetAllParticiapntGridSlots(skillCast);
+            List<BattleGridSlot> participants = GetAllParticipantGridSlots(skillCast);
             for ( int i = 0; i < participants.Count; i++)
             {
                 BattleGridSlot participant = participants[i];
@@ -1817,10 +1817,10 @@ namespace MileRa
         private void CreateTeamTransitionSteps(BattleAnimationStateMachine parent, BattleSquadLayout.Team team, Vector3 offset, Vector3 moveOffset, float travelIntervalSeconds, float travelDurationSeconds, bool activePostMove = true, bool nearestFirst = true)
         {
             List<BattleGridSlot> slots = new List<BattleGridSlot>();
-            foreach (var gridslot in GetCurrentWaveBattleTeam(team).Values)
+            foreach (var gridSlot in GetCurrentWaveBattleTeam(team).Values)
             {
-                gridslot.OccupantPosition += offset;
-                slots.Add(gridslot);
+                gridSlot.OccupantPosition += offset;
+                slots.Add(gridSlot);
             }
             slots.Sort(delegate (BattleGridSlot a, BattleGridSlot b)
             {
@@ -1885,9 +1885,9 @@ namespace MileRa
             {
                 // Picks the defender anchored at front-middle. If there is none, the last slot
                 // enumerated is used.
-                foreach (var gridslot in GetCurrentWaveBattleTeam(BattleSquadLayout.Team.Defenders).Values)
+                foreach (var gridSlot in GetCurrentWaveBattleTeam(BattleSquadLayout.Team.Defenders).Values)
                 {
-                    enemySiegeTarget = gridslot;
+                    enemySiegeTarget = gridSlot;
                     if (enemySiegeTarget.AnimationRoot.transform.parent == enemyAttackAnchor)
                     {
                         break;
@@ -1992,7 +1992,7 @@ namespace MileRa
                         parent.BattleSteps.Add(CreateAddBattleStateMachineStep(parent, description));
                     }
 
-                    BattleAnimationStateMachine receiver = AddSkillRecieverAnimationSteps(parent, logEntry.skillCasts[i]);
+                    BattleAnimationStateMachine receiver = AddSkillReceiverAnimationSteps(parent, logEntry.skillCasts[i]);
 
                     if (!logEntry.skillCasts[i].hideCasterActions)
                     {
@@ -2061,8 +2061,8 @@ namespace MileRa
                     parent.BattleSteps.InsertRange(0, startupSteps);
                     break;
                 case BattleLogInfoTypes.Caster:
-                    bool hasCastingtUnit = logEntry.skillCasts.Count > 0;
-                    if (hasCastingtUnit )
+                    bool hasCastingUnit = logEntry.skillCasts.Count > 0;
+                    if (hasCastingUnit )
                     {
                         BattleSquadLayout.Team castingTeam = GetTeam(logEntry.skillCasts[0].caster);
                         // A turn banner is added only when the casting team changes.
@@ -2254,8 +2254,8 @@ namespace MileRa
 
             wave[BattleSquadLayout.Team.Attackers].TryGetValue(SquadGridTypes.Commander, out attackerCommander);
             wave[BattleSquadLayout.Team.Defenders].TryGetValue(SquadGridTypes.Commander, out defenderCommander);
-            commanderSteps.Add(CreateCommnaderReactionAnimationSteps(parent, attackerCommander, attackersWon));
-            commanderSteps.Add(CreateCommnaderReactionAnimationSteps(parent, defenderCommander, attackersWon));
+            commanderSteps.Add(CreateCommanderReactionAnimationSteps(parent, attackerCommander, attackersWon));
+            commanderSteps.Add(CreateCommanderReactionAnimationSteps(parent, defenderCommander, attackersWon));
 
             for (int i = 0; i < commanderSteps.Count; i++)
             {
@@ -2266,7 +2266,7 @@ namespace MileRa
             }
         }
 
-        private BattleAnimationStateMachine CreateCommnaderReactionAnimationSteps(BattleAnimationStateMachine parent, BattleGridSlot commanderGridSlot, bool attackersWon)
+        private BattleAnimationStateMachine CreateCommanderReactionAnimationSteps(BattleAnimationStateMachine parent, BattleGridSlot commanderGridSlot, bool attackersWon)
         {
             BattleAnimationStateMachine commanderSteps = new BattleAnimationStateMachine();
             if (commanderGridSlot != null)
@@ -2440,7 +2440,7 @@ namespace MileRa
                 playerBindings[team].Value = PlayerState.me != null && PlayerState.me.PlayerId == playerId;
                 playerIdBindings[team].Value = playerId;
                 playerNameBindings[team].Value = playerName;
-                playerAvatartBindings[team].SetCRC(GameDefinitions.HeroAvatars[heroAvatar].AvatarThumbs[heroState], 0);
+                playerAvatarBindings[team].SetCRC(GameDefinitions.HeroAvatars[heroAvatar].AvatarThumbs[heroState], 0);
                 allianceNameBindings[team].Value = allianceName;
 
                 BattleSquadLayout team1Layout = GetLayout(team);
@@ -2448,7 +2448,7 @@ namespace MileRa
             }
         }
 
-        private void DestoryBattleGridSlotOccupants(ICollection<BattleGridSlot> slots)
+        private void DestroyBattleGridSlotOccupants(ICollection<BattleGridSlot> slots)
         {
             foreach (var slot in slots)
             {

@@ -32,7 +32,7 @@ namespace MileRa
         /// <summary>
         /// Copy constructor that keeps the source's effect type.
         /// </summary>
-        public BattleSkillAnimationSettingsDefinition(BattleSkillAnimationSettingsDefinition battleSkillAnimationSettingsDefintion) : this(battleSkillAnimationSettingsDefintion, battleSkillAnimationSettingsDefintion.SkillAnimEffectType)
+        public BattleSkillAnimationSettingsDefinition(BattleSkillAnimationSettingsDefinition battleSkillAnimationSettingsDefinition) : this(battleSkillAnimationSettingsDefinition, battleSkillAnimationSettingsDefinition.SkillAnimEffectType)
         {
         }
 
@@ -40,7 +40,7 @@ namespace MileRa
         /// Copies every setting from the source but replaces the effect type that triggers the
         /// animation.
         /// </summary>
-        public BattleSkillAnimationSettingsDefinition(BattleSkillAnimationSettingsDefinition battleSkillAnimationSettingsDefintion, int skillAnimEffectType) : this(skillAnimEffectType, battleSkillAnimationSettingsDefintion.Animation, battleSkillAnimationSettingsDefintion.MoveToTarget, battleSkillAnimationSettingsDefintion.IsOrientationLocked, battleSkillAnimationSettingsDefintion.Icon, battleSkillAnimationSettingsDefintion.CasterParticleEffectCrc, battleSkillAnimationSettingsDefintion.ReceiverParticleEffectCrc, battleSkillAnimationSettingsDefintion.ImpactDelay)
+        public BattleSkillAnimationSettingsDefinition(BattleSkillAnimationSettingsDefinition battleSkillAnimationSettingsDefinition, int skillAnimEffectType) : this(skillAnimEffectType, battleSkillAnimationSettingsDefinition.Animation, battleSkillAnimationSettingsDefinition.MoveToTarget, battleSkillAnimationSettingsDefinition.IsOrientationLocked, battleSkillAnimationSettingsDefinition.Icon, battleSkillAnimationSettingsDefinition.CasterParticleEffectCrc, battleSkillAnimationSettingsDefinition.ReceiverParticleEffectCrc, battleSkillAnimationSettingsDefinition.ImpactDelay)
         {
         }
 

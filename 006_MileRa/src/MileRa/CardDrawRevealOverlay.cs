@@ -36,7 +36,7 @@ namespace MileRa
         [SerializeField] GameObject openPackParticalRoot;
         [SerializeField] Button openPackButton;
         [SerializeField] Camera cardDrawUICamera;
-        WaitForSeconds yeildForTime;
+        WaitForSeconds flipInterval;
         
         public readonly Bindable<bool> CardsLoaded = new Bindable<bool>(false);
         public readonly Bindable<int> NumberOfCardsPurchased = new Bindable<int>();
@@ -64,7 +64,7 @@ namespace MileRa
         public void Awake()
         {
             // Built once from the serialized delay and reused for every staggered flip.
-            yeildForTime = new WaitForSeconds(timeBetweenCardFlips);
+            flipInterval = new WaitForSeconds(timeBetweenCardFlips);
         }
 
         public override void OnShow(GuiPageParameters parameters)
@@ -303,7 +303,7 @@ namespace MileRa
             foreach (RevealableCard card in cards)
             {
                 card.RevealCard();
-                yield return yeildForTime;
+                yield return flipInterval;
             }
 
             yield return null;

@@ -166,10 +166,10 @@ namespace MileRa
         private void Refresh()
         {
             // CanCollect is cleared until the amount reaches the configured minimum.
-            int minumumToCollect = GameDefinitions.GlobalSettingAsInt(GlobalSettings.CrystalsMinimumToCollect);
+            int minimumToCollect = GameDefinitions.GlobalSettingAsInt(GlobalSettings.CrystalsMinimumToCollect);
 
             CrystalsToCollect.Value = CalculateCrystalsAvailable(Entity.Value);
-            CanCollect.Value = CrystalsToCollect.Value >= minumumToCollect;
+            CanCollect.Value = CrystalsToCollect.Value >= minimumToCollect;
         }
 
         private void CollectCrystals()

@@ -171,7 +171,7 @@ namespace MileRa
                     MaxCount.Value = CurrentResource.Value.Amount;
                     CurrentCount.Value = 1;
 
-                    var resourceDefintion = GameDefinitions.Resources[CurrentResource.Value.Type];
+                    var resourceDefinition = GameDefinitions.Resources[CurrentResource.Value.Type];
                    
                     IsChest.Value = false;
                     IsPack.Value = false;
@@ -182,7 +182,7 @@ namespace MileRa
                     // Unboxing a single item shows whether this resource yields time.
                     var unboxed = ResourceEffectDefinition.Unbox(CurrentResource.Value.Type, 1);
                     YieldsDuration.Value = unboxed.Length > 0 && unboxed[ 0 ].Type == Resources.Duration;
-                    ResourceClass.Value = resourceDefintion.Class;
+                    ResourceClass.Value = resourceDefinition.Class;
 
                     switch (ResourceClass.Value)
                     {

@@ -136,11 +136,11 @@ namespace MileRa
 
 			// Indices 0-3 form the start quad, 1,2,4,5 the clear middle, and 4-7 the end quad, all
 			// with the same winding as QuadTriangleIndices.
-			int[] twoFlatSidesTriangleIndicies = { 0, 1, 2, 0, 2, 3, 1, 4, 5, 1, 5, 2, 4, 6, 7, 4, 7, 5 };
+			int[] twoFlatSidesTriangleIndices = { 0, 1, 2, 0, 2, 3, 1, 4, 5, 1, 5, 2, 4, 6, 7, 4, 7, 5 };
 
 			Mesh newMesh = new Mesh();
 			newMesh.SetVertices(newVertices);
-			newMesh.SetTriangles(twoFlatSidesTriangleIndicies, 0);
+			newMesh.SetTriangles(twoFlatSidesTriangleIndices, 0);
 			newMesh.SetColors(newColours);
 			newMesh.SetUVs(0, newUVs);
 

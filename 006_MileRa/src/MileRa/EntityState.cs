@@ -352,9 +352,9 @@ namespace MileRa
                     var amount = PlayerState.me.GetResourceCurrentAmount(prereq.ResourceType);
                     // A resource shortfall is allowed only when the caller permits covering and
                     // the prerequisite itself allows it.
-                    var coversSuffciently = allowShortfallCovering && prereq.CanCoverShortfall;
+                    var coversSufficiently = allowShortfallCovering && prereq.CanCoverShortfall;
                     var hasEnoughWithoutShortfall = amount >= prereq.Count;
-                    if (!coversSuffciently && !hasEnoughWithoutShortfall)
+                    if (!coversSufficiently && !hasEnoughWithoutShortfall)
                         return false;
                 }
                 else

@@ -74,7 +74,7 @@ namespace MileRa
                     break;
 
                 case MessageType.InventoryUpdated:
-                    GameServer4X._onUpdateInventoryState += OnUpdateInvetoryState;
+                    GameServer4X._onUpdateInventoryState += OnUpdateInventoryState;
                     break;
 
                 case MessageType.EntityUpdated:
@@ -127,7 +127,7 @@ namespace MileRa
                     break;
                 
                 case MessageType.InventoryUpdated:
-                    GameServer4X._onUpdateInventoryState -= OnUpdateInvetoryState;
+                    GameServer4X._onUpdateInventoryState -= OnUpdateInventoryState;
                     break;
 
                 case MessageType.EntityUpdated:
@@ -187,7 +187,7 @@ namespace MileRa
             OnServerMessage();
         }
 
-        private void OnUpdateInvetoryState(UpdateInventoryState result)
+        private void OnUpdateInventoryState(UpdateInventoryState result)
         {
             OnServerMessage();
         }

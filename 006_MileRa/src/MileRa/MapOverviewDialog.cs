@@ -747,9 +747,9 @@ namespace MileRa {
         private void Paginate(Vector2 direction) {
             // Pages by half a chunk, so consecutive views overlap by the other half.
             int moveDistance = Mathf.FloorToInt(Lorsalio.Grid.ChunkSize / 2);
-            Vector2 moveDivection      = direction.normalized * moveDistance;
+            Vector2 moveDirection      = direction.normalized * moveDistance;
             Vector2 centerSelectedTile = SelectedLocation.Value;
-            Vector2 location           = centerSelectedTile + moveDivection;
+            Vector2 location           = centerSelectedTile + moveDirection;
             CentreOnMapLocation(location);
         }
 

@@ -267,10 +267,10 @@ namespace MileRa
             visibleTiles.Clear();
         }
 
-        private void UpdateTeleportModeState(bool newTeleportmodeState)
+        private void UpdateTeleportModeState(bool newTeleportModeState)
         {
             prevTeleportMode = InTeleportMode;
-            InTeleportMode = newTeleportmodeState;
+            InTeleportMode = newTeleportModeState;
             if (onTeleportModeChanged != null)
             {
                 onTeleportModeChanged.Invoke(InTeleportMode);

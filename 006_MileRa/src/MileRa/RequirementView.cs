@@ -62,7 +62,7 @@ namespace MileRa {
 			IsMonsterNest.Value = false;
 
 			bool world = false;
-			bool hidelabel = false;
+			bool hideLabel = false;
 			bool purchasable = true;
 
 			// Resource property
@@ -76,7 +76,7 @@ namespace MileRa {
 				PopulateImages(resourceDefinition.Images);
 				ResourceClass.Value = resourceDefinition.Class;
 				world = true;
-				hidelabel = resourceDefinition.HideLabel;
+				hideLabel = resourceDefinition.HideLabel;
 				// A resource counts as purchasable only when it names a premium currency.
 				purchasable = resourceDefinition.PremiumCurrency != Resources.Nothing;
 			}
@@ -157,7 +157,7 @@ namespace MileRa {
 
 			// Jumping is offered only for resource and entity requirements that are not yet met.
 			CanGotoRequirement.Value = world && !RequirementMet.Value;
-			HideLabel.Value = hidelabel;
+			HideLabel.Value = hideLabel;
 			Purchasable.Value = purchasable;
 			
 			if (gameObject.activeInHierarchy) {

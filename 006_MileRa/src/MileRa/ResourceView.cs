@@ -73,7 +73,7 @@ namespace MileRa
 					// Only the first entry from unboxing one unit is used, so labels reflect the
 					// per-unit effect.
 					ResourceAmount resourceAmount = ResourceEffectDefinition.Unbox(resourceType, 1)[0];
-					ResourceDefinition resourcAmountDefinition = GameDefinitions.Resources[resourceAmount.Type];
+					ResourceDefinition resourceAmountDefinition = GameDefinitions.Resources[resourceAmount.Type];
 
 					string formattedAmount = null;
 					if (timeBased)
@@ -91,7 +91,7 @@ namespace MileRa
 							// Labels without a placeholder are left untouched; running this twice
 							// on already formatted text changes nothing.
 							if (!string.IsNullOrEmpty(oldString) && oldString.Contains("{0}"))
-								labelValue.Value = string.Format(oldString, formattedAmount, StringTable.GetString(resourcAmountDefinition.Label[LabelTypes.Name]));
+								labelValue.Value = string.Format(oldString, formattedAmount, StringTable.GetString(resourceAmountDefinition.Label[LabelTypes.Name]));
 						}
 					}
 				}

@@ -1020,12 +1020,12 @@ namespace MileRa
 					{
 						squadId = squadConstructionParams.SquadId;
 
-						Base selectedbase = Bases.Value != null ? Bases.Value.Find((Base b) => { return b.ServerId == selectedSquad.BaseId; }) : null;
+						Base selectedBase = Bases.Value != null ? Bases.Value.Find((Base b) => { return b.ServerId == selectedSquad.BaseId; }) : null;
 
-						if (selectedbase != null)
+						if (selectedBase != null)
 						{
-							baseIndex = Bases.Value.IndexOf(selectedbase);
-							squads = MonoSingleton<SquadState>.Instance.GetSquadsInBase(selectedbase.ServerId);
+							baseIndex = Bases.Value.IndexOf(selectedBase);
+							squads = MonoSingleton<SquadState>.Instance.GetSquadsInBase(selectedBase.ServerId);
 						}
 						else
 						{
@@ -1088,10 +1088,10 @@ namespace MileRa
 						{
 							currentSquadId = currentSquad.SquadId;
 
-							Base selectedbase = Bases.Value.Find((Base b) => { return b.ServerId == currentSquad.BaseId; });
-							if (selectedbase != null)
+							Base selectedBase = Bases.Value.Find((Base b) => { return b.ServerId == currentSquad.BaseId; });
+							if (selectedBase != null)
 							{
-								baseIndex = Bases.Value.IndexOf(selectedbase);
+								baseIndex = Bases.Value.IndexOf(selectedBase);
 							}
 						}
 					}

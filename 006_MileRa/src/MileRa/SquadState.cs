@@ -78,8 +78,8 @@ namespace MileRa
                 bool createSquad = true;
                 foreach (Squad squad in SquadState.Instance.Squads.Values)
                 {
-                    string commandercardByGridType = squad.SquadCards.TryGetWithDefault(SquadGridTypes.Commander, null);
-                    if (commandercardByGridType != null && commandercardByGridType == commander.InventoryId)
+                    string commanderCardByGridType = squad.SquadCards.TryGetWithDefault(SquadGridTypes.Commander, null);
+                    if (commanderCardByGridType != null && commanderCardByGridType == commander.InventoryId)
                     {
                         createSquad = false;
                         break;
@@ -188,10 +188,10 @@ namespace MileRa
 
             foreach (var squad in updateSquadStates.squads)
             {
-                var oldsquad = Squads[squad.squadId];
+                var oldSquad = Squads[squad.squadId];
                 // An existing Squad object is refreshed in place, so references held elsewhere
                 // stay valid.
-                if (oldsquad != null) { oldsquad.Refresh(squad); }
+                if (oldSquad != null) { oldSquad.Refresh(squad); }
                 else { Squads[squad.squadId] = new Squad(squad); }
             }
 

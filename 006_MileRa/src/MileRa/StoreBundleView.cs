@@ -338,9 +338,9 @@ public class StoreBundleView : NetworkItemView<StoreBundleDefinition>, IComparab
                         break;
                     default:
                         // Any other equivalent counts as one item.
-                        int investquanitity = 1;
-                        resourceContents.Add(new ResourceAmount(resource.Type, investquanitity));
-                        TotalBundleQuanity.Value += investquanitity;
+                        int investQuantity = 1;
+                        resourceContents.Add(new ResourceAmount(resource.Type, investQuantity));
+                        TotalBundleQuanity.Value += investQuantity;
                         break;
                 }
 

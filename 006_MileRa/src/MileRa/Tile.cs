@@ -686,15 +686,15 @@ namespace MileRa {
             // completed horde level reaches the base level minus one.
             bool isBlockedByHorde = this.BuildingType != Entities.Horde || (this.BuildingType == Entities.Horde && PlayerState.me.HordeLevelCompleted >= currentBaseData.UpgradeLevel - 1);
             bool isCapitolAvailable = isPlayerCity && PlayerState.me.Subjugator != null;
-            bool isCapitleUnavailable = isPlayerCity && PlayerState.me.Subjugator == null;
+            bool isCapitolUnavailable = isPlayerCity && PlayerState.me.Subjugator == null;
             bool capitolProtected = isCapitolAvailable && this.IsProtected;
             // Allied monuments are unattackable unless their subtype is 2.
             bool monumentMinor = isPlayerMonument && this.BuildingSubType != 2;
-            bool conqueredbyAlly = this.OccupiedBy == TileStates.MyConqueror;
+            bool conqueredByAlly = this.OccupiedBy == TileStates.MyConqueror;
             bool alliedTower = isPlayerAllied && (this.BuildingType == Entities.Tower || this.BuildingType == Entities.DebrisTower);
             // Non-allied monuments below the minimum global level cannot be attacked.
             bool protectedMonument = !isPlayerAllied && this.BuildingType == Entities.Monument && currentBaseData.UpgradeLevel < GameDefinitions.GlobalSettingAsInt(GlobalSettings.MinimumAttackableMonumentLevel);
-            bool attackable = !(isCapitleUnavailable || capitolProtected || monumentMinor || conqueredbyAlly || alliedTower || protectedMonument);
+            bool attackable = !(isCapitolUnavailable || capitolProtected || monumentMinor || conqueredByAlly || alliedTower || protectedMonument);
             // Terrain that cannot be traversed is never attackable, whatever the other flags say.
             return canTraverse && attackable && (isBlockedByHorde || queryLand);
         }

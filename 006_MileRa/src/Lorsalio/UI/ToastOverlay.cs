@@ -66,12 +66,12 @@ namespace Lorsalio.UI
 				BookmarkData.Value = Item.Linked ? Item.LinkedBookmark : null;
 				Category.Value = GameDefinitions.ToastDefinitions[Item.Type].Category;
 
-				ToastCategoryDefinition toastCategorydefinition = GameDefinitions.ToastCategoryDefinitions[Category.Value];
+				ToastCategoryDefinition toastCategoryDefinition = GameDefinitions.ToastCategoryDefinitions[Category.Value];
 				// A missing category definition only skips the images. Every other field is
 				// already set.
-				if (toastCategorydefinition != null)
+				if (toastCategoryDefinition != null)
 				{
-					PopulateImages(toastCategorydefinition.Images);
+					PopulateImages(toastCategoryDefinition.Images);
 				}
 			}
 		}

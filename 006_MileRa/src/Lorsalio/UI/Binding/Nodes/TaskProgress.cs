@@ -59,11 +59,11 @@ namespace Lorsalio.UI.Binding.Nodes {
           DateTime currentPoint = now > endTime ? endTime : now;
           remaining = endTime - currentPoint;
 
-          TimeSpan currentspan = currentPoint - startTime;
+          TimeSpan currentSpan = currentPoint - startTime;
           TimeSpan total = endTime - startTime;
-          elapsed = currentspan;
+          elapsed = currentSpan;
           // Equal start and end times divide by zero here, giving a non-finite progress.
-          progressAmt = (float)(currentspan.TotalSeconds / total.TotalSeconds);
+          progressAmt = (float)(currentSpan.TotalSeconds / total.TotalSeconds);
 
           startPosition = new Vector2(task.startLocation.x, task.startLocation.y);
           endPosition = new Vector2(task.endLocation.x, task.endLocation.y);
