@@ -47,8 +47,8 @@ public class ChatRoomMessageOptionsDialog : MonoBehaviour
     {
         if (ChatMessage.Value != null && ChatMessage.Value.Message != null)
         {
-            string playerId = (string)ChatMessage.Value.Message.playerId;
-            string playerName = (string)ChatMessage.Value.Message.playerName;
+            string playerId = ChatMessage.Value.Message.playerId;
+            string playerName = ChatMessage.Value.Message.playerName;
             MileRa.ChatState.Instance.MutePlayer(playerId, playerName, false);
         }
     }
@@ -57,8 +57,8 @@ public class ChatRoomMessageOptionsDialog : MonoBehaviour
     {
         if (ChatMessage.Value != null && ChatMessage.Value.Message != null)
         {
-            string playerId = (string)ChatMessage.Value.Message.playerId;
-            string playerName = (string)ChatMessage.Value.Message.playerName;
+            string playerId = ChatMessage.Value.Message.playerId;
+            string playerName = ChatMessage.Value.Message.playerName;
             MileRa.ChatState.Instance.MutePlayer(playerId, playerName, true);
         }
     }
@@ -89,13 +89,13 @@ public class ChatRoomMessageOptionsDialog : MonoBehaviour
     /// </summary>
     public void SaveMessage()
     {
-        string messageId = (string)ChatMessage.Value.Message.messageId;
+        string messageId = ChatMessage.Value.Message.messageId;
         MileRa.ChatState.Instance.SaveMessage(messageId);
     }
 
     public void RemoveSavedMessage()
     {
-        string messageId = (string)ChatMessage.Value.Message.messageId;
+        string messageId = ChatMessage.Value.Message.messageId;
         MileRa.ChatState.Instance.RemoveSavedMessage(messageId);
     }
 

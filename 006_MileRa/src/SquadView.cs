@@ -564,8 +564,8 @@ public class SquadView : NetworkItemView<Squad>, IComparable<SquadView>
         {
             var currentPctPosTime = Mathf.Clamp(1 - (float)TimeLeftToDestination.Value.TotalMilliseconds / (float)TotalTimeToDestination.Value.TotalMilliseconds, 0, 1);
 
-            var xChange = ((float)(Item.CurrentTask.endLocation.x - Item.CurrentTask.startLocation.x) * currentPctPosTime);
-            var yChange = ((float)(Item.CurrentTask.endLocation.y - Item.CurrentTask.startLocation.y) * currentPctPosTime);
+            var xChange = ((Item.CurrentTask.endLocation.x - Item.CurrentTask.startLocation.x) * currentPctPosTime);
+            var yChange = ((Item.CurrentTask.endLocation.y - Item.CurrentTask.startLocation.y) * currentPctPosTime);
             return new Vector2(Item.CurrentTask.startLocation.x + xChange, Item.CurrentTask.startLocation.y + yChange);
         }
 

@@ -105,7 +105,7 @@ namespace MileRa
 			{
 				// onFinished gets true only for AckStatus.Success; every other status reports
 				// false.
-				if(onFinished != null) onFinished((AckStatus)status == AckStatus.Success);
+				if(onFinished != null) onFinished(status == Ack.STATUS_SUCCESS);
 			});
 		}
 
@@ -122,7 +122,7 @@ namespace MileRa
 
 			GameServer4X.Send(new AcceptRequestMergeAlliance() { allianceId = Item.AllianceDefinition.allianceId }, (messageId, status) =>
 			{
-				if (onFinished != null) onFinished((AckStatus)status == AckStatus.Success);
+				if (onFinished != null) onFinished(status == Ack.STATUS_SUCCESS);
 			});
 		}
 

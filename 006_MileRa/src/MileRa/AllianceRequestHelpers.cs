@@ -169,7 +169,7 @@ namespace MileRa
 					newEntry.TimeOfRequest.Value = dateTimeString;
 
 
-					requestEntries[id] = new AllianceRequestViewWrapper((AllianceMemberRequestView)newEntry);
+					requestEntries[id] = new AllianceRequestViewWrapper(newEntry);
 
 					// The entry is added before finding its place, so its position in the sorted
 					// list is its sibling slot. siblingOffset moves past fixed children placed

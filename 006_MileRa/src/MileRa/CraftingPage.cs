@@ -731,7 +731,7 @@ namespace MileRa
 
 			if (SelectedCatalyst.Value != null)
 			{
-				int catalystBonusIndex = (int)Mathf.Min(recipeLevelDefinition.MaxMaterialLevel, SelectedCatalyst.Value.Level) - recipeLevelDefinition.MinMaterialLevel;
+				int catalystBonusIndex = Mathf.Min(recipeLevelDefinition.MaxMaterialLevel, SelectedCatalyst.Value.Level) - recipeLevelDefinition.MinMaterialLevel;
 				// Rows are chosen by how far the catalyst level sits above the recipe's minimum
 				// material level, after capping it at the maximum. With a minimum of 1 and a
 				// catalyst of level 3 the index is 2. Only three rows exist, so the range between
@@ -793,7 +793,7 @@ namespace MileRa
 					if (clampAtMaxLevel >= 0)
 					{
 						// Materials above the recipe's maximum level count as that maximum.
-						materialLevel = (int)Mathf.Min(clampAtMaxLevel, materialLevel);
+						materialLevel = Mathf.Min(clampAtMaxLevel, materialLevel);
 					}
 					if (materialLevel >= 0 && materialLevel < materialCount.Length)
 					{

@@ -105,7 +105,7 @@ namespace MileRa
                             // A base still under construction uses the definition of what is being
                             // built rather than its own type.
                             EntityDefinition def = GameDefinitions.Entities[
-                                Item.BaseData.scaffoldingType != Entities.None ? Item.BaseData.scaffoldingType : ((Entities)Item.BaseData.Type)];
+                                Item.BaseData.scaffoldingType != Entities.None ? Item.BaseData.scaffoldingType : Item.BaseData.Type];
                             Images[ImageTypes.Icon].Value = BundleRegistry.LoadAsset<Sprite>(def.Images[ImageTypes.Main]);
                             HasDestination.Value = Item.BaseData.IsMoving();
 

@@ -682,7 +682,7 @@ namespace MileRa {
             foreach (MapOverviewSubPage tabEnum in Enum.GetValues(typeof(MapOverviewSubPage)))
             {
                 int tabIndex = (int)tabEnum;
-                if((int)tabIndex >= 0 && tabIndex < pageElements.Length && pageElements[(int)tabEnum] != null)
+                if(tabIndex >= 0 && tabIndex < pageElements.Length && pageElements[(int)tabEnum] != null)
                 {
                     pageElements[(int)tabEnum].SetActive(tabEnum == subPage);
                 }

@@ -60,7 +60,7 @@ namespace MileRa
                 GuardianSouls.Value = Item.GuardianSouls;
                 if (Item.Tier != null)
                 {
-                    RequiredGuardianSouls.Value = (int)Item.Tier.Guardians;
+                    RequiredGuardianSouls.Value = Item.Tier.Guardians;
                 }
                 Exists.Value = Item.Exists;
                 State.Value = Item.State;

@@ -572,7 +572,7 @@ namespace MileRa
 				return 0;
 			}
 
-			return (float)GameDefinitions.GlobalSettingAsFloat(GlobalSettings.ResourceTradeRateBonus) / 100.0f;
+			return GameDefinitions.GlobalSettingAsFloat(GlobalSettings.ResourceTradeRateBonus) / 100.0f;
 		}
 
 		// If the PlayerState.me is not this player, or the alliance is not populated, then this method returns 0

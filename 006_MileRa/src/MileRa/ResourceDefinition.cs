@@ -311,7 +311,7 @@ namespace MileRa
           // Example: 1000 units with a multiplier of 0.01 and an exponent of 0.5 cost sqrt(10),
           // about 3.16, rounded to 3.
           cost += Mathf.Pow(totalAmount * resourceDef.PremiumCostMultiplier, resourceDef.PremiumCostExponent);
-          cost = (int)Mathf.RoundToInt(cost);
+          cost = Mathf.RoundToInt(cost);
         }
 
         // The sign of amount is put back so a negative amount gives a negative price.

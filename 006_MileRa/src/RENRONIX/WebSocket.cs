@@ -840,7 +840,7 @@ namespace RENRONIX {
             byte lengthMask = BitMask;
 
             header[0] = (byte)headerByte;
-            header[1] = (byte)lengthMask;
+            header[1] = lengthMask;
             header[2] = (byte)((mask >> 0) & 0xff);
             header[3] = (byte)((mask >> 8) & 0xff);
             header[4] = (byte)((mask >> 16) & 0xff);

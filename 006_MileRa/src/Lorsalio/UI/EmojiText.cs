@@ -76,9 +76,9 @@ namespace Lorsalio.UI {
 							newRawImage.transform.SetParent(transform, false);
 
 							//Figure out the y extents of the emoji location
-							float imageY = (float) textGen.verts[emojiLocation * 4].position.y;
+							float imageY = textGen.verts[emojiLocation * 4].position.y;
 
-							float imageX = (float) textGen.verts[emojiLocation * 4].position.x;
+							float imageX = textGen.verts[emojiLocation * 4].position.x;
 
 							//Figure out the location to render the emoji
 							Vector3 imagePos = new Vector3(imageX, imageY, 0);

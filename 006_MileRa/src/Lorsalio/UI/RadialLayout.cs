@@ -57,7 +57,7 @@ namespace Lorsalio.UI
 
       int ChildrenToFormat = 0;
       // Find out how many children are active
-      for (int i = 0; i < (int)transform.childCount; i++)
+      for (int i = 0; i < transform.childCount; i++)
       {
         if (transform.GetChild(i).gameObject.activeSelf)
           ChildrenToFormat += 1;

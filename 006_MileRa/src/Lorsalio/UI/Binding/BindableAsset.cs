@@ -38,8 +38,8 @@ namespace Lorsalio.UI.Binding
 
         public override void SetValue(T value)
         {
-            UpdateCRC((T)value);
-            base.SetValue((T)value);
+            UpdateCRC(value);
+            base.SetValue(value);
         }
 
         /// <summary>
@@ -104,7 +104,7 @@ namespace Lorsalio.UI.Binding
                 fallbackCRC = 0;
 
                 // Calls base so that UpdateCRC does not overwrite the checksums set above.
-                base.SetValue((T)asset);
+                base.SetValue(asset);
             }
         }
     }
