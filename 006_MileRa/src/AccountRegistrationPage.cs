@@ -194,7 +194,7 @@ public class AccountRegistrationPage: GuiPageContent
         {
             // A nonzero ack means the message did not reach the server; a zero ack shows nothing
             // here because the success or failure result arrives through OnUpgradeAccountStatus.
-            if (status != 0)
+            if (status != Ack.STATUS_SUCCESS)
             {
                 OptionallyLocalisedString errorMessage = new OptionallyLocalisedString(Strings.ACCOUNT_CONNECTION_FAILURE);
                 GeneralInfoDialogParameters parameters = new GeneralInfoDialogParameters(errorMessage, new OptionallyLocalisedString(Strings.REGISTRATION_ERROR));
@@ -226,7 +226,7 @@ public class AccountRegistrationPage: GuiPageContent
         ResendVerification resendVerification = new ResendVerification();
         GameServer4X.Send(resendVerification, new AckHandler((messageId, status) =>
         {
-            if (status != 0)
+            if (status != Ack.STATUS_SUCCESS)
             {
                 OptionallyLocalisedString title = new OptionallyLocalisedString(Strings.ACCOUNT_RESEND_TITLE);
                 OptionallyLocalisedString errorMessage = new OptionallyLocalisedString(Strings.ACCOUNT_RESEND_FAILURE);

@@ -190,7 +190,7 @@ public class AuctionEntry : ItemView<Lorsalio.Server.Auction>
     /// keeps it shown.
     /// </summary>
     private void OnCancelAck(int status) {
-        if(status == 0) {
+        if(status == Lorsalio.Websocket.Ack.STATUS_SUCCESS) {
             removeEntry(this);
         }
     }

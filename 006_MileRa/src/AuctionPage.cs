@@ -199,7 +199,7 @@ public class AuctionPage : MonoSingleton<AuctionPage> {
     /// AuctionState, so any other status leaves the current view as it is.
     /// </summary>
     public void UpdateTab(int status = 0) {
-        if (status == 0)
+        if (status == Lorsalio.Websocket.Ack.STATUS_SUCCESS)
             switch (CurrentAuctionView.Value) {
                 case AuctionView.AllAuctions:
                     IsLoading.Value = true;

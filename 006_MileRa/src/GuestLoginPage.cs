@@ -208,7 +208,7 @@ public class GuestLoginPage : GuiPageContent
 			// comes later through _onRemoveAccountStatus, which resets Processing.
 			GameServer4X.Send(message, delegate(int messageId, int status)
 			{
-				if (status != 0)
+				if (status != Ack.STATUS_SUCCESS)
 				{
 					OptionallyLocalisedString failureMessage = new OptionallyLocalisedString(Strings.ACCOUNT_CONNECTION_FAILURE);
 					GeneralInfoDialogParameters generalInfoDialogParameters = new GeneralInfoDialogParameters(failureMessage, new OptionallyLocalisedString(Strings.ACCOUNT_TITLE_NEW_GAME), null, null);
@@ -270,7 +270,7 @@ public class GuestLoginPage : GuiPageContent
 		// OnUpgradeAccountStatus shows its dialog and that dialog is closed.
 		GameServer4X.Send(message, delegate(int messageId, int status)
 		{
-			if (status != 0)
+			if (status != Ack.STATUS_SUCCESS)
 			{
 				OptionallyLocalisedString content = new OptionallyLocalisedString(Strings.ACCOUNT_CONNECTION_FAILURE);
 				GeneralInfoDialogParameters generalInfoDialogParameters = new GeneralInfoDialogParameters(content, new OptionallyLocalisedString(Strings.REGISTRATION_ERROR), null, null);
@@ -301,7 +301,7 @@ public class GuestLoginPage : GuiPageContent
 		Lorsalio.Server.ResendVerification message = new Lorsalio.Server.ResendVerification();
 		GameServer4X.Send(message, delegate(int messageId, int status)
 		{
-			if (status != 0)
+			if (status != Ack.STATUS_SUCCESS)
 			{
 				OptionallyLocalisedString title = new OptionallyLocalisedString(Strings.ACCOUNT_RESEND_TITLE);
 				OptionallyLocalisedString content = new OptionallyLocalisedString(Strings.ACCOUNT_RESEND_FAILURE);

@@ -165,7 +165,7 @@ public class MapOverviewCache
             if (response != null)
             {
                 pendingResponses.Remove(messageId);
-                if (status == 0)
+                if (status == Lorsalio.Websocket.Ack.STATUS_SUCCESS)
                 {
                     if(callback != null)
                         callback(cache.GetChunksForRegion(region));

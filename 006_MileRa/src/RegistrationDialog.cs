@@ -103,7 +103,7 @@ public class RegistrationDialog : GuiPageContent
         }, delegate(int messageId, int status)
         {
             // A failed send shows a connection error; success waits for the upgrade status event.
-            if (status != 0)
+            if (status != Ack.STATUS_SUCCESS)
             {
                 OptionallyLocalisedString error = new OptionallyLocalisedString($"GuestUpgrade.Status.ConnectionFailure", false);
                 GeneralInfoDialogParameters parameters = new GeneralInfoDialogParameters(error, new OptionallyLocalisedString(Strings.REGISTRATION_ERROR));

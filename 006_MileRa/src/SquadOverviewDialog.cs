@@ -66,7 +66,7 @@ public class SquadOverviewDialog : MonoBehaviour
 	/// </summary>
 	private void AckHandler(int messageId, int status)
 	{
-		if (status != 0)
+		if (status != Lorsalio.Websocket.Ack.STATUS_SUCCESS)
 		{
 			GameServer4X._onEnemySquadDetails -= OnEnemySquadDetails;
 			DialogSystem.Instance.CloseCurrentPage(dialogId);

@@ -605,7 +605,7 @@ public class SquadSelectDialog : MonoBehaviour
 
 		GameServer4X.Send(message, (int messageId, int status) => 
 		{
-			if (status == 0)
+			if (status == Lorsalio.Websocket.Ack.STATUS_SUCCESS)
 			{
 				//Only close dialog for tasks that don't return a ReportsUpdate
 				if (pageParameters.TaskType != MileRa.Tasks.BattleMonsterNest)
@@ -654,7 +654,7 @@ public class SquadSelectDialog : MonoBehaviour
 
 					GameServer4X.Send(new RequestBattleLog { battleLogId = taskReport.battleLogReport.battleLogId, language = (int)language }, (int messageId, int status) => 
 					{
-						if (status != 0)
+						if (status != Lorsalio.Websocket.Ack.STATUS_SUCCESS)
 						{
 							GameServer4X._onBattleLog -= OnBattleLog;
 							CloseDialog();

@@ -158,7 +158,7 @@ public class SynthesisSelectDialog : GuiPageContent
 				{
 					// Only failure is handled here; success is reported by the separate response
 					// event, not by this callback.
-					bool success = status == 0;
+					bool success = status == Lorsalio.Websocket.Ack.STATUS_SUCCESS;
 					if (!success)
 					{
 						activationChanceState.Value = RequestState.Fail;

@@ -232,7 +232,7 @@ namespace Lorsalio
 
 			GameServer4X.Send( request, ( messageId, status ) =>
 			{
-				if( status != 0 )
+				if( status != Lorsalio.Websocket.Ack.STATUS_SUCCESS )
 				{
 					downloadState = DownloadStates.DownloadFailed;
 					HLOutput.LogError( "AssetList request failed. Retrying...", "LogError" );

@@ -419,7 +419,7 @@ namespace MileRa
             GameServer4X.Send(requestAlliance, (int message, int status) =>
             {
                 // Status 0 from the server is taken as success; every other status reports false.
-                finishedCallback?.Invoke(status == 0);
+                finishedCallback?.Invoke(status == Ack.STATUS_SUCCESS);
             },
             true);
         }
@@ -440,7 +440,7 @@ namespace MileRa
 
             GameServer4X.Send(removeMergeRequest, (int messageId, int status) =>
             {
-                finishedCallback?.Invoke(status == 0);
+                finishedCallback?.Invoke(status == Ack.STATUS_SUCCESS);
             },
             true);
         }
@@ -460,7 +460,7 @@ namespace MileRa
 
             GameServer4X.Send(leaveAlliance, (int message, int status) =>
             {
-                finishedCallback?.Invoke(status == 0);
+                finishedCallback?.Invoke(status == Ack.STATUS_SUCCESS);
             },
             true);
         }
@@ -514,7 +514,7 @@ namespace MileRa
 
                 GameServer4X.Send(inviteRequest, (int messageId, int status) =>
                 {
-                    finishedCallback?.Invoke(status == 0);
+                    finishedCallback?.Invoke(status == Ack.STATUS_SUCCESS);
                 },
                 true);
             }
@@ -534,7 +534,7 @@ namespace MileRa
 
             GameServer4X.Send(createAlliance, (int messageId, int status) =>
             {
-                finishedCallback?.Invoke(status == 0);
+                finishedCallback?.Invoke(status == Ack.STATUS_SUCCESS);
             },
             true);
         }

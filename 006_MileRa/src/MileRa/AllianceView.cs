@@ -395,7 +395,7 @@ namespace MileRa
 				if (onFinished != null)
 				{
 					// A status of 0 counts as success.
-					onFinished(status == 0);
+					onFinished(status == Lorsalio.Websocket.Ack.STATUS_SUCCESS);
 				}
 			});
 		}

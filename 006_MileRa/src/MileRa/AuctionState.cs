@@ -24,7 +24,7 @@ namespace MileRa
             Status = GameServer4X.Status.Requesting;
             GameServer4X.Send(request, (messageId, status) =>
             {
-                if (status == 0)
+                if (status == Ack.STATUS_SUCCESS)
                 {
                     callback?.Invoke(status);
                 }
@@ -39,7 +39,7 @@ namespace MileRa
             Status = GameServer4X.Status.Requesting;
             GameServer4X.Send(request, (messageId, status) =>
             {
-                if (status == 0)
+                if (status == Ack.STATUS_SUCCESS)
                 {
                     callback?.Invoke(status);
                 }
@@ -55,7 +55,7 @@ namespace MileRa
             Status = GameServer4X.Status.Requesting;
             GameServer4X.Send(request, (messageId, status) =>
             {
-                if (status == 0)
+                if (status == Ack.STATUS_SUCCESS)
                 {
                     callback?.Invoke(status);
                 }
@@ -71,7 +71,7 @@ namespace MileRa
             Status = GameServer4X.Status.Requesting;
             GameServer4X.Send(request, (messageId, status) =>
             {
-                if (status == 0)
+                if (status == Ack.STATUS_SUCCESS)
                 {
                     callback?.Invoke(status);
                 }
@@ -87,7 +87,7 @@ namespace MileRa
             Status = GameServer4X.Status.Requesting;
             GameServer4X.Send(request, (messageId, status) =>
             {
-                if (status == 0)
+                if (status == Ack.STATUS_SUCCESS)
                 {
                     callback?.Invoke(status);
                 }

@@ -167,7 +167,7 @@ namespace MileRa
             // On failure the page number stays at the page shown before the request.
             GameServer4X.Send(request, (msgId, status) =>
             {
-                bool success = status == 0;
+                bool success = status == Lorsalio.Websocket.Ack.STATUS_SUCCESS;
                 Page.Value = success ? targetPage : currentPage;
                 IsBusy.Value = false;
             }, true);

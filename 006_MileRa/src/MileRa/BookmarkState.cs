@@ -150,7 +150,7 @@ namespace MileRa
             GameServer4X.Send(new Lorsalio.Server.RequestBattleLogSnapshot { snapshotHash = snapshotId },
                 (messageId, status) =>
                 {
-                    if (status != 0)
+                    if (status != Ack.STATUS_SUCCESS)
                     {
                         SnapshotRequestFailedDialog();
                     }
@@ -168,7 +168,7 @@ namespace MileRa
             GameServer4X.Send(new Lorsalio.Server.RequestCardSnapshot { snapshotHash = snapshotId, cardType = cardType },
                 (messageId, status) =>
                 {
-                    if (status != 0)
+                    if (status != Ack.STATUS_SUCCESS)
                     {
                         SnapshotRequestFailedDialog();
                     }
@@ -199,7 +199,7 @@ namespace MileRa
             GameServer4X.Send(new Lorsalio.Server.RequestRegionSnapshot { snapshotHash = snapshotId },
                 (messageId, status) =>
                 {
-                    if (status != 0)
+                    if (status != Ack.STATUS_SUCCESS)
                     {
                         SnapshotRequestFailedDialog();
                     }

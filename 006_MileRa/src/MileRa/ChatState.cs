@@ -109,7 +109,7 @@ namespace MileRa
                 // The socket may already have closed by the time the ack arrives; in that case
                 // nothing is done.
                 if(!serverConnection.IsConnected) { }
-                else if (status != 0)
+                else if (status != Ack.STATUS_SUCCESS)
                 {
                     // A non-zero status means the server refused the init, so the connection is
                     // dropped. Only this path and ACCOUNT_NOT_FOUND pass true to ForceDisconnect.

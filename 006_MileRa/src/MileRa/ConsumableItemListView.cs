@@ -211,7 +211,7 @@ namespace MileRa
                         GameServer4X.Send(new Lorsalio.Server.RequestResourcePurchase() { resourceType = Convert.ToInt32(Item.Type), quantity = 1 }, delegate (int messageId, int status)
                         {
                             BuyingOrUsing.Value = false;
-                            if (status == 0)
+                            if (status == Lorsalio.Websocket.Ack.STATUS_SUCCESS)
                             {
                                 // Consume the item immediately after purchase
                                 ConsumeItem(true);

@@ -212,7 +212,7 @@ namespace MileRa
             GameServer4X.Send(request, new AckHandler(delegate (int messageId, int status) {
                 // Status 0 is treated as success and closes the page; any other status shows a
                 // generic error dialog and leaves the page open.
-                if (status == 0)
+                if (status == Ack.STATUS_SUCCESS)
                 {
                     DialogSystem.Instance.CloseCurrentPage();
                 }

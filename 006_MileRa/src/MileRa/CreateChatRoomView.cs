@@ -330,7 +330,7 @@ namespace MileRa
                 {
                     // Zero means success; any other status is shown as the room name already
                     // existing.
-                    if (status == 0)
+                    if (status == Ack.STATUS_SUCCESS)
                     {
                         // The room is looked up by name because the send callback does not carry
                         // its id.

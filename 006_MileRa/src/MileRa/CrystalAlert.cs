@@ -162,7 +162,7 @@ namespace MileRa
                 {
                     // Status 0 ends the collect after hideAfterSeconds; other statuses return to
                     // normal polling so the crystals can be collected again.
-                    if (status == 0)
+                    if (status == Ack.STATUS_SUCCESS)
                     {
                         Invoke("EndCollect", hideAfterSeconds);
                         emittableResourceQueue.Queue();

@@ -72,7 +72,7 @@ namespace MileRa
         /// <param name="status">The network status for the request.</param>
         private void OnClaimComplete(int status)
         {
-            if (status == 0)
+            if (status == Lorsalio.Websocket.Ack.STATUS_SUCCESS)
             {
                 DialogSystem.Instance.CloseCurrentPage();
             }

@@ -234,7 +234,7 @@ namespace MileRa
 		/// </summary>
 		private void _requestCallback (int messageId, int status)
 		{
-			if (status == 0) {
+			if (status == Ack.STATUS_SUCCESS) {
 				DialogSystem.Instance.CloseCurrentPage (GuiPageIdentifier.None);
 			}
 		}

@@ -54,7 +54,7 @@ namespace MileRa
                 GameServer4X.Send(new Lorsalio.Server.RequestChangeBio() { bio = bio },
                     (int messageId, int status) =>
                     {
-                        if (status != 0)
+                        if (status != Ack.STATUS_SUCCESS)
                         {
                             PlayerState.me.SetBio(oldBio);
                         }

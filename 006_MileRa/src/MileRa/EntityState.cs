@@ -312,7 +312,7 @@ namespace MileRa
 
             // Status 0 means success; the entity stays dirty until server data replaces it in
             // OnReceivedEntityState.
-            if (status != 0)
+            if (status != Lorsalio.Websocket.Ack.STATUS_SUCCESS)
             {
                 entitiesMarkedDirty.Remove(entity);
                 var entityList = new List<Entity>();

@@ -65,7 +65,7 @@ namespace MileRa
             GameServer4X.Send(request, (int messageId, int status) =>
             {
                 // The callback runs only on status 0; failures just return the state to Idle.
-                if (status == 0)
+                if (status == Lorsalio.Websocket.Ack.STATUS_SUCCESS)
                 {
                     if (callback != null)
                     {

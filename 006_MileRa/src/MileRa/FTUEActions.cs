@@ -180,7 +180,7 @@ namespace MileRa
             // The tile info overlay is hidden only when the server reports status 0.
             GameServer4X.Send(attack, (messageId, status) => 
             {
-                if (status == 0)
+                if (status == Ack.STATUS_SUCCESS)
                 {
                     OverlaySystem.Instance.HidePage(GuiPageIdentifier.s_overlay_map_tile_info);
                 }

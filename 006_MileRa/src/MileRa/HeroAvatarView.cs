@@ -74,7 +74,7 @@ namespace MileRa
         {
             // Closes the dialog only if the request succeeded and the avatar select dialog is
             // still the open page, so a page opened meanwhile is left alone.
-            if (status == 0 && DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_avatar_select)
+            if (status == Lorsalio.Websocket.Ack.STATUS_SUCCESS && DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_avatar_select)
             {
                 DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.None);
             }

@@ -106,7 +106,7 @@ namespace MileRa
 
                 GameServer4X.Send( request, new AckHandler( ( int messageId, int status ) =>
                 {
-                    if( status == 0 )
+                    if( status == Ack.STATUS_SUCCESS )
                     {
                         tempTileList.Clear();
                         // Runs after OnTilesListResponse has refilled the container; if the server

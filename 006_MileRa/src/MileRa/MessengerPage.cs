@@ -123,7 +123,7 @@ namespace MileRa
 			ChatState._onSearchPlayersResponse += PlayerNameSearchResponse;
 			ChatState.Send(request, delegate (int messageId, int status)
 			{
-				if (status != 0)
+				if (status != Ack.STATUS_SUCCESS)
 				{
 					// A non-zero send status is treated as failure, and the error path clears
 					// Loading and the subscription.

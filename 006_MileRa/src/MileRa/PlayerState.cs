@@ -138,7 +138,7 @@ namespace MileRa
             {
                 if (showPageOnReceive)
                 {
-                    if (ack == 0)
+                    if (ack == Ack.STATUS_SUCCESS)
                     {
                         if (showImmediately)
                         {
@@ -188,7 +188,7 @@ namespace MileRa
 
             GameServer4X.Send(new RequestSelectAvatar { avatarId = (int)avatar }, (int messageId, int ack) =>
             {
-                if (ack == 0)
+                if (ack == Ack.STATUS_SUCCESS)
                 {
                     // The local avatar changes only after the server acks success. On failure,
                     // listeners are notified again so they can redraw the avatar they still hold.

@@ -83,7 +83,7 @@ namespace MileRa
                 GameServer4X.Send(new Server.RequestAlliancePowerBreakdown { allianceId = requestedAllianceId }, 
                     delegate(int messageId, int status)
                     {
-                        if (status == 0)
+                        if (status == Lorsalio.Websocket.Ack.STATUS_SUCCESS)
                         {
                             RequestingData.Value = false;
                         }
@@ -94,7 +94,7 @@ namespace MileRa
                 GameServer4X.Send(new Server.RequestPlayerPowerBreakdown { playerId = requestedPlayerId }, 
                     delegate (int messageId, int status)
                     {
-                        if (status == 0)
+                        if (status == Lorsalio.Websocket.Ack.STATUS_SUCCESS)
                         {
                             RequestingData.Value = false;
                         }

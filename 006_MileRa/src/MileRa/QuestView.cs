@@ -182,7 +182,7 @@ namespace MileRa
                 Item.NetworkBusy.Value = false;
             }
 			
-			if (status == 0)
+			if (status == Ack.STATUS_SUCCESS)
 			{
 				OptionallyLocalisedString title = new OptionallyLocalisedString(Strings.TOAST_QUEST_REWARD_RECIEVED);
 				ToastMessage message = new ToastMessage(NotificationTypes.GenericOnline, title, title);

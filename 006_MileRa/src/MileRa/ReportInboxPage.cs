@@ -417,7 +417,7 @@ namespace MileRa
         /// </summary>
         private void SendRequestCallback(int messageId, int status)
         {
-            if (status != 0)
+            if (status != Lorsalio.Websocket.Ack.STATUS_SUCCESS)
             {
                 this.IsBusy.Value = false;
             }

@@ -127,7 +127,7 @@ namespace MileRa
         private void OnAck(int StatusCode)
         {
             // The page stays open and Sending stays true when the status is non-zero.
-            if (StatusCode == 0)
+            if (StatusCode == Lorsalio.Websocket.Ack.STATUS_SUCCESS)
             {
                 DialogSystem.Instance.CloseCurrentPage();
             }

@@ -832,7 +832,7 @@ public class StoreBundleView : NetworkItemView<StoreBundleDefinition>, IComparab
 	{
 		// A status of 0 means the server received the message. Any other status ends the
 		// transaction as a failure, but only while it is still open.
-		bool success = status == 0;
+		bool success = status == Lorsalio.Websocket.Ack.STATUS_SUCCESS;
 		if (!success && transactionInProgress)
 		{
 			//---

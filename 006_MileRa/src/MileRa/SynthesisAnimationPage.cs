@@ -270,7 +270,7 @@ namespace MileRa
                 {
                     // Only an error status closes here; success waits for the result event to end
                     // the spinner.
-                    if (status != 0)
+                    if (status != Lorsalio.Websocket.Ack.STATUS_SUCCESS)
                     {
                         MonoSingleton<GlobalSpinner>.Instance.EndSpinnerBlocking();
                         MenuSystem.Instance.MoveToPreviousPage();

@@ -84,14 +84,14 @@ namespace MileRa {
             // A decline removes the player from the alliance. The callback gets true only for
             // status 0.
             GameServer4X.Send(new RemoveAllianceMember { removePlayerId = Item.player.playerId }, (int messageId, int status) => {
-                onFinished?.Invoke(status == 0);
+                onFinished?.Invoke(status == Ack.STATUS_SUCCESS);
             });
         }
 
         public void AcceptRequest(Action<bool> onFinished = null) {
             if (!Item.invitation) {
                 GameServer4X.Send(new AcceptRequestJoinAlliance { requestPlayerId = Item.player.playerId }, (int messageId, int status) => {
-                    onFinished?.Invoke(status == 0);
+                    onFinished?.Invoke(status == Ack.STATUS_SUCCESS);
                 });
             } else {
                 // Uses the cached field rather than the property, so nothing happens if
