@@ -191,7 +191,7 @@ namespace Lorsalio.Utils
 
             // Each entry is its byte value shifted right eight times, XOR-ing in Polynomial
             // whenever a 1 bit drops off. Entry 0 stays 0.
-            for (int i = 0; i < 0x100; i++)
+            for (int i = 0; i < TableSize; i++)
             {
                 uint crc = (uint)i;
                 for (int j = 8; j > 0; j--)
