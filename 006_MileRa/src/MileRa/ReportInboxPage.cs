@@ -3,7 +3,6 @@ using Lorsalio.UI.Binding;
 using Lorsalio.Utils;
 using Lorsalio.Server;
 using Lorsalio.Websocket;
-using Ack = Lorsalio.Websocket.AckHandler;
 using Lorsalio.Localisation;
 using static Lorsalio.Grid;
 using UnityEngine;
@@ -417,7 +416,7 @@ namespace MileRa
         /// </summary>
         private void SendRequestCallback(int messageId, int status)
         {
-            if (status != Lorsalio.Websocket.Ack.STATUS_SUCCESS)
+            if (status != Ack.STATUS_SUCCESS)
             {
                 this.IsBusy.Value = false;
             }
