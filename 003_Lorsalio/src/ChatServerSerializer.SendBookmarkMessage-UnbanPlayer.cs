@@ -665,7 +665,7 @@ namespace Lorsalio
                 case 2:
                     return Read((global::Lorsalio.ChatServer.ChatSettings)value, reader);
                 case 3:
-                    return _3(value, reader);
+                    return ReadBoxedConnectionError(value, reader);
                 case 4:
                     return Read((global::Lorsalio.ChatServer.CreateRoomRequest)value, reader);
                 case 5:
@@ -715,9 +715,9 @@ namespace Lorsalio
                 case 27:
                     return Read((global::Lorsalio.ChatServer.Player)value, reader);
                 case 28:
-                    return _28(value, reader);
+                    return ReadBoxedPlayerRole(value, reader);
                 case 29:
-                    return _29(value, reader);
+                    return ReadBoxedPlayerStatus(value, reader);
                 case 30:
                     return Read((global::Lorsalio.ChatServer.RemoveSavedMessage)value, reader);
                 case 31:
@@ -735,13 +735,13 @@ namespace Lorsalio
                 case 37:
                     return Read((global::Lorsalio.ChatServer.Room)value, reader);
                 case 38:
-                    return _38(value, reader);
+                    return ReadBoxedRoomAccess(value, reader);
                 case 39:
                     return Read((global::Lorsalio.ChatServer.RoomData)value, reader);
                 case 40:
-                    return _40(value, reader);
+                    return ReadBoxedRoomScope(value, reader);
                 case 41:
-                    return _41(value, reader);
+                    return ReadBoxedRoomType(value, reader);
                 case 42:
                     return Read((global::Lorsalio.ChatServer.SaveMessage)value, reader);
                 case 43:
@@ -891,7 +891,7 @@ namespace Lorsalio
         /// Picks the ConnectionError reader: casts a non-null value, otherwise passes
         /// default(ConnectionError).
         /// </summary>
-        internal static object _3(object obj, global::ProtoBuf.ProtoReader reader)
+        internal static object ReadBoxedConnectionError(object obj, global::ProtoBuf.ProtoReader reader)
         {
             if (obj != null) return Read((global::Lorsalio.ChatServer.ConnectionError)obj, reader);
             else return Read(default(global::Lorsalio.ChatServer.ConnectionError), reader);
@@ -901,7 +901,7 @@ namespace Lorsalio
         /// Picks the PlayerRole reader: casts a non-null value, otherwise passes
         /// default(PlayerRole).
         /// </summary>
-        internal static object _28(object obj, global::ProtoBuf.ProtoReader reader)
+        internal static object ReadBoxedPlayerRole(object obj, global::ProtoBuf.ProtoReader reader)
         {
             if (obj != null) return Read((global::Lorsalio.ChatServer.PlayerRole)obj, reader);
             else return Read(default(global::Lorsalio.ChatServer.PlayerRole), reader);
@@ -911,7 +911,7 @@ namespace Lorsalio
         /// Picks the PlayerStatus reader: casts a non-null value, otherwise passes
         /// default(PlayerStatus).
         /// </summary>
-        internal static object _29(object obj, global::ProtoBuf.ProtoReader reader)
+        internal static object ReadBoxedPlayerStatus(object obj, global::ProtoBuf.ProtoReader reader)
         {
             if (obj != null) return Read((global::Lorsalio.ChatServer.PlayerStatus)obj, reader);
             else return Read(default(global::Lorsalio.ChatServer.PlayerStatus), reader);
@@ -921,7 +921,7 @@ namespace Lorsalio
         /// Picks the RoomAccess reader: casts a non-null value, otherwise passes
         /// default(RoomAccess).
         /// </summary>
-        internal static object _38(object obj, global::ProtoBuf.ProtoReader reader)
+        internal static object ReadBoxedRoomAccess(object obj, global::ProtoBuf.ProtoReader reader)
         {
             if (obj != null) return Read((global::Lorsalio.ChatServer.RoomAccess)obj, reader);
             else return Read(default(global::Lorsalio.ChatServer.RoomAccess), reader);
@@ -930,7 +930,7 @@ namespace Lorsalio
         /// <summary>
         /// Picks the RoomScope reader: casts a non-null value, otherwise passes default(RoomScope).
         /// </summary>
-        internal static object _40(object obj, global::ProtoBuf.ProtoReader reader)
+        internal static object ReadBoxedRoomScope(object obj, global::ProtoBuf.ProtoReader reader)
         {
             if (obj != null) return Read((global::Lorsalio.ChatServer.RoomScope)obj, reader);
             else return Read(default(global::Lorsalio.ChatServer.RoomScope), reader);
@@ -939,7 +939,7 @@ namespace Lorsalio
         /// <summary>
         /// Picks the RoomType reader: casts a non-null value, otherwise passes default(RoomType).
         /// </summary>
-        internal static object _41(object obj, global::ProtoBuf.ProtoReader reader)
+        internal static object ReadBoxedRoomType(object obj, global::ProtoBuf.ProtoReader reader)
         {
             if (obj != null) return Read((global::Lorsalio.ChatServer.RoomType)obj, reader);
             else return Read(default(global::Lorsalio.ChatServer.RoomType), reader);

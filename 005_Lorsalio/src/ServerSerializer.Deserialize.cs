@@ -31,10 +31,10 @@ namespace Lorsalio
 					return Read((Lorsalio.Server.AcceptRequestJoinAlliance)value, source);
 				case 0x02:
 					return Read((Lorsalio.Server.AcceptRequestMergeAlliance)value, source);
-				// This key goes through _3 instead of a direct cast to a Read overload, so it does
+				// This key goes through ReadBoxedAccountType instead of a direct cast to a Read overload, so it does
 				// not follow the cast-then-Read pattern of its neighbours.
 				case 0x03:
-					return _3(value, source);
+					return ReadBoxedAccountType(value, source);
 				case 0x04:
 					return Read((Lorsalio.Server.AccountVerified)value, source);
 				case 0x05:
@@ -207,9 +207,9 @@ namespace Lorsalio
 					return Read((Lorsalio.Server.ClaimDailyReward)value, source);
 				case 0x58:
 					return Read((Lorsalio.Server.ClaimGift)value, source);
-				// This key goes through _89 instead of a direct cast, like key 0x03.
+				// This key goes through ReadBoxedCloseReason instead of a direct cast, like key 0x03.
 				case 0x59:
-					return _89(value, source);
+					return ReadBoxedCloseReason(value, source);
 				case 0x5a:
 					return Read((Lorsalio.Server.CollectCrystals)value, source);
 				// Color (0x5b) and Colour (0x5c) are separate types with separate keys. They are
@@ -798,9 +798,9 @@ namespace Lorsalio
 					return Read((Lorsalio.Server.Stat)value, source);
 				case 0x17e:
 					return Read((Lorsalio.Server.StatDefinition)value, source);
-				// This key goes through _383 instead of a direct cast, like keys 0x03 and 0x59.
+				// This key goes through ReadBoxedStatusCode instead of a direct cast, like keys 0x03 and 0x59.
 				case 0x17f:
-					return _383(value, source);
+					return ReadBoxedStatusCode(value, source);
 				case 0x180:
 					return Read((Lorsalio.Server.StoreBundleDefinition)value, source);
 				case 0x181:

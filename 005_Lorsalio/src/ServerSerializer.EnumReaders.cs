@@ -1,6 +1,6 @@
 namespace Lorsalio {
     public sealed partial class ServerSerializer : ProtoBuf.Meta.TypeModel {
-        internal static object _3(object value, ProtoBuf.ProtoReader reader) {
+        internal static object ReadBoxedAccountType(object value, ProtoBuf.ProtoReader reader) {
             if (value == null) {
                 // A null value means no existing instance, so reading starts from the enum's
                 // default, which is the zero value.
@@ -12,7 +12,7 @@ namespace Lorsalio {
             }
         }
 
-        internal static object _89(object value, ProtoBuf.ProtoReader reader) {
+        internal static object ReadBoxedCloseReason(object value, ProtoBuf.ProtoReader reader) {
             if (value == null) {
                 return Read(default(Lorsalio.Server.CloseReason), reader);
             } else {
@@ -20,7 +20,7 @@ namespace Lorsalio {
             }
         }
 
-        internal static object _383(object value, ProtoBuf.ProtoReader reader) {
+        internal static object ReadBoxedStatusCode(object value, ProtoBuf.ProtoReader reader) {
             if (value == null) {
                 return Read(default(Lorsalio.Server.StatusCode), reader);
             } else {
