@@ -176,7 +176,7 @@ public sealed partial class ChatServerSerializer : global::ProtoBuf.Meta.TypeMod
     /// The parameter is ignored, so enums are never merged. Each call reads one varint and maps it.
     /// Values outside 0 to 2 throw.
     /// </summary>
-    private static global::Lorsalio.ChatServer.RoomAccess Read(global::Lorsalio.ChatServer.RoomAccess _, global::ProtoBuf.ProtoReader source)
+    private static global::Lorsalio.ChatServer.RoomAccess Read(global::Lorsalio.ChatServer.RoomAccess obj, global::ProtoBuf.ProtoReader source)
     {
         global::Lorsalio.ChatServer.RoomAccess result = default;
         int value = source.ReadInt32();
@@ -292,7 +292,7 @@ public sealed partial class ChatServerSerializer : global::ProtoBuf.Meta.TypeMod
     /// <summary>
     /// The parameter is ignored. Values outside 0 to 2 throw.
     /// </summary>
-    private static global::Lorsalio.ChatServer.RoomScope Read(global::Lorsalio.ChatServer.RoomScope _, global::ProtoBuf.ProtoReader source)
+    private static global::Lorsalio.ChatServer.RoomScope Read(global::Lorsalio.ChatServer.RoomScope obj, global::ProtoBuf.ProtoReader source)
     {
         global::Lorsalio.ChatServer.RoomScope result = default;
         int value = source.ReadInt32();
@@ -332,7 +332,7 @@ public sealed partial class ChatServerSerializer : global::ProtoBuf.Meta.TypeMod
     /// <summary>
     /// The parameter is ignored. Values outside 0 to 2 throw.
     /// </summary>
-    private static global::Lorsalio.ChatServer.RoomType Read(global::Lorsalio.ChatServer.RoomType _, global::ProtoBuf.ProtoReader source)
+    private static global::Lorsalio.ChatServer.RoomType Read(global::Lorsalio.ChatServer.RoomType obj, global::ProtoBuf.ProtoReader source)
     {
         global::Lorsalio.ChatServer.RoomType result = default;
         int value = source.ReadInt32();

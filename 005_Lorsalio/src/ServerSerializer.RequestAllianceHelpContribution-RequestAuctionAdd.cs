@@ -9,17 +9,17 @@ namespace Lorsalio
         /// Writes one RequestAllianceHelpContribution as field 1 (helpId), followed by any unknown
         /// fields kept from an earlier read. An empty message takes zero bytes.
         /// </summary>
-        private static void Write(global::Lorsalio.Server.RequestAllianceHelpContribution a, ProtoBuf.ProtoWriter b)
+        private static void Write(global::Lorsalio.Server.RequestAllianceHelpContribution obj, ProtoBuf.ProtoWriter writer)
         {
             // Only the exact type is accepted. A subclass would have fields this method cannot
             // see, so it throws rather than write a partial message.
-            if (a.GetType() != typeof(global::Lorsalio.Server.RequestAllianceHelpContribution))
+            if (obj.GetType() != typeof(global::Lorsalio.Server.RequestAllianceHelpContribution))
             {
-                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestAllianceHelpContribution), a.GetType());
+                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestAllianceHelpContribution), obj.GetType());
             }
 
             {
-                global::System.String c = a.helpId;
+                global::System.String c = obj.helpId;
                 // Null and empty helpId are both left out. On read, the field then keeps whatever
                 // the new or passed-in instance already holds, so "" does not round-trip as a
                 // present field. Other string fields in this file do write "".
@@ -29,55 +29,55 @@ namespace Lorsalio
                 {
                     // The header for field 1 with wire type String is the single byte (1 << 3) | 2
                     // = 0x0A, followed by a varint length and the UTF-8 bytes.
-                    ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, b);
-                    ProtoWriter.WriteString(c, b);
+                    ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
+                    ProtoWriter.WriteString(c, writer);
                 }
             }
 
             // Unknown fields captured on read are written back after the known fields. Messages
             // from a newer schema therefore pass through without losing data.
-            ProtoWriter.AppendExtensionData(a, b);
+            ProtoWriter.AppendExtensionData(obj, writer);
         }
         /// <summary>
         /// Reads fields until ReadFieldHeader returns 0, which marks the end of the message or
-        /// sub-item. If a is null, the instance is created on the first field. If a is not null,
+        /// sub-item. If obj is null, the instance is created on the first field. If obj is not null,
         /// fields are merged into it, and a repeated field number lets the last value win.
         /// </summary>
-        private static global::Lorsalio.Server.RequestAllianceHelpContribution Read(global::Lorsalio.Server.RequestAllianceHelpContribution a,
-                            ProtoBuf.ProtoReader b)
+        private static global::Lorsalio.Server.RequestAllianceHelpContribution Read(global::Lorsalio.Server.RequestAllianceHelpContribution obj,
+                            ProtoBuf.ProtoReader reader)
         {
             int num;
-            while ((num = b.ReadFieldHeader()) > 0)
+            while ((num = reader.ReadFieldHeader()) > 0)
             {
                 switch (num)
                 {
                     // Field numbers without a case land here and are stored on the instance as
                     // extension data, instead of being skipped and lost.
                     default:
-                        if (a == null)
+                        if (obj == null)
                         {
                             // NoteObject registers the new instance with the reader as soon as it
                             // exists, before any of its fields are read, so the reader can track
                             // the object while it is being filled. The same step is repeated in
                             // every branch because any field may arrive first.
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAllianceHelpContribution(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAllianceHelpContribution(), reader);
                         }
 
-                        b.AppendExtensionData(a);
+                        reader.AppendExtensionData(obj);
                         break;
                     case 1:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAllianceHelpContribution(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAllianceHelpContribution(), reader);
                         }
 
                         {
-                            global::System.String z = b.ReadString();
+                            global::System.String z = reader.ReadString();
                             // A null result leaves the current helpId unchanged instead of
                             // clearing it.
                             if (z != null)
                             {
-                                a.helpId = z;
+                                obj.helpId = z;
                             }
                         }
 
@@ -87,76 +87,76 @@ namespace Lorsalio
 
             // For an empty message with no existing instance, a fresh default instance is
             // returned. This method never returns null.
-            if (a == null)
+            if (obj == null)
             {
-                ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAllianceHelpContribution(), b);
+                ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAllianceHelpContribution(), reader);
             }
 
-            return a;
+            return obj;
         }
         /// <summary>
         /// Field 1 is the nested entity, written as a length-delimited sub-message. A null entity
         /// is left out entirely.
         /// </summary>
-        private static void Write(global::Lorsalio.Server.RequestAllianceHelpRequest a, ProtoBuf.ProtoWriter b)
+        private static void Write(global::Lorsalio.Server.RequestAllianceHelpRequest obj, ProtoBuf.ProtoWriter writer)
         {
-            if (a.GetType() != typeof(global::Lorsalio.Server.RequestAllianceHelpRequest))
+            if (obj.GetType() != typeof(global::Lorsalio.Server.RequestAllianceHelpRequest))
             {
-                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestAllianceHelpRequest), a.GetType());
+                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestAllianceHelpRequest), obj.GetType());
             }
 
             {
-                global::Lorsalio.Server.Entity c = a.entity;
+                global::Lorsalio.Server.Entity c = obj.entity;
                 if ((object)c == null)
                 { }
                 else
                 {
-                    ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, b);
+                    ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
                     // StartSubItem and EndSubItem bracket the nested write, so the length prefix
                     // covers exactly the entity's bytes. The two calls must stay paired and in
                     // this order.
-                    ProtoBuf.SubItemToken d = ProtoWriter.StartSubItem(c, b);
-                    Write(c, b);
-                    ProtoWriter.EndSubItem(d, b);
+                    ProtoBuf.SubItemToken d = ProtoWriter.StartSubItem(c, writer);
+                    Write(c, writer);
+                    ProtoWriter.EndSubItem(d, writer);
                 }
             }
 
-            ProtoWriter.AppendExtensionData(a, b);
+            ProtoWriter.AppendExtensionData(obj, writer);
         }
-        private static global::Lorsalio.Server.RequestAllianceHelpRequest Read(global::Lorsalio.Server.RequestAllianceHelpRequest a,
-                            ProtoBuf.ProtoReader b)
+        private static global::Lorsalio.Server.RequestAllianceHelpRequest Read(global::Lorsalio.Server.RequestAllianceHelpRequest obj,
+                            ProtoBuf.ProtoReader reader)
         {
             int num;
-            while ((num = b.ReadFieldHeader()) > 0)
+            while ((num = reader.ReadFieldHeader()) > 0)
             {
                 switch (num)
                 {
                     default:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAllianceHelpRequest(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAllianceHelpRequest(), reader);
                         }
 
-                        b.AppendExtensionData(a);
+                        reader.AppendExtensionData(obj);
                         break;
                     case 1:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAllianceHelpRequest(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAllianceHelpRequest(), reader);
                         }
 
                         {
                             // The current entity is passed in so that a repeated field 1 merges
                             // into the same object instead of replacing it.
-                            global::Lorsalio.Server.Entity g = a.entity;
-                            ProtoBuf.SubItemToken d = ProtoReader.StartSubItem(b);
-                            global::Lorsalio.Server.Entity e = Read(g, b);
-                            ProtoReader.EndSubItem(d, b);
+                            global::Lorsalio.Server.Entity g = obj.entity;
+                            ProtoBuf.SubItemToken d = ProtoReader.StartSubItem(reader);
+                            global::Lorsalio.Server.Entity e = Read(g, reader);
+                            ProtoReader.EndSubItem(d, reader);
                             // The entity is only assigned when the nested read produced one, so a
                             // null result keeps the previous value.
                             if ((object)e != null)
                             {
-                                a.entity = e;
+                                obj.entity = e;
                             }
                         }
 
@@ -164,204 +164,204 @@ namespace Lorsalio
                 }
             }
 
-            if (a == null)
+            if (obj == null)
             {
-                ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAllianceHelpRequest(), b);
+                ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAllianceHelpRequest(), reader);
             }
 
-            return a;
+            return obj;
         }
         /// <summary>
         /// Strings are written whenever they are non-null, including "". The three ints are always
         /// written, even when 0, so a reader sees every int field as present.
         /// </summary>
-        private static void Write(global::Lorsalio.Server.RequestAllianceMemberRanking a, ProtoBuf.ProtoWriter b)
+        private static void Write(global::Lorsalio.Server.RequestAllianceMemberRanking obj, ProtoBuf.ProtoWriter writer)
         {
-            if (a.GetType() != typeof(global::Lorsalio.Server.RequestAllianceMemberRanking))
+            if (obj.GetType() != typeof(global::Lorsalio.Server.RequestAllianceMemberRanking))
             {
-                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestAllianceMemberRanking), a.GetType());
+                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestAllianceMemberRanking), obj.GetType());
             }
 
             {
-                global::System.String c = a.allianceId;
+                global::System.String c = obj.allianceId;
                 if (c == null)
                 { }
                 else
                 {
-                    ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, b);
-                    ProtoWriter.WriteString(c, b);
+                    ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
+                    ProtoWriter.WriteString(c, writer);
                 }
             }
 
             {
-                global::System.String c = a.specificPlayerId;
+                global::System.String c = obj.specificPlayerId;
                 if (c == null)
                 { }
                 else
                 {
-                    ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, b);
-                    ProtoWriter.WriteString(c, b);
+                    ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
+                    ProtoWriter.WriteString(c, writer);
                 }
             }
 
             {
-                global::System.Int32 c = a.rankStart;
+                global::System.Int32 c = obj.rankStart;
                 // Field 3 as a varint: the header is (3 << 3) | 0 = 0x18. A rankStart of 5 gives
                 // the bytes 0x18 0x05. A negative Int32 is sign-extended and takes 10 bytes after
                 // the header.
-                ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, b);
-                ProtoWriter.WriteInt32(c, b);
+                ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
+                ProtoWriter.WriteInt32(c, writer);
             }
 
             {
-                global::System.Int32 c = a.rankCount;
-                ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, b);
-                ProtoWriter.WriteInt32(c, b);
+                global::System.Int32 c = obj.rankCount;
+                ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
+                ProtoWriter.WriteInt32(c, writer);
             }
 
             {
-                global::System.Int32 c = a.sortCriterion;
-                ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, b);
-                ProtoWriter.WriteInt32(c, b);
+                global::System.Int32 c = obj.sortCriterion;
+                ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
+                ProtoWriter.WriteInt32(c, writer);
             }
 
-            ProtoWriter.AppendExtensionData(a, b);
+            ProtoWriter.AppendExtensionData(obj, writer);
         }
         /// <summary>
         /// Strings use fields 1 and 2, and rankStart, rankCount and sortCriterion use fields 3 to
         /// 5. These numbers must match the writer above.
         /// </summary>
-        private static global::Lorsalio.Server.RequestAllianceMemberRanking Read(global::Lorsalio.Server.RequestAllianceMemberRanking a,
-                            ProtoBuf.ProtoReader b)
+        private static global::Lorsalio.Server.RequestAllianceMemberRanking Read(global::Lorsalio.Server.RequestAllianceMemberRanking obj,
+                            ProtoBuf.ProtoReader reader)
         {
             int num;
-            while ((num = b.ReadFieldHeader()) > 0)
+            while ((num = reader.ReadFieldHeader()) > 0)
             {
                 switch (num)
                 {
                     default:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAllianceMemberRanking(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAllianceMemberRanking(), reader);
                         }
 
-                        b.AppendExtensionData(a);
+                        reader.AppendExtensionData(obj);
                         break;
                     case 1:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAllianceMemberRanking(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAllianceMemberRanking(), reader);
                         }
 
                         {
-                            global::System.String z = b.ReadString();
+                            global::System.String z = reader.ReadString();
                             if (z != null)
                             {
-                                a.allianceId = z;
+                                obj.allianceId = z;
                             }
                         }
 
                         break;
                     case 2:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAllianceMemberRanking(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAllianceMemberRanking(), reader);
                         }
 
                         {
-                            global::System.String z = b.ReadString();
+                            global::System.String z = reader.ReadString();
                             if (z != null)
                             {
-                                a.specificPlayerId = z;
+                                obj.specificPlayerId = z;
                             }
                         }
 
                         break;
                     case 3:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAllianceMemberRanking(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAllianceMemberRanking(), reader);
                         }
 
-                        a.rankStart = b.ReadInt32();
+                        obj.rankStart = reader.ReadInt32();
                         break;
                     case 4:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAllianceMemberRanking(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAllianceMemberRanking(), reader);
                         }
 
-                        a.rankCount = b.ReadInt32();
+                        obj.rankCount = reader.ReadInt32();
                         break;
                     case 5:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAllianceMemberRanking(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAllianceMemberRanking(), reader);
                         }
 
-                        a.sortCriterion = b.ReadInt32();
+                        obj.sortCriterion = reader.ReadInt32();
                         break;
                 }
             }
 
-            if (a == null)
+            if (obj == null)
             {
-                ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAllianceMemberRanking(), b);
+                ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAllianceMemberRanking(), reader);
             }
 
-            return a;
+            return obj;
         }
         /// <summary>
         /// This has a single optional string field. Unlike helpId, an empty allianceId is still
         /// written.
         /// </summary>
-        private static void Write(global::Lorsalio.Server.RequestAlliancePowerBreakdown a, ProtoBuf.ProtoWriter b)
+        private static void Write(global::Lorsalio.Server.RequestAlliancePowerBreakdown obj, ProtoBuf.ProtoWriter writer)
         {
-            if (a.GetType() != typeof(global::Lorsalio.Server.RequestAlliancePowerBreakdown))
+            if (obj.GetType() != typeof(global::Lorsalio.Server.RequestAlliancePowerBreakdown))
             {
-                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestAlliancePowerBreakdown), a.GetType());
+                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestAlliancePowerBreakdown), obj.GetType());
             }
 
             {
-                global::System.String c = a.allianceId;
+                global::System.String c = obj.allianceId;
                 if (c == null)
                 { }
                 else
                 {
-                    ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, b);
-                    ProtoWriter.WriteString(c, b);
+                    ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
+                    ProtoWriter.WriteString(c, writer);
                 }
             }
 
-            ProtoWriter.AppendExtensionData(a, b);
+            ProtoWriter.AppendExtensionData(obj, writer);
         }
-        private static global::Lorsalio.Server.RequestAlliancePowerBreakdown Read(global::Lorsalio.Server.RequestAlliancePowerBreakdown a,
-                            ProtoBuf.ProtoReader b)
+        private static global::Lorsalio.Server.RequestAlliancePowerBreakdown Read(global::Lorsalio.Server.RequestAlliancePowerBreakdown obj,
+                            ProtoBuf.ProtoReader reader)
         {
             int num;
-            while ((num = b.ReadFieldHeader()) > 0)
+            while ((num = reader.ReadFieldHeader()) > 0)
             {
                 switch (num)
                 {
                     default:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAlliancePowerBreakdown(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAlliancePowerBreakdown(), reader);
                         }
 
-                        b.AppendExtensionData(a);
+                        reader.AppendExtensionData(obj);
                         break;
                     case 1:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAlliancePowerBreakdown(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAlliancePowerBreakdown(), reader);
                         }
 
                         {
-                            global::System.String z = b.ReadString();
+                            global::System.String z = reader.ReadString();
                             if (z != null)
                             {
-                                a.allianceId = z;
+                                obj.allianceId = z;
                             }
                         }
 
@@ -369,98 +369,98 @@ namespace Lorsalio
                 }
             }
 
-            if (a == null)
+            if (obj == null)
             {
-                ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAlliancePowerBreakdown(), b);
+                ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAlliancePowerBreakdown(), reader);
             }
 
-            return a;
+            return obj;
         }
         /// <summary>
         /// Field 1 is the nested power object and field 2 is allianceId. Either one may be absent.
         /// </summary>
-        private static void Write(global::Lorsalio.Server.RequestAlliancePowerBreakdownResult a, ProtoBuf.ProtoWriter b)
+        private static void Write(global::Lorsalio.Server.RequestAlliancePowerBreakdownResult obj, ProtoBuf.ProtoWriter writer)
         {
-            if (a.GetType() != typeof(global::Lorsalio.Server.RequestAlliancePowerBreakdownResult))
+            if (obj.GetType() != typeof(global::Lorsalio.Server.RequestAlliancePowerBreakdownResult))
             {
-                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestAlliancePowerBreakdownResult), a.GetType());
+                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestAlliancePowerBreakdownResult), obj.GetType());
             }
 
             {
-                global::Lorsalio.Server.AlliancePower c = a.power;
+                global::Lorsalio.Server.AlliancePower c = obj.power;
                 if ((object)c == null)
                 { }
                 else
                 {
                     // This is written as a length-delimited sub-message, the same way as the
                     // entity above.
-                    ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, b);
-                    ProtoBuf.SubItemToken d = ProtoWriter.StartSubItem(c, b);
-                    Write(c, b);
-                    ProtoWriter.EndSubItem(d, b);
+                    ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
+                    ProtoBuf.SubItemToken d = ProtoWriter.StartSubItem(c, writer);
+                    Write(c, writer);
+                    ProtoWriter.EndSubItem(d, writer);
                 }
             }
 
             {
-                global::System.String c = a.allianceId;
+                global::System.String c = obj.allianceId;
                 if (c == null)
                 { }
                 else
                 {
-                    ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, b);
-                    ProtoWriter.WriteString(c, b);
+                    ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
+                    ProtoWriter.WriteString(c, writer);
                 }
             }
 
-            ProtoWriter.AppendExtensionData(a, b);
+            ProtoWriter.AppendExtensionData(obj, writer);
         }
-        private static global::Lorsalio.Server.RequestAlliancePowerBreakdownResult Read(global::Lorsalio.Server.RequestAlliancePowerBreakdownResult a,
-                            ProtoBuf.ProtoReader b)
+        private static global::Lorsalio.Server.RequestAlliancePowerBreakdownResult Read(global::Lorsalio.Server.RequestAlliancePowerBreakdownResult obj,
+                            ProtoBuf.ProtoReader reader)
         {
             int num;
-            while ((num = b.ReadFieldHeader()) > 0)
+            while ((num = reader.ReadFieldHeader()) > 0)
             {
                 switch (num)
                 {
                     default:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAlliancePowerBreakdownResult(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAlliancePowerBreakdownResult(), reader);
                         }
 
-                        b.AppendExtensionData(a);
+                        reader.AppendExtensionData(obj);
                         break;
                     case 1:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAlliancePowerBreakdownResult(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAlliancePowerBreakdownResult(), reader);
                         }
 
                         {
                             // This merges into any existing power object. The result replaces it
                             // only if it is non-null.
-                            global::Lorsalio.Server.AlliancePower g = a.power;
-                            ProtoBuf.SubItemToken d = ProtoReader.StartSubItem(b);
-                            global::Lorsalio.Server.AlliancePower e = Read(g, b);
-                            ProtoReader.EndSubItem(d, b);
+                            global::Lorsalio.Server.AlliancePower g = obj.power;
+                            ProtoBuf.SubItemToken d = ProtoReader.StartSubItem(reader);
+                            global::Lorsalio.Server.AlliancePower e = Read(g, reader);
+                            ProtoReader.EndSubItem(d, reader);
                             if ((object)e != null)
                             {
-                                a.power = e;
+                                obj.power = e;
                             }
                         }
 
                         break;
                     case 2:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAlliancePowerBreakdownResult(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAlliancePowerBreakdownResult(), reader);
                         }
 
                         {
-                            global::System.String z = b.ReadString();
+                            global::System.String z = reader.ReadString();
                             if (z != null)
                             {
-                                a.allianceId = z;
+                                obj.allianceId = z;
                             }
                         }
 
@@ -468,353 +468,353 @@ namespace Lorsalio
                 }
             }
 
-            if (a == null)
+            if (obj == null)
             {
-                ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAlliancePowerBreakdownResult(), b);
+                ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAlliancePowerBreakdownResult(), reader);
             }
 
-            return a;
+            return obj;
         }
         /// <summary>
         /// The field numbers are shifted by one compared with RequestAllianceMemberRanking:
         /// specificAllianceId is 1 and the three ints are 2 to 4. The two layouts must not be
         /// swapped.
         /// </summary>
-        private static void Write(global::Lorsalio.Server.RequestAlliancePowerRanking a, ProtoBuf.ProtoWriter b)
+        private static void Write(global::Lorsalio.Server.RequestAlliancePowerRanking obj, ProtoBuf.ProtoWriter writer)
         {
-            if (a.GetType() != typeof(global::Lorsalio.Server.RequestAlliancePowerRanking))
+            if (obj.GetType() != typeof(global::Lorsalio.Server.RequestAlliancePowerRanking))
             {
-                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestAlliancePowerRanking), a.GetType());
+                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestAlliancePowerRanking), obj.GetType());
             }
 
             {
-                global::System.String c = a.specificAllianceId;
+                global::System.String c = obj.specificAllianceId;
                 if (c == null)
                 { }
                 else
                 {
-                    ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, b);
-                    ProtoWriter.WriteString(c, b);
+                    ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
+                    ProtoWriter.WriteString(c, writer);
                 }
             }
 
             {
-                global::System.Int32 c = a.rankStart;
+                global::System.Int32 c = obj.rankStart;
                 // This is always written, so a rankStart of 0 costs the two bytes 0x10 0x00.
-                ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, b);
-                ProtoWriter.WriteInt32(c, b);
+                ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
+                ProtoWriter.WriteInt32(c, writer);
             }
 
             {
-                global::System.Int32 c = a.rankCount;
-                ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, b);
-                ProtoWriter.WriteInt32(c, b);
+                global::System.Int32 c = obj.rankCount;
+                ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
+                ProtoWriter.WriteInt32(c, writer);
             }
 
             {
-                global::System.Int32 c = a.sortCriterion;
-                ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, b);
-                ProtoWriter.WriteInt32(c, b);
+                global::System.Int32 c = obj.sortCriterion;
+                ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
+                ProtoWriter.WriteInt32(c, writer);
             }
 
-            ProtoWriter.AppendExtensionData(a, b);
+            ProtoWriter.AppendExtensionData(obj, writer);
         }
-        private static global::Lorsalio.Server.RequestAlliancePowerRanking Read(global::Lorsalio.Server.RequestAlliancePowerRanking a,
-                            ProtoBuf.ProtoReader b)
+        private static global::Lorsalio.Server.RequestAlliancePowerRanking Read(global::Lorsalio.Server.RequestAlliancePowerRanking obj,
+                            ProtoBuf.ProtoReader reader)
         {
             int num;
-            while ((num = b.ReadFieldHeader()) > 0)
+            while ((num = reader.ReadFieldHeader()) > 0)
             {
                 switch (num)
                 {
                     default:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAlliancePowerRanking(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAlliancePowerRanking(), reader);
                         }
 
-                        b.AppendExtensionData(a);
+                        reader.AppendExtensionData(obj);
                         break;
                     case 1:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAlliancePowerRanking(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAlliancePowerRanking(), reader);
                         }
 
                         {
-                            global::System.String z = b.ReadString();
+                            global::System.String z = reader.ReadString();
                             if (z != null)
                             {
-                                a.specificAllianceId = z;
+                                obj.specificAllianceId = z;
                             }
                         }
 
                         break;
                     case 2:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAlliancePowerRanking(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAlliancePowerRanking(), reader);
                         }
 
-                        a.rankStart = b.ReadInt32();
+                        obj.rankStart = reader.ReadInt32();
                         break;
                     case 3:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAlliancePowerRanking(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAlliancePowerRanking(), reader);
                         }
 
-                        a.rankCount = b.ReadInt32();
+                        obj.rankCount = reader.ReadInt32();
                         break;
                     case 4:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAlliancePowerRanking(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAlliancePowerRanking(), reader);
                         }
 
-                        a.sortCriterion = b.ReadInt32();
+                        obj.sortCriterion = reader.ReadInt32();
                         break;
                 }
             }
 
-            if (a == null)
+            if (obj == null)
             {
-                ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAlliancePowerRanking(), b);
+                ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAlliancePowerRanking(), reader);
             }
 
-            return a;
+            return obj;
         }
         /// <summary>
         /// Only the page number is sent. With page = 3 the body is 0x08 0x03.
         /// </summary>
-        private static void Write(global::Lorsalio.Server.RequestAllianceReports a, ProtoBuf.ProtoWriter b)
+        private static void Write(global::Lorsalio.Server.RequestAllianceReports obj, ProtoBuf.ProtoWriter writer)
         {
-            if (a.GetType() != typeof(global::Lorsalio.Server.RequestAllianceReports))
+            if (obj.GetType() != typeof(global::Lorsalio.Server.RequestAllianceReports))
             {
-                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestAllianceReports), a.GetType());
+                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestAllianceReports), obj.GetType());
             }
 
             {
-                global::System.Int32 c = a.page;
-                ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
-                ProtoWriter.WriteInt32(c, b);
+                global::System.Int32 c = obj.page;
+                ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
+                ProtoWriter.WriteInt32(c, writer);
             }
 
-            ProtoWriter.AppendExtensionData(a, b);
+            ProtoWriter.AppendExtensionData(obj, writer);
         }
-        private static global::Lorsalio.Server.RequestAllianceReports Read(global::Lorsalio.Server.RequestAllianceReports a,
-                            ProtoBuf.ProtoReader b)
+        private static global::Lorsalio.Server.RequestAllianceReports Read(global::Lorsalio.Server.RequestAllianceReports obj,
+                            ProtoBuf.ProtoReader reader)
         {
             int num;
-            while ((num = b.ReadFieldHeader()) > 0)
+            while ((num = reader.ReadFieldHeader()) > 0)
             {
                 switch (num)
                 {
                     default:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAllianceReports(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAllianceReports(), reader);
                         }
 
-                        b.AppendExtensionData(a);
+                        reader.AppendExtensionData(obj);
                         break;
                     case 1:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAllianceReports(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAllianceReports(), reader);
                         }
 
-                        a.page = b.ReadInt32();
+                        obj.page = reader.ReadInt32();
                         break;
                 }
             }
 
-            if (a == null)
+            if (obj == null)
             {
-                ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAllianceReports(), b);
+                ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAllianceReports(), reader);
             }
 
-            return a;
+            return obj;
         }
         /// <summary>
         /// This message declares no fields, so its body is only the extension data carried over
         /// from a read. A fresh instance serializes to zero bytes.
         /// </summary>
-        private static void Write(global::Lorsalio.Server.RequestAllianceSubscription a, ProtoBuf.ProtoWriter b)
+        private static void Write(global::Lorsalio.Server.RequestAllianceSubscription obj, ProtoBuf.ProtoWriter writer)
         {
-            if (a.GetType() != typeof(global::Lorsalio.Server.RequestAllianceSubscription))
+            if (obj.GetType() != typeof(global::Lorsalio.Server.RequestAllianceSubscription))
             {
-                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestAllianceSubscription), a.GetType());
+                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestAllianceSubscription), obj.GetType());
             }
 
 
-            ProtoWriter.AppendExtensionData(a, b);
+            ProtoWriter.AppendExtensionData(obj, writer);
         }
         /// <summary>
         /// Every field number goes to the default branch, so anything on the wire is kept as
         /// extension data.
         /// </summary>
-        private static global::Lorsalio.Server.RequestAllianceSubscription Read(global::Lorsalio.Server.RequestAllianceSubscription a,
-                            ProtoBuf.ProtoReader b)
+        private static global::Lorsalio.Server.RequestAllianceSubscription Read(global::Lorsalio.Server.RequestAllianceSubscription obj,
+                            ProtoBuf.ProtoReader reader)
         {
             int num;
-            while ((num = b.ReadFieldHeader()) > 0)
+            while ((num = reader.ReadFieldHeader()) > 0)
             {
                 switch (num)
                 {
                     default:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAllianceSubscription(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAllianceSubscription(), reader);
                         }
 
-                        b.AppendExtensionData(a);
+                        reader.AppendExtensionData(obj);
                         break;
                 }
             }
 
-            if (a == null)
+            if (obj == null)
             {
-                ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAllianceSubscription(), b);
+                ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAllianceSubscription(), reader);
             }
 
-            return a;
+            return obj;
         }
         /// <summary>
         /// This has no declared fields, so it follows the same rules as RequestAllianceSubscription
         /// above.
         /// </summary>
-        private static void Write(global::Lorsalio.Server.RequestArenaCampaigns a, ProtoBuf.ProtoWriter b)
+        private static void Write(global::Lorsalio.Server.RequestArenaCampaigns obj, ProtoBuf.ProtoWriter writer)
         {
-            if (a.GetType() != typeof(global::Lorsalio.Server.RequestArenaCampaigns))
+            if (obj.GetType() != typeof(global::Lorsalio.Server.RequestArenaCampaigns))
             {
-                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestArenaCampaigns), a.GetType());
+                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestArenaCampaigns), obj.GetType());
             }
 
 
-            ProtoWriter.AppendExtensionData(a, b);
+            ProtoWriter.AppendExtensionData(obj, writer);
         }
-        private static global::Lorsalio.Server.RequestArenaCampaigns Read(global::Lorsalio.Server.RequestArenaCampaigns a,
-                            ProtoBuf.ProtoReader b)
+        private static global::Lorsalio.Server.RequestArenaCampaigns Read(global::Lorsalio.Server.RequestArenaCampaigns obj,
+                            ProtoBuf.ProtoReader reader)
         {
             int num;
-            while ((num = b.ReadFieldHeader()) > 0)
+            while ((num = reader.ReadFieldHeader()) > 0)
             {
                 switch (num)
                 {
                     default:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestArenaCampaigns(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestArenaCampaigns(), reader);
                         }
 
-                        b.AppendExtensionData(a);
+                        reader.AppendExtensionData(obj);
                         break;
                 }
             }
 
-            if (a == null)
+            if (obj == null)
             {
-                ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestArenaCampaigns(), b);
+                ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestArenaCampaigns(), reader);
             }
 
-            return a;
+            return obj;
         }
         /// <summary>
         /// contestId follows the helpId rule: null and "" are both left out. page is always
         /// written.
         /// </summary>
-        private static void Write(global::Lorsalio.Server.RequestArenaContestReports a, ProtoBuf.ProtoWriter b)
+        private static void Write(global::Lorsalio.Server.RequestArenaContestReports obj, ProtoBuf.ProtoWriter writer)
         {
-            if (a.GetType() != typeof(global::Lorsalio.Server.RequestArenaContestReports))
+            if (obj.GetType() != typeof(global::Lorsalio.Server.RequestArenaContestReports))
             {
-                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestArenaContestReports), a.GetType());
+                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestArenaContestReports), obj.GetType());
             }
 
             {
-                global::System.String c = a.contestId;
+                global::System.String c = obj.contestId;
                 // Skipping "" means an explicitly empty contestId cannot be told apart from a
                 // missing one on the wire.
                 if (c == null)
                 { }
                 else if (c != "")
                 {
-                    ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, b);
-                    ProtoWriter.WriteString(c, b);
+                    ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
+                    ProtoWriter.WriteString(c, writer);
                 }
             }
 
             {
                 // Field 2 has header byte (2 << 3) | 0 = 0x10.
-                global::System.Int32 c = a.page;
-                ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, b);
-                ProtoWriter.WriteInt32(c, b);
+                global::System.Int32 c = obj.page;
+                ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
+                ProtoWriter.WriteInt32(c, writer);
             }
 
-            ProtoWriter.AppendExtensionData(a, b);
+            ProtoWriter.AppendExtensionData(obj, writer);
         }
-        private static global::Lorsalio.Server.RequestArenaContestReports Read(global::Lorsalio.Server.RequestArenaContestReports a,
-                            ProtoBuf.ProtoReader b)
+        private static global::Lorsalio.Server.RequestArenaContestReports Read(global::Lorsalio.Server.RequestArenaContestReports obj,
+                            ProtoBuf.ProtoReader reader)
         {
             int num;
-            while ((num = b.ReadFieldHeader()) > 0)
+            while ((num = reader.ReadFieldHeader()) > 0)
             {
                 switch (num)
                 {
                     default:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestArenaContestReports(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestArenaContestReports(), reader);
                         }
 
-                        b.AppendExtensionData(a);
+                        reader.AppendExtensionData(obj);
                         break;
                     case 1:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestArenaContestReports(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestArenaContestReports(), reader);
                         }
 
                         {
-                            global::System.String z = b.ReadString();
+                            global::System.String z = reader.ReadString();
                             if (z != null)
                             {
-                                a.contestId = z;
+                                obj.contestId = z;
                             }
                         }
 
                         break;
                     case 2:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestArenaContestReports(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestArenaContestReports(), reader);
                         }
 
-                        a.page = b.ReadInt32();
+                        obj.page = reader.ReadInt32();
                         break;
                 }
             }
 
-            if (a == null)
+            if (obj == null)
             {
-                ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestArenaContestReports(), b);
+                ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestArenaContestReports(), reader);
             }
 
-            return a;
+            return obj;
         }
         /// <summary>
         /// Each id is written as its own field-1 entry, not as one packed block. An empty or null
         /// list writes nothing, and duplicate ids are written as many times as they appear.
         /// </summary>
-        private static void Write(global::Lorsalio.Server.RequestArenaContests a, ProtoBuf.ProtoWriter b)
+        private static void Write(global::Lorsalio.Server.RequestArenaContests obj, ProtoBuf.ProtoWriter writer)
         {
-            if (a.GetType() != typeof(global::Lorsalio.Server.RequestArenaContests))
+            if (obj.GetType() != typeof(global::Lorsalio.Server.RequestArenaContests))
             {
-                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestArenaContests), a.GetType());
+                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestArenaContests), obj.GetType());
             }
 
             {
-                global::System.Collections.Generic.List<global::System.String> c = a.arenaContestIds;
+                global::System.Collections.Generic.List<global::System.String> c = obj.arenaContestIds;
                 if (c == null)
                 { }
                 else
@@ -823,43 +823,43 @@ namespace Lorsalio
                     {
                         // The header is repeated before every element. The reader depends on this,
                         // collecting consecutive entries with TryReadFieldHeader.
-                        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, b);
-                        ProtoWriter.WriteString(s, b);
+                        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
+                        ProtoWriter.WriteString(s, writer);
                     }
                 }
             }
 
-            ProtoWriter.AppendExtensionData(a, b);
+            ProtoWriter.AppendExtensionData(obj, writer);
         }
-        private static global::Lorsalio.Server.RequestArenaContests Read(global::Lorsalio.Server.RequestArenaContests a,
-                            ProtoBuf.ProtoReader b)
+        private static global::Lorsalio.Server.RequestArenaContests Read(global::Lorsalio.Server.RequestArenaContests obj,
+                            ProtoBuf.ProtoReader reader)
         {
             int num;
-            while ((num = b.ReadFieldHeader()) > 0)
+            while ((num = reader.ReadFieldHeader()) > 0)
             {
                 switch (num)
                 {
                     default:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestArenaContests(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestArenaContests(), reader);
                         }
 
-                        b.AppendExtensionData(a);
+                        reader.AppendExtensionData(obj);
                         break;
                     case 1:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestArenaContests(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestArenaContests(), reader);
                         }
 
                         {
                             // An existing list is appended to rather than cleared, so reading into
                             // a populated instance adds to its ids.
-                            var c = a.arenaContestIds ?? new global::System.Collections.Generic.List<global::System.String>();
+                            var c = obj.arenaContestIds ?? new global::System.Collections.Generic.List<global::System.String>();
                             // This keeps the current field number so the loop below only consumes
                             // further headers for that same field.
-                            int g = b.FieldNumber;
+                            int g = reader.FieldNumber;
                             // The first value's header has already been read by the outer loop, so
                             // the body runs once before any header check. TryReadFieldHeader
                             // consumes the next header only when it matches g; any other field is
@@ -867,72 +867,72 @@ namespace Lorsalio
                             do
                             {
                                 // Duplicates are kept in wire order.
-                                c.Add(b.ReadString());
+                                c.Add(reader.ReadString());
                             }
-                            while (b.TryReadFieldHeader(g));
+                            while (reader.TryReadFieldHeader(g));
                         }
 
                         break;
                 }
             }
 
-            if (a == null)
+            if (obj == null)
             {
-                ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestArenaContests(), b);
+                ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestArenaContests(), reader);
             }
 
-            return a;
+            return obj;
         }
         /// <summary>
         /// This has a single string field, arkId. "" is written, and only null is left out.
         /// </summary>
-        private static void Write(global::Lorsalio.Server.RequestArkQuickReturn a, ProtoBuf.ProtoWriter b)
+        private static void Write(global::Lorsalio.Server.RequestArkQuickReturn obj, ProtoBuf.ProtoWriter writer)
         {
-            if (a.GetType() != typeof(global::Lorsalio.Server.RequestArkQuickReturn))
+            if (obj.GetType() != typeof(global::Lorsalio.Server.RequestArkQuickReturn))
             {
-                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestArkQuickReturn), a.GetType());
+                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestArkQuickReturn), obj.GetType());
             }
 
             {
-                global::System.String c = a.arkId;
+                global::System.String c = obj.arkId;
                 if (c == null)
                 { }
                 else
                 {
-                    ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, b);
-                    ProtoWriter.WriteString(c, b);
+                    ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
+                    ProtoWriter.WriteString(c, writer);
                 }
             }
 
-            ProtoWriter.AppendExtensionData(a, b);
+            ProtoWriter.AppendExtensionData(obj, writer);
         }
-        private static global::Lorsalio.Server.RequestArkQuickReturn Read(global::Lorsalio.Server.RequestArkQuickReturn a,
-                            ProtoBuf.ProtoReader b)
+        private static global::Lorsalio.Server.RequestArkQuickReturn Read(global::Lorsalio.Server.RequestArkQuickReturn obj,
+                            ProtoBuf.ProtoReader reader)
         {
             int num;
-            while ((num = b.ReadFieldHeader()) > 0)
+            while ((num = reader.ReadFieldHeader()) > 0)
             {
                 switch (num)
                 {
                     default:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestArkQuickReturn(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestArkQuickReturn(), reader);
                         }
 
-                        b.AppendExtensionData(a);
+                        reader.AppendExtensionData(obj);
                         break;
                     case 1:
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestArkQuickReturn(), b);
+                            ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestArkQuickReturn(), reader);
                         }
 
                         {
-                            global::System.String z = b.ReadString();
+                            global::System.String z = reader.ReadString();
                             if (z != null)
                             {
-                                a.arkId = z;
+                                obj.arkId = z;
                             }
                         }
 
@@ -940,98 +940,98 @@ namespace Lorsalio
                 }
             }
 
-            if (a == null)
+            if (obj == null)
             {
-                ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestArkQuickReturn(), b);
+                ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestArkQuickReturn(), reader);
             }
 
-            return a;
+            return obj;
         }
 	/// <summary>
 	/// cardId is field 1 and is left out only when null. reserve is field 2 and is always written,
 	/// so a reserve of 0 is explicitly present on the wire.
 	/// </summary>
-	private static void Write(global::Lorsalio.Server.RequestAuctionAdd a, ProtoBuf.ProtoWriter b)
+	private static void Write(global::Lorsalio.Server.RequestAuctionAdd obj, ProtoBuf.ProtoWriter writer)
 	{
-		if (a.GetType() != typeof(global::Lorsalio.Server.RequestAuctionAdd))
+		if (obj.GetType() != typeof(global::Lorsalio.Server.RequestAuctionAdd))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestAuctionAdd), a.GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestAuctionAdd), obj.GetType());
 		}
 
 			{
-				global::System.String c = a.cardId;
+				global::System.String c = obj.cardId;
 				if (c == null) {}
 				else
 				{
-					ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, b);
-					ProtoWriter.WriteString(c, b);
+					ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
+					ProtoWriter.WriteString(c, writer);
 				}
 			}
 
 			{
-				global::System.Int32 c = a.reserve;
+				global::System.Int32 c = obj.reserve;
 				// A reserve of 300 is the header 0x10 followed by the varint bytes 0xAC 0x02 (300
 				// = 0b10_0101100).
-				ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, b);
-				ProtoWriter.WriteInt32(c, b);
+				ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
+				ProtoWriter.WriteInt32(c, writer);
 			}
 
-		ProtoWriter.AppendExtensionData(a, b);
+		ProtoWriter.AppendExtensionData(obj, writer);
 	}
 	/// <summary>
 	/// Same reading scheme as the other messages: the instance is created on demand, unknown fields
 	/// are kept, and a later duplicate of a field overwrites an earlier one.
 	/// </summary>
-	private static global::Lorsalio.Server.RequestAuctionAdd Read(global::Lorsalio.Server.RequestAuctionAdd a,
-						ProtoBuf.ProtoReader b)
+	private static global::Lorsalio.Server.RequestAuctionAdd Read(global::Lorsalio.Server.RequestAuctionAdd obj,
+						ProtoBuf.ProtoReader reader)
 	{
 		int num;
-		while ((num = b.ReadFieldHeader()) > 0)
+		while ((num = reader.ReadFieldHeader()) > 0)
 		{
 			switch (num)
 			{
 			default:
-				if (a == null)
+				if (obj == null)
 				{
-					ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAuctionAdd(), b);
+					ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAuctionAdd(), reader);
 				}
 
-				b.AppendExtensionData(a);
+				reader.AppendExtensionData(obj);
 				break;
 			case 1:
-				if (a == null)
+				if (obj == null)
 				{
-					ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAuctionAdd(), b);
+					ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAuctionAdd(), reader);
 				}
 
 				{
-					global::System.String z = b.ReadString();
+					global::System.String z = reader.ReadString();
 					if (z != null)
 					{
-						a.cardId = z;
+						obj.cardId = z;
 					}
 				}
 
 				break;
 			case 2:
-				if (a == null)
+				if (obj == null)
 				{
-					ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAuctionAdd(), b);
+					ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAuctionAdd(), reader);
 				}
 
 				// There is no range check here. Any Int32 on the wire, including a negative one,
 				// is stored as it is.
-				a.reserve = b.ReadInt32();
+				obj.reserve = reader.ReadInt32();
 				break;
 			}
 		}
 
-		if (a == null)
+		if (obj == null)
 		{
-			ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestAuctionAdd(), b);
+			ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAuctionAdd(), reader);
 		}
 
-		return a;
+		return obj;
 	}
 
     }

@@ -10,49 +10,49 @@ namespace Lorsalio
         /// <summary>
         /// This message type has no known fields, so every field read goes into extension data.
         /// </summary>
-        private static global::Lorsalio.Server.RequestTileSquadDataForOwnedTiles Read(global::Lorsalio.Server.RequestTileSquadDataForOwnedTiles a, global::ProtoBuf.ProtoReader b)
+        private static global::Lorsalio.Server.RequestTileSquadDataForOwnedTiles Read(global::Lorsalio.Server.RequestTileSquadDataForOwnedTiles obj, global::ProtoBuf.ProtoReader reader)
         {
             int c;
-            while ((c = b.ReadFieldHeader()) > 0)
+            while ((c = reader.ReadFieldHeader()) > 0)
             {
-                if (a == null)
-                    global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestTileSquadDataForOwnedTiles(), b);
-                b.AppendExtensionData(a);
+                if (obj == null)
+                    global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestTileSquadDataForOwnedTiles(), reader);
+                reader.AppendExtensionData(obj);
             }
             // An empty message still yields a new instance, never null, so callers can rely on a
             // non-null result.
-            if (a == null)
-                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestTileSquadDataForOwnedTiles(), b);
-            return a;
+            if (obj == null)
+                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestTileSquadDataForOwnedTiles(), reader);
+            return obj;
         }
 
-        private static void Write(Lorsalio.Server.RequestVipRewardsCollect a, global::ProtoBuf.ProtoWriter b)
+        private static void Write(Lorsalio.Server.RequestVipRewardsCollect obj, global::ProtoBuf.ProtoWriter writer)
         {
             // Only the exact type is accepted. A subclass would carry members this layout cannot
             // write, so it throws instead of silently dropping them.
-            if (a.GetType() != typeof(global::Lorsalio.Server.RequestVipRewardsCollect))
-                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestVipRewardsCollect), a.GetType());
+            if (obj.GetType() != typeof(global::Lorsalio.Server.RequestVipRewardsCollect))
+                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestVipRewardsCollect), obj.GetType());
             int c;
             {
                 // This field is written even when it is zero, unlike the optional fields below. A
                 // reader therefore always sees field 1 present.
-                c = a.upToLevel;
+                c = obj.upToLevel;
                 // SignedVariant means zigzag encoding, so small negatives stay short. For example,
                 // -1 is sent as 1 and 1 is sent as 2. The reader must hint the same wire type.
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, b);
-                global::ProtoBuf.ProtoWriter.WriteInt32(c, b);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
+                global::ProtoBuf.ProtoWriter.WriteInt32(c, writer);
             }
             // Unknown fields kept from an earlier read are written last, after the known fields,
             // so they survive a read-then-write round trip.
-            global::ProtoBuf.ProtoWriter.AppendExtensionData(a, b);
+            global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
 
-        private static global::Lorsalio.Server.RequestVipRewardsCollect Read(global::Lorsalio.Server.RequestVipRewardsCollect a, global::ProtoBuf.ProtoReader b)
+        private static global::Lorsalio.Server.RequestVipRewardsCollect Read(global::Lorsalio.Server.RequestVipRewardsCollect obj, global::ProtoBuf.ProtoReader reader)
         {
             int c;
             // ReadFieldHeader returns 0 at the end of the message or sub-item, which ends the
             // loop.
-            while ((c = b.ReadFieldHeader()) > 0)
+            while ((c = reader.ReadFieldHeader()) > 0)
             {
                 switch (c)
                 {
@@ -60,166 +60,166 @@ namespace Lorsalio
                         {
                             // The instance is created lazily, on the first field, and registered
                             // through NoteObject before its fields are filled in.
-                            if (a == null)
-                                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestVipRewardsCollect(), b);
+                            if (obj == null)
+                                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestVipRewardsCollect(), reader);
                             // The Hint is needed to decode zigzag. Without it, -1 would read back
                             // as 1 and 1 as 2.
-                            b.Hint(global::ProtoBuf.WireType.SignedVariant);
+                            reader.Hint(global::ProtoBuf.WireType.SignedVariant);
                             int d;
-                            d = b.ReadInt32();
-                            a.upToLevel = d;
+                            d = reader.ReadInt32();
+                            obj.upToLevel = d;
                         }
                         // `continue` goes to the next field header, while `break` in the default
                         // case only leaves the switch.
                         continue;
                     default:
                         {
-                            if (a == null)
-                                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestVipRewardsCollect(), b);
+                            if (obj == null)
+                                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestVipRewardsCollect(), reader);
                             // An unrecognised field number is stored rather than skipped, so it
                             // can be written back unchanged.
-                            b.AppendExtensionData(a);
+                            reader.AppendExtensionData(obj);
                         }
                         break;
                 }
             }
-            if (a == null)
-                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestVipRewardsCollect(), b);
-            return a;
+            if (obj == null)
+                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestVipRewardsCollect(), reader);
+            return obj;
         }
 
-        private static void Write(Lorsalio.Server.RequestVipTimeExtension a, global::ProtoBuf.ProtoWriter b)
+        private static void Write(Lorsalio.Server.RequestVipTimeExtension obj, global::ProtoBuf.ProtoWriter writer)
         {
-            if (a.GetType() != typeof(global::Lorsalio.Server.RequestVipTimeExtension))
-                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestVipTimeExtension), a.GetType());
+            if (obj.GetType() != typeof(global::Lorsalio.Server.RequestVipTimeExtension))
+                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestVipTimeExtension), obj.GetType());
             global::Lorsalio.Server.VipTimeExtension c;
             {
-                var oval = a.extension;
+                var oval = obj.extension;
                 // A null extension is left out entirely. On read it stays null unless field 1 is
                 // present.
                 if (oval != null)
                 {
                     c = oval;
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
                     // StartSubItem and EndSubItem wrap the nested message in a length prefix. Each
                     // call must be paired with the token it returned.
-                    var tok = global::ProtoBuf.ProtoWriter.StartSubItem(c, b);
-                        Write((Lorsalio.Server.VipTimeExtension)c, b);
-                    global::ProtoBuf.ProtoWriter.EndSubItem(tok, b);
+                    var tok = global::ProtoBuf.ProtoWriter.StartSubItem(c, writer);
+                        Write((Lorsalio.Server.VipTimeExtension)c, writer);
+                    global::ProtoBuf.ProtoWriter.EndSubItem(tok, writer);
                 }
             }
-            global::ProtoBuf.ProtoWriter.AppendExtensionData(a, b);
+            global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
 
-        private static global::Lorsalio.Server.RequestVipTimeExtension Read(global::Lorsalio.Server.RequestVipTimeExtension a, global::ProtoBuf.ProtoReader b)
+        private static global::Lorsalio.Server.RequestVipTimeExtension Read(global::Lorsalio.Server.RequestVipTimeExtension obj, global::ProtoBuf.ProtoReader reader)
         {
             int c;
-            while ((c = b.ReadFieldHeader()) > 0)
+            while ((c = reader.ReadFieldHeader()) > 0)
             {
                 switch (c)
                 {
                     case 1:
                         {
-                            if (a == null)
-                                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestVipTimeExtension(), b);
+                            if (obj == null)
+                                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestVipTimeExtension(), reader);
                             // The existing value is passed in, so a repeated field 1 merges into
                             // the current object instead of replacing it.
-                            var oval = a.extension;
-                            var tok = global::ProtoBuf.ProtoReader.StartSubItem(b);
-                            var nval = Read(oval, b);
-                            global::ProtoBuf.ProtoReader.EndSubItem(tok, b);
+                            var oval = obj.extension;
+                            var tok = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+                            var nval = Read(oval, reader);
+                            global::ProtoBuf.ProtoReader.EndSubItem(tok, reader);
                             Lorsalio.Server.VipTimeExtension newItem = (Lorsalio.Server.VipTimeExtension)nval;
                             // A null result leaves the previous value in place.
-                            if (newItem != null) a.extension = newItem;
+                            if (newItem != null) obj.extension = newItem;
                         }
                         continue;
                     default:
                         {
-                            if (a == null)
-                                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestVipTimeExtension(), b);
-                            b.AppendExtensionData(a);
+                            if (obj == null)
+                                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestVipTimeExtension(), reader);
+                            reader.AppendExtensionData(obj);
                         }
                         break;
                 }
             }
-            if (a == null)
-                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestVipTimeExtension(), b);
-            return a;
+            if (obj == null)
+                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestVipTimeExtension(), reader);
+            return obj;
         }
 
-        private static void Write(Lorsalio.Server.RequestVipXpIncrease a, global::ProtoBuf.ProtoWriter b)
+        private static void Write(Lorsalio.Server.RequestVipXpIncrease obj, global::ProtoBuf.ProtoWriter writer)
         {
-            if (a.GetType() != typeof(global::Lorsalio.Server.RequestVipXpIncrease))
-                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestVipXpIncrease), a.GetType());
+            if (obj.GetType() != typeof(global::Lorsalio.Server.RequestVipXpIncrease))
+                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestVipXpIncrease), obj.GetType());
             global::Lorsalio.Server.VipXpIncrease c;
             {
                 // A null increase is omitted, matching the read side, which keeps whatever value
                 // was already there.
-                var oval = a.increase;
+                var oval = obj.increase;
                 if (oval != null)
                 {
                     c = oval;
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-                    var tok = global::ProtoBuf.ProtoWriter.StartSubItem(c, b);
-                        Write((Lorsalio.Server.VipXpIncrease)c, b);
-                    global::ProtoBuf.ProtoWriter.EndSubItem(tok, b);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+                    var tok = global::ProtoBuf.ProtoWriter.StartSubItem(c, writer);
+                        Write((Lorsalio.Server.VipXpIncrease)c, writer);
+                    global::ProtoBuf.ProtoWriter.EndSubItem(tok, writer);
                 }
             }
-            global::ProtoBuf.ProtoWriter.AppendExtensionData(a, b);
+            global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
 
-        private static global::Lorsalio.Server.RequestVipXpIncrease Read(global::Lorsalio.Server.RequestVipXpIncrease a, global::ProtoBuf.ProtoReader b)
+        private static global::Lorsalio.Server.RequestVipXpIncrease Read(global::Lorsalio.Server.RequestVipXpIncrease obj, global::ProtoBuf.ProtoReader reader)
         {
             int c;
-            while ((c = b.ReadFieldHeader()) > 0)
+            while ((c = reader.ReadFieldHeader()) > 0)
             {
                 switch (c)
                 {
                     case 1:
                         {
-                            if (a == null)
-                                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestVipXpIncrease(), b);
+                            if (obj == null)
+                                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestVipXpIncrease(), reader);
                             // The current value is handed to Read, so repeated occurrences of
                             // field 1 are merged together.
-                            var oval = a.increase;
-                            var tok = global::ProtoBuf.ProtoReader.StartSubItem(b);
-                            var nval = Read(oval, b);
-                            global::ProtoBuf.ProtoReader.EndSubItem(tok, b);
+                            var oval = obj.increase;
+                            var tok = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+                            var nval = Read(oval, reader);
+                            global::ProtoBuf.ProtoReader.EndSubItem(tok, reader);
                             Lorsalio.Server.VipXpIncrease newItem = (Lorsalio.Server.VipXpIncrease)nval;
-                            if (newItem != null) a.increase = newItem;
+                            if (newItem != null) obj.increase = newItem;
                         }
                         continue;
                     default:
                         {
-                            if (a == null)
-                                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestVipXpIncrease(), b);
-                            b.AppendExtensionData(a);
+                            if (obj == null)
+                                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestVipXpIncrease(), reader);
+                            reader.AppendExtensionData(obj);
                         }
                         break;
                 }
             }
-            if (a == null)
-                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.RequestVipXpIncrease(), b);
-            return a;
+            if (obj == null)
+                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestVipXpIncrease(), reader);
+            return obj;
         }
 
-        private static void Write(Lorsalio.Server.ResearchCategoryDefinition a, global::ProtoBuf.ProtoWriter b)
+        private static void Write(Lorsalio.Server.ResearchCategoryDefinition obj, global::ProtoBuf.ProtoWriter writer)
         {
-            if (a.GetType() != typeof(global::Lorsalio.Server.ResearchCategoryDefinition))
-                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ResearchCategoryDefinition), a.GetType());
+            if (obj.GetType() != typeof(global::Lorsalio.Server.ResearchCategoryDefinition))
+                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ResearchCategoryDefinition), obj.GetType());
             int c;
             {
-                c = a.type;
+                c = obj.type;
                 // Zero is not written. A reader that finds field 1 absent leaves type at its
                 // default of zero, so the round trip still holds.
                 if (c != default(int))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
-                    global::ProtoBuf.ProtoWriter.WriteInt32(c, b);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+                    global::ProtoBuf.ProtoWriter.WriteInt32(c, writer);
                 }
             }
             {
-                var lvalue = a.label;
+                var lvalue = obj.label;
                 // A null list writes nothing, and an empty list also writes nothing. Both read
                 // back as no entries.
                 if (lvalue != null)
@@ -229,26 +229,26 @@ namespace Lorsalio
                     {
                         // Each element gets its own header and length prefix, so the list is sent
                         // unpacked as repeated field 2.
-                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, b);
-                        var tok = global::ProtoBuf.ProtoWriter.StartSubItem(loopItem, b);
-                        Write((Lorsalio.Server.Label)loopItem, b);
-                        global::ProtoBuf.ProtoWriter.EndSubItem(tok, b);
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+                        var tok = global::ProtoBuf.ProtoWriter.StartSubItem(loopItem, writer);
+                        Write((Lorsalio.Server.Label)loopItem, writer);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(tok, writer);
                     }
                 }
             }
             int d;
             {
-                d = a.sortOrder;
+                d = obj.sortOrder;
                 // sortOrder uses zigzag (SignedVariant), so a small negative value takes one
                 // byte on the wire.
                 if (d != default(int))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.SignedVariant, b);
-                    global::ProtoBuf.ProtoWriter.WriteInt32(d, b);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.SignedVariant, writer);
+                    global::ProtoBuf.ProtoWriter.WriteInt32(d, writer);
                 }
             }
             {
-                var lvalue = a.image;
+                var lvalue = obj.image;
                 if (lvalue != null)
                 {
                     var list = (global::System.Collections.Generic.List<global::Lorsalio.Server.Image>)lvalue;
@@ -256,25 +256,25 @@ namespace Lorsalio
                     {
                         // Images are sent the same way as labels, one length-prefixed entry per
                         // element under field 4.
-                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, b);
-                        var tok = global::ProtoBuf.ProtoWriter.StartSubItem(loopItem, b);
-                        Write((Lorsalio.Server.Image)loopItem, b);
-                        global::ProtoBuf.ProtoWriter.EndSubItem(tok, b);
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
+                        var tok = global::ProtoBuf.ProtoWriter.StartSubItem(loopItem, writer);
+                        Write((Lorsalio.Server.Image)loopItem, writer);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(tok, writer);
                     }
                 }
             }
             bool e;
             {
-                e = a.heroResearch;
+                e = obj.heroResearch;
                 // Only true is written. A missing field 5 reads back as false.
                 if (e != default(bool))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, b);
-                    global::ProtoBuf.ProtoWriter.WriteBoolean(e, b);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
+                    global::ProtoBuf.ProtoWriter.WriteBoolean(e, writer);
                 }
             }
             {
-                var lvalue = a.prerequisites;
+                var lvalue = obj.prerequisites;
                 if (lvalue != null)
                 {
                     var list = (global::System.Collections.Generic.List<global::Lorsalio.Server.Prerequisite>)lvalue;
@@ -282,459 +282,459 @@ namespace Lorsalio
                     {
                         // Prerequisites are repeated under field 6, with each element
                         // length-prefixed.
-                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, b);
-                        var tok = global::ProtoBuf.ProtoWriter.StartSubItem(loopItem, b);
-                        Write((Lorsalio.Server.Prerequisite)loopItem, b);
-                        global::ProtoBuf.ProtoWriter.EndSubItem(tok, b);
+                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
+                        var tok = global::ProtoBuf.ProtoWriter.StartSubItem(loopItem, writer);
+                        Write((Lorsalio.Server.Prerequisite)loopItem, writer);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(tok, writer);
                     }
                 }
             }
-            global::ProtoBuf.ProtoWriter.AppendExtensionData(a, b);
+            global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
 
-        private static global::Lorsalio.Server.ResearchCategoryDefinition Read(global::Lorsalio.Server.ResearchCategoryDefinition a, global::ProtoBuf.ProtoReader b)
+        private static global::Lorsalio.Server.ResearchCategoryDefinition Read(global::Lorsalio.Server.ResearchCategoryDefinition obj, global::ProtoBuf.ProtoReader reader)
         {
             int c;
-            while ((c = b.ReadFieldHeader()) > 0)
+            while ((c = reader.ReadFieldHeader()) > 0)
             {
                 switch (c)
                 {
                     case 1:
                         {
-                            if (a == null)
-                                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResearchCategoryDefinition(), b);
+                            if (obj == null)
+                                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResearchCategoryDefinition(), reader);
                             // The reader must not hint SignedVariant here because the writer
                             // sends type as a plain varint.
-                            b.Hint(global::ProtoBuf.WireType.Variant);
+                            reader.Hint(global::ProtoBuf.WireType.Variant);
                             int d;
-                            d = b.ReadInt32();
-                            a.type = d;
+                            d = reader.ReadInt32();
+                            obj.type = d;
                         }
                         continue;
                     case 2:
                         {
-                            if (a == null)
-                                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResearchCategoryDefinition(), b);
-                            var lvalue = a.label;
+                            if (obj == null)
+                                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResearchCategoryDefinition(), reader);
+                            var lvalue = obj.label;
                             if (lvalue == null)
                                 lvalue = new global::System.Collections.Generic.List<global::Lorsalio.Server.Label>();
                             // The field number is captured so the loop below can keep reading
                             // while the next header repeats it.
-                            var loopVariable = b.FieldNumber;
+                            var loopVariable = reader.FieldNumber;
                             do
                             {
                                 var list = (global::System.Collections.Generic.List<global::Lorsalio.Server.Label>)lvalue;
-                                var tok = global::ProtoBuf.ProtoReader.StartSubItem(b);
+                                var tok = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                                 // Each element is read into a fresh object, not merged with any
                                 // existing one, and then appended to the list.
-                                var loopItem = Read(default(Lorsalio.Server.Label), b);
-                                global::ProtoBuf.ProtoReader.EndSubItem(tok, b);
+                                var loopItem = Read(default(Lorsalio.Server.Label), reader);
+                                global::ProtoBuf.ProtoReader.EndSubItem(tok, reader);
                                 list.Add(loopItem);
-                            } while (b.TryReadFieldHeader(loopVariable));
+                            } while (reader.TryReadFieldHeader(loopVariable));
                         }
                         continue;
                     case 3:
                         {
-                            if (a == null)
-                                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResearchCategoryDefinition(), b);
+                            if (obj == null)
+                                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResearchCategoryDefinition(), reader);
                             // The zigzag hint matches the writer's SignedVariant. Without it
                             // sortOrder would be corrupted.
                             int d;
-                            b.Hint(global::ProtoBuf.WireType.SignedVariant);
-                            d = b.ReadInt32();
-                            a.sortOrder = d;
+                            reader.Hint(global::ProtoBuf.WireType.SignedVariant);
+                            d = reader.ReadInt32();
+                            obj.sortOrder = d;
                         }
                         continue;
                     case 4:
                         {
-                            if (a == null)
-                                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResearchCategoryDefinition(), b);
-                            var lvalue = a.image;
+                            if (obj == null)
+                                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResearchCategoryDefinition(), reader);
+                            var lvalue = obj.image;
                             if (lvalue == null)
                                 lvalue = new global::System.Collections.Generic.List<global::Lorsalio.Server.Image>();
                             // Elements in a consecutive run of field 4 are all collected in a
                             // single pass of the loop.
-                            var loopVariable = b.FieldNumber;
+                            var loopVariable = reader.FieldNumber;
                             do
                             {
                                 var list = (global::System.Collections.Generic.List<global::Lorsalio.Server.Image>)lvalue;
-                                var tok = global::ProtoBuf.ProtoReader.StartSubItem(b);
-                                var loopItem = Read(default(Lorsalio.Server.Image), b);
-                                global::ProtoBuf.ProtoReader.EndSubItem(tok, b);
+                                var tok = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+                                var loopItem = Read(default(Lorsalio.Server.Image), reader);
+                                global::ProtoBuf.ProtoReader.EndSubItem(tok, reader);
                                 list.Add(loopItem);
-                            } while (b.TryReadFieldHeader(loopVariable));
+                            } while (reader.TryReadFieldHeader(loopVariable));
                         }
                         continue;
                     case 5:
                         {
-                            if (a == null)
-                                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResearchCategoryDefinition(), b);
+                            if (obj == null)
+                                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResearchCategoryDefinition(), reader);
                             bool d;
                             // Any nonzero varint decodes as true.
-                            d = b.ReadBoolean();
-                            a.heroResearch = d;
+                            d = reader.ReadBoolean();
+                            obj.heroResearch = d;
                         }
                         continue;
                     case 6:
                         {
-                            if (a == null)
-                                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResearchCategoryDefinition(), b);
-                            var lvalue = a.prerequisites;
+                            if (obj == null)
+                                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResearchCategoryDefinition(), reader);
+                            var lvalue = obj.prerequisites;
                             if (lvalue == null)
                                 lvalue = new global::System.Collections.Generic.List<global::Lorsalio.Server.Prerequisite>();
                             // A consecutive run of field 6 entries is read here as one batch.
-                            var loopVariable = b.FieldNumber;
+                            var loopVariable = reader.FieldNumber;
                             do
                             {
                                 var list = (global::System.Collections.Generic.List<global::Lorsalio.Server.Prerequisite>)lvalue;
-                                var tok = global::ProtoBuf.ProtoReader.StartSubItem(b);
-                                var loopItem = Read(default(Lorsalio.Server.Prerequisite), b);
-                                global::ProtoBuf.ProtoReader.EndSubItem(tok, b);
+                                var tok = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+                                var loopItem = Read(default(Lorsalio.Server.Prerequisite), reader);
+                                global::ProtoBuf.ProtoReader.EndSubItem(tok, reader);
                                 list.Add(loopItem);
-                            } while (b.TryReadFieldHeader(loopVariable));
+                            } while (reader.TryReadFieldHeader(loopVariable));
                         }
                         continue;
                     default:
                         {
-                            if (a == null)
-                                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResearchCategoryDefinition(), b);
-                            b.AppendExtensionData(a);
+                            if (obj == null)
+                                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResearchCategoryDefinition(), reader);
+                            reader.AppendExtensionData(obj);
                         }
                         break;
                 }
             }
-            if (a == null)
-                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResearchCategoryDefinition(), b);
-            return a;
+            if (obj == null)
+                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResearchCategoryDefinition(), reader);
+            return obj;
         }
 
-        private static void Write(Lorsalio.Server.ResendVerification a, global::ProtoBuf.ProtoWriter b)
+        private static void Write(Lorsalio.Server.ResendVerification obj, global::ProtoBuf.ProtoWriter writer)
         {
-            if (a.GetType() != typeof(global::Lorsalio.Server.ResendVerification))
-                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ResendVerification), a.GetType());
+            if (obj.GetType() != typeof(global::Lorsalio.Server.ResendVerification))
+                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ResendVerification), obj.GetType());
             int c;
             {
                 // resend is always written, zero included, in zigzag form under field 1.
-                c = a.resend;
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, b);
-                global::ProtoBuf.ProtoWriter.WriteInt32(c, b);
+                c = obj.resend;
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
+                global::ProtoBuf.ProtoWriter.WriteInt32(c, writer);
             }
-            global::ProtoBuf.ProtoWriter.AppendExtensionData(a, b);
+            global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
 
-        private static global::Lorsalio.Server.ResendVerification Read(global::Lorsalio.Server.ResendVerification a, global::ProtoBuf.ProtoReader b)
+        private static global::Lorsalio.Server.ResendVerification Read(global::Lorsalio.Server.ResendVerification obj, global::ProtoBuf.ProtoReader reader)
         {
             int c;
-            while ((c = b.ReadFieldHeader()) > 0)
+            while ((c = reader.ReadFieldHeader()) > 0)
             {
                 switch (c)
                 {
                     case 1:
                         {
-                            if (a == null)
-                                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResendVerification(), b);
+                            if (obj == null)
+                                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResendVerification(), reader);
                             // This must match the writer's SignedVariant, or negative values would
                             // decode wrongly.
-                            b.Hint(global::ProtoBuf.WireType.SignedVariant);
+                            reader.Hint(global::ProtoBuf.WireType.SignedVariant);
                             int d;
-                            d = b.ReadInt32();
-                            a.resend = d;
+                            d = reader.ReadInt32();
+                            obj.resend = d;
                         }
                         continue;
                     default:
                         {
-                            if (a == null)
-                                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResendVerification(), b);
-                            b.AppendExtensionData(a);
+                            if (obj == null)
+                                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResendVerification(), reader);
+                            reader.AppendExtensionData(obj);
                         }
                         break;
                 }
             }
-            if (a == null)
-                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResendVerification(), b);
-            return a;
+            if (obj == null)
+                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResendVerification(), reader);
+            return obj;
         }
 
-        private static void Write(Lorsalio.Server.ResendVerificationStatus a, global::ProtoBuf.ProtoWriter b)
+        private static void Write(Lorsalio.Server.ResendVerificationStatus obj, global::ProtoBuf.ProtoWriter writer)
         {
-            if (a.GetType() != typeof(global::Lorsalio.Server.ResendVerificationStatus))
-                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ResendVerificationStatus), a.GetType());
+            if (obj.GetType() != typeof(global::Lorsalio.Server.ResendVerificationStatus))
+                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ResendVerificationStatus), obj.GetType());
             int c;
             {
                 // status is always written, even when zero, so field 1 is always present on the
                 // wire.
-                c = a.status;
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, b);
-                global::ProtoBuf.ProtoWriter.WriteInt32(c, b);
+                c = obj.status;
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
+                global::ProtoBuf.ProtoWriter.WriteInt32(c, writer);
             }
-            global::ProtoBuf.ProtoWriter.AppendExtensionData(a, b);
+            global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
 
-        private static global::Lorsalio.Server.ResendVerificationStatus Read(global::Lorsalio.Server.ResendVerificationStatus a, global::ProtoBuf.ProtoReader b)
+        private static global::Lorsalio.Server.ResendVerificationStatus Read(global::Lorsalio.Server.ResendVerificationStatus obj, global::ProtoBuf.ProtoReader reader)
         {
             int c;
-            while ((c = b.ReadFieldHeader()) > 0)
+            while ((c = reader.ReadFieldHeader()) > 0)
             {
                 switch (c)
                 {
                     case 1:
                         {
-                            if (a == null)
-                                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResendVerificationStatus(), b);
+                            if (obj == null)
+                                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResendVerificationStatus(), reader);
                             // The zigzag hint pairs with the writer's SignedVariant for status.
-                            b.Hint(global::ProtoBuf.WireType.SignedVariant);
+                            reader.Hint(global::ProtoBuf.WireType.SignedVariant);
                             int d;
-                            d = b.ReadInt32();
-                            a.status = d;
+                            d = reader.ReadInt32();
+                            obj.status = d;
                         }
                         continue;
                     default:
                         {
-                            if (a == null)
-                                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResendVerificationStatus(), b);
-                            b.AppendExtensionData(a);
+                            if (obj == null)
+                                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResendVerificationStatus(), reader);
+                            reader.AppendExtensionData(obj);
                         }
                         break;
                 }
             }
-            if (a == null)
-                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResendVerificationStatus(), b);
-            return a;
+            if (obj == null)
+                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResendVerificationStatus(), reader);
+            return obj;
         }
 
-        private static void Write(Lorsalio.Server.ResetStatPoints a, global::ProtoBuf.ProtoWriter b)
+        private static void Write(Lorsalio.Server.ResetStatPoints obj, global::ProtoBuf.ProtoWriter writer)
         {
-            if (a.GetType() != typeof(global::Lorsalio.Server.ResetStatPoints))
-                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ResetStatPoints), a.GetType());
+            if (obj.GetType() != typeof(global::Lorsalio.Server.ResetStatPoints))
+                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ResetStatPoints), obj.GetType());
             string c;
             {
-                c = a.cardId;
+                c = obj.cardId;
                 // A null cardId is omitted. An empty string is still written, as a zero-length
                 // field.
                 if (c != null)
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-                    global::ProtoBuf.ProtoWriter.WriteString(c, b);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+                    global::ProtoBuf.ProtoWriter.WriteString(c, writer);
                 }
             }
             bool d;
             {
-                d = a.spendPremium;
+                d = obj.spendPremium;
                 // spendPremium is sent only when true.
                 if (d != default(bool))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
-                    global::ProtoBuf.ProtoWriter.WriteBoolean(d, b);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+                    global::ProtoBuf.ProtoWriter.WriteBoolean(d, writer);
                 }
             }
-            global::ProtoBuf.ProtoWriter.AppendExtensionData(a, b);
+            global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
 
-        private static global::Lorsalio.Server.ResetStatPoints Read(global::Lorsalio.Server.ResetStatPoints a, global::ProtoBuf.ProtoReader b)
+        private static global::Lorsalio.Server.ResetStatPoints Read(global::Lorsalio.Server.ResetStatPoints obj, global::ProtoBuf.ProtoReader reader)
         {
             int c;
-            while ((c = b.ReadFieldHeader()) > 0)
+            while ((c = reader.ReadFieldHeader()) > 0)
             {
                 switch (c)
                 {
                     case 1:
                         {
-                            if (a == null)
-                                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResetStatPoints(), b);
+                            if (obj == null)
+                                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResetStatPoints(), reader);
                             string d;
-                            d = b.ReadString();
+                            d = reader.ReadString();
                             // A null string does not overwrite cardId, so any value already
                             // present on a merged instance is kept.
                             if (d != null)
-                                a.cardId = d;
+                                obj.cardId = d;
                         }
                         continue;
                     case 2:
                         {
-                            if (a == null)
-                                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResetStatPoints(), b);
+                            if (obj == null)
+                                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResetStatPoints(), reader);
                             bool d;
-                            d = b.ReadBoolean();
-                            a.spendPremium = d;
+                            d = reader.ReadBoolean();
+                            obj.spendPremium = d;
                         }
                         continue;
                     default:
                         {
-                            if (a == null)
-                                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResetStatPoints(), b);
-                            b.AppendExtensionData(a);
+                            if (obj == null)
+                                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResetStatPoints(), reader);
+                            reader.AppendExtensionData(obj);
                         }
                         break;
                 }
             }
-            if (a == null)
-                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResetStatPoints(), b);
-            return a;
+            if (obj == null)
+                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResetStatPoints(), reader);
+            return obj;
         }
 
-        private static void Write(Lorsalio.Server.ResourceAmount a, global::ProtoBuf.ProtoWriter b)
+        private static void Write(Lorsalio.Server.ResourceAmount obj, global::ProtoBuf.ProtoWriter writer)
         {
-            if (a.GetType() != typeof(global::Lorsalio.Server.ResourceAmount))
-                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ResourceAmount), a.GetType());
+            if (obj.GetType() != typeof(global::Lorsalio.Server.ResourceAmount))
+                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ResourceAmount), obj.GetType());
             int c;
             {
-                c = a.type;
+                c = obj.type;
                 // A type of zero is omitted and reads back as zero.
                 if (c != default(int))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, b);
-                    global::ProtoBuf.ProtoWriter.WriteInt32(c, b);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
+                    global::ProtoBuf.ProtoWriter.WriteInt32(c, writer);
                 }
             }
             long d;
             {
-                d = a.amount;
+                d = obj.amount;
                 // amount uses a plain Variant, 64 bits wide. For example, 300 takes two bytes, and
                 // any negative amount takes ten.
                 if (d != default(long))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
                     // WriteInt64 is used because amount is a long. Reading it with ReadInt32 would
                     // fail or truncate values above the int range.
-                    global::ProtoBuf.ProtoWriter.WriteInt64(d, b);
+                    global::ProtoBuf.ProtoWriter.WriteInt64(d, writer);
                 }
             }
             int e;
             {
-                e = a.level;
+                e = obj.level;
                 // level is a plain Variant without zigzag, and it is omitted when zero.
                 if (e != default(int))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, b);
-                    global::ProtoBuf.ProtoWriter.WriteInt32(e, b);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+                    global::ProtoBuf.ProtoWriter.WriteInt32(e, writer);
                 }
             }
-            global::ProtoBuf.ProtoWriter.AppendExtensionData(a, b);
+            global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
 
-        private static global::Lorsalio.Server.ResourceAmount Read(global::Lorsalio.Server.ResourceAmount a, global::ProtoBuf.ProtoReader b)
+        private static global::Lorsalio.Server.ResourceAmount Read(global::Lorsalio.Server.ResourceAmount obj, global::ProtoBuf.ProtoReader reader)
         {
             int c;
-            while ((c = b.ReadFieldHeader()) > 0)
+            while ((c = reader.ReadFieldHeader()) > 0)
             {
                 switch (c)
                 {
                     case 1:
                         {
-                            if (a == null)
-                                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResourceAmount(), b);
+                            if (obj == null)
+                                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResourceAmount(), reader);
                             // type is zigzag-encoded, so it is hinted here, unlike amount and
                             // level below.
-                            b.Hint(global::ProtoBuf.WireType.SignedVariant);
+                            reader.Hint(global::ProtoBuf.WireType.SignedVariant);
                             int d;
-                            d = b.ReadInt32();
-                            a.type = d;
+                            d = reader.ReadInt32();
+                            obj.type = d;
                         }
                         continue;
                     case 2:
                         {
-                            if (a == null)
-                                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResourceAmount(), b);
+                            if (obj == null)
+                                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResourceAmount(), reader);
                             long d;
                             // ReadInt64 is used to match the writer's 64-bit field 2.
-                            d = b.ReadInt64();
-                            a.amount = d;
+                            d = reader.ReadInt64();
+                            obj.amount = d;
                         }
                         continue;
                     case 3:
                         {
-                            if (a == null)
-                                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResourceAmount(), b);
+                            if (obj == null)
+                                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResourceAmount(), reader);
                             int d;
                             // No hint is given because level is written as a plain Variant.
-                            d = b.ReadInt32();
-                            a.level = d;
+                            d = reader.ReadInt32();
+                            obj.level = d;
                         }
                         continue;
                     default:
                         {
-                            if (a == null)
-                                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResourceAmount(), b);
-                            b.AppendExtensionData(a);
+                            if (obj == null)
+                                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResourceAmount(), reader);
+                            reader.AppendExtensionData(obj);
                         }
                         break;
                 }
             }
-            if (a == null)
-                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResourceAmount(), b);
-            return a;
+            if (obj == null)
+                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResourceAmount(), reader);
+            return obj;
         }
 
-        private static void Write(Lorsalio.Server.ResourceClassDefinition a, global::ProtoBuf.ProtoWriter b)
+        private static void Write(Lorsalio.Server.ResourceClassDefinition obj, global::ProtoBuf.ProtoWriter writer)
         {
-            if (a.GetType() != typeof(global::Lorsalio.Server.ResourceClassDefinition))
-                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ResourceClassDefinition), a.GetType());
+            if (obj.GetType() != typeof(global::Lorsalio.Server.ResourceClassDefinition))
+                TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ResourceClassDefinition), obj.GetType());
             int c;
             {
-                c = a.type;
+                c = obj.type;
                 // A zero type is not written and is restored as the default on read.
                 if (c != default(int))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, b);
-                    global::ProtoBuf.ProtoWriter.WriteInt32(c, b);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
+                    global::ProtoBuf.ProtoWriter.WriteInt32(c, writer);
                 }
             }
             bool d;
             {
-                d = a.consumable;
+                d = obj.consumable;
                 // consumable is sent only when true, and its absence means false.
                 if (d != default(bool))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
-                    global::ProtoBuf.ProtoWriter.WriteBoolean(d, b);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+                    global::ProtoBuf.ProtoWriter.WriteBoolean(d, writer);
                 }
             }
-            global::ProtoBuf.ProtoWriter.AppendExtensionData(a, b);
+            global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
 
-        private static global::Lorsalio.Server.ResourceClassDefinition Read(global::Lorsalio.Server.ResourceClassDefinition a, global::ProtoBuf.ProtoReader b)
+        private static global::Lorsalio.Server.ResourceClassDefinition Read(global::Lorsalio.Server.ResourceClassDefinition obj, global::ProtoBuf.ProtoReader reader)
         {
             int c;
-            while ((c = b.ReadFieldHeader()) > 0)
+            while ((c = reader.ReadFieldHeader()) > 0)
             {
                 switch (c)
                 {
                     case 1:
                         {
-                            if (a == null)
-                                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResourceClassDefinition(), b);
+                            if (obj == null)
+                                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResourceClassDefinition(), reader);
                             // The SignedVariant hint pairs with the zigzag encoding used when type
                             // is written.
-                            b.Hint(global::ProtoBuf.WireType.SignedVariant);
+                            reader.Hint(global::ProtoBuf.WireType.SignedVariant);
                             int d;
-                            d = b.ReadInt32();
-                            a.type = d;
+                            d = reader.ReadInt32();
+                            obj.type = d;
                         }
                         continue;
                     case 2:
                         {
-                            if (a == null)
-                                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResourceClassDefinition(), b);
+                            if (obj == null)
+                                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResourceClassDefinition(), reader);
                             bool d;
-                            d = b.ReadBoolean();
-                            a.consumable = d;
+                            d = reader.ReadBoolean();
+                            obj.consumable = d;
                         }
                         continue;
                     default:
                         {
-                            if (a == null)
-                                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResourceClassDefinition(), b);
+                            if (obj == null)
+                                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResourceClassDefinition(), reader);
                             // Fields beyond 1 and 2 are kept as extension data for re-emission.
-                            b.AppendExtensionData(a);
+                            reader.AppendExtensionData(obj);
                         }
                         break;
                 }
             }
             // An input with no fields at all still returns a new ResourceClassDefinition, never
             // null.
-            if (a == null)
-                global::ProtoBuf.ProtoReader.NoteObject(a = new global::Lorsalio.Server.ResourceClassDefinition(), b);
-            return a;
+            if (obj == null)
+                global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResourceClassDefinition(), reader);
+            return obj;
         }
     }
 }

@@ -12,12 +12,12 @@ namespace Lorsalio
     {
         #pragma warning disable CS1591
 
-        private static void Write(Lorsalio.Server.StringTable __ref, ProtoWriter dest)
+        private static void Write(Lorsalio.Server.StringTable obj, ProtoWriter dest)
         {
             // Instances of a derived type are rejected, because only the fields declared on
             // StringTable would be written and the extra data would be silently dropped.
-            if (__ref.GetType() != typeof(global::Lorsalio.Server.StringTable)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.StringTable), __ref.GetType());
-            { int val = __ref.language;
+            if (obj.GetType() != typeof(global::Lorsalio.Server.StringTable)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.StringTable), obj.GetType());
+            { int val = obj.language;
                 // SignedVariant means zigzag encoding, so small negative values stay short: -1
                 // encodes as 1 and 1 as 2. The reader at case 1 must hint the same wire type or
                 // the value decodes differently.
@@ -25,7 +25,7 @@ namespace Lorsalio
                 ProtoWriter.WriteInt32(val, dest);
             }
             {
-                List<Lorsalio.Server.LocalisedString> val = __ref.strings;
+                List<Lorsalio.Server.LocalisedString> val = obj.strings;
                 // A null list writes nothing, and so does an empty one. On the wire the two cannot
                 // be told apart.
                 if (val != null)
@@ -42,7 +42,7 @@ namespace Lorsalio
                 }
             }
             {
-                string val = __ref.hash;
+                string val = obj.hash;
                 // The hash is omitted both when it is null and when it is empty, so a reader never
                 // sees an empty hash field.
                 if (val != null && val != "")
@@ -53,13 +53,13 @@ namespace Lorsalio
             }
             // Unknown fields captured on read are written back after the known fields. This lets
             // data from a newer server pass through unchanged.
-            ProtoWriter.AppendExtensionData(__ref, dest);
+            ProtoWriter.AppendExtensionData(obj, dest);
         }
         /// <summary>
-        /// This merges into __ref when one is given. Otherwise the object is created lazily on the
+        /// This merges into obj when one is given. Otherwise the object is created lazily on the
         /// first field, so that NoteObject registers it before any nested read.
         /// </summary>
-        private static global::Lorsalio.Server.StringTable Read(global::Lorsalio.Server.StringTable __ref, ProtoReader source)
+        private static global::Lorsalio.Server.StringTable Read(global::Lorsalio.Server.StringTable obj, ProtoReader source)
         {
             int num;
             // A header value of 0 marks the end of this message or sub-item and ends the loop.
@@ -69,17 +69,17 @@ namespace Lorsalio
                 {
                     case 1:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.StringTable(); ProtoReader.NoteObject(__ref, source); }
+                            if (obj == null) { obj = new Lorsalio.Server.StringTable(); ProtoReader.NoteObject(obj, source); }
                             // This must match the SignedVariant used when writing. Without the
                             // hint, the zigzag value 2 would read back as 2 instead of 1.
                             source.Hint(WireType.SignedVariant);
-                            __ref.language = source.ReadInt32();
+                            obj.language = source.ReadInt32();
                             break;
                         }
                     case 2:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.StringTable(); ProtoReader.NoteObject(__ref, source); }
-                            List<Lorsalio.Server.LocalisedString> __tmp = __ref.strings ?? new System.Collections.Generic.List<Lorsalio.Server.LocalisedString>();
+                            if (obj == null) { obj = new Lorsalio.Server.StringTable(); ProtoReader.NoteObject(obj, source); }
+                            List<Lorsalio.Server.LocalisedString> __tmp = obj.strings ?? new System.Collections.Generic.List<Lorsalio.Server.LocalisedString>();
                             // Consecutive entries with the same field number are read in one pass.
                             // Entries of this field that appear later in the stream re-enter this
                             // case and are appended, never cleared.
@@ -99,11 +99,11 @@ namespace Lorsalio
                         }
                     case 3:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.StringTable(); ProtoReader.NoteObject(__ref, source); }
+                            if (obj == null) { obj = new Lorsalio.Server.StringTable(); ProtoReader.NoteObject(obj, source); }
                             var tmp = source.ReadString();
                             // A null result leaves any existing hash in place, which keeps the
                             // merge semantics.
-                            if (tmp != null) __ref.hash = tmp;
+                            if (tmp != null) obj.hash = tmp;
                             break;
                         }
                     // Fields with unknown numbers are kept as extension data, so they are
@@ -111,8 +111,8 @@ namespace Lorsalio
                     default:
                         {
                             {
-                                if (__ref == null) { __ref = new Lorsalio.Server.StringTable(); ProtoReader.NoteObject(__ref, source); }
-                                source.AppendExtensionData(__ref);
+                                if (obj == null) { obj = new Lorsalio.Server.StringTable(); ProtoReader.NoteObject(obj, source); }
+                                source.AppendExtensionData(obj);
                             }
                             break;
                         }
@@ -120,20 +120,20 @@ namespace Lorsalio
             }
             // An empty message still yields a non-null object with default values rather than
             // null.
-            if (__ref == null) { __ref = new Lorsalio.Server.StringTable(); ProtoReader.NoteObject(__ref, source); }
-            return __ref;
+            if (obj == null) { obj = new Lorsalio.Server.StringTable(); ProtoReader.NoteObject(obj, source); }
+            return obj;
         }
         
         /// <summary>
         /// Serializer the SubjugationInterstitialData message
         /// </summary>
-        private static void Write(Lorsalio.Server.SubjugationInterstitialData __ref, ProtoWriter dest)
+        private static void Write(Lorsalio.Server.SubjugationInterstitialData obj, ProtoWriter dest)
         {
             // Derived types are rejected here for the same reason as in the other writers: their
             // extra state would be lost.
-            if (__ref.GetType() != typeof(global::Lorsalio.Server.SubjugationInterstitialData)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.SubjugationInterstitialData), __ref.GetType());
+            if (obj.GetType() != typeof(global::Lorsalio.Server.SubjugationInterstitialData)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.SubjugationInterstitialData), obj.GetType());
             {
-                string val = __ref.subjugatorName;
+                string val = obj.subjugatorName;
                 // Unlike Subjugator, an empty name is still written here. Only null is skipped.
                 if (val != null)
                 {
@@ -142,7 +142,7 @@ namespace Lorsalio
                 }
             }
             {
-                string val = __ref.subjugatorId;
+                string val = obj.subjugatorId;
                 if (val != null)
                 {
                     ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
@@ -152,14 +152,14 @@ namespace Lorsalio
             {
                 // isPlayer is always written in this message, even when false, whereas Subjugator
                 // omits it when false.
-                bool val = __ref.isPlayer;
+                bool val = obj.isPlayer;
                 ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteBoolean(val, dest);
             }
             {
                 // The nested message is length-prefixed. StartSubItem and EndSubItem must pair so
                 // that the length is patched correctly.
-                Lorsalio.Server.HeroInfo val = __ref.heroInfo;
+                Lorsalio.Server.HeroInfo val = obj.heroInfo;
                 if (val != null)
                 {
                     ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, dest);
@@ -169,7 +169,7 @@ namespace Lorsalio
                 }
             }
             {
-                Lorsalio.Server.AllianceDefinition val = __ref.allianceInfo;
+                Lorsalio.Server.AllianceDefinition val = obj.allianceInfo;
                 if (val != null)
                 {
                     ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest);
@@ -178,10 +178,10 @@ namespace Lorsalio
                     ProtoWriter.EndSubItem(token, dest);
                 }
             }
-            ProtoWriter.AppendExtensionData(__ref, dest);
+            ProtoWriter.AppendExtensionData(obj, dest);
         }
         
-        private static global::Lorsalio.Server.SubjugationInterstitialData Read(global::Lorsalio.Server.SubjugationInterstitialData __ref, ProtoReader source)
+        private static global::Lorsalio.Server.SubjugationInterstitialData Read(global::Lorsalio.Server.SubjugationInterstitialData obj, ProtoReader source)
         {
             int num;
             while ((num = source.ReadFieldHeader()) > 0)
@@ -190,29 +190,29 @@ namespace Lorsalio
                 {
                     case 1:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.SubjugationInterstitialData(); ProtoReader.NoteObject(__ref, source); }
+                            if (obj == null) { obj = new Lorsalio.Server.SubjugationInterstitialData(); ProtoReader.NoteObject(obj, source); }
                             var tmp = source.ReadString();
-                            if (tmp != null) __ref.subjugatorName = tmp;
+                            if (tmp != null) obj.subjugatorName = tmp;
                             break;
                         }
                     case 2:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.SubjugationInterstitialData(); ProtoReader.NoteObject(__ref, source); }
+                            if (obj == null) { obj = new Lorsalio.Server.SubjugationInterstitialData(); ProtoReader.NoteObject(obj, source); }
                             var tmp = source.ReadString();
-                            if (tmp != null) __ref.subjugatorId = tmp;
+                            if (tmp != null) obj.subjugatorId = tmp;
                             break;
                         }
                     case 3:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.SubjugationInterstitialData(); ProtoReader.NoteObject(__ref, source); }
+                            if (obj == null) { obj = new Lorsalio.Server.SubjugationInterstitialData(); ProtoReader.NoteObject(obj, source); }
                             bool val = source.ReadBoolean();
-                            __ref.isPlayer = val;
+                            obj.isPlayer = val;
                             break;
                         }
                     case 4:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.SubjugationInterstitialData(); ProtoReader.NoteObject(__ref, source); }
-                            var tmp = __ref.heroInfo;
+                            if (obj == null) { obj = new Lorsalio.Server.SubjugationInterstitialData(); ProtoReader.NoteObject(obj, source); }
+                            var tmp = obj.heroInfo;
                             { SubItemToken token = ProtoReader.StartSubItem(source);
                                 // When heroInfo is already set, the nested fields are merged into
                                 // the existing object rather than replacing it.
@@ -221,46 +221,46 @@ namespace Lorsalio
                             };
                             // Assignment happens only on a non-null result, so an existing value
                             // is never cleared by this step.
-                            if (tmp != null) __ref.heroInfo = tmp;
+                            if (tmp != null) obj.heroInfo = tmp;
                             break;
                         }
                     case 5:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.SubjugationInterstitialData(); ProtoReader.NoteObject(__ref, source); }
-                            var tmp = __ref.allianceInfo;
+                            if (obj == null) { obj = new Lorsalio.Server.SubjugationInterstitialData(); ProtoReader.NoteObject(obj, source); }
+                            var tmp = obj.allianceInfo;
                             { SubItemToken token = ProtoReader.StartSubItem(source);
                                 tmp = Read(tmp, source);
                                 ProtoReader.EndSubItem(token, source);
                             };
                             // The alliance info follows the same merge rule as heroInfo above.
-                            if (tmp != null) __ref.allianceInfo = tmp;
+                            if (tmp != null) obj.allianceInfo = tmp;
                             break;
                         }
                     default:
                         {
                             {
-                                if (__ref == null) { __ref = new Lorsalio.Server.SubjugationInterstitialData(); ProtoReader.NoteObject(__ref, source); }
-                                source.AppendExtensionData(__ref);
+                                if (obj == null) { obj = new Lorsalio.Server.SubjugationInterstitialData(); ProtoReader.NoteObject(obj, source); }
+                                source.AppendExtensionData(obj);
                             }
                             break;
                         }
                 }
             }
-            if (__ref == null) { __ref = new Lorsalio.Server.SubjugationInterstitialData(); ProtoReader.NoteObject(__ref, source); }
-            return __ref;
+            if (obj == null) { obj = new Lorsalio.Server.SubjugationInterstitialData(); ProtoReader.NoteObject(obj, source); }
+            return obj;
         }
         
         /// <summary>
         /// Serializer the Subjugator message
         /// </summary>
-        private static void Write(Lorsalio.Server.Subjugator __ref, ProtoWriter dest)
+        private static void Write(Lorsalio.Server.Subjugator obj, ProtoWriter dest)
         {
-            if (__ref.GetType() != typeof(global::Lorsalio.Server.Subjugator)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.Subjugator), __ref.GetType());
+            if (obj.GetType() != typeof(global::Lorsalio.Server.Subjugator)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.Subjugator), obj.GetType());
             {
                 // The id is written whenever it is non-null, including when it is empty, while the
                 // name below is skipped when empty. This asymmetry changes what a reader can
                 // observe.
-                string val = __ref.subjugatorId;
+                string val = obj.subjugatorId;
                 if (val != null)
                 {
                     ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
@@ -268,7 +268,7 @@ namespace Lorsalio
                 }
             }
             {
-                string val = __ref.subjugatorName;
+                string val = obj.subjugatorName;
                 if (val != null && val != "")
                 {
                     ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
@@ -276,7 +276,7 @@ namespace Lorsalio
                 }
             }
             {
-                bool val = __ref.isPlayer;
+                bool val = obj.isPlayer;
                 // False is not written. A missing field reads back as the default value, so the
                 // round trip still holds.
                 if (val != default(global::System.Boolean))
@@ -285,9 +285,9 @@ namespace Lorsalio
                     ProtoWriter.WriteBoolean(val, dest);
                 }
             }
-            ProtoWriter.AppendExtensionData(__ref, dest);
+            ProtoWriter.AppendExtensionData(obj, dest);
         }
-        private static global::Lorsalio.Server.Subjugator Read(global::Lorsalio.Server.Subjugator __ref, ProtoReader source)
+        private static global::Lorsalio.Server.Subjugator Read(global::Lorsalio.Server.Subjugator obj, ProtoReader source)
         {
             int num;
             while ((num = source.ReadFieldHeader()) > 0)
@@ -296,60 +296,60 @@ namespace Lorsalio
                 {
                     case 1:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.Subjugator(); ProtoReader.NoteObject(__ref, source); }
+                            if (obj == null) { obj = new Lorsalio.Server.Subjugator(); ProtoReader.NoteObject(obj, source); }
                             var tmp = source.ReadString();
-                            if (tmp != null) __ref.subjugatorId = tmp;
+                            if (tmp != null) obj.subjugatorId = tmp;
                             break;
                         }
                     case 2:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.Subjugator(); ProtoReader.NoteObject(__ref, source); }
+                            if (obj == null) { obj = new Lorsalio.Server.Subjugator(); ProtoReader.NoteObject(obj, source); }
                             var tmp = source.ReadString();
-                            if (tmp != null) __ref.subjugatorName = tmp;
+                            if (tmp != null) obj.subjugatorName = tmp;
                             break;
                         }
                     case 3:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.Subjugator(); ProtoReader.NoteObject(__ref, source); }
+                            if (obj == null) { obj = new Lorsalio.Server.Subjugator(); ProtoReader.NoteObject(obj, source); }
                             bool val = source.ReadBoolean();
-                            __ref.isPlayer = val;
+                            obj.isPlayer = val;
                             break;
                         }
                     default:
                         {
                             {
-                                if (__ref == null) { __ref = new Lorsalio.Server.Subjugator(); ProtoReader.NoteObject(__ref, source); }
-                                source.AppendExtensionData(__ref);
+                                if (obj == null) { obj = new Lorsalio.Server.Subjugator(); ProtoReader.NoteObject(obj, source); }
+                                source.AppendExtensionData(obj);
                             }
                             break;
                         }
                 }
             }
-            if (__ref == null) { __ref = new Lorsalio.Server.Subjugator(); ProtoReader.NoteObject(__ref, source); }
-            return __ref;
+            if (obj == null) { obj = new Lorsalio.Server.Subjugator(); ProtoReader.NoteObject(obj, source); }
+            return obj;
         }
         
         /// <summary>
         /// Serializer the SyncClocks message
         /// </summary>
-        private static void Write(Lorsalio.Server.SyncClocks __ref, ProtoWriter dest)
+        private static void Write(Lorsalio.Server.SyncClocks obj, ProtoWriter dest)
         {
-            if (__ref.GetType() != typeof(global::Lorsalio.Server.SyncClocks)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.SyncClocks), __ref.GetType());
+            if (obj.GetType() != typeof(global::Lorsalio.Server.SyncClocks)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.SyncClocks), obj.GetType());
             {
                 // Both times are always written as plain Variant, not zigzag. A negative value
                 // therefore costs 10 bytes, while zero costs 1.
-                long val = __ref.clientTime;
+                long val = obj.clientTime;
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt64(val, dest);
             }
             {
-                long val = __ref.serverTime;
+                long val = obj.serverTime;
                 ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt64(val, dest);
             }
-            ProtoWriter.AppendExtensionData(__ref, dest);
+            ProtoWriter.AppendExtensionData(obj, dest);
         }
-        private static global::Lorsalio.Server.SyncClocks Read(global::Lorsalio.Server.SyncClocks __ref, ProtoReader source)
+        private static global::Lorsalio.Server.SyncClocks Read(global::Lorsalio.Server.SyncClocks obj, ProtoReader source)
         {
             int num;
             while ((num = source.ReadFieldHeader()) > 0)
@@ -358,42 +358,42 @@ namespace Lorsalio
                 {
                     case 1:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.SyncClocks(); ProtoReader.NoteObject(__ref, source); }
+                            if (obj == null) { obj = new Lorsalio.Server.SyncClocks(); ProtoReader.NoteObject(obj, source); }
                             // ReadInt64 must agree with the Variant wire type used by Write. A
                             // zigzag encoding on either side alone would corrupt the values.
                             long val = source.ReadInt64();
-                            __ref.clientTime = val;
+                            obj.clientTime = val;
                             break;
                         }
                     case 2:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.SyncClocks(); ProtoReader.NoteObject(__ref, source); }
+                            if (obj == null) { obj = new Lorsalio.Server.SyncClocks(); ProtoReader.NoteObject(obj, source); }
                             long val = source.ReadInt64();
-                            __ref.serverTime = val;
+                            obj.serverTime = val;
                             break;
                         }
                     default:
                         {
                             {
-                                if (__ref == null) { __ref = new Lorsalio.Server.SyncClocks(); ProtoReader.NoteObject(__ref, source); }
-                                source.AppendExtensionData(__ref);
+                                if (obj == null) { obj = new Lorsalio.Server.SyncClocks(); ProtoReader.NoteObject(obj, source); }
+                                source.AppendExtensionData(obj);
                             }
                             break;
                         }
                 }
             }
-            if (__ref == null) { __ref = new Lorsalio.Server.SyncClocks(); ProtoReader.NoteObject(__ref, source); }
-            return __ref;
+            if (obj == null) { obj = new Lorsalio.Server.SyncClocks(); ProtoReader.NoteObject(obj, source); }
+            return obj;
         }
         
         /// <summary>
         /// Serializer the Synthesis message
         /// </summary>
-        private static void Write(Lorsalio.Server.Synthesis __ref, ProtoWriter dest)
+        private static void Write(Lorsalio.Server.Synthesis obj, ProtoWriter dest)
         {
-            if (__ref.GetType() != typeof(global::Lorsalio.Server.Synthesis)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.Synthesis), __ref.GetType());
+            if (obj.GetType() != typeof(global::Lorsalio.Server.Synthesis)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.Synthesis), obj.GetType());
             {
-                string val = __ref.enhanceCardId;
+                string val = obj.enhanceCardId;
                 if (val != null)
                 {
                     ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
@@ -401,7 +401,7 @@ namespace Lorsalio
                 }
             }
             {
-                string val = __ref.sacrificeCardId;
+                string val = obj.sacrificeCardId;
                 if (val != null)
                 {
                     ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
@@ -409,7 +409,7 @@ namespace Lorsalio
                 }
             }
             {
-                string val = __ref.skillId;
+                string val = obj.skillId;
                 if (val != null)
                 {
                     ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
@@ -418,25 +418,25 @@ namespace Lorsalio
             }
             {
                 // The flags and retryAttempt are always emitted, even at their default values.
-                bool val = __ref.acquire;
+                bool val = obj.acquire;
                 ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteBoolean(val, dest);
             }
             {
-                bool val = __ref.spendPremium;
+                bool val = obj.spendPremium;
                 ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteBoolean(val, dest);
             }
             {
                 // retryAttempt is written as plain Variant, so a negative value sign-extends to 10
                 // bytes on the wire.
-                int val = __ref.retryAttempt;
+                int val = obj.retryAttempt;
                 ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(val, dest);
             }
-            ProtoWriter.AppendExtensionData(__ref, dest);
+            ProtoWriter.AppendExtensionData(obj, dest);
         }
-        private static global::Lorsalio.Server.Synthesis Read(global::Lorsalio.Server.Synthesis __ref, ProtoReader source)
+        private static global::Lorsalio.Server.Synthesis Read(global::Lorsalio.Server.Synthesis obj, ProtoReader source)
         {
             int num;
             while ((num = source.ReadFieldHeader()) > 0)
@@ -445,77 +445,77 @@ namespace Lorsalio
                 {
                     case 1:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.Synthesis(); ProtoReader.NoteObject(__ref, source); }
+                            if (obj == null) { obj = new Lorsalio.Server.Synthesis(); ProtoReader.NoteObject(obj, source); }
                             var tmp = source.ReadString();
-                            if (tmp != null) __ref.enhanceCardId = tmp;
+                            if (tmp != null) obj.enhanceCardId = tmp;
                             break;
                         }
                     case 2:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.Synthesis(); ProtoReader.NoteObject(__ref, source); }
+                            if (obj == null) { obj = new Lorsalio.Server.Synthesis(); ProtoReader.NoteObject(obj, source); }
                             var tmp = source.ReadString();
-                            if (tmp != null) __ref.sacrificeCardId = tmp;
+                            if (tmp != null) obj.sacrificeCardId = tmp;
                             break;
                         }
                     case 3:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.Synthesis(); ProtoReader.NoteObject(__ref, source); }
+                            if (obj == null) { obj = new Lorsalio.Server.Synthesis(); ProtoReader.NoteObject(obj, source); }
                             var tmp = source.ReadString();
-                            if (tmp != null) __ref.skillId = tmp;
+                            if (tmp != null) obj.skillId = tmp;
                             break;
                         }
                     case 4:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.Synthesis(); ProtoReader.NoteObject(__ref, source); }
+                            if (obj == null) { obj = new Lorsalio.Server.Synthesis(); ProtoReader.NoteObject(obj, source); }
                             bool val = source.ReadBoolean();
-                            __ref.acquire = val;
+                            obj.acquire = val;
                             break;
                         }
                     case 5:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.Synthesis(); ProtoReader.NoteObject(__ref, source); }
+                            if (obj == null) { obj = new Lorsalio.Server.Synthesis(); ProtoReader.NoteObject(obj, source); }
                             // The value is assigned unconditionally, so the last occurrence of the
                             // field in the stream wins.
                             bool tmp = source.ReadBoolean();
-                            __ref.spendPremium = tmp;
+                            obj.spendPremium = tmp;
                             break;
                         }
                     case 6:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.Synthesis(); ProtoReader.NoteObject(__ref, source); }
+                            if (obj == null) { obj = new Lorsalio.Server.Synthesis(); ProtoReader.NoteObject(obj, source); }
                             int tmp = source.ReadInt32();
-                            __ref.retryAttempt = tmp;
+                            obj.retryAttempt = tmp;
                             break;
                         }
                     default:
                         {
                             {
-                                if (__ref == null) { __ref = new Lorsalio.Server.Synthesis(); ProtoReader.NoteObject(__ref, source); }
-                                source.AppendExtensionData(__ref);
+                                if (obj == null) { obj = new Lorsalio.Server.Synthesis(); ProtoReader.NoteObject(obj, source); }
+                                source.AppendExtensionData(obj);
                             }
                             break;
                         }
                 }
             }
-            if (__ref == null) { __ref = new Lorsalio.Server.Synthesis(); ProtoReader.NoteObject(__ref, source); }
-            return __ref;
+            if (obj == null) { obj = new Lorsalio.Server.Synthesis(); ProtoReader.NoteObject(obj, source); }
+            return obj;
         }
         
         /// <summary>
         /// Serializer the SynthesisResult message
         /// </summary>
-        private static void Write(Lorsalio.Server.SynthesisResult __ref, ProtoWriter dest)
+        private static void Write(Lorsalio.Server.SynthesisResult obj, ProtoWriter dest)
         {
-            if (__ref.GetType() != typeof(global::Lorsalio.Server.SynthesisResult)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.SynthesisResult), __ref.GetType());
+            if (obj.GetType() != typeof(global::Lorsalio.Server.SynthesisResult)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.SynthesisResult), obj.GetType());
             {
                 // The result is always written, even when it is zero, and uses plain Variant
                 // rather than zigzag.
-                int val = __ref.result;
+                int val = obj.result;
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(val, dest);
             }
             {
-                string val = __ref.destinationCardId;
+                string val = obj.destinationCardId;
                 if (val != null)
                 {
                     ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
@@ -523,7 +523,7 @@ namespace Lorsalio
                 }
             }
             {
-                string val = __ref.sourceCardId;
+                string val = obj.sourceCardId;
                 if (val != null)
                 {
                     ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
@@ -531,16 +531,16 @@ namespace Lorsalio
                 }
             }
             {
-                string val = __ref.skillId;
+                string val = obj.skillId;
                 if (val != null)
                 {
                     ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, dest);
                     ProtoWriter.WriteString(val, dest);
                 }
             }
-            ProtoWriter.AppendExtensionData(__ref, dest);
+            ProtoWriter.AppendExtensionData(obj, dest);
         }
-        private static global::Lorsalio.Server.SynthesisResult Read(global::Lorsalio.Server.SynthesisResult __ref, ProtoReader source)
+        private static global::Lorsalio.Server.SynthesisResult Read(global::Lorsalio.Server.SynthesisResult obj, ProtoReader source)
         {
             int num;
             while ((num = source.ReadFieldHeader()) > 0)
@@ -549,56 +549,56 @@ namespace Lorsalio
                 {
                     case 1:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.SynthesisResult(); ProtoReader.NoteObject(__ref, source); }
+                            if (obj == null) { obj = new Lorsalio.Server.SynthesisResult(); ProtoReader.NoteObject(obj, source); }
                             int val = source.ReadInt32();
                             // A repeated field 1 overwrites the earlier value, so the last one
                             // wins.
-                            __ref.result = val;
+                            obj.result = val;
                             break;
                         }
                     case 2:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.SynthesisResult(); ProtoReader.NoteObject(__ref, source); }
+                            if (obj == null) { obj = new Lorsalio.Server.SynthesisResult(); ProtoReader.NoteObject(obj, source); }
                             var tmp = source.ReadString();
-                            if (tmp != null) __ref.destinationCardId = tmp;
+                            if (tmp != null) obj.destinationCardId = tmp;
                             break;
                         }
                     case 3:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.SynthesisResult(); ProtoReader.NoteObject(__ref, source); }
+                            if (obj == null) { obj = new Lorsalio.Server.SynthesisResult(); ProtoReader.NoteObject(obj, source); }
                             var tmp = source.ReadString();
-                            if (tmp != null) __ref.sourceCardId = tmp;
+                            if (tmp != null) obj.sourceCardId = tmp;
                             break;
                         }
                     case 4:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.SynthesisResult(); ProtoReader.NoteObject(__ref, source); }
+                            if (obj == null) { obj = new Lorsalio.Server.SynthesisResult(); ProtoReader.NoteObject(obj, source); }
                             var tmp = source.ReadString();
-                            if (tmp != null) __ref.skillId = tmp;
+                            if (tmp != null) obj.skillId = tmp;
                             break;
                         }
                     default:
                         {
                             {
-                                if (__ref == null) { __ref = new Lorsalio.Server.SynthesisResult(); ProtoReader.NoteObject(__ref, source); }
-                                source.AppendExtensionData(__ref);
+                                if (obj == null) { obj = new Lorsalio.Server.SynthesisResult(); ProtoReader.NoteObject(obj, source); }
+                                source.AppendExtensionData(obj);
                             }
                             break;
                         }
                 }
             }
-            if (__ref == null) { __ref = new Lorsalio.Server.SynthesisResult(); ProtoReader.NoteObject(__ref, source); }
-            return __ref;
+            if (obj == null) { obj = new Lorsalio.Server.SynthesisResult(); ProtoReader.NoteObject(obj, source); }
+            return obj;
         }
         
         /// <summary>
         /// Serializer the Task message
         /// </summary>
-        private static void Write(Lorsalio.Server.Task __ref, ProtoWriter dest)
+        private static void Write(Lorsalio.Server.Task obj, ProtoWriter dest)
         {
-            if (__ref.GetType() != typeof(global::Lorsalio.Server.Task)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.Task), __ref.GetType());
+            if (obj.GetType() != typeof(global::Lorsalio.Server.Task)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.Task), obj.GetType());
             {
-                int val = __ref.type;
+                int val = obj.type;
                 // A zero type is omitted. A missing field leaves the type at its default, which
                 // round-trips only if that default is 0.
                 if (val != default(global::System.Int32))
@@ -612,7 +612,7 @@ namespace Lorsalio
             {
                 // The start location is a FloatCoord, while the end location below is a Coord.
                 // Each dispatches to a different nested writer.
-                Lorsalio.Server.FloatCoord val = __ref.startLocation;
+                Lorsalio.Server.FloatCoord val = obj.startLocation;
                 if (val != null)
                 {
                     ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
@@ -622,7 +622,7 @@ namespace Lorsalio
                 }
             }
             {
-                Lorsalio.Server.Coord val = __ref.endLocation;
+                Lorsalio.Server.Coord val = obj.endLocation;
                 if (val != null)
                 {
                     ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
@@ -632,7 +632,7 @@ namespace Lorsalio
                 }
             }
             {
-                long val = __ref.startTime;
+                long val = obj.startTime;
                 // Zero times are not written, so a zero start or end time is indistinguishable
                 // from an unset one.
                 if (val != default(global::System.Int64))
@@ -642,7 +642,7 @@ namespace Lorsalio
                 }
             }
             {
-                long val = __ref.endTime;
+                long val = obj.endTime;
                 if (val != default(global::System.Int64))
                 {
                     ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
@@ -650,7 +650,7 @@ namespace Lorsalio
                 }
             }
             {
-                string val = __ref.taskId;
+                string val = obj.taskId;
                 // A null or empty task id is skipped, so the reader leaves taskId at its prior
                 // value.
                 if (val != null && val != "")
@@ -659,9 +659,9 @@ namespace Lorsalio
                     ProtoWriter.WriteString(val, dest);
                 }
             }
-            ProtoWriter.AppendExtensionData(__ref, dest);
+            ProtoWriter.AppendExtensionData(obj, dest);
         }
-        private static global::Lorsalio.Server.Task Read(global::Lorsalio.Server.Task __ref, ProtoReader source)
+        private static global::Lorsalio.Server.Task Read(global::Lorsalio.Server.Task obj, ProtoReader source)
         {
             int num;
             while ((num = source.ReadFieldHeader()) > 0)
@@ -670,73 +670,73 @@ namespace Lorsalio
                 {
                     case 1:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.Task(); ProtoReader.NoteObject(__ref, source); }
+                            if (obj == null) { obj = new Lorsalio.Server.Task(); ProtoReader.NoteObject(obj, source); }
                             // Without this hint, the zigzag-encoded type would be misread. For
                             // example, a stored 3 would come back as 3 instead of -2.
                             source.Hint(WireType.SignedVariant);
                             int val = source.ReadInt32();
-                            __ref.type = val;
+                            obj.type = val;
                             break;
                         }
                     case 2:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.Task(); ProtoReader.NoteObject(__ref, source); }
-                            var tmp = __ref.startLocation;
+                            if (obj == null) { obj = new Lorsalio.Server.Task(); ProtoReader.NoteObject(obj, source); }
+                            var tmp = obj.startLocation;
                             { SubItemToken token = ProtoReader.StartSubItem(source);
                                 // The nested read merges into any existing start location.
                                 tmp = Read(tmp, source);
                                 ProtoReader.EndSubItem(token, source);
                             };
-                            if (tmp != null) __ref.startLocation = tmp;
+                            if (tmp != null) obj.startLocation = tmp;
                             break;
                         }
                     case 3:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.Task(); ProtoReader.NoteObject(__ref, source); }
-                            var tmp = __ref.endLocation;
+                            if (obj == null) { obj = new Lorsalio.Server.Task(); ProtoReader.NoteObject(obj, source); }
+                            var tmp = obj.endLocation;
                             { SubItemToken token = ProtoReader.StartSubItem(source);
                                 // The end location is read through the Coord reader, not the
                                 // FloatCoord reader, matching field 3 in Write.
                                 tmp = Read(tmp, source);
                                 ProtoReader.EndSubItem(token, source);
                             };
-                            if (tmp != null) __ref.endLocation = tmp;
+                            if (tmp != null) obj.endLocation = tmp;
                             break;
                         }
                     case 4:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.Task(); ProtoReader.NoteObject(__ref, source); }
+                            if (obj == null) { obj = new Lorsalio.Server.Task(); ProtoReader.NoteObject(obj, source); }
                             long val = source.ReadInt64();
-                            __ref.startTime = val;
+                            obj.startTime = val;
                             break;
                         }
                     case 5:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.Task(); ProtoReader.NoteObject(__ref, source); }
+                            if (obj == null) { obj = new Lorsalio.Server.Task(); ProtoReader.NoteObject(obj, source); }
                             long val = source.ReadInt64();
-                            __ref.endTime = val;
+                            obj.endTime = val;
                             break;
                         }
                     case 6:
                         {
-                            if (__ref == null) { __ref = new Lorsalio.Server.Task(); ProtoReader.NoteObject(__ref, source); }
+                            if (obj == null) { obj = new Lorsalio.Server.Task(); ProtoReader.NoteObject(obj, source); }
                             var tmp = source.ReadString();
-                            if (tmp != null) __ref.taskId = tmp;
+                            if (tmp != null) obj.taskId = tmp;
                             break;
                         }
                     default:
                         {
                             {
-                                if (__ref == null) { __ref = new Lorsalio.Server.Task(); ProtoReader.NoteObject(__ref, source); }
-                                source.AppendExtensionData(__ref);
+                                if (obj == null) { obj = new Lorsalio.Server.Task(); ProtoReader.NoteObject(obj, source); }
+                                source.AppendExtensionData(obj);
                             }
                             break;
                         }
                 }
             }
             // A stream with no fields still returns a new Task with every value at its default.
-            if (__ref == null) { __ref = new Lorsalio.Server.Task(); ProtoReader.NoteObject(__ref, source); }
-            return __ref;
+            if (obj == null) { obj = new Lorsalio.Server.Task(); ProtoReader.NoteObject(obj, source); }
+            return obj;
         }
         #pragma warning restore CS1591
     }
