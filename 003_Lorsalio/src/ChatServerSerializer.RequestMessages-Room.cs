@@ -289,9 +289,9 @@ public sealed partial class ChatServerSerializer : TypeModel
         // Every list element is written as its own field 1 entry. A null list and an empty list
         // both produce no bytes, so a reader cannot tell them apart.
         ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-        var __sub = ProtoWriter.StartSubItem(val, dest);
+        var token = ProtoWriter.StartSubItem(val, dest);
         Write(val, dest);
-        ProtoWriter.EndSubItem(__sub, dest);
+        ProtoWriter.EndSubItem(token, dest);
       }
 
     ProtoWriter.AppendExtensionData(instance, dest);
@@ -568,11 +568,11 @@ public sealed partial class ChatServerSerializer : TypeModel
       foreach (var val in obj_messages)
       {
         ProtoWriter.WriteFieldHeader(8, WireType.String, dest);
-        var __sub = ProtoWriter.StartSubItem(val, dest);
+        var token = ProtoWriter.StartSubItem(val, dest);
         // Overload resolution picks the Write for the element's static type, which nests that
         // element's fields inside this sub-item.
         Write(val, dest);
-        ProtoWriter.EndSubItem(__sub, dest);
+        ProtoWriter.EndSubItem(token, dest);
       }
 
     var obj_players = instance.players;
@@ -580,9 +580,9 @@ public sealed partial class ChatServerSerializer : TypeModel
       foreach (var val in obj_players)
       {
         ProtoWriter.WriteFieldHeader(9, WireType.String, dest);
-        var __sub = ProtoWriter.StartSubItem(val, dest);
+        var token = ProtoWriter.StartSubItem(val, dest);
         Write(val, dest);
-        ProtoWriter.EndSubItem(__sub, dest);
+        ProtoWriter.EndSubItem(token, dest);
       }
 
     var obj_welcomeMessage = instance.welcomeMessage;
@@ -591,9 +591,9 @@ public sealed partial class ChatServerSerializer : TypeModel
       // welcomeMessage is a single nested message. Its header is (10 << 3) | 2 = 82, followed by a
       // length prefix.
       ProtoWriter.WriteFieldHeader(10, WireType.String, dest);
-      var __sub = ProtoWriter.StartSubItem(obj_welcomeMessage, dest);
+      var token = ProtoWriter.StartSubItem(obj_welcomeMessage, dest);
       Write(obj_welcomeMessage, dest);
-      ProtoWriter.EndSubItem(__sub, dest);
+      ProtoWriter.EndSubItem(token, dest);
     }
 
     var obj_unreadMessageCount = instance.unreadMessageCount;

@@ -260,9 +260,9 @@ namespace Lorsalio
 					// Each InputFilter is written as a length-prefixed sub-message. The token from
 					// StartSubItem must be passed to the matching EndSubItem so the length prefix
 					// is back-filled correctly.
-					var tok11 = global::ProtoBuf.ProtoWriter.StartSubItem((object)tmp, dest);
+					var token = global::ProtoBuf.ProtoWriter.StartSubItem((object)tmp, dest);
 					Write(tmp, dest);
-					global::ProtoBuf.ProtoWriter.EndSubItem(tok11, dest);
+					global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
 				}
 			}
 			{
@@ -270,9 +270,9 @@ namespace Lorsalio
 				if(tmp!=null)
 				{
 					global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-					var tok12 = global::ProtoBuf.ProtoWriter.StartSubItem((object)tmp, dest);
+					var token = global::ProtoBuf.ProtoWriter.StartSubItem((object)tmp, dest);
 					Write(tmp, dest);
-					global::ProtoBuf.ProtoWriter.EndSubItem(tok12, dest);
+					global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
 				}
 			}
 			{
@@ -280,9 +280,9 @@ namespace Lorsalio
 				if(tmp!=null)
 				{
 					global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
-					var tok13 = global::ProtoBuf.ProtoWriter.StartSubItem((object)tmp, dest);
+					var token = global::ProtoBuf.ProtoWriter.StartSubItem((object)tmp, dest);
 					Write(tmp, dest);
-					global::ProtoBuf.ProtoWriter.EndSubItem(tok13, dest);
+					global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
 				}
 			}
 			global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
@@ -933,9 +933,9 @@ namespace Lorsalio
 				if(tmp!=null)
 				{
 					global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-					var tok21 = global::ProtoBuf.ProtoWriter.StartSubItem((object)tmp, dest);
+					var token = global::ProtoBuf.ProtoWriter.StartSubItem((object)tmp, dest);
 					Write(tmp, dest);
-					global::ProtoBuf.ProtoWriter.EndSubItem(tok21, dest);
+					global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
 				}
 			}
 			{
@@ -943,9 +943,9 @@ namespace Lorsalio
 				if(tmp!=null)
 				{
 					global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-					var tok22 = global::ProtoBuf.ProtoWriter.StartSubItem((object)tmp, dest);
+					var token = global::ProtoBuf.ProtoWriter.StartSubItem((object)tmp, dest);
 					Write(tmp, dest);
-					global::ProtoBuf.ProtoWriter.EndSubItem(tok22, dest);
+					global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
 				}
 			}
 			{
@@ -1010,9 +1010,9 @@ namespace Lorsalio
 						// Each element gets its own field-4 header and sub-message. An empty list
 						// produces no bytes at all.
 						global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, dest);
-						var tok26 = global::ProtoBuf.ProtoWriter.StartSubItem((object)item, dest);
+						var token = global::ProtoBuf.ProtoWriter.StartSubItem((object)item, dest);
 						Write(item, dest);
-						global::ProtoBuf.ProtoWriter.EndSubItem(tok26, dest);
+						global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
 					}
 				}
 			}
@@ -1024,9 +1024,9 @@ namespace Lorsalio
 					foreach(var item in arr)
 					{
 						global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest);
-						var tok30 = global::ProtoBuf.ProtoWriter.StartSubItem((object)item, dest);
+						var token = global::ProtoBuf.ProtoWriter.StartSubItem((object)item, dest);
 						Write(item, dest);
-						global::ProtoBuf.ProtoWriter.EndSubItem(tok30, dest);
+						global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
 					}
 				}
 			}
