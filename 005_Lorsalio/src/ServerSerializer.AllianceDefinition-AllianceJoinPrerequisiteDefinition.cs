@@ -289,13 +289,13 @@ namespace Lorsalio
             // The writer only knows the fields of this exact type. A derived instance would
             // silently lose its extra fields, so it is rejected with an exception.
             if (obj.GetType() != typeof(global::Lorsalio.Server.AllianceEmblem)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.AllianceEmblem), obj.GetType());
-            bool tmp1 = obj.testData;
+            bool testData = obj.testData;
             // False is the default and is left off the wire. A reader then keeps whatever value
             // the target object already holds, which for a new object is false.
-            if (tmp1)
+            if (testData)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
-                global::ProtoBuf.ProtoWriter.WriteBoolean(tmp1, dest);
+                global::ProtoBuf.ProtoWriter.WriteBoolean(testData, dest);
             }
             // Extension data is written after the known fields so that unknown fields read earlier
             // go back out unchanged.
@@ -332,23 +332,23 @@ namespace Lorsalio
         {
             if (obj.GetType() != typeof(global::Lorsalio.Server.AllianceHelpRequest)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.AllianceHelpRequest), obj.GetType());
             
-			string tmp1 = obj.id;
-            if (tmp1 != null)
+			string id = obj.id;
+            if (id != null)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
-                global::ProtoBuf.ProtoWriter.WriteString(tmp1, dest);
+                global::ProtoBuf.ProtoWriter.WriteString(id, dest);
             }
-			string tmp2 = obj.playerId;
-            if (tmp2 != null)
+			string playerId = obj.playerId;
+            if (playerId != null)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
-                global::ProtoBuf.ProtoWriter.WriteString(tmp2, dest);
+                global::ProtoBuf.ProtoWriter.WriteString(playerId, dest);
             }
-			string tmp3 = obj.playerName;
-            if (tmp3 != null)
+			string playerName = obj.playerName;
+            if (playerName != null)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
-                global::ProtoBuf.ProtoWriter.WriteString(tmp3, dest);
+                global::ProtoBuf.ProtoWriter.WriteString(playerName, dest);
             }
 			// Each contributor is written as its own field 4 entry, not as a packed block. A null
 			// list writes nothing and reads back as no entries, and an empty list looks the same
@@ -362,31 +362,31 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.WriteString(tmp4, dest);
                 }
             }
-			int tmp5 = obj.contributionLimit;
+			int contributionLimit = obj.contributionLimit;
             // Field 5 uses plain Variant, so a negative value takes the full 10-byte varint. The
             // reader for case 5 reads it without a zigzag hint, which matches this encoding.
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(tmp5, dest);
-			int tmp6 = obj.level;
+            global::ProtoBuf.ProtoWriter.WriteInt32(contributionLimit, dest);
+			int level = obj.level;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(tmp6, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(level, dest);
 			// The times are written as 64-bit varints, with no zigzag. The reader's cases 7 to 9
 			// read them with ReadInt64 and no hint, so both sides agree.
-			long tmp7 = obj.startTime;
+			long startTime = obj.startTime;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt64(tmp7, dest);
-			long tmp8 = obj.endTime;
+            global::ProtoBuf.ProtoWriter.WriteInt64(startTime, dest);
+			long endTime = obj.endTime;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt64(tmp8, dest);
-			long tmp9 = obj.requestTime;
+            global::ProtoBuf.ProtoWriter.WriteInt64(endTime, dest);
+			long requestTime = obj.requestTime;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt64(tmp9, dest);
-			int tmp10 = obj.type;
+            global::ProtoBuf.ProtoWriter.WriteInt64(requestTime, dest);
+			int type = obj.type;
             // Only type uses SignedVariant, to match the Hint in the reader's case 10. Changing
             // one side without the other would decode a different value, for example 2 read back
             // as 1.
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.SignedVariant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(tmp10, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(type, dest);
             global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
         }
         /// <summary>
@@ -471,17 +471,17 @@ namespace Lorsalio
         private static void Write(global::Lorsalio.Server.AllianceInterstitialData obj, global::ProtoBuf.ProtoWriter dest)
         {
             if (obj.GetType() != typeof(global::Lorsalio.Server.AllianceInterstitialData)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.AllianceInterstitialData), obj.GetType());
-            global::Lorsalio.Server.AllianceDefinition tmp1 = obj.allianceInfo;
-            if (tmp1 != null)
+            global::Lorsalio.Server.AllianceDefinition allianceInfo = obj.allianceInfo;
+            if (allianceInfo != null)
             {
                 // WireType.String here marks a length-delimited payload. StartSubItem reserves the
                 // length prefix and EndSubItem fills it in once the nested alliance has been
                 // written.
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
-                global::ProtoBuf.SubItemToken token_tmp1 = global::ProtoBuf.ProtoWriter.StartSubItem(tmp1, dest);
+                global::ProtoBuf.SubItemToken token_tmp1 = global::ProtoBuf.ProtoWriter.StartSubItem(allianceInfo, dest);
                 // This calls the AllianceDefinition writer, which has to mirror the field numbers
                 // and wire types that Read(AllianceDefinition) expects.
-                Write(tmp1, dest);
+                Write(allianceInfo, dest);
                 global::ProtoBuf.ProtoWriter.EndSubItem(token_tmp1, dest);
             }
 			
@@ -524,11 +524,11 @@ namespace Lorsalio
         {
             if (obj.GetType() != typeof(global::Lorsalio.Server.AllianceJoinPrerequisiteDefinition)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.AllianceJoinPrerequisiteDefinition), obj.GetType());
             
-			int tmp1 = obj.type;
+			int type = obj.type;
             // Field 1 is always written, even when zero, using zigzag. A reader must hint
             // SignedVariant for it.
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(tmp1, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(type, dest);
 			global::System.Collections.Generic.List<global::Lorsalio.Server.Label> _label = obj.label;
             if (_label != null)
             {
@@ -542,19 +542,19 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_tmp2, dest);
                 }
             }
-			int tmp3 = obj.sortOrder;
+			int sortOrder = obj.sortOrder;
             // sortOrder is always written, as plain Variant without zigzag.
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(tmp3, dest);
-			int tmp4 = obj.entityType;
+            global::ProtoBuf.ProtoWriter.WriteInt32(sortOrder, dest);
+			int entityType = obj.entityType;
             // Zero is left off the wire, so a reader keeps its existing value for entityType. On a
             // new object that value is the default zero.
-            if (tmp4 != 0)
+            if (entityType != 0)
             {
                 // entityType uses zigzag encoding like type, so a reader must hint SignedVariant
                 // for field 4 as well.
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.SignedVariant, dest);
-                global::ProtoBuf.ProtoWriter.WriteInt32(tmp4, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(entityType, dest);
             }
             // Any unknown fields kept from an earlier read are appended after field 4.
             global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);

@@ -22,8 +22,8 @@ namespace Lorsalio
                             // before any of its fields are read. Every case repeats this guard
                             // because any field may come first.
                             if(obj == null) { global::Lorsalio.Server.ArenaContestDefinition newObj = new global::Lorsalio.Server.ArenaContestDefinition(); global::ProtoBuf.ProtoReader.NoteObject(newObj, source); obj = newObj; }
-                            string obj2 = source.ReadString();
-                            if(obj2 != null) obj.id = obj2;
+                            string id = source.ReadString();
+                            if(id != null) obj.id = id;
                             break;
                         }
                     case 2 : {
@@ -33,15 +33,15 @@ namespace Lorsalio
                             // one byte instead of ten. The writer must use the same encoding for
                             // this field, or the decoded values come out wrong.
                             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                            int obj3 = source.ReadInt32();
-                            obj.type = obj3;
+                            int type = source.ReadInt32();
+                            obj.type = type;
                             break;
                         }
                     case 3 : {
                             if(obj == null) { global::Lorsalio.Server.ArenaContestDefinition newObj = new global::Lorsalio.Server.ArenaContestDefinition(); global::ProtoBuf.ProtoReader.NoteObject(newObj, source); obj = newObj; }
                             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                            int obj4 = source.ReadInt32();
-                            obj.npcSquads = obj4;
+                            int npcSquads = source.ReadInt32();
+                            obj.npcSquads = npcSquads;
                             break;
                         }
                     case 4 : {
@@ -86,20 +86,20 @@ namespace Lorsalio
                         }
                     case 6 : {
                             if(obj == null) { global::Lorsalio.Server.ArenaContestDefinition newObj = new global::Lorsalio.Server.ArenaContestDefinition(); global::ProtoBuf.ProtoReader.NoteObject(newObj, source); obj = newObj; }
-                            bool obj5 = source.ReadBoolean();
-                            obj.spreadsheetData = obj5;
+                            bool spreadsheetData = source.ReadBoolean();
+                            obj.spreadsheetData = spreadsheetData;
                             break;
                         }
                     case 7 : {
                             if(obj == null) { global::Lorsalio.Server.ArenaContestDefinition newObj = new global::Lorsalio.Server.ArenaContestDefinition(); global::ProtoBuf.ProtoReader.NoteObject(newObj, source); obj = newObj; }
-                            bool obj6 = source.ReadBoolean();
-                            obj.haveAttempted = obj6;
+                            bool haveAttempted = source.ReadBoolean();
+                            obj.haveAttempted = haveAttempted;
                             break;
                         }
                     case 8 : {
                             if(obj == null) { global::Lorsalio.Server.ArenaContestDefinition newObj = new global::Lorsalio.Server.ArenaContestDefinition(); global::ProtoBuf.ProtoReader.NoteObject(newObj, source); obj = newObj; }
-                            bool obj7 = source.ReadBoolean();
-                            obj.haveWon = obj7;
+                            bool haveWon = source.ReadBoolean();
+                            obj.haveWon = haveWon;
                             break;
                         }
                     case 9 : {
@@ -117,8 +117,8 @@ namespace Lorsalio
                         }
                     case 10 : {
                             if(obj == null) { global::Lorsalio.Server.ArenaContestDefinition newObj = new global::Lorsalio.Server.ArenaContestDefinition(); global::ProtoBuf.ProtoReader.NoteObject(newObj, source); obj = newObj; }
-                            bool obj8 = source.ReadBoolean();
-                            obj.haveClaimedLoot = obj8;
+                            bool haveClaimedLoot = source.ReadBoolean();
+                            obj.haveClaimedLoot = haveClaimedLoot;
                             break;
                         }
                     case 11 : {
@@ -137,8 +137,8 @@ namespace Lorsalio
                             if(obj == null) { global::Lorsalio.Server.ArenaContestDefinition newObj = new global::Lorsalio.Server.ArenaContestDefinition(); global::ProtoBuf.ProtoReader.NoteObject(newObj, source); obj = newObj; }
                             // No hint is given here, so the value is decoded as whatever wire type
                             // the sender used for field 12. A plain varint is not zigzag-decoded.
-                            int obj9 = source.ReadInt32();
-                            obj.sortOrder = obj9;
+                            int sortOrder = source.ReadInt32();
+                            obj.sortOrder = sortOrder;
                             break;
                         }
                     default: {
@@ -231,22 +231,22 @@ namespace Lorsalio
                     case 1 : {
                             if(obj == null) { global::Lorsalio.Server.ArenaContestLoot newObj = new global::Lorsalio.Server.ArenaContestLoot(); global::ProtoBuf.ProtoReader.NoteObject(newObj, source); obj = newObj; }
                             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                            int obj10 = source.ReadInt32();
-                            obj.resourceType = obj10;
+                            int resourceType = source.ReadInt32();
+                            obj.resourceType = resourceType;
                             break;
                         }
                     case 2 : {
                             if(obj == null) { global::Lorsalio.Server.ArenaContestLoot newObj = new global::Lorsalio.Server.ArenaContestLoot(); global::ProtoBuf.ProtoReader.NoteObject(newObj, source); obj = newObj; }
                             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                            int obj11 = source.ReadInt32();
-                            obj.minAmount = obj11;
+                            int minAmount = source.ReadInt32();
+                            obj.minAmount = minAmount;
                             break;
                         }
                     case 3 : {
                             if(obj == null) { global::Lorsalio.Server.ArenaContestLoot newObj = new global::Lorsalio.Server.ArenaContestLoot(); global::ProtoBuf.ProtoReader.NoteObject(newObj, source); obj = newObj; }
                             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                            int obj12 = source.ReadInt32();
-                            obj.maxAmount = obj12;
+                            int maxAmount = source.ReadInt32();
+                            obj.maxAmount = maxAmount;
                             break;
                         }
                     case 4 : {
@@ -259,8 +259,8 @@ namespace Lorsalio
                     case 5 : {
                             if(obj == null) { global::Lorsalio.Server.ArenaContestLoot newObj = new global::Lorsalio.Server.ArenaContestLoot(); global::ProtoBuf.ProtoReader.NoteObject(newObj, source); obj = newObj; }
                             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                            int obj14 = source.ReadInt32();
-                            obj.importance = obj14;
+                            int importance = source.ReadInt32();
+                            obj.importance = importance;
                             break;
                         }
                     default: {
@@ -330,8 +330,8 @@ namespace Lorsalio
                 switch(num) {
                     case 1 : {
                             if(obj == null) { global::Lorsalio.Server.ArenaContestReports newObj = new global::Lorsalio.Server.ArenaContestReports(); global::ProtoBuf.ProtoReader.NoteObject(newObj, source); obj = newObj; }
-                            string obj15 = source.ReadString();
-                            if(obj15 != null) obj.contestId = obj15;
+                            string contestId = source.ReadString();
+                            if(contestId != null) obj.contestId = contestId;
                             break;
                         }
                     case 2 : {
@@ -351,8 +351,8 @@ namespace Lorsalio
                             if(obj == null) { global::Lorsalio.Server.ArenaContestReports newObj = new global::Lorsalio.Server.ArenaContestReports(); global::ProtoBuf.ProtoReader.NoteObject(newObj, source); obj = newObj; }
                             // The reader gives no hint, matching the plain Variant used when
                             // writing field 3.
-                            int obj16 = source.ReadInt32();
-                            obj.pageTotal = obj16;
+                            int pageTotal = source.ReadInt32();
+                            obj.pageTotal = pageTotal;
                             break;
                         }
                     default: {
@@ -465,23 +465,23 @@ namespace Lorsalio
                     case 1 : {
                             if(obj == null) { global::Lorsalio.Server.ArenaModification newObj = new global::Lorsalio.Server.ArenaModification(); global::ProtoBuf.ProtoReader.NoteObject(newObj, source); obj = newObj; }
                             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                            int obj17 = source.ReadInt32();
-                            obj.type = obj17;
+                            int type = source.ReadInt32();
+                            obj.type = type;
                             break;
                         }
                     case 2 : {
                             if(obj == null) { global::Lorsalio.Server.ArenaModification newObj = new global::Lorsalio.Server.ArenaModification(); global::ProtoBuf.ProtoReader.NoteObject(newObj, source); obj = newObj; }
-                            string obj18 = source.ReadString();
+                            string value = source.ReadString();
                             // A null result leaves the existing value untouched, so an earlier
                             // value from the same stream is only replaced by a real string.
-                            if(obj18 != null) obj.value = obj18;
+                            if(value != null) obj.value = value;
                             break;
                         }
                     case 3 : {
                             if(obj == null) { global::Lorsalio.Server.ArenaModification newObj = new global::Lorsalio.Server.ArenaModification(); global::ProtoBuf.ProtoReader.NoteObject(newObj, source); obj = newObj; }
                             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                            int obj19 = source.ReadInt32();
-                            obj.stringId = obj19;
+                            int stringId = source.ReadInt32();
+                            obj.stringId = stringId;
                             break;
                         }
                     default: {
@@ -536,21 +536,21 @@ namespace Lorsalio
                     case 1 : {
                             if(obj == null) { global::Lorsalio.Server.ArenaRestriction newObj = new global::Lorsalio.Server.ArenaRestriction(); global::ProtoBuf.ProtoReader.NoteObject(newObj, source); obj = newObj; }
                             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                            int obj20 = source.ReadInt32();
-                            obj.type = obj20;
+                            int type = source.ReadInt32();
+                            obj.type = type;
                             break;
                         }
                     case 2 : {
                             if(obj == null) { global::Lorsalio.Server.ArenaRestriction newObj = new global::Lorsalio.Server.ArenaRestriction(); global::ProtoBuf.ProtoReader.NoteObject(newObj, source); obj = newObj; }
-                            string obj21 = source.ReadString();
-                            if(obj21 != null) obj.value = obj21;
+                            string value = source.ReadString();
+                            if(value != null) obj.value = value;
                             break;
                         }
                     case 3 : {
                             if(obj == null) { global::Lorsalio.Server.ArenaRestriction newObj = new global::Lorsalio.Server.ArenaRestriction(); global::ProtoBuf.ProtoReader.NoteObject(newObj, source); obj = newObj; }
                             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                            int obj22 = source.ReadInt32();
-                            obj.stringId = obj22;
+                            int stringId = source.ReadInt32();
+                            obj.stringId = stringId;
                             break;
                         }
                     default: {
@@ -640,8 +640,8 @@ namespace Lorsalio
                 switch(num) {
                     case 1 : {
                             if(obj == null) { global::Lorsalio.Server.ArkDeploymentInfo newObj = new global::Lorsalio.Server.ArkDeploymentInfo(); global::ProtoBuf.ProtoReader.NoteObject(newObj, source); obj = newObj; }
-                            string obj23 = source.ReadString();
-                            if(obj23 != null) obj.arkId = obj23;
+                            string arkId = source.ReadString();
+                            if(arkId != null) obj.arkId = arkId;
                             break;
                         }
                     case 2 : {
@@ -650,12 +650,12 @@ namespace Lorsalio
                             // field 2 in the same stream merges into the existing object rather
                             // than replacing it.
                             var tmp = obj.startLocation;
-                            global::ProtoBuf.SubItemToken t0 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             // If the current location is null, the child Read creates a new
                             // instance. It returns a non-null object even for a zero-length
                             // sub-message.
                             var tmp2 = Read(tmp, source);
-                            global::ProtoBuf.ProtoReader.EndSubItem(t0, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             var val = tmp2;
                             // Assigning back covers the case where the child Read created the
                             // object, since tmp was null and the field would otherwise stay null.
@@ -667,9 +667,9 @@ namespace Lorsalio
                             // As with the start location, a repeated field 3 merges into the same
                             // object.
                             var tmp = obj.endLocation;
-                            global::ProtoBuf.SubItemToken t0 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             var tmp2 = Read(tmp, source);
-                            global::ProtoBuf.ProtoReader.EndSubItem(t0, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             var val = tmp2;
                             if(val != null) obj.endLocation = val;
                             break;
@@ -679,16 +679,16 @@ namespace Lorsalio
                             // state is read as zigzag to match the SignedVariant used for field 4
                             // in Write.
                             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                            int obj24 = source.ReadInt32();
-                            obj.state = obj24;
+                            int state = source.ReadInt32();
+                            obj.state = state;
                             break;
                         }
                     case 5 : {
                             if(obj == null) { global::Lorsalio.Server.ArkDeploymentInfo newObj = new global::Lorsalio.Server.ArkDeploymentInfo(); global::ProtoBuf.ProtoReader.NoteObject(newObj, source); obj = newObj; }
                             // No hint is given, so endTime is decoded as the plain Variant that
                             // Write uses for field 5.
-                            long obj25 = source.ReadInt64();
-                            obj.endTime = obj25;
+                            long endTime = source.ReadInt64();
+                            obj.endTime = endTime;
                             break;
                         }
                     default: {

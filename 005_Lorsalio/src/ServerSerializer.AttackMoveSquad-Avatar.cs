@@ -20,9 +20,9 @@ obj = new global::Lorsalio.Server.AttackMoveSquad();
 ProtoReader.NoteObject(obj, source);
 }
 {
-string tmp1 = source.ReadString();
+string squadId = source.ReadString();
 // A null string leaves the existing value untouched.
-if(tmp1 != null) obj.squadId = tmp1;
+if(squadId != null) obj.squadId = squadId;
 }
 break;
 }
@@ -34,12 +34,12 @@ ProtoReader.NoteObject(obj, source);
 {
 // The current destination is passed to the nested read, so an existing Coord is updated in place.
 // The assignment below only applies a non-null result.
-global::Lorsalio.Server.Coord tmp11 = obj.destination;
+global::Lorsalio.Server.Coord destination = obj.destination;
 // StartSubItem and EndSubItem must bracket the nested read. EndSubItem checks that the
 // length-prefixed payload was consumed exactly.
-SubItemToken tmp13 = ProtoReader.StartSubItem(source);
-global::Lorsalio.Server.Coord tmp12 = Read(tmp11, source);
-ProtoReader.EndSubItem(tmp13, source);
+SubItemToken token = ProtoReader.StartSubItem(source);
+global::Lorsalio.Server.Coord tmp12 = Read(destination, source);
+ProtoReader.EndSubItem(token, source);
 global::Lorsalio.Server.Coord tmp2 = tmp12;
 if(tmp2 != null) obj.destination = tmp2;
 }
@@ -51,8 +51,8 @@ obj = new global::Lorsalio.Server.AttackMoveSquad();
 ProtoReader.NoteObject(obj, source);
 }
 {
-bool tmp21 = source.ReadBoolean();
-obj.attackLandOnly = tmp21;
+bool attackLandOnly = source.ReadBoolean();
+obj.attackLandOnly = attackLandOnly;
 }
 break;
 }
@@ -82,41 +82,41 @@ private static void Write(global::Lorsalio.Server.Auction obj, ProtoWriter dest)
 // Only the exact Auction type is supported. A subclass would lose its own fields, so it throws
 // instead.
 if(obj.GetType()!=typeof(global::Lorsalio.Server.Auction)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.Auction), obj.GetType());
-string tmp1 = obj.id;
-if(tmp1 != null) {
+string id = obj.id;
+if(id != null) {
 ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-ProtoWriter.WriteString(tmp1, dest);
+ProtoWriter.WriteString(id, dest);
 }
 // Integer fields are written even when zero, while null strings are skipped.
-int tmp23 = obj.reserve;
+int reserve = obj.reserve;
 ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-ProtoWriter.WriteInt32(tmp23, dest);
-long tmp27 = obj.startTime;
+ProtoWriter.WriteInt32(reserve, dest);
+long startTime = obj.startTime;
 ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-ProtoWriter.WriteInt64(tmp27, dest);
-long tmp31 = obj.endTime;
+ProtoWriter.WriteInt64(startTime, dest);
+long endTime = obj.endTime;
 ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
-ProtoWriter.WriteInt64(tmp31, dest);
-int tmp35 = obj.bids;
+ProtoWriter.WriteInt64(endTime, dest);
+int bids = obj.bids;
 ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
-ProtoWriter.WriteInt32(tmp35, dest);
-int tmp39 = obj.playerBid;
+ProtoWriter.WriteInt32(bids, dest);
+int playerBid = obj.playerBid;
 ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
-ProtoWriter.WriteInt32(tmp39, dest);
-int tmp43 = obj.cardLevel;
+ProtoWriter.WriteInt32(playerBid, dest);
+int cardLevel = obj.cardLevel;
 // Fields 7 to 9 use zigzag encoding, so small negatives stay short. -1 encodes as 1 and 1 as 2,
 // one byte each, where plain Variant spends ten bytes on any negative value. Read must hint
 // SignedVariant for the same fields.
 ProtoWriter.WriteFieldHeader(7, WireType.SignedVariant, dest);
-ProtoWriter.WriteInt32(tmp43, dest);
-int tmp47 = obj.cardId;
+ProtoWriter.WriteInt32(cardLevel, dest);
+int cardId = obj.cardId;
 ProtoWriter.WriteFieldHeader(8, WireType.SignedVariant, dest);
-ProtoWriter.WriteInt32(tmp47, dest);
-int tmp51 = obj.cardXp;
+ProtoWriter.WriteInt32(cardId, dest);
+int cardXp = obj.cardXp;
 ProtoWriter.WriteFieldHeader(9, WireType.SignedVariant, dest);
-ProtoWriter.WriteInt32(tmp51, dest);
-List<global::Lorsalio.Server.BattleSkill> tmp55 = obj.skills;
-if(tmp55 != null) { List<global::Lorsalio.Server.BattleSkill>.Enumerator en = tmp55.GetEnumerator();
+ProtoWriter.WriteInt32(cardXp, dest);
+List<global::Lorsalio.Server.BattleSkill> skills = obj.skills;
+if(skills != null) { List<global::Lorsalio.Server.BattleSkill>.Enumerator en = skills.GetEnumerator();
 // The enumerator is disposed in finally, so a failing item write does not leave it open.
 try { while(en.MoveNext()) { var tmp54 = en.Current;
 {
@@ -127,9 +127,9 @@ Write(tmp54, dest);
 ProtoWriter.EndSubItem(token, dest);
 }
 } } finally { en.Dispose(); } }
-bool tmp59 = obj.isBuyout;
+bool isBuyout = obj.isBuyout;
 ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
-ProtoWriter.WriteBoolean(tmp59, dest);
+ProtoWriter.WriteBoolean(isBuyout, dest);
 // Unknown fields captured on read are written back last.
 ProtoWriter.AppendExtensionData(obj, dest); }
 private static global::Lorsalio.Server.Auction Read(global::Lorsalio.Server.Auction obj, ProtoBuf.ProtoReader source) {
@@ -142,8 +142,8 @@ obj = new global::Lorsalio.Server.Auction();
 ProtoReader.NoteObject(obj, source);
 }
 {
-string tmp1 = source.ReadString();
-if(tmp1 != null) obj.id = tmp1;
+string id = source.ReadString();
+if(id != null) obj.id = id;
 }
 break;
 }
@@ -153,8 +153,8 @@ obj = new global::Lorsalio.Server.Auction();
 ProtoReader.NoteObject(obj, source);
 }
 {
-int tmp21 = source.ReadInt32();
-obj.reserve = tmp21;
+int reserve = source.ReadInt32();
+obj.reserve = reserve;
 }
 break;
 }
@@ -164,8 +164,8 @@ obj = new global::Lorsalio.Server.Auction();
 ProtoReader.NoteObject(obj, source);
 }
 {
-long tmp31 = source.ReadInt64();
-obj.startTime = tmp31;
+long startTime = source.ReadInt64();
+obj.startTime = startTime;
 }
 break;
 }
@@ -175,8 +175,8 @@ obj = new global::Lorsalio.Server.Auction();
 ProtoReader.NoteObject(obj, source);
 }
 {
-long tmp41 = source.ReadInt64();
-obj.endTime = tmp41;
+long endTime = source.ReadInt64();
+obj.endTime = endTime;
 }
 break;
 }
@@ -186,8 +186,8 @@ obj = new global::Lorsalio.Server.Auction();
 ProtoReader.NoteObject(obj, source);
 }
 {
-int tmp51 = source.ReadInt32();
-obj.bids = tmp51;
+int bids = source.ReadInt32();
+obj.bids = bids;
 }
 break;
 }
@@ -197,8 +197,8 @@ obj = new global::Lorsalio.Server.Auction();
 ProtoReader.NoteObject(obj, source);
 }
 {
-int tmp61 = source.ReadInt32();
-obj.playerBid = tmp61;
+int playerBid = source.ReadInt32();
+obj.playerBid = playerBid;
 }
 break;
 }
@@ -211,8 +211,8 @@ ProtoReader.NoteObject(obj, source);
 // The hint must come before ReadInt32. Without it the zigzag value is read as plain, so an encoded
 // -1 would come back as 1.
 source.Hint(WireType.SignedVariant);
-int tmp71 = source.ReadInt32();
-obj.cardLevel = tmp71;
+int cardLevel = source.ReadInt32();
+obj.cardLevel = cardLevel;
 }
 break;
 }
@@ -223,8 +223,8 @@ ProtoReader.NoteObject(obj, source);
 }
 {
 source.Hint(WireType.SignedVariant);
-int tmp81 = source.ReadInt32();
-obj.cardId = tmp81;
+int cardId = source.ReadInt32();
+obj.cardId = cardId;
 }
 break;
 }
@@ -235,8 +235,8 @@ ProtoReader.NoteObject(obj, source);
 }
 {
 source.Hint(WireType.SignedVariant);
-int tmp91 = source.ReadInt32();
-obj.cardXp = tmp91;
+int cardXp = source.ReadInt32();
+obj.cardXp = cardXp;
 }
 break;
 }
@@ -246,13 +246,13 @@ obj = new global::Lorsalio.Server.Auction();
 ProtoReader.NoteObject(obj, source);
 }
 {
-var tmp101 = obj.skills;
-if(tmp101 == null) tmp101 = new List<global::Lorsalio.Server.BattleSkill>();
+var skills = obj.skills;
+if(skills == null) skills = new List<global::Lorsalio.Server.BattleSkill>();
 // Consecutive entries with the same field number are read in one loop. TryReadFieldHeader consumes
 // the next header only if it repeats this number, and a later non-adjacent entry re-enters this
 // case.
 int field101 = source.FieldNumber;
-do { List<global::Lorsalio.Server.BattleSkill> tmp102 = tmp101;
+do { List<global::Lorsalio.Server.BattleSkill> tmp102 = skills;
 SubItemToken token101 = ProtoReader.StartSubItem(source); 
 // Each entry gets a fresh BattleSkill rather than being merged into an earlier one.
 global::Lorsalio.Server.BattleSkill tmp103 = Read((global::Lorsalio.Server.BattleSkill)null, source);
@@ -266,8 +266,8 @@ obj = new global::Lorsalio.Server.Auction();
 ProtoReader.NoteObject(obj, source);
 }
 {
-bool tmp111 = source.ReadBoolean();
-obj.isBuyout = tmp111;
+bool isBuyout = source.ReadBoolean();
+obj.isBuyout = isBuyout;
 }
 break;
 }
@@ -288,8 +288,8 @@ ProtoReader.NoteObject(obj, source);
 return obj; }
 private static void Write(global::Lorsalio.Server.AuctionResult obj, ProtoWriter dest) {
 if(obj.GetType()!=typeof(global::Lorsalio.Server.AuctionResult)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.AuctionResult), obj.GetType());
-List<global::Lorsalio.Server.Auction> tmp11 = obj.auctions;
-if(tmp11 != null) { List<global::Lorsalio.Server.Auction>.Enumerator en = tmp11.GetEnumerator();
+List<global::Lorsalio.Server.Auction> auctions = obj.auctions;
+if(auctions != null) { List<global::Lorsalio.Server.Auction>.Enumerator en = auctions.GetEnumerator();
 try { while(en.MoveNext()) { var tmp10 = en.Current;
 {
 ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
@@ -299,9 +299,9 @@ ProtoWriter.EndSubItem(token, dest);
 }
 } } finally { en.Dispose(); } }
 // pageTotal is written after all auctions, but Read accepts fields in any order.
-int tmp15 = obj.pageTotal;
+int pageTotal = obj.pageTotal;
 ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-ProtoWriter.WriteInt32(tmp15, dest);
+ProtoWriter.WriteInt32(pageTotal, dest);
 ProtoWriter.AppendExtensionData(obj, dest); }
 private static global::Lorsalio.Server.AuctionResult Read(global::Lorsalio.Server.AuctionResult obj, ProtoBuf.ProtoReader source) {
 int num;
@@ -313,10 +313,10 @@ obj = new global::Lorsalio.Server.AuctionResult();
 ProtoReader.NoteObject(obj, source);
 }
 {
-var tmp11 = obj.auctions;
-if(tmp11 == null) tmp11 = new List<global::Lorsalio.Server.Auction>();
+var auctions = obj.auctions;
+if(auctions == null) auctions = new List<global::Lorsalio.Server.Auction>();
 int field11 = source.FieldNumber;
-do { List<global::Lorsalio.Server.Auction> tmp12 = tmp11;
+do { List<global::Lorsalio.Server.Auction> tmp12 = auctions;
 SubItemToken token11 = ProtoReader.StartSubItem(source); 
 global::Lorsalio.Server.Auction tmp13 = Read((global::Lorsalio.Server.Auction)null, source);
 ProtoReader.EndSubItem(token11, source); tmp12.Add(tmp13); } while (source.TryReadFieldHeader(field11));
@@ -329,8 +329,8 @@ obj = new global::Lorsalio.Server.AuctionResult();
 ProtoReader.NoteObject(obj, source);
 }
 {
-int tmp21 = source.ReadInt32();
-obj.pageTotal = tmp21;
+int pageTotal = source.ReadInt32();
+obj.pageTotal = pageTotal;
 }
 break;
 }
@@ -351,11 +351,11 @@ ProtoReader.NoteObject(obj, source);
 return obj; }
 private static void Write(global::Lorsalio.Server.AuctionSortTypeDefinition obj, ProtoWriter dest) {
 if(obj.GetType()!=typeof(global::Lorsalio.Server.AuctionSortTypeDefinition)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.AuctionSortTypeDefinition), obj.GetType());
-int tmp13 = obj.auctionSortTypes;
+int auctionSortTypes = obj.auctionSortTypes;
 ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, dest);
-ProtoWriter.WriteInt32(tmp13, dest);
-List<global::Lorsalio.Server.Label> tmp17 = obj.label;
-if(tmp17 != null) { List<global::Lorsalio.Server.Label>.Enumerator en = tmp17.GetEnumerator();
+ProtoWriter.WriteInt32(auctionSortTypes, dest);
+List<global::Lorsalio.Server.Label> label = obj.label;
+if(label != null) { List<global::Lorsalio.Server.Label>.Enumerator en = label.GetEnumerator();
 try { while(en.MoveNext()) { var tmp16 = en.Current;
 {
 ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
@@ -376,8 +376,8 @@ ProtoReader.NoteObject(obj, source);
 }
 {
 source.Hint(WireType.SignedVariant);
-int tmp11 = source.ReadInt32();
-obj.auctionSortTypes = tmp11;
+int auctionSortTypes = source.ReadInt32();
+obj.auctionSortTypes = auctionSortTypes;
 }
 break;
 }
@@ -387,10 +387,10 @@ obj = new global::Lorsalio.Server.AuctionSortTypeDefinition();
 ProtoReader.NoteObject(obj, source);
 }
 {
-var tmp21 = obj.label;
-if(tmp21 == null) tmp21 = new List<global::Lorsalio.Server.Label>();
+var label = obj.label;
+if(label == null) label = new List<global::Lorsalio.Server.Label>();
 int field21 = source.FieldNumber;
-do { List<global::Lorsalio.Server.Label> tmp22 = tmp21;
+do { List<global::Lorsalio.Server.Label> tmp22 = label;
 SubItemToken token21 = ProtoReader.StartSubItem(source); 
 global::Lorsalio.Server.Label tmp23 = Read((global::Lorsalio.Server.Label)null, source);
 ProtoReader.EndSubItem(token21, source); tmp22.Add(tmp23); } while (source.TryReadFieldHeader(field21));
@@ -414,27 +414,27 @@ ProtoReader.NoteObject(obj, source);
 return obj; }
 private static void Write(global::Lorsalio.Server.AuthRequest obj, ProtoWriter dest) {
 if(obj.GetType()!=typeof(global::Lorsalio.Server.AuthRequest)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.AuthRequest), obj.GetType());
-string tmp2 = obj.AccessToken;
-if(tmp2 != null) {
+string AccessToken = obj.AccessToken;
+if(AccessToken != null) {
 ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-ProtoWriter.WriteString(tmp2, dest);
+ProtoWriter.WriteString(AccessToken, dest);
 }
-string tmp4 = obj.ProtoHash;
-if(tmp4 != null) {
+string ProtoHash = obj.ProtoHash;
+if(ProtoHash != null) {
 ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-ProtoWriter.WriteString(tmp4, dest);
+ProtoWriter.WriteString(ProtoHash, dest);
 }
-string tmp6 = obj.buildCode;
+string buildCode = obj.buildCode;
 // buildCode and platform are omitted when empty as well as when null. A reader then sees the field
 // as absent and keeps its prior value.
-if(tmp6 != null && tmp6 != "") {
+if(buildCode != null && buildCode != "") {
 ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-ProtoWriter.WriteString(tmp6, dest);
+ProtoWriter.WriteString(buildCode, dest);
 }
-string tmp8 = obj.platform;
-if(tmp8 != null && tmp8 != "") {
+string platform = obj.platform;
+if(platform != null && platform != "") {
 ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
-ProtoWriter.WriteString(tmp8, dest);
+ProtoWriter.WriteString(platform, dest);
 }
 ProtoWriter.AppendExtensionData(obj, dest); }
 private static global::Lorsalio.Server.AuthRequest Read(global::Lorsalio.Server.AuthRequest obj, ProtoBuf.ProtoReader source) {
@@ -447,8 +447,8 @@ obj = new global::Lorsalio.Server.AuthRequest();
 ProtoReader.NoteObject(obj, source);
 }
 {
-string tmp1 = source.ReadString();
-if(tmp1 != null) obj.AccessToken = tmp1;
+string AccessToken = source.ReadString();
+if(AccessToken != null) obj.AccessToken = AccessToken;
 }
 break;
 }
@@ -458,8 +458,8 @@ obj = new global::Lorsalio.Server.AuthRequest();
 ProtoReader.NoteObject(obj, source);
 }
 {
-string tmp21 = source.ReadString();
-if(tmp21 != null) obj.ProtoHash = tmp21;
+string ProtoHash = source.ReadString();
+if(ProtoHash != null) obj.ProtoHash = ProtoHash;
 }
 break;
 }
@@ -469,8 +469,8 @@ obj = new global::Lorsalio.Server.AuthRequest();
 ProtoReader.NoteObject(obj, source);
 }
 {
-string tmp31 = source.ReadString();
-if(tmp31 != null) obj.buildCode = tmp31;
+string buildCode = source.ReadString();
+if(buildCode != null) obj.buildCode = buildCode;
 }
 break;
 }
@@ -480,8 +480,8 @@ obj = new global::Lorsalio.Server.AuthRequest();
 ProtoReader.NoteObject(obj, source);
 }
 {
-string tmp41 = source.ReadString();
-if(tmp41 != null) obj.platform = tmp41;
+string platform = source.ReadString();
+if(platform != null) obj.platform = platform;
 }
 break;
 }
@@ -502,20 +502,20 @@ ProtoReader.NoteObject(obj, source);
 return obj; }
 private static void Write(global::Lorsalio.Server.AuthResponse obj, ProtoWriter dest) {
 if(obj.GetType()!=typeof(global::Lorsalio.Server.AuthResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.AuthResponse), obj.GetType());
-int tmp5 = obj.status;
+int status = obj.status;
 ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 // status uses plain Variant, so a negative status costs ten bytes on the wire.
-ProtoWriter.WriteInt32(tmp5, dest);
-string tmp7 = obj.sessionId;
-if(tmp7 != null) {
+ProtoWriter.WriteInt32(status, dest);
+string sessionId = obj.sessionId;
+if(sessionId != null) {
 ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-ProtoWriter.WriteString(tmp7, dest);
+ProtoWriter.WriteString(sessionId, dest);
 }
 // The enum is mapped explicitly to wire values 1 to 3. Any other AccountType value throws instead
 // of writing a number that Read would reject.
-global::Lorsalio.Server.AccountType tmp9 = obj.accountType;
+global::Lorsalio.Server.AccountType accountType = obj.accountType;
 ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-switch(tmp9) {
+switch(accountType) {
 case global::Lorsalio.Server.AccountType.Guest:
 ProtoWriter.WriteInt32((int)1, dest);
 break;
@@ -526,7 +526,7 @@ case global::Lorsalio.Server.AccountType.Full:
 ProtoWriter.WriteInt32((int)3, dest);
 break;
 default:
-ProtoWriter.ThrowEnumException(dest, tmp9);
+ProtoWriter.ThrowEnumException(dest, accountType);
 break;
 }
 ProtoWriter.AppendExtensionData(obj, dest); }
@@ -540,8 +540,8 @@ obj = new global::Lorsalio.Server.AuthResponse();
 ProtoReader.NoteObject(obj, source);
 }
 {
-int tmp11 = source.ReadInt32();
-obj.status = tmp11;
+int status = source.ReadInt32();
+obj.status = status;
 }
 break;
 }
@@ -551,8 +551,8 @@ obj = new global::Lorsalio.Server.AuthResponse();
 ProtoReader.NoteObject(obj, source);
 }
 {
-string tmp21 = source.ReadString();
-if(tmp21 != null) obj.sessionId = tmp21;
+string sessionId = source.ReadString();
+if(sessionId != null) obj.sessionId = sessionId;
 }
 break;
 }
@@ -565,24 +565,24 @@ ProtoReader.NoteObject(obj, source);
 // Wire values other than 1 to 3 throw, so an unknown account type fails the whole read instead of
 // defaulting.
 int tmp31 = source.ReadInt32();
-global::Lorsalio.Server.AccountType tmp33;
+global::Lorsalio.Server.AccountType accountType;
 switch(tmp31) {
 case 1:
-tmp33 = global::Lorsalio.Server.AccountType.Guest;
+accountType = global::Lorsalio.Server.AccountType.Guest;
 break;
 case 2:
-tmp33 = global::Lorsalio.Server.AccountType.GuestPendingVerfication;
+accountType = global::Lorsalio.Server.AccountType.GuestPendingVerfication;
 break;
 case 3:
-tmp33 = global::Lorsalio.Server.AccountType.Full;
+accountType = global::Lorsalio.Server.AccountType.Full;
 break;
 default:
 source.ThrowEnumException(typeof(global::Lorsalio.Server.AccountType), tmp31);
 // This assignment only satisfies definite assignment, because the line above throws.
-tmp33 = default(global::Lorsalio.Server.AccountType);
+accountType = default(global::Lorsalio.Server.AccountType);
 break;
 }
-obj.accountType = tmp33;
+obj.accountType = accountType;
 }
 break;
 }
@@ -606,12 +606,12 @@ return obj; }
 /// </summary>
 private static void Write(global::Lorsalio.Server.Avatar obj, ProtoWriter dest) {
 if(obj.GetType()!=typeof(global::Lorsalio.Server.Avatar)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.Avatar), obj.GetType());
-int tmp4 = obj.state;
+int state = obj.state;
 ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, dest);
-ProtoWriter.WriteInt32(tmp4, dest);
-int tmp9 = obj.crc;
+ProtoWriter.WriteInt32(state, dest);
+int crc = obj.crc;
 ProtoWriter.WriteFieldHeader(2, WireType.SignedVariant, dest);
-ProtoWriter.WriteInt32(tmp9, dest);
+ProtoWriter.WriteInt32(crc, dest);
 ProtoWriter.AppendExtensionData(obj, dest); }
 private static global::Lorsalio.Server.Avatar Read(global::Lorsalio.Server.Avatar obj, ProtoBuf.ProtoReader source) {
 int num;
@@ -624,8 +624,8 @@ ProtoReader.NoteObject(obj, source);
 }
 {
 source.Hint(WireType.SignedVariant);
-int tmp11 = source.ReadInt32();
-obj.state = tmp11;
+int state = source.ReadInt32();
+obj.state = state;
 }
 break;
 }
@@ -636,8 +636,8 @@ ProtoReader.NoteObject(obj, source);
 }
 {
 source.Hint(WireType.SignedVariant);
-int tmp21 = source.ReadInt32();
-obj.crc = tmp21;
+int crc = source.ReadInt32();
+obj.crc = crc;
 }
 break;
 }

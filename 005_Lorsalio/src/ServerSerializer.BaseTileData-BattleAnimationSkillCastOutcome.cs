@@ -202,11 +202,11 @@ namespace Lorsalio
             // know about, so ThrowUnexpectedSubtype rejects it instead of silently dropping those
             // fields.
             if (instance.GetType() != typeof(global::Lorsalio.Server.BattleAnimationEffect)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.BattleAnimationEffect), instance.GetType());
-            int i64 = instance.id;
+            int id = instance.id;
             // The id is always written, even when it is 0, so it is present on the wire in every
             // case.
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(i64, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(id, dest);
             int enum_type = instance.type;
             // The type is always written, zigzag-encoded. The reader applies the matching hint, so
             // negative values survive a round trip.

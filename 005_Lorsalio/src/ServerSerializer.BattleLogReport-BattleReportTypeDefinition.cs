@@ -31,10 +31,10 @@ namespace Lorsalio
                             // reference tracking can see it while its children are built.
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             
-                            string tmp14 = reader.ReadString();
+                            string battleLogId = reader.ReadString();
                             // A null result leaves the existing value in place, so reading into an
                             // existing report merges rather than clears.
-                            if (tmp14 is not null) obj.battleLogId = tmp14;
+                            if (battleLogId is not null) obj.battleLogId = battleLogId;
                             continue;
                         }
                     case 2:
@@ -43,13 +43,13 @@ namespace Lorsalio
                             
                             // The current map location is passed in, so an incoming Coord merges
                             // into the existing object instead of replacing it.
-                            Lorsalio.Server.Coord tmp17 = obj.mapLocation;
+                            Lorsalio.Server.Coord mapLocation = obj.mapLocation;
                             // The sub-message is length-prefixed. StartSubItem limits the nested
                             // Read to those bytes, and EndSubItem checks that they were all used
                             // before the outer loop continues.
-                            ProtoBuf.SubItemToken tmp18 = ProtoBuf.ProtoReader.StartSubItem(reader);
-                            Lorsalio.Server.Coord tmp16 = Lorsalio.ServerSerializer.Read(tmp17, reader);
-                            ProtoBuf.ProtoReader.EndSubItem(tmp18, reader);
+                            ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
+                            Lorsalio.Server.Coord tmp16 = Lorsalio.ServerSerializer.Read(mapLocation, reader);
+                            ProtoBuf.ProtoReader.EndSubItem(token, reader);
 
                             Lorsalio.Server.Coord tmp15 = tmp16;
                             // The field is assigned only when the nested Read returns an object,
@@ -71,64 +71,64 @@ namespace Lorsalio
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             
-                            string tmp20 = reader.ReadString();
-                            if (tmp20 is not null) obj.deploymentId = tmp20;
+                            string deploymentId = reader.ReadString();
+                            if (deploymentId is not null) obj.deploymentId = deploymentId;
                             continue;
                         }
                     case 5:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             
-                            string tmp21 = reader.ReadString();
-                            if (tmp21 is not null) obj.attackerPlayerId = tmp21;
+                            string attackerPlayerId = reader.ReadString();
+                            if (attackerPlayerId is not null) obj.attackerPlayerId = attackerPlayerId;
                             continue;
                         }
                     case 6:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             
-                            string tmp22 = reader.ReadString();
-                            if (tmp22 is not null) obj.attackerSquadId = tmp22;
+                            string attackerSquadId = reader.ReadString();
+                            if (attackerSquadId is not null) obj.attackerSquadId = attackerSquadId;
                             continue;
                         }
                     case 7:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             
-                            string tmp23 = reader.ReadString();
-                            if (tmp23 is not null) obj.attackerName = tmp23;
+                            string attackerName = reader.ReadString();
+                            if (attackerName is not null) obj.attackerName = attackerName;
                             continue;
                         }
                     case 8:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             
-                            string tmp24 = reader.ReadString();
-                            if (tmp24 is not null) obj.defenderPlayerId = tmp24;
+                            string defenderPlayerId = reader.ReadString();
+                            if (defenderPlayerId is not null) obj.defenderPlayerId = defenderPlayerId;
                             continue;
                         }
                     case 9:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             
-                            string tmp25 = reader.ReadString();
-                            if (tmp25 is not null) obj.defenderSquadId = tmp25;
+                            string defenderSquadId = reader.ReadString();
+                            if (defenderSquadId is not null) obj.defenderSquadId = defenderSquadId;
                             continue;
                         }
                     case 10:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             
-                            string tmp26 = reader.ReadString();
-                            if (tmp26 is not null) obj.defenderName = tmp26;
+                            string defenderName = reader.ReadString();
+                            if (defenderName is not null) obj.defenderName = defenderName;
                             continue;
                         }
                     case 11:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             
-                            string tmp27 = reader.ReadString();
-                            if (tmp27 is not null) obj.victorId = tmp27;
+                            string victorId = reader.ReadString();
+                            if (victorId is not null) obj.victorId = victorId;
                             continue;
                         }
                     case 12:
@@ -350,16 +350,16 @@ namespace Lorsalio
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             
-                            string tmp56 = reader.ReadString();
-                            if (tmp56 is not null) obj.attackerAllianceName = tmp56;
+                            string attackerAllianceName = reader.ReadString();
+                            if (attackerAllianceName is not null) obj.attackerAllianceName = attackerAllianceName;
                             continue;
                         }
                     case 42:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             
-                            string tmp57 = reader.ReadString();
-                            if (tmp57 is not null) obj.defenderAllianceName = tmp57;
+                            string defenderAllianceName = reader.ReadString();
+                            if (defenderAllianceName is not null) obj.defenderAllianceName = defenderAllianceName;
                             continue;
                         }
                     case 43:
@@ -398,10 +398,10 @@ namespace Lorsalio
                             
                             // An existing title is handed to the nested Read so that partial data
                             // merges into it.
-                            Lorsalio.Server.OptionallyLocalisedString tmp65 = obj.title;
-                            ProtoBuf.SubItemToken tmp66 = ProtoBuf.ProtoReader.StartSubItem(reader);
-                            Lorsalio.Server.OptionallyLocalisedString tmp64 = Lorsalio.ServerSerializer.Read(tmp65, reader);
-                            ProtoBuf.ProtoReader.EndSubItem(tmp66, reader);
+                            Lorsalio.Server.OptionallyLocalisedString title = obj.title;
+                            ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
+                            Lorsalio.Server.OptionallyLocalisedString tmp64 = Lorsalio.ServerSerializer.Read(title, reader);
+                            ProtoBuf.ProtoReader.EndSubItem(token, reader);
 
                             Lorsalio.Server.OptionallyLocalisedString tmp63 = tmp64;
                             // A null result keeps the current title.
@@ -421,10 +421,10 @@ namespace Lorsalio
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             
                             // Merges into any existing subtitle, the same way as the title.
-                            Lorsalio.Server.OptionallyLocalisedString tmp70 = obj.subTitle;
-                            ProtoBuf.SubItemToken tmp71 = ProtoBuf.ProtoReader.StartSubItem(reader);
-                            Lorsalio.Server.OptionallyLocalisedString tmp69 = Lorsalio.ServerSerializer.Read(tmp70, reader);
-                            ProtoBuf.ProtoReader.EndSubItem(tmp71, reader);
+                            Lorsalio.Server.OptionallyLocalisedString subTitle = obj.subTitle;
+                            ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
+                            Lorsalio.Server.OptionallyLocalisedString tmp69 = Lorsalio.ServerSerializer.Read(subTitle, reader);
+                            ProtoBuf.ProtoReader.EndSubItem(token, reader);
 
                             Lorsalio.Server.OptionallyLocalisedString tmp68 = tmp69;
                             if (tmp68 is not null) obj.subTitle = tmp68;
@@ -465,10 +465,10 @@ namespace Lorsalio
                             
                             // The start location merges into any existing Coord, the same way as
                             // mapLocation in field 2.
-                            Lorsalio.Server.Coord tmp78 = obj.mapStartLocation;
-                            ProtoBuf.SubItemToken tmp79 = ProtoBuf.ProtoReader.StartSubItem(reader);
-                            Lorsalio.Server.Coord tmp77 = Lorsalio.ServerSerializer.Read(tmp78, reader);
-                            ProtoBuf.ProtoReader.EndSubItem(tmp79, reader);
+                            Lorsalio.Server.Coord mapStartLocation = obj.mapStartLocation;
+                            ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
+                            Lorsalio.Server.Coord tmp77 = Lorsalio.ServerSerializer.Read(mapStartLocation, reader);
+                            ProtoBuf.ProtoReader.EndSubItem(token, reader);
 
                             Lorsalio.Server.Coord tmp76 = tmp77;
                             if (tmp76 is not null) obj.mapStartLocation = tmp76;
@@ -501,20 +501,20 @@ namespace Lorsalio
                 pbm::TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.BattleMonsterNestSquad), obj.GetType());
             }
             
-            string tmp0 = obj.squadId;
+            string squadId = obj.squadId;
             // A null squadId is left out of the stream. On read, a missing field leaves the
             // squadId as it was.
-            if (tmp0 is not null)
+            if (squadId is not null)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-                ProtoBuf.ProtoWriter.WriteString(tmp0, writer);
+                ProtoBuf.ProtoWriter.WriteString(squadId, writer);
             }
 
             // The tile is written every time, even when it is zero, so the field is always present
             // on the wire.
-            int tmp1 = obj.monsterNestCityTile;
+            int monsterNestCityTile = obj.monsterNestCityTile;
                 ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.SignedVariant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32(tmp1, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(monsterNestCityTile, writer);
             // Unknown fields kept from an earlier read go out after the known ones, which lets
             // data from newer senders survive a round trip.
             ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
@@ -534,9 +534,9 @@ namespace Lorsalio
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleMonsterNestSquad(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             
-                            string tmp0 = reader.ReadString();
+                            string squadId = reader.ReadString();
                             // A null string keeps any squadId already set.
-                            if (tmp0 is not null) obj.squadId = tmp0;
+                            if (squadId is not null) obj.squadId = squadId;
                             continue;
                         }
                     case 2:
@@ -572,16 +572,16 @@ namespace Lorsalio
                 pbm::TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.BattleReportContextTypeDefinition), obj.GetType());
             }
             
-            int tmp0 = obj.type;
+            int type = obj.type;
                 // The type is always written, even when it is zero.
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32(tmp0, writer);
-            System.Collections.Generic.List<Lorsalio.Server.Label> tmp1 = obj.label;
+                ProtoBuf.ProtoWriter.WriteInt32(type, writer);
+            System.Collections.Generic.List<Lorsalio.Server.Label> label = obj.label;
             // A null label list writes nothing for field 2. An empty list also writes nothing, so
             // the two look the same on the wire.
-            if (tmp1 is not null)
+            if (label is not null)
             {
-                System.Collections.Generic.List<Lorsalio.Server.Label>.Enumerator enumerator = tmp1.GetEnumerator();
+                System.Collections.Generic.List<Lorsalio.Server.Label>.Enumerator enumerator = label.GetEnumerator();
                 while (enumerator.MoveNext())
                 {
                     Lorsalio.Server.Label tmp2 = enumerator.Current;
@@ -590,9 +590,9 @@ namespace Lorsalio
                     ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
                     // StartSubItem receives the label itself so the writer can track it while the
                     // nested message is open.
-                    ProtoBuf.SubItemToken tmp3 = ProtoBuf.ProtoWriter.StartSubItem(tmp2, writer);
+                    ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(tmp2, writer);
                     Lorsalio.ServerSerializer.Write(tmp2, writer);
-                    ProtoBuf.ProtoWriter.EndSubItem(tmp3, writer);
+                    ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                 }
             }
 
@@ -623,8 +623,8 @@ namespace Lorsalio
                             
                             // New labels are added after any already in the list, so reading into
                             // an existing object extends its labels rather than replacing them.
-                            System.Collections.Generic.List<Lorsalio.Server.Label> tmp1 = obj.label;
-                            if (tmp1 is null) tmp1 = new System.Collections.Generic.List<Lorsalio.Server.Label>();
+                            System.Collections.Generic.List<Lorsalio.Server.Label> label = obj.label;
+                            if (label is null) label = new System.Collections.Generic.List<Lorsalio.Server.Label>();
                             
                             // Remembers field number 2, so that the loop below can keep reading
                             // while the next header is the same field.
@@ -633,12 +633,12 @@ namespace Lorsalio
                             // also field 2, so a run of three entries becomes three labels without
                             // going back through the switch.
                             do {
-                                System.Collections.Generic.List<Lorsalio.Server.Label> tmp3 = tmp1;
-                                ProtoBuf.SubItemToken tmp4 = ProtoBuf.ProtoReader.StartSubItem(reader);
+                                System.Collections.Generic.List<Lorsalio.Server.Label> tmp3 = label;
+                                ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                                 // Passing null makes the nested Read create a fresh Label for each
                                 // entry. No entry is merged into an earlier one.
                                 Lorsalio.Server.Label tmp5 = Lorsalio.ServerSerializer.Read((Lorsalio.Server.Label)null, reader);
-                                ProtoBuf.ProtoReader.EndSubItem(tmp4, reader);
+                                ProtoBuf.ProtoReader.EndSubItem(token, reader);
                                 // Whatever the nested Read returns is added to the list.
                                 tmp3.Add(tmp5);
                                 
@@ -668,23 +668,23 @@ namespace Lorsalio
                 pbm::TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.BattleReportTypeDefinition), obj.GetType());
             }
             
-            int tmp0 = obj.type;
+            int type = obj.type;
                 // The type is written even when it is zero.
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32(tmp0, writer);
-            System.Collections.Generic.List<Lorsalio.Server.Label> tmp1 = obj.label;
+                ProtoBuf.ProtoWriter.WriteInt32(type, writer);
+            System.Collections.Generic.List<Lorsalio.Server.Label> label = obj.label;
             // A null list and an empty list both write no field 2 entries.
-            if (tmp1 is not null)
+            if (label is not null)
             {
-                System.Collections.Generic.List<Lorsalio.Server.Label>.Enumerator enumerator = tmp1.GetEnumerator();
+                System.Collections.Generic.List<Lorsalio.Server.Label>.Enumerator enumerator = label.GetEnumerator();
                 while (enumerator.MoveNext())
                 {
                     Lorsalio.Server.Label tmp2 = enumerator.Current;
                     // Each label is written as its own length-prefixed field 2 entry.
                     ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
-                    ProtoBuf.SubItemToken tmp3 = ProtoBuf.ProtoWriter.StartSubItem(tmp2, writer);
+                    ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(tmp2, writer);
                     Lorsalio.ServerSerializer.Write(tmp2, writer);
-                    ProtoBuf.ProtoWriter.EndSubItem(tmp3, writer);
+                    ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                 }
             }
 

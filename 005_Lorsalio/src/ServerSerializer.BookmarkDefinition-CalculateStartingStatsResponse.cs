@@ -17,8 +17,8 @@ namespace Lorsalio {
             // type uses zigzag, the same encoding as the writer, so small negative numbers stay
             // short.
             source.Hint(WireType.SignedVariant);
-            var tmp1 = source.ReadInt32();
-            instance.type = tmp1;
+            var type = source.ReadInt32();
+            instance.type = type;
             break;
           }
           case 2: {
@@ -33,9 +33,9 @@ namespace Lorsalio {
               var tmp2 = list;
               // Each Label is length-prefixed. StartSubItem and EndSubItem bound the nested Read
               // so that it stops at the end of this element.
-              SubItemToken tk0 = ProtoReader.StartSubItem(source);
+              SubItemToken token = ProtoReader.StartSubItem(source);
               var tmp2Item = Read((global::Lorsalio.Server.Label)null, source);
-              ProtoReader.EndSubItem(tk0, source);
+              ProtoReader.EndSubItem(token, source);
               tmp2.Add(tmp2Item);
             } while (source.TryReadFieldHeader(field2));
             break;
@@ -49,9 +49,9 @@ namespace Lorsalio {
             int field2 = source.FieldNumber;
             do {
               var tmp2 = list;
-              SubItemToken tk0 = ProtoReader.StartSubItem(source);
+              SubItemToken token = ProtoReader.StartSubItem(source);
               var tmp2Item = Read((global::Lorsalio.Server.Image)null, source);
-              ProtoReader.EndSubItem(tk0, source);
+              ProtoReader.EndSubItem(token, source);
               tmp2.Add(tmp2Item);
             } while (source.TryReadFieldHeader(field2));
             break;
@@ -59,8 +59,8 @@ namespace Lorsalio {
           case 4: {
             if(instance == null) ProtoReader.NoteObject(instance = new global::Lorsalio.Server.BookmarkDefinition(), source);
             // Booleans are plain varints. Any nonzero value reads as true.
-            var tmp1 = source.ReadBoolean();
-            instance.hasExtraData = tmp1;
+            var hasExtraData = source.ReadBoolean();
+            instance.hasExtraData = hasExtraData;
             break;
           }
           default: {
@@ -131,14 +131,14 @@ namespace Lorsalio {
             // Field 1 is zigzag encoded on the wire. Without this hint, -1 would decode as a large
             // unsigned value and not as -1.
             source.Hint(WireType.SignedVariant);
-            var tmp1 = source.ReadInt32();
-            instance.type = tmp1;
+            var type = source.ReadInt32();
+            instance.type = type;
             break;
           }
           case 2: {
             if(instance == null) ProtoReader.NoteObject(instance = new global::Lorsalio.Server.BuffLimitationDefinition(), source);
-            var tmp1 = source.ReadBoolean();
-            instance.isVirtual = tmp1;
+            var isVirtual = source.ReadBoolean();
+            instance.isVirtual = isVirtual;
             break;
           }
           case 3: {
@@ -162,13 +162,13 @@ namespace Lorsalio {
             } else {
               // Packed form. Values are read until the length given by the prefix is used up, so
               // an empty block adds nothing.
-              var tk6 = ProtoReader.StartSubItem(source);
+              var token = ProtoReader.StartSubItem(source);
               while(ProtoReader.HasSubValue(WireType.SignedVariant, source)) {
                 var tmp2 = list;
                 source.Hint(WireType.SignedVariant);
                 tmp2.Add(source.ReadInt32());
               }
-              ProtoReader.EndSubItem(tk6, source);
+              ProtoReader.EndSubItem(token, source);
             }
             break;
           }
@@ -187,13 +187,13 @@ namespace Lorsalio {
                 tmp2.Add(source.ReadInt32());
               } while (source.TryReadFieldHeader(field2));
             } else {
-              var tk6 = ProtoReader.StartSubItem(source);
+              var token = ProtoReader.StartSubItem(source);
               while(ProtoReader.HasSubValue(WireType.SignedVariant, source)) {
                 var tmp2 = list;
                 source.Hint(WireType.SignedVariant);
                 tmp2.Add(source.ReadInt32());
               }
-              ProtoReader.EndSubItem(tk6, source);
+              ProtoReader.EndSubItem(token, source);
             }
             break;
           }
@@ -263,42 +263,42 @@ namespace Lorsalio {
         switch(num) {
           case 1: {
             if(instance == null) ProtoReader.NoteObject(instance = new global::Lorsalio.Server.BundleInfo(), source);
-            var tmp1 = source.ReadString();
+            var bundleName = source.ReadString();
             // A null result from the reader leaves the existing value untouched instead of
             // clearing it.
-            if(tmp1 != null) instance.bundleName = tmp1;
+            if(bundleName != null) instance.bundleName = bundleName;
             break;
           }
           case 2: {
             if(instance == null) ProtoReader.NoteObject(instance = new global::Lorsalio.Server.BundleInfo(), source);
-            var tmp1 = source.ReadString();
-            if(tmp1 != null) instance.bundleHash = tmp1;
+            var bundleHash = source.ReadString();
+            if(bundleHash != null) instance.bundleHash = bundleHash;
             break;
           }
           case 3: {
             if(instance == null) ProtoReader.NoteObject(instance = new global::Lorsalio.Server.BundleInfo(), source);
             source.Hint(WireType.SignedVariant);
-            var tmp1 = source.ReadInt32();
-            instance.bundlePriority = tmp1;
+            var bundlePriority = source.ReadInt32();
+            instance.bundlePriority = bundlePriority;
             break;
           }
           case 4: {
             if(instance == null) ProtoReader.NoteObject(instance = new global::Lorsalio.Server.BundleInfo(), source);
-            var tmp1 = source.ReadBoolean();
-            instance.isDynamic = tmp1;
+            var isDynamic = source.ReadBoolean();
+            instance.isDynamic = isDynamic;
             break;
           }
           case 5: {
             if(instance == null) ProtoReader.NoteObject(instance = new global::Lorsalio.Server.BundleInfo(), source);
-            var tmp1 = source.ReadBoolean();
-            instance.doNotUnloadAssets = tmp1;
+            var doNotUnloadAssets = source.ReadBoolean();
+            instance.doNotUnloadAssets = doNotUnloadAssets;
             break;
           }
           case 6: {
             if(instance == null) ProtoReader.NoteObject(instance = new global::Lorsalio.Server.BundleInfo(), source);
             // No zigzag hint is given, which matches the plain Variant used by Write for field 6.
-            var tmp1 = source.ReadInt32();
-            instance.sizeInBytes = tmp1;
+            var sizeInBytes = source.ReadInt32();
+            instance.sizeInBytes = sizeInBytes;
             break;
           }
           default: {
@@ -332,9 +332,9 @@ namespace Lorsalio {
           ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
           // StartSubItem reserves the length prefix for the nested Stat, and EndSubItem fills it
           // in once Write has finished with the element.
-          SubItemToken tk1 = ProtoWriter.StartSubItem(loopItem, dest);
+          SubItemToken token = ProtoWriter.StartSubItem(loopItem, dest);
           Write(loopItem, dest);
-          ProtoWriter.EndSubItem(tk1, dest);
+          ProtoWriter.EndSubItem(token, dest);
         }
       }
       ProtoWriter.AppendExtensionData(instance, dest);
@@ -349,8 +349,8 @@ namespace Lorsalio {
         switch(num) {
           case 1: {
             if(instance == null) ProtoReader.NoteObject(instance = new global::Lorsalio.Server.CalculateStartingStats(), source);
-            var tmp1 = source.ReadString();
-            if(tmp1 != null) instance.cardId = tmp1;
+            var cardId = source.ReadString();
+            if(cardId != null) instance.cardId = cardId;
             break;
           }
           case 2: {
@@ -364,9 +364,9 @@ namespace Lorsalio {
               var tmp7 = list;
               // Each Stat is read inside its own length bound, so a nested Read cannot consume the
               // following fields.
-              SubItemToken tk5 = ProtoReader.StartSubItem(source);
+              SubItemToken token = ProtoReader.StartSubItem(source);
               var tmp7Item = Read((global::Lorsalio.Server.Stat)null, source);
-              ProtoReader.EndSubItem(tk5, source);
+              ProtoReader.EndSubItem(token, source);
               tmp7.Add(tmp7Item);
             } while (source.TryReadFieldHeader(field2));
             break;
@@ -400,9 +400,9 @@ namespace Lorsalio {
       else {
         foreach(var loopItem in tmpList) {
           ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-          SubItemToken tk1 = ProtoWriter.StartSubItem(loopItem, dest);
+          SubItemToken token = ProtoWriter.StartSubItem(loopItem, dest);
           Write(loopItem, dest);
-          ProtoWriter.EndSubItem(tk1, dest);
+          ProtoWriter.EndSubItem(token, dest);
         }
       }
       var tmpList1 = instance.researchBonus;
@@ -410,9 +410,9 @@ namespace Lorsalio {
       else {
         foreach(var loopItem in tmpList1) {
           ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-          SubItemToken tk1 = ProtoWriter.StartSubItem(loopItem, dest);
+          SubItemToken token = ProtoWriter.StartSubItem(loopItem, dest);
           Write(loopItem, dest);
-          ProtoWriter.EndSubItem(tk1, dest);
+          ProtoWriter.EndSubItem(token, dest);
         }
       }
       var tmpList2 = instance.affinityBonus;
@@ -420,9 +420,9 @@ namespace Lorsalio {
       else {
         foreach(var loopItem in tmpList2) {
           ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
-          SubItemToken tk1 = ProtoWriter.StartSubItem(loopItem, dest);
+          SubItemToken token = ProtoWriter.StartSubItem(loopItem, dest);
           Write(loopItem, dest);
-          ProtoWriter.EndSubItem(tk1, dest);
+          ProtoWriter.EndSubItem(token, dest);
         }
       }
       var tmpList3 = instance.sameRaceBonus;
@@ -430,9 +430,9 @@ namespace Lorsalio {
       else {
         foreach(var loopItem in tmpList3) {
           ProtoWriter.WriteFieldHeader(5, WireType.String, dest);
-          SubItemToken tk1 = ProtoWriter.StartSubItem(loopItem, dest);
+          SubItemToken token = ProtoWriter.StartSubItem(loopItem, dest);
           Write(loopItem, dest);
-          ProtoWriter.EndSubItem(tk1, dest);
+          ProtoWriter.EndSubItem(token, dest);
         }
       }
       var tmpList4 = instance.skillBonus;
@@ -440,9 +440,9 @@ namespace Lorsalio {
       else {
         foreach(var loopItem in tmpList4) {
           ProtoWriter.WriteFieldHeader(6, WireType.String, dest);
-          SubItemToken tk1 = ProtoWriter.StartSubItem(loopItem, dest);
+          SubItemToken token = ProtoWriter.StartSubItem(loopItem, dest);
           Write(loopItem, dest);
-          ProtoWriter.EndSubItem(tk1, dest);
+          ProtoWriter.EndSubItem(token, dest);
         }
       }
       var tmpList5 = instance.statBonus;
@@ -450,9 +450,9 @@ namespace Lorsalio {
       else {
         foreach(var loopItem in tmpList5) {
           ProtoWriter.WriteFieldHeader(7, WireType.String, dest);
-          SubItemToken tk1 = ProtoWriter.StartSubItem(loopItem, dest);
+          SubItemToken token = ProtoWriter.StartSubItem(loopItem, dest);
           Write(loopItem, dest);
-          ProtoWriter.EndSubItem(tk1, dest);
+          ProtoWriter.EndSubItem(token, dest);
         }
       }
       var tmpList6 = instance.totalValues;
@@ -460,9 +460,9 @@ namespace Lorsalio {
       else {
         foreach(var loopItem in tmpList6) {
           ProtoWriter.WriteFieldHeader(8, WireType.String, dest);
-          SubItemToken tk1 = ProtoWriter.StartSubItem(loopItem, dest);
+          SubItemToken token = ProtoWriter.StartSubItem(loopItem, dest);
           Write(loopItem, dest);
-          ProtoWriter.EndSubItem(tk1, dest);
+          ProtoWriter.EndSubItem(token, dest);
         }
       }
       int tmpValue1 = instance.statPoints;
@@ -483,9 +483,9 @@ namespace Lorsalio {
       else {
         foreach(var loopItem in tmpList7) {
           ProtoWriter.WriteFieldHeader(11, WireType.String, dest);
-          SubItemToken tk1 = ProtoWriter.StartSubItem(loopItem, dest);
+          SubItemToken token = ProtoWriter.StartSubItem(loopItem, dest);
           Write(loopItem, dest);
-          ProtoWriter.EndSubItem(tk1, dest);
+          ProtoWriter.EndSubItem(token, dest);
         }
       }
       // Unknown fields captured on read are emitted last, after field 11.

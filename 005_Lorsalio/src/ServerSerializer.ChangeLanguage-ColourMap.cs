@@ -188,14 +188,14 @@ namespace Lorsalio
             int val = obj.x;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(((int)(val)), writer);
-            int val0 = obj.y;
+            int y = obj.y;
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.SignedVariant, writer);
-            global::ProtoBuf.ProtoWriter.WriteInt32(((int)(val0)), writer);
-            long val1 = obj.lastUpdate;
+            global::ProtoBuf.ProtoWriter.WriteInt32(((int)(y)), writer);
+            long lastUpdate = obj.lastUpdate;
             // lastUpdate uses the plain Variant wire type, not the zigzag encoding. A negative
             // value would therefore take the full 10 bytes.
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-            ProtoBuf.ProtoWriter.WriteInt64(((long)(val1)), writer);
+            ProtoBuf.ProtoWriter.WriteInt64(((long)(lastUpdate)), writer);
             ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
         
@@ -282,9 +282,9 @@ namespace Lorsalio
             }
             if ((obj.arenaContestId != null))
             {
-                string val0 = obj.arenaContestId;
+                string arenaContestId = obj.arenaContestId;
                 ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-                global::ProtoBuf.ProtoWriter.WriteString(val0, writer);
+                global::ProtoBuf.ProtoWriter.WriteString(arenaContestId, writer);
             }
             ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
@@ -595,9 +595,9 @@ namespace Lorsalio
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
                 global::ProtoBuf.ProtoWriter.WriteString(val, writer);
             }
-            int val0 = obj.estimatedCrystals;
+            int estimatedCrystals = obj.estimatedCrystals;
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.SignedVariant, writer);
-            global::ProtoBuf.ProtoWriter.WriteInt32(((int)(val0)), writer);
+            global::ProtoBuf.ProtoWriter.WriteInt32(((int)(estimatedCrystals)), writer);
             ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
         
@@ -667,12 +667,12 @@ namespace Lorsalio
             int val = obj.r;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(((int)(val)), writer);
-            int val0 = obj.g;
+            int g = obj.g;
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.SignedVariant, writer);
-            global::ProtoBuf.ProtoWriter.WriteInt32(((int)(val0)), writer);
-            int val1 = obj.b;
+            global::ProtoBuf.ProtoWriter.WriteInt32(((int)(g)), writer);
+            int b = obj.b;
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.SignedVariant, writer);
-            global::ProtoBuf.ProtoWriter.WriteInt32(((int)(val1)), writer);
+            global::ProtoBuf.ProtoWriter.WriteInt32(((int)(b)), writer);
             ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
         
@@ -750,9 +750,9 @@ namespace Lorsalio
             int val = obj.type;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(((int)(val)), writer);
-            int val0 = obj.crc;
+            int crc = obj.crc;
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.SignedVariant, writer);
-            global::ProtoBuf.ProtoWriter.WriteInt32(((int)(val0)), writer);
+            global::ProtoBuf.ProtoWriter.WriteInt32(((int)(crc)), writer);
             ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
         
@@ -822,14 +822,14 @@ namespace Lorsalio
             global::ProtoBuf.ProtoWriter.WriteInt32(((int)(val)), writer);
             if ((obj.rgb != null))
             {
-                global::Lorsalio.Server.Color val0 = obj.rgb;
+                global::Lorsalio.Server.Color rgb = obj.rgb;
                 // Field 2 with String gives key byte 18, i.e. (2 << 3) | 2. The nested Color bytes
                 // follow, behind a length prefix.
                 ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
                 // StartSubItem and EndSubItem must wrap the nested write so the writer can produce
                 // the length prefix of the Color block.
-                ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoWriter.StartSubItem(val0, writer);
-                Write(val0, writer);
+                ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoWriter.StartSubItem(rgb, writer);
+                Write(rgb, writer);
                 global::ProtoBuf.ProtoWriter.EndSubItem(token1, writer);
             }
             ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
@@ -870,12 +870,12 @@ namespace Lorsalio
                         // EndSubItem must follow the nested Read to return the reader to the outer
                         // message.
                         global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                        global::Lorsalio.Server.Color val1 = val0;
+                        global::Lorsalio.Server.Color rgb = val0;
                         // A null result leaves the current rgb unchanged. Read as written here
                         // always returns an instance, though.
-                        if ((val1 != null))
+                        if ((rgb != null))
                         {
-                            obj.rgb = val1;
+                            obj.rgb = rgb;
                         }
                         break;
                     default:

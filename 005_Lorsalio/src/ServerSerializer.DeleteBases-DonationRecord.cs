@@ -198,9 +198,9 @@ namespace Lorsalio {
                         global::ProtoBuf.ProtoReader.NoteObject(z, reader);
                         obj = z;
                     }
-                    int num3;
-                    num3 = reader.ReadInt32();
-                    obj.fieldHP = num3;
+                    int fieldHP;
+                    fieldHP = reader.ReadInt32();
+                    obj.fieldHP = fieldHP;
                     continue;
                 }
                 case 3: {
@@ -210,9 +210,9 @@ namespace Lorsalio {
                         global::ProtoBuf.ProtoReader.NoteObject(z, reader);
                         obj = z;
                     }
-                    long num2;
-                    num2 = reader.ReadInt64();
-                    obj.lastBattleTime = num2;
+                    long lastBattleTime;
+                    lastBattleTime = reader.ReadInt64();
+                    obj.lastBattleTime = lastBattleTime;
                     continue;
                 }
                 case 5: {
@@ -312,9 +312,9 @@ namespace Lorsalio {
                         global::ProtoBuf.ProtoReader.NoteObject(z, reader);
                         obj = z;
                     }
-                    int num3;
-                    num3 = reader.ReadInt32();
-                    obj.reignCost = num3;
+                    int reignCost;
+                    reignCost = reader.ReadInt32();
+                    obj.reignCost = reignCost;
                     continue;
                 }
                 case 9: {
@@ -324,9 +324,9 @@ namespace Lorsalio {
                         global::ProtoBuf.ProtoReader.NoteObject(z, reader);
                         obj = z;
                     }
-                    long num2;
-                    num2 = reader.ReadInt64();
-                    obj.protectionTimeEnd = num2;
+                    long protectionTimeEnd;
+                    protectionTimeEnd = reader.ReadInt64();
+                    obj.protectionTimeEnd = protectionTimeEnd;
                     continue;
                 }
                 case 10: {
@@ -336,9 +336,9 @@ namespace Lorsalio {
                         global::ProtoBuf.ProtoReader.NoteObject(z, reader);
                         obj = z;
                     }
-                    long num2;
-                    num2 = reader.ReadInt64();
-                    obj.lastHPUpdateTime = num2;
+                    long lastHPUpdateTime;
+                    lastHPUpdateTime = reader.ReadInt64();
+                    obj.lastHPUpdateTime = lastHPUpdateTime;
                     continue;
                 }
                 case 11: {
@@ -348,9 +348,9 @@ namespace Lorsalio {
                         global::ProtoBuf.ProtoReader.NoteObject(z, reader);
                         obj = z;
                     }
-                    long num2;
-                    num2 = reader.ReadInt64();
-                    obj.degradationTimeEnd = num2;
+                    long degradationTimeEnd;
+                    degradationTimeEnd = reader.ReadInt64();
+                    obj.degradationTimeEnd = degradationTimeEnd;
                     continue;
                 }
                 // Unknown fields, including field 4, are kept on the instance so that Write can

@@ -21,50 +21,50 @@ namespace Lorsalio
             {
                 TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.EntityUpgrade), type);
             }
-            string val1 = obj.id;
-            if (val1 != null)
+            string id = obj.id;
+            if (id != null)
             {
                 // An empty id is left off the wire, the same as a null one. On reading, the field
                 // is then absent and obj.id keeps whatever the instance already holds, so an empty
                 // id does not round-trip as empty.
-                if(val1.Length == 0) {
+                if(id.Length == 0) {
                     // writing empty primitive as null; can't distinguish em otherwise!
                 } else
                 {
                     ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-                    ProtoWriter.WriteString(val1, dest);
+                    ProtoWriter.WriteString(id, dest);
                 }
             }
-            long val2 = obj.startTime;
-            if (val2 != default(long))
+            long startTime = obj.startTime;
+            if (startTime != default(long))
             {
                 ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 // startTime is written as a plain Variant, so a negative time costs ten bytes. A
                 // value of 0 is omitted, and the reader then leaves startTime as it is.
-                ProtoWriter.WriteInt64(val2, dest);
+                ProtoWriter.WriteInt64(startTime, dest);
             }
-            long val3 = obj.endTime;
-            if (val3 != default(long))
+            long endTime = obj.endTime;
+            if (endTime != default(long))
             {
                 ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-                ProtoWriter.WriteInt64(val3, dest);
+                ProtoWriter.WriteInt64(endTime, dest);
             }
-            int val4 = obj.level;
+            int level = obj.level;
             // The sentinel for level is -1, not 0. A level of 0 is written explicitly, and only -1
             // is omitted. If the reader finds no field 4, it leaves level at the value it already
             // has on the instance.
-            if (val4 != -1)
+            if (level != -1)
             {
                 ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
-                ProtoWriter.WriteInt32(val4, dest);
+                ProtoWriter.WriteInt32(level, dest);
             }
-            bool val5 = obj.excludeFromQueue;
+            bool excludeFromQueue = obj.excludeFromQueue;
             // Only true is written. A missing field 5 means the reader leaves excludeFromQueue as
             // it is on the instance.
-            if (val5)
+            if (excludeFromQueue)
             {
                 ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
-                ProtoWriter.WriteBoolean(val5, dest);
+                ProtoWriter.WriteBoolean(excludeFromQueue, dest);
             }
             // Unknown fields captured on an earlier read are re-emitted after all known fields.
             // This lets data from a newer schema survive a read and write cycle.
@@ -84,31 +84,31 @@ namespace Lorsalio
                         // NoteObject before any member is assigned. This keeps the reader's object
                         // tracking pointing at the same instance that the fields fill.
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EntityUpgrade(), source);
-                        string val1 = source.ReadString();
+                        string id = source.ReadString();
                         // A null string never replaces the existing value. Together with the
                         // writer skipping empty ids, this means id only changes when a non-empty
                         // value is on the wire.
-                        if(val1 != null) obj.id = val1;
+                        if(id != null) obj.id = id;
                         continue;
                     case 2:
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EntityUpgrade(), source);
-                        long val2 = source.ReadInt64();
-                        obj.startTime = val2;
+                        long startTime = source.ReadInt64();
+                        obj.startTime = startTime;
                         continue;
                     case 3:
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EntityUpgrade(), source);
-                        long val3 = source.ReadInt64();
-                        obj.endTime = val3;
+                        long endTime = source.ReadInt64();
+                        obj.endTime = endTime;
                         continue;
                     case 4:
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EntityUpgrade(), source);
-                        int val4 = source.ReadInt32();
-                        obj.level = val4;
+                        int level = source.ReadInt32();
+                        obj.level = level;
                         continue;
                     case 5:
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EntityUpgrade(), source);
-                        bool val5 = source.ReadBoolean();
-                        obj.excludeFromQueue = val5;
+                        bool excludeFromQueue = source.ReadBoolean();
+                        obj.excludeFromQueue = excludeFromQueue;
                         continue;
                     // Field numbers that this type does not know are stored as extension data
                     // rather than dropped. The Write method appends them back unchanged.
@@ -129,25 +129,25 @@ namespace Lorsalio
             {
                 TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.EntityUpgradeDefinition), type);
             }
-            int val1 = obj.level;
-            if (val1 != default(int))
+            int level = obj.level;
+            if (level != default(int))
             {
                 ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-                ProtoWriter.WriteInt32(val1, dest);
+                ProtoWriter.WriteInt32(level, dest);
             }
-            int val2 = obj.duration;
-            if (val2 != default(int))
+            int duration = obj.duration;
+            if (duration != default(int))
             {
                 ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-                ProtoWriter.WriteInt32(val2, dest);
+                ProtoWriter.WriteInt32(duration, dest);
             }
             // Each list element becomes its own length-prefixed field 3 entry. A null list writes
             // nothing, and an empty list also writes nothing, so the two cannot be told apart
             // after a round trip.
-            System.Collections.Generic.List<global::Lorsalio.Server.ResourceAmount> val3 = obj.cost;
-            if (val3 != null)
+            System.Collections.Generic.List<global::Lorsalio.Server.ResourceAmount> cost = obj.cost;
+            if (cost != null)
             {
-                System.Collections.Generic.List<global::Lorsalio.Server.ResourceAmount>.Enumerator enumerator = val3.GetEnumerator();
+                System.Collections.Generic.List<global::Lorsalio.Server.ResourceAmount>.Enumerator enumerator = cost.GetEnumerator();
                 while (enumerator.MoveNext())
                 {
                     global::Lorsalio.Server.ResourceAmount val = enumerator.Current;
@@ -166,10 +166,10 @@ namespace Lorsalio
                 ProtoWriter.WriteFieldHeader(4, WireType.SignedVariant, dest);
                 ProtoWriter.WriteInt32(val4, dest);
             }
-            System.Collections.Generic.List<global::Lorsalio.Server.Prerequisite> val5 = obj.prerequisites;
-            if (val5 != null)
+            System.Collections.Generic.List<global::Lorsalio.Server.Prerequisite> prerequisites = obj.prerequisites;
+            if (prerequisites != null)
             {
-                System.Collections.Generic.List<global::Lorsalio.Server.Prerequisite>.Enumerator enumerator = val5.GetEnumerator();
+                System.Collections.Generic.List<global::Lorsalio.Server.Prerequisite>.Enumerator enumerator = prerequisites.GetEnumerator();
                 while (enumerator.MoveNext())
                 {
                     global::Lorsalio.Server.Prerequisite val = enumerator.Current;
@@ -179,10 +179,10 @@ namespace Lorsalio
                     ProtoWriter.EndSubItem(tok, dest);
                 }
             }
-            System.Collections.Generic.List<global::Lorsalio.Server.Label> val6 = obj.label;
-            if (val6 != null)
+            System.Collections.Generic.List<global::Lorsalio.Server.Label> label = obj.label;
+            if (label != null)
             {
-                System.Collections.Generic.List<global::Lorsalio.Server.Label>.Enumerator enumerator = val6.GetEnumerator();
+                System.Collections.Generic.List<global::Lorsalio.Server.Label>.Enumerator enumerator = label.GetEnumerator();
                 while (enumerator.MoveNext())
                 {
                     global::Lorsalio.Server.Label val = enumerator.Current;
@@ -192,10 +192,10 @@ namespace Lorsalio
                     ProtoWriter.EndSubItem(tok, dest);
                 }
             }
-            System.Collections.Generic.List<global::Lorsalio.Server.EffectDefinition> val7 = obj.effects;
-            if (val7 != null)
+            System.Collections.Generic.List<global::Lorsalio.Server.EffectDefinition> effects = obj.effects;
+            if (effects != null)
             {
-                System.Collections.Generic.List<global::Lorsalio.Server.EffectDefinition>.Enumerator enumerator = val7.GetEnumerator();
+                System.Collections.Generic.List<global::Lorsalio.Server.EffectDefinition>.Enumerator enumerator = effects.GetEnumerator();
                 while (enumerator.MoveNext())
                 {
                     global::Lorsalio.Server.EffectDefinition val = enumerator.Current;
@@ -205,10 +205,10 @@ namespace Lorsalio
                     ProtoWriter.EndSubItem(tok, dest);
                 }
             }
-            System.Collections.Generic.List<global::Lorsalio.Server.Image> val8 = obj.image;
-            if (val8 != null)
+            System.Collections.Generic.List<global::Lorsalio.Server.Image> image = obj.image;
+            if (image != null)
             {
-                System.Collections.Generic.List<global::Lorsalio.Server.Image>.Enumerator enumerator = val8.GetEnumerator();
+                System.Collections.Generic.List<global::Lorsalio.Server.Image>.Enumerator enumerator = image.GetEnumerator();
                 while (enumerator.MoveNext())
                 {
                     global::Lorsalio.Server.Image val = enumerator.Current;
@@ -218,12 +218,12 @@ namespace Lorsalio
                     ProtoWriter.EndSubItem(tok, dest);
                 }
             }
-            int val9 = obj.constructionPrefab;
-            if (val9 != default(int))
+            int constructionPrefab = obj.constructionPrefab;
+            if (constructionPrefab != default(int))
             {
                 // Field 9 uses zigzag encoding as well, and the matching Hint on read is required.
                 ProtoWriter.WriteFieldHeader(9, WireType.SignedVariant, dest);
-                ProtoWriter.WriteInt32(val9, dest);
+                ProtoWriter.WriteInt32(constructionPrefab, dest);
             }
             ProtoWriter.AppendExtensionData(obj, dest);
         }
@@ -235,18 +235,18 @@ namespace Lorsalio
                 {
                     case 1:
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EntityUpgradeDefinition(), source);
-                        int val1 = source.ReadInt32();
-                        obj.level = val1;
+                        int level = source.ReadInt32();
+                        obj.level = level;
                         continue;
                     case 2:
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EntityUpgradeDefinition(), source);
-                        int val2 = source.ReadInt32();
-                        obj.duration = val2;
+                        int duration = source.ReadInt32();
+                        obj.duration = duration;
                         continue;
                     case 3:
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EntityUpgradeDefinition(), source);
-                        System.Collections.Generic.List<global::Lorsalio.Server.ResourceAmount> val3 = obj.cost;
-                        if(val3 == null) val3 = new System.Collections.Generic.List<global::Lorsalio.Server.ResourceAmount>();
+                        System.Collections.Generic.List<global::Lorsalio.Server.ResourceAmount> cost = obj.cost;
+                        if(cost == null) cost = new System.Collections.Generic.List<global::Lorsalio.Server.ResourceAmount>();
                         // The field number is captured so that the do-while loop can keep
                         // consuming back-to-back entries of this same repeated field. Entries of
                         // field 3 that appear later, after other fields, are handled by a fresh
@@ -257,7 +257,7 @@ namespace Lorsalio
                         // header is read.
                         do { global::Lorsalio.Server.ResourceAmount val = default(global::Lorsalio.Server.ResourceAmount); SubItemToken tok = ProtoReader.StartSubItem(source);
                         val = Read(val, source);
-                        ProtoReader.EndSubItem(tok, source); val3.Add(val);
+                        ProtoReader.EndSubItem(tok, source); cost.Add(val);
                         } while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     case 4:
@@ -266,54 +266,54 @@ namespace Lorsalio
                         // Without it, a zigzag value such as 1 would be read back as 1 instead of
                         // -1.
                         source.Hint(WireType.SignedVariant);
-                        int val4 = source.ReadInt32();
-                        obj.type = val4;
+                        int type = source.ReadInt32();
+                        obj.type = type;
                         continue;
                     case 5:
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EntityUpgradeDefinition(), source);
-                        System.Collections.Generic.List<global::Lorsalio.Server.Prerequisite> val5 = obj.prerequisites;
-                        if(val5 == null) val5 = new System.Collections.Generic.List<global::Lorsalio.Server.Prerequisite>();
+                        System.Collections.Generic.List<global::Lorsalio.Server.Prerequisite> prerequisites = obj.prerequisites;
+                        if(prerequisites == null) prerequisites = new System.Collections.Generic.List<global::Lorsalio.Server.Prerequisite>();
                         fieldNumber = source.FieldNumber;
                         do { global::Lorsalio.Server.Prerequisite val = default(global::Lorsalio.Server.Prerequisite); SubItemToken tok = ProtoReader.StartSubItem(source);
                         val = Read(val, source);
-                        ProtoReader.EndSubItem(tok, source); val5.Add(val);
+                        ProtoReader.EndSubItem(tok, source); prerequisites.Add(val);
                         } while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     case 6:
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EntityUpgradeDefinition(), source);
-                        System.Collections.Generic.List<global::Lorsalio.Server.Label> val6 = obj.label;
-                        if(val6 == null) val6 = new System.Collections.Generic.List<global::Lorsalio.Server.Label>();
+                        System.Collections.Generic.List<global::Lorsalio.Server.Label> label = obj.label;
+                        if(label == null) label = new System.Collections.Generic.List<global::Lorsalio.Server.Label>();
                         fieldNumber = source.FieldNumber;
                         do { global::Lorsalio.Server.Label val = default(global::Lorsalio.Server.Label); SubItemToken tok = ProtoReader.StartSubItem(source);
                         val = Read(val, source);
-                        ProtoReader.EndSubItem(tok, source); val6.Add(val);
+                        ProtoReader.EndSubItem(tok, source); label.Add(val);
                         } while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     case 7:
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EntityUpgradeDefinition(), source);
-                        System.Collections.Generic.List<global::Lorsalio.Server.EffectDefinition> val7 = obj.effects;
-                        if(val7 == null) val7 = new System.Collections.Generic.List<global::Lorsalio.Server.EffectDefinition>();
+                        System.Collections.Generic.List<global::Lorsalio.Server.EffectDefinition> effects = obj.effects;
+                        if(effects == null) effects = new System.Collections.Generic.List<global::Lorsalio.Server.EffectDefinition>();
                         fieldNumber = source.FieldNumber;
                         do { global::Lorsalio.Server.EffectDefinition val = default(global::Lorsalio.Server.EffectDefinition); SubItemToken tok = ProtoReader.StartSubItem(source);
                         val = Read(val, source);
-                        ProtoReader.EndSubItem(tok, source); val7.Add(val);
+                        ProtoReader.EndSubItem(tok, source); effects.Add(val);
                         } while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     case 8:
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EntityUpgradeDefinition(), source);
-                        System.Collections.Generic.List<global::Lorsalio.Server.Image> val8 = obj.image;
-                        if(val8 == null) val8 = new System.Collections.Generic.List<global::Lorsalio.Server.Image>();
+                        System.Collections.Generic.List<global::Lorsalio.Server.Image> image = obj.image;
+                        if(image == null) image = new System.Collections.Generic.List<global::Lorsalio.Server.Image>();
                         fieldNumber = source.FieldNumber;
                         do { global::Lorsalio.Server.Image val = default(global::Lorsalio.Server.Image); SubItemToken tok = ProtoReader.StartSubItem(source);
                         val = Read(val, source);
-                        ProtoReader.EndSubItem(tok, source); val8.Add(val);
+                        ProtoReader.EndSubItem(tok, source); image.Add(val);
                         } while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     case 9:
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EntityUpgradeDefinition(), source);
                         source.Hint(WireType.SignedVariant);
-                        int val9 = source.ReadInt32();
-                        obj.constructionPrefab = val9;
+                        int constructionPrefab = source.ReadInt32();
+                        obj.constructionPrefab = constructionPrefab;
                         continue;
                     default:
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EntityUpgradeDefinition(), source);
@@ -335,39 +335,39 @@ namespace Lorsalio
             // 1 was present. The value is zigzag encoded.
             ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, dest);
             ProtoWriter.WriteInt32(val1, dest);
-            long val2 = obj.resourceDuration;
-            if (val2 != default(long))
+            long resourceDuration = obj.resourceDuration;
+            if (resourceDuration != default(long))
             {
                 ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 // A resourceDuration of 0 is omitted. When field 2 is absent, the reader keeps the
                 // instance's existing value.
-                ProtoWriter.WriteInt64(val2, dest);
+                ProtoWriter.WriteInt64(resourceDuration, dest);
             }
-            int val3 = obj.resourceType;
-            if (val3 != default(int))
+            int resourceType = obj.resourceType;
+            if (resourceType != default(int))
             {
                 // resourceType is zigzag encoded and omitted when it is 0. The Hint at field 3 on
                 // the read side must stay in step with this.
                 ProtoWriter.WriteFieldHeader(3, WireType.SignedVariant, dest);
-                ProtoWriter.WriteInt32(val3, dest);
+                ProtoWriter.WriteInt32(resourceType, dest);
             }
-            global::Lorsalio.Server.EntrenchmentPhase val4 = obj.phase;
+            global::Lorsalio.Server.EntrenchmentPhase phase = obj.phase;
             // A null phase writes no field 4. On reading, obj.phase is then left as the instance
             // already has it.
-            if(val4 != null)
+            if(phase != null)
             {
                 ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
                 // The phase is written as a nested, length-prefixed message. Its own unknown
                 // fields travel inside that nested message, not in this record's extension data.
-                SubItemToken tok = ProtoWriter.StartSubItem(val4, dest);
-                Write(val4, dest);
+                SubItemToken tok = ProtoWriter.StartSubItem(phase, dest);
+                Write(phase, dest);
                 ProtoWriter.EndSubItem(tok, dest);
             }
-            long val5 = obj.startTime;
-            if (val5 != default(long))
+            long startTime = obj.startTime;
+            if (startTime != default(long))
             {
                 ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
-                ProtoWriter.WriteInt64(val5, dest);
+                ProtoWriter.WriteInt64(startTime, dest);
             }
             ProtoWriter.AppendExtensionData(obj, dest);
         }
@@ -382,28 +382,28 @@ namespace Lorsalio
                         // This must match the SignedVariant wire type used when field 1 is
                         // written.
                         source.Hint(WireType.SignedVariant);
-                        int val1 = source.ReadInt32();
-                        obj.type = val1;
+                        int type = source.ReadInt32();
+                        obj.type = type;
                         continue;
                     case 2:
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.Entrenchment(), source);
-                        long val2 = source.ReadInt64();
-                        obj.resourceDuration = val2;
+                        long resourceDuration = source.ReadInt64();
+                        obj.resourceDuration = resourceDuration;
                         continue;
                     case 3:
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.Entrenchment(), source);
                         source.Hint(WireType.SignedVariant);
-                        int val3 = source.ReadInt32();
-                        obj.resourceType = val3;
+                        int resourceType = source.ReadInt32();
+                        obj.resourceType = resourceType;
                         continue;
                     case 4:
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.Entrenchment(), source);
                         // The existing phase is passed in so that the nested fields merge into it
                         // rather than replacing it. If no phase exists yet, the nested Read
                         // creates one.
-                        global::Lorsalio.Server.EntrenchmentPhase val4 = obj.phase;
+                        global::Lorsalio.Server.EntrenchmentPhase phase = obj.phase;
                         SubItemToken tok = ProtoReader.StartSubItem(source);
-                        global::Lorsalio.Server.EntrenchmentPhase val = Read(val4, source);
+                        global::Lorsalio.Server.EntrenchmentPhase val = Read(phase, source);
                         ProtoReader.EndSubItem(tok, source);
                         global::Lorsalio.Server.EntrenchmentPhase newVal4 = val;
                         // Read never returns null, because it creates an instance even for an
@@ -412,8 +412,8 @@ namespace Lorsalio
                         continue;
                     case 5:
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.Entrenchment(), source);
-                        long val5 = source.ReadInt64();
-                        obj.startTime = val5;
+                        long startTime = source.ReadInt64();
+                        obj.startTime = startTime;
                         continue;
                     default:
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.Entrenchment(), source);
@@ -436,10 +436,10 @@ namespace Lorsalio
             ProtoWriter.WriteInt32(val1, dest);
             // endTime is written with no default check, so it is present even when it is 0. As a
             // plain Variant, a negative value takes ten bytes.
-            long val2 = obj.endTime;
+            long endTime = obj.endTime;
             {
                 ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-                ProtoWriter.WriteInt64(val2, dest);
+                ProtoWriter.WriteInt64(endTime, dest);
             }
             ProtoWriter.AppendExtensionData(obj, dest);
         }
@@ -453,13 +453,13 @@ namespace Lorsalio
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EntrenchmentPhase(), source);
                         // This must match the zigzag encoding the writer uses for field 1.
                         source.Hint(WireType.SignedVariant);
-                        int val1 = source.ReadInt32();
-                        obj.type = val1;
+                        int type = source.ReadInt32();
+                        obj.type = type;
                         continue;
                     case 2:
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EntrenchmentPhase(), source);
-                        long val2 = source.ReadInt64();
-                        obj.endTime = val2;
+                        long endTime = source.ReadInt64();
+                        obj.endTime = endTime;
                         continue;
                     default:
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EntrenchmentPhase(), source);
@@ -476,16 +476,16 @@ namespace Lorsalio
             {
                 TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.EnumIndexRemap), type);
             }
-            int val1 = obj.index;
+            int index = obj.index;
             // index uses plain Variant, unlike enumValue. A negative index would take ten bytes,
             // and the read side must not hint SignedVariant for field 1.
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32(val1, dest);
-            int val2 = obj.enumValue;
+            ProtoWriter.WriteInt32(index, dest);
+            int enumValue = obj.enumValue;
             // Both fields are always written, even when they are 0, so every remap entry carries
             // an explicit pair. enumValue is a fixed 4-byte value.
             ProtoWriter.WriteFieldHeader(2, WireType.Fixed32, dest);
-            ProtoWriter.WriteInt32(val2, dest);
+            ProtoWriter.WriteInt32(enumValue, dest);
             ProtoWriter.AppendExtensionData(obj, dest);
         }
         private static Lorsalio.Server.EnumIndexRemap Read(Lorsalio.Server.EnumIndexRemap obj, ProtoReader source)
@@ -496,16 +496,16 @@ namespace Lorsalio
                 {
                     case 1:
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EnumIndexRemap(), source);
-                        int val1 = source.ReadInt32();
-                        obj.index = val1;
+                        int index = source.ReadInt32();
+                        obj.index = index;
                         continue;
                     case 2:
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EnumIndexRemap(), source);
                         // The wire types differ between the two fields: only field 2 is a
                         // fixed 4-byte value.
                         source.Hint(WireType.Fixed32);
-                        int val2 = source.ReadInt32();
-                        obj.enumValue = val2;
+                        int enumValue = source.ReadInt32();
+                        obj.enumValue = enumValue;
                         continue;
                     default:
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EnumIndexRemap(), source);
@@ -527,13 +527,13 @@ namespace Lorsalio
             // reader hints SignedVariant for fields 1 and 2 to match.
             ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, dest);
             ProtoWriter.WriteInt32(val1, dest);
-            int val2 = obj.sort;
+            int sort = obj.sort;
             ProtoWriter.WriteFieldHeader(2, WireType.SignedVariant, dest);
-            ProtoWriter.WriteInt32(val2, dest);
-            System.Collections.Generic.List<global::Lorsalio.Server.Label> val3 = obj.label;
-            if (val3 != null)
+            ProtoWriter.WriteInt32(sort, dest);
+            System.Collections.Generic.List<global::Lorsalio.Server.Label> label = obj.label;
+            if (label != null)
             {
-                System.Collections.Generic.List<global::Lorsalio.Server.Label>.Enumerator enumerator = val3.GetEnumerator();
+                System.Collections.Generic.List<global::Lorsalio.Server.Label>.Enumerator enumerator = label.GetEnumerator();
                 while (enumerator.MoveNext())
                 {
                     global::Lorsalio.Server.Label val = enumerator.Current;
@@ -545,10 +545,10 @@ namespace Lorsalio
                     ProtoWriter.EndSubItem(tok, dest);
                 }
             }
-            System.Collections.Generic.List<global::Lorsalio.Server.Image> val4 = obj.image;
-            if (val4 != null)
+            System.Collections.Generic.List<global::Lorsalio.Server.Image> image = obj.image;
+            if (image != null)
             {
-                System.Collections.Generic.List<global::Lorsalio.Server.Image>.Enumerator enumerator = val4.GetEnumerator();
+                System.Collections.Generic.List<global::Lorsalio.Server.Image>.Enumerator enumerator = image.GetEnumerator();
                 while (enumerator.MoveNext())
                 {
                     global::Lorsalio.Server.Image val = enumerator.Current;
@@ -569,38 +569,38 @@ namespace Lorsalio
                     case 1:
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EquipmentSlotDefinition(), source);
                         source.Hint(WireType.SignedVariant);
-                        int val1 = source.ReadInt32();
-                        obj.type = val1;
+                        int type = source.ReadInt32();
+                        obj.type = type;
                         continue;
                     case 2:
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EquipmentSlotDefinition(), source);
                         // Without this hint, the zigzag-encoded sort would decode wrongly. For
                         // example, the stored value 3 means -2.
                         source.Hint(WireType.SignedVariant);
-                        int val2 = source.ReadInt32();
-                        obj.sort = val2;
+                        int sort = source.ReadInt32();
+                        obj.sort = sort;
                         continue;
                     case 3:
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EquipmentSlotDefinition(), source);
-                        System.Collections.Generic.List<global::Lorsalio.Server.Label> val3 = obj.label;
-                        if(val3 == null) val3 = new System.Collections.Generic.List<global::Lorsalio.Server.Label>();
+                        System.Collections.Generic.List<global::Lorsalio.Server.Label> label = obj.label;
+                        if(label == null) label = new System.Collections.Generic.List<global::Lorsalio.Server.Label>();
                         // Consecutive field 3 entries are consumed in one pass. Any that appear
                         // after other fields are handled when the outer loop reaches this case
                         // again.
                         fieldNumber = source.FieldNumber;
                         do { global::Lorsalio.Server.Label val = default(global::Lorsalio.Server.Label); SubItemToken tok = ProtoReader.StartSubItem(source);
                         val = Read(val, source);
-                        ProtoReader.EndSubItem(tok, source); val3.Add(val);
+                        ProtoReader.EndSubItem(tok, source); label.Add(val);
                         } while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     case 4:
                         if(obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EquipmentSlotDefinition(), source);
-                        System.Collections.Generic.List<global::Lorsalio.Server.Image> val4 = obj.image;
-                        if(val4 == null) val4 = new System.Collections.Generic.List<global::Lorsalio.Server.Image>();
+                        System.Collections.Generic.List<global::Lorsalio.Server.Image> image = obj.image;
+                        if(image == null) image = new System.Collections.Generic.List<global::Lorsalio.Server.Image>();
                         fieldNumber = source.FieldNumber;
                         do { global::Lorsalio.Server.Image val = default(global::Lorsalio.Server.Image); SubItemToken tok = ProtoReader.StartSubItem(source);
                         val = Read(val, source);
-                        ProtoReader.EndSubItem(tok, source); val4.Add(val);
+                        ProtoReader.EndSubItem(tok, source); image.Add(val);
                         } while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     default:

@@ -23,9 +23,9 @@ namespace Lorsalio
             // slot is always written, even when it is 0. It uses a zigzag (SignedVariant)
             // encoding, so a small negative slot stays a short varint. The reader must give the
             // same hint, or the value decodes wrongly.
-            int tmp2 = obj.slot;
+            int slot = obj.slot;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.SignedVariant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(tmp2, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(slot, dest);
             global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
         }
         /// <summary>
@@ -43,8 +43,8 @@ namespace Lorsalio
                         // The object is created lazily and registered with NoteObject, so an
                         // instance that was passed in is filled in place rather than replaced.
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EquippedHeroEquipment(), source);
-                        var tmp1 = source.ReadString();
-                        if (tmp1 != null) obj.equipmentId = tmp1;
+                        var equipmentId = source.ReadString();
+                        if (equipmentId != null) obj.equipmentId = equipmentId;
                         continue;
                     case 2:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EquippedHeroEquipment(), source);
@@ -52,8 +52,8 @@ namespace Lorsalio
                         // zigzag value would be read as a plain varint, so for example -1 would
                         // come back as 1.
                         source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                        var tmp2 = source.ReadInt32();
-                        obj.slot = tmp2;
+                        var slot = source.ReadInt32();
+                        obj.slot = slot;
                         continue;
                     default:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EquippedHeroEquipment(), source);

@@ -22,23 +22,23 @@ namespace Lorsalio
             }
             // eventState is always written with zigzag encoding. The reader sets the matching
             // SignedVariant hint, and both sides must change together.
-            int tmp2 = obj.eventState;
+            int eventState = obj.eventState;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.SignedVariant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(tmp2, dest);
-            long tmp3 = obj.timeRemaining;
+            global::ProtoBuf.ProtoWriter.WriteInt32(eventState, dest);
+            long timeRemaining = obj.timeRemaining;
             // Zero is omitted, so a reader keeps whatever timeRemaining it already has, which is 0
             // on a new object.
-            if (tmp3 != 0L)
+            if (timeRemaining != 0L)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
-                global::ProtoBuf.ProtoWriter.WriteInt64(tmp3, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt64(timeRemaining, dest);
             }
-            var tmp4 = obj.label;
-            if(tmp4 != null)
+            var label = obj.label;
+            if(label != null)
             {
                 // Each label is written as its own length-prefixed field 5 entry rather than
                 // packed. An empty list and a null list both produce no bytes at all.
-                var tmp4L = (global::System.Collections.Generic.List<global::Lorsalio.Server.Label>)tmp4;
+                var tmp4L = (global::System.Collections.Generic.List<global::Lorsalio.Server.Label>)label;
                 int i = 0, count = tmp4L.Count;
                 while(i < count)
                 {
@@ -50,10 +50,10 @@ namespace Lorsalio
                     ++i;
                 }
             }
-            var tmp6 = obj.image;
-            if(tmp6 != null)
+            var image = obj.image;
+            if(image != null)
             {
-                var tmp6L = (global::System.Collections.Generic.List<global::Lorsalio.Server.Image>)tmp6;
+                var tmp6L = (global::System.Collections.Generic.List<global::Lorsalio.Server.Image>)image;
                 int i = 0, count = tmp6L.Count;
                 while(i < count)
                 {
@@ -67,40 +67,40 @@ namespace Lorsalio
             }
             // participation is nested as a length-prefixed sub-message. A null value writes
             // nothing.
-            var tmp8 = obj.participation;
-            if(tmp8 != null)
+            var participation = obj.participation;
+            if(participation != null)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, dest);
-                var token8 = global::ProtoBuf.ProtoWriter.StartSubItem(tmp8, dest);
-                Write(tmp8, dest);
+                var token8 = global::ProtoBuf.ProtoWriter.StartSubItem(participation, dest);
+                Write(participation, dest);
                 global::ProtoBuf.ProtoWriter.EndSubItem(token8, dest);
             }
-            int tmp9 = obj.bronzeProgress;
+            int bronzeProgress = obj.bronzeProgress;
             // The three progress values use a plain varint, not zigzag. A 0 is skipped, and a
             // negative value still encodes in 10 bytes.
-            if (tmp9 != 0)
+            if (bronzeProgress != 0)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
-                global::ProtoBuf.ProtoWriter.WriteInt32(tmp9, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(bronzeProgress, dest);
             }
-            int tmp10 = obj.silverProgress;
-            if (tmp10 != 0)
+            int silverProgress = obj.silverProgress;
+            if (silverProgress != 0)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
-                global::ProtoBuf.ProtoWriter.WriteInt32(tmp10, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(silverProgress, dest);
             }
-            int tmp11 = obj.goldProgress;
-            if (tmp11 != 0)
+            int goldProgress = obj.goldProgress;
+            if (goldProgress != 0)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
-                global::ProtoBuf.ProtoWriter.WriteInt32(tmp11, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(goldProgress, dest);
             }
-            bool tmp12 = obj.isPromoted;
+            bool isPromoted = obj.isPromoted;
             // Only true is written, so false and an absent field cannot be told apart on the wire.
-            if (tmp12)
+            if (isPromoted)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, dest);
-                global::ProtoBuf.ProtoWriter.WriteBoolean(tmp12, dest);
+                global::ProtoBuf.ProtoWriter.WriteBoolean(isPromoted, dest);
             }
             // Unknown fields captured during a read are emitted last, after all the known fields.
             global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
@@ -118,25 +118,25 @@ namespace Lorsalio
                 {
                     case 1:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.Event(), source);
-                        var tmp1 = source.ReadString();
-                        if (tmp1 != null) obj.eventId = tmp1;
+                        var eventId = source.ReadString();
+                        if (eventId != null) obj.eventId = eventId;
                         continue;
                     case 2:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.Event(), source);
                         // Must mirror the SignedVariant written for eventState.
                         source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                        var tmp2 = source.ReadInt32();
-                        obj.eventState = tmp2;
+                        var eventState = source.ReadInt32();
+                        obj.eventState = eventState;
                         continue;
                     case 3:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.Event(), source);
-                        var tmp3 = source.ReadInt64();
-                        obj.timeRemaining = tmp3;
+                        var timeRemaining = source.ReadInt64();
+                        obj.timeRemaining = timeRemaining;
                         continue;
                     case 5:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.Event(), source);
-                        var tmp5 = (global::System.Collections.Generic.List<global::Lorsalio.Server.Label>)(obj.label);
-                        if(tmp5 == null) tmp5 = new global::System.Collections.Generic.List<global::Lorsalio.Server.Label>();
+                        var label = (global::System.Collections.Generic.List<global::Lorsalio.Server.Label>)(obj.label);
+                        if(label == null) label = new global::System.Collections.Generic.List<global::Lorsalio.Server.Label>();
                         // The field number is saved so that TryReadFieldHeader only consumes
                         // directly consecutive field 5 headers. A later, separated field 5 enters
                         // this case again.
@@ -150,13 +150,13 @@ namespace Lorsalio
                             global::Lorsalio.Server.Label tmp7 = default(global::Lorsalio.Server.Label);
                             tmp7 = Read(tmp7, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(tmp6, source);
-                            tmp5.Add(tmp7);
+                            label.Add(tmp7);
                         } while (source.TryReadFieldHeader(token5));
                         continue;
                     case 6:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.Event(), source);
-                        var tmp8 = (global::System.Collections.Generic.List<global::Lorsalio.Server.Image>)(obj.image);
-                        if(tmp8 == null) tmp8 = new global::System.Collections.Generic.List<global::Lorsalio.Server.Image>();
+                        var image = (global::System.Collections.Generic.List<global::Lorsalio.Server.Image>)(obj.image);
+                        if(image == null) image = new global::System.Collections.Generic.List<global::Lorsalio.Server.Image>();
                         int token8 = source.FieldNumber;
                         do
                         {
@@ -164,38 +164,38 @@ namespace Lorsalio
                             global::Lorsalio.Server.Image tmp10 = default(global::Lorsalio.Server.Image);
                             tmp10 = Read(tmp10, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(tmp9, source);
-                            tmp8.Add(tmp10);
+                            image.Add(tmp10);
                         } while (source.TryReadFieldHeader(token8));
                         continue;
                     case 7:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.Event(), source);
                         // The existing participation is passed in, so incoming fields merge into
                         // it. A new instance is only made when it was null.
-                        var x11 = obj.participation;
-                        var tmp11 = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        var tmp12 = Read(x11, source);
-                        global::ProtoBuf.ProtoReader.EndSubItem(tmp11, source);
+                        var participation = obj.participation;
+                        var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        var tmp12 = Read(participation, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                         if(tmp12 != null) obj.participation = tmp12;
                         continue;
                     case 8:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.Event(), source);
-                        var tmp13 = source.ReadInt32();
-                        obj.bronzeProgress = tmp13;
+                        var bronzeProgress = source.ReadInt32();
+                        obj.bronzeProgress = bronzeProgress;
                         continue;
                     case 9:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.Event(), source);
-                        var tmp14 = source.ReadInt32();
-                        obj.silverProgress = tmp14;
+                        var silverProgress = source.ReadInt32();
+                        obj.silverProgress = silverProgress;
                         continue;
                     case 10:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.Event(), source);
-                        var tmp15 = source.ReadInt32();
-                        obj.goldProgress = tmp15;
+                        var goldProgress = source.ReadInt32();
+                        obj.goldProgress = goldProgress;
                         continue;
                     case 11:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.Event(), source);
-                        var tmp16 = source.ReadBoolean();
-                        obj.isPromoted = tmp16;
+                        var isPromoted = source.ReadBoolean();
+                        obj.isPromoted = isPromoted;
                         continue;
                     default:
                         // Unrecognised fields, including field 4, are preserved here for the

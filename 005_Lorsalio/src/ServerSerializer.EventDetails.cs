@@ -19,13 +19,13 @@ namespace Lorsalio
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
                 global::ProtoBuf.ProtoWriter.WriteString(tmp, dest);
             }
-            var tmp2 = obj.progressRewards;
-            if(tmp2 != null)
+            var progressRewards = obj.progressRewards;
+            if(progressRewards != null)
             {
                 // Each entry of progressRewards becomes one field 2 record with its own length
                 // prefix. An empty list writes nothing, so it reads back the same as an absent
                 // list.
-                var tmp2L = (global::System.Collections.Generic.List<global::Lorsalio.Server.EventProgressReward>)tmp2;
+                var tmp2L = (global::System.Collections.Generic.List<global::Lorsalio.Server.EventProgressReward>)progressRewards;
                 int i = 0, count = tmp2L.Count;
                 while(i < count)
                 {
@@ -37,12 +37,12 @@ namespace Lorsalio
                     ++i;
                 }
             }
-            var tmp4 = obj.leaderboardRewards;
-            if(tmp4 != null)
+            var leaderboardRewards = obj.leaderboardRewards;
+            if(leaderboardRewards != null)
             {
                 // leaderboardRewards entries go out as field 3, in list order. A reader restores
                 // that order because it appends in the order it meets them.
-                var tmp4L = (global::System.Collections.Generic.List<global::Lorsalio.Server.EventLeaderboardReward>)tmp4;
+                var tmp4L = (global::System.Collections.Generic.List<global::Lorsalio.Server.EventLeaderboardReward>)leaderboardRewards;
                 int i = 0, count = tmp4L.Count;
                 while(i < count)
                 {
@@ -54,11 +54,11 @@ namespace Lorsalio
                     ++i;
                 }
             }
-            var tmp6 = obj.pointsScoring;
-            if(tmp6 != null)
+            var pointsScoring = obj.pointsScoring;
+            if(pointsScoring != null)
             {
                 // pointsScoring entries go out as field 4, one length-prefixed record each.
-                var tmp6L = (global::System.Collections.Generic.List<global::Lorsalio.Server.EventPointsScoring>)tmp6;
+                var tmp6L = (global::System.Collections.Generic.List<global::Lorsalio.Server.EventPointsScoring>)pointsScoring;
                 int i = 0, count = tmp6L.Count;
                 while(i < count)
                 {
@@ -87,13 +87,13 @@ namespace Lorsalio
                 {
                     case 1:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EventDetails(), source);
-                        var tmp1 = source.ReadString();
-                        if (tmp1 != null) obj.eventId = tmp1;
+                        var eventId = source.ReadString();
+                        if (eventId != null) obj.eventId = eventId;
                         continue;
                     case 2:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EventDetails(), source);
-                        var tmp4 = (global::System.Collections.Generic.List<global::Lorsalio.Server.EventProgressReward>)(obj.progressRewards);
-                        if(tmp4 == null) tmp4 = new global::System.Collections.Generic.List<global::Lorsalio.Server.EventProgressReward>();
+                        var progressRewards = (global::System.Collections.Generic.List<global::Lorsalio.Server.EventProgressReward>)(obj.progressRewards);
+                        if(progressRewards == null) progressRewards = new global::System.Collections.Generic.List<global::Lorsalio.Server.EventProgressReward>();
                         // Remembers field 2 so that TryReadFieldHeader keeps looping only while
                         // the next header is also field 2.
                         int token4 = source.FieldNumber;
@@ -101,42 +101,42 @@ namespace Lorsalio
                         {
                             // Each element is read from a fresh default value inside its own
                             // sub-item bounds. It is never merged into an earlier entry.
-                            var tmp5 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             global::Lorsalio.Server.EventProgressReward tmp6 = default(global::Lorsalio.Server.EventProgressReward);
                             tmp6 = Read(tmp6, source);
-                            global::ProtoBuf.ProtoReader.EndSubItem(tmp5, source);
-                            tmp4.Add(tmp6);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            progressRewards.Add(tmp6);
                         } while (source.TryReadFieldHeader(token4));
                         continue;
                     case 3:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EventDetails(), source);
-                        var tmp8 = (global::System.Collections.Generic.List<global::Lorsalio.Server.EventLeaderboardReward>)(obj.leaderboardRewards);
-                        if(tmp8 == null) tmp8 = new global::System.Collections.Generic.List<global::Lorsalio.Server.EventLeaderboardReward>();
+                        var leaderboardRewards = (global::System.Collections.Generic.List<global::Lorsalio.Server.EventLeaderboardReward>)(obj.leaderboardRewards);
+                        if(leaderboardRewards == null) leaderboardRewards = new global::System.Collections.Generic.List<global::Lorsalio.Server.EventLeaderboardReward>();
                         // This uses the same consecutive-repeat loop for field 3. A field 3 that
                         // appears after other fields comes back through this case.
                         int token8 = source.FieldNumber;
                         do
                         {
-                            var tmp9 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             global::Lorsalio.Server.EventLeaderboardReward tmp10 = default(global::Lorsalio.Server.EventLeaderboardReward);
                             tmp10 = Read(tmp10, source);
-                            global::ProtoBuf.ProtoReader.EndSubItem(tmp9, source);
-                            tmp8.Add(tmp10);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            leaderboardRewards.Add(tmp10);
                         } while (source.TryReadFieldHeader(token8));
                         continue;
                     case 4:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EventDetails(), source);
-                        var tmp12 = (global::System.Collections.Generic.List<global::Lorsalio.Server.EventPointsScoring>)(obj.pointsScoring);
-                        if(tmp12 == null) tmp12 = new global::System.Collections.Generic.List<global::Lorsalio.Server.EventPointsScoring>();
+                        var pointsScoring = (global::System.Collections.Generic.List<global::Lorsalio.Server.EventPointsScoring>)(obj.pointsScoring);
+                        if(pointsScoring == null) pointsScoring = new global::System.Collections.Generic.List<global::Lorsalio.Server.EventPointsScoring>();
                         // This uses the same consecutive-repeat loop for field 4.
                         int token12 = source.FieldNumber;
                         do
                         {
-                            var tmp13 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             global::Lorsalio.Server.EventPointsScoring tmp14 = default(global::Lorsalio.Server.EventPointsScoring);
                             tmp14 = Read(tmp14, source);
-                            global::ProtoBuf.ProtoReader.EndSubItem(tmp13, source);
-                            tmp12.Add(tmp14);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            pointsScoring.Add(tmp14);
                         } while (source.TryReadFieldHeader(token12));
                         continue;
                     default:

@@ -16,15 +16,15 @@ namespace Lorsalio
             // hint, which matches; adding zigzag on only one side would corrupt the positions.
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
-            int tmp2 = obj.lowPosition;
+            int lowPosition = obj.lowPosition;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(tmp2, dest);
-            var tmp3 = obj.rewards;
-            if(tmp3 != null)
+            global::ProtoBuf.ProtoWriter.WriteInt32(lowPosition, dest);
+            var rewards = obj.rewards;
+            if(rewards != null)
             {
                 // Each reward is written as its own field 3 sub-message. A null or empty list
                 // writes nothing.
-                var tmp3L = (global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceAmount>)tmp3;
+                var tmp3L = (global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceAmount>)rewards;
                 int i = 0, count = tmp3L.Count;
                 while(i < count)
                 {
@@ -51,27 +51,27 @@ namespace Lorsalio
                 {
                     case 1:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EventLeaderboardReward(), source);
-                        var tmp1 = source.ReadInt32();
-                        obj.highPosition = tmp1;
+                        var highPosition = source.ReadInt32();
+                        obj.highPosition = highPosition;
                         continue;
                     case 2:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EventLeaderboardReward(), source);
-                        var tmp2 = source.ReadInt32();
-                        obj.lowPosition = tmp2;
+                        var lowPosition = source.ReadInt32();
+                        obj.lowPosition = lowPosition;
                         continue;
                     case 3:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EventLeaderboardReward(), source);
-                        var tmp3 = (global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceAmount>)(obj.rewards);
-                        if(tmp3 == null) tmp3 = new global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceAmount>();
+                        var rewards = (global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceAmount>)(obj.rewards);
+                        if(rewards == null) rewards = new global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceAmount>();
                         // The loop continues only while the following headers are also field 3.
                         int token3 = source.FieldNumber;
                         do
                         {
-                            var tmp4 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             global::Lorsalio.Server.ResourceAmount tmp5 = default(global::Lorsalio.Server.ResourceAmount);
                             tmp5 = Read(tmp5, source);
-                            global::ProtoBuf.ProtoReader.EndSubItem(tmp4, source);
-                            tmp3.Add(tmp5);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            rewards.Add(tmp5);
                         } while (source.TryReadFieldHeader(token3));
                         continue;
                     default:

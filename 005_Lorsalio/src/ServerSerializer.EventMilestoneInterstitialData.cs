@@ -36,13 +36,13 @@ namespace Lorsalio
                 {
                     case 1:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EventMilestoneInterstitialData(), source);
-                        var x1 = obj.milestoneData;
-                        var tmp1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        var milestoneData = obj.milestoneData;
+                        var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // The current milestoneData, which may be null, is passed to Read. If that
                         // field appears more than once, each occurrence merges into the same
                         // object.
-                        var tmp2 = Read(x1, source);
-                        global::ProtoBuf.ProtoReader.EndSubItem(tmp1, source);
+                        var tmp2 = Read(milestoneData, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                         if(tmp2 != null) obj.milestoneData = tmp2;
                         continue;
                     default:

@@ -16,21 +16,21 @@ namespace Lorsalio
             // Written as a plain varint, so a negative score costs 10 bytes. The reader matches
             // this with an unhinted ReadInt64.
             global::ProtoBuf.ProtoWriter.WriteInt64(tmp, dest);
-            long tmp2 = obj.scoreGroup;
+            long scoreGroup = obj.scoreGroup;
             // A zero scoreGroup is skipped, so on read it stays at its current value, which is 0
             // on a new object.
-            if (tmp2 != 0L)
+            if (scoreGroup != 0L)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
-                global::ProtoBuf.ProtoWriter.WriteInt64(tmp2, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt64(scoreGroup, dest);
             }
-            string tmp3 = obj.eventId;
+            string eventId = obj.eventId;
             // A null or empty eventId is skipped. That differs from Event and EventDetails, where
             // an empty eventId is written.
-            if (tmp3 != null && tmp3 != "")
+            if (eventId != null && eventId != "")
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
-                global::ProtoBuf.ProtoWriter.WriteString(tmp3, dest);
+                global::ProtoBuf.ProtoWriter.WriteString(eventId, dest);
             }
             global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
         }
@@ -46,19 +46,19 @@ namespace Lorsalio
                 {
                     case 1:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EventParticipation(), source);
-                        var tmp1 = source.ReadInt64();
-                        obj.score = tmp1;
+                        var score = source.ReadInt64();
+                        obj.score = score;
                         continue;
                     case 2:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EventParticipation(), source);
-                        var tmp2 = source.ReadInt64();
-                        obj.scoreGroup = tmp2;
+                        var scoreGroup = source.ReadInt64();
+                        obj.scoreGroup = scoreGroup;
                         continue;
                     case 3:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EventParticipation(), source);
-                        var tmp3 = source.ReadString();
+                        var eventId = source.ReadString();
                         // The eventId is only replaced when a string was actually read.
-                        if (tmp3 != null) obj.eventId = tmp3;
+                        if (eventId != null) obj.eventId = eventId;
                         continue;
                     default:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EventParticipation(), source);

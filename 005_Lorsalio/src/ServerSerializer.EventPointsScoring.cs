@@ -19,11 +19,11 @@ namespace Lorsalio
                 Write(tmp, dest);
                 global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
             }
-            int tmp2 = obj.points;
+            int points = obj.points;
             // points is always written, even when it is 0, as a plain varint. A negative value
             // therefore takes 10 bytes.
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(tmp2, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(points, dest);
             global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
         }
         /// <summary>
@@ -39,18 +39,18 @@ namespace Lorsalio
                 {
                     case 1:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EventPointsScoring(), source);
-                        var x1 = obj.reason;
-                        var tmp1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        var reason = obj.reason;
+                        var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // The existing reason is passed in to be filled. It is only reassigned
                         // when Read returns an instance.
-                        var tmp2 = Read(x1, source);
-                        global::ProtoBuf.ProtoReader.EndSubItem(tmp1, source);
+                        var tmp2 = Read(reason, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                         if(tmp2 != null) obj.reason = tmp2;
                         continue;
                     case 2:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EventPointsScoring(), source);
-                        var tmp3 = source.ReadInt32();
-                        obj.points = tmp3;
+                        var points = source.ReadInt32();
+                        obj.points = points;
                         continue;
                     default:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EventPointsScoring(), source);

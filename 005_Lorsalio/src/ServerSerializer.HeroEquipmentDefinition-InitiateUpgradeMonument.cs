@@ -62,8 +62,8 @@ default:
             if (val != default(int)) { ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt32(val, dest); } else {}
             // A long of 0 is left out. Any other value, such as a millisecond timestamp, is
             // written as a plain varint, which takes ten bytes if it is negative.
-            long val0 = obj.lastStateChange;
-            if (val0 != default(long)) { ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt64(val0, dest); } else {}
+            long lastStateChange = obj.lastStateChange;
+            if (lastStateChange != default(long)) { ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt64(lastStateChange, dest); } else {}
             val = obj.castleLevel;
             if (val != default(int)) { ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt32(val, dest); } else {}
             System.Collections.Generic.List<string> tmplist0 = obj.captives; if (tmplist0 == null) { } else {
@@ -95,10 +95,10 @@ case 2:
 case 3:
     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new Lorsalio.Server.HeroInfo(), source);
     {
-        string tmp0 = source.ReadString();
-        if (tmp0 != null)
+        string conqueror = source.ReadString();
+        if (conqueror != null)
         {
-            obj.conqueror = tmp0;
+            obj.conqueror = conqueror;
         }
     }
     break;
@@ -142,10 +142,10 @@ case 8:
 case 9:
     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new Lorsalio.Server.HeroInfo(), source);
     {
-        string tmp3 = source.ReadString();
-        if (tmp3 != null)
+        string sacrificer = source.ReadString();
+        if (sacrificer != null)
         {
-            obj.sacrificer = tmp3;
+            obj.sacrificer = sacrificer;
         }
     }
     break;
@@ -358,9 +358,9 @@ case 1:
     {
         // Reading into the existing location merges the incoming fields into that Coord instead of
         // replacing it. A repeated field 1 therefore adds to the same object.
-        var tmp0 = obj.location;
+        var location = obj.location;
         var tok = ProtoBuf.ProtoReader.StartSubItem(source);
-        var tmp1 = Read(tmp0, source);
+        var tmp1 = Read(location, source);
         ProtoBuf.ProtoReader.EndSubItem(tok, source);
         // The nested Read only returns null if it was handed null and created nothing. That cannot
         // happen here, so the check only guards the assignment.
@@ -394,10 +394,10 @@ default:
 case 1:
     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new Lorsalio.Server.InitiateTeleport(), source);
     {
-        var tmp0 = obj.toLocation;
+        var toLocation = obj.toLocation;
         var tok = ProtoBuf.ProtoReader.StartSubItem(source);
         // As with release land, an existing toLocation is filled in place and not replaced.
-        var tmp1 = Read(tmp0, source);
+        var tmp1 = Read(toLocation, source);
         ProtoBuf.ProtoReader.EndSubItem(tok, source);
         if (tmp1 != null)
         {

@@ -477,8 +477,8 @@ namespace Lorsalio
               ProtoReader.NoteObject(obj = (object) new global::Lorsalio.Server.MonsterTypeDefinition(), source);
               instance = (global::Lorsalio.Server.MonsterTypeDefinition) obj;
             }
-            bool flag1 = source.ReadBoolean();
-            instance.isActive = flag1;
+            bool isActive = source.ReadBoolean();
+            instance.isActive = isActive;
             continue;
           case 7:
             if (instance == null)
@@ -508,8 +508,8 @@ namespace Lorsalio
               ProtoReader.NoteObject(obj = (object) new global::Lorsalio.Server.MonsterTypeDefinition(), source);
               instance = (global::Lorsalio.Server.MonsterTypeDefinition) obj;
             }
-            bool flag2 = source.ReadBoolean();
-            instance.isRace = flag2;
+            bool isRace = source.ReadBoolean();
+            instance.isRace = isRace;
             continue;
           case 9:
             if (instance == null)
@@ -729,8 +729,8 @@ namespace Lorsalio
               instance = (global::Lorsalio.Server.MonumentTeleport) obj;
             }
             // The times are plain Variant int64 with no zigzag hint, which matches the writer.
-            long num1 = source.ReadInt64();
-            instance.preparationStartTime = num1;
+            long preparationStartTime = source.ReadInt64();
+            instance.preparationStartTime = preparationStartTime;
             continue;
           case 4:
             if (instance == null)
@@ -739,8 +739,8 @@ namespace Lorsalio
               ProtoReader.NoteObject(obj = (object) new global::Lorsalio.Server.MonumentTeleport(), source);
               instance = (global::Lorsalio.Server.MonumentTeleport) obj;
             }
-            long num2 = source.ReadInt64();
-            instance.preparationEndTime = num2;
+            long preparationEndTime = source.ReadInt64();
+            instance.preparationEndTime = preparationEndTime;
             continue;
           case 5:
             if (instance == null)
@@ -749,8 +749,8 @@ namespace Lorsalio
               ProtoReader.NoteObject(obj = (object) new global::Lorsalio.Server.MonumentTeleport(), source);
               instance = (global::Lorsalio.Server.MonumentTeleport) obj;
             }
-            long num3 = source.ReadInt64();
-            instance.cooldownEndTime = num3;
+            long cooldownEndTime = source.ReadInt64();
+            instance.cooldownEndTime = cooldownEndTime;
             continue;
           case 6:
             if (instance == null)
@@ -760,8 +760,8 @@ namespace Lorsalio
               instance = (global::Lorsalio.Server.MonumentTeleport) obj;
             }
             source.Hint(WireType.SignedVariant);
-            int num4 = source.ReadInt32();
-            instance.teleportType = num4;
+            int teleportType = source.ReadInt32();
+            instance.teleportType = teleportType;
             continue;
           case 7:
             if (instance == null)

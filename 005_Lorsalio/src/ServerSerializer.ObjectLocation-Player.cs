@@ -14,7 +14,7 @@ namespace Lorsalio
             // stops at the boundary set by the caller's StartSubItem.
             while((num = reader.ReadFieldHeader()) > 0)
             {
-                int num2;
+                int id;
                 switch(num)
                 {
                     case 1:
@@ -32,8 +32,8 @@ namespace Lorsalio
                         // ReadInt32. Without it, a negative id would be misread; for example, -1
                         // arrives as 1.
                         reader.Hint(global::ProtoBuf.WireType.SignedVariant);
-                        num2 = reader.ReadInt32();
-                        instance.id = num2;
+                        id = reader.ReadInt32();
+                        instance.id = id;
                         continue;
                     }
                     case 2:

@@ -52,9 +52,9 @@ namespace Lorsalio
                             {
                                 // Each entry is a length-prefixed sub-message. EndSubItem checks
                                 // that exactly that length was consumed.
-                                var tmp1 = ProtoReader.StartSubItem(reader);
+                                var token = ProtoReader.StartSubItem(reader);
                                 var tmp2 = Read((Lorsalio.Server.Label)null, reader);
-                                ProtoReader.EndSubItem(tmp1, reader);
+                                ProtoReader.EndSubItem(token, reader);
                                 tmp.Add(tmp2);
                             }
                             while (reader.TryReadFieldHeader(field));
@@ -100,9 +100,9 @@ namespace Lorsalio
                             var field = reader.FieldNumber;
                             do
                             {
-                                var tmp1 = ProtoReader.StartSubItem(reader);
+                                var token = ProtoReader.StartSubItem(reader);
                                 var tmp2 = Read((Lorsalio.Server.QuestRewardDefinition)null, reader);
-                                ProtoReader.EndSubItem(tmp1, reader);
+                                ProtoReader.EndSubItem(token, reader);
                                 tmp.Add(tmp2);
                             }
                             while (reader.TryReadFieldHeader(field));
@@ -120,9 +120,9 @@ namespace Lorsalio
                             var field = reader.FieldNumber;
                             do
                             {
-                                var tmp1 = ProtoReader.StartSubItem(reader);
+                                var token = ProtoReader.StartSubItem(reader);
                                 var tmp2 = Read((Lorsalio.Server.Prerequisite)null, reader);
-                                ProtoReader.EndSubItem(tmp1, reader);
+                                ProtoReader.EndSubItem(token, reader);
                                 tmp.Add(tmp2);
                             }
                             while (reader.TryReadFieldHeader(field));
@@ -135,10 +135,10 @@ namespace Lorsalio
                             // condition is read into the existing object, so repeated or partial
                             // field-9 data merges into one value. It is only replaced when the
                             // read yields a non-null result.
-                            var tmp0 = obj.condition;
-                            var tmp1 = ProtoReader.StartSubItem(reader);
-                            var tmp2 = Read(tmp0, reader);
-                            ProtoReader.EndSubItem(tmp1, reader);
+                            var condition = obj.condition;
+                            var token = ProtoReader.StartSubItem(reader);
+                            var tmp2 = Read(condition, reader);
+                            ProtoReader.EndSubItem(token, reader);
                             var tmp = tmp2;
                             if (tmp != null) obj.condition = tmp;
                         }
@@ -380,9 +380,9 @@ namespace Lorsalio
                             var field = reader.FieldNumber;
                             do
                             {
-                                var tmp1 = ProtoReader.StartSubItem(reader);
+                                var token = ProtoReader.StartSubItem(reader);
                                 var tmp2 = Read((Lorsalio.Server.Label)null, reader);
-                                ProtoReader.EndSubItem(tmp1, reader);
+                                ProtoReader.EndSubItem(token, reader);
                                 tmp.Add(tmp2);
                             }
                             while (reader.TryReadFieldHeader(field));
@@ -400,9 +400,9 @@ namespace Lorsalio
                             var field = reader.FieldNumber;
                             do
                             {
-                                var tmp1 = ProtoReader.StartSubItem(reader);
+                                var token = ProtoReader.StartSubItem(reader);
                                 var tmp2 = Read((Lorsalio.Server.Image)null, reader);
-                                ProtoReader.EndSubItem(tmp1, reader);
+                                ProtoReader.EndSubItem(token, reader);
                                 tmp.Add(tmp2);
                             }
                             while (reader.TryReadFieldHeader(field));

@@ -22,21 +22,21 @@ private static void Write(global::Lorsalio.Server.Report instance, ProtoWriter d
 		ProtoWriter.WriteString(value, dest);
 	}
 	// type, timeStamp and read are always written, even at default values.
-	int value2 = instance.type;
+	int type = instance.type;
 	ProtoWriter.WriteFieldHeader(2, WireType.SignedVariant, dest);
-	ProtoWriter.WriteInt32(value2, dest);
-	long value3 = instance.timeStamp;
+	ProtoWriter.WriteInt32(type, dest);
+	long timeStamp = instance.timeStamp;
 	// timeStamp uses a plain varint, not zigzag, so negative values take ten bytes.
 	ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
-	ProtoWriter.WriteInt64(value3, dest);
-	bool value4 = instance.read;
+	ProtoWriter.WriteInt64(timeStamp, dest);
+	bool read = instance.read;
 	ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
-	ProtoWriter.WriteBoolean(value4, dest);
-	List<global::Lorsalio.Server.Label> value5 = instance.labels;
+	ProtoWriter.WriteBoolean(read, dest);
+	List<global::Lorsalio.Server.Label> labels = instance.labels;
 	// A null labels list writes nothing; each label becomes its own field 6 entry with no packing.
-	if (value5 != null)
+	if (labels != null)
 	{
-		List<global::Lorsalio.Server.Label> collection = value5;
+		List<global::Lorsalio.Server.Label> collection = labels;
 		foreach (global::Lorsalio.Server.Label item in collection)
 		{
 			ProtoWriter.WriteFieldHeader(6, WireType.String, dest);
@@ -45,20 +45,20 @@ private static void Write(global::Lorsalio.Server.Report instance, ProtoWriter d
 			ProtoWriter.EndSubItem(token4, dest);
 		}
 	}
-	global::Lorsalio.Server.BattleLogReport value6 = instance.battleLogReport;
-	if (value6 != null)
+	global::Lorsalio.Server.BattleLogReport battleLogReport = instance.battleLogReport;
+	if (battleLogReport != null)
 	{
 		ProtoWriter.WriteFieldHeader(7, WireType.String, dest);
-		SubItemToken token = ProtoWriter.StartSubItem(value6, dest);
-		Write(value6, dest);
+		SubItemToken token = ProtoWriter.StartSubItem(battleLogReport, dest);
+		Write(battleLogReport, dest);
 		ProtoWriter.EndSubItem(token, dest);
 	}
-	global::Lorsalio.Server.BaseReport value7 = instance.baseReport;
-	if (value7 != null)
+	global::Lorsalio.Server.BaseReport baseReport = instance.baseReport;
+	if (baseReport != null)
 	{
 		ProtoWriter.WriteFieldHeader(8, WireType.String, dest);
-		SubItemToken token2 = ProtoWriter.StartSubItem(value7, dest);
-		Write(value7, dest);
+		SubItemToken token2 = ProtoWriter.StartSubItem(baseReport, dest);
+		Write(baseReport, dest);
 		ProtoWriter.EndSubItem(token2, dest);
 	}
 	ProtoWriter.AppendExtensionData(instance, dest);
@@ -92,8 +92,8 @@ private static global::Lorsalio.Server.Report Read(global::Lorsalio.Server.Repor
 				ProtoReader.NoteObject(instance = new global::Lorsalio.Server.Report(), source);
 			}
 			source.Hint(WireType.SignedVariant);
-			int value2 = source.ReadInt32();
-			instance.type = value2;
+			int type = source.ReadInt32();
+			instance.type = type;
 			continue;
 		}
 		case 4:
@@ -102,8 +102,8 @@ private static global::Lorsalio.Server.Report Read(global::Lorsalio.Server.Repor
 			{
 				ProtoReader.NoteObject(instance = new global::Lorsalio.Server.Report(), source);
 			}
-			long value3 = source.ReadInt64();
-			instance.timeStamp = value3;
+			long timeStamp = source.ReadInt64();
+			instance.timeStamp = timeStamp;
 			continue;
 		}
 		case 5:
@@ -112,8 +112,8 @@ private static global::Lorsalio.Server.Report Read(global::Lorsalio.Server.Repor
 			{
 				ProtoReader.NoteObject(instance = new global::Lorsalio.Server.Report(), source);
 			}
-			bool value4 = source.ReadBoolean();
-			instance.read = value4;
+			bool read = source.ReadBoolean();
+			instance.read = read;
 			continue;
 		}
 		case 6:
@@ -150,10 +150,10 @@ private static global::Lorsalio.Server.Report Read(global::Lorsalio.Server.Repor
 			{
 				ProtoReader.NoteObject(instance = new global::Lorsalio.Server.Report(), source);
 			}
-			global::Lorsalio.Server.BattleLogReport value6 = instance.battleLogReport;
+			global::Lorsalio.Server.BattleLogReport battleLogReport = instance.battleLogReport;
 			SubItemToken token4 = ProtoReader.StartSubItem(source);
 			// An existing battleLogReport is passed in so a repeated field 7 merges into it.
-			global::Lorsalio.Server.BattleLogReport value3 = Read(value6, source);
+			global::Lorsalio.Server.BattleLogReport value3 = Read(battleLogReport, source);
 			ProtoReader.EndSubItem(token4, source);
 			global::Lorsalio.Server.BattleLogReport value2 = value3;
 			if (value2 != null)
@@ -168,9 +168,9 @@ private static global::Lorsalio.Server.Report Read(global::Lorsalio.Server.Repor
 			{
 				ProtoReader.NoteObject(instance = new global::Lorsalio.Server.Report(), source);
 			}
-			global::Lorsalio.Server.BaseReport value7 = instance.baseReport;
+			global::Lorsalio.Server.BaseReport baseReport = instance.baseReport;
 			SubItemToken token2 = ProtoReader.StartSubItem(source);
-			global::Lorsalio.Server.BaseReport value3 = Read(value7, source);
+			global::Lorsalio.Server.BaseReport value3 = Read(baseReport, source);
 			ProtoReader.EndSubItem(token2, source);
 			global::Lorsalio.Server.BaseReport value2 = value3;
 			if (value2 != null)

@@ -19,18 +19,18 @@ namespace Lorsalio
             }
 
             {
-                global::System.String c = obj.helpId;
+                global::System.String helpId = obj.helpId;
                 // Null and empty helpId are both left out. On read, the field then keeps whatever
                 // the new or passed-in instance already holds, so "" does not round-trip as a
                 // present field. Other string fields in this file do write "".
-                if (c == null)
+                if (helpId == null)
                 { }
-                else if (c != "")
+                else if (helpId != "")
                 {
                     // The header for field 1 with wire type String is the single byte (1 << 3) | 2
                     // = 0x0A, followed by a varint length and the UTF-8 bytes.
                     ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-                    ProtoWriter.WriteString(c, writer);
+                    ProtoWriter.WriteString(helpId, writer);
                 }
             }
 
@@ -72,12 +72,12 @@ namespace Lorsalio
                         }
 
                         {
-                            global::System.String z = reader.ReadString();
+                            global::System.String helpId = reader.ReadString();
                             // A null result leaves the current helpId unchanged instead of
                             // clearing it.
-                            if (z != null)
+                            if (helpId != null)
                             {
-                                obj.helpId = z;
+                                obj.helpId = helpId;
                             }
                         }
 
@@ -106,8 +106,8 @@ namespace Lorsalio
             }
 
             {
-                global::Lorsalio.Server.Entity c = obj.entity;
-                if ((object)c == null)
+                global::Lorsalio.Server.Entity entity = obj.entity;
+                if ((object)entity == null)
                 { }
                 else
                 {
@@ -115,9 +115,9 @@ namespace Lorsalio
                     // StartSubItem and EndSubItem bracket the nested write, so the length prefix
                     // covers exactly the entity's bytes. The two calls must stay paired and in
                     // this order.
-                    ProtoBuf.SubItemToken d = ProtoWriter.StartSubItem(c, writer);
-                    Write(c, writer);
-                    ProtoWriter.EndSubItem(d, writer);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(entity, writer);
+                    Write(entity, writer);
+                    ProtoWriter.EndSubItem(token, writer);
                 }
             }
 
@@ -148,10 +148,10 @@ namespace Lorsalio
                         {
                             // The current entity is passed in so that a repeated field 1 merges
                             // into the same object instead of replacing it.
-                            global::Lorsalio.Server.Entity g = obj.entity;
-                            ProtoBuf.SubItemToken d = ProtoReader.StartSubItem(reader);
-                            global::Lorsalio.Server.Entity e = Read(g, reader);
-                            ProtoReader.EndSubItem(d, reader);
+                            global::Lorsalio.Server.Entity entity = obj.entity;
+                            ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(reader);
+                            global::Lorsalio.Server.Entity e = Read(entity, reader);
+                            ProtoReader.EndSubItem(token, reader);
                             // The entity is only assigned when the nested read produced one, so a
                             // null result keeps the previous value.
                             if ((object)e != null)
@@ -183,46 +183,46 @@ namespace Lorsalio
             }
 
             {
-                global::System.String c = obj.allianceId;
-                if (c == null)
+                global::System.String allianceId = obj.allianceId;
+                if (allianceId == null)
                 { }
                 else
                 {
                     ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-                    ProtoWriter.WriteString(c, writer);
+                    ProtoWriter.WriteString(allianceId, writer);
                 }
             }
 
             {
-                global::System.String c = obj.specificPlayerId;
-                if (c == null)
+                global::System.String specificPlayerId = obj.specificPlayerId;
+                if (specificPlayerId == null)
                 { }
                 else
                 {
                     ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
-                    ProtoWriter.WriteString(c, writer);
+                    ProtoWriter.WriteString(specificPlayerId, writer);
                 }
             }
 
             {
-                global::System.Int32 c = obj.rankStart;
+                global::System.Int32 rankStart = obj.rankStart;
                 // Field 3 as a varint: the header is (3 << 3) | 0 = 0x18. A rankStart of 5 gives
                 // the bytes 0x18 0x05. A negative Int32 is sign-extended and takes 10 bytes after
                 // the header.
                 ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
-                ProtoWriter.WriteInt32(c, writer);
+                ProtoWriter.WriteInt32(rankStart, writer);
             }
 
             {
-                global::System.Int32 c = obj.rankCount;
+                global::System.Int32 rankCount = obj.rankCount;
                 ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
-                ProtoWriter.WriteInt32(c, writer);
+                ProtoWriter.WriteInt32(rankCount, writer);
             }
 
             {
-                global::System.Int32 c = obj.sortCriterion;
+                global::System.Int32 sortCriterion = obj.sortCriterion;
                 ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
-                ProtoWriter.WriteInt32(c, writer);
+                ProtoWriter.WriteInt32(sortCriterion, writer);
             }
 
             ProtoWriter.AppendExtensionData(obj, writer);
@@ -254,10 +254,10 @@ namespace Lorsalio
                         }
 
                         {
-                            global::System.String z = reader.ReadString();
-                            if (z != null)
+                            global::System.String allianceId = reader.ReadString();
+                            if (allianceId != null)
                             {
-                                obj.allianceId = z;
+                                obj.allianceId = allianceId;
                             }
                         }
 
@@ -269,10 +269,10 @@ namespace Lorsalio
                         }
 
                         {
-                            global::System.String z = reader.ReadString();
-                            if (z != null)
+                            global::System.String specificPlayerId = reader.ReadString();
+                            if (specificPlayerId != null)
                             {
-                                obj.specificPlayerId = z;
+                                obj.specificPlayerId = specificPlayerId;
                             }
                         }
 
@@ -323,13 +323,13 @@ namespace Lorsalio
             }
 
             {
-                global::System.String c = obj.allianceId;
-                if (c == null)
+                global::System.String allianceId = obj.allianceId;
+                if (allianceId == null)
                 { }
                 else
                 {
                     ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-                    ProtoWriter.WriteString(c, writer);
+                    ProtoWriter.WriteString(allianceId, writer);
                 }
             }
 
@@ -358,10 +358,10 @@ namespace Lorsalio
                         }
 
                         {
-                            global::System.String z = reader.ReadString();
-                            if (z != null)
+                            global::System.String allianceId = reader.ReadString();
+                            if (allianceId != null)
                             {
-                                obj.allianceId = z;
+                                obj.allianceId = allianceId;
                             }
                         }
 
@@ -387,28 +387,28 @@ namespace Lorsalio
             }
 
             {
-                global::Lorsalio.Server.AlliancePower c = obj.power;
-                if ((object)c == null)
+                global::Lorsalio.Server.AlliancePower power = obj.power;
+                if ((object)power == null)
                 { }
                 else
                 {
                     // This is written as a length-delimited sub-message, the same way as the
                     // entity above.
                     ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-                    ProtoBuf.SubItemToken d = ProtoWriter.StartSubItem(c, writer);
-                    Write(c, writer);
-                    ProtoWriter.EndSubItem(d, writer);
+                    ProtoBuf.SubItemToken token = ProtoWriter.StartSubItem(power, writer);
+                    Write(power, writer);
+                    ProtoWriter.EndSubItem(token, writer);
                 }
             }
 
             {
-                global::System.String c = obj.allianceId;
-                if (c == null)
+                global::System.String allianceId = obj.allianceId;
+                if (allianceId == null)
                 { }
                 else
                 {
                     ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
-                    ProtoWriter.WriteString(c, writer);
+                    ProtoWriter.WriteString(allianceId, writer);
                 }
             }
 
@@ -439,10 +439,10 @@ namespace Lorsalio
                         {
                             // This merges into any existing power object. The result replaces it
                             // only if it is non-null.
-                            global::Lorsalio.Server.AlliancePower g = obj.power;
-                            ProtoBuf.SubItemToken d = ProtoReader.StartSubItem(reader);
-                            global::Lorsalio.Server.AlliancePower e = Read(g, reader);
-                            ProtoReader.EndSubItem(d, reader);
+                            global::Lorsalio.Server.AlliancePower power = obj.power;
+                            ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(reader);
+                            global::Lorsalio.Server.AlliancePower e = Read(power, reader);
+                            ProtoReader.EndSubItem(token, reader);
                             if ((object)e != null)
                             {
                                 obj.power = e;
@@ -457,10 +457,10 @@ namespace Lorsalio
                         }
 
                         {
-                            global::System.String z = reader.ReadString();
-                            if (z != null)
+                            global::System.String allianceId = reader.ReadString();
+                            if (allianceId != null)
                             {
-                                obj.allianceId = z;
+                                obj.allianceId = allianceId;
                             }
                         }
 
@@ -488,33 +488,33 @@ namespace Lorsalio
             }
 
             {
-                global::System.String c = obj.specificAllianceId;
-                if (c == null)
+                global::System.String specificAllianceId = obj.specificAllianceId;
+                if (specificAllianceId == null)
                 { }
                 else
                 {
                     ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-                    ProtoWriter.WriteString(c, writer);
+                    ProtoWriter.WriteString(specificAllianceId, writer);
                 }
             }
 
             {
-                global::System.Int32 c = obj.rankStart;
+                global::System.Int32 rankStart = obj.rankStart;
                 // This is always written, so a rankStart of 0 costs the two bytes 0x10 0x00.
                 ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
-                ProtoWriter.WriteInt32(c, writer);
+                ProtoWriter.WriteInt32(rankStart, writer);
             }
 
             {
-                global::System.Int32 c = obj.rankCount;
+                global::System.Int32 rankCount = obj.rankCount;
                 ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
-                ProtoWriter.WriteInt32(c, writer);
+                ProtoWriter.WriteInt32(rankCount, writer);
             }
 
             {
-                global::System.Int32 c = obj.sortCriterion;
+                global::System.Int32 sortCriterion = obj.sortCriterion;
                 ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
-                ProtoWriter.WriteInt32(c, writer);
+                ProtoWriter.WriteInt32(sortCriterion, writer);
             }
 
             ProtoWriter.AppendExtensionData(obj, writer);
@@ -542,10 +542,10 @@ namespace Lorsalio
                         }
 
                         {
-                            global::System.String z = reader.ReadString();
-                            if (z != null)
+                            global::System.String specificAllianceId = reader.ReadString();
+                            if (specificAllianceId != null)
                             {
-                                obj.specificAllianceId = z;
+                                obj.specificAllianceId = specificAllianceId;
                             }
                         }
 
@@ -595,9 +595,9 @@ namespace Lorsalio
             }
 
             {
-                global::System.Int32 c = obj.page;
+                global::System.Int32 page = obj.page;
                 ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-                ProtoWriter.WriteInt32(c, writer);
+                ProtoWriter.WriteInt32(page, writer);
             }
 
             ProtoWriter.AppendExtensionData(obj, writer);
@@ -732,23 +732,23 @@ namespace Lorsalio
             }
 
             {
-                global::System.String c = obj.contestId;
+                global::System.String contestId = obj.contestId;
                 // Skipping "" means an explicitly empty contestId cannot be told apart from a
                 // missing one on the wire.
-                if (c == null)
+                if (contestId == null)
                 { }
-                else if (c != "")
+                else if (contestId != "")
                 {
                     ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-                    ProtoWriter.WriteString(c, writer);
+                    ProtoWriter.WriteString(contestId, writer);
                 }
             }
 
             {
                 // Field 2 has header byte (2 << 3) | 0 = 0x10.
-                global::System.Int32 c = obj.page;
+                global::System.Int32 page = obj.page;
                 ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
-                ProtoWriter.WriteInt32(c, writer);
+                ProtoWriter.WriteInt32(page, writer);
             }
 
             ProtoWriter.AppendExtensionData(obj, writer);
@@ -776,10 +776,10 @@ namespace Lorsalio
                         }
 
                         {
-                            global::System.String z = reader.ReadString();
-                            if (z != null)
+                            global::System.String contestId = reader.ReadString();
+                            if (contestId != null)
                             {
-                                obj.contestId = z;
+                                obj.contestId = contestId;
                             }
                         }
 
@@ -814,12 +814,12 @@ namespace Lorsalio
             }
 
             {
-                global::System.Collections.Generic.List<global::System.String> c = obj.arenaContestIds;
-                if (c == null)
+                global::System.Collections.Generic.List<global::System.String> arenaContestIds = obj.arenaContestIds;
+                if (arenaContestIds == null)
                 { }
                 else
                 {
-                    foreach (var s in c)
+                    foreach (var s in arenaContestIds)
                     {
                         // The header is repeated before every element. The reader depends on this,
                         // collecting consecutive entries with TryReadFieldHeader.
@@ -894,13 +894,13 @@ namespace Lorsalio
             }
 
             {
-                global::System.String c = obj.arkId;
-                if (c == null)
+                global::System.String arkId = obj.arkId;
+                if (arkId == null)
                 { }
                 else
                 {
                     ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-                    ProtoWriter.WriteString(c, writer);
+                    ProtoWriter.WriteString(arkId, writer);
                 }
             }
 
@@ -929,10 +929,10 @@ namespace Lorsalio
                         }
 
                         {
-                            global::System.String z = reader.ReadString();
-                            if (z != null)
+                            global::System.String arkId = reader.ReadString();
+                            if (arkId != null)
                             {
-                                obj.arkId = z;
+                                obj.arkId = arkId;
                             }
                         }
 
@@ -959,21 +959,21 @@ namespace Lorsalio
 		}
 
 			{
-				global::System.String c = obj.cardId;
-				if (c == null) {}
+				global::System.String cardId = obj.cardId;
+				if (cardId == null) {}
 				else
 				{
 					ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-					ProtoWriter.WriteString(c, writer);
+					ProtoWriter.WriteString(cardId, writer);
 				}
 			}
 
 			{
-				global::System.Int32 c = obj.reserve;
+				global::System.Int32 reserve = obj.reserve;
 				// A reserve of 300 is the header 0x10 followed by the varint bytes 0xAC 0x02 (300
 				// = 0b10_0101100).
 				ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
-				ProtoWriter.WriteInt32(c, writer);
+				ProtoWriter.WriteInt32(reserve, writer);
 			}
 
 		ProtoWriter.AppendExtensionData(obj, writer);
@@ -1005,10 +1005,10 @@ namespace Lorsalio
 				}
 
 				{
-					global::System.String z = reader.ReadString();
-					if (z != null)
+					global::System.String cardId = reader.ReadString();
+					if (cardId != null)
 					{
-						obj.cardId = z;
+						obj.cardId = cardId;
 					}
 				}
 

@@ -8,40 +8,40 @@ namespace Lorsalio {
             // Only the exact type is accepted; a derived instance would lose its extra members, so
             // it throws instead of writing a partial message.
             if ((object)obj.GetType() != typeof(global::Lorsalio.Server.RequestAuctionBid)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestAuctionBid), obj.GetType());
-            var c = obj.auctionId;
+            var auctionId = obj.auctionId;
             // A null id writes no field 1; an empty string is still written because only null is
             // compared.
-            if (c != default(string)) {
+            if (auctionId != default(string)) {
                 ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-                ProtoWriter.WriteString(c, writer);
+                ProtoWriter.WriteString(auctionId, writer);
             }
-            var d = obj.bid;
+            var bid = obj.bid;
             // The bid is always written, even when zero, so a zero bid is distinguishable from a
             // missing field only by the reader's default.
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-            ProtoWriter.WriteInt32(d, writer);
+            ProtoWriter.WriteInt32(bid, writer);
             // Unknown fields kept from an earlier read are written after the known ones, so a
             // message passed through this server keeps fields it does not understand.
             ProtoWriter.AppendExtensionData(obj, writer);
         }
         private static global::Lorsalio.Server.RequestAuctionBid Read(global::Lorsalio.Server.RequestAuctionBid obj, ProtoBuf.ProtoReader reader) {
-            int c;
+            int fieldNumber;
             // Reads until ReadFieldHeader returns zero, which marks the end of the message or
             // sub-item.
-            while ((c = reader.ReadFieldHeader()) > 0) switch (c) {
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0) switch (fieldNumber) {
                     case 1:
                     // The instance is created lazily and registered with NoteObject before any
                     // member is set, so reference tracking sees the same object that gets filled
                     // in.
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAuctionBid(), reader);
-                    var d = reader.ReadString();
+                    var auctionId = reader.ReadString();
                     // A null string leaves any existing id in place rather than clearing it.
-                    if (d != default(string)) obj.auctionId = d;
+                    if (auctionId != default(string)) obj.auctionId = auctionId;
                     break;
                     case 2:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAuctionBid(), reader);
-                    var e = reader.ReadInt32();
-                    obj.bid = e;
+                    var bid = reader.ReadInt32();
+                    obj.bid = bid;
                     break;
                     default:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAuctionBid(), reader);
@@ -56,20 +56,20 @@ namespace Lorsalio {
         }
         private static void Write(global::Lorsalio.Server.RequestAuctionBuyout obj, ProtoBuf.ProtoWriter writer) {
             if ((object)obj.GetType() != typeof(global::Lorsalio.Server.RequestAuctionBuyout)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestAuctionBuyout), obj.GetType());
-            var c = obj.auctionId;
-            if (c != default(string)) {
+            var auctionId = obj.auctionId;
+            if (auctionId != default(string)) {
                 ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-                ProtoWriter.WriteString(c, writer);
+                ProtoWriter.WriteString(auctionId, writer);
             }
             ProtoWriter.AppendExtensionData(obj, writer);
         }
         private static global::Lorsalio.Server.RequestAuctionBuyout Read(global::Lorsalio.Server.RequestAuctionBuyout obj, ProtoBuf.ProtoReader reader) {
-            int c;
-            while ((c = reader.ReadFieldHeader()) > 0) switch (c) {
+            int fieldNumber;
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0) switch (fieldNumber) {
                     case 1:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAuctionBuyout(), reader);
-                    var d = reader.ReadString();
-                    if (d != default(string)) obj.auctionId = d;
+                    var auctionId = reader.ReadString();
+                    if (auctionId != default(string)) obj.auctionId = auctionId;
                     break;
                     default:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAuctionBuyout(), reader);
@@ -81,20 +81,20 @@ namespace Lorsalio {
         }
         private static void Write(global::Lorsalio.Server.RequestAuctionRemove obj, ProtoBuf.ProtoWriter writer) {
             if ((object)obj.GetType() != typeof(global::Lorsalio.Server.RequestAuctionRemove)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestAuctionRemove), obj.GetType());
-            var c = obj.auctionId;
-            if (c != default(string)) {
+            var auctionId = obj.auctionId;
+            if (auctionId != default(string)) {
                 ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-                ProtoWriter.WriteString(c, writer);
+                ProtoWriter.WriteString(auctionId, writer);
             }
             ProtoWriter.AppendExtensionData(obj, writer);
         }
         private static global::Lorsalio.Server.RequestAuctionRemove Read(global::Lorsalio.Server.RequestAuctionRemove obj, ProtoBuf.ProtoReader reader) {
-            int c;
-            while ((c = reader.ReadFieldHeader()) > 0) switch (c) {
+            int fieldNumber;
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0) switch (fieldNumber) {
                     case 1:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAuctionRemove(), reader);
-                    var d = reader.ReadString();
-                    if (d != default(string)) obj.auctionId = d;
+                    var auctionId = reader.ReadString();
+                    if (auctionId != default(string)) obj.auctionId = auctionId;
                     break;
                     default:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAuctionRemove(), reader);
@@ -106,16 +106,16 @@ namespace Lorsalio {
         }
         private static void Write(global::Lorsalio.Server.RequestAuctionSearch obj, ProtoBuf.ProtoWriter writer) {
             if ((object)obj.GetType() != typeof(global::Lorsalio.Server.RequestAuctionSearch)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestAuctionSearch), obj.GetType());
-            var c = obj.page;
+            var page = obj.page;
             // Page is always written, zero included, as a plain varint with no zigzag; a negative
             // page costs ten bytes on the wire.
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-            ProtoWriter.WriteInt32(c, writer);
-            var d = obj.monsterTypeFilters;
+            ProtoWriter.WriteInt32(page, writer);
+            var monsterTypeFilters = obj.monsterTypeFilters;
             // A null list writes nothing, and an empty list also writes nothing, so on read both
             // come back as whatever list the target held, or null on a new instance.
-            if (d != default(List<int>)) {
-                var e = (List<int>)d;
+            if (monsterTypeFilters != default(List<int>)) {
+                var e = (List<int>)monsterTypeFilters;
                 foreach (var f in e) {
                     // Each element gets its own header with zigzag encoding; the reader's
                     // SignedVariant hint for field 2 must stay in step with this wire type.
@@ -123,56 +123,56 @@ namespace Lorsalio {
                     ProtoWriter.WriteInt32(f, writer);
                 }
             }
-            var g = obj.skillTypeFilters;
-            if (g != default(List<int>)) {
-                var e = (List<int>)g;
+            var skillTypeFilters = obj.skillTypeFilters;
+            if (skillTypeFilters != default(List<int>)) {
+                var e = (List<int>)skillTypeFilters;
                 foreach (var f in e) {
                     ProtoWriter.WriteFieldHeader(3, WireType.SignedVariant, writer);
                     ProtoWriter.WriteInt32(f, writer);
                 }
             }
-            var h = obj.sortCategory;
+            var sortCategory = obj.sortCategory;
             // Zero is skipped, so a reader keeps the field's initial value when zero was sent;
             // this only round-trips if that initial value is zero.
-            if (h != default(int)) {
+            if (sortCategory != default(int)) {
                 ProtoWriter.WriteFieldHeader(4, WireType.SignedVariant, writer);
-                ProtoWriter.WriteInt32(h, writer);
+                ProtoWriter.WriteInt32(sortCategory, writer);
             }
-            var i = obj.rarityFilter;
-            if (i != default(int)) {
+            var rarityFilter = obj.rarityFilter;
+            if (rarityFilter != default(int)) {
                 ProtoWriter.WriteFieldHeader(5, WireType.SignedVariant, writer);
-                ProtoWriter.WriteInt32(i, writer);
+                ProtoWriter.WriteInt32(rarityFilter, writer);
             }
-            var j = obj.raceFilter;
-            if (j != default(int)) {
+            var raceFilter = obj.raceFilter;
+            if (raceFilter != default(int)) {
                 ProtoWriter.WriteFieldHeader(6, WireType.SignedVariant, writer);
-                ProtoWriter.WriteInt32(j, writer);
+                ProtoWriter.WriteInt32(raceFilter, writer);
             }
-            var k = obj.playersListings;
+            var playersListings = obj.playersListings;
             // False is left out, so a reader sees false only if the member starts false.
-            if (k != default(bool)) {
+            if (playersListings != default(bool)) {
                 ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
-                ProtoWriter.WriteBoolean(k, writer);
+                ProtoWriter.WriteBoolean(playersListings, writer);
             }
-            var l = obj.playersBids;
-            if (l != default(bool)) {
+            var playersBids = obj.playersBids;
+            if (playersBids != default(bool)) {
                 ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
-                ProtoWriter.WriteBoolean(l, writer);
+                ProtoWriter.WriteBoolean(playersBids, writer);
             }
-            var m = obj.specific;
-            if (m != default(bool)) {
+            var specific = obj.specific;
+            if (specific != default(bool)) {
                 ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
-                ProtoWriter.WriteBoolean(m, writer);
+                ProtoWriter.WriteBoolean(specific, writer);
             }
             ProtoWriter.AppendExtensionData(obj, writer);
         }
         private static global::Lorsalio.Server.RequestAuctionSearch Read(global::Lorsalio.Server.RequestAuctionSearch obj, ProtoBuf.ProtoReader reader) {
-            int c;
-            while ((c = reader.ReadFieldHeader()) > 0) switch (c) {
+            int fieldNumber;
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0) switch (fieldNumber) {
                     case 1:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAuctionSearch(), reader);
-                    int d = reader.ReadInt32();
-                    obj.page = d;
+                    int page = reader.ReadInt32();
+                    obj.page = page;
                     break;
                     case 2:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAuctionSearch(), reader);
@@ -184,7 +184,7 @@ namespace Lorsalio {
                     // (length-delimited) and one header per element. This writer emits the
                     // unpacked form, but a packed sender must still round-trip.
                     if (reader.WireType == WireType.String) {
-                        var f = ProtoReader.StartSubItem(reader);
+                        var token = ProtoReader.StartSubItem(reader);
                         while (ProtoReader.HasSubValue(WireType.SignedVariant, reader)) {
                             // The hint switches the reader to zigzag decoding, so a negative
                             // filter written by the SignedVariant header above decodes back to the
@@ -192,7 +192,7 @@ namespace Lorsalio {
                             reader.Hint(WireType.SignedVariant);
                             e.Add(reader.ReadInt32());
                         }
-                        ProtoReader.EndSubItem(f, reader);
+                        ProtoReader.EndSubItem(token, reader);
                     } else {
                         var f = reader.FieldNumber;
                         // The first element's header has already been consumed by the outer loop,
@@ -207,12 +207,12 @@ namespace Lorsalio {
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAuctionSearch(), reader);
                     var g = (List<int>)obj.skillTypeFilters ?? new List<int>();
                     if (reader.WireType == WireType.String) {
-                        var h = ProtoReader.StartSubItem(reader);
+                        var token = ProtoReader.StartSubItem(reader);
                         while (ProtoReader.HasSubValue(WireType.SignedVariant, reader)) {
                             reader.Hint(WireType.SignedVariant);
                             g.Add(reader.ReadInt32());
                         }
-                        ProtoReader.EndSubItem(h, reader);
+                        ProtoReader.EndSubItem(token, reader);
                     } else {
                         var h = reader.FieldNumber;
                         do {
@@ -226,35 +226,35 @@ namespace Lorsalio {
                     // Field 4 was written as SignedVariant, so the hint is needed before ReadInt32
                     // or a value of -1 would decode as a large number.
                     reader.Hint(WireType.SignedVariant);
-                    int i = reader.ReadInt32();
-                    obj.sortCategory = i;
+                    int sortCategory = reader.ReadInt32();
+                    obj.sortCategory = sortCategory;
                     break;
                     case 5:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAuctionSearch(), reader);
                     reader.Hint(WireType.SignedVariant);
-                    int j = reader.ReadInt32();
-                    obj.rarityFilter = j;
+                    int rarityFilter = reader.ReadInt32();
+                    obj.rarityFilter = rarityFilter;
                     break;
                     case 6:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAuctionSearch(), reader);
                     reader.Hint(WireType.SignedVariant);
-                    int k = reader.ReadInt32();
-                    obj.raceFilter = k;
+                    int raceFilter = reader.ReadInt32();
+                    obj.raceFilter = raceFilter;
                     break;
                     case 7:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAuctionSearch(), reader);
-                    bool l = reader.ReadBoolean();
-                    obj.playersListings = l;
+                    bool playersListings = reader.ReadBoolean();
+                    obj.playersListings = playersListings;
                     break;
                     case 8:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAuctionSearch(), reader);
-                    bool m = reader.ReadBoolean();
-                    obj.playersBids = m;
+                    bool playersBids = reader.ReadBoolean();
+                    obj.playersBids = playersBids;
                     break;
                     case 9:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAuctionSearch(), reader);
-                    bool n = reader.ReadBoolean();
-                    obj.specific = n;
+                    bool specific = reader.ReadBoolean();
+                    obj.specific = specific;
                     break;
                     default:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAuctionSearch(), reader);
@@ -266,28 +266,28 @@ namespace Lorsalio {
         }
         private static void Write(global::Lorsalio.Server.RequestBaseReports obj, ProtoBuf.ProtoWriter writer) {
             if ((object)obj.GetType() != typeof(global::Lorsalio.Server.RequestBaseReports)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestBaseReports), obj.GetType());
-            var c = obj.playerId;
-            if (c != default(string)) {
+            var playerId = obj.playerId;
+            if (playerId != default(string)) {
                 ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-                ProtoWriter.WriteString(c, writer);
+                ProtoWriter.WriteString(playerId, writer);
             }
-            var d = obj.page;
+            var page = obj.page;
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-            ProtoWriter.WriteInt32(d, writer);
+            ProtoWriter.WriteInt32(page, writer);
             ProtoWriter.AppendExtensionData(obj, writer);
         }
         private static global::Lorsalio.Server.RequestBaseReports Read(global::Lorsalio.Server.RequestBaseReports obj, ProtoBuf.ProtoReader reader) {
-            int c;
-            while ((c = reader.ReadFieldHeader()) > 0) switch (c) {
+            int fieldNumber;
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0) switch (fieldNumber) {
                     case 1:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestBaseReports(), reader);
-                    var d = reader.ReadString();
-                    if (d != default(string)) obj.playerId = d;
+                    var playerId = reader.ReadString();
+                    if (playerId != default(string)) obj.playerId = playerId;
                     break;
                     case 2:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestBaseReports(), reader);
-                    var e = reader.ReadInt32();
-                    obj.page = e;
+                    var page = reader.ReadInt32();
+                    obj.page = page;
                     break;
                     default:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestBaseReports(), reader);
@@ -303,8 +303,8 @@ namespace Lorsalio {
             ProtoWriter.AppendExtensionData(obj, writer);
         }
         private static global::Lorsalio.Server.RequestBases Read(global::Lorsalio.Server.RequestBases obj, ProtoBuf.ProtoReader reader) {
-            int c;
-            while ((c = reader.ReadFieldHeader()) > 0) switch (c) {
+            int fieldNumber;
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0) switch (fieldNumber) {
                     // Every field is unknown here, so all of them land in extension data.
                     default:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestBases(), reader);
@@ -316,34 +316,34 @@ namespace Lorsalio {
         }
         private static void Write(global::Lorsalio.Server.RequestBattleLog obj, ProtoBuf.ProtoWriter writer) {
             if ((object)obj.GetType() != typeof(global::Lorsalio.Server.RequestBattleLog)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestBattleLog), obj.GetType());
-            var c = obj.battleLogId;
-            if (c != default(string)) {
+            var battleLogId = obj.battleLogId;
+            if (battleLogId != default(string)) {
                 ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-                ProtoWriter.WriteString(c, writer);
+                ProtoWriter.WriteString(battleLogId, writer);
             }
-            var d = obj.language;
+            var language = obj.language;
             // A language of zero is not sent, so the reader keeps its own initial value for it.
-            if (d != default(int)) {
+            if (language != default(int)) {
                 ProtoWriter.WriteFieldHeader(2, WireType.SignedVariant, writer);
-                ProtoWriter.WriteInt32(d, writer);
+                ProtoWriter.WriteInt32(language, writer);
             }
             ProtoWriter.AppendExtensionData(obj, writer);
         }
         private static global::Lorsalio.Server.RequestBattleLog Read(global::Lorsalio.Server.RequestBattleLog obj, ProtoBuf.ProtoReader reader) {
-            int c;
-            while ((c = reader.ReadFieldHeader()) > 0) switch (c) {
+            int fieldNumber;
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0) switch (fieldNumber) {
                     case 1:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestBattleLog(), reader);
-                    var d = reader.ReadString();
-                    if (d != default(string)) obj.battleLogId = d;
+                    var battleLogId = reader.ReadString();
+                    if (battleLogId != default(string)) obj.battleLogId = battleLogId;
                     break;
                     case 2:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestBattleLog(), reader);
                     // Must match the SignedVariant used by Write for field 2, or negative values
                     // decode wrongly.
                     reader.Hint(WireType.SignedVariant);
-                    var e = reader.ReadInt32();
-                    obj.language = e;
+                    var language = reader.ReadInt32();
+                    obj.language = language;
                     break;
                     default:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestBattleLog(), reader);
@@ -355,20 +355,20 @@ namespace Lorsalio {
         }
         private static void Write(global::Lorsalio.Server.RequestBattleLogSnapshot obj, ProtoBuf.ProtoWriter writer) {
             if ((object)obj.GetType() != typeof(global::Lorsalio.Server.RequestBattleLogSnapshot)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestBattleLogSnapshot), obj.GetType());
-            var c = obj.snapshotHash;
-            if (c != default(string)) {
+            var snapshotHash = obj.snapshotHash;
+            if (snapshotHash != default(string)) {
                 ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-                ProtoWriter.WriteString(c, writer);
+                ProtoWriter.WriteString(snapshotHash, writer);
             }
             ProtoWriter.AppendExtensionData(obj, writer);
         }
         private static global::Lorsalio.Server.RequestBattleLogSnapshot Read(global::Lorsalio.Server.RequestBattleLogSnapshot obj, ProtoBuf.ProtoReader reader) {
-            int c;
-            while ((c = reader.ReadFieldHeader()) > 0) switch (c) {
+            int fieldNumber;
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0) switch (fieldNumber) {
                     case 1:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestBattleLogSnapshot(), reader);
-                    var d = reader.ReadString();
-                    if (d != default(string)) obj.snapshotHash = d;
+                    var snapshotHash = reader.ReadString();
+                    if (snapshotHash != default(string)) obj.snapshotHash = snapshotHash;
                     break;
                     default:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestBattleLogSnapshot(), reader);
@@ -380,30 +380,30 @@ namespace Lorsalio {
         }
         private static void Write(global::Lorsalio.Server.RequestBattleLogSnapshotResult obj, ProtoBuf.ProtoWriter writer) {
             if ((object)obj.GetType() != typeof(global::Lorsalio.Server.RequestBattleLogSnapshotResult)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestBattleLogSnapshotResult), obj.GetType());
-            var c = obj.battleLog;
+            var battleLog = obj.battleLog;
             // A null battle log writes no field; otherwise the nested message is length-prefixed
             // between StartSubItem and EndSubItem.
-            if (c != default(global::Lorsalio.Server.BattleLog)) {
+            if (battleLog != default(global::Lorsalio.Server.BattleLog)) {
                 ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-                var d = ProtoWriter.StartSubItem(c, writer);
-                ServerSerializer.Write(c, writer);
-                ProtoWriter.EndSubItem(d, writer);
+                var token = ProtoWriter.StartSubItem(battleLog, writer);
+                ServerSerializer.Write(battleLog, writer);
+                ProtoWriter.EndSubItem(token, writer);
             }
             ProtoWriter.AppendExtensionData(obj, writer);
         }
         private static global::Lorsalio.Server.RequestBattleLogSnapshotResult Read(global::Lorsalio.Server.RequestBattleLogSnapshotResult obj, ProtoBuf.ProtoReader reader) {
-            int c;
-            while ((c = reader.ReadFieldHeader()) > 0) switch (c) {
+            int fieldNumber;
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0) switch (fieldNumber) {
                     case 1:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestBattleLogSnapshotResult(), reader);
                     // The existing battle log is passed in, so a second field 1 merges into the
                     // same object instead of replacing it.
-                    var d = obj.battleLog;
+                    var battleLog = obj.battleLog;
                     // The sub-item token bounds the nested read; EndSubItem checks the nested
                     // reader consumed exactly the prefixed length.
-                    var e = ProtoReader.StartSubItem(reader);
-                    var f = ServerSerializer.Read(d, reader);
-                    ProtoReader.EndSubItem(e, reader);
+                    var token = ProtoReader.StartSubItem(reader);
+                    var f = ServerSerializer.Read(battleLog, reader);
+                    ProtoReader.EndSubItem(token, reader);
                     var g = f;
                     // A null result leaves the previous battle log in place.
                     if (g != default(global::Lorsalio.Server.BattleLog)) obj.battleLog = g;
@@ -418,20 +418,20 @@ namespace Lorsalio {
         }
         private static void Write(global::Lorsalio.Server.RequestBio obj, ProtoBuf.ProtoWriter writer) {
             if ((object)obj.GetType() != typeof(global::Lorsalio.Server.RequestBio)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestBio), obj.GetType());
-            var c = obj.playerId;
-            if (c != default(string)) {
+            var playerId = obj.playerId;
+            if (playerId != default(string)) {
                 ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-                ProtoWriter.WriteString(c, writer);
+                ProtoWriter.WriteString(playerId, writer);
             }
             ProtoWriter.AppendExtensionData(obj, writer);
         }
         private static global::Lorsalio.Server.RequestBio Read(global::Lorsalio.Server.RequestBio obj, ProtoBuf.ProtoReader reader) {
-            int c;
-            while ((c = reader.ReadFieldHeader()) > 0) switch (c) {
+            int fieldNumber;
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0) switch (fieldNumber) {
                     case 1:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestBio(), reader);
-                    var d = reader.ReadString();
-                    if (d != default(string)) obj.playerId = d;
+                    var playerId = reader.ReadString();
+                    if (playerId != default(string)) obj.playerId = playerId;
                     break;
                     default:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestBio(), reader);
@@ -443,19 +443,19 @@ namespace Lorsalio {
         }
         private static void Write(global::Lorsalio.Server.RequestBookmarks obj, ProtoBuf.ProtoWriter writer) {
             if ((object)obj.GetType() != typeof(global::Lorsalio.Server.RequestBookmarks)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestBookmarks), obj.GetType());
-            var c = obj.temp;
+            var temp = obj.temp;
             // The member is always written, zero included, as a plain varint.
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-            ProtoWriter.WriteInt32(c, writer);
+            ProtoWriter.WriteInt32(temp, writer);
             ProtoWriter.AppendExtensionData(obj, writer);
         }
         private static global::Lorsalio.Server.RequestBookmarks Read(global::Lorsalio.Server.RequestBookmarks obj, ProtoBuf.ProtoReader reader) {
-            int c;
-            while ((c = reader.ReadFieldHeader()) > 0) switch (c) {
+            int fieldNumber;
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0) switch (fieldNumber) {
                     case 1:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestBookmarks(), reader);
-                    var d = reader.ReadInt32();
-                    obj.temp = d;
+                    var temp = reader.ReadInt32();
+                    obj.temp = temp;
                     break;
                     default:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestBookmarks(), reader);
@@ -467,20 +467,20 @@ namespace Lorsalio {
         }
         private static void Write(global::Lorsalio.Server.RequestBuildBase obj, ProtoBuf.ProtoWriter writer) {
             if ((object)obj.GetType() != typeof(global::Lorsalio.Server.RequestBuildBase)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestBuildBase), obj.GetType());
-            var c = obj.position;
+            var position = obj.position;
             // A null position writes no field 1, and the nested coordinate is framed as a
             // length-prefixed sub-message.
-            if (c != default(global::Lorsalio.Server.Coord)) {
+            if (position != default(global::Lorsalio.Server.Coord)) {
                 ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-                var d = ProtoWriter.StartSubItem(c, writer);
-                ServerSerializer.Write(c, writer);
-                ProtoWriter.EndSubItem(d, writer);
+                var token = ProtoWriter.StartSubItem(position, writer);
+                ServerSerializer.Write(position, writer);
+                ProtoWriter.EndSubItem(token, writer);
             }
-            var e = obj.baseType;
+            var baseType = obj.baseType;
             // The base type is always written, with zigzag encoding, so a negative value stays
             // short on the wire.
             ProtoWriter.WriteFieldHeader(2, WireType.SignedVariant, writer);
-            ProtoWriter.WriteInt32(e, writer);
+            ProtoWriter.WriteInt32(baseType, writer);
             ProtoWriter.AppendExtensionData(obj, writer);
         }
     }

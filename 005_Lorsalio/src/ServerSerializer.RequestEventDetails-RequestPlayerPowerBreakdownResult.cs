@@ -23,10 +23,10 @@ namespace Lorsalio
                     // applied. Every branch must do this the same way, or objects referenced
                     // elsewhere in the stream would not resolve to this instance.
                     if (obj is null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestEventDetails(), source);
-                    string tmp1 = source.ReadString();
+                    string eventId = source.ReadString();
                     // A null result is ignored so it cannot overwrite a value already held. An
                     // empty string is stored as is.
-                    if (tmp1 is not null) obj.@eventId = tmp1;
+                    if (eventId is not null) obj.@eventId = eventId;
                     continue;
                 }
             // Unknown field numbers are kept as extension data rather than dropped. Write appends
@@ -80,13 +80,13 @@ namespace Lorsalio
     {
         if (obj.GetType() != typeof(global::Lorsalio.Server.RequestFTUETransitionTo)) ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestFTUETransitionTo), obj.GetType());
         {
-            var tmp0 = obj.@ftuePhaseType;
+            var ftuePhaseType = obj.@ftuePhaseType;
             // SignedVariant is zigzag encoding, so small negative values stay short. For example,
             // -1 becomes 1 and takes one byte, and 3 becomes 6. The reader must hint the same wire
             // type, or it decodes the wrong number.
             ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, dest);
             // Written even when zero, so the receiver always sees an explicit phase.
-            ProtoWriter.WriteInt32(tmp0, dest);
+            ProtoWriter.WriteInt32(ftuePhaseType, dest);
         }
         ProtoWriter.AppendExtensionData(obj, dest);
     }
@@ -103,8 +103,8 @@ namespace Lorsalio
                     // of -1 written as 1 would be read back as -1's zigzag partner and come out
                     // wrong.
                     source.Hint(WireType.SignedVariant);
-                    var tmp3 = source.ReadInt32();
-                    obj.@ftuePhaseType = tmp3;
+                    var ftuePhaseType = source.ReadInt32();
+                    obj.@ftuePhaseType = ftuePhaseType;
                     continue;
                 }
             default:
@@ -149,36 +149,36 @@ namespace Lorsalio
     {
         if (obj.GetType() != typeof(global::Lorsalio.Server.RequestInitialData)) ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestInitialData), obj.GetType());
         {
-            var tmp2 = obj.@language;
+            var language = obj.@language;
             // language is a fixed 4-byte value. The Read side hints the same wire type.
             ProtoWriter.WriteFieldHeader(2, WireType.Fixed32, dest);
-            ProtoWriter.WriteInt32(tmp2, dest);
+            ProtoWriter.WriteInt32(language, dest);
         }
         {
-            var tmp5 = obj.@reconnect;
+            var reconnect = obj.@reconnect;
             // Written even when false, so a false reconnect is sent explicitly rather than left to
             // a default.
             ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-            ProtoWriter.WriteBoolean(tmp5, dest);
+            ProtoWriter.WriteBoolean(reconnect, dest);
         }
         if (obj.@definitionsHash is not null)
         {
-            string tmp1 = obj.@definitionsHash;
+            string definitionsHash = obj.@definitionsHash;
             // Both null and "" are omitted. A receiver therefore cannot tell an empty hash from a
             // missing one.
-            if (tmp1 != "")
+            if (definitionsHash != "")
             {
                 ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
-                ProtoWriter.WriteString(tmp1, dest);
+                ProtoWriter.WriteString(definitionsHash, dest);
             }
         }
         if (obj.@stringsHash is not null)
         {
-            string tmp0 = obj.@stringsHash;
-            if (tmp0 != "")
+            string stringsHash = obj.@stringsHash;
+            if (stringsHash != "")
             {
                 ProtoWriter.WriteFieldHeader(5, WireType.String, dest);
-                ProtoWriter.WriteString(tmp0, dest);
+                ProtoWriter.WriteString(stringsHash, dest);
             }
         }
         {
@@ -217,46 +217,46 @@ namespace Lorsalio
                 {
                     if (obj is null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestInitialData(), source);
                     source.Hint(WireType.Fixed32);
-                    var tmp6 = source.ReadInt32();
-                    obj.@language = tmp6;
+                    var language = source.ReadInt32();
+                    obj.@language = language;
                     continue;
                 }
             case 3:
                 {
                     if (obj is null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestInitialData(), source);
                     // Booleans use a plain varint, so no zigzag hint is needed.
-                    var tmp8 = source.ReadBoolean();
-                    obj.@reconnect = tmp8;
+                    var reconnect = source.ReadBoolean();
+                    obj.@reconnect = reconnect;
                     continue;
                 }
             case 4:
                 {
                     if (obj is null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestInitialData(), source);
-                    string tmp4 = source.ReadString();
-                    if (tmp4 is not null) obj.@definitionsHash = tmp4;
+                    string definitionsHash = source.ReadString();
+                    if (definitionsHash is not null) obj.@definitionsHash = definitionsHash;
                     continue;
                 }
             case 5:
                 {
                     if (obj is null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestInitialData(), source);
-                    string tmp3 = source.ReadString();
-                    if (tmp3 is not null) obj.@stringsHash = tmp3;
+                    string stringsHash = source.ReadString();
+                    if (stringsHash is not null) obj.@stringsHash = stringsHash;
                     continue;
                 }
             case 6:
                 {
                     if (obj is null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestInitialData(), source);
                     source.Hint(WireType.Fixed32);
-                    var tmp7 = source.ReadInt32();
-                    obj.@avatarId = tmp7;
+                    var avatarId = source.ReadInt32();
+                    obj.@avatarId = avatarId;
                     continue;
                 }
             case 7:
                 {
                     if (obj is null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestInitialData(), source);
                     source.Hint(WireType.Fixed32);
-                    var tmp5 = source.ReadInt32();
-                    obj.@timezoneOffsetMinutes = tmp5;
+                    var timezoneOffsetMinutes = source.ReadInt32();
+                    obj.@timezoneOffsetMinutes = timezoneOffsetMinutes;
                     continue;
                 }
             default:
@@ -276,9 +276,9 @@ namespace Lorsalio
         {
             // Unlike the fields above, this one is a plain varint without zigzag. A negative value
             // costs ten bytes, so the reader must not hint SignedVariant either.
-            var tmp0 = obj.@temp;
+            var temp = obj.@temp;
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32(tmp0, dest);
+            ProtoWriter.WriteInt32(temp, dest);
         }
         ProtoWriter.AppendExtensionData(obj, dest);
     }
@@ -293,8 +293,8 @@ namespace Lorsalio
                     if (obj is null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestInventory(), source);
                     // There is no Hint here, which matches the plain Variant written in Write.
                     // Adding zigzag on only one side would change the decoded value.
-                    var tmp2 = source.ReadInt32();
-                    obj.@temp = tmp2;
+                    var temp = source.ReadInt32();
+                    obj.@temp = temp;
                     continue;
                 }
             default:
@@ -315,17 +315,17 @@ namespace Lorsalio
         // sent explicitly.
         if (obj.@allianceId is not null)
         {
-            string tmp0 = obj.@allianceId;
+            string allianceId = obj.@allianceId;
             ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-            ProtoWriter.WriteString(tmp0, dest);
+            ProtoWriter.WriteString(allianceId, dest);
         }
         if (obj.@message is not null)
         {
-            string tmp1 = obj.@message;
-            if (tmp1 != "")
+            string message = obj.@message;
+            if (message != "")
             {
                 ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-                ProtoWriter.WriteString(tmp1, dest);
+                ProtoWriter.WriteString(message, dest);
             }
         }
         {
@@ -348,23 +348,23 @@ namespace Lorsalio
             case 1:
                 {
                     if (obj is null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestJoinAlliance(), source);
-                    string tmp3 = source.ReadString();
-                    if (tmp3 is not null) obj.@allianceId = tmp3;
+                    string allianceId = source.ReadString();
+                    if (allianceId is not null) obj.@allianceId = allianceId;
                     continue;
                 }
             case 2:
                 {
                     if (obj is null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestJoinAlliance(), source);
-                    string tmp2 = source.ReadString();
-                    if (tmp2 is not null) obj.@message = tmp2;
+                    string message = source.ReadString();
+                    if (message is not null) obj.@message = message;
                     continue;
                 }
             case 3:
                 {
                     if (obj is null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestJoinAlliance(), source);
                     // The last occurrence wins if field 3 appears more than once.
-                    var tmp4 = source.ReadBoolean();
-                    obj.@instantJoin = tmp4;
+                    var instantJoin = source.ReadBoolean();
+                    obj.@instantJoin = instantJoin;
                     continue;
                 }
             default:
@@ -384,9 +384,9 @@ namespace Lorsalio
         // A null token is omitted entirely, and an empty one is still sent.
         if (obj.@token is not null)
         {
-            string tmp0 = obj.@token;
+            string token = obj.@token;
             ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-            ProtoWriter.WriteString(tmp0, dest);
+            ProtoWriter.WriteString(token, dest);
         }
         ProtoWriter.AppendExtensionData(obj, dest);
     }
@@ -399,8 +399,8 @@ namespace Lorsalio
             case 1:
                 {
                     if (obj is null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestMapData(), source);
-                    string tmp1 = source.ReadString();
-                    if (tmp1 is not null) obj.@token = tmp1;
+                    string token = source.ReadString();
+                    if (token is not null) obj.@token = token;
                     continue;
                 }
             default:
@@ -419,20 +419,20 @@ namespace Lorsalio
         if (obj.GetType() != typeof(global::Lorsalio.Server.RequestMapTileReports)) ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestMapTileReports), obj.GetType());
         if (obj.@location is not null)
         {
-            global::Lorsalio.Server.Coord tmp0 = obj.@location;
+            global::Lorsalio.Server.Coord location = obj.@location;
             // An embedded message travels as a length-delimited field, which is why the wire type
             // is String.
             ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
             // StartSubItem and EndSubItem must stay paired around the nested Write so the length
             // prefix covers exactly the Coord bytes.
-            var token0 = ProtoWriter.StartSubItem(tmp0, dest);
-            Write(tmp0, dest);
+            var token0 = ProtoWriter.StartSubItem(location, dest);
+            Write(location, dest);
             ProtoWriter.EndSubItem(token0, dest);
         }
         {
-            var tmp1 = obj.@page;
+            var page = obj.@page;
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-            ProtoWriter.WriteInt32(tmp1, dest);
+            ProtoWriter.WriteInt32(page, dest);
         }
         ProtoWriter.AppendExtensionData(obj, dest);
     }
@@ -447,12 +447,12 @@ namespace Lorsalio
                     if (obj is null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestMapTileReports(), source);
                     // The existing location is passed in, so a repeated field 1 merges into the
                     // same Coord rather than replacing it.
-                    global::Lorsalio.Server.Coord val2 = obj.@location;
+                    global::Lorsalio.Server.Coord location = obj.@location;
                     // StartSubItem limits reading to the sub-item's length. The nested Read stops
                     // at that boundary, and EndSubItem restores the outer position.
-                    var tmp2 = ProtoReader.StartSubItem(source);
-                    global::Lorsalio.Server.Coord tmp3 = Read(val2, source);
-                    ProtoReader.EndSubItem(tmp2, source);
+                    var token = ProtoReader.StartSubItem(source);
+                    global::Lorsalio.Server.Coord tmp3 = Read(location, source);
+                    ProtoReader.EndSubItem(token, source);
                     if (tmp3 is not null) obj.@location = tmp3;
                     continue;
                 }
@@ -460,8 +460,8 @@ namespace Lorsalio
                 {
                     if (obj is null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestMapTileReports(), source);
                     // page is a plain varint, matching Write, with no zigzag hint.
-                    var tmp5 = source.ReadInt32();
-                    obj.@page = tmp5;
+                    var page = source.ReadInt32();
+                    obj.@page = page;
                     continue;
                 }
             default:
@@ -524,9 +524,9 @@ namespace Lorsalio
         if (obj.GetType() != typeof(global::Lorsalio.Server.RequestOtherPlayerData)) ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestOtherPlayerData), obj.GetType());
         if (obj.@playerId is not null)
         {
-            string tmp0 = obj.@playerId;
+            string playerId = obj.@playerId;
             ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-            ProtoWriter.WriteString(tmp0, dest);
+            ProtoWriter.WriteString(playerId, dest);
         }
         ProtoWriter.AppendExtensionData(obj, dest);
     }
@@ -539,8 +539,8 @@ namespace Lorsalio
             case 1:
                 {
                     if (obj is null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestOtherPlayerData(), source);
-                    string tmp1 = source.ReadString();
-                    if (tmp1 is not null) obj.@playerId = tmp1;
+                    string playerId = source.ReadString();
+                    if (playerId is not null) obj.@playerId = playerId;
                     continue;
                 }
             default:
@@ -610,9 +610,9 @@ namespace Lorsalio
         if (obj.GetType() != typeof(global::Lorsalio.Server.RequestPlayerPowerBreakdown)) ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestPlayerPowerBreakdown), obj.GetType());
         if (obj.@playerId is not null)
         {
-            string tmp0 = obj.@playerId;
+            string playerId = obj.@playerId;
             ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-            ProtoWriter.WriteString(tmp0, dest);
+            ProtoWriter.WriteString(playerId, dest);
         }
         ProtoWriter.AppendExtensionData(obj, dest);
     }
@@ -625,8 +625,8 @@ namespace Lorsalio
             case 1:
                 {
                     if (obj is null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestPlayerPowerBreakdown(), source);
-                    string tmp1 = source.ReadString();
-                    if (tmp1 is not null) obj.@playerId = tmp1;
+                    string playerId = source.ReadString();
+                    if (playerId is not null) obj.@playerId = playerId;
                     continue;
                 }
             default:
@@ -647,18 +647,18 @@ namespace Lorsalio
         // skipped when null. playerId follows as field 2.
         if (obj.@power is not null)
         {
-            global::Lorsalio.Server.PlayerPowerBreakdown tmp0 = obj.@power;
+            global::Lorsalio.Server.PlayerPowerBreakdown power = obj.@power;
             ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-            var token0 = ProtoWriter.StartSubItem(tmp0, dest);
+            var token0 = ProtoWriter.StartSubItem(power, dest);
             // The nested Write applies its own exact-type check to the PlayerPowerBreakdown value.
-            Write(tmp0, dest);
+            Write(power, dest);
             ProtoWriter.EndSubItem(token0, dest);
         }
         if (obj.@playerId is not null)
         {
-            string tmp1 = obj.@playerId;
+            string playerId = obj.@playerId;
             ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-            ProtoWriter.WriteString(tmp1, dest);
+            ProtoWriter.WriteString(playerId, dest);
         }
         ProtoWriter.AppendExtensionData(obj, dest);
     }

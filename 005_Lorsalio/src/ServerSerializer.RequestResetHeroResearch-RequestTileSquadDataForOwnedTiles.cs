@@ -54,12 +54,12 @@ namespace Lorsalio
                 // this wire type in step with the Hint in Read.
                 ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, dest);
                 ProtoWriter.WriteInt32(num, dest);
-            int num2 = (int)instance.quantity;
+            int quantity = (int)instance.quantity;
                 // quantity is a plain varint, not zigzag. Any negative value takes ten bytes on
                 // the wire, because the int is sign-extended to 64 bits. Reading it back needs no
                 // hint.
                 ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-                ProtoWriter.WriteInt32(num2, dest);
+                ProtoWriter.WriteInt32(quantity, dest);
             // Extension data goes after the known fields. Unknown fields captured on Read come out
             // again on Write, after fields 1 and 2.
             ProtoWriter.AppendExtensionData(instance, dest);
@@ -242,16 +242,16 @@ namespace Lorsalio
             long num = (long)instance.startTime;
                 ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteInt64(num, dest);
-            int num2 = (int)instance.resourceType;
+            int resourceType = (int)instance.resourceType;
                 ProtoWriter.WriteFieldHeader(2, WireType.SignedVariant, dest);
-                ProtoWriter.WriteInt32(num2, dest);
+                ProtoWriter.WriteInt32(resourceType, dest);
             // The flag is written only when true. A false value is absent on the wire and reads
             // back as the type's default.
             if(instance.completesTutorial != false)
             {
-                bool bool2 = (bool)instance.completesTutorial;
+                bool completesTutorial = (bool)instance.completesTutorial;
                     ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-                    ProtoWriter.WriteBoolean(bool2, dest);
+                    ProtoWriter.WriteBoolean(completesTutorial, dest);
             }
             ProtoWriter.AppendExtensionData(instance, dest);
         }
@@ -361,9 +361,9 @@ namespace Lorsalio
             }
             if(instance.newName != null)
             {
-                string str2 = instance.newName;
+                string newName = instance.newName;
                 ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-                ProtoWriter.WriteString(str2, dest);
+                ProtoWriter.WriteString(newName, dest);
             }
             ProtoWriter.AppendExtensionData(instance, dest);
         }
@@ -392,10 +392,10 @@ namespace Lorsalio
                         global::Lorsalio.Server.RequestShameHero newinstance = new global::Lorsalio.Server.RequestShameHero();
                         ProtoReader.NoteObject(newinstance, source); instance = newinstance;
                     }
-                    string str2 = source.ReadString();
-                    if(str2 != null)
+                    string newName = source.ReadString();
+                    if(newName != null)
                     {
-                        instance.newName = str2;
+                        instance.newName = newName;
                     }
                     break;
                 default:
@@ -577,9 +577,9 @@ namespace Lorsalio
             int num = (int)instance.storeBundleId;
                 ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, dest);
                 ProtoWriter.WriteInt32(num, dest);
-            int num2 = (int)instance.quantity;
+            int quantity = (int)instance.quantity;
                 ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-                ProtoWriter.WriteInt32(num2, dest);
+                ProtoWriter.WriteInt32(quantity, dest);
             if(instance.spendResources != null)
             {
                 // The indexed loop over IList and the foreach fallback produce the same bytes.
@@ -604,18 +604,18 @@ namespace Lorsalio
                     foreach(global::Lorsalio.Server.ResourceAmount item in instance.spendResources)
                     {
                         ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-                        SubItemToken val2 = ProtoWriter.StartSubItem(item, dest);
+                        SubItemToken token = ProtoWriter.StartSubItem(item, dest);
                             Write(item, dest);
-                        ProtoWriter.EndSubItem(val2, dest);
+                        ProtoWriter.EndSubItem(token, dest);
                     }
                 }
             }
             // spendHardCurrency is sent only when true. Absence means false on the receiving side.
             if(instance.spendHardCurrency != false)
             {
-                bool num3 = (bool)instance.spendHardCurrency;
+                bool spendHardCurrency = (bool)instance.spendHardCurrency;
                     ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
-                    ProtoWriter.WriteBoolean(num3, dest);
+                    ProtoWriter.WriteBoolean(spendHardCurrency, dest);
             }
             ProtoWriter.AppendExtensionData(instance, dest);
         }
@@ -716,9 +716,9 @@ namespace Lorsalio
             }
             if(instance.secondSquadId != null)
             {
-                string str2 = instance.secondSquadId;
+                string secondSquadId = instance.secondSquadId;
                 ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-                ProtoWriter.WriteString(str2, dest);
+                ProtoWriter.WriteString(secondSquadId, dest);
             }
             ProtoWriter.AppendExtensionData(instance, dest);
         }
@@ -748,10 +748,10 @@ namespace Lorsalio
                     }
                     // The same rule applies to secondSquadId: only a non-null read value replaces
                     // it.
-                    string str2 = source.ReadString();
-                    if(str2 != null)
+                    string secondSquadId = source.ReadString();
+                    if(secondSquadId != null)
                     {
-                        instance.secondSquadId = str2;
+                        instance.secondSquadId = secondSquadId;
                     }
                     break;
                 default:

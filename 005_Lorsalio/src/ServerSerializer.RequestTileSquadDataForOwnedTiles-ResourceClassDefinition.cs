@@ -12,8 +12,8 @@ namespace Lorsalio
         /// </summary>
         private static global::Lorsalio.Server.RequestTileSquadDataForOwnedTiles Read(global::Lorsalio.Server.RequestTileSquadDataForOwnedTiles obj, global::ProtoBuf.ProtoReader reader)
         {
-            int c;
-            while ((c = reader.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0)
             {
                 if (obj == null)
                     global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestTileSquadDataForOwnedTiles(), reader);
@@ -32,15 +32,15 @@ namespace Lorsalio
             // write, so it throws instead of silently dropping them.
             if (obj.GetType() != typeof(global::Lorsalio.Server.RequestVipRewardsCollect))
                 TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestVipRewardsCollect), obj.GetType());
-            int c;
+            int upToLevel;
             {
                 // This field is written even when it is zero, unlike the optional fields below. A
                 // reader therefore always sees field 1 present.
-                c = obj.upToLevel;
+                upToLevel = obj.upToLevel;
                 // SignedVariant means zigzag encoding, so small negatives stay short. For example,
                 // -1 is sent as 1 and 1 is sent as 2. The reader must hint the same wire type.
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
-                global::ProtoBuf.ProtoWriter.WriteInt32(c, writer);
+                global::ProtoBuf.ProtoWriter.WriteInt32(upToLevel, writer);
             }
             // Unknown fields kept from an earlier read are written last, after the known fields,
             // so they survive a read-then-write round trip.
@@ -49,12 +49,12 @@ namespace Lorsalio
 
         private static global::Lorsalio.Server.RequestVipRewardsCollect Read(global::Lorsalio.Server.RequestVipRewardsCollect obj, global::ProtoBuf.ProtoReader reader)
         {
-            int c;
+            int fieldNumber;
             // ReadFieldHeader returns 0 at the end of the message or sub-item, which ends the
             // loop.
-            while ((c = reader.ReadFieldHeader()) > 0)
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0)
             {
-                switch (c)
+                switch (fieldNumber)
                 {
                     case 1:
                         {
@@ -65,9 +65,9 @@ namespace Lorsalio
                             // The Hint is needed to decode zigzag. Without it, -1 would read back
                             // as 1 and 1 as 2.
                             reader.Hint(global::ProtoBuf.WireType.SignedVariant);
-                            int d;
-                            d = reader.ReadInt32();
-                            obj.upToLevel = d;
+                            int upToLevel;
+                            upToLevel = reader.ReadInt32();
+                            obj.upToLevel = upToLevel;
                         }
                         // `continue` goes to the next field header, while `break` in the default
                         // case only leaves the switch.
@@ -113,10 +113,10 @@ namespace Lorsalio
 
         private static global::Lorsalio.Server.RequestVipTimeExtension Read(global::Lorsalio.Server.RequestVipTimeExtension obj, global::ProtoBuf.ProtoReader reader)
         {
-            int c;
-            while ((c = reader.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0)
             {
-                switch (c)
+                switch (fieldNumber)
                 {
                     case 1:
                         {
@@ -170,10 +170,10 @@ namespace Lorsalio
 
         private static global::Lorsalio.Server.RequestVipXpIncrease Read(global::Lorsalio.Server.RequestVipXpIncrease obj, global::ProtoBuf.ProtoReader reader)
         {
-            int c;
-            while ((c = reader.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0)
             {
-                switch (c)
+                switch (fieldNumber)
                 {
                     case 1:
                         {
@@ -207,15 +207,15 @@ namespace Lorsalio
         {
             if (obj.GetType() != typeof(global::Lorsalio.Server.ResearchCategoryDefinition))
                 TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ResearchCategoryDefinition), obj.GetType());
-            int c;
+            int type;
             {
-                c = obj.type;
+                type = obj.type;
                 // Zero is not written. A reader that finds field 1 absent leaves type at its
                 // default of zero, so the round trip still holds.
-                if (c != default(int))
+                if (type != default(int))
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-                    global::ProtoBuf.ProtoWriter.WriteInt32(c, writer);
+                    global::ProtoBuf.ProtoWriter.WriteInt32(type, writer);
                 }
             }
             {
@@ -236,15 +236,15 @@ namespace Lorsalio
                     }
                 }
             }
-            int d;
+            int sortOrder;
             {
-                d = obj.sortOrder;
+                sortOrder = obj.sortOrder;
                 // sortOrder uses zigzag (SignedVariant), so a small negative value takes one
                 // byte on the wire.
-                if (d != default(int))
+                if (sortOrder != default(int))
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.SignedVariant, writer);
-                    global::ProtoBuf.ProtoWriter.WriteInt32(d, writer);
+                    global::ProtoBuf.ProtoWriter.WriteInt32(sortOrder, writer);
                 }
             }
             {
@@ -263,14 +263,14 @@ namespace Lorsalio
                     }
                 }
             }
-            bool e;
+            bool heroResearch;
             {
-                e = obj.heroResearch;
+                heroResearch = obj.heroResearch;
                 // Only true is written. A missing field 5 reads back as false.
-                if (e != default(bool))
+                if (heroResearch != default(bool))
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
-                    global::ProtoBuf.ProtoWriter.WriteBoolean(e, writer);
+                    global::ProtoBuf.ProtoWriter.WriteBoolean(heroResearch, writer);
                 }
             }
             {
@@ -294,10 +294,10 @@ namespace Lorsalio
 
         private static global::Lorsalio.Server.ResearchCategoryDefinition Read(global::Lorsalio.Server.ResearchCategoryDefinition obj, global::ProtoBuf.ProtoReader reader)
         {
-            int c;
-            while ((c = reader.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0)
             {
-                switch (c)
+                switch (fieldNumber)
                 {
                     case 1:
                         {
@@ -306,9 +306,9 @@ namespace Lorsalio
                             // The reader must not hint SignedVariant here because the writer
                             // sends type as a plain varint.
                             reader.Hint(global::ProtoBuf.WireType.Variant);
-                            int d;
-                            d = reader.ReadInt32();
-                            obj.type = d;
+                            int type;
+                            type = reader.ReadInt32();
+                            obj.type = type;
                         }
                         continue;
                     case 2:
@@ -339,10 +339,10 @@ namespace Lorsalio
                                 global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResearchCategoryDefinition(), reader);
                             // The zigzag hint matches the writer's SignedVariant. Without it
                             // sortOrder would be corrupted.
-                            int d;
+                            int sortOrder;
                             reader.Hint(global::ProtoBuf.WireType.SignedVariant);
-                            d = reader.ReadInt32();
-                            obj.sortOrder = d;
+                            sortOrder = reader.ReadInt32();
+                            obj.sortOrder = sortOrder;
                         }
                         continue;
                     case 4:
@@ -369,10 +369,10 @@ namespace Lorsalio
                         {
                             if (obj == null)
                                 global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResearchCategoryDefinition(), reader);
-                            bool d;
+                            bool heroResearch;
                             // Any nonzero varint decodes as true.
-                            d = reader.ReadBoolean();
-                            obj.heroResearch = d;
+                            heroResearch = reader.ReadBoolean();
+                            obj.heroResearch = heroResearch;
                         }
                         continue;
                     case 6:
@@ -412,22 +412,22 @@ namespace Lorsalio
         {
             if (obj.GetType() != typeof(global::Lorsalio.Server.ResendVerification))
                 TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ResendVerification), obj.GetType());
-            int c;
+            int resend;
             {
                 // resend is always written, zero included, in zigzag form under field 1.
-                c = obj.resend;
+                resend = obj.resend;
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
-                global::ProtoBuf.ProtoWriter.WriteInt32(c, writer);
+                global::ProtoBuf.ProtoWriter.WriteInt32(resend, writer);
             }
             global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
 
         private static global::Lorsalio.Server.ResendVerification Read(global::Lorsalio.Server.ResendVerification obj, global::ProtoBuf.ProtoReader reader)
         {
-            int c;
-            while ((c = reader.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0)
             {
-                switch (c)
+                switch (fieldNumber)
                 {
                     case 1:
                         {
@@ -436,9 +436,9 @@ namespace Lorsalio
                             // This must match the writer's SignedVariant, or negative values would
                             // decode wrongly.
                             reader.Hint(global::ProtoBuf.WireType.SignedVariant);
-                            int d;
-                            d = reader.ReadInt32();
-                            obj.resend = d;
+                            int resend;
+                            resend = reader.ReadInt32();
+                            obj.resend = resend;
                         }
                         continue;
                     default:
@@ -459,23 +459,23 @@ namespace Lorsalio
         {
             if (obj.GetType() != typeof(global::Lorsalio.Server.ResendVerificationStatus))
                 TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ResendVerificationStatus), obj.GetType());
-            int c;
+            int status;
             {
                 // status is always written, even when zero, so field 1 is always present on the
                 // wire.
-                c = obj.status;
+                status = obj.status;
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
-                global::ProtoBuf.ProtoWriter.WriteInt32(c, writer);
+                global::ProtoBuf.ProtoWriter.WriteInt32(status, writer);
             }
             global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
 
         private static global::Lorsalio.Server.ResendVerificationStatus Read(global::Lorsalio.Server.ResendVerificationStatus obj, global::ProtoBuf.ProtoReader reader)
         {
-            int c;
-            while ((c = reader.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0)
             {
-                switch (c)
+                switch (fieldNumber)
                 {
                     case 1:
                         {
@@ -483,9 +483,9 @@ namespace Lorsalio
                                 global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResendVerificationStatus(), reader);
                             // The zigzag hint pairs with the writer's SignedVariant for status.
                             reader.Hint(global::ProtoBuf.WireType.SignedVariant);
-                            int d;
-                            d = reader.ReadInt32();
-                            obj.status = d;
+                            int status;
+                            status = reader.ReadInt32();
+                            obj.status = status;
                         }
                         continue;
                     default:
@@ -506,25 +506,25 @@ namespace Lorsalio
         {
             if (obj.GetType() != typeof(global::Lorsalio.Server.ResetStatPoints))
                 TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ResetStatPoints), obj.GetType());
-            string c;
+            string cardId;
             {
-                c = obj.cardId;
+                cardId = obj.cardId;
                 // A null cardId is omitted. An empty string is still written, as a zero-length
                 // field.
-                if (c != null)
+                if (cardId != null)
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-                    global::ProtoBuf.ProtoWriter.WriteString(c, writer);
+                    global::ProtoBuf.ProtoWriter.WriteString(cardId, writer);
                 }
             }
-            bool d;
+            bool spendPremium;
             {
-                d = obj.spendPremium;
+                spendPremium = obj.spendPremium;
                 // spendPremium is sent only when true.
-                if (d != default(bool))
+                if (spendPremium != default(bool))
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-                    global::ProtoBuf.ProtoWriter.WriteBoolean(d, writer);
+                    global::ProtoBuf.ProtoWriter.WriteBoolean(spendPremium, writer);
                 }
             }
             global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
@@ -532,30 +532,30 @@ namespace Lorsalio
 
         private static global::Lorsalio.Server.ResetStatPoints Read(global::Lorsalio.Server.ResetStatPoints obj, global::ProtoBuf.ProtoReader reader)
         {
-            int c;
-            while ((c = reader.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0)
             {
-                switch (c)
+                switch (fieldNumber)
                 {
                     case 1:
                         {
                             if (obj == null)
                                 global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResetStatPoints(), reader);
-                            string d;
-                            d = reader.ReadString();
+                            string cardId;
+                            cardId = reader.ReadString();
                             // A null string does not overwrite cardId, so any value already
                             // present on a merged instance is kept.
-                            if (d != null)
-                                obj.cardId = d;
+                            if (cardId != null)
+                                obj.cardId = cardId;
                         }
                         continue;
                     case 2:
                         {
                             if (obj == null)
                                 global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResetStatPoints(), reader);
-                            bool d;
-                            d = reader.ReadBoolean();
-                            obj.spendPremium = d;
+                            bool spendPremium;
+                            spendPremium = reader.ReadBoolean();
+                            obj.spendPremium = spendPremium;
                         }
                         continue;
                     default:
@@ -576,37 +576,37 @@ namespace Lorsalio
         {
             if (obj.GetType() != typeof(global::Lorsalio.Server.ResourceAmount))
                 TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ResourceAmount), obj.GetType());
-            int c;
+            int type;
             {
-                c = obj.type;
+                type = obj.type;
                 // A type of zero is omitted and reads back as zero.
-                if (c != default(int))
+                if (type != default(int))
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
-                    global::ProtoBuf.ProtoWriter.WriteInt32(c, writer);
+                    global::ProtoBuf.ProtoWriter.WriteInt32(type, writer);
                 }
             }
-            long d;
+            long amount;
             {
-                d = obj.amount;
+                amount = obj.amount;
                 // amount uses a plain Variant, 64 bits wide. For example, 300 takes two bytes, and
                 // any negative amount takes ten.
-                if (d != default(long))
+                if (amount != default(long))
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
                     // WriteInt64 is used because amount is a long. Reading it with ReadInt32 would
                     // fail or truncate values above the int range.
-                    global::ProtoBuf.ProtoWriter.WriteInt64(d, writer);
+                    global::ProtoBuf.ProtoWriter.WriteInt64(amount, writer);
                 }
             }
-            int e;
+            int level;
             {
-                e = obj.level;
+                level = obj.level;
                 // level is a plain Variant without zigzag, and it is omitted when zero.
-                if (e != default(int))
+                if (level != default(int))
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-                    global::ProtoBuf.ProtoWriter.WriteInt32(e, writer);
+                    global::ProtoBuf.ProtoWriter.WriteInt32(level, writer);
                 }
             }
             global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
@@ -614,10 +614,10 @@ namespace Lorsalio
 
         private static global::Lorsalio.Server.ResourceAmount Read(global::Lorsalio.Server.ResourceAmount obj, global::ProtoBuf.ProtoReader reader)
         {
-            int c;
-            while ((c = reader.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0)
             {
-                switch (c)
+                switch (fieldNumber)
                 {
                     case 1:
                         {
@@ -626,29 +626,29 @@ namespace Lorsalio
                             // type is zigzag-encoded, so it is hinted here, unlike amount and
                             // level below.
                             reader.Hint(global::ProtoBuf.WireType.SignedVariant);
-                            int d;
-                            d = reader.ReadInt32();
-                            obj.type = d;
+                            int type;
+                            type = reader.ReadInt32();
+                            obj.type = type;
                         }
                         continue;
                     case 2:
                         {
                             if (obj == null)
                                 global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResourceAmount(), reader);
-                            long d;
+                            long amount;
                             // ReadInt64 is used to match the writer's 64-bit field 2.
-                            d = reader.ReadInt64();
-                            obj.amount = d;
+                            amount = reader.ReadInt64();
+                            obj.amount = amount;
                         }
                         continue;
                     case 3:
                         {
                             if (obj == null)
                                 global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResourceAmount(), reader);
-                            int d;
+                            int level;
                             // No hint is given because level is written as a plain Variant.
-                            d = reader.ReadInt32();
-                            obj.level = d;
+                            level = reader.ReadInt32();
+                            obj.level = level;
                         }
                         continue;
                     default:
@@ -669,24 +669,24 @@ namespace Lorsalio
         {
             if (obj.GetType() != typeof(global::Lorsalio.Server.ResourceClassDefinition))
                 TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ResourceClassDefinition), obj.GetType());
-            int c;
+            int type;
             {
-                c = obj.type;
+                type = obj.type;
                 // A zero type is not written and is restored as the default on read.
-                if (c != default(int))
+                if (type != default(int))
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
-                    global::ProtoBuf.ProtoWriter.WriteInt32(c, writer);
+                    global::ProtoBuf.ProtoWriter.WriteInt32(type, writer);
                 }
             }
-            bool d;
+            bool consumable;
             {
-                d = obj.consumable;
+                consumable = obj.consumable;
                 // consumable is sent only when true, and its absence means false.
-                if (d != default(bool))
+                if (consumable != default(bool))
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-                    global::ProtoBuf.ProtoWriter.WriteBoolean(d, writer);
+                    global::ProtoBuf.ProtoWriter.WriteBoolean(consumable, writer);
                 }
             }
             global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
@@ -694,10 +694,10 @@ namespace Lorsalio
 
         private static global::Lorsalio.Server.ResourceClassDefinition Read(global::Lorsalio.Server.ResourceClassDefinition obj, global::ProtoBuf.ProtoReader reader)
         {
-            int c;
-            while ((c = reader.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0)
             {
-                switch (c)
+                switch (fieldNumber)
                 {
                     case 1:
                         {
@@ -706,18 +706,18 @@ namespace Lorsalio
                             // The SignedVariant hint pairs with the zigzag encoding used when type
                             // is written.
                             reader.Hint(global::ProtoBuf.WireType.SignedVariant);
-                            int d;
-                            d = reader.ReadInt32();
-                            obj.type = d;
+                            int type;
+                            type = reader.ReadInt32();
+                            obj.type = type;
                         }
                         continue;
                     case 2:
                         {
                             if (obj == null)
                                 global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.ResourceClassDefinition(), reader);
-                            bool d;
-                            d = reader.ReadBoolean();
-                            obj.consumable = d;
+                            bool consumable;
+                            consumable = reader.ReadBoolean();
+                            obj.consumable = consumable;
                         }
                         continue;
                     default:

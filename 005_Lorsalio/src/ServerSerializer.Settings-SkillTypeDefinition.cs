@@ -11,16 +11,16 @@ namespace Lorsalio {
       if((((object)obj).GetType() != typeof(global::Lorsalio.Server.Settings))) ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.Settings), ((object)obj).GetType());
 
       {
-        int c = obj.type;
+        int type = obj.type;
         // Variant is a plain varint: a negative type takes ten bytes.
         ProtoWriter.WriteFieldHeader((int)1, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(c, writer);
+        ProtoWriter.WriteInt32(type, writer);
       }
       {
-        string d = obj.value;
-        if(d != null){
+        string value = obj.value;
+        if(value != null){
           ProtoWriter.WriteFieldHeader((int)2, WireType.String, writer);
-          ProtoWriter.WriteString(d, writer);
+          ProtoWriter.WriteString(value, writer);
         }
       }
       {
@@ -28,9 +28,9 @@ namespace Lorsalio {
         if(images != null){
           foreach(global::Lorsalio.Server.Image e in images){
             ProtoWriter.WriteFieldHeader((int)3, WireType.String, writer);
-            SubItemToken f = ProtoWriter.StartSubItem(e, writer);
+            SubItemToken token = ProtoWriter.StartSubItem(e, writer);
             Write(e, writer);
-            ProtoWriter.EndSubItem(f, writer);
+            ProtoWriter.EndSubItem(token, writer);
           }
         }
       }
@@ -39,19 +39,19 @@ namespace Lorsalio {
         if(labels != null){
           foreach(global::Lorsalio.Server.Label g in labels){
             ProtoWriter.WriteFieldHeader((int)4, WireType.String, writer);
-            SubItemToken h = ProtoWriter.StartSubItem(g, writer);
+            SubItemToken token = ProtoWriter.StartSubItem(g, writer);
             Write(g, writer);
-            ProtoWriter.EndSubItem(h, writer);
+            ProtoWriter.EndSubItem(token, writer);
           }
         }
       }
       {
-        int i = obj.valueType;
+        int valueType = obj.valueType;
         // A zero valueType is not written. The reader then leaves the field at its initial value,
         // so zero survives only if that value is zero.
-        if(i != default(int)){
+        if(valueType != default(int)){
           ProtoWriter.WriteFieldHeader((int)5, WireType.Variant, writer);
-          ProtoWriter.WriteInt32(i, writer);
+          ProtoWriter.WriteInt32(valueType, writer);
         }
       }
       // Extension data is appended after all known fields, so fields kept from a read reappear
@@ -59,61 +59,61 @@ namespace Lorsalio {
       ProtoWriter.AppendExtensionData(obj, writer);
     }
     private static global::Lorsalio.Server.Settings Read(global::Lorsalio.Server.Settings obj, ProtoReader reader){
-      int c;
+      int fieldNumber;
       // A header of zero means the current message or sub-item has ended, which stops the loop.
-      while((c = reader.ReadFieldHeader()) > 0) switch(c){
+      while((fieldNumber = reader.ReadFieldHeader()) > 0) switch(fieldNumber){
         case 1: {
           // The target is created only when the first field arrives. NoteObject registers it with
           // the reader before its fields are filled.
           if(obj == null){
-            global::Lorsalio.Server.Settings d = new global::Lorsalio.Server.Settings();
-            ProtoReader.NoteObject(d, reader);
-            obj = d;
+            global::Lorsalio.Server.Settings created = new global::Lorsalio.Server.Settings();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           // The hint must match the writer's plain Variant. A zigzag hint would read a stored -1
           // back as another number.
           reader.Hint(WireType.Variant);
           {
-            int e = reader.ReadInt32();
-            obj.type = e;
+            int type = reader.ReadInt32();
+            obj.type = type;
             break;
           }
         }
         case 2: {
           if(obj == null){
-            global::Lorsalio.Server.Settings f = new global::Lorsalio.Server.Settings();
-            ProtoReader.NoteObject(f, reader);
-            obj = f;
+            global::Lorsalio.Server.Settings created = new global::Lorsalio.Server.Settings();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           {
-            string g = reader.ReadString();
-            if(g != null){
-              obj.value = g;
+            string value = reader.ReadString();
+            if(value != null){
+              obj.value = value;
             }
             break;
           }
         }
         case 3: {
           if(obj == null){
-            global::Lorsalio.Server.Settings h = new global::Lorsalio.Server.Settings();
-            ProtoReader.NoteObject(h, reader);
-            obj = h;
+            global::Lorsalio.Server.Settings created = new global::Lorsalio.Server.Settings();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           {
-            global::System.Collections.Generic.List<global::Lorsalio.Server.Image> i = obj.image;
-            if(i == null){
-              i = new global::System.Collections.Generic.List<global::Lorsalio.Server.Image>();
+            global::System.Collections.Generic.List<global::Lorsalio.Server.Image> image = obj.image;
+            if(image == null){
+              image = new global::System.Collections.Generic.List<global::Lorsalio.Server.Image>();
             }
             // The field number is kept so the loop below gathers every consecutive item of this
             // same repeated field.
             int j = reader.FieldNumber;
             do{
-              global::System.Collections.Generic.List<global::Lorsalio.Server.Image> k = i;
-              SubItemToken l = ProtoReader.StartSubItem(reader);
+              global::System.Collections.Generic.List<global::Lorsalio.Server.Image> k = image;
+              SubItemToken token = ProtoReader.StartSubItem(reader);
               // Each item is read from null, so every entry is a fresh Image rather than a merge
               // into an existing one.
               global::Lorsalio.Server.Image m = Read(((global::Lorsalio.Server.Image)null), reader);
-              ProtoReader.EndSubItem(l, reader);
+              ProtoReader.EndSubItem(token, reader);
               k.Add(m);
             } while(reader.TryReadFieldHeader(j));
             break;
@@ -121,21 +121,21 @@ namespace Lorsalio {
         }
         case 4: {
           if(obj == null){
-            global::Lorsalio.Server.Settings n = new global::Lorsalio.Server.Settings();
-            ProtoReader.NoteObject(n, reader);
-            obj = n;
+            global::Lorsalio.Server.Settings created = new global::Lorsalio.Server.Settings();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           {
-            global::System.Collections.Generic.List<global::Lorsalio.Server.Label> o = obj.label;
-            if(o == null){
-              o = new global::System.Collections.Generic.List<global::Lorsalio.Server.Label>();
+            global::System.Collections.Generic.List<global::Lorsalio.Server.Label> label = obj.label;
+            if(label == null){
+              label = new global::System.Collections.Generic.List<global::Lorsalio.Server.Label>();
             }
             int p = reader.FieldNumber;
             do{
-              global::System.Collections.Generic.List<global::Lorsalio.Server.Label> q = o;
-              SubItemToken r = ProtoReader.StartSubItem(reader);
+              global::System.Collections.Generic.List<global::Lorsalio.Server.Label> q = label;
+              SubItemToken token = ProtoReader.StartSubItem(reader);
               global::Lorsalio.Server.Label s = Read(((global::Lorsalio.Server.Label)null), reader);
-              ProtoReader.EndSubItem(r, reader);
+              ProtoReader.EndSubItem(token, reader);
               q.Add(s);
             } while(reader.TryReadFieldHeader(p));
             break;
@@ -143,14 +143,14 @@ namespace Lorsalio {
         }
         case 5: {
           if(obj == null){
-            global::Lorsalio.Server.Settings t = new global::Lorsalio.Server.Settings();
-            ProtoReader.NoteObject(t, reader);
-            obj = t;
+            global::Lorsalio.Server.Settings created = new global::Lorsalio.Server.Settings();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           reader.Hint(WireType.Variant);
           {
-            int u = reader.ReadInt32();
-            obj.valueType = u;
+            int valueType = reader.ReadInt32();
+            obj.valueType = valueType;
             break;
           }
         }
@@ -158,9 +158,9 @@ namespace Lorsalio {
         // Write passes them through.
         default: {
           if(obj == null){
-            global::Lorsalio.Server.Settings v = new global::Lorsalio.Server.Settings();
-            ProtoReader.NoteObject(v, reader);
-            obj = v;
+            global::Lorsalio.Server.Settings created = new global::Lorsalio.Server.Settings();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           reader.AppendExtensionData(obj);
           break;
@@ -169,9 +169,9 @@ namespace Lorsalio {
       // A message with no fields, or an empty sub-item, still yields a new instance, so the result
       // is never null.
       if(obj == null){
-        global::Lorsalio.Server.Settings w = new global::Lorsalio.Server.Settings();
-        ProtoReader.NoteObject(w, reader);
-        obj = w;
+        global::Lorsalio.Server.Settings created = new global::Lorsalio.Server.Settings();
+        ProtoReader.NoteObject(created, reader);
+        obj = created;
       }
       return obj;
     }
@@ -183,62 +183,62 @@ namespace Lorsalio {
       if((((object)obj).GetType() != typeof(global::Lorsalio.Server.Sfx))) ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.Sfx), ((object)obj).GetType());
 
       {
-        int c = obj.type;
+        int type = obj.type;
         ProtoWriter.WriteFieldHeader((int)1, WireType.SignedVariant, writer);
-        ProtoWriter.WriteInt32(c, writer);
+        ProtoWriter.WriteInt32(type, writer);
       }
       {
-        int d = obj.crc;
+        int crc = obj.crc;
         // crc goes out as zigzag, like type. A negative checksum such as -2 is written as 3.
         ProtoWriter.WriteFieldHeader((int)2, WireType.SignedVariant, writer);
-        ProtoWriter.WriteInt32(d, writer);
+        ProtoWriter.WriteInt32(crc, writer);
       }
       ProtoWriter.AppendExtensionData(obj, writer);
     }
     private static global::Lorsalio.Server.Sfx Read(global::Lorsalio.Server.Sfx obj, ProtoReader reader){
-      int c;
-      while((c = reader.ReadFieldHeader()) > 0) switch(c){
+      int fieldNumber;
+      while((fieldNumber = reader.ReadFieldHeader()) > 0) switch(fieldNumber){
         case 1: {
           if(obj == null){
-            global::Lorsalio.Server.Sfx d = new global::Lorsalio.Server.Sfx();
-            ProtoReader.NoteObject(d, reader);
-            obj = d;
+            global::Lorsalio.Server.Sfx created = new global::Lorsalio.Server.Sfx();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           reader.Hint(WireType.SignedVariant);
           {
-            int e = reader.ReadInt32();
-            obj.type = e;
+            int type = reader.ReadInt32();
+            obj.type = type;
             break;
           }
         }
         case 2: {
           if(obj == null){
-            global::Lorsalio.Server.Sfx f = new global::Lorsalio.Server.Sfx();
-            ProtoReader.NoteObject(f, reader);
-            obj = f;
+            global::Lorsalio.Server.Sfx created = new global::Lorsalio.Server.Sfx();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           // This hint must stay in step with the SignedVariant used for crc when writing.
           reader.Hint(WireType.SignedVariant);
           {
-            int g = reader.ReadInt32();
-            obj.crc = g;
+            int crc = reader.ReadInt32();
+            obj.crc = crc;
             break;
           }
         }
         default: {
           if(obj == null){
-            global::Lorsalio.Server.Sfx h = new global::Lorsalio.Server.Sfx();
-            ProtoReader.NoteObject(h, reader);
-            obj = h;
+            global::Lorsalio.Server.Sfx created = new global::Lorsalio.Server.Sfx();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           reader.AppendExtensionData(obj);
           break;
         }
       }
       if(obj == null){
-        global::Lorsalio.Server.Sfx i = new global::Lorsalio.Server.Sfx();
-        ProtoReader.NoteObject(i, reader);
-        obj = i;
+        global::Lorsalio.Server.Sfx created = new global::Lorsalio.Server.Sfx();
+        ProtoReader.NoteObject(created, reader);
+        obj = created;
       }
       return obj;
     }
@@ -246,14 +246,14 @@ namespace Lorsalio {
       if((((object)obj).GetType() != typeof(global::Lorsalio.Server.SimpleStatus))) ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.SimpleStatus), ((object)obj).GetType());
 
       {
-        global::Lorsalio.Server.StatusCode c = obj.statusCode;
+        global::Lorsalio.Server.StatusCode statusCode = obj.statusCode;
         // The status code uses plain Variant, not zigzag, because every mapped wire number is
         // positive.
         ProtoWriter.WriteFieldHeader((int)1, WireType.Variant, writer);
         // Wire numbers are fixed here per member, not taken from the enum's numeric values, so
         // reordering or renumbering StatusCode leaves the format unchanged. For example, InvalidRequest
         // always travels as 401.
-        switch(c){
+        switch(statusCode){
           case global::Lorsalio.Server.StatusCode.Ok: ProtoWriter.WriteInt32(((int)1), writer); break;
           case global::Lorsalio.Server.StatusCode.InvalidRequest: ProtoWriter.WriteInt32(((int)401), writer); break;
           case global::Lorsalio.Server.StatusCode.DbConnection: ProtoWriter.WriteInt32(((int)501), writer); break;
@@ -262,85 +262,85 @@ namespace Lorsalio {
           case global::Lorsalio.Server.StatusCode.FullConnect: ProtoWriter.WriteInt32(((int)504), writer); break;
           case global::Lorsalio.Server.StatusCode.QuickReconnect: ProtoWriter.WriteInt32(((int)505), writer); break;
           // A StatusCode value without a mapping throws instead of writing an unreadable number.
-          default: ProtoWriter.ThrowEnumException(writer, c); break;
+          default: ProtoWriter.ThrowEnumException(writer, statusCode); break;
         }
       }
       {
-        global::Lorsalio.Server.OptionallyLocalisedString d = obj.message;
-        if(d != null){
+        global::Lorsalio.Server.OptionallyLocalisedString message = obj.message;
+        if(message != null){
           ProtoWriter.WriteFieldHeader((int)2, WireType.String, writer);
-          SubItemToken e = ProtoWriter.StartSubItem(d, writer);
-          Write(d, writer);
-          ProtoWriter.EndSubItem(e, writer);
+          SubItemToken token = ProtoWriter.StartSubItem(message, writer);
+          Write(message, writer);
+          ProtoWriter.EndSubItem(token, writer);
         }
       }
       {
-        global::Lorsalio.Server.OptionallyLocalisedString f = obj.header;
-        if(f != null){
+        global::Lorsalio.Server.OptionallyLocalisedString header = obj.header;
+        if(header != null){
           ProtoWriter.WriteFieldHeader((int)3, WireType.String, writer);
-          SubItemToken g = ProtoWriter.StartSubItem(f, writer);
-          Write(f, writer);
-          ProtoWriter.EndSubItem(g, writer);
+          SubItemToken token = ProtoWriter.StartSubItem(header, writer);
+          Write(header, writer);
+          ProtoWriter.EndSubItem(token, writer);
         }
       }
       {
         // A null debugInfo is not written.
-        string h = obj.debugInfo;
-        if(h != null){
+        string debugInfo = obj.debugInfo;
+        if(debugInfo != null){
           // An empty debugInfo is also skipped, so it reads back as whatever the field starts as,
           // not as an empty string.
-          if(h != ""){
+          if(debugInfo != ""){
             ProtoWriter.WriteFieldHeader((int)4, WireType.String, writer);
-            ProtoWriter.WriteString(h, writer);
+            ProtoWriter.WriteString(debugInfo, writer);
           }
         }
       }
       ProtoWriter.AppendExtensionData(obj, writer);
     }
     private static global::Lorsalio.Server.SimpleStatus Read(global::Lorsalio.Server.SimpleStatus obj, ProtoReader reader){
-      int c;
-      while((c = reader.ReadFieldHeader()) > 0) switch(c){
+      int fieldNumber;
+      while((fieldNumber = reader.ReadFieldHeader()) > 0) switch(fieldNumber){
         case 1: {
           if(obj == null){
-            global::Lorsalio.Server.SimpleStatus d = new global::Lorsalio.Server.SimpleStatus();
-            ProtoReader.NoteObject(d, reader);
-            obj = d;
+            global::Lorsalio.Server.SimpleStatus created = new global::Lorsalio.Server.SimpleStatus();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           {
             int e = reader.ReadInt32();
             // This value is overwritten by every mapped case. The default case throws before it
             // could be assigned.
-            global::Lorsalio.Server.StatusCode f = default(global::Lorsalio.Server.StatusCode);
+            global::Lorsalio.Server.StatusCode statusCode = default(global::Lorsalio.Server.StatusCode);
             switch(e){
-              case ((int)1): f = global::Lorsalio.Server.StatusCode.Ok; break;
-              case ((int)401): f = global::Lorsalio.Server.StatusCode.InvalidRequest; break;
-              case ((int)501): f = global::Lorsalio.Server.StatusCode.DbConnection; break;
-              case ((int)502): f = global::Lorsalio.Server.StatusCode.MapLoad; break;
-              case ((int)503): f = global::Lorsalio.Server.StatusCode.AssetListError; break;
-              case ((int)504): f = global::Lorsalio.Server.StatusCode.FullConnect; break;
-              case ((int)505): f = global::Lorsalio.Server.StatusCode.QuickReconnect; break;
+              case ((int)1): statusCode = global::Lorsalio.Server.StatusCode.Ok; break;
+              case ((int)401): statusCode = global::Lorsalio.Server.StatusCode.InvalidRequest; break;
+              case ((int)501): statusCode = global::Lorsalio.Server.StatusCode.DbConnection; break;
+              case ((int)502): statusCode = global::Lorsalio.Server.StatusCode.MapLoad; break;
+              case ((int)503): statusCode = global::Lorsalio.Server.StatusCode.AssetListError; break;
+              case ((int)504): statusCode = global::Lorsalio.Server.StatusCode.FullConnect; break;
+              case ((int)505): statusCode = global::Lorsalio.Server.StatusCode.QuickReconnect; break;
               // Any wire number outside the seven mapped values throws, so an unexpected status
               // fails the read rather than becoming a default code.
               default: reader.ThrowEnumException(typeof(global::Lorsalio.Server.StatusCode), e); break;
             }
-            obj.statusCode = f;
+            obj.statusCode = statusCode;
             break;
           }
         }
         case 2: {
           if(obj == null){
-            global::Lorsalio.Server.SimpleStatus h = new global::Lorsalio.Server.SimpleStatus();
-            ProtoReader.NoteObject(h, reader);
-            obj = h;
+            global::Lorsalio.Server.SimpleStatus created = new global::Lorsalio.Server.SimpleStatus();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           {
             // The existing message is passed in, so a repeated field 2 merges into it instead of
             // replacing it.
-            global::Lorsalio.Server.OptionallyLocalisedString i = obj.message;
-            SubItemToken j = ProtoReader.StartSubItem(reader);
-            global::Lorsalio.Server.OptionallyLocalisedString k = Read(i, reader);
+            global::Lorsalio.Server.OptionallyLocalisedString message = obj.message;
+            SubItemToken token = ProtoReader.StartSubItem(reader);
+            global::Lorsalio.Server.OptionallyLocalisedString k = Read(message, reader);
             global::Lorsalio.Server.OptionallyLocalisedString l = ((global::Lorsalio.Server.OptionallyLocalisedString)k);
-            ProtoReader.EndSubItem(j, reader);
+            ProtoReader.EndSubItem(token, reader);
             // The existing message is overwritten only when the nested read produced an object.
             if(l != null){
               obj.message = l;
@@ -350,16 +350,16 @@ namespace Lorsalio {
         }
         case 3: {
           if(obj == null){
-            global::Lorsalio.Server.SimpleStatus m = new global::Lorsalio.Server.SimpleStatus();
-            ProtoReader.NoteObject(m, reader);
-            obj = m;
+            global::Lorsalio.Server.SimpleStatus created = new global::Lorsalio.Server.SimpleStatus();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           {
-            global::Lorsalio.Server.OptionallyLocalisedString n = obj.header;
-            SubItemToken o = ProtoReader.StartSubItem(reader);
-            global::Lorsalio.Server.OptionallyLocalisedString p = Read(n, reader);
+            global::Lorsalio.Server.OptionallyLocalisedString header = obj.header;
+            SubItemToken token = ProtoReader.StartSubItem(reader);
+            global::Lorsalio.Server.OptionallyLocalisedString p = Read(header, reader);
             global::Lorsalio.Server.OptionallyLocalisedString q = ((global::Lorsalio.Server.OptionallyLocalisedString)p);
-            ProtoReader.EndSubItem(o, reader);
+            ProtoReader.EndSubItem(token, reader);
             if(q != null){
               obj.header = q;
             }
@@ -368,34 +368,34 @@ namespace Lorsalio {
         }
         case 4: {
           if(obj == null){
-            global::Lorsalio.Server.SimpleStatus r = new global::Lorsalio.Server.SimpleStatus();
-            ProtoReader.NoteObject(r, reader);
-            obj = r;
+            global::Lorsalio.Server.SimpleStatus created = new global::Lorsalio.Server.SimpleStatus();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           {
             // ReadString reads one length-prefixed value. A later occurrence of field 4 replaces
             // an earlier one.
-            string s = reader.ReadString();
-            if(s != null){
-              obj.debugInfo = s;
+            string debugInfo = reader.ReadString();
+            if(debugInfo != null){
+              obj.debugInfo = debugInfo;
             }
             break;
           }
         }
         default: {
           if(obj == null){
-            global::Lorsalio.Server.SimpleStatus t = new global::Lorsalio.Server.SimpleStatus();
-            ProtoReader.NoteObject(t, reader);
-            obj = t;
+            global::Lorsalio.Server.SimpleStatus created = new global::Lorsalio.Server.SimpleStatus();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           reader.AppendExtensionData(obj);
           break;
         }
       }
       if(obj == null){
-        global::Lorsalio.Server.SimpleStatus u = new global::Lorsalio.Server.SimpleStatus();
-        ProtoReader.NoteObject(u, reader);
-        obj = u;
+        global::Lorsalio.Server.SimpleStatus created = new global::Lorsalio.Server.SimpleStatus();
+        ProtoReader.NoteObject(created, reader);
+        obj = created;
       }
       return obj;
     }
@@ -404,66 +404,66 @@ namespace Lorsalio {
 
       {
         // A null id is omitted and leaves the reader's id untouched.
-        string c = obj.id;
-        if(c != null){
+        string id = obj.id;
+        if(id != null){
           ProtoWriter.WriteFieldHeader((int)1, WireType.String, writer);
-          ProtoWriter.WriteString(c, writer);
+          ProtoWriter.WriteString(id, writer);
         }
       }
       {
-        int d = obj.activeSlot;
+        int activeSlot = obj.activeSlot;
         // A zero activeSlot is omitted, like valueType in Settings.
-        if(d != default(int)){
+        if(activeSlot != default(int)){
           ProtoWriter.WriteFieldHeader((int)2, WireType.SignedVariant, writer);
-          ProtoWriter.WriteInt32(d, writer);
+          ProtoWriter.WriteInt32(activeSlot, writer);
         }
       }
       ProtoWriter.AppendExtensionData(obj, writer);
     }
     private static global::Lorsalio.Server.Skill Read(global::Lorsalio.Server.Skill obj, ProtoReader reader){
-      int c;
-      while((c = reader.ReadFieldHeader()) > 0) switch(c){
+      int fieldNumber;
+      while((fieldNumber = reader.ReadFieldHeader()) > 0) switch(fieldNumber){
         case 1: {
           if(obj == null){
-            global::Lorsalio.Server.Skill d = new global::Lorsalio.Server.Skill();
-            ProtoReader.NoteObject(d, reader);
-            obj = d;
+            global::Lorsalio.Server.Skill created = new global::Lorsalio.Server.Skill();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           {
-            string e = reader.ReadString();
-            if(e != null){
-              obj.id = e;
+            string id = reader.ReadString();
+            if(id != null){
+              obj.id = id;
             }
             break;
           }
         }
         case 2: {
           if(obj == null){
-            global::Lorsalio.Server.Skill f = new global::Lorsalio.Server.Skill();
-            ProtoReader.NoteObject(f, reader);
-            obj = f;
+            global::Lorsalio.Server.Skill created = new global::Lorsalio.Server.Skill();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           reader.Hint(WireType.SignedVariant);
           {
-            int g = reader.ReadInt32();
-            obj.activeSlot = g;
+            int activeSlot = reader.ReadInt32();
+            obj.activeSlot = activeSlot;
             break;
           }
         }
         default: {
           if(obj == null){
-            global::Lorsalio.Server.Skill h = new global::Lorsalio.Server.Skill();
-            ProtoReader.NoteObject(h, reader);
-            obj = h;
+            global::Lorsalio.Server.Skill created = new global::Lorsalio.Server.Skill();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           reader.AppendExtensionData(obj);
           break;
         }
       }
       if(obj == null){
-        global::Lorsalio.Server.Skill i = new global::Lorsalio.Server.Skill();
-        ProtoReader.NoteObject(i, reader);
-        obj = i;
+        global::Lorsalio.Server.Skill created = new global::Lorsalio.Server.Skill();
+        ProtoReader.NoteObject(created, reader);
+        obj = created;
       }
       return obj;
     }
@@ -471,157 +471,157 @@ namespace Lorsalio {
       if((((object)obj).GetType() != typeof(global::Lorsalio.Server.SkillInfo))) ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.SkillInfo), ((object)obj).GetType());
 
       {
-        int c = obj.level;
+        int level = obj.level;
         // level, baseChance, maxChance, chance and nextLevelChance use plain Variant. A negative
         // value there costs ten bytes (for example, -1), while zero or 100 costs one.
         ProtoWriter.WriteFieldHeader((int)1, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(c, writer);
+        ProtoWriter.WriteInt32(level, writer);
       }
       {
         // nameCrc alone among the SkillInfo ints is zigzag encoded, so it must be read with the
         // SignedVariant hint.
-        int d = obj.nameCrc;
+        int nameCrc = obj.nameCrc;
         ProtoWriter.WriteFieldHeader((int)2, WireType.SignedVariant, writer);
-        ProtoWriter.WriteInt32(d, writer);
+        ProtoWriter.WriteInt32(nameCrc, writer);
       }
       {
-        string e = obj.databaseId;
-        if(e != null){
+        string databaseId = obj.databaseId;
+        if(databaseId != null){
           ProtoWriter.WriteFieldHeader((int)3, WireType.String, writer);
-          ProtoWriter.WriteString(e, writer);
+          ProtoWriter.WriteString(databaseId, writer);
         }
       }
       {
-        int f = obj.baseChance;
+        int baseChance = obj.baseChance;
         ProtoWriter.WriteFieldHeader((int)4, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(f, writer);
+        ProtoWriter.WriteInt32(baseChance, writer);
       }
       {
-        int g = obj.maxChance;
+        int maxChance = obj.maxChance;
         ProtoWriter.WriteFieldHeader((int)5, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(g, writer);
+        ProtoWriter.WriteInt32(maxChance, writer);
       }
       {
-        int h = obj.chance;
+        int chance = obj.chance;
         ProtoWriter.WriteFieldHeader((int)6, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(h, writer);
+        ProtoWriter.WriteInt32(chance, writer);
       }
       {
-        int i = obj.nextLevelChance;
+        int nextLevelChance = obj.nextLevelChance;
         ProtoWriter.WriteFieldHeader((int)7, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(i, writer);
+        ProtoWriter.WriteInt32(nextLevelChance, writer);
       }
       ProtoWriter.AppendExtensionData(obj, writer);
     }
     private static global::Lorsalio.Server.SkillInfo Read(global::Lorsalio.Server.SkillInfo obj, ProtoReader reader){
-      int c;
-      while((c = reader.ReadFieldHeader()) > 0) switch(c){
+      int fieldNumber;
+      while((fieldNumber = reader.ReadFieldHeader()) > 0) switch(fieldNumber){
         case 1: {
           if(obj == null){
-            global::Lorsalio.Server.SkillInfo d = new global::Lorsalio.Server.SkillInfo();
-            ProtoReader.NoteObject(d, reader);
-            obj = d;
+            global::Lorsalio.Server.SkillInfo created = new global::Lorsalio.Server.SkillInfo();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           {
             // No hint is given, so the value is read as a plain varint, matching the Variant used
             // when writing level.
-            int e = reader.ReadInt32();
-            obj.level = e;
+            int level = reader.ReadInt32();
+            obj.level = level;
             break;
           }
         }
         case 2: {
           if(obj == null){
-            global::Lorsalio.Server.SkillInfo f = new global::Lorsalio.Server.SkillInfo();
-            ProtoReader.NoteObject(f, reader);
-            obj = f;
+            global::Lorsalio.Server.SkillInfo created = new global::Lorsalio.Server.SkillInfo();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           // This hint must agree with the SignedVariant header written for nameCrc.
           reader.Hint(WireType.SignedVariant);
           {
-            int g = reader.ReadInt32();
-            obj.nameCrc = g;
+            int nameCrc = reader.ReadInt32();
+            obj.nameCrc = nameCrc;
             break;
           }
         }
         case 3: {
           if(obj == null){
-            global::Lorsalio.Server.SkillInfo h = new global::Lorsalio.Server.SkillInfo();
-            ProtoReader.NoteObject(h, reader);
-            obj = h;
+            global::Lorsalio.Server.SkillInfo created = new global::Lorsalio.Server.SkillInfo();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           {
-            string i = reader.ReadString();
-            if(i != null){
-              obj.databaseId = i;
+            string databaseId = reader.ReadString();
+            if(databaseId != null){
+              obj.databaseId = databaseId;
             }
             break;
           }
         }
         case 4: {
           if(obj == null){
-            global::Lorsalio.Server.SkillInfo j = new global::Lorsalio.Server.SkillInfo();
-            ProtoReader.NoteObject(j, reader);
-            obj = j;
+            global::Lorsalio.Server.SkillInfo created = new global::Lorsalio.Server.SkillInfo();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           {
             // The chance fields are read as plain varints, mirroring their Variant headers on
             // write.
-            int k = reader.ReadInt32();
-            obj.baseChance = k;
+            int baseChance = reader.ReadInt32();
+            obj.baseChance = baseChance;
             break;
           }
         }
         case 5: {
           if(obj == null){
-            global::Lorsalio.Server.SkillInfo l = new global::Lorsalio.Server.SkillInfo();
-            ProtoReader.NoteObject(l, reader);
-            obj = l;
+            global::Lorsalio.Server.SkillInfo created = new global::Lorsalio.Server.SkillInfo();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           {
-            int m = reader.ReadInt32();
-            obj.maxChance = m;
+            int maxChance = reader.ReadInt32();
+            obj.maxChance = maxChance;
             break;
           }
         }
         case 6: {
           if(obj == null){
-            global::Lorsalio.Server.SkillInfo n = new global::Lorsalio.Server.SkillInfo();
-            ProtoReader.NoteObject(n, reader);
-            obj = n;
+            global::Lorsalio.Server.SkillInfo created = new global::Lorsalio.Server.SkillInfo();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           {
-            int o = reader.ReadInt32();
-            obj.chance = o;
+            int chance = reader.ReadInt32();
+            obj.chance = chance;
             break;
           }
         }
         case 7: {
           if(obj == null){
-            global::Lorsalio.Server.SkillInfo p = new global::Lorsalio.Server.SkillInfo();
-            ProtoReader.NoteObject(p, reader);
-            obj = p;
+            global::Lorsalio.Server.SkillInfo created = new global::Lorsalio.Server.SkillInfo();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           {
-            int q = reader.ReadInt32();
-            obj.nextLevelChance = q;
+            int nextLevelChance = reader.ReadInt32();
+            obj.nextLevelChance = nextLevelChance;
             break;
           }
         }
         default: {
           if(obj == null){
-            global::Lorsalio.Server.SkillInfo r = new global::Lorsalio.Server.SkillInfo();
-            ProtoReader.NoteObject(r, reader);
-            obj = r;
+            global::Lorsalio.Server.SkillInfo created = new global::Lorsalio.Server.SkillInfo();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           reader.AppendExtensionData(obj);
           break;
         }
       }
       if(obj == null){
-        global::Lorsalio.Server.SkillInfo s = new global::Lorsalio.Server.SkillInfo();
-        ProtoReader.NoteObject(s, reader);
-        obj = s;
+        global::Lorsalio.Server.SkillInfo created = new global::Lorsalio.Server.SkillInfo();
+        ProtoReader.NoteObject(created, reader);
+        obj = created;
       }
       return obj;
     }
@@ -631,29 +631,29 @@ namespace Lorsalio {
       {
         // All five SkillLevelEffectDefinition ints are always written as zigzag, including zeros,
         // so each appears on the wire exactly once per object.
-        int c = obj.rarity;
+        int rarity = obj.rarity;
         ProtoWriter.WriteFieldHeader((int)1, WireType.SignedVariant, writer);
-        ProtoWriter.WriteInt32(c, writer);
+        ProtoWriter.WriteInt32(rarity, writer);
       }
       {
-        int d = obj.slot;
+        int slot = obj.slot;
         ProtoWriter.WriteFieldHeader((int)2, WireType.SignedVariant, writer);
-        ProtoWriter.WriteInt32(d, writer);
+        ProtoWriter.WriteInt32(slot, writer);
       }
       {
-        int e = obj.level;
+        int level = obj.level;
         ProtoWriter.WriteFieldHeader((int)3, WireType.SignedVariant, writer);
-        ProtoWriter.WriteInt32(e, writer);
+        ProtoWriter.WriteInt32(level, writer);
       }
       {
-        int f = obj.type;
+        int type = obj.type;
         ProtoWriter.WriteFieldHeader((int)4, WireType.SignedVariant, writer);
-        ProtoWriter.WriteInt32(f, writer);
+        ProtoWriter.WriteInt32(type, writer);
       }
       {
-        int g = obj.amount;
+        int amount = obj.amount;
         ProtoWriter.WriteFieldHeader((int)5, WireType.SignedVariant, writer);
-        ProtoWriter.WriteInt32(g, writer);
+        ProtoWriter.WriteInt32(amount, writer);
       }
       {
         // Each Label goes out as its own length-prefixed field 6 entry, in list order. A null or
@@ -662,79 +662,79 @@ namespace Lorsalio {
         if(labels != null){
           foreach(global::Lorsalio.Server.Label h in labels){
             ProtoWriter.WriteFieldHeader((int)6, WireType.String, writer);
-            SubItemToken i = ProtoWriter.StartSubItem(h, writer);
+            SubItemToken token = ProtoWriter.StartSubItem(h, writer);
             Write(h, writer);
-            ProtoWriter.EndSubItem(i, writer);
+            ProtoWriter.EndSubItem(token, writer);
           }
         }
       }
       ProtoWriter.AppendExtensionData(obj, writer);
     }
     private static global::Lorsalio.Server.SkillLevelEffectDefinition Read(global::Lorsalio.Server.SkillLevelEffectDefinition obj, ProtoReader reader){
-      int c;
-      while((c = reader.ReadFieldHeader()) > 0) switch(c){
+      int fieldNumber;
+      while((fieldNumber = reader.ReadFieldHeader()) > 0) switch(fieldNumber){
         case 1: {
           if(obj == null){
-            global::Lorsalio.Server.SkillLevelEffectDefinition d = new global::Lorsalio.Server.SkillLevelEffectDefinition();
-            ProtoReader.NoteObject(d, reader);
-            obj = d;
+            global::Lorsalio.Server.SkillLevelEffectDefinition created = new global::Lorsalio.Server.SkillLevelEffectDefinition();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           reader.Hint(WireType.SignedVariant);
           {
-            int e = reader.ReadInt32();
-            obj.rarity = e;
+            int rarity = reader.ReadInt32();
+            obj.rarity = rarity;
             break;
           }
         }
         case 2: {
           if(obj == null){
-            global::Lorsalio.Server.SkillLevelEffectDefinition f = new global::Lorsalio.Server.SkillLevelEffectDefinition();
-            ProtoReader.NoteObject(f, reader);
-            obj = f;
+            global::Lorsalio.Server.SkillLevelEffectDefinition created = new global::Lorsalio.Server.SkillLevelEffectDefinition();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           reader.Hint(WireType.SignedVariant);
           {
-            int g = reader.ReadInt32();
-            obj.slot = g;
+            int slot = reader.ReadInt32();
+            obj.slot = slot;
             break;
           }
         }
         case 3: {
           if(obj == null){
-            global::Lorsalio.Server.SkillLevelEffectDefinition h = new global::Lorsalio.Server.SkillLevelEffectDefinition();
-            ProtoReader.NoteObject(h, reader);
-            obj = h;
+            global::Lorsalio.Server.SkillLevelEffectDefinition created = new global::Lorsalio.Server.SkillLevelEffectDefinition();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           reader.Hint(WireType.SignedVariant);
           {
-            int i = reader.ReadInt32();
-            obj.level = i;
+            int level = reader.ReadInt32();
+            obj.level = level;
             break;
           }
         }
         case 4: {
           if(obj == null){
-            global::Lorsalio.Server.SkillLevelEffectDefinition j = new global::Lorsalio.Server.SkillLevelEffectDefinition();
-            ProtoReader.NoteObject(j, reader);
-            obj = j;
+            global::Lorsalio.Server.SkillLevelEffectDefinition created = new global::Lorsalio.Server.SkillLevelEffectDefinition();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           reader.Hint(WireType.SignedVariant);
           {
-            int k = reader.ReadInt32();
-            obj.type = k;
+            int type = reader.ReadInt32();
+            obj.type = type;
             break;
           }
         }
         case 5: {
           if(obj == null){
-            global::Lorsalio.Server.SkillLevelEffectDefinition l = new global::Lorsalio.Server.SkillLevelEffectDefinition();
-            ProtoReader.NoteObject(l, reader);
-            obj = l;
+            global::Lorsalio.Server.SkillLevelEffectDefinition created = new global::Lorsalio.Server.SkillLevelEffectDefinition();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           reader.Hint(WireType.SignedVariant);
           {
-            int m = reader.ReadInt32();
-            obj.amount = m;
+            int amount = reader.ReadInt32();
+            obj.amount = amount;
             break;
           }
         }
@@ -742,21 +742,21 @@ namespace Lorsalio {
         // were written.
         case 6: {
           if(obj == null){
-            global::Lorsalio.Server.SkillLevelEffectDefinition n = new global::Lorsalio.Server.SkillLevelEffectDefinition();
-            ProtoReader.NoteObject(n, reader);
-            obj = n;
+            global::Lorsalio.Server.SkillLevelEffectDefinition created = new global::Lorsalio.Server.SkillLevelEffectDefinition();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           {
-            global::System.Collections.Generic.List<global::Lorsalio.Server.Label> o = obj.label;
-            if(o == null){
-              o = new global::System.Collections.Generic.List<global::Lorsalio.Server.Label>();
+            global::System.Collections.Generic.List<global::Lorsalio.Server.Label> label = obj.label;
+            if(label == null){
+              label = new global::System.Collections.Generic.List<global::Lorsalio.Server.Label>();
             }
             int p = reader.FieldNumber;
             do{
-              global::System.Collections.Generic.List<global::Lorsalio.Server.Label> q = o;
-              SubItemToken r = ProtoReader.StartSubItem(reader);
+              global::System.Collections.Generic.List<global::Lorsalio.Server.Label> q = label;
+              SubItemToken token = ProtoReader.StartSubItem(reader);
               global::Lorsalio.Server.Label s = Read(((global::Lorsalio.Server.Label)null), reader);
-              ProtoReader.EndSubItem(r, reader);
+              ProtoReader.EndSubItem(token, reader);
               q.Add(s);
             } while(reader.TryReadFieldHeader(p));
             break;
@@ -764,18 +764,18 @@ namespace Lorsalio {
         }
         default: {
           if(obj == null){
-            global::Lorsalio.Server.SkillLevelEffectDefinition t = new global::Lorsalio.Server.SkillLevelEffectDefinition();
-            ProtoReader.NoteObject(t, reader);
-            obj = t;
+            global::Lorsalio.Server.SkillLevelEffectDefinition created = new global::Lorsalio.Server.SkillLevelEffectDefinition();
+            ProtoReader.NoteObject(created, reader);
+            obj = created;
           }
           reader.AppendExtensionData(obj);
           break;
         }
       }
       if(obj == null){
-        global::Lorsalio.Server.SkillLevelEffectDefinition u = new global::Lorsalio.Server.SkillLevelEffectDefinition();
-        ProtoReader.NoteObject(u, reader);
-        obj = u;
+        global::Lorsalio.Server.SkillLevelEffectDefinition created = new global::Lorsalio.Server.SkillLevelEffectDefinition();
+        ProtoReader.NoteObject(created, reader);
+        obj = created;
       }
       return obj;
     }
@@ -785,9 +785,9 @@ namespace Lorsalio {
       {
         // type is always written. Images follow as repeated field 2, one length-delimited entry
         // per list item.
-        int c = obj.type;
+        int type = obj.type;
         ProtoWriter.WriteFieldHeader((int)1, WireType.SignedVariant, writer);
-        ProtoWriter.WriteInt32(c, writer);
+        ProtoWriter.WriteInt32(type, writer);
       }
       {
         global::System.Collections.Generic.List<global::Lorsalio.Server.Image> images = obj.image;
@@ -795,9 +795,9 @@ namespace Lorsalio {
           // A null list writes nothing, which the reader cannot tell apart from an empty list.
           foreach(global::Lorsalio.Server.Image d in images){
             ProtoWriter.WriteFieldHeader((int)2, WireType.String, writer);
-            SubItemToken e = ProtoWriter.StartSubItem(d, writer);
+            SubItemToken token = ProtoWriter.StartSubItem(d, writer);
             Write(d, writer);
-            ProtoWriter.EndSubItem(e, writer);
+            ProtoWriter.EndSubItem(token, writer);
           }
         }
       }

@@ -626,11 +626,11 @@ namespace Lorsalio
             // rather than replaced. A repeated field 2 therefore accumulates into one object.
             var tmp = instance.speedup;
             var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
-            var tmp1 = Read(tmp, source);
+            var speedup = Read(tmp, source);
             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
             // Read always returns an instance, so after a field 2 speedup is non-null even if the
             // sub-item was empty.
-            if (tmp1 != null) instance.speedup = tmp1;
+            if (speedup != null) instance.speedup = speedup;
             break;
           }
         case 3:

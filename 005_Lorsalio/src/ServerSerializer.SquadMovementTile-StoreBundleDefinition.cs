@@ -33,8 +33,8 @@ namespace Lorsalio
                             // uses. Without it, -1 would decode as a large positive value instead
                             // of round-tripping.
                             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                            int ___x = source.ReadInt32();
-                            obj.mapLocationTerrainType = ___x;
+                            int mapLocationTerrainType = source.ReadInt32();
+                            obj.mapLocationTerrainType = mapLocationTerrainType;
                             break;
                         }
                     case 2:
@@ -46,8 +46,8 @@ namespace Lorsalio
                                 obj = ___result;
                             }
                             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                            int ___x = source.ReadInt32();
-                            obj.mapLocationEntityType = ___x;
+                            int mapLocationEntityType = source.ReadInt32();
+                            obj.mapLocationEntityType = mapLocationEntityType;
                             break;
                         }
                     case 3:
@@ -59,8 +59,8 @@ namespace Lorsalio
                                 obj = ___result;
                             }
                             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                            int ___x = source.ReadInt32();
-                            obj.mapLocationEntityLevel = ___x;
+                            int mapLocationEntityLevel = source.ReadInt32();
+                            obj.mapLocationEntityLevel = mapLocationEntityLevel;
                             break;
                         }
                     // Unknown field numbers are kept as extension data rather than dropped.
@@ -124,8 +124,8 @@ namespace Lorsalio
                         }
                         // A null result leaves the previous squadId in place, so merging into an
                         // existing object does not wipe it.
-                        string ___x = source.ReadString();
-                        if (___x != null) obj.squadId = ___x;
+                        string squadId = source.ReadString();
+                        if (squadId != null) obj.squadId = squadId;
                         break;
                     default:
                         if (obj == null)
@@ -189,8 +189,8 @@ namespace Lorsalio
                                 obj = ___result;
                             }
                             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                            int ___x = source.ReadInt32();
-                            obj.squadGridType = ___x;
+                            int squadGridType = source.ReadInt32();
+                            obj.squadGridType = squadGridType;
                             break;
                         }
                     case 2:
@@ -201,8 +201,8 @@ namespace Lorsalio
                                 global::ProtoBuf.ProtoReader.NoteObject(___result, source);
                                 obj = ___result;
                             }
-                            string ___x = source.ReadString();
-                            if (___x != null) obj.inventoryId = ___x;
+                            string inventoryId = source.ReadString();
+                            if (inventoryId != null) obj.inventoryId = inventoryId;
                             break;
                         }
                     default:
@@ -274,8 +274,8 @@ namespace Lorsalio
                                 obj = ___result;
                             }
                             source.Hint(global::ProtoBuf.WireType.Variant);
-                            int ___x = source.ReadInt32();
-                            obj.squadState = ___x;
+                            int squadState = source.ReadInt32();
+                            obj.squadState = squadState;
                             break;
                         }
                     case 2:
@@ -286,8 +286,8 @@ namespace Lorsalio
                                 global::ProtoBuf.ProtoReader.NoteObject(___result, source);
                                 obj = ___result;
                             }
-                            System.Collections.Generic.List<global::Lorsalio.Server.Label> ___x = obj.label;
-                            if (___x == null) ___x = new System.Collections.Generic.List<global::Lorsalio.Server.Label>();
+                            System.Collections.Generic.List<global::Lorsalio.Server.Label> label = obj.label;
+                            if (label == null) label = new System.Collections.Generic.List<global::Lorsalio.Server.Label>();
 
                             // The current field number is remembered so the loop below keeps
                             // consuming entries while the next header carries the same number. For
@@ -302,7 +302,7 @@ namespace Lorsalio
                                 // merged into an existing one.
                                 ___y = Read((global::Lorsalio.Server.Label)null, source);
                                 global::ProtoBuf.ProtoReader.EndSubItem(token, source);
-                                ___x.Add(___y);
+                                label.Add(___y);
                             } while (source.TryReadFieldHeader(___fn));
                             break;
                         }
@@ -394,10 +394,10 @@ namespace Lorsalio
                             // The existing recipe is passed in, so the nested Read merges into it.
                             // A second field-1 entry therefore updates the same recipe instead of
                             // replacing it.
-                            global::Lorsalio.Server.ResourceAmount ___x = obj.recipe;
+                            global::Lorsalio.Server.ResourceAmount recipe = obj.recipe;
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             global::Lorsalio.Server.ResourceAmount ___y = default(global::Lorsalio.Server.ResourceAmount);
-                            ___y = Read(___x, source);
+                            ___y = Read(recipe, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                             global::Lorsalio.Server.ResourceAmount ___z = ___y;
                             // Assignment happens only for a non-null result, which keeps the prior
@@ -413,8 +413,8 @@ namespace Lorsalio
                                 global::ProtoBuf.ProtoReader.NoteObject(___result, source);
                                 obj = ___result;
                             }
-                            System.Collections.Generic.List<global::Lorsalio.Server.ResourceAmount> ___x = obj.materials;
-                            if (___x == null) ___x = new System.Collections.Generic.List<global::Lorsalio.Server.ResourceAmount>();
+                            System.Collections.Generic.List<global::Lorsalio.Server.ResourceAmount> materials = obj.materials;
+                            if (materials == null) materials = new System.Collections.Generic.List<global::Lorsalio.Server.ResourceAmount>();
 
                             // Consecutive field-2 entries are consumed together. Entries separated
                             // by other fields reach this case again on a later header.
@@ -425,7 +425,7 @@ namespace Lorsalio
                                 global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                                 ___y = Read((global::Lorsalio.Server.ResourceAmount)null, source);
                                 global::ProtoBuf.ProtoReader.EndSubItem(token, source);
-                                ___x.Add(___y);
+                                materials.Add(___y);
                             } while (source.TryReadFieldHeader(___fn));
                             break;
                         }
@@ -437,8 +437,8 @@ namespace Lorsalio
                                 global::ProtoBuf.ProtoReader.NoteObject(___result, source);
                                 obj = ___result;
                             }
-                            string ___x = source.ReadString();
-                            if (___x != null) obj.catalyst = ___x;
+                            string catalyst = source.ReadString();
+                            if (catalyst != null) obj.catalyst = catalyst;
                             break;
                         }
                     case 4:
@@ -450,8 +450,8 @@ namespace Lorsalio
                                 obj = ___result;
                             }
                             // Any nonzero varint reads as true.
-                            bool ___x = source.ReadBoolean();
-                            obj.instant = ___x;
+                            bool instant = source.ReadBoolean();
+                            obj.instant = instant;
                             break;
                         }
                     default:
@@ -513,8 +513,8 @@ namespace Lorsalio
                                 obj = ___result;
                             }
                             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                            int ___x = source.ReadInt32();
-                            obj.type = ___x;
+                            int type = source.ReadInt32();
+                            obj.type = type;
                             break;
                         }
                     case 2:
@@ -527,8 +527,8 @@ namespace Lorsalio
                             }
                             // No Hint is needed: Fixed32 carries its own width, so exactly four
                             // bytes are read.
-                            float ___x = source.ReadSingle();
-                            obj.value = ___x;
+                            float value = source.ReadSingle();
+                            obj.value = value;
                             break;
                         }
                     default:
@@ -601,8 +601,8 @@ namespace Lorsalio
                             // Zigzag read, matching the writer's SignedVariant. Without the
                             // hint, negative and odd values would be corrupted.
                             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                            int ___x = source.ReadInt32();
-                            obj.type = ___x;
+                            int type = source.ReadInt32();
+                            obj.type = type;
                             break;
                         }
                     case 2:
@@ -614,8 +614,8 @@ namespace Lorsalio
                                 obj = ___result;
                             }
                             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                            int ___x = source.ReadInt32();
-                            obj.privacy = ___x;
+                            int privacy = source.ReadInt32();
+                            obj.privacy = privacy;
                             break;
                         }
                     case 3:
@@ -626,8 +626,8 @@ namespace Lorsalio
                                 global::ProtoBuf.ProtoReader.NoteObject(___result, source);
                                 obj = ___result;
                             }
-                            bool ___x = source.ReadBoolean();
-                            obj.push = ___x;
+                            bool push = source.ReadBoolean();
+                            obj.push = push;
                             break;
                         }
                     default:

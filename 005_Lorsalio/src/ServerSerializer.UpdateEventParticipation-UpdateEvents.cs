@@ -23,7 +23,7 @@ namespace Lorsalio
 					case 1:
 						// The instance is created only when a field arrives and is noted with the
 						// reader before any nested read.
-						if (instance == null) { var __inst = new global::Lorsalio.Server.UpdateEventParticipation(); pb::ProtoReader.NoteObject(__inst, reader); instance = __inst; };
+						if (instance == null) { var created = new global::Lorsalio.Server.UpdateEventParticipation(); pb::ProtoReader.NoteObject(created, reader); instance = created; };
 						List<global::Lorsalio.Server.EventParticipation> list_participations = instance.participations ?? new List<global::Lorsalio.Server.EventParticipation>();
 						int field = reader.FieldNumber;
 						// Consecutive entries of the repeated field are read in one run.
@@ -41,14 +41,14 @@ namespace Lorsalio
 						break;
 
 					default:
-						if (instance == null) { var __inst = new global::Lorsalio.Server.UpdateEventParticipation(); pb::ProtoReader.NoteObject(__inst, reader); instance = __inst; }
+						if (instance == null) { var created = new global::Lorsalio.Server.UpdateEventParticipation(); pb::ProtoReader.NoteObject(created, reader); instance = created; }
 						// Unknown fields are kept so Write can emit them again.
 						reader.AppendExtensionData(instance);
 						break;
 				}
 			}
 			// Empty input still returns a new, non-null instance.
-			if (instance == null) { var __inst = new global::Lorsalio.Server.UpdateEventParticipation(); pb::ProtoReader.NoteObject(__inst, reader); instance = __inst; }
+			if (instance == null) { var created = new global::Lorsalio.Server.UpdateEventParticipation(); pb::ProtoReader.NoteObject(created, reader); instance = created; }
 			return instance;
 			#endregion
 		}
@@ -89,7 +89,7 @@ namespace Lorsalio
 				switch (num)
 				{
 					case 1:
-						if (instance == null) { var __inst = new global::Lorsalio.Server.UpdateEvents(); pb::ProtoReader.NoteObject(__inst, reader); instance = __inst; };
+						if (instance == null) { var created = new global::Lorsalio.Server.UpdateEvents(); pb::ProtoReader.NoteObject(created, reader); instance = created; };
 						List<global::Lorsalio.Server.Event> list_events = instance.events ?? new List<global::Lorsalio.Server.Event>();
 						int field = reader.FieldNumber;
 						do
@@ -102,12 +102,12 @@ namespace Lorsalio
 						break;
 
 					default:
-						if (instance == null) { var __inst = new global::Lorsalio.Server.UpdateEvents(); pb::ProtoReader.NoteObject(__inst, reader); instance = __inst; }
+						if (instance == null) { var created = new global::Lorsalio.Server.UpdateEvents(); pb::ProtoReader.NoteObject(created, reader); instance = created; }
 						reader.AppendExtensionData(instance);
 						break;
 				}
 			}
-			if (instance == null) { var __inst = new global::Lorsalio.Server.UpdateEvents(); pb::ProtoReader.NoteObject(__inst, reader); instance = __inst; }
+			if (instance == null) { var created = new global::Lorsalio.Server.UpdateEvents(); pb::ProtoReader.NoteObject(created, reader); instance = created; }
 			return instance;
 			#endregion
 		}

@@ -19,21 +19,21 @@ namespace Lorsalio
             // from UpdateGameDefinitions therefore breaks serialization unless the model registers
             // the subtype.
             if(obj.GetType() != typeof(global::Lorsalio.Server.UpdateGameDefinitions)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.UpdateGameDefinitions), obj.GetType());
-            string val1 = obj.hash;
+            string hash = obj.hash;
             // Both null and "" are skipped, so a reader sees no field 1 and falls back to its
             // default in either case. A client cannot tell an unset hash from an empty one. When
             // present, the hash goes first in the stream, ahead of all definition lists.
-            if (val1 != default(string)) { if(val1 != "") { global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer); global::ProtoBuf.ProtoWriter.WriteString(val1, writer); } else {}  } else {}
-            global::System.Collections.Generic.List<global::Lorsalio.Server.TerrainDefinition> rpt2 = obj.terrain;
+            if (hash != default(string)) { if(hash != "") { global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer); global::ProtoBuf.ProtoWriter.WriteString(hash, writer); } else {}  } else {}
+            global::System.Collections.Generic.List<global::Lorsalio.Server.TerrainDefinition> terrain = obj.terrain;
             // A null list writes nothing, and an empty list also writes nothing because the loop
             // never runs. Readers get the same bytes for both, so "no terrain" and "terrain not
             // sent" look identical on the client. This null-then-loop pattern repeats for every
             // list below.
-            if(rpt2 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.TerrainDefinition>) /* null reference check */)
+            if(terrain != default(global::System.Collections.Generic.List<global::Lorsalio.Server.TerrainDefinition>) /* null reference check */)
             {
                 // Elements go out in list order, one field-2 record each. Clients that build
                 // lookups by position rely on the server's list order being kept.
-                foreach(global::Lorsalio.Server.TerrainDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.TerrainDefinition>)rpt2)
+                foreach(global::Lorsalio.Server.TerrainDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.TerrainDefinition>)terrain)
                 {
                     // WireType.String is the protobuf length-delimited type, which embedded
                     // messages use. The header announces field 2, and the body is framed by the
@@ -54,10 +54,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.PartDefinition> rpt3 = obj.parts;
-            if(rpt3 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.PartDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.PartDefinition> parts = obj.parts;
+            if(parts != default(global::System.Collections.Generic.List<global::Lorsalio.Server.PartDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.PartDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.PartDefinition>)rpt3)
+                foreach(global::Lorsalio.Server.PartDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.PartDefinition>)parts)
                 {
                     // Parts use field 3. Each element is framed separately, so one part's bytes
                     // can never run into the next.
@@ -67,10 +67,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.CommanderDefinition> rpt4 = obj.commanders;
-            if(rpt4 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.CommanderDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.CommanderDefinition> commanders = obj.commanders;
+            if(commanders != default(global::System.Collections.Generic.List<global::Lorsalio.Server.CommanderDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.CommanderDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.CommanderDefinition>)rpt4)
+                foreach(global::Lorsalio.Server.CommanderDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.CommanderDefinition>)commanders)
                 {
                     // Commanders are field 4. The framing is the same as for terrain; only the
                     // number and the element type differ.
@@ -80,10 +80,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.MonsterDefinition> rpt5 = obj.monsters;
-            if(rpt5 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.MonsterDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.MonsterDefinition> monsters = obj.monsters;
+            if(monsters != default(global::System.Collections.Generic.List<global::Lorsalio.Server.MonsterDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.MonsterDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.MonsterDefinition>)rpt5)
+                foreach(global::Lorsalio.Server.MonsterDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.MonsterDefinition>)monsters)
                 {
                     // Monsters are field 5. Monster types are a separate list on field 25, so the
                     // two must not share a number.
@@ -93,10 +93,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.Rarity> rpt6 = obj.rarities;
-            if(rpt6 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.Rarity>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.Rarity> rarities = obj.rarities;
+            if(rarities != default(global::System.Collections.Generic.List<global::Lorsalio.Server.Rarity>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.Rarity kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.Rarity>)rpt6)
+                foreach(global::Lorsalio.Server.Rarity kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.Rarity>)rarities)
                 {
                     // Rarities are field 6.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
@@ -105,10 +105,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.Settings> rpt7 = obj.globalSettings;
-            if(rpt7 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.Settings>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.Settings> globalSettings = obj.globalSettings;
+            if(globalSettings != default(global::System.Collections.Generic.List<global::Lorsalio.Server.Settings>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.Settings kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.Settings>)rpt7)
+                foreach(global::Lorsalio.Server.Settings kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.Settings>)globalSettings)
                 {
                     // Global settings are field 7. The same Settings type is also sent as alliance
                     // settings on field 15, so the field number alone tells a reader which list an
@@ -120,10 +120,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.TileStates> rpt8 = obj.tileStates;
-            if(rpt8 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.TileStates>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.TileStates> tileStates = obj.tileStates;
+            if(tileStates != default(global::System.Collections.Generic.List<global::Lorsalio.Server.TileStates>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.TileStates kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.TileStates>)rpt8)
+                foreach(global::Lorsalio.Server.TileStates kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.TileStates>)tileStates)
                 {
                     // Tile states are field 8.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, writer);
@@ -132,10 +132,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceDefinition> rpt9 = obj.resources;
-            if(rpt9 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceDefinition> resources = obj.resources;
+            if(resources != default(global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.ResourceDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceDefinition>)rpt9)
+                foreach(global::Lorsalio.Server.ResourceDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceDefinition>)resources)
                 {
                     // Resources are field 9. Resource speedups (10), effects (11) and classes (50)
                     // are separate lists with their own numbers, even though they are related by
@@ -146,10 +146,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceSpeedupDefinition> rpt10 = obj.resourceSpeedups;
-            if(rpt10 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceSpeedupDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceSpeedupDefinition> resourceSpeedups = obj.resourceSpeedups;
+            if(resourceSpeedups != default(global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceSpeedupDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.ResourceSpeedupDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceSpeedupDefinition>)rpt10)
+                foreach(global::Lorsalio.Server.ResourceSpeedupDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceSpeedupDefinition>)resourceSpeedups)
                 {
                     // Resource speedups are field 10.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.String, writer);
@@ -158,10 +158,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceEffectDefinition> rpt11 = obj.resourceEffects;
-            if(rpt11 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceEffectDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceEffectDefinition> resourceEffects = obj.resourceEffects;
+            if(resourceEffects != default(global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceEffectDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.ResourceEffectDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceEffectDefinition>)rpt11)
+                foreach(global::Lorsalio.Server.ResourceEffectDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceEffectDefinition>)resourceEffects)
                 {
                     // Resource effects are field 11.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.String, writer);
@@ -170,10 +170,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.ResearchCategoryDefinition> rpt12 = obj.researchCategories;
-            if(rpt12 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.ResearchCategoryDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.ResearchCategoryDefinition> researchCategories = obj.researchCategories;
+            if(researchCategories != default(global::System.Collections.Generic.List<global::Lorsalio.Server.ResearchCategoryDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.ResearchCategoryDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.ResearchCategoryDefinition>)rpt12)
+                foreach(global::Lorsalio.Server.ResearchCategoryDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.ResearchCategoryDefinition>)researchCategories)
                 {
                     // Research categories are field 12.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.String, writer);
@@ -182,10 +182,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.AllianceMemberLevelDefinition> rpt13 = obj.allianceMemberLevels;
-            if(rpt13 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.AllianceMemberLevelDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.AllianceMemberLevelDefinition> allianceMemberLevels = obj.allianceMemberLevels;
+            if(allianceMemberLevels != default(global::System.Collections.Generic.List<global::Lorsalio.Server.AllianceMemberLevelDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.AllianceMemberLevelDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.AllianceMemberLevelDefinition>)rpt13)
+                foreach(global::Lorsalio.Server.AllianceMemberLevelDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.AllianceMemberLevelDefinition>)allianceMemberLevels)
                 {
                     // Alliance member levels are field 13.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.String, writer);
@@ -194,10 +194,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.AllianceRecruitStatusDefinition> rpt14 = obj.allianceRecruitStatuses;
-            if(rpt14 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.AllianceRecruitStatusDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.AllianceRecruitStatusDefinition> allianceRecruitStatuses = obj.allianceRecruitStatuses;
+            if(allianceRecruitStatuses != default(global::System.Collections.Generic.List<global::Lorsalio.Server.AllianceRecruitStatusDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.AllianceRecruitStatusDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.AllianceRecruitStatusDefinition>)rpt14)
+                foreach(global::Lorsalio.Server.AllianceRecruitStatusDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.AllianceRecruitStatusDefinition>)allianceRecruitStatuses)
                 {
                     // Alliance recruit statuses are field 14.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.String, writer);
@@ -206,10 +206,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.Settings> rpt15 = obj.allianceSettings;
-            if(rpt15 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.Settings>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.Settings> allianceSettings = obj.allianceSettings;
+            if(allianceSettings != default(global::System.Collections.Generic.List<global::Lorsalio.Server.Settings>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.Settings kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.Settings>)rpt15)
+                foreach(global::Lorsalio.Server.Settings kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.Settings>)allianceSettings)
                 {
                     // Alliance settings are field 15. They reuse the Settings element type from
                     // field 7, and only this number separates the two lists on the wire.
@@ -219,10 +219,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.ReportDefinition> rpt16 = obj.reports;
-            if(rpt16 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.ReportDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.ReportDefinition> reports = obj.reports;
+            if(reports != default(global::System.Collections.Generic.List<global::Lorsalio.Server.ReportDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.ReportDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.ReportDefinition>)rpt16)
+                foreach(global::Lorsalio.Server.ReportDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.ReportDefinition>)reports)
                 {
                     // Report definitions are field 16. Battle report types (44) and context types
                     // (45) are sent separately.
@@ -232,10 +232,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.StoreItem> rpt17 = obj.storeItems;
-            if(rpt17 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.StoreItem>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.StoreItem> storeItems = obj.storeItems;
+            if(storeItems != default(global::System.Collections.Generic.List<global::Lorsalio.Server.StoreItem>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.StoreItem kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.StoreItem>)rpt17)
+                foreach(global::Lorsalio.Server.StoreItem kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.StoreItem>)storeItems)
                 {
                     // Store items are field 17.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(17, global::ProtoBuf.WireType.String, writer);
@@ -244,10 +244,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.TroopProductionCost> rpt18 = obj.troopProductionCosts;
-            if(rpt18 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.TroopProductionCost>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.TroopProductionCost> troopProductionCosts = obj.troopProductionCosts;
+            if(troopProductionCosts != default(global::System.Collections.Generic.List<global::Lorsalio.Server.TroopProductionCost>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.TroopProductionCost kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.TroopProductionCost>)rpt18)
+                foreach(global::Lorsalio.Server.TroopProductionCost kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.TroopProductionCost>)troopProductionCosts)
                 {
                     // Troop production costs are field 18.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(18, global::ProtoBuf.WireType.String, writer);
@@ -256,10 +256,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.SquadStateDefinition> rpt19 = obj.squadStates;
-            if(rpt19 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.SquadStateDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.SquadStateDefinition> squadStates = obj.squadStates;
+            if(squadStates != default(global::System.Collections.Generic.List<global::Lorsalio.Server.SquadStateDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.SquadStateDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.SquadStateDefinition>)rpt19)
+                foreach(global::Lorsalio.Server.SquadStateDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.SquadStateDefinition>)squadStates)
                 {
                     // Squad states are field 19.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, global::ProtoBuf.WireType.String, writer);
@@ -268,10 +268,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.AllianceJoinPrerequisiteDefinition> rpt20 = obj.allianceJoinPrerequisites;
-            if(rpt20 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.AllianceJoinPrerequisiteDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.AllianceJoinPrerequisiteDefinition> allianceJoinPrerequisites = obj.allianceJoinPrerequisites;
+            if(allianceJoinPrerequisites != default(global::System.Collections.Generic.List<global::Lorsalio.Server.AllianceJoinPrerequisiteDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.AllianceJoinPrerequisiteDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.AllianceJoinPrerequisiteDefinition>)rpt20)
+                foreach(global::Lorsalio.Server.AllianceJoinPrerequisiteDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.AllianceJoinPrerequisiteDefinition>)allianceJoinPrerequisites)
                 {
                     // Alliance join prerequisites are field 20.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(20, global::ProtoBuf.WireType.String, writer);
@@ -280,10 +280,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.BattleSkillAnimationSettings> rpt21 = obj.battleSkillAnimationSettings;
-            if(rpt21 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.BattleSkillAnimationSettings>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.BattleSkillAnimationSettings> battleSkillAnimationSettings = obj.battleSkillAnimationSettings;
+            if(battleSkillAnimationSettings != default(global::System.Collections.Generic.List<global::Lorsalio.Server.BattleSkillAnimationSettings>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.BattleSkillAnimationSettings kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.BattleSkillAnimationSettings>)rpt21)
+                foreach(global::Lorsalio.Server.BattleSkillAnimationSettings kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.BattleSkillAnimationSettings>)battleSkillAnimationSettings)
                 {
                     // Battle skill animation settings are field 21.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(21, global::ProtoBuf.WireType.String, writer);
@@ -292,10 +292,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.BookmarkDefinition> rpt22 = obj.bookmarkTypes;
-            if(rpt22 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.BookmarkDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.BookmarkDefinition> bookmarkTypes = obj.bookmarkTypes;
+            if(bookmarkTypes != default(global::System.Collections.Generic.List<global::Lorsalio.Server.BookmarkDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.BookmarkDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.BookmarkDefinition>)rpt22)
+                foreach(global::Lorsalio.Server.BookmarkDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.BookmarkDefinition>)bookmarkTypes)
                 {
                     // Bookmark types are field 22.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(22, global::ProtoBuf.WireType.String, writer);
@@ -304,10 +304,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.ArkLevelDefinition> rpt23 = obj.arkLevels;
-            if(rpt23 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.ArkLevelDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.ArkLevelDefinition> arkLevels = obj.arkLevels;
+            if(arkLevels != default(global::System.Collections.Generic.List<global::Lorsalio.Server.ArkLevelDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.ArkLevelDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.ArkLevelDefinition>)rpt23)
+                foreach(global::Lorsalio.Server.ArkLevelDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.ArkLevelDefinition>)arkLevels)
                 {
                     // Ark levels are field 23. Ark states follow on 24.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(23, global::ProtoBuf.WireType.String, writer);
@@ -316,10 +316,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.ArkStateDefinition> rpt24 = obj.arkStates;
-            if(rpt24 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.ArkStateDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.ArkStateDefinition> arkStates = obj.arkStates;
+            if(arkStates != default(global::System.Collections.Generic.List<global::Lorsalio.Server.ArkStateDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.ArkStateDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.ArkStateDefinition>)rpt24)
+                foreach(global::Lorsalio.Server.ArkStateDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.ArkStateDefinition>)arkStates)
                 {
                     // Ark states are field 24.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(24, global::ProtoBuf.WireType.String, writer);
@@ -328,10 +328,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.MonsterTypeDefinition> rpt25 = obj.monsterTypes;
-            if(rpt25 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.MonsterTypeDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.MonsterTypeDefinition> monsterTypes = obj.monsterTypes;
+            if(monsterTypes != default(global::System.Collections.Generic.List<global::Lorsalio.Server.MonsterTypeDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.MonsterTypeDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.MonsterTypeDefinition>)rpt25)
+                foreach(global::Lorsalio.Server.MonsterTypeDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.MonsterTypeDefinition>)monsterTypes)
                 {
                     // Monster types are field 25, distinct from the monster list on field 5.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(25, global::ProtoBuf.WireType.String, writer);
@@ -340,10 +340,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.LanguageDefinition> rpt26 = obj.languages;
-            if(rpt26 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.LanguageDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.LanguageDefinition> languages = obj.languages;
+            if(languages != default(global::System.Collections.Generic.List<global::Lorsalio.Server.LanguageDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.LanguageDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.LanguageDefinition>)rpt26)
+                foreach(global::Lorsalio.Server.LanguageDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.LanguageDefinition>)languages)
                 {
                     // Languages are field 26. The next field written is 28; 27 is not emitted by
                     // this method.
@@ -353,10 +353,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.MonumentTierDefinition> rpt28 = obj.monumentTiers;
-            if(rpt28 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.MonumentTierDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.MonumentTierDefinition> monumentTiers = obj.monumentTiers;
+            if(monumentTiers != default(global::System.Collections.Generic.List<global::Lorsalio.Server.MonumentTierDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.MonumentTierDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.MonumentTierDefinition>)rpt28)
+                foreach(global::Lorsalio.Server.MonumentTierDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.MonumentTierDefinition>)monumentTiers)
                 {
                     // Monument tiers are field 28.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(28, global::ProtoBuf.WireType.String, writer);
@@ -365,10 +365,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.EntityClassDefinition> rpt29 = obj.entityClasses;
-            if(rpt29 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.EntityClassDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.EntityClassDefinition> entityClasses = obj.entityClasses;
+            if(entityClasses != default(global::System.Collections.Generic.List<global::Lorsalio.Server.EntityClassDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.EntityClassDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.EntityClassDefinition>)rpt29)
+                foreach(global::Lorsalio.Server.EntityClassDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.EntityClassDefinition>)entityClasses)
                 {
                     // Entity classes are field 29.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(29, global::ProtoBuf.WireType.String, writer);
@@ -377,10 +377,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.QuestDefinition> rpt30 = obj.quests;
-            if(rpt30 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.QuestDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.QuestDefinition> quests = obj.quests;
+            if(quests != default(global::System.Collections.Generic.List<global::Lorsalio.Server.QuestDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.QuestDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.QuestDefinition>)rpt30)
+                foreach(global::Lorsalio.Server.QuestDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.QuestDefinition>)quests)
                 {
                     // Quests are field 30. Quest categories (31), sets (52) and reward tiers (53)
                     // are separate lists.
@@ -390,10 +390,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.QuestCategoryDefinition> rpt31 = obj.questCategories;
-            if(rpt31 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.QuestCategoryDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.QuestCategoryDefinition> questCategories = obj.questCategories;
+            if(questCategories != default(global::System.Collections.Generic.List<global::Lorsalio.Server.QuestCategoryDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.QuestCategoryDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.QuestCategoryDefinition>)rpt31)
+                foreach(global::Lorsalio.Server.QuestCategoryDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.QuestCategoryDefinition>)questCategories)
                 {
                     // Quest categories are field 31.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(31, global::ProtoBuf.WireType.String, writer);
@@ -402,10 +402,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.EntityPreExistingDefinition> rpt32 = obj.entityPreExisting;
-            if(rpt32 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.EntityPreExistingDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.EntityPreExistingDefinition> entityPreExisting = obj.entityPreExisting;
+            if(entityPreExisting != default(global::System.Collections.Generic.List<global::Lorsalio.Server.EntityPreExistingDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.EntityPreExistingDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.EntityPreExistingDefinition>)rpt32)
+                foreach(global::Lorsalio.Server.EntityPreExistingDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.EntityPreExistingDefinition>)entityPreExisting)
                 {
                     // Pre-existing entity definitions are field 32.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(32, global::ProtoBuf.WireType.String, writer);
@@ -414,10 +414,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.NotificationDefinition> rpt33 = obj.notificationTypes;
-            if(rpt33 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.NotificationDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.NotificationDefinition> notificationTypes = obj.notificationTypes;
+            if(notificationTypes != default(global::System.Collections.Generic.List<global::Lorsalio.Server.NotificationDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.NotificationDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.NotificationDefinition>)rpt33)
+                foreach(global::Lorsalio.Server.NotificationDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.NotificationDefinition>)notificationTypes)
                 {
                     // Notification types are field 33. Notification categories are sent on field
                     // 41.
@@ -427,10 +427,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.EntityDefinition> rpt34 = obj.entities;
-            if(rpt34 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.EntityDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.EntityDefinition> entities = obj.entities;
+            if(entities != default(global::System.Collections.Generic.List<global::Lorsalio.Server.EntityDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.EntityDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.EntityDefinition>)rpt34)
+                foreach(global::Lorsalio.Server.EntityDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.EntityDefinition>)entities)
                 {
                     // Entities are field 34.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(34, global::ProtoBuf.WireType.String, writer);
@@ -439,10 +439,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.VipLevelDefinition> rpt35 = obj.vipLevels;
-            if(rpt35 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.VipLevelDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.VipLevelDefinition> vipLevels = obj.vipLevels;
+            if(vipLevels != default(global::System.Collections.Generic.List<global::Lorsalio.Server.VipLevelDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.VipLevelDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.VipLevelDefinition>)rpt35)
+                foreach(global::Lorsalio.Server.VipLevelDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.VipLevelDefinition>)vipLevels)
                 {
                     // VIP levels are field 35.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(35, global::ProtoBuf.WireType.String, writer);
@@ -451,10 +451,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.HeroLevelDefinition> rpt36 = obj.heroLevels;
-            if(rpt36 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.HeroLevelDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.HeroLevelDefinition> heroLevels = obj.heroLevels;
+            if(heroLevels != default(global::System.Collections.Generic.List<global::Lorsalio.Server.HeroLevelDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.HeroLevelDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.HeroLevelDefinition>)rpt36)
+                foreach(global::Lorsalio.Server.HeroLevelDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.HeroLevelDefinition>)heroLevels)
                 {
                     // Hero levels are field 36. Avatars (37), states (38) and equipment (59)
                     // follow as separate fields.
@@ -464,10 +464,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.HeroAvatarDefinition> rpt37 = obj.heroAvatars;
-            if(rpt37 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.HeroAvatarDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.HeroAvatarDefinition> heroAvatars = obj.heroAvatars;
+            if(heroAvatars != default(global::System.Collections.Generic.List<global::Lorsalio.Server.HeroAvatarDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.HeroAvatarDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.HeroAvatarDefinition>)rpt37)
+                foreach(global::Lorsalio.Server.HeroAvatarDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.HeroAvatarDefinition>)heroAvatars)
                 {
                     // Hero avatars are field 37.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(37, global::ProtoBuf.WireType.String, writer);
@@ -476,10 +476,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.HeroStateDefinition> rpt38 = obj.heroStates;
-            if(rpt38 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.HeroStateDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.HeroStateDefinition> heroStates = obj.heroStates;
+            if(heroStates != default(global::System.Collections.Generic.List<global::Lorsalio.Server.HeroStateDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.HeroStateDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.HeroStateDefinition>)rpt38)
+                foreach(global::Lorsalio.Server.HeroStateDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.HeroStateDefinition>)heroStates)
                 {
                     // Hero states are field 38.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(38, global::ProtoBuf.WireType.String, writer);
@@ -488,10 +488,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.AuctionSortTypeDefinition> rpt39 = obj.auctionSortTypes;
-            if(rpt39 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.AuctionSortTypeDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.AuctionSortTypeDefinition> auctionSortTypes = obj.auctionSortTypes;
+            if(auctionSortTypes != default(global::System.Collections.Generic.List<global::Lorsalio.Server.AuctionSortTypeDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.AuctionSortTypeDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.AuctionSortTypeDefinition>)rpt39)
+                foreach(global::Lorsalio.Server.AuctionSortTypeDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.AuctionSortTypeDefinition>)auctionSortTypes)
                 {
                     // Auction sort types are field 39.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(39, global::ProtoBuf.WireType.String, writer);
@@ -500,10 +500,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.EntityTagDefinition> rpt40 = obj.entityTags;
-            if(rpt40 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.EntityTagDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.EntityTagDefinition> entityTags = obj.entityTags;
+            if(entityTags != default(global::System.Collections.Generic.List<global::Lorsalio.Server.EntityTagDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.EntityTagDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.EntityTagDefinition>)rpt40)
+                foreach(global::Lorsalio.Server.EntityTagDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.EntityTagDefinition>)entityTags)
                 {
                     // Entity tags are field 40.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(40, global::ProtoBuf.WireType.String, writer);
@@ -512,10 +512,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.NotificationCategory> rpt41 = obj.notificationCategories;
-            if(rpt41 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.NotificationCategory>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.NotificationCategory> notificationCategories = obj.notificationCategories;
+            if(notificationCategories != default(global::System.Collections.Generic.List<global::Lorsalio.Server.NotificationCategory>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.NotificationCategory kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.NotificationCategory>)rpt41)
+                foreach(global::Lorsalio.Server.NotificationCategory kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.NotificationCategory>)notificationCategories)
                 {
                     // Notification categories are field 41.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(41, global::ProtoBuf.WireType.String, writer);
@@ -524,10 +524,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.EnumIndexRemap> rpt42 = obj.terrainIndexRemap;
-            if(rpt42 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.EnumIndexRemap>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.EnumIndexRemap> terrainIndexRemap = obj.terrainIndexRemap;
+            if(terrainIndexRemap != default(global::System.Collections.Generic.List<global::Lorsalio.Server.EnumIndexRemap>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.EnumIndexRemap kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.EnumIndexRemap>)rpt42)
+                foreach(global::Lorsalio.Server.EnumIndexRemap kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.EnumIndexRemap>)terrainIndexRemap)
                 {
                     // The terrain index remap is field 42. It is sent as a list of EnumIndexRemap
                     // elements, not as a map field, so element order is kept exactly as in the
@@ -538,10 +538,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.FTUETutorialDefinition> rpt43 = obj.ftueTutorials;
-            if(rpt43 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.FTUETutorialDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.FTUETutorialDefinition> ftueTutorials = obj.ftueTutorials;
+            if(ftueTutorials != default(global::System.Collections.Generic.List<global::Lorsalio.Server.FTUETutorialDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.FTUETutorialDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.FTUETutorialDefinition>)rpt43)
+                foreach(global::Lorsalio.Server.FTUETutorialDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.FTUETutorialDefinition>)ftueTutorials)
                 {
                     // FTUE tutorials are field 43.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(43, global::ProtoBuf.WireType.String, writer);
@@ -550,10 +550,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.BattleReportTypeDefinition> rpt44 = obj.battleReportTypes;
-            if(rpt44 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.BattleReportTypeDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.BattleReportTypeDefinition> battleReportTypes = obj.battleReportTypes;
+            if(battleReportTypes != default(global::System.Collections.Generic.List<global::Lorsalio.Server.BattleReportTypeDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.BattleReportTypeDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.BattleReportTypeDefinition>)rpt44)
+                foreach(global::Lorsalio.Server.BattleReportTypeDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.BattleReportTypeDefinition>)battleReportTypes)
                 {
                     // Battle report types are field 44.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(44, global::ProtoBuf.WireType.String, writer);
@@ -562,10 +562,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.BattleReportContextTypeDefinition> rpt45 = obj.battleReportContextTypes;
-            if(rpt45 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.BattleReportContextTypeDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.BattleReportContextTypeDefinition> battleReportContextTypes = obj.battleReportContextTypes;
+            if(battleReportContextTypes != default(global::System.Collections.Generic.List<global::Lorsalio.Server.BattleReportContextTypeDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.BattleReportContextTypeDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.BattleReportContextTypeDefinition>)rpt45)
+                foreach(global::Lorsalio.Server.BattleReportContextTypeDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.BattleReportContextTypeDefinition>)battleReportContextTypes)
                 {
                     // Battle report context types are field 45.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(45, global::ProtoBuf.WireType.String, writer);
@@ -574,10 +574,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.BaseSubTypes> rpt46 = obj.baseSubTypes;
-            if(rpt46 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.BaseSubTypes>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.BaseSubTypes> baseSubTypes = obj.baseSubTypes;
+            if(baseSubTypes != default(global::System.Collections.Generic.List<global::Lorsalio.Server.BaseSubTypes>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.BaseSubTypes kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.BaseSubTypes>)rpt46)
+                foreach(global::Lorsalio.Server.BaseSubTypes kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.BaseSubTypes>)baseSubTypes)
                 {
                     // Base subtypes are field 46.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(46, global::ProtoBuf.WireType.String, writer);
@@ -586,10 +586,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.SkillTypeDefinition> rpt47 = obj.skillTypes;
-            if(rpt47 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.SkillTypeDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.SkillTypeDefinition> skillTypes = obj.skillTypes;
+            if(skillTypes != default(global::System.Collections.Generic.List<global::Lorsalio.Server.SkillTypeDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.SkillTypeDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.SkillTypeDefinition>)rpt47)
+                foreach(global::Lorsalio.Server.SkillTypeDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.SkillTypeDefinition>)skillTypes)
                 {
                     // Skill types are field 47.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(47, global::ProtoBuf.WireType.String, writer);
@@ -598,10 +598,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.ColourMap> rpt48 = obj.skillColourStates;
-            if(rpt48 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.ColourMap>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.ColourMap> skillColourStates = obj.skillColourStates;
+            if(skillColourStates != default(global::System.Collections.Generic.List<global::Lorsalio.Server.ColourMap>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.ColourMap kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.ColourMap>)rpt48)
+                foreach(global::Lorsalio.Server.ColourMap kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.ColourMap>)skillColourStates)
                 {
                     // Skill colour states are field 48, sent as ColourMap elements.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(48, global::ProtoBuf.WireType.String, writer);
@@ -610,10 +610,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.StatDefinition> rpt49 = obj.stats;
-            if(rpt49 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.StatDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.StatDefinition> stats = obj.stats;
+            if(stats != default(global::System.Collections.Generic.List<global::Lorsalio.Server.StatDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.StatDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.StatDefinition>)rpt49)
+                foreach(global::Lorsalio.Server.StatDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.StatDefinition>)stats)
                 {
                     // Stat definitions are field 49.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(49, global::ProtoBuf.WireType.String, writer);
@@ -622,10 +622,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceClassDefinition> rpt50 = obj.resourceClasses;
-            if(rpt50 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceClassDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceClassDefinition> resourceClasses = obj.resourceClasses;
+            if(resourceClasses != default(global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceClassDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.ResourceClassDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceClassDefinition>)rpt50)
+                foreach(global::Lorsalio.Server.ResourceClassDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceClassDefinition>)resourceClasses)
                 {
                     // Resource classes are field 50.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(50, global::ProtoBuf.WireType.String, writer);
@@ -634,10 +634,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.SkillLevelEffectDefinition> rpt51 = obj.skillLevelEffects;
-            if(rpt51 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.SkillLevelEffectDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.SkillLevelEffectDefinition> skillLevelEffects = obj.skillLevelEffects;
+            if(skillLevelEffects != default(global::System.Collections.Generic.List<global::Lorsalio.Server.SkillLevelEffectDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.SkillLevelEffectDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.SkillLevelEffectDefinition>)rpt51)
+                foreach(global::Lorsalio.Server.SkillLevelEffectDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.SkillLevelEffectDefinition>)skillLevelEffects)
                 {
                     // Skill level effects are field 51.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(51, global::ProtoBuf.WireType.String, writer);
@@ -646,10 +646,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.QuestSetDefinition> rpt52 = obj.questSets;
-            if(rpt52 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.QuestSetDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.QuestSetDefinition> questSets = obj.questSets;
+            if(questSets != default(global::System.Collections.Generic.List<global::Lorsalio.Server.QuestSetDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.QuestSetDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.QuestSetDefinition>)rpt52)
+                foreach(global::Lorsalio.Server.QuestSetDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.QuestSetDefinition>)questSets)
                 {
                     // Quest sets are field 52.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(52, global::ProtoBuf.WireType.String, writer);
@@ -658,10 +658,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.QuestRewardTierDefinition> rpt53 = obj.questRewardTiers;
-            if(rpt53 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.QuestRewardTierDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.QuestRewardTierDefinition> questRewardTiers = obj.questRewardTiers;
+            if(questRewardTiers != default(global::System.Collections.Generic.List<global::Lorsalio.Server.QuestRewardTierDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.QuestRewardTierDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.QuestRewardTierDefinition>)rpt53)
+                foreach(global::Lorsalio.Server.QuestRewardTierDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.QuestRewardTierDefinition>)questRewardTiers)
                 {
                     // Quest reward tiers are field 53.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(53, global::ProtoBuf.WireType.String, writer);
@@ -670,10 +670,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.BuffLimitationDefinition> rpt54 = obj.buffLimitations;
-            if(rpt54 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.BuffLimitationDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.BuffLimitationDefinition> buffLimitations = obj.buffLimitations;
+            if(buffLimitations != default(global::System.Collections.Generic.List<global::Lorsalio.Server.BuffLimitationDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.BuffLimitationDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.BuffLimitationDefinition>)rpt54)
+                foreach(global::Lorsalio.Server.BuffLimitationDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.BuffLimitationDefinition>)buffLimitations)
                 {
                     // Buff limitations are field 54.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(54, global::ProtoBuf.WireType.String, writer);
@@ -682,10 +682,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.EquipmentSlotDefinition> rpt55 = obj.equipmentSlots;
-            if(rpt55 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.EquipmentSlotDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.EquipmentSlotDefinition> equipmentSlots = obj.equipmentSlots;
+            if(equipmentSlots != default(global::System.Collections.Generic.List<global::Lorsalio.Server.EquipmentSlotDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.EquipmentSlotDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.EquipmentSlotDefinition>)rpt55)
+                foreach(global::Lorsalio.Server.EquipmentSlotDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.EquipmentSlotDefinition>)equipmentSlots)
                 {
                     // Equipment slots are field 55.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(55, global::ProtoBuf.WireType.String, writer);
@@ -694,10 +694,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.CraftingRecipeDefinition> rpt56 = obj.craftingRecipes;
-            if(rpt56 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.CraftingRecipeDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.CraftingRecipeDefinition> craftingRecipes = obj.craftingRecipes;
+            if(craftingRecipes != default(global::System.Collections.Generic.List<global::Lorsalio.Server.CraftingRecipeDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.CraftingRecipeDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.CraftingRecipeDefinition>)rpt56)
+                foreach(global::Lorsalio.Server.CraftingRecipeDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.CraftingRecipeDefinition>)craftingRecipes)
                 {
                     // Crafting recipes are field 56. Their per-level data is sent separately on
                     // 57.
@@ -707,10 +707,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.CraftingRecipeLevelDefinition> rpt57 = obj.craftingRecipeLevels;
-            if(rpt57 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.CraftingRecipeLevelDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.CraftingRecipeLevelDefinition> craftingRecipeLevels = obj.craftingRecipeLevels;
+            if(craftingRecipeLevels != default(global::System.Collections.Generic.List<global::Lorsalio.Server.CraftingRecipeLevelDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.CraftingRecipeLevelDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.CraftingRecipeLevelDefinition>)rpt57)
+                foreach(global::Lorsalio.Server.CraftingRecipeLevelDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.CraftingRecipeLevelDefinition>)craftingRecipeLevels)
                 {
                     // Crafting recipe levels are field 57.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(57, global::ProtoBuf.WireType.String, writer);
@@ -719,10 +719,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.InterstitialDefinition> rpt58 = obj.interstitialTypes;
-            if(rpt58 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.InterstitialDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.InterstitialDefinition> interstitialTypes = obj.interstitialTypes;
+            if(interstitialTypes != default(global::System.Collections.Generic.List<global::Lorsalio.Server.InterstitialDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.InterstitialDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.InterstitialDefinition>)rpt58)
+                foreach(global::Lorsalio.Server.InterstitialDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.InterstitialDefinition>)interstitialTypes)
                 {
                     // Interstitial types are field 58.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(58, global::ProtoBuf.WireType.String, writer);
@@ -731,10 +731,10 @@ namespace Lorsalio
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_1, writer);
                 }
             }
-            global::System.Collections.Generic.List<global::Lorsalio.Server.HeroEquipmentDefinition> rpt59 = obj.heroEquipment;
-            if(rpt59 != default(global::System.Collections.Generic.List<global::Lorsalio.Server.HeroEquipmentDefinition>) /* null reference check */)
+            global::System.Collections.Generic.List<global::Lorsalio.Server.HeroEquipmentDefinition> heroEquipment = obj.heroEquipment;
+            if(heroEquipment != default(global::System.Collections.Generic.List<global::Lorsalio.Server.HeroEquipmentDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.HeroEquipmentDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.HeroEquipmentDefinition>)rpt59)
+                foreach(global::Lorsalio.Server.HeroEquipmentDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.HeroEquipmentDefinition>)heroEquipment)
                 {
                     // Hero equipment is field 59, the highest number this message writes. A new
                     // list should take an unused number and keep the blocks in ascending order.

@@ -30,9 +30,9 @@ namespace Lorsalio
                         // The current toLocation is passed in so the nested read merges into it.
                         // It is only replaced when the read returns an object.
                         Lorsalio.Server.Coord tmp = value.toLocation;
-                        Coord tmp2 = Read(tmp, source);
+                        Coord toLocation = Read(tmp, source);
                         ProtoReader.EndSubItem(token, source);
-                        if (tmp2 != null) value.toLocation = tmp2;
+                        if (toLocation != null) value.toLocation = toLocation;
                         continue;
                     case 2:
                         if (value == null) { value = new Lorsalio.Server.ValidateTeleportResponse(); ProtoReader.NoteObject(value, source); }
@@ -143,11 +143,11 @@ namespace Lorsalio
                             if (value == null) { value = new Lorsalio.Server.ValidationReason(); ProtoReader.NoteObject(value, source); }
                             ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
                             Lorsalio.Server.OptionallyLocalisedString tmp = value.reason;
-                            OptionallyLocalisedString tmp2 = Read(tmp, source);
+                            OptionallyLocalisedString reason = Read(tmp, source);
                             ProtoReader.EndSubItem(token, source);
                             // A null result leaves the existing reason in place instead of
                             // clearing it.
-                            if (tmp2 != null) value.reason = tmp2;
+                            if (reason != null) value.reason = reason;
                             continue;
                         }
                     case 2:
