@@ -121,7 +121,7 @@ namespace Lorsalio {
         }
       }
       // Replays the unknown fields kept by Read, after all known fields.
-      ProtoWriter.AppendExtensionData((IExtensible)instance, dest);
+      ProtoWriter.AppendExtensionData(instance, dest);
     }
     private static global::Lorsalio.ChatServer.NotifyPlayerStatus Read(global::Lorsalio.ChatServer.NotifyPlayerStatus instance, ProtoReader source) {
       int fieldNumber;
@@ -185,7 +185,7 @@ namespace Lorsalio {
           ProtoWriter.EndSubItem(__token_parameters, dest);
         }
       }
-      ProtoWriter.AppendExtensionData((IExtensible)instance, dest);
+      ProtoWriter.AppendExtensionData(instance, dest);
     }
     private static global::Lorsalio.ChatServer.OptionallyLocalisedString Read(global::Lorsalio.ChatServer.OptionallyLocalisedString instance, ProtoReader source) {
       int fieldNumber;
@@ -245,7 +245,7 @@ namespace Lorsalio {
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteBoolean(__flag_unPin, dest);
       }
-      ProtoWriter.AppendExtensionData((IExtensible)instance, dest);
+      ProtoWriter.AppendExtensionData(instance, dest);
     }
     private static global::Lorsalio.ChatServer.PinRoom Read(global::Lorsalio.ChatServer.PinRoom instance, ProtoReader source) {
       int fieldNumber;
@@ -347,7 +347,7 @@ namespace Lorsalio {
         ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
         ProtoWriter.WriteBoolean(__flag_isMuted, dest);
       }
-      ProtoWriter.AppendExtensionData((IExtensible)instance, dest);
+      ProtoWriter.AppendExtensionData(instance, dest);
     }
     private static global::Lorsalio.ChatServer.Player Read(global::Lorsalio.ChatServer.Player instance, ProtoReader source) {
       // Holds the status until it is copied out. An unknown number throws before that copy, so the
@@ -516,7 +516,7 @@ namespace Lorsalio {
         ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
         ProtoWriter.WriteString(instance.savedMessageId, dest);
       }
-      ProtoWriter.AppendExtensionData((IExtensible)instance, dest);
+      ProtoWriter.AppendExtensionData(instance, dest);
     }
     private static global::Lorsalio.ChatServer.RemoveSavedMessage Read(global::Lorsalio.ChatServer.RemoveSavedMessage instance, ProtoReader source) {
       int fieldNumber;
@@ -557,7 +557,7 @@ namespace Lorsalio {
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt64(__i64_beforeTime, dest);
       }
-      ProtoWriter.AppendExtensionData((IExtensible)instance, dest);
+      ProtoWriter.AppendExtensionData(instance, dest);
     }
   }
 }

@@ -97,9 +97,9 @@ public sealed partial class ChatServerSerializer : TypeModel
   {
     // Only the exact type is accepted. A subclass would carry fields this writer cannot encode, so
     // it throws instead.
-    if (((object)instance).GetType() != typeof(global::Lorsalio.ChatServer.RequestMutedPlayers))
+    if (instance.GetType() != typeof(global::Lorsalio.ChatServer.RequestMutedPlayers))
       TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.ChatServer.RequestMutedPlayers)
-        , ((object)instance).GetType());
+        , instance.GetType());
     var obj_count = instance.count;
     // A zero count is not written at all. On reading, the field then keeps whatever the
     // constructor set.
@@ -186,9 +186,9 @@ public sealed partial class ChatServerSerializer : TypeModel
   }
   static void Write(global::Lorsalio.ChatServer.RequestPlayerRoleChange instance, ProtoWriter dest)
   {
-    if (((object)instance).GetType() != typeof(global::Lorsalio.ChatServer.RequestPlayerRoleChange))
+    if (instance.GetType() != typeof(global::Lorsalio.ChatServer.RequestPlayerRoleChange))
       TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.ChatServer.RequestPlayerRoleChange)
-        , ((object)instance).GetType());
+        , instance.GetType());
     var obj_playerId = instance.playerId;
     if (obj_playerId != null)
     {
@@ -210,28 +210,28 @@ public sealed partial class ChatServerSerializer : TypeModel
     switch (obj_newRole)
     {
       case (global::Lorsalio.ChatServer.PlayerRole)0:
-        ProtoWriter.WriteInt32((int)0, dest);
+        ProtoWriter.WriteInt32(0, dest);
         break;
       case (global::Lorsalio.ChatServer.PlayerRole)10:
-        ProtoWriter.WriteInt32((int)10, dest);
+        ProtoWriter.WriteInt32(10, dest);
         break;
       case (global::Lorsalio.ChatServer.PlayerRole)20:
-        ProtoWriter.WriteInt32((int)20, dest);
+        ProtoWriter.WriteInt32(20, dest);
         break;
       case (global::Lorsalio.ChatServer.PlayerRole)40:
-        ProtoWriter.WriteInt32((int)40, dest);
+        ProtoWriter.WriteInt32(40, dest);
         break;
       case (global::Lorsalio.ChatServer.PlayerRole)50:
-        ProtoWriter.WriteInt32((int)50, dest);
+        ProtoWriter.WriteInt32(50, dest);
         break;
       case (global::Lorsalio.ChatServer.PlayerRole)60:
-        ProtoWriter.WriteInt32((int)60, dest);
+        ProtoWriter.WriteInt32(60, dest);
         break;
       case (global::Lorsalio.ChatServer.PlayerRole)70:
-        ProtoWriter.WriteInt32((int)70, dest);
+        ProtoWriter.WriteInt32(70, dest);
         break;
       case (global::Lorsalio.ChatServer.PlayerRole)1000:
-        ProtoWriter.WriteInt32((int)1000, dest);
+        ProtoWriter.WriteInt32(1000, dest);
         break;
       default:
         // An undefined role value throws here, so an out-of-range cast never reaches the wire.
@@ -279,9 +279,9 @@ public sealed partial class ChatServerSerializer : TypeModel
   }
   static void Write(global::Lorsalio.ChatServer.RequestSavedMessageResult instance, ProtoWriter dest)
   {
-    if (((object)instance).GetType() != typeof(global::Lorsalio.ChatServer.RequestSavedMessageResult))
+    if (instance.GetType() != typeof(global::Lorsalio.ChatServer.RequestSavedMessageResult))
       TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.ChatServer.RequestSavedMessageResult)
-        , ((object)instance).GetType());
+        , instance.GetType());
     var obj_messages = instance.messages;
     if (obj_messages != null)
       foreach (var val in obj_messages)
@@ -336,9 +336,9 @@ public sealed partial class ChatServerSerializer : TypeModel
   /// </summary>
   static void Write(global::Lorsalio.ChatServer.RequestSavedMessages instance, ProtoWriter dest)
   {
-    if (((object)instance).GetType() != typeof(global::Lorsalio.ChatServer.RequestSavedMessages))
+    if (instance.GetType() != typeof(global::Lorsalio.ChatServer.RequestSavedMessages))
       TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.ChatServer.RequestSavedMessages)
-        , ((object)instance).GetType());
+        , instance.GetType());
     var obj_count = instance.count;
     if (obj_count != 0)
     {
@@ -411,9 +411,9 @@ public sealed partial class ChatServerSerializer : TypeModel
   }
   static void Write(global::Lorsalio.ChatServer.Role instance, ProtoWriter dest)
   {
-    if (((object)instance).GetType() != typeof(global::Lorsalio.ChatServer.Role))
+    if (instance.GetType() != typeof(global::Lorsalio.ChatServer.Role))
       TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.ChatServer.Role)
-        , ((object)instance).GetType());
+        , instance.GetType());
     var obj_playerId = instance.playerId;
     if (obj_playerId != null)
     {
@@ -427,28 +427,28 @@ public sealed partial class ChatServerSerializer : TypeModel
     switch (obj_playerRole)
     {
       case (global::Lorsalio.ChatServer.PlayerRole)0:
-        ProtoWriter.WriteInt32((int)0, dest);
+        ProtoWriter.WriteInt32(0, dest);
         break;
       case (global::Lorsalio.ChatServer.PlayerRole)10:
-        ProtoWriter.WriteInt32((int)10, dest);
+        ProtoWriter.WriteInt32(10, dest);
         break;
       case (global::Lorsalio.ChatServer.PlayerRole)20:
-        ProtoWriter.WriteInt32((int)20, dest);
+        ProtoWriter.WriteInt32(20, dest);
         break;
       case (global::Lorsalio.ChatServer.PlayerRole)40:
-        ProtoWriter.WriteInt32((int)40, dest);
+        ProtoWriter.WriteInt32(40, dest);
         break;
       case (global::Lorsalio.ChatServer.PlayerRole)50:
-        ProtoWriter.WriteInt32((int)50, dest);
+        ProtoWriter.WriteInt32(50, dest);
         break;
       case (global::Lorsalio.ChatServer.PlayerRole)60:
-        ProtoWriter.WriteInt32((int)60, dest);
+        ProtoWriter.WriteInt32(60, dest);
         break;
       case (global::Lorsalio.ChatServer.PlayerRole)70:
-        ProtoWriter.WriteInt32((int)70, dest);
+        ProtoWriter.WriteInt32(70, dest);
         break;
       case (global::Lorsalio.ChatServer.PlayerRole)1000:
-        ProtoWriter.WriteInt32((int)1000, dest);
+        ProtoWriter.WriteInt32(1000, dest);
         break;
       default:
         ProtoWriter.ThrowEnumException(dest, obj_playerRole);
@@ -462,9 +462,9 @@ public sealed partial class ChatServerSerializer : TypeModel
   /// </summary>
   static void Write(global::Lorsalio.ChatServer.Room instance, ProtoWriter dest)
   {
-    if (((object)instance).GetType() != typeof(global::Lorsalio.ChatServer.Room))
+    if (instance.GetType() != typeof(global::Lorsalio.ChatServer.Room))
       TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.ChatServer.Room)
-        , ((object)instance).GetType());
+        , instance.GetType());
     var obj_roomId = instance.roomId;
     // roomId and roomName are skipped only when null. An empty string is still written as a
     // zero-length field.
@@ -487,13 +487,13 @@ public sealed partial class ChatServerSerializer : TypeModel
     switch (obj_roomType)
     {
       case (global::Lorsalio.ChatServer.RoomType)0:
-        ProtoWriter.WriteInt32((int)0, dest);
+        ProtoWriter.WriteInt32(0, dest);
         break;
       case (global::Lorsalio.ChatServer.RoomType)1:
-        ProtoWriter.WriteInt32((int)1, dest);
+        ProtoWriter.WriteInt32(1, dest);
         break;
       case (global::Lorsalio.ChatServer.RoomType)2:
-        ProtoWriter.WriteInt32((int)2, dest);
+        ProtoWriter.WriteInt32(2, dest);
         break;
       default:
         ProtoWriter.ThrowEnumException(dest, obj_roomType);
@@ -509,13 +509,13 @@ public sealed partial class ChatServerSerializer : TypeModel
       switch (obj_roomScope)
       {
         case (global::Lorsalio.ChatServer.RoomScope)0:
-          ProtoWriter.WriteInt32((int)0, dest);
+          ProtoWriter.WriteInt32(0, dest);
           break;
         case (global::Lorsalio.ChatServer.RoomScope)1:
-          ProtoWriter.WriteInt32((int)1, dest);
+          ProtoWriter.WriteInt32(1, dest);
           break;
         case (global::Lorsalio.ChatServer.RoomScope)2:
-          ProtoWriter.WriteInt32((int)2, dest);
+          ProtoWriter.WriteInt32(2, dest);
           break;
         default:
           ProtoWriter.ThrowEnumException(dest, obj_roomScope);
@@ -531,13 +531,13 @@ public sealed partial class ChatServerSerializer : TypeModel
       switch (obj_roomAccess)
       {
         case (global::Lorsalio.ChatServer.RoomAccess)0:
-          ProtoWriter.WriteInt32((int)0, dest);
+          ProtoWriter.WriteInt32(0, dest);
           break;
         case (global::Lorsalio.ChatServer.RoomAccess)1:
-          ProtoWriter.WriteInt32((int)1, dest);
+          ProtoWriter.WriteInt32(1, dest);
           break;
         case (global::Lorsalio.ChatServer.RoomAccess)2:
-          ProtoWriter.WriteInt32((int)2, dest);
+          ProtoWriter.WriteInt32(2, dest);
           break;
         default:
           ProtoWriter.ThrowEnumException(dest, obj_roomAccess);

@@ -158,13 +158,13 @@ public sealed partial class ChatServerSerializer : global::ProtoBuf.Meta.TypeMod
         switch (obj)
         {
             case global::Lorsalio.ChatServer.RoomAccess.OPEN:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                 break;
             case global::Lorsalio.ChatServer.RoomAccess.REQUEST:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
             case global::Lorsalio.ChatServer.RoomAccess.INVITE:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
             default:
                 global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj);
@@ -275,13 +275,13 @@ public sealed partial class ChatServerSerializer : global::ProtoBuf.Meta.TypeMod
         switch (obj)
         {
             case global::Lorsalio.ChatServer.RoomScope.GLOBAL:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                 break;
             case global::Lorsalio.ChatServer.RoomScope.KINGDOM:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
             case global::Lorsalio.ChatServer.RoomScope.ALLIANCE:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
             default:
                 global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj);
@@ -315,13 +315,13 @@ public sealed partial class ChatServerSerializer : global::ProtoBuf.Meta.TypeMod
         switch (obj)
         {
             case global::Lorsalio.ChatServer.RoomType.ROOM:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                 break;
             case global::Lorsalio.ChatServer.RoomType.PRIVATE_MESSAGE:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
             case global::Lorsalio.ChatServer.RoomType.STREAM:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
             default:
                 global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj);

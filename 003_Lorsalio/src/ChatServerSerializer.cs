@@ -29,36 +29,36 @@ namespace Lorsalio
 				if(tmp!=null)
 				{
 					global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-					global::ProtoBuf.ProtoWriter.WriteString((System.String)tmp, dest);
+					global::ProtoBuf.ProtoWriter.WriteString(tmp, dest);
 				}
 			}
 			{
 				var tmp = obj.playerIds;
 				if (tmp != null)
 				{
-					var tmpArray = (System.Collections.Generic.List<System.String>)tmp;
+					var tmpArray = tmp;
 					foreach(var tmpItem in tmpArray)
 					{
 						global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
 						// A null element in playerIds reaches WriteString here, because only the
 						// list itself is null-checked.
-						global::ProtoBuf.ProtoWriter.WriteString((System.String)tmpItem, dest);
+						global::ProtoBuf.ProtoWriter.WriteString(tmpItem, dest);
 					}
 				}
 			}
 			{
-				var tmp = (System.Boolean)obj.reject;
+				var tmp = obj.reject;
 				// false is omitted. A reader that finds no field 3 keeps the constructor's value
 				// for reject.
 				if(tmp)
 				{
 					global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
-					global::ProtoBuf.ProtoWriter.WriteBoolean((System.Boolean)tmp, dest);
+					global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, dest);
 				}
 			}
 			// Unknown fields captured during Read are written back, so fields this model does not
 			// know about survive a round trip.
-			global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
+			global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
 		}
 		/// <summary>
 		/// The obj parameter can be null or an existing instance to merge into. On null, an
@@ -81,7 +81,7 @@ namespace Lorsalio
 							// happen before its fields are read.
 							global::ProtoBuf.ProtoReader.NoteObject(obj, source);
 						}
-						var tmp = (System.String)source.ReadString();
+						var tmp = source.ReadString();
 						if(tmp != null)
 						{
 							obj.roomId = tmp;
@@ -99,7 +99,7 @@ namespace Lorsalio
 						// to them. A new list is created only when the field is null, and that new
 						// list is never assigned back to obj, so values read into it are lost once
 						// the case exits.
-						var tmp = (System.Collections.Generic.List<System.String>)obj.playerIds;
+						var tmp = obj.playerIds;
 						if(tmp == null) 
 							tmp = new global::System.Collections.Generic.List<System.String>();
 						var tmpFld = source.FieldNumber;
@@ -117,7 +117,7 @@ namespace Lorsalio
 							obj = new global::Lorsalio.ChatServer.ActJoinRoomRequest();
 							global::ProtoBuf.ProtoReader.NoteObject(obj, source);
 						}
-						var tmp = (System.Boolean)source.ReadBoolean();
+						var tmp = source.ReadBoolean();
 						obj.reject = tmp;
 						break;
 					}
@@ -130,7 +130,7 @@ namespace Lorsalio
 						}
 						// An unrecognised field number is stored as extension data rather than
 						// being dropped or causing an error.
-						source.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+						source.AppendExtensionData(obj);
 						break;
 					}
 				}
@@ -154,7 +154,7 @@ namespace Lorsalio
 				if(tmp!=null)
 				{
 					global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-					global::ProtoBuf.ProtoWriter.WriteString((System.String)tmp, dest);
+					global::ProtoBuf.ProtoWriter.WriteString(tmp, dest);
 				}
 			}
 			{
@@ -162,20 +162,20 @@ namespace Lorsalio
 				if(tmp!=null)
 				{
 					global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-					global::ProtoBuf.ProtoWriter.WriteString((System.String)tmp, dest);
+					global::ProtoBuf.ProtoWriter.WriteString(tmp, dest);
 				}
 			}
 			{
 				// dataType is always written, even when it is 0. It uses zigzag (SignedVariant)
 				// encoding, so a small negative value like -1 takes one byte, where it would take
 				// ten as a plain varint.
-				var tmp = (System.Int32)obj.dataType;
+				var tmp = obj.dataType;
 				{
 					global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.SignedVariant, dest);
-					global::ProtoBuf.ProtoWriter.WriteInt32((System.Int32)tmp, dest);
+					global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
 				}
 			}
-			global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
+			global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
 		}
 		static global::Lorsalio.ChatServer.ChatBookmark Read(global::Lorsalio.ChatServer.ChatBookmark obj, ProtoReader source)
 		 {
@@ -191,7 +191,7 @@ namespace Lorsalio
 							obj = new global::Lorsalio.ChatServer.ChatBookmark();
 							global::ProtoBuf.ProtoReader.NoteObject(obj, source);
 						}
-						var tmp = (System.String)source.ReadString();
+						var tmp = source.ReadString();
 						if(tmp != null)
 						{
 							obj.name = tmp;
@@ -205,7 +205,7 @@ namespace Lorsalio
 							obj = new global::Lorsalio.ChatServer.ChatBookmark();
 							global::ProtoBuf.ProtoReader.NoteObject(obj, source);
 						}
-						var tmp = (System.String)source.ReadString();
+						var tmp = source.ReadString();
 						if(tmp != null)
 						{
 							obj.data = tmp;
@@ -222,7 +222,7 @@ namespace Lorsalio
 						// The hint must match the SignedVariant used in Write. Without it, a
 						// zigzag-encoded value such as 1 (meaning -1) would decode as 1.
 						source.Hint(ProtoBuf.WireType.SignedVariant);
-						var tmp = (System.Int32)((int)source.ReadInt32());
+						var tmp = ((int)source.ReadInt32());
 						obj.dataType = tmp;
 						break;
 					}
@@ -233,7 +233,7 @@ namespace Lorsalio
 							obj = new global::Lorsalio.ChatServer.ChatBookmark();
 							global::ProtoBuf.ProtoReader.NoteObject(obj, source);
 						}
-						source.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+						source.AppendExtensionData(obj);
 						break;
 					}
 				}
@@ -285,7 +285,7 @@ namespace Lorsalio
 					global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
 				}
 			}
-			global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
+			global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
 		}
 		static global::Lorsalio.ChatServer.ChatSettings Read(global::Lorsalio.ChatServer.ChatSettings obj, ProtoReader source)
 		 {
@@ -304,7 +304,7 @@ namespace Lorsalio
 						// The current value is passed in so the nested Read merges into an
 						// existing InputFilter instead of replacing it. When the current value is
 						// null, the nested Read creates a new one.
-						var tmpOriginalValue11 = (global::Lorsalio.ChatServer.InputFilter)obj.roomName;
+						var tmpOriginalValue11 = obj.roomName;
 						// StartSubItem and EndSubItem confine the nested Read to this field's
 						// length. Reading stops at the sub-message boundary rather than at the end
 						// of the outer message.
@@ -325,7 +325,7 @@ namespace Lorsalio
 							obj = new global::Lorsalio.ChatServer.ChatSettings();
 							global::ProtoBuf.ProtoReader.NoteObject(obj, source);
 						}
-						var tmpOriginalValue12 = (global::Lorsalio.ChatServer.InputFilter)obj.message;
+						var tmpOriginalValue12 = obj.message;
 						var tok = global::ProtoBuf.ProtoReader.StartSubItem(source);
 						var tmp = Read(tmpOriginalValue12, source);
 						global::ProtoBuf.ProtoReader.EndSubItem(tok, source);
@@ -343,7 +343,7 @@ namespace Lorsalio
 							obj = new global::Lorsalio.ChatServer.ChatSettings();
 							global::ProtoBuf.ProtoReader.NoteObject(obj, source);
 						}
-						var tmpOriginalValue13 = (global::Lorsalio.ChatServer.InputFilter)obj.playerSearch;
+						var tmpOriginalValue13 = obj.playerSearch;
 						var tok = global::ProtoBuf.ProtoReader.StartSubItem(source);
 						var tmp = Read(tmpOriginalValue13, source);
 						global::ProtoBuf.ProtoReader.EndSubItem(tok, source);
@@ -361,7 +361,7 @@ namespace Lorsalio
 							obj = new global::Lorsalio.ChatServer.ChatSettings();
 							global::ProtoBuf.ProtoReader.NoteObject(obj, source);
 						}
-						source.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+						source.AppendExtensionData(obj);
 						break;
 					}
 				}
@@ -478,25 +478,25 @@ namespace Lorsalio
 				if(tmp!=null)
 				{
 					global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-					global::ProtoBuf.ProtoWriter.WriteString((System.String)tmp, dest);
+					global::ProtoBuf.ProtoWriter.WriteString(tmp, dest);
 				}
 			}
 			{
 				var tmp = obj.playerIds;
 				if (tmp != null)
 				{
-					var tmpArray = (System.Collections.Generic.List<System.String>)tmp;
+					var tmpArray = tmp;
 					foreach(var tmpItem in tmpArray)
 					{
 						global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-						global::ProtoBuf.ProtoWriter.WriteString((System.String)tmpItem, dest);
+						global::ProtoBuf.ProtoWriter.WriteString(tmpItem, dest);
 					}
 				}
 			}
 			{
 				// Unlike the strings, roomScope and roomAccess are always written, even when they
 				// hold the default GLOBAL or OPEN, which encode as 0.
-				var tmp = (global::Lorsalio.ChatServer.RoomScope)obj.roomScope;
+				var tmp = obj.roomScope;
 				{
 					global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 					{
@@ -534,7 +534,7 @@ namespace Lorsalio
 				}
 			}
 			{
-				var tmp = (global::Lorsalio.ChatServer.RoomAccess)obj.roomAccess;
+				var tmp = obj.roomAccess;
 				{
 					global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 					{
@@ -572,25 +572,25 @@ namespace Lorsalio
 				}
 			}
 			{
-				var tmp = (System.String)obj.message;
+				var tmp = obj.message;
 				// An empty message is written the same as a null one, with no field at all. A
 				// reader therefore cannot tell "" from an unset value, and after a round trip the
 				// field keeps whatever default the constructor gives it.
 				if(tmp!=null && tmp!="")
 				{
 					global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest);
-					global::ProtoBuf.ProtoWriter.WriteString((System.String)tmp, dest);
+					global::ProtoBuf.ProtoWriter.WriteString(tmp, dest);
 				}
 			}
 			{
-				var tmp = (System.String)obj.welcomeMessage;
+				var tmp = obj.welcomeMessage;
 				if(tmp!=null && tmp!="")
 				{
 					global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.String, dest);
-					global::ProtoBuf.ProtoWriter.WriteString((System.String)tmp, dest);
+					global::ProtoBuf.ProtoWriter.WriteString(tmp, dest);
 				}
 			}
-			global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
+			global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
 		}
 		static global::Lorsalio.ChatServer.CreateRoomRequest Read(global::Lorsalio.ChatServer.CreateRoomRequest obj, ProtoReader source)
 		 {
@@ -612,7 +612,7 @@ namespace Lorsalio
 							obj = new global::Lorsalio.ChatServer.CreateRoomRequest();
 							global::ProtoBuf.ProtoReader.NoteObject(obj, source);
 						}
-						var tmp = (System.String)source.ReadString();
+						var tmp = source.ReadString();
 						if(tmp != null)
 						{
 							obj.roomName = tmp;
@@ -629,7 +629,7 @@ namespace Lorsalio
 						// The list handling here matches ActJoinRoomRequest. Values are appended
 						// to an existing playerIds list, but a freshly created list is never
 						// stored on obj.
-						var tmp = (System.Collections.Generic.List<System.String>)obj.playerIds;
+						var tmp = obj.playerIds;
 						if(tmp == null) 
 							tmp = new global::System.Collections.Generic.List<System.String>();
 						var tmpFld = source.FieldNumber;
@@ -675,7 +675,7 @@ namespace Lorsalio
 							}
 							@roomScope = tmpValue31;
 						}
-						obj.roomScope = (global::Lorsalio.ChatServer.RoomScope)@roomScope;
+						obj.roomScope = @roomScope;
 						break;
 					}
 					case 4:
@@ -715,7 +715,7 @@ namespace Lorsalio
 							}
 							@roomAccess = tmpValue32;
 						}
-						obj.roomAccess = (global::Lorsalio.ChatServer.RoomAccess)@roomAccess;
+						obj.roomAccess = @roomAccess;
 						break;
 					}
 					case 5:
@@ -725,7 +725,7 @@ namespace Lorsalio
 							obj = new global::Lorsalio.ChatServer.CreateRoomRequest();
 							global::ProtoBuf.ProtoReader.NoteObject(obj, source);
 						}
-						var tmp = (System.String)source.ReadString();
+						var tmp = source.ReadString();
 						if(tmp != null)
 						{
 							obj.message = tmp;
@@ -739,7 +739,7 @@ namespace Lorsalio
 							obj = new global::Lorsalio.ChatServer.CreateRoomRequest();
 							global::ProtoBuf.ProtoReader.NoteObject(obj, source);
 						}
-						var tmp = (System.String)source.ReadString();
+						var tmp = source.ReadString();
 						if(tmp != null)
 						{
 							obj.welcomeMessage = tmp;
@@ -753,7 +753,7 @@ namespace Lorsalio
 							obj = new global::Lorsalio.ChatServer.CreateRoomRequest();
 							global::ProtoBuf.ProtoReader.NoteObject(obj, source);
 						}
-						source.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+						source.AppendExtensionData(obj);
 						break;
 					}
 				}
@@ -773,10 +773,10 @@ namespace Lorsalio
 				if(tmp!=null)
 				{
 					global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-					global::ProtoBuf.ProtoWriter.WriteString((System.String)tmp, dest);
+					global::ProtoBuf.ProtoWriter.WriteString(tmp, dest);
 				}
 			}
-			global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
+			global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
 		}
 		static global::Lorsalio.ChatServer.DeleteRoomRequest Read(global::Lorsalio.ChatServer.DeleteRoomRequest obj, ProtoReader source)
 		 {
@@ -792,7 +792,7 @@ namespace Lorsalio
 							obj = new global::Lorsalio.ChatServer.DeleteRoomRequest();
 							global::ProtoBuf.ProtoReader.NoteObject(obj, source);
 						}
-						var tmp = (System.String)source.ReadString();
+						var tmp = source.ReadString();
 						if(tmp != null)
 						{
 							obj.roomId = tmp;
@@ -806,7 +806,7 @@ namespace Lorsalio
 							obj = new global::Lorsalio.ChatServer.DeleteRoomRequest();
 							global::ProtoBuf.ProtoReader.NoteObject(obj, source);
 						}
-						source.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+						source.AppendExtensionData(obj);
 						break;
 					}
 				}
@@ -830,7 +830,7 @@ namespace Lorsalio
 				if(tmp!=null)
 				{
 					global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-					global::ProtoBuf.ProtoWriter.WriteString((System.String)tmp, dest);
+					global::ProtoBuf.ProtoWriter.WriteString(tmp, dest);
 				}
 			}
 			{
@@ -838,20 +838,20 @@ namespace Lorsalio
 				if(tmp!=null)
 				{
 					global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-					global::ProtoBuf.ProtoWriter.WriteString((System.String)tmp, dest);
+					global::ProtoBuf.ProtoWriter.WriteString(tmp, dest);
 				}
 			}
 			{
-				var tmp = (System.String)obj.languageCode;
+				var tmp = obj.languageCode;
 				// An empty languageCode is skipped as well as null, so a round trip cannot tell ""
 				// from unset.
 				if(tmp!=null && tmp!="")
 				{
 					global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
-					global::ProtoBuf.ProtoWriter.WriteString((System.String)tmp, dest);
+					global::ProtoBuf.ProtoWriter.WriteString(tmp, dest);
 				}
 			}
-			global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
+			global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
 		}
 		static global::Lorsalio.ChatServer.InitRequest Read(global::Lorsalio.ChatServer.InitRequest obj, ProtoReader source)
 		 {
@@ -867,7 +867,7 @@ namespace Lorsalio
 							obj = new global::Lorsalio.ChatServer.InitRequest();
 							global::ProtoBuf.ProtoReader.NoteObject(obj, source);
 						}
-						var tmp = (System.String)source.ReadString();
+						var tmp = source.ReadString();
 						if(tmp != null)
 						{
 							obj.accessToken = tmp;
@@ -881,7 +881,7 @@ namespace Lorsalio
 							obj = new global::Lorsalio.ChatServer.InitRequest();
 							global::ProtoBuf.ProtoReader.NoteObject(obj, source);
 						}
-						var tmp = (System.String)source.ReadString();
+						var tmp = source.ReadString();
 						if(tmp != null)
 						{
 							obj.protoHash = tmp;
@@ -895,7 +895,7 @@ namespace Lorsalio
 							obj = new global::Lorsalio.ChatServer.InitRequest();
 							global::ProtoBuf.ProtoReader.NoteObject(obj, source);
 						}
-						var tmp = (System.String)source.ReadString();
+						var tmp = source.ReadString();
 						if(tmp != null)
 						{
 							obj.languageCode = tmp;
@@ -909,7 +909,7 @@ namespace Lorsalio
 							obj = new global::Lorsalio.ChatServer.InitRequest();
 							global::ProtoBuf.ProtoReader.NoteObject(obj, source);
 						}
-						source.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+						source.AppendExtensionData(obj);
 						break;
 					}
 				}
@@ -949,7 +949,7 @@ namespace Lorsalio
 				}
 			}
 			{
-				var tmp = (global::Lorsalio.ChatServer.ConnectionError)obj.error;
+				var tmp = obj.error;
 				// NONE is never put on the wire, because absence of field 3 means NONE. The NONE
 				// branch inside this block is therefore never reached from here.
 				if(tmp != global::Lorsalio.ChatServer.ConnectionError.NONE)
@@ -1001,10 +1001,10 @@ namespace Lorsalio
 				}
 			}
 			{
-				var tmp = (System.Collections.Generic.List<global::Lorsalio.ChatServer.Room>)obj.rooms;
+				var tmp = obj.rooms;
 				if(tmp != null)
 				{
-					var arr = (System.Collections.Generic.List<global::Lorsalio.ChatServer.Room>)tmp;
+					var arr = tmp;
 					foreach(var item in arr)
 					{
 						// Each element gets its own field-4 header and sub-message. An empty list
@@ -1017,10 +1017,10 @@ namespace Lorsalio
 				}
 			}
 			{
-				var tmp = (System.Collections.Generic.List<global::Lorsalio.ChatServer.Player>)obj.players;
+				var tmp = obj.players;
 				if(tmp != null)
 				{
-					var arr = (System.Collections.Generic.List<global::Lorsalio.ChatServer.Player>)tmp;
+					var arr = tmp;
 					foreach(var item in arr)
 					{
 						global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest);
@@ -1031,30 +1031,30 @@ namespace Lorsalio
 				}
 			}
 			{
-				var tmp = (System.Collections.Generic.List<System.String>)obj.mutedPlayerIds;
+				var tmp = obj.mutedPlayerIds;
 				if (tmp != null)
 				{
-					var tmpArray = (System.Collections.Generic.List<System.String>)tmp;
+					var tmpArray = tmp;
 					foreach(var tmpItem in tmpArray)
 					{
 						global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.String, dest);
-						global::ProtoBuf.ProtoWriter.WriteString((System.String)tmpItem, dest);
+						global::ProtoBuf.ProtoWriter.WriteString(tmpItem, dest);
 					}
 				}
 			}
 			{
-				var tmp = (System.Collections.Generic.List<System.String>)obj.savedMessageIds;
+				var tmp = obj.savedMessageIds;
 				if (tmp != null)
 				{
-					var tmpArray = (System.Collections.Generic.List<System.String>)tmp;
+					var tmpArray = tmp;
 					foreach(var tmpItem in tmpArray)
 					{
 						global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.String, dest);
-						global::ProtoBuf.ProtoWriter.WriteString((System.String)tmpItem, dest);
+						global::ProtoBuf.ProtoWriter.WriteString(tmpItem, dest);
 					}
 				}
 			}
-			global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
+			global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
 		}
 	}
 }
