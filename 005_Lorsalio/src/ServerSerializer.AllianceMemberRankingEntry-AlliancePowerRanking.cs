@@ -19,7 +19,7 @@ namespace Lorsalio
                         if (obj == null) pb::ProtoReader.NoteObject(obj = new global::Lorsalio.Server.AllianceMemberRankingEntry(), reader);
                         // rank and rankTotal are read as Int32. This must match the writer's
                         // Variant encoding of these fields.
-                        obj.rank = (int)reader.ReadInt32();
+                        obj.rank = reader.ReadInt32();
                         continue;
                     case 2:
                         if (obj == null) pb::ProtoReader.NoteObject(obj = new global::Lorsalio.Server.AllianceMemberRankingEntry(), reader);
@@ -36,7 +36,7 @@ namespace Lorsalio
                         continue;
                     case 4:
                         if (obj == null) pb::ProtoReader.NoteObject(obj = new global::Lorsalio.Server.AllianceMemberRankingEntry(), reader);
-                        obj.playerOnline = (bool)reader.ReadBoolean();
+                        obj.playerOnline = reader.ReadBoolean();
                         continue;
                     case 5:
                         if (obj == null) pb::ProtoReader.NoteObject(obj = new global::Lorsalio.Server.AllianceMemberRankingEntry(), reader);
@@ -53,19 +53,19 @@ namespace Lorsalio
                         if (obj == null) pb::ProtoReader.NoteObject(obj = new global::Lorsalio.Server.AllianceMemberRankingEntry(), reader);
                         // The points fields are 64-bit on the wire. A value read as Int64 is
                         // stored without narrowing.
-                        obj.pointsWar = (long)reader.ReadInt64();
+                        obj.pointsWar = reader.ReadInt64();
                         continue;
                     case 7:
                         if (obj == null) pb::ProtoReader.NoteObject(obj = new global::Lorsalio.Server.AllianceMemberRankingEntry(), reader);
-                        obj.pointsConquest = (long)reader.ReadInt64();
+                        obj.pointsConquest = reader.ReadInt64();
                         continue;
                     case 8:
                         if (obj == null) pb::ProtoReader.NoteObject(obj = new global::Lorsalio.Server.AllianceMemberRankingEntry(), reader);
-                        obj.pointsSupport = (long)reader.ReadInt64();
+                        obj.pointsSupport = reader.ReadInt64();
                         continue;
                     case 9:
                         if (obj == null) pb::ProtoReader.NoteObject(obj = new global::Lorsalio.Server.AllianceMemberRankingEntry(), reader);
-                        obj.rankTotal = (int)reader.ReadInt32();
+                        obj.rankTotal = reader.ReadInt32();
                         continue;
                     default:
                         {
@@ -161,7 +161,7 @@ namespace Lorsalio
                         continue;
                     case 2:
                         if (obj == null) pb::ProtoReader.NoteObject(obj = new global::Lorsalio.Server.AllianceMemberRequestDefinition(), reader);
-                        obj.memberLevel = (int)reader.ReadInt32();
+                        obj.memberLevel = reader.ReadInt32();
                         continue;
                     case 3:
                         if (obj == null) pb::ProtoReader.NoteObject(obj = new global::Lorsalio.Server.AllianceMemberRequestDefinition(), reader);
@@ -170,11 +170,11 @@ namespace Lorsalio
                         continue;
                     case 4:
                         if (obj == null) pb::ProtoReader.NoteObject(obj = new global::Lorsalio.Server.AllianceMemberRequestDefinition(), reader);
-                        obj.timeOfRequest = (long)reader.ReadInt64();
+                        obj.timeOfRequest = reader.ReadInt64();
                         continue;
                     case 5:
                         if (obj == null) pb::ProtoReader.NoteObject(obj = new global::Lorsalio.Server.AllianceMemberRequestDefinition(), reader);
-                        obj.invitation = (bool)reader.ReadBoolean();
+                        obj.invitation = reader.ReadBoolean();
                         continue;
                     case 6:
                         if (obj == null) pb::ProtoReader.NoteObject(obj = new global::Lorsalio.Server.AllianceMemberRequestDefinition(), reader);
@@ -239,7 +239,7 @@ namespace Lorsalio
                         continue;
                     case 2:
                         if (obj == null) pb::ProtoReader.NoteObject(obj = new global::Lorsalio.Server.AllianceMergeRequestDefinition(), reader);
-                        obj.timeOfRequest = (long)reader.ReadInt64();
+                        obj.timeOfRequest = reader.ReadInt64();
                         continue;
                     default:
                         {
@@ -376,19 +376,19 @@ namespace Lorsalio
                         // 5. Without it the zigzag value is read as a plain varint, so a written
                         // -1 would read as 1.
                         reader.Hint(global::ProtoBuf.WireType.SignedVariant);
-                        obj.monumentState = (int)reader.ReadInt32();
+                        obj.monumentState = reader.ReadInt32();
                         continue;
                     case 6:
                         if (obj == null) pb::ProtoReader.NoteObject(obj = new global::Lorsalio.Server.AllianceMonumentUpdate(), reader);
-                        obj.level = (int)reader.ReadInt32();
+                        obj.level = reader.ReadInt32();
                         continue;
                     case 7:
                         if (obj == null) pb::ProtoReader.NoteObject(obj = new global::Lorsalio.Server.AllianceMonumentUpdate(), reader);
-                        obj.tokens = (int)reader.ReadInt32();
+                        obj.tokens = reader.ReadInt32();
                         continue;
                     case 8:
                         if (obj == null) pb::ProtoReader.NoteObject(obj = new global::Lorsalio.Server.AllianceMonumentUpdate(), reader);
-                        obj.guardianSouls = (int)reader.ReadInt32();
+                        obj.guardianSouls = reader.ReadInt32();
                         continue;
                     case 9:
                         if (obj == null) pb::ProtoReader.NoteObject(obj = new global::Lorsalio.Server.AllianceMonumentUpdate(), reader);
@@ -440,15 +440,15 @@ namespace Lorsalio
                         if (obj == null) pb::ProtoReader.NoteObject(obj = new global::Lorsalio.Server.AlliancePower(), reader);
                         // The totals are read as Int64 to match WriteInt64 above. A value written
                         // by an older 32-bit writer still fits.
-                        obj.total = (long)reader.ReadInt64();
+                        obj.total = reader.ReadInt64();
                         continue;
                     case 2:
                         if (obj == null) pb::ProtoReader.NoteObject(obj = new global::Lorsalio.Server.AlliancePower(), reader);
-                        obj.dominion = (long)reader.ReadInt64();
+                        obj.dominion = reader.ReadInt64();
                         continue;
                     case 3:
                         if (obj == null) pb::ProtoReader.NoteObject(obj = new global::Lorsalio.Server.AlliancePower(), reader);
-                        obj.combined = (long)reader.ReadInt64();
+                        obj.combined = reader.ReadInt64();
                         continue;
                     default:
                         {

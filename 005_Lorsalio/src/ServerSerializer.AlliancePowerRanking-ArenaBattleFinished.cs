@@ -171,9 +171,9 @@ namespace Lorsalio
 		{
 			// Only the exact type is accepted. A derived instance throws, because this writer
 			// knows no subtype fields and would drop them.
-			if(((object)entry).GetType() != typeof(global::Lorsalio.Server.AlliancePowerRankingEntry))
+			if(entry.GetType() != typeof(global::Lorsalio.Server.AlliancePowerRankingEntry))
 			{
-				TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.AlliancePowerRankingEntry), ((object)entry).GetType());
+				TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.AlliancePowerRankingEntry), entry.GetType());
 			}
 			int rank = entry.rank;
 			// Int fields here are written even when zero, so zeros still appear on the wire.
@@ -437,9 +437,9 @@ namespace Lorsalio
 		/// </summary>
 		static void Write(global::Lorsalio.Server.AllianceRecruitStatusDefinition definition, ProtoWriter dest)
 		{
-			if(((object)definition).GetType() != typeof(global::Lorsalio.Server.AllianceRecruitStatusDefinition))
+			if(definition.GetType() != typeof(global::Lorsalio.Server.AllianceRecruitStatusDefinition))
 			{
-				TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.AllianceRecruitStatusDefinition), ((object)definition).GetType());
+				TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.AllianceRecruitStatusDefinition), definition.GetType());
 			}
 			int type = definition.type;
 			// Zero is the default, so it is left off the wire.
@@ -561,9 +561,9 @@ namespace Lorsalio
 		/// </summary>
 		static void Write(global::Lorsalio.Server.AllianceReports allianceReports, ProtoWriter dest)
 		{
-			if(((object)allianceReports).GetType() != typeof(global::Lorsalio.Server.AllianceReports))
+			if(allianceReports.GetType() != typeof(global::Lorsalio.Server.AllianceReports))
 			{
-				TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.AllianceReports), ((object)allianceReports).GetType());
+				TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.AllianceReports), allianceReports.GetType());
 			}
 			List<global::Lorsalio.Server.Report> reports = allianceReports.reports;
 			if(reports != null)
@@ -649,9 +649,9 @@ namespace Lorsalio
 		/// </summary>
 		static void Write(global::Lorsalio.Server.AllianceRequest request, ProtoWriter dest)
 		{
-			if(((object)request).GetType() != typeof(global::Lorsalio.Server.AllianceRequest))
+			if(request.GetType() != typeof(global::Lorsalio.Server.AllianceRequest))
 			{
-				TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.AllianceRequest), ((object)request).GetType());
+				TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.AllianceRequest), request.GetType());
 			}
 			string text = request.allianceId;
 			if(text != null)
@@ -706,9 +706,9 @@ namespace Lorsalio
 		/// </summary>
 		static void Write(global::Lorsalio.Server.AllianceResult result, ProtoWriter dest)
 		{
-			if(((object)result).GetType() != typeof(global::Lorsalio.Server.AllianceResult))
+			if(result.GetType() != typeof(global::Lorsalio.Server.AllianceResult))
 			{
-				TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.AllianceResult), ((object)result).GetType());
+				TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.AllianceResult), result.GetType());
 			}
 			global::Lorsalio.Server.AllianceDefinition alliance = result.alliance;
 			if(alliance != null)
@@ -768,9 +768,9 @@ namespace Lorsalio
 		/// </summary>
 		static void Write(global::Lorsalio.Server.AllianceRoleTransferDefinition transfer, ProtoWriter dest)
 		{
-			if(((object)transfer).GetType() != typeof(global::Lorsalio.Server.AllianceRoleTransferDefinition))
+			if(transfer.GetType() != typeof(global::Lorsalio.Server.AllianceRoleTransferDefinition))
 			{
-				TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.AllianceRoleTransferDefinition), ((object)transfer).GetType());
+				TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.AllianceRoleTransferDefinition), transfer.GetType());
 			}
 			string text = transfer.playerId;
 			if(text != null)
@@ -862,9 +862,9 @@ namespace Lorsalio
 		/// </summary>
 		static void Write(global::Lorsalio.Server.ArenaBattleFinished finished, ProtoWriter dest)
 		{
-			if(((object)finished).GetType() != typeof(global::Lorsalio.Server.ArenaBattleFinished))
+			if(finished.GetType() != typeof(global::Lorsalio.Server.ArenaBattleFinished))
 			{
-				TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ArenaBattleFinished), ((object)finished).GetType());
+				TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ArenaBattleFinished), finished.GetType());
 			}
 			string text = finished.arenaContestId;
 			if(text != null)

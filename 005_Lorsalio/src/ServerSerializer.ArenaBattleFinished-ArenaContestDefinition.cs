@@ -111,8 +111,8 @@ namespace Lorsalio {
 		private static void Write(Lorsalio.Server.ArenaCampaignDefinition instance, ProtoBuf.ProtoWriter dest) {
 			// Only the exact type is accepted. An instance of a subclass throws here instead of
 			// being written with just the base fields.
-			if (((object) instance).GetType() != typeof (global::Lorsalio.Server.ArenaCampaignDefinition)) {
-				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (global::Lorsalio.Server.ArenaCampaignDefinition), ((object) instance).GetType());
+			if (instance.GetType() != typeof (global::Lorsalio.Server.ArenaCampaignDefinition)) {
+				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (global::Lorsalio.Server.ArenaCampaignDefinition), instance.GetType());
 			}
 			string id = instance.id;
 			// A null id and an empty id are both omitted. The reader then keeps the new instance's
@@ -520,8 +520,8 @@ namespace Lorsalio {
 		/// null list gives a message holding only extension data.
 		/// </summary>
 		private static void Write(Lorsalio.Server.ArenaCampaignsResult instance, ProtoBuf.ProtoWriter dest) {
-			if (((object) instance).GetType() != typeof (global::Lorsalio.Server.ArenaCampaignsResult)) {
-				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (global::Lorsalio.Server.ArenaCampaignsResult), ((object) instance).GetType());
+			if (instance.GetType() != typeof (global::Lorsalio.Server.ArenaCampaignsResult)) {
+				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (global::Lorsalio.Server.ArenaCampaignsResult), instance.GetType());
 			}
 			List<global::Lorsalio.Server.ArenaCampaignDefinition> arenaCampaigns = instance.arenaCampaigns;
 			if (arenaCampaigns != null) {
@@ -596,8 +596,8 @@ namespace Lorsalio {
 		/// exact type only, ascending field numbers, and extension data last.
 		/// </summary>
 		private static void Write(Lorsalio.Server.ArenaContestDefinition instance, ProtoBuf.ProtoWriter dest) {
-			if (((object) instance).GetType() != typeof (global::Lorsalio.Server.ArenaContestDefinition)) {
-				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (global::Lorsalio.Server.ArenaContestDefinition), ((object) instance).GetType());
+			if (instance.GetType() != typeof (global::Lorsalio.Server.ArenaContestDefinition)) {
+				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (global::Lorsalio.Server.ArenaContestDefinition), instance.GetType());
 			}
 			string id = instance.id;
 			if (id != null) {

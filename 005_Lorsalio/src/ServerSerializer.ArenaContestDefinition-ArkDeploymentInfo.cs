@@ -168,8 +168,8 @@ namespace Lorsalio
             // Only the exact type is accepted. A derived instance would lose any members this
             // model does not know about, so it throws instead. A null obj fails here before
             // anything is written.
-            if (((object)obj).GetType() != typeof(global::Lorsalio.Server.ArenaContestLoot)) {
-                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ArenaContestLoot), ((object)obj).GetType());
+            if (obj.GetType() != typeof(global::Lorsalio.Server.ArenaContestLoot)) {
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ArenaContestLoot), obj.GetType());
             }
             {
                 int tmp = obj.resourceType;
@@ -281,8 +281,8 @@ namespace Lorsalio
         /// </summary>
         static void Write(global::Lorsalio.Server.ArenaContestReports obj, global::ProtoBuf.ProtoWriter dest)
         {
-            if (((object)obj).GetType() != typeof(global::Lorsalio.Server.ArenaContestReports)) {
-                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ArenaContestReports), ((object)obj).GetType());
+            if (obj.GetType() != typeof(global::Lorsalio.Server.ArenaContestReports)) {
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ArenaContestReports), obj.GetType());
             }
             {
                 var tmp = obj.contestId;
@@ -373,8 +373,8 @@ namespace Lorsalio
         /// </summary>
         static void Write(global::Lorsalio.Server.ArenaContestsResult obj, global::ProtoBuf.ProtoWriter dest)
         {
-            if (((object)obj).GetType() != typeof(global::Lorsalio.Server.ArenaContestsResult)) {
-                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ArenaContestsResult), ((object)obj).GetType());
+            if (obj.GetType() != typeof(global::Lorsalio.Server.ArenaContestsResult)) {
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ArenaContestsResult), obj.GetType());
             }
             {
                 var tmp = obj.arenaContests;
@@ -426,8 +426,8 @@ namespace Lorsalio
 
         static void Write(global::Lorsalio.Server.ArenaModification obj, global::ProtoBuf.ProtoWriter dest)
         {
-            if (((object)obj).GetType() != typeof(global::Lorsalio.Server.ArenaModification)) {
-                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ArenaModification), ((object)obj).GetType());
+            if (obj.GetType() != typeof(global::Lorsalio.Server.ArenaModification)) {
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ArenaModification), obj.GetType());
             }
             {
                 // type and stringId are always written, even when 0, unlike the loot fields above,
@@ -498,8 +498,8 @@ namespace Lorsalio
 
         static void Write(global::Lorsalio.Server.ArenaRestriction obj, global::ProtoBuf.ProtoWriter dest)
         {
-            if (((object)obj).GetType() != typeof(global::Lorsalio.Server.ArenaRestriction)) {
-                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ArenaRestriction), ((object)obj).GetType());
+            if (obj.GetType() != typeof(global::Lorsalio.Server.ArenaRestriction)) {
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ArenaRestriction), obj.GetType());
             }
             {
                 // As with ArenaModification, type is written on every call regardless of its
@@ -571,8 +571,8 @@ namespace Lorsalio
         /// </summary>
         static void Write(global::Lorsalio.Server.ArkDeploymentInfo obj, global::ProtoBuf.ProtoWriter dest)
         {
-            if (((object)obj).GetType() != typeof(global::Lorsalio.Server.ArkDeploymentInfo)) {
-                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ArkDeploymentInfo), ((object)obj).GetType());
+            if (obj.GetType() != typeof(global::Lorsalio.Server.ArkDeploymentInfo)) {
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.ArkDeploymentInfo), obj.GetType());
             }
             {
                 var tmp = obj.arkId;

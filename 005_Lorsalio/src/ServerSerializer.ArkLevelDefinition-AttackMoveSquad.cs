@@ -63,7 +63,7 @@ namespace Lorsalio
             }
             // Unknown fields kept from an earlier read are appended after the known ones, so data
             // from a newer schema survives a read-then-write round trip.
-            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, writer);
+            global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
         /// <summary>
         /// Fills obj when it is given, otherwise creates it only when the first field arrives. An
@@ -165,7 +165,7 @@ namespace Lorsalio
                         }
                         // Any field number not listed is kept as raw extension data on obj rather
                         // than thrown away, so the writer can emit it again later.
-                        reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                 }
             // Reached when the input held no fields at all; the caller still gets an object with
@@ -251,7 +251,7 @@ namespace Lorsalio
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteBoolean(clamped, writer);
             }
-            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, writer);
+            global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
         /// <summary>
         /// Nested locations are merged into any instance obj already holds, not replaced, so
@@ -379,7 +379,7 @@ namespace Lorsalio
                             global::ProtoBuf.ProtoReader.NoteObject(arkMapMovement10, reader);
                             obj = arkMapMovement10;
                         }
-                        reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                 }
             if((object)obj == null)
@@ -422,7 +422,7 @@ namespace Lorsalio
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Fixed32, writer);
                 global::ProtoBuf.ProtoWriter.WriteSingle(hitPointsRecoveryMultiplier, writer);
             }
-            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, writer);
+            global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
         private static global::Lorsalio.Server.ArkStateDefinition Read(global::Lorsalio.Server.ArkStateDefinition obj, global::ProtoBuf.ProtoReader reader)
         {
@@ -486,7 +486,7 @@ namespace Lorsalio
                             global::ProtoBuf.ProtoReader.NoteObject(arkStateDefinition4, reader);
                             obj = arkStateDefinition4;
                         }
-                        reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                 }
             if((object)obj == null)
@@ -515,7 +515,7 @@ namespace Lorsalio
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
                 global::ProtoBuf.ProtoWriter.WriteString(assetName, writer);
             }
-            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, writer);
+            global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
         private static global::Lorsalio.Server.AssetInfo Read(global::Lorsalio.Server.AssetInfo obj, global::ProtoBuf.ProtoReader reader)
         {
@@ -551,7 +551,7 @@ namespace Lorsalio
                             global::ProtoBuf.ProtoReader.NoteObject(assetInfo3, reader);
                             obj = assetInfo3;
                         }
-                        reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                 }
             if((object)obj == null)
@@ -618,7 +618,7 @@ namespace Lorsalio
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
                 global::ProtoBuf.ProtoWriter.WriteString(hash, writer);
             }
-            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, writer);
+            global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
         private static global::Lorsalio.Server.AssetList Read(global::Lorsalio.Server.AssetList obj, global::ProtoBuf.ProtoReader reader)
         {
@@ -721,7 +721,7 @@ namespace Lorsalio
                             global::ProtoBuf.ProtoReader.NoteObject(assetList6, reader);
                             obj = assetList6;
                         }
-                        reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                 }
             if((object)obj == null)
@@ -758,7 +758,7 @@ namespace Lorsalio
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
                 global::ProtoBuf.ProtoWriter.WriteString(hash, writer);
             }
-            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, writer);
+            global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
         private static global::Lorsalio.Server.AssetListRequest Read(global::Lorsalio.Server.AssetListRequest obj, global::ProtoBuf.ProtoReader reader)
         {
@@ -806,7 +806,7 @@ namespace Lorsalio
                             global::ProtoBuf.ProtoReader.NoteObject(assetListRequest4, reader);
                             obj = assetListRequest4;
                         }
-                        reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                 }
             if((object)obj == null)
@@ -846,7 +846,7 @@ namespace Lorsalio
             global::ProtoBuf.ProtoWriter.WriteBoolean(attackLandOnly, writer);
             // Extension data goes after field 3, so any unknown fields read earlier are written
             // out again unchanged.
-            global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, writer);
+            global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
     }
 }

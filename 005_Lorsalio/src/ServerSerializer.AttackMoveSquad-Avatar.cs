@@ -517,13 +517,13 @@ global::Lorsalio.Server.AccountType accountType = obj.accountType;
 ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 switch(accountType) {
 case global::Lorsalio.Server.AccountType.Guest:
-ProtoWriter.WriteInt32((int)1, dest);
+ProtoWriter.WriteInt32(1, dest);
 break;
 case global::Lorsalio.Server.AccountType.GuestPendingVerfication:
-ProtoWriter.WriteInt32((int)2, dest);
+ProtoWriter.WriteInt32(2, dest);
 break;
 case global::Lorsalio.Server.AccountType.Full:
-ProtoWriter.WriteInt32((int)3, dest);
+ProtoWriter.WriteInt32(3, dest);
 break;
 default:
 ProtoWriter.ThrowEnumException(dest, accountType);

@@ -13,7 +13,7 @@ namespace Lorsalio {
             // Only the exact Base type is accepted. A derived instance would lose its extra
             // members silently, so it fails here instead of producing a record that reads back as
             // a plain Base.
-            if(((object)obj).GetType() != typeof(global::Lorsalio.Server.Base)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.Base), ((object)obj).GetType());
+            if(obj.GetType() != typeof(global::Lorsalio.Server.Base)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.Base), obj.GetType());
             string val = obj.baseId;
             if (val != null) {
                 // An empty string is treated as the default and left out. After a round trip, ""
@@ -38,11 +38,11 @@ namespace Lorsalio {
             // record always carries it. The reader hints the same wire type for field 3; changing
             // one side alone would decode negative values wrongly.
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.SignedVariant, writer);
-            ProtoBuf.ProtoWriter.WriteInt32((int)val0, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(val0, writer);
             int val1 = obj.scaffoldingType;
             if (val1 != 0) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.SignedVariant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32((int)val1, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(val1, writer);
             }
             System.Collections.Generic.List<string> list = obj.squadIds;
             if (list != null) {
@@ -76,7 +76,7 @@ namespace Lorsalio {
                 // state is zigzag encoded, and its read side hints SignedVariant to match. The two
                 // must stay paired.
                 ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.SignedVariant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32((int)val6, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(val6, writer);
             }
             string val7 = obj.entityId;
             if (val7 != null) {
@@ -146,7 +146,7 @@ namespace Lorsalio {
             int val16 = obj.raceRestriction;
             if (val16 != 0) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(21, ProtoBuf.WireType.SignedVariant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32((int)val16, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(val16, writer);
             }
             // Unknown fields kept by the reader are written again after the known ones, so data
             // from a newer schema survives a read and write through this code.
@@ -355,7 +355,7 @@ namespace Lorsalio {
         /// written, even at 0, as plain Variant.
         /// </summary>
         private static void Write(global::Lorsalio.Server.BaseCaptureTask obj, ProtoBuf.ProtoWriter writer) {
-            if(((object)obj).GetType() != typeof(global::Lorsalio.Server.BaseCaptureTask)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.BaseCaptureTask), ((object)obj).GetType());
+            if(obj.GetType() != typeof(global::Lorsalio.Server.BaseCaptureTask)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.BaseCaptureTask), obj.GetType());
             string val = obj.baseId;
             if (val != null) {
                 // Unlike Base, an empty baseId is not suppressed here. Only null is skipped.
@@ -403,7 +403,7 @@ namespace Lorsalio {
         /// is still written for the strings.
         /// </summary>
         private static void Write(global::Lorsalio.Server.BaseReport obj, ProtoBuf.ProtoWriter writer) {
-            if(((object)obj).GetType() != typeof(global::Lorsalio.Server.BaseReport)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.BaseReport), ((object)obj).GetType());
+            if(obj.GetType() != typeof(global::Lorsalio.Server.BaseReport)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.BaseReport), obj.GetType());
             global::Lorsalio.Server.Coord sub = obj.location;
             if (sub != null) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
@@ -466,7 +466,7 @@ namespace Lorsalio {
         /// is plain Variant, and each has a matching reader.
         /// </summary>
         private static void Write(global::Lorsalio.Server.BaseSubTypes obj, ProtoBuf.ProtoWriter writer) {
-            if(((object)obj).GetType() != typeof(global::Lorsalio.Server.BaseSubTypes)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.BaseSubTypes), ((object)obj).GetType());
+            if(obj.GetType() != typeof(global::Lorsalio.Server.BaseSubTypes)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.BaseSubTypes), obj.GetType());
             int val = obj.uniqueId;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Fixed32, writer);
             ProtoBuf.ProtoWriter.WriteInt32(val, writer);
@@ -510,7 +510,7 @@ namespace Lorsalio {
         /// presence sees the always-written group in every record.
         /// </summary>
         private static void Write(global::Lorsalio.Server.BaseTileData obj, ProtoBuf.ProtoWriter writer) {
-            if(((object)obj).GetType() != typeof(global::Lorsalio.Server.BaseTileData)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.BaseTileData), ((object)obj).GetType());
+            if(obj.GetType() != typeof(global::Lorsalio.Server.BaseTileData)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.BaseTileData), obj.GetType());
             string val = obj.baseId;
             if (val != null) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
@@ -518,7 +518,7 @@ namespace Lorsalio {
             }
             int val0 = obj.baseType;
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.SignedVariant, writer);
-            ProtoBuf.ProtoWriter.WriteInt32((int)val0, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(val0, writer);
             string val1 = obj.privacyId;
             if (val1 != null) {
                 // privacyId drops "" like Base strings do, but baseId in this type does not.
@@ -553,7 +553,7 @@ namespace Lorsalio {
             ProtoBuf.ProtoWriter.WriteInt64(val7, writer);
             int val8 = obj.baseSubType;
             ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, writer);
-            ProtoBuf.ProtoWriter.WriteInt32((int)val8, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(val8, writer);
             int val9 = obj.baseHitPoints;
             // Field 11 is never written by this method. baseHitPoints jumps straight from 10 to
             // 12.
@@ -576,7 +576,7 @@ namespace Lorsalio {
             int val12 = obj.raceRestriction;
             if (val12 != 0) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(15, ProtoBuf.WireType.SignedVariant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32((int)val12, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(val12, writer);
             }
             // Kept unknown fields are appended last, after field 15.
             ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);

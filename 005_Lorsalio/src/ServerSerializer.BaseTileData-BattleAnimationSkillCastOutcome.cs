@@ -385,7 +385,7 @@ namespace Lorsalio
             // two cannot be told apart.
             if (lst_attackerReceiverSquadGridTypes != null)
             {
-                global::System.Collections.Generic.List<int> lst = (global::System.Collections.Generic.List<int>)lst_attackerReceiverSquadGridTypes;
+                global::System.Collections.Generic.List<int> lst = lst_attackerReceiverSquadGridTypes;
                 foreach (int value in lst)
                 {
                     // Every element gets its own header, which means the list is written unpacked.
@@ -401,7 +401,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<int> lst_defenderReceiverSquadGridTypes = instance.defenderReceiverSquadGridTypes;
             if (lst_defenderReceiverSquadGridTypes != null)
             {
-                global::System.Collections.Generic.List<int> lst = (global::System.Collections.Generic.List<int>)lst_defenderReceiverSquadGridTypes;
+                global::System.Collections.Generic.List<int> lst = lst_defenderReceiverSquadGridTypes;
                 foreach (int value in lst)
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.SignedVariant, dest);
@@ -416,7 +416,7 @@ namespace Lorsalio
             global::ProtoBuf.SubItemToken tok_outcomes;
             if (lst_outcomes != null)
             {
-                global::System.Collections.Generic.List<global::Lorsalio.Server.BattleAnimationSkillCastOutcome> lst = (global::System.Collections.Generic.List<global::Lorsalio.Server.BattleAnimationSkillCastOutcome>)lst_outcomes;
+                global::System.Collections.Generic.List<global::Lorsalio.Server.BattleAnimationSkillCastOutcome> lst = lst_outcomes;
                 // Each outcome is framed as its own sub-message under field 5. The reader gathers
                 // consecutive items with TryReadFieldHeader.
                 foreach (global::Lorsalio.Server.BattleAnimationSkillCastOutcome obj in lst)

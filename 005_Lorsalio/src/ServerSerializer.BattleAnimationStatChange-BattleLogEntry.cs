@@ -182,7 +182,7 @@ namespace Lorsalio
             }
             // 0 is the implied default and is not sent. A reader that gets no field 10 keeps
             // whatever battleType the object already had.
-            if (obj.battleType != (int)0)
+            if (obj.battleType != 0)
             {
                 int _val = obj.battleType;
                 // Zigzag like the other signed fields, so a negative battleType stays short. The

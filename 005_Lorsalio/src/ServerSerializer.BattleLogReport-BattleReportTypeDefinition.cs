@@ -64,7 +64,7 @@ namespace Lorsalio
                             // It is stored as it comes, with no range check against any enum.
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp19 = reader.ReadInt32();
-                            ((Lorsalio.Server.BattleLogReport)obj).cityEntity = tmp19;
+                            obj.cityEntity = tmp19;
                             continue;
                         }
                     case 4:
@@ -136,7 +136,7 @@ namespace Lorsalio
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp28 = reader.ReadInt32();
-                            ((Lorsalio.Server.BattleLogReport)obj).attackerCommanderImage = tmp28;
+                            obj.attackerCommanderImage = tmp28;
                             continue;
                         }
                     case 13:
@@ -144,7 +144,7 @@ namespace Lorsalio
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp29 = reader.ReadInt32();
-                            ((Lorsalio.Server.BattleLogReport)obj).defenderCommanderImage = tmp29;
+                            obj.defenderCommanderImage = tmp29;
                             continue;
                         }
                     case 14:
@@ -154,7 +154,7 @@ namespace Lorsalio
                             // read in whatever wire type the field header carried. Both writer and
                             // reader must agree on that encoding.
                             int tmp30 = reader.ReadInt32();
-                            ((Lorsalio.Server.BattleLogReport)obj).battleNumber = tmp30;
+                            obj.battleNumber = tmp30;
                             continue;
                         }
                     case 15:
@@ -162,7 +162,7 @@ namespace Lorsalio
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             // Read the same way as battleNumber, with no wire-type hint.
                             int tmp31 = reader.ReadInt32();
-                            ((Lorsalio.Server.BattleLogReport)obj).numBattlesThatHappened = tmp31;
+                            obj.numBattlesThatHappened = tmp31;
                             continue;
                         }
                     // No case exists for field 16. A field 16 on the wire falls to the default
@@ -172,7 +172,7 @@ namespace Lorsalio
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp32 = reader.ReadInt32();
-                            ((Lorsalio.Server.BattleLogReport)obj).mapLocationTerrainType = tmp32;
+                            obj.mapLocationTerrainType = tmp32;
                             continue;
                         }
                     case 18:
@@ -180,7 +180,7 @@ namespace Lorsalio
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp33 = reader.ReadInt32();
-                            ((Lorsalio.Server.BattleLogReport)obj).mapLocationEntityType = tmp33;
+                            obj.mapLocationEntityType = tmp33;
                             continue;
                         }
                     case 19:
@@ -188,7 +188,7 @@ namespace Lorsalio
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp34 = reader.ReadInt32();
-                            ((Lorsalio.Server.BattleLogReport)obj).mapLocationEntityLevel = tmp34;
+                            obj.mapLocationEntityLevel = tmp34;
                             continue;
                         }
                     case 20:
@@ -196,84 +196,84 @@ namespace Lorsalio
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             // Read as a varint boolean, where a nonzero value means true.
                             bool tmp35 = reader.ReadBoolean();
-                            ((Lorsalio.Server.BattleLogReport)obj).defenderEntrenched = tmp35;
+                            obj.defenderEntrenched = tmp35;
                             continue;
                         }
                     case 21:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             bool tmp36 = reader.ReadBoolean();
-                            ((Lorsalio.Server.BattleLogReport)obj).defenderSubjugated = tmp36;
+                            obj.defenderSubjugated = tmp36;
                             continue;
                         }
                     case 22:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             bool tmp37 = reader.ReadBoolean();
-                            ((Lorsalio.Server.BattleLogReport)obj).defenderProtected = tmp37;
+                            obj.defenderProtected = tmp37;
                             continue;
                         }
                     case 23:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             bool tmp38 = reader.ReadBoolean();
-                            ((Lorsalio.Server.BattleLogReport)obj).defenderAllied = tmp38;
+                            obj.defenderAllied = tmp38;
                             continue;
                         }
                     case 24:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             bool tmp39 = reader.ReadBoolean();
-                            ((Lorsalio.Server.BattleLogReport)obj).defenderConqueror = tmp39;
+                            obj.defenderConqueror = tmp39;
                             continue;
                         }
                     case 25:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             bool tmp40 = reader.ReadBoolean();
-                            ((Lorsalio.Server.BattleLogReport)obj).defenderMonstersDefeated = tmp40;
+                            obj.defenderMonstersDefeated = tmp40;
                             continue;
                         }
                     case 26:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             bool tmp41 = reader.ReadBoolean();
-                            ((Lorsalio.Server.BattleLogReport)obj).attackerExceedsCost = tmp41;
+                            obj.attackerExceedsCost = tmp41;
                             continue;
                         }
                     case 27:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             bool tmp42 = reader.ReadBoolean();
-                            ((Lorsalio.Server.BattleLogReport)obj).attackerReignInsufficient = tmp42;
+                            obj.attackerReignInsufficient = tmp42;
                             continue;
                         }
                     case 28:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             bool tmp43 = reader.ReadBoolean();
-                            ((Lorsalio.Server.BattleLogReport)obj).linkedLand = tmp43;
+                            obj.linkedLand = tmp43;
                             continue;
                         }
                     case 29:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             bool tmp44 = reader.ReadBoolean();
-                            ((Lorsalio.Server.BattleLogReport)obj).nonTraversableLand = tmp44;
+                            obj.nonTraversableLand = tmp44;
                             continue;
                         }
                     case 30:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             bool tmp45 = reader.ReadBoolean();
-                            ((Lorsalio.Server.BattleLogReport)obj).guardianAbsent = tmp45;
+                            obj.guardianAbsent = tmp45;
                             continue;
                         }
                     case 31:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             bool tmp46 = reader.ReadBoolean();
-                            ((Lorsalio.Server.BattleLogReport)obj).unexpectedError = tmp46;
+                            obj.unexpectedError = tmp46;
                             continue;
                         }
                     case 32:
@@ -281,14 +281,14 @@ namespace Lorsalio
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp47 = reader.ReadInt32();
-                            ((Lorsalio.Server.BattleLogReport)obj).battleObjectiveType = tmp47;
+                            obj.battleObjectiveType = tmp47;
                             continue;
                         }
                     case 33:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             bool tmp48 = reader.ReadBoolean();
-                            ((Lorsalio.Server.BattleLogReport)obj).battleObjectiveDamaged = tmp48;
+                            obj.battleObjectiveDamaged = tmp48;
                             continue;
                         }
                     case 34:
@@ -297,21 +297,21 @@ namespace Lorsalio
                             // Same unhinted int32 read as battleNumber. The damage and HP values
                             // are stored without checking them against each other.
                             int tmp49 = reader.ReadInt32();
-                            ((Lorsalio.Server.BattleLogReport)obj).battleObjectiveDamageReceived = tmp49;
+                            obj.battleObjectiveDamageReceived = tmp49;
                             continue;
                         }
                     case 35:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             int tmp50 = reader.ReadInt32();
-                            ((Lorsalio.Server.BattleLogReport)obj).battleObjectiveRemainingHP = tmp50;
+                            obj.battleObjectiveRemainingHP = tmp50;
                             continue;
                         }
                     case 36:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             int tmp51 = reader.ReadInt32();
-                            ((Lorsalio.Server.BattleLogReport)obj).battleObjectiveTotalHP = tmp51;
+                            obj.battleObjectiveTotalHP = tmp51;
                             continue;
                         }
                     case 37:
@@ -319,7 +319,7 @@ namespace Lorsalio
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp52 = reader.ReadInt32();
-                            ((Lorsalio.Server.BattleLogReport)obj).attackerHeroAvatarType = tmp52;
+                            obj.attackerHeroAvatarType = tmp52;
                             continue;
                         }
                     case 38:
@@ -327,7 +327,7 @@ namespace Lorsalio
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp53 = reader.ReadInt32();
-                            ((Lorsalio.Server.BattleLogReport)obj).defenderHeroAvatarType = tmp53;
+                            obj.defenderHeroAvatarType = tmp53;
                             continue;
                         }
                     case 39:
@@ -335,7 +335,7 @@ namespace Lorsalio
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp54 = reader.ReadInt32();
-                            ((Lorsalio.Server.BattleLogReport)obj).attackerHeroStateType = tmp54;
+                            obj.attackerHeroStateType = tmp54;
                             continue;
                         }
                     case 40:
@@ -343,7 +343,7 @@ namespace Lorsalio
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp55 = reader.ReadInt32();
-                            ((Lorsalio.Server.BattleLogReport)obj).defenderHeroStateType = tmp55;
+                            obj.defenderHeroStateType = tmp55;
                             continue;
                         }
                     case 41:
@@ -366,14 +366,14 @@ namespace Lorsalio
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             bool tmp58 = reader.ReadBoolean();
-                            ((Lorsalio.Server.BattleLogReport)obj).defenderNPC = tmp58;
+                            obj.defenderNPC = tmp58;
                             continue;
                         }
                     case 44:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             bool tmp59 = reader.ReadBoolean();
-                            ((Lorsalio.Server.BattleLogReport)obj).darkShrineOwned = tmp59;
+                            obj.darkShrineOwned = tmp59;
                             continue;
                         }
                     case 45:
@@ -381,7 +381,7 @@ namespace Lorsalio
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp60 = reader.ReadInt32();
-                            ((Lorsalio.Server.BattleLogReport)obj).battleType = tmp60;
+                            obj.battleType = tmp60;
                             continue;
                         }
                     case 46:
@@ -389,7 +389,7 @@ namespace Lorsalio
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp61 = reader.ReadInt32();
-                            ((Lorsalio.Server.BattleLogReport)obj).mapLocationBattleTerrainType = tmp61;
+                            obj.mapLocationBattleTerrainType = tmp61;
                             continue;
                         }
                     case 47:
@@ -413,7 +413,7 @@ namespace Lorsalio
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp67 = reader.ReadInt32();
-                            ((Lorsalio.Server.BattleLogReport)obj).titleColourType = tmp67;
+                            obj.titleColourType = tmp67;
                             continue;
                         }
                     case 49:
@@ -435,28 +435,28 @@ namespace Lorsalio
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
                             int tmp72 = reader.ReadInt32();
-                            ((Lorsalio.Server.BattleLogReport)obj).subTitleColourType = tmp72;
+                            obj.subTitleColourType = tmp72;
                             continue;
                         }
                     case 51:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             bool tmp73 = reader.ReadBoolean();
-                            ((Lorsalio.Server.BattleLogReport)obj).defenderVassal = tmp73;
+                            obj.defenderVassal = tmp73;
                             continue;
                         }
                     case 52:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             bool tmp74 = reader.ReadBoolean();
-                            ((Lorsalio.Server.BattleLogReport)obj).attackersPerspective = tmp74;
+                            obj.attackersPerspective = tmp74;
                             continue;
                         }
                     case 53:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             bool tmp75 = reader.ReadBoolean();
-                            ((Lorsalio.Server.BattleLogReport)obj).expectedError = tmp75;
+                            obj.expectedError = tmp75;
                             continue;
                         }
                     case 54:
@@ -546,7 +546,7 @@ namespace Lorsalio
                             // Read as a SignedVariant-hinted int32, matching the SignedVariant
                             // header the writer uses for field 2.
                             int tmp1 = reader.ReadInt32();
-                            ((Lorsalio.Server.BattleMonsterNestSquad)obj).monsterNestCityTile = tmp1;
+                            obj.monsterNestCityTile = tmp1;
                             continue;
                         }
                     default:
@@ -614,7 +614,7 @@ namespace Lorsalio
                             if (obj is null) { obj = new Lorsalio.Server.BattleReportContextTypeDefinition(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.Variant);
                             int tmp0 = reader.ReadInt32();
-                            ((Lorsalio.Server.BattleReportContextTypeDefinition)obj).type = tmp0;
+                            obj.type = tmp0;
                             continue;
                         }
                     case 2:

@@ -33,9 +33,9 @@ namespace Lorsalio
         Write(mapLocation, writer);
         ProtoBuf.ProtoWriter.EndSubItem(token1, writer);
       }
-      // Enum-like values are cast to int and sent as zigzag (SignedVariant), so a negative value
+      // Enum-like values are held as int and sent as zigzag (SignedVariant), so a negative value
       // stays short; for example -1 encodes as 1 rather than as a ten-byte varint.
-      int cityEntity = (int) obj.cityEntity;
+      int cityEntity = obj.cityEntity;
       if (cityEntity != 0)
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.SignedVariant, writer);
@@ -93,10 +93,10 @@ namespace Lorsalio
       }
       // The two commander images are always written, even when zero, unlike every other scalar
       // here; a reader therefore always receives fields 12 and 13.
-      int attackerCommanderImage = (int) obj.attackerCommanderImage;
+      int attackerCommanderImage = obj.attackerCommanderImage;
       ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.SignedVariant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(attackerCommanderImage, writer);
-      int defenderCommanderImage = (int) obj.defenderCommanderImage;
+      int defenderCommanderImage = obj.defenderCommanderImage;
       ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.SignedVariant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(defenderCommanderImage, writer);
       int battleNumber = obj.battleNumber;
@@ -113,13 +113,13 @@ namespace Lorsalio
         ProtoBuf.ProtoWriter.WriteFieldHeader(15, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(numBattlesThatHappened, writer);
       }
-      int mapLocationTerrainType = (int) obj.mapLocationTerrainType;
+      int mapLocationTerrainType = obj.mapLocationTerrainType;
       if (mapLocationTerrainType != 0)
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(17, ProtoBuf.WireType.SignedVariant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(mapLocationTerrainType, writer);
       }
-      int mapLocationEntityType = (int) obj.mapLocationEntityType;
+      int mapLocationEntityType = obj.mapLocationEntityType;
       if (mapLocationEntityType != 0)
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(18, ProtoBuf.WireType.SignedVariant, writer);
@@ -205,7 +205,7 @@ namespace Lorsalio
         ProtoBuf.ProtoWriter.WriteFieldHeader(31, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteBoolean(unexpectedError, writer);
       }
-      int battleObjectiveType = (int) obj.battleObjectiveType;
+      int battleObjectiveType = obj.battleObjectiveType;
       if (battleObjectiveType != 0)
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(32, ProtoBuf.WireType.SignedVariant, writer);
@@ -217,45 +217,44 @@ namespace Lorsalio
         ProtoBuf.ProtoWriter.WriteFieldHeader(33, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteBoolean(damaged, writer);
       }
-      // The objective HP values are cast to int and written as plain Variant, so the cast decides
-      // what survives when the source value is out of int range; zero is omitted.
-      int damageReceived = (int) obj.battleObjectiveDamageReceived;
+      // The objective HP values are int fields, written as plain Variant; zero is omitted.
+      int damageReceived = obj.battleObjectiveDamageReceived;
       if (damageReceived != 0)
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(34, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(damageReceived, writer);
       }
-      int remainingHP = (int) obj.battleObjectiveRemainingHP;
+      int remainingHP = obj.battleObjectiveRemainingHP;
       if (remainingHP != 0)
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(35, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(remainingHP, writer);
       }
-      int totalHP = (int) obj.battleObjectiveTotalHP;
+      int totalHP = obj.battleObjectiveTotalHP;
       if (totalHP != 0)
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(36, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(totalHP, writer);
       }
-      int attackerHeroAvatarType = (int) obj.attackerHeroAvatarType;
+      int attackerHeroAvatarType = obj.attackerHeroAvatarType;
       if (attackerHeroAvatarType != 0)
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(37, ProtoBuf.WireType.SignedVariant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(attackerHeroAvatarType, writer);
       }
-      int defenderHeroAvatarType = (int) obj.defenderHeroAvatarType;
+      int defenderHeroAvatarType = obj.defenderHeroAvatarType;
       if (defenderHeroAvatarType != 0)
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(38, ProtoBuf.WireType.SignedVariant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(defenderHeroAvatarType, writer);
       }
-      int attackerHeroStateType = (int) obj.attackerHeroStateType;
+      int attackerHeroStateType = obj.attackerHeroStateType;
       if (attackerHeroStateType != 0)
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(39, ProtoBuf.WireType.SignedVariant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(attackerHeroStateType, writer);
       }
-      int defenderHeroStateType = (int) obj.defenderHeroStateType;
+      int defenderHeroStateType = obj.defenderHeroStateType;
       if (defenderHeroStateType != 0)
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(40, ProtoBuf.WireType.SignedVariant, writer);
@@ -285,13 +284,13 @@ namespace Lorsalio
         ProtoBuf.ProtoWriter.WriteFieldHeader(44, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteBoolean(darkShrineOwned, writer);
       }
-      int battleType = (int) obj.battleType;
+      int battleType = obj.battleType;
       if (battleType != 0)
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(45, ProtoBuf.WireType.SignedVariant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(battleType, writer);
       }
-      int mapLocationBattleTerrainType = (int) obj.mapLocationBattleTerrainType;
+      int mapLocationBattleTerrainType = obj.mapLocationBattleTerrainType;
       if (mapLocationBattleTerrainType != 0)
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(46, ProtoBuf.WireType.SignedVariant, writer);
@@ -307,7 +306,7 @@ namespace Lorsalio
         Write(title, writer);
         ProtoBuf.ProtoWriter.EndSubItem(token2, writer);
       }
-      int titleColourType = (int) obj.titleColourType;
+      int titleColourType = obj.titleColourType;
       if (titleColourType != 0)
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(48, ProtoBuf.WireType.SignedVariant, writer);
@@ -321,7 +320,7 @@ namespace Lorsalio
         Write(subTitle, writer);
         ProtoBuf.ProtoWriter.EndSubItem(token3, writer);
       }
-      int subTitleColourType = (int) obj.subTitleColourType;
+      int subTitleColourType = obj.subTitleColourType;
       if (subTitleColourType != 0)
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(50, ProtoBuf.WireType.SignedVariant, writer);
@@ -357,7 +356,7 @@ namespace Lorsalio
       }
       // Extension data held by the object is appended after all known fields, so fields this model
       // did not recognise when reading are passed through unchanged on the next write.
-      ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible) obj, writer);
+      ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
   }
 }

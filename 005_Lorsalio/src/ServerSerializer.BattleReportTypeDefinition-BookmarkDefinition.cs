@@ -33,7 +33,7 @@ namespace Lorsalio
                     // The hint has to match the plain Variant used when writing (see Write in
                     // Lorsalio.Server.Serializer.2.cs); a zigzag hint would read 1 back as -1.
                     source.Hint(wt.Variant);
-                    var type = (int)source.ReadInt32();
+                    var type = source.ReadInt32();
                     obj.type = type;
                     break;
 				case 2:
@@ -73,12 +73,12 @@ namespace Lorsalio
             // Only the exact type is accepted. A subclass would lose its extra fields here, so it
             // is rejected with an exception.
             if(obj.GetType() != typeof(global::Lorsalio.Server.BattleSkill)) {ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.BattleSkill), obj.GetType());}
-            int type = (int)obj.type;
+            int type = obj.type;
             // SignedVariant uses zigzag encoding, which keeps small negative enum values to one
             // byte. For example, -1 is written as 1 and 1 is written as 2.
             pw.WriteFieldHeader(1, wt.SignedVariant, dest);
             pw.WriteInt32(type, dest);
-            int level = (int)obj.level;
+            int level = obj.level;
             // Plain Variant is used here, so the reader below reads field 2 without a
             // SignedVariant hint. A negative level would take ten bytes in this encoding.
             pw.WriteFieldHeader(2, wt.Variant, dest);
@@ -98,13 +98,13 @@ namespace Lorsalio
 				case 1:
                     if(obj == null) {obj = new global::Lorsalio.Server.BattleSkill(); pr.NoteObject(obj, source);}
                     source.Hint(wt.SignedVariant);
-                    var type = (int)source.ReadInt32();
+                    var type = source.ReadInt32();
                     obj.type = type;
                     break;
 				case 2:
                     if(obj == null) {obj = new global::Lorsalio.Server.BattleSkill(); pr.NoteObject(obj, source);}
                     // There is no hint here because field 2 was written as plain Variant.
-                    var level = (int)source.ReadInt32();
+                    var level = source.ReadInt32();
                     obj.level = level;
                     break;
 				case 3:
@@ -124,10 +124,10 @@ namespace Lorsalio
 		static void Write(BattleSkillAnimationSettings obj, pw dest)
 		{
             if(obj.GetType() != typeof(global::Lorsalio.Server.BattleSkillAnimationSettings)) {ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.BattleSkillAnimationSettings), obj.GetType());}
-            int skill = (int)obj.skill;
+            int skill = obj.skill;
             pw.WriteFieldHeader(1, wt.SignedVariant, dest);
             pw.WriteInt32(skill, dest);
-            int animation = (int)obj.animation;
+            int animation = obj.animation;
             pw.WriteFieldHeader(2, wt.SignedVariant, dest);
             pw.WriteInt32(animation, dest);
             bool moveToTarget = obj.moveToTarget;
@@ -167,13 +167,13 @@ namespace Lorsalio
 				case 1:
                     if(obj == null) {obj = new global::Lorsalio.Server.BattleSkillAnimationSettings(); pr.NoteObject(obj, source);}
                     source.Hint(wt.SignedVariant);
-                    var skill = (int)source.ReadInt32();
+                    var skill = source.ReadInt32();
                     obj.skill = skill;
                     break;
 				case 2:
                     if(obj == null) {obj = new global::Lorsalio.Server.BattleSkillAnimationSettings(); pr.NoteObject(obj, source);}
                     source.Hint(wt.SignedVariant);
-                    var animation = (int)source.ReadInt32();
+                    var animation = source.ReadInt32();
                     obj.animation = animation;
                     break;
 				case 3:
@@ -219,7 +219,7 @@ namespace Lorsalio
 		static void Write(BattleSkillInfo obj, pw dest)
 		{
             if(obj.GetType() != typeof(global::Lorsalio.Server.BattleSkillInfo)) {ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.BattleSkillInfo), obj.GetType());}
-            int type = (int)obj.type;
+            int type = obj.type;
             pw.WriteFieldHeader(1, wt.SignedVariant, dest);
             pw.WriteInt32(type, dest);
             var subTypes = obj.subType;
@@ -232,7 +232,7 @@ namespace Lorsalio
                 pw.WriteFieldHeader(2, wt.Variant, dest);
                 pw.WriteInt32(subType, dest);
 			}}
-            int effectType = (int)obj.effectType;
+            int effectType = obj.effectType;
             // A zero effect type is not written. The reader then leaves whatever value the object
             // already has or got from construction.
             if(effectType != 0) 
@@ -240,7 +240,7 @@ namespace Lorsalio
                 pw.WriteFieldHeader(3, wt.Variant, dest);
                 pw.WriteInt32(effectType, dest);
 			}
-            int level = (int)obj.level;
+            int level = obj.level;
             // A level of zero is skipped in the same way, so zero and absent cannot be told apart
             // on the wire.
             if(level != 0) 
@@ -258,7 +258,7 @@ namespace Lorsalio
 				case 1:
                     if(obj == null) {obj = new global::Lorsalio.Server.BattleSkillInfo(); pr.NoteObject(obj, source);}
                     source.Hint(wt.SignedVariant);
-                    var type = (int)source.ReadInt32();
+                    var type = source.ReadInt32();
                     obj.type = type;
                     break;
 				case 2:
@@ -293,7 +293,7 @@ namespace Lorsalio
                     break;
 				case 3:
                     if(obj == null) {obj = new global::Lorsalio.Server.BattleSkillInfo(); pr.NoteObject(obj, source);}
-                    var effectType = (int)source.ReadInt32();
+                    var effectType = source.ReadInt32();
                     obj.effectType = effectType;
                     break;
 				case 4:
@@ -386,7 +386,7 @@ namespace Lorsalio
 		static void Write(BattleSquadSlot obj, pw dest)
 		{
             if(obj.GetType() != typeof(global::Lorsalio.Server.BattleSquadSlot)) {ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.BattleSquadSlot), obj.GetType());}
-            int squadGridType = (int)obj.squadGridType;
+            int squadGridType = obj.squadGridType;
             pw.WriteFieldHeader(1, wt.SignedVariant, dest);
             pw.WriteInt32(squadGridType, dest);
             int cardId = obj.cardId;
@@ -428,7 +428,7 @@ namespace Lorsalio
 				case 1:
                     if(obj == null) {obj = new global::Lorsalio.Server.BattleSquadSlot(); pr.NoteObject(obj, source);}
                     source.Hint(wt.SignedVariant);
-                    var squadGridType = (int)source.ReadInt32();
+                    var squadGridType = source.ReadInt32();
                     obj.squadGridType = squadGridType;
                     break;
 				case 2:
@@ -498,7 +498,7 @@ namespace Lorsalio
                 pw.WriteFieldHeader(3, wt.String, dest);
                 pw.WriteString(bookmarkName, dest);
 			}
-            int type = (int)obj.type;
+            int type = obj.type;
             // The type is always written, even when it is zero, unlike the optional fields in
             // BattleSkillInfo.
             pw.WriteFieldHeader(4, wt.SignedVariant, dest);
@@ -535,7 +535,7 @@ namespace Lorsalio
 				case 4:
                     if(obj == null) {obj = new global::Lorsalio.Server.Bookmark(); pr.NoteObject(obj, source);}
                     source.Hint(wt.SignedVariant);
-                    var type = (int)source.ReadInt32();
+                    var type = source.ReadInt32();
                     obj.type = type;
                     break;
 				case 5:
@@ -557,7 +557,7 @@ namespace Lorsalio
 		static void Write(BookmarkDefinition obj, pw dest)
 		{
             if(obj.GetType() != typeof(global::Lorsalio.Server.BookmarkDefinition)) {ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.BookmarkDefinition), obj.GetType());}
-            int type = (int)obj.type;
+            int type = obj.type;
             pw.WriteFieldHeader(1, wt.SignedVariant, dest);
             pw.WriteInt32(type, dest);
             var labels = obj.label;

@@ -36,7 +36,7 @@ namespace Lorsalio
                         // different number.
                         reader.Hint(global::ProtoBuf.WireType.Variant);
                         int typed_language = reader.ReadInt32();
-                        obj.language = ((int)(typed_language));
+                        obj.language = typed_language;
                         break;
                     default:
                         if ((object)(obj) == null)
@@ -89,7 +89,7 @@ namespace Lorsalio
                         // element is zigzag encoded, so -1 takes one byte and 1 takes one byte as
                         // the value 2.
                         ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
-                        global::ProtoBuf.ProtoWriter.WriteInt32(((int)(val)), writer);
+                        global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
                     }
                 }
                 finally
@@ -187,15 +187,15 @@ namespace Lorsalio
             }
             int val = obj.x;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
-            global::ProtoBuf.ProtoWriter.WriteInt32(((int)(val)), writer);
+            global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             int y = obj.y;
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.SignedVariant, writer);
-            global::ProtoBuf.ProtoWriter.WriteInt32(((int)(y)), writer);
+            global::ProtoBuf.ProtoWriter.WriteInt32(y, writer);
             long lastUpdate = obj.lastUpdate;
             // lastUpdate uses the plain Variant wire type, not the zigzag encoding. A negative
             // value would therefore take the full 10 bytes.
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-            ProtoBuf.ProtoWriter.WriteInt64(((long)(lastUpdate)), writer);
+            ProtoBuf.ProtoWriter.WriteInt64(lastUpdate, writer);
             ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
         
@@ -217,7 +217,7 @@ namespace Lorsalio
                         // Otherwise negative chunk coordinates would decode incorrectly.
                         reader.Hint(global::ProtoBuf.WireType.SignedVariant);
                         int typed_x = reader.ReadInt32();
-                        obj.x = ((int)(typed_x));
+                        obj.x = typed_x;
                         break;
                     case 2:
                         if ((object)(obj) == null)
@@ -228,7 +228,7 @@ namespace Lorsalio
                         }
                         reader.Hint(global::ProtoBuf.WireType.SignedVariant);
                         int typed_y = reader.ReadInt32();
-                        obj.y = ((int)(typed_y));
+                        obj.y = typed_y;
                         break;
                     case 3:
                         if ((object)(obj) == null)
@@ -240,7 +240,7 @@ namespace Lorsalio
                         // No hint is given here, which matches the writer's plain Variant encoding
                         // for this field.
                         long typed_lastUpdate = reader.ReadInt64();
-                        obj.lastUpdate = ((long)(typed_lastUpdate));
+                        obj.lastUpdate = typed_lastUpdate;
                         break;
                     default:
                         if ((object)(obj) == null)
@@ -358,7 +358,7 @@ namespace Lorsalio
             // Field 1 is zigzag encoded; for example rewardType 3 is sent as 6 in one byte.
             int val = obj.rewardType;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
-            global::ProtoBuf.ProtoWriter.WriteInt32(((int)(val)), writer);
+            global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
         
@@ -378,7 +378,7 @@ namespace Lorsalio
                         }
                         reader.Hint(global::ProtoBuf.WireType.SignedVariant);
                         int typed_rewardType = reader.ReadInt32();
-                        obj.rewardType = ((int)(typed_rewardType));
+                        obj.rewardType = typed_rewardType;
                         break;
                     default:
                         if ((object)(obj) == null)
@@ -467,47 +467,47 @@ namespace Lorsalio
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             if ((((int)(obj)) == 4000))
             {
-                ProtoBuf.ProtoWriter.WriteInt32(((int)(4000)), writer);
+                ProtoBuf.ProtoWriter.WriteInt32(4000, writer);
             }
             else if ((((int)(obj)) == 4001))
             {
-                ProtoBuf.ProtoWriter.WriteInt32(((int)(4001)), writer);
+                ProtoBuf.ProtoWriter.WriteInt32(4001, writer);
             }
             else if ((((int)(obj)) == 4002))
             {
-                ProtoBuf.ProtoWriter.WriteInt32(((int)(4002)), writer);
+                ProtoBuf.ProtoWriter.WriteInt32(4002, writer);
             }
             else if ((((int)(obj)) == 4003))
             {
-                ProtoBuf.ProtoWriter.WriteInt32(((int)(4003)), writer);
+                ProtoBuf.ProtoWriter.WriteInt32(4003, writer);
             }
             else if ((((int)(obj)) == 4004))
             {
-                ProtoBuf.ProtoWriter.WriteInt32(((int)(4004)), writer);
+                ProtoBuf.ProtoWriter.WriteInt32(4004, writer);
             }
             else if ((((int)(obj)) == 4005))
             {
-                ProtoBuf.ProtoWriter.WriteInt32(((int)(4005)), writer);
+                ProtoBuf.ProtoWriter.WriteInt32(4005, writer);
             }
             else if ((((int)(obj)) == 4006))
             {
-                ProtoBuf.ProtoWriter.WriteInt32(((int)(4006)), writer);
+                ProtoBuf.ProtoWriter.WriteInt32(4006, writer);
             }
             else if ((((int)(obj)) == 4007))
             {
-                ProtoBuf.ProtoWriter.WriteInt32(((int)(4007)), writer);
+                ProtoBuf.ProtoWriter.WriteInt32(4007, writer);
             }
             else if ((((int)(obj)) == 4008))
             {
-                ProtoBuf.ProtoWriter.WriteInt32(((int)(4008)), writer);
+                ProtoBuf.ProtoWriter.WriteInt32(4008, writer);
             }
             else if ((((int)(obj)) == 4009))
             {
-                ProtoBuf.ProtoWriter.WriteInt32(((int)(4009)), writer);
+                ProtoBuf.ProtoWriter.WriteInt32(4009, writer);
             }
             else if ((((int)(obj)) == 4010))
             {
-                ProtoBuf.ProtoWriter.WriteInt32(((int)(4010)), writer);
+                ProtoBuf.ProtoWriter.WriteInt32(4010, writer);
             }
             else
             {
@@ -597,7 +597,7 @@ namespace Lorsalio
             }
             int estimatedCrystals = obj.estimatedCrystals;
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.SignedVariant, writer);
-            global::ProtoBuf.ProtoWriter.WriteInt32(((int)(estimatedCrystals)), writer);
+            global::ProtoBuf.ProtoWriter.WriteInt32(estimatedCrystals, writer);
             ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
         
@@ -632,7 +632,7 @@ namespace Lorsalio
                         // reads back with its sign.
                         reader.Hint(global::ProtoBuf.WireType.SignedVariant);
                         int typed_estimatedCrystals = reader.ReadInt32();
-                        obj.estimatedCrystals = ((int)(typed_estimatedCrystals));
+                        obj.estimatedCrystals = typed_estimatedCrystals;
                         break;
                     default:
                         if ((object)(obj) == null)
@@ -666,13 +666,13 @@ namespace Lorsalio
             }
             int val = obj.r;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
-            global::ProtoBuf.ProtoWriter.WriteInt32(((int)(val)), writer);
+            global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             int g = obj.g;
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.SignedVariant, writer);
-            global::ProtoBuf.ProtoWriter.WriteInt32(((int)(g)), writer);
+            global::ProtoBuf.ProtoWriter.WriteInt32(g, writer);
             int b = obj.b;
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.SignedVariant, writer);
-            global::ProtoBuf.ProtoWriter.WriteInt32(((int)(b)), writer);
+            global::ProtoBuf.ProtoWriter.WriteInt32(b, writer);
             ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
         
@@ -694,7 +694,7 @@ namespace Lorsalio
                         // all three channels.
                         reader.Hint(global::ProtoBuf.WireType.SignedVariant);
                         int typed_r = reader.ReadInt32();
-                        obj.r = ((int)(typed_r));
+                        obj.r = typed_r;
                         break;
                     case 2:
                         if ((object)(obj) == null)
@@ -707,7 +707,7 @@ namespace Lorsalio
                         // value still goes to its own member.
                         reader.Hint(global::ProtoBuf.WireType.SignedVariant);
                         typed_r = reader.ReadInt32();
-                        obj.g = ((int)(typed_r));
+                        obj.g = typed_r;
                         break;
                     case 3:
                         if ((object)(obj) == null)
@@ -718,7 +718,7 @@ namespace Lorsalio
                         }
                         reader.Hint(global::ProtoBuf.WireType.SignedVariant);
                         typed_r = reader.ReadInt32();
-                        obj.b = ((int)(typed_r));
+                        obj.b = typed_r;
                         break;
                     default:
                         if ((object)(obj) == null)
@@ -749,10 +749,10 @@ namespace Lorsalio
             // type and crc are both zigzag encoded and always written, even when zero.
             int val = obj.type;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
-            global::ProtoBuf.ProtoWriter.WriteInt32(((int)(val)), writer);
+            global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             int crc = obj.crc;
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.SignedVariant, writer);
-            global::ProtoBuf.ProtoWriter.WriteInt32(((int)(crc)), writer);
+            global::ProtoBuf.ProtoWriter.WriteInt32(crc, writer);
             ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
         
@@ -772,7 +772,7 @@ namespace Lorsalio
                         }
                         reader.Hint(global::ProtoBuf.WireType.SignedVariant);
                         int typed_type = reader.ReadInt32();
-                        obj.type = ((int)(typed_type));
+                        obj.type = typed_type;
                         break;
                     case 2:
                         if ((object)(obj) == null)
@@ -785,7 +785,7 @@ namespace Lorsalio
                         // otherwise decode as a different number.
                         reader.Hint(global::ProtoBuf.WireType.SignedVariant);
                         typed_type = reader.ReadInt32();
-                        obj.crc = ((int)(typed_type));
+                        obj.crc = typed_type;
                         break;
                     default:
                         if ((object)(obj) == null)
@@ -819,7 +819,7 @@ namespace Lorsalio
             }
             int val = obj.skillState;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
-            global::ProtoBuf.ProtoWriter.WriteInt32(((int)(val)), writer);
+            global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             if ((obj.rgb != null))
             {
                 global::Lorsalio.Server.Color rgb = obj.rgb;
@@ -851,7 +851,7 @@ namespace Lorsalio
                         }
                         reader.Hint(global::ProtoBuf.WireType.SignedVariant);
                         int typed_skillState = reader.ReadInt32();
-                        obj.skillState = ((int)(typed_skillState));
+                        obj.skillState = typed_skillState;
                         break;
                     case 2:
                         if ((object)(obj) == null)

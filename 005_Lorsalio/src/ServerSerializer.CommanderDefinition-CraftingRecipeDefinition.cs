@@ -141,7 +141,7 @@ namespace Lorsalio
                         // case repeats this check because any field can arrive first.
                         if ((obj) == null)
                         {
-                            global::Lorsalio.Server.CommanderDefinition obj_ = (global::Lorsalio.Server.CommanderDefinition)new global::Lorsalio.Server.CommanderDefinition();
+                            global::Lorsalio.Server.CommanderDefinition obj_ = new global::Lorsalio.Server.CommanderDefinition();
                             // The new instance is registered with the reader before any of its
                             // fields are read.
                             ProtoReader.NoteObject(obj_, source);
@@ -158,7 +158,7 @@ namespace Lorsalio
                     {
                         if ((obj) == null)
                         {
-                            global::Lorsalio.Server.CommanderDefinition obj_ = (global::Lorsalio.Server.CommanderDefinition)new global::Lorsalio.Server.CommanderDefinition();
+                            global::Lorsalio.Server.CommanderDefinition obj_ = new global::Lorsalio.Server.CommanderDefinition();
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
@@ -189,7 +189,7 @@ namespace Lorsalio
                     {
                         if ((obj) == null)
                         {
-                            global::Lorsalio.Server.CommanderDefinition obj_ = (global::Lorsalio.Server.CommanderDefinition)new global::Lorsalio.Server.CommanderDefinition();
+                            global::Lorsalio.Server.CommanderDefinition obj_ = new global::Lorsalio.Server.CommanderDefinition();
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
@@ -202,7 +202,7 @@ namespace Lorsalio
                     {
                         if ((obj) == null)
                         {
-                            global::Lorsalio.Server.CommanderDefinition obj_ = (global::Lorsalio.Server.CommanderDefinition)new global::Lorsalio.Server.CommanderDefinition();
+                            global::Lorsalio.Server.CommanderDefinition obj_ = new global::Lorsalio.Server.CommanderDefinition();
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
@@ -227,7 +227,7 @@ namespace Lorsalio
                     {
                         if ((obj) == null)
                         {
-                            global::Lorsalio.Server.CommanderDefinition obj_ = (global::Lorsalio.Server.CommanderDefinition)new global::Lorsalio.Server.CommanderDefinition();
+                            global::Lorsalio.Server.CommanderDefinition obj_ = new global::Lorsalio.Server.CommanderDefinition();
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
@@ -252,7 +252,7 @@ namespace Lorsalio
                     {
                         if ((obj) == null)
                         {
-                            global::Lorsalio.Server.CommanderDefinition obj_ = (global::Lorsalio.Server.CommanderDefinition)new global::Lorsalio.Server.CommanderDefinition();
+                            global::Lorsalio.Server.CommanderDefinition obj_ = new global::Lorsalio.Server.CommanderDefinition();
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
@@ -277,7 +277,7 @@ namespace Lorsalio
                     {
                         if ((obj) == null)
                         {
-                            global::Lorsalio.Server.CommanderDefinition obj_ = (global::Lorsalio.Server.CommanderDefinition)new global::Lorsalio.Server.CommanderDefinition();
+                            global::Lorsalio.Server.CommanderDefinition obj_ = new global::Lorsalio.Server.CommanderDefinition();
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
@@ -302,7 +302,7 @@ namespace Lorsalio
                     {
                         if ((obj) == null)
                         {
-                            global::Lorsalio.Server.CommanderDefinition obj_ = (global::Lorsalio.Server.CommanderDefinition)new global::Lorsalio.Server.CommanderDefinition();
+                            global::Lorsalio.Server.CommanderDefinition obj_ = new global::Lorsalio.Server.CommanderDefinition();
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
@@ -315,7 +315,7 @@ namespace Lorsalio
                     {
                         if ((obj) == null)
                         {
-                            global::Lorsalio.Server.CommanderDefinition obj_ = (global::Lorsalio.Server.CommanderDefinition)new global::Lorsalio.Server.CommanderDefinition();
+                            global::Lorsalio.Server.CommanderDefinition obj_ = new global::Lorsalio.Server.CommanderDefinition();
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
@@ -340,7 +340,7 @@ namespace Lorsalio
                     {
                         if ((obj) == null)
                         {
-                            global::Lorsalio.Server.CommanderDefinition obj_ = (global::Lorsalio.Server.CommanderDefinition)new global::Lorsalio.Server.CommanderDefinition();
+                            global::Lorsalio.Server.CommanderDefinition obj_ = new global::Lorsalio.Server.CommanderDefinition();
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
@@ -356,7 +356,7 @@ namespace Lorsalio
                     {
                         if ((obj) == null)
                         {
-                            global::Lorsalio.Server.CommanderDefinition obj_ = (global::Lorsalio.Server.CommanderDefinition)new global::Lorsalio.Server.CommanderDefinition();
+                            global::Lorsalio.Server.CommanderDefinition obj_ = new global::Lorsalio.Server.CommanderDefinition();
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
@@ -369,7 +369,7 @@ namespace Lorsalio
             // guarantees that Read never returns null.
             if ((obj) == null)
             {
-                global::Lorsalio.Server.CommanderDefinition obj_ = (global::Lorsalio.Server.CommanderDefinition)new global::Lorsalio.Server.CommanderDefinition();
+                global::Lorsalio.Server.CommanderDefinition obj_ = new global::Lorsalio.Server.CommanderDefinition();
                 ProtoReader.NoteObject(obj_, source);
                 (obj) = obj_;
             }
@@ -415,7 +415,7 @@ namespace Lorsalio
                     {
                         if ((obj) == null)
                         {
-                            global::Lorsalio.Server.ConfigureSquads obj_ = (global::Lorsalio.Server.ConfigureSquads)new global::Lorsalio.Server.ConfigureSquads();
+                            global::Lorsalio.Server.ConfigureSquads obj_ = new global::Lorsalio.Server.ConfigureSquads();
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
@@ -442,7 +442,7 @@ namespace Lorsalio
                     {
                         if ((obj) == null)
                         {
-                            global::Lorsalio.Server.ConfigureSquads obj_ = (global::Lorsalio.Server.ConfigureSquads)new global::Lorsalio.Server.ConfigureSquads();
+                            global::Lorsalio.Server.ConfigureSquads obj_ = new global::Lorsalio.Server.ConfigureSquads();
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
@@ -454,7 +454,7 @@ namespace Lorsalio
             // An empty message still yields an instance, never null.
             if ((obj) == null)
             {
-                global::Lorsalio.Server.ConfigureSquads obj_ = (global::Lorsalio.Server.ConfigureSquads)new global::Lorsalio.Server.ConfigureSquads();
+                global::Lorsalio.Server.ConfigureSquads obj_ = new global::Lorsalio.Server.ConfigureSquads();
                 ProtoReader.NoteObject(obj_, source);
                 (obj) = obj_;
             }
@@ -500,7 +500,7 @@ namespace Lorsalio
                     {
                         if ((obj) == null)
                         {
-                            global::Lorsalio.Server.ConsumeResourcesResult obj_ = (global::Lorsalio.Server.ConsumeResourcesResult)new global::Lorsalio.Server.ConsumeResourcesResult();
+                            global::Lorsalio.Server.ConsumeResourcesResult obj_ = new global::Lorsalio.Server.ConsumeResourcesResult();
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
@@ -525,7 +525,7 @@ namespace Lorsalio
                     {
                         if ((obj) == null)
                         {
-                            global::Lorsalio.Server.ConsumeResourcesResult obj_ = (global::Lorsalio.Server.ConsumeResourcesResult)new global::Lorsalio.Server.ConsumeResourcesResult();
+                            global::Lorsalio.Server.ConsumeResourcesResult obj_ = new global::Lorsalio.Server.ConsumeResourcesResult();
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
@@ -536,7 +536,7 @@ namespace Lorsalio
             }
             if ((obj) == null)
             {
-                global::Lorsalio.Server.ConsumeResourcesResult obj_ = (global::Lorsalio.Server.ConsumeResourcesResult)new global::Lorsalio.Server.ConsumeResourcesResult();
+                global::Lorsalio.Server.ConsumeResourcesResult obj_ = new global::Lorsalio.Server.ConsumeResourcesResult();
                 ProtoReader.NoteObject(obj_, source);
                 (obj) = obj_;
             }
@@ -581,7 +581,7 @@ namespace Lorsalio
                     {
                         if ((obj) == null)
                         {
-                            global::Lorsalio.Server.ConvertToMana obj_ = (global::Lorsalio.Server.ConvertToMana)new global::Lorsalio.Server.ConvertToMana();
+                            global::Lorsalio.Server.ConvertToMana obj_ = new global::Lorsalio.Server.ConvertToMana();
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
@@ -606,7 +606,7 @@ namespace Lorsalio
                     {
                         if ((obj) == null)
                         {
-                            global::Lorsalio.Server.ConvertToMana obj_ = (global::Lorsalio.Server.ConvertToMana)new global::Lorsalio.Server.ConvertToMana();
+                            global::Lorsalio.Server.ConvertToMana obj_ = new global::Lorsalio.Server.ConvertToMana();
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
@@ -617,7 +617,7 @@ namespace Lorsalio
             }
             if ((obj) == null)
             {
-                global::Lorsalio.Server.ConvertToMana obj_ = (global::Lorsalio.Server.ConvertToMana)new global::Lorsalio.Server.ConvertToMana();
+                global::Lorsalio.Server.ConvertToMana obj_ = new global::Lorsalio.Server.ConvertToMana();
                 ProtoReader.NoteObject(obj_, source);
                 (obj) = obj_;
             }
@@ -659,7 +659,7 @@ namespace Lorsalio
                     {
                         if ((obj) == null)
                         {
-                            global::Lorsalio.Server.Coord obj_ = (global::Lorsalio.Server.Coord)new global::Lorsalio.Server.Coord();
+                            global::Lorsalio.Server.Coord obj_ = new global::Lorsalio.Server.Coord();
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
@@ -673,7 +673,7 @@ namespace Lorsalio
                     {
                         if ((obj) == null)
                         {
-                            global::Lorsalio.Server.Coord obj_ = (global::Lorsalio.Server.Coord)new global::Lorsalio.Server.Coord();
+                            global::Lorsalio.Server.Coord obj_ = new global::Lorsalio.Server.Coord();
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
@@ -686,7 +686,7 @@ namespace Lorsalio
                     {
                         if ((obj) == null)
                         {
-                            global::Lorsalio.Server.Coord obj_ = (global::Lorsalio.Server.Coord)new global::Lorsalio.Server.Coord();
+                            global::Lorsalio.Server.Coord obj_ = new global::Lorsalio.Server.Coord();
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
@@ -697,7 +697,7 @@ namespace Lorsalio
             }
             if ((obj) == null)
             {
-                global::Lorsalio.Server.Coord obj_ = (global::Lorsalio.Server.Coord)new global::Lorsalio.Server.Coord();
+                global::Lorsalio.Server.Coord obj_ = new global::Lorsalio.Server.Coord();
                 ProtoReader.NoteObject(obj_, source);
                 (obj) = obj_;
             }
@@ -746,7 +746,7 @@ namespace Lorsalio
                     {
                         if ((obj) == null)
                         {
-                            global::Lorsalio.Server.CraftingFuseMaterialsRequest obj_ = (global::Lorsalio.Server.CraftingFuseMaterialsRequest)new global::Lorsalio.Server.CraftingFuseMaterialsRequest();
+                            global::Lorsalio.Server.CraftingFuseMaterialsRequest obj_ = new global::Lorsalio.Server.CraftingFuseMaterialsRequest();
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
@@ -759,7 +759,7 @@ namespace Lorsalio
                     {
                         if ((obj) == null)
                         {
-                            global::Lorsalio.Server.CraftingFuseMaterialsRequest obj_ = (global::Lorsalio.Server.CraftingFuseMaterialsRequest)new global::Lorsalio.Server.CraftingFuseMaterialsRequest();
+                            global::Lorsalio.Server.CraftingFuseMaterialsRequest obj_ = new global::Lorsalio.Server.CraftingFuseMaterialsRequest();
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
@@ -772,7 +772,7 @@ namespace Lorsalio
                     {
                         if ((obj) == null)
                         {
-                            global::Lorsalio.Server.CraftingFuseMaterialsRequest obj_ = (global::Lorsalio.Server.CraftingFuseMaterialsRequest)new global::Lorsalio.Server.CraftingFuseMaterialsRequest();
+                            global::Lorsalio.Server.CraftingFuseMaterialsRequest obj_ = new global::Lorsalio.Server.CraftingFuseMaterialsRequest();
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
@@ -787,7 +787,7 @@ namespace Lorsalio
                     {
                         if ((obj) == null)
                         {
-                            global::Lorsalio.Server.CraftingFuseMaterialsRequest obj_ = (global::Lorsalio.Server.CraftingFuseMaterialsRequest)new global::Lorsalio.Server.CraftingFuseMaterialsRequest();
+                            global::Lorsalio.Server.CraftingFuseMaterialsRequest obj_ = new global::Lorsalio.Server.CraftingFuseMaterialsRequest();
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
@@ -798,7 +798,7 @@ namespace Lorsalio
             }
             if ((obj) == null)
             {
-                global::Lorsalio.Server.CraftingFuseMaterialsRequest obj_ = (global::Lorsalio.Server.CraftingFuseMaterialsRequest)new global::Lorsalio.Server.CraftingFuseMaterialsRequest();
+                global::Lorsalio.Server.CraftingFuseMaterialsRequest obj_ = new global::Lorsalio.Server.CraftingFuseMaterialsRequest();
                 ProtoReader.NoteObject(obj_, source);
                 (obj) = obj_;
             }
@@ -835,7 +835,7 @@ namespace Lorsalio
                     {
                         if ((obj) == null)
                         {
-                            global::Lorsalio.Server.CraftingFuseMaterialsResponse obj_ = (global::Lorsalio.Server.CraftingFuseMaterialsResponse)new global::Lorsalio.Server.CraftingFuseMaterialsResponse();
+                            global::Lorsalio.Server.CraftingFuseMaterialsResponse obj_ = new global::Lorsalio.Server.CraftingFuseMaterialsResponse();
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
@@ -850,7 +850,7 @@ namespace Lorsalio
                     {
                         if ((obj) == null)
                         {
-                            global::Lorsalio.Server.CraftingFuseMaterialsResponse obj_ = (global::Lorsalio.Server.CraftingFuseMaterialsResponse)new global::Lorsalio.Server.CraftingFuseMaterialsResponse();
+                            global::Lorsalio.Server.CraftingFuseMaterialsResponse obj_ = new global::Lorsalio.Server.CraftingFuseMaterialsResponse();
                             ProtoReader.NoteObject(obj_, source);
                             (obj) = obj_;
                         }
@@ -861,7 +861,7 @@ namespace Lorsalio
             }
             if ((obj) == null)
             {
-                global::Lorsalio.Server.CraftingFuseMaterialsResponse obj_ = (global::Lorsalio.Server.CraftingFuseMaterialsResponse)new global::Lorsalio.Server.CraftingFuseMaterialsResponse();
+                global::Lorsalio.Server.CraftingFuseMaterialsResponse obj_ = new global::Lorsalio.Server.CraftingFuseMaterialsResponse();
                 ProtoReader.NoteObject(obj_, source);
                 (obj) = obj_;
             }

@@ -240,7 +240,7 @@ namespace Lorsalio {
                         x = null;
                         global::ProtoBuf.SubItemToken token;
                         token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                        x = Read((global::Lorsalio.Server.DetailedTileSquad)x, reader);
+                        x = Read(x, reader);
                         global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                         z.Add(x);
                     }
@@ -269,7 +269,7 @@ namespace Lorsalio {
                         x = null;
                         global::ProtoBuf.SubItemToken token;
                         token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                        x = Read((global::Lorsalio.Server.DetailedTileSquad)x, reader);
+                        x = Read(x, reader);
                         global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                         z.Add(x);
                     }
@@ -298,7 +298,7 @@ namespace Lorsalio {
                         x = null;
                         global::ProtoBuf.SubItemToken token;
                         token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                        x = Read((global::Lorsalio.Server.DetailedTileSquad)x, reader);
+                        x = Read(x, reader);
                         global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                         z.Add(x);
                     }
@@ -700,7 +700,7 @@ namespace Lorsalio {
                         // Each element's read is bounded by its own length prefix, so one amount's
                         // fields cannot spill into the next.
                         token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                        x = Read((global::Lorsalio.Server.ResourceAmount)x, reader);
+                        x = Read(x, reader);
                         global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                         z.Add(x);
                     }
@@ -800,7 +800,7 @@ namespace Lorsalio {
                         x = null;
                         global::ProtoBuf.SubItemToken token;
                         token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                        x = Read((global::Lorsalio.Server.ResourceAmount)x, reader);
+                        x = Read(x, reader);
                         global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                         z.Add(x);
                     }

@@ -38,7 +38,7 @@ namespace Lorsalio
             {
                 // Each label is written as its own length-prefixed field 5 entry rather than
                 // packed. An empty list and a null list both produce no bytes at all.
-                var tmp4L = (global::System.Collections.Generic.List<global::Lorsalio.Server.Label>)label;
+                var tmp4L = label;
                 int i = 0, count = tmp4L.Count;
                 while(i < count)
                 {
@@ -53,7 +53,7 @@ namespace Lorsalio
             var image = obj.image;
             if(image != null)
             {
-                var tmp6L = (global::System.Collections.Generic.List<global::Lorsalio.Server.Image>)image;
+                var tmp6L = image;
                 int i = 0, count = tmp6L.Count;
                 while(i < count)
                 {
@@ -135,7 +135,7 @@ namespace Lorsalio
                         continue;
                     case 5:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.Event(), source);
-                        var label = (global::System.Collections.Generic.List<global::Lorsalio.Server.Label>)(obj.label);
+                        var label = obj.label;
                         if(label == null) label = new global::System.Collections.Generic.List<global::Lorsalio.Server.Label>();
                         // The field number is saved so that TryReadFieldHeader only consumes
                         // directly consecutive field 5 headers. A later, separated field 5 enters
@@ -155,7 +155,7 @@ namespace Lorsalio
                         continue;
                     case 6:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.Event(), source);
-                        var image = (global::System.Collections.Generic.List<global::Lorsalio.Server.Image>)(obj.image);
+                        var image = obj.image;
                         if(image == null) image = new global::System.Collections.Generic.List<global::Lorsalio.Server.Image>();
                         int token8 = source.FieldNumber;
                         do

@@ -25,7 +25,7 @@ namespace Lorsalio
                 // Each entry of progressRewards becomes one field 2 record with its own length
                 // prefix. An empty list writes nothing, so it reads back the same as an absent
                 // list.
-                var tmp2L = (global::System.Collections.Generic.List<global::Lorsalio.Server.EventProgressReward>)progressRewards;
+                var tmp2L = progressRewards;
                 int i = 0, count = tmp2L.Count;
                 while(i < count)
                 {
@@ -42,7 +42,7 @@ namespace Lorsalio
             {
                 // leaderboardRewards entries go out as field 3, in list order. A reader restores
                 // that order because it appends in the order it meets them.
-                var tmp4L = (global::System.Collections.Generic.List<global::Lorsalio.Server.EventLeaderboardReward>)leaderboardRewards;
+                var tmp4L = leaderboardRewards;
                 int i = 0, count = tmp4L.Count;
                 while(i < count)
                 {
@@ -58,7 +58,7 @@ namespace Lorsalio
             if(pointsScoring != null)
             {
                 // pointsScoring entries go out as field 4, one length-prefixed record each.
-                var tmp6L = (global::System.Collections.Generic.List<global::Lorsalio.Server.EventPointsScoring>)pointsScoring;
+                var tmp6L = pointsScoring;
                 int i = 0, count = tmp6L.Count;
                 while(i < count)
                 {
@@ -92,7 +92,7 @@ namespace Lorsalio
                         continue;
                     case 2:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EventDetails(), source);
-                        var progressRewards = (global::System.Collections.Generic.List<global::Lorsalio.Server.EventProgressReward>)(obj.progressRewards);
+                        var progressRewards = obj.progressRewards;
                         if(progressRewards == null) progressRewards = new global::System.Collections.Generic.List<global::Lorsalio.Server.EventProgressReward>();
                         // Remembers field 2 so that TryReadFieldHeader keeps looping only while
                         // the next header is also field 2.
@@ -110,7 +110,7 @@ namespace Lorsalio
                         continue;
                     case 3:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EventDetails(), source);
-                        var leaderboardRewards = (global::System.Collections.Generic.List<global::Lorsalio.Server.EventLeaderboardReward>)(obj.leaderboardRewards);
+                        var leaderboardRewards = obj.leaderboardRewards;
                         if(leaderboardRewards == null) leaderboardRewards = new global::System.Collections.Generic.List<global::Lorsalio.Server.EventLeaderboardReward>();
                         // This uses the same consecutive-repeat loop for field 3. A field 3 that
                         // appears after other fields comes back through this case.
@@ -126,7 +126,7 @@ namespace Lorsalio
                         continue;
                     case 4:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EventDetails(), source);
-                        var pointsScoring = (global::System.Collections.Generic.List<global::Lorsalio.Server.EventPointsScoring>)(obj.pointsScoring);
+                        var pointsScoring = obj.pointsScoring;
                         if(pointsScoring == null) pointsScoring = new global::System.Collections.Generic.List<global::Lorsalio.Server.EventPointsScoring>();
                         // This uses the same consecutive-repeat loop for field 4.
                         int token12 = source.FieldNumber;

@@ -24,7 +24,7 @@ namespace Lorsalio
             {
                 // Each reward is written as its own field 3 sub-message. A null or empty list
                 // writes nothing.
-                var tmp3L = (global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceAmount>)rewards;
+                var tmp3L = rewards;
                 int i = 0, count = tmp3L.Count;
                 while(i < count)
                 {
@@ -61,7 +61,7 @@ namespace Lorsalio
                         continue;
                     case 3:
                         if(obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Lorsalio.Server.EventLeaderboardReward(), source);
-                        var rewards = (global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceAmount>)(obj.rewards);
+                        var rewards = obj.rewards;
                         if(rewards == null) rewards = new global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceAmount>();
                         // The loop continues only while the following headers are also field 3.
                         int token3 = source.FieldNumber;

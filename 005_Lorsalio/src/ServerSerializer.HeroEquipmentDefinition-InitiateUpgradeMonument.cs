@@ -35,7 +35,7 @@ default:
         /// Only the exact HeroInfo type is accepted, because only its own fields get written; a
         /// subclass would lose its extra data without warning, so it is rejected instead.
         /// </summary>
-        private static void Write(Lorsalio.Server.HeroInfo obj, ProtoBuf.ProtoWriter dest) { if (((object)obj).GetType() != typeof(Lorsalio.Server.HeroInfo)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.HeroInfo), ((object)obj).GetType());
+        private static void Write(Lorsalio.Server.HeroInfo obj, ProtoBuf.ProtoWriter dest) { if (obj.GetType() != typeof(Lorsalio.Server.HeroInfo)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.HeroInfo), obj.GetType());
             int val;
             
             val = obj.heroLevel;
@@ -43,7 +43,7 @@ default:
             // the wire. The reader never sets the field when it is absent, so a HeroInfo must
             // already hold 1 when built, or a level of 1 will come back as whatever the
             // constructor left there.
-            if (val != (int)(1)) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt32(val, dest); } else {}
+            if (val != 1) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt32(val, dest); } else {}
             val = obj.heroAvatar;
             if (val != default(int)) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt32(val, dest); } else {}
             string tmpstr0 = obj.conqueror;
@@ -157,7 +157,7 @@ default:
     break;
                     } if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new Lorsalio.Server.HeroInfo(), source); return obj; }
 
-        private static void Write(Lorsalio.Server.HeroLevelDefinition obj, ProtoBuf.ProtoWriter dest) { if (((object)obj).GetType() != typeof(Lorsalio.Server.HeroLevelDefinition)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.HeroLevelDefinition), ((object)obj).GetType());
+        private static void Write(Lorsalio.Server.HeroLevelDefinition obj, ProtoBuf.ProtoWriter dest) { if (obj.GetType() != typeof(Lorsalio.Server.HeroLevelDefinition)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.HeroLevelDefinition), obj.GetType());
             int val;
             val = obj.level;
             // level and xpRequired are always written, even when they are 0, so a reader can tell
@@ -213,7 +213,7 @@ default:
     break;
                     } if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new Lorsalio.Server.HeroLevelDefinition(), source); return obj; }
 
-        private static void Write(Lorsalio.Server.HeroStateDefinition obj, ProtoBuf.ProtoWriter dest) { if (((object)obj).GetType() != typeof(Lorsalio.Server.HeroStateDefinition)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.HeroStateDefinition), ((object)obj).GetType());
+        private static void Write(Lorsalio.Server.HeroStateDefinition obj, ProtoBuf.ProtoWriter dest) { if (obj.GetType() != typeof(Lorsalio.Server.HeroStateDefinition)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.HeroStateDefinition), obj.GetType());
             int val;
             val = obj.state;
             // state uses zigzag encoding and field number 3 is used next, with field 2 not used by
@@ -256,7 +256,7 @@ default:
     break;
                     } if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new Lorsalio.Server.HeroStateDefinition(), source); return obj; }
 
-        private static void Write(Lorsalio.Server.HireCommander obj, ProtoBuf.ProtoWriter dest) { if (((object)obj).GetType() != typeof(Lorsalio.Server.HireCommander)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.HireCommander), ((object)obj).GetType());
+        private static void Write(Lorsalio.Server.HireCommander obj, ProtoBuf.ProtoWriter dest) { if (obj.GetType() != typeof(Lorsalio.Server.HireCommander)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.HireCommander), obj.GetType());
             int val;
             val = obj.cardId;
             // cardId is always written, even when it is 0, as a zigzag varint that matches the
@@ -277,7 +277,7 @@ default:
     break;
                     } if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new Lorsalio.Server.HireCommander(), source); return obj; }
 
-        private static void Write(Lorsalio.Server.Image obj, ProtoBuf.ProtoWriter dest) { if (((object)obj).GetType() != typeof(Lorsalio.Server.Image)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.Image), ((object)obj).GetType());
+        private static void Write(Lorsalio.Server.Image obj, ProtoBuf.ProtoWriter dest) { if (obj.GetType() != typeof(Lorsalio.Server.Image)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.Image), obj.GetType());
             int val;
             val = obj.type;
             // type and crc are both always written as zigzag varints. A crc above int.MaxValue
@@ -305,7 +305,7 @@ default:
     break;
                     } if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new Lorsalio.Server.Image(), source); return obj; }
 
-        private static void Write(Lorsalio.Server.InitialChatLoginResponse obj, ProtoBuf.ProtoWriter dest) { if (((object)obj).GetType() != typeof(Lorsalio.Server.InitialChatLoginResponse)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.InitialChatLoginResponse), ((object)obj).GetType());
+        private static void Write(Lorsalio.Server.InitialChatLoginResponse obj, ProtoBuf.ProtoWriter dest) { if (obj.GetType() != typeof(Lorsalio.Server.InitialChatLoginResponse)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.InitialChatLoginResponse), obj.GetType());
             // This message has no fields of its own; only extension data is written, so a new
             // instance encodes to zero bytes.
             ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest); }
@@ -320,7 +320,7 @@ default:
     break;
                     } if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new Lorsalio.Server.InitialChatLoginResponse(), source); return obj; }
 
-        private static void Write(Lorsalio.Server.InitialDataRequestResponse obj, ProtoBuf.ProtoWriter dest) { if (((object)obj).GetType() != typeof(Lorsalio.Server.InitialDataRequestResponse)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.InitialDataRequestResponse), ((object)obj).GetType());
+        private static void Write(Lorsalio.Server.InitialDataRequestResponse obj, ProtoBuf.ProtoWriter dest) { if (obj.GetType() != typeof(Lorsalio.Server.InitialDataRequestResponse)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.InitialDataRequestResponse), obj.GetType());
             int val;
             // ftuePhaseType is always written, so the reader sees 0 as an explicit value and not
             // as a missing field.
@@ -341,7 +341,7 @@ default:
     break;
                     } if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new Lorsalio.Server.InitialDataRequestResponse(), source); return obj; }
 
-        private static void Write(Lorsalio.Server.InitiateReleaseLand obj, ProtoBuf.ProtoWriter dest) { if (((object)obj).GetType() != typeof(Lorsalio.Server.InitiateReleaseLand)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.InitiateReleaseLand), ((object)obj).GetType());
+        private static void Write(Lorsalio.Server.InitiateReleaseLand obj, ProtoBuf.ProtoWriter dest) { if (obj.GetType() != typeof(Lorsalio.Server.InitiateReleaseLand)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.InitiateReleaseLand), obj.GetType());
             Lorsalio.Server.Coord tmpObj;
             
             tmpObj = obj.location;
@@ -376,7 +376,7 @@ default:
     break;
                     } if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new Lorsalio.Server.InitiateReleaseLand(), source); return obj; }
 
-        private static void Write(Lorsalio.Server.InitiateTeleport obj, ProtoBuf.ProtoWriter dest) { if (((object)obj).GetType() != typeof(Lorsalio.Server.InitiateTeleport)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.InitiateTeleport), ((object)obj).GetType());
+        private static void Write(Lorsalio.Server.InitiateTeleport obj, ProtoBuf.ProtoWriter dest) { if (obj.GetType() != typeof(Lorsalio.Server.InitiateTeleport)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.InitiateTeleport), obj.GetType());
             Lorsalio.Server.Coord tmpObj;
             int val;
             
@@ -416,7 +416,7 @@ default:
     break;
                     } if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new Lorsalio.Server.InitiateTeleport(), source); return obj; }
 
-        private static void Write(Lorsalio.Server.InitiateUpgradeMonument obj, ProtoBuf.ProtoWriter dest) { if (((object)obj).GetType() != typeof(Lorsalio.Server.InitiateUpgradeMonument)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.InitiateUpgradeMonument), ((object)obj).GetType());
+        private static void Write(Lorsalio.Server.InitiateUpgradeMonument obj, ProtoBuf.ProtoWriter dest) { if (obj.GetType() != typeof(Lorsalio.Server.InitiateUpgradeMonument)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Lorsalio.Server.InitiateUpgradeMonument), obj.GetType());
             // There are no fields of its own; only extension data goes out.
             ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest); }
 

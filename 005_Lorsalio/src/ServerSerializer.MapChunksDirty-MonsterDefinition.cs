@@ -44,8 +44,8 @@ namespace Lorsalio {
         }
         // Field numbers this reader does not know are kept in the instance's extension data
         // instead of failing. That way a message from a newer sender survives a read and write
-        // round trip. The cast requires the type to implement IExtensible.
-        source.AppendExtensionData((global::ProtoBuf.IExtensible)instance);
+        // round trip. The call requires the type to implement IExtensible.
+        source.AppendExtensionData(instance);
       }
       if (instance == null) {
         instance = new global::Lorsalio.Server.MapChunksDirty();
@@ -222,7 +222,7 @@ namespace Lorsalio {
           instance = new global::Lorsalio.Server.MapDataRegion();
           global::ProtoBuf.ProtoReader.NoteObject(instance, source);
         }
-        source.AppendExtensionData((global::ProtoBuf.IExtensible)instance);
+        source.AppendExtensionData(instance);
       }
       if (instance == null) {
         instance = new global::Lorsalio.Server.MapDataRegion();
@@ -279,7 +279,7 @@ namespace Lorsalio {
           instance = new global::Lorsalio.Server.MapOverviewRequest();
           global::ProtoBuf.ProtoReader.NoteObject(instance, source);
         }
-        source.AppendExtensionData((global::ProtoBuf.IExtensible)instance);
+        source.AppendExtensionData(instance);
       }
       if (instance == null) {
         instance = new global::Lorsalio.Server.MapOverviewRequest();
@@ -355,7 +355,7 @@ namespace Lorsalio {
           instance = new global::Lorsalio.Server.MapOverviewResponse();
           global::ProtoBuf.ProtoReader.NoteObject(instance, source);
         }
-        source.AppendExtensionData((global::ProtoBuf.IExtensible)instance);
+        source.AppendExtensionData(instance);
       }
       if (instance == null) {
         instance = new global::Lorsalio.Server.MapOverviewResponse();
@@ -456,7 +456,7 @@ namespace Lorsalio {
           instance = new global::Lorsalio.Server.MapTileReports();
           global::ProtoBuf.ProtoReader.NoteObject(instance, source);
         }
-        source.AppendExtensionData((global::ProtoBuf.IExtensible)instance);
+        source.AppendExtensionData(instance);
       }
       if (instance == null) {
         instance = new global::Lorsalio.Server.MapTileReports();
@@ -518,7 +518,7 @@ namespace Lorsalio {
           instance = new global::Lorsalio.Server.ModifyEquipment();
           global::ProtoBuf.ProtoReader.NoteObject(instance, source);
         }
-        source.AppendExtensionData((global::ProtoBuf.IExtensible)instance);
+        source.AppendExtensionData(instance);
       }
       if (instance == null) {
         instance = new global::Lorsalio.Server.ModifyEquipment();

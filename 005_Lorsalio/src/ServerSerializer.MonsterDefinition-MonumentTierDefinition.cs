@@ -206,7 +206,7 @@ namespace Lorsalio
             }
             // Field numbers this reader does not know are kept on the instance as extension data
             // rather than dropped.
-            source.AppendExtensionData((IExtensible) instance);
+            source.AppendExtensionData(instance);
             continue;
         }
       // A message with no fields at all still yields a new instance, so this method never returns
@@ -364,7 +364,7 @@ namespace Lorsalio
       }
       // Unknown fields collected during Read are appended after the known ones. Fields this model
       // does not define therefore survive a read and write.
-      ProtoWriter.AppendExtensionData((IExtensible) instance, dest);
+      ProtoWriter.AppendExtensionData(instance, dest);
     }
     /// <summary>
     /// Reads a MonsterTypeDefinition until the reader reports the end of the message. Wire types
@@ -529,7 +529,7 @@ namespace Lorsalio
               ProtoReader.NoteObject(obj = (object) new global::Lorsalio.Server.MonsterTypeDefinition(), source);
               instance = (global::Lorsalio.Server.MonsterTypeDefinition) obj;
             }
-            source.AppendExtensionData((IExtensible) instance);
+            source.AppendExtensionData(instance);
             continue;
         }
       if (instance == null)
@@ -568,7 +568,7 @@ namespace Lorsalio
           enumerator.Dispose();
         }
       }
-      ProtoWriter.AppendExtensionData((IExtensible) instance, dest);
+      ProtoWriter.AppendExtensionData(instance, dest);
     }
     /// <summary>
     /// Reads a donation result. Every field-1 entry is parsed as a DonationRecord, and all other
@@ -590,7 +590,7 @@ namespace Lorsalio
             ProtoReader.NoteObject(obj = (object) new global::Lorsalio.Server.MonumentDonationRecordsResult(), source);
             instance = (global::Lorsalio.Server.MonumentDonationRecordsResult) obj;
           }
-          source.AppendExtensionData((IExtensible) instance);
+          source.AppendExtensionData(instance);
         }
         else
         {
@@ -678,7 +678,7 @@ namespace Lorsalio
         ProtoWriter.WriteFieldHeader(7, WireType.String, dest);
         ProtoWriter.WriteString(initiatingPlayerId, dest);
       }
-      ProtoWriter.AppendExtensionData((IExtensible) instance, dest);
+      ProtoWriter.AppendExtensionData(instance, dest);
     }
     /// <summary>
     /// Reads relocation state. Any member whose field is absent keeps its current value, or the
@@ -785,7 +785,7 @@ namespace Lorsalio
               ProtoReader.NoteObject(obj = (object) new global::Lorsalio.Server.MonumentTeleport(), source);
               instance = (global::Lorsalio.Server.MonumentTeleport) obj;
             }
-            source.AppendExtensionData((IExtensible) instance);
+            source.AppendExtensionData(instance);
             continue;
         }
       if (instance == null)
@@ -835,7 +835,7 @@ namespace Lorsalio
       // monumentTokens goes in field 7. Fields 4 to 6 are never written by this method.
       ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
       ProtoWriter.WriteInt32(monumentTokens, dest);
-      ProtoWriter.AppendExtensionData((IExtensible) instance, dest);
+      ProtoWriter.AppendExtensionData(instance, dest);
     }
   }
 }

@@ -95,9 +95,9 @@ namespace Lorsalio
         /// </summary>
         private static void Write(global::Lorsalio.Server.OptionallyLocalisedString instance, global::ProtoBuf.ProtoWriter writer)
         {
-            if(((object)instance).GetType()!=typeof(global::Lorsalio.Server.OptionallyLocalisedString))
+            if(instance.GetType()!=typeof(global::Lorsalio.Server.OptionallyLocalisedString))
             {
-                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.OptionallyLocalisedString), ((object)instance).GetType());
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.OptionallyLocalisedString), instance.GetType());
             }
             {
                 // Field 1 is written whenever content is non-null. An empty string is still sent,
@@ -237,9 +237,9 @@ namespace Lorsalio
         /// </summary>
         private static void Write(global::Lorsalio.Server.PartDefinition instance, global::ProtoBuf.ProtoWriter writer)
         {
-            if(((object)instance).GetType()!=typeof(global::Lorsalio.Server.PartDefinition))
+            if(instance.GetType()!=typeof(global::Lorsalio.Server.PartDefinition))
             {
-                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.PartDefinition), ((object)instance).GetType());
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.PartDefinition), instance.GetType());
             }
             {
                 int part=instance.part;
@@ -514,9 +514,9 @@ namespace Lorsalio
         {
             // Only the exact Player type is accepted, so subclass data cannot be written under
             // this contract.
-            if(((object)instance).GetType()!=typeof(global::Lorsalio.Server.Player))
+            if(instance.GetType()!=typeof(global::Lorsalio.Server.Player))
             {
-                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.Player), ((object)instance).GetType());
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.Player), instance.GetType());
             }
             bool isMe=instance.isMe;
             if(isMe)

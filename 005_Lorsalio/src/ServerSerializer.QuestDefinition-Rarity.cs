@@ -205,7 +205,7 @@ namespace Lorsalio
             }
             // Unknown fields captured during Read are appended last, so data from newer schemas
             // survives a read-then-write round trip.
-            ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+            ProtoWriter.AppendExtensionData(obj, writer);
         }
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Analyzer", "IDE", Justification = "This is a generated method")]
         private static Lorsalio.Server.QuestRewardDefinition Read(Lorsalio.Server.QuestRewardDefinition obj, ProtoReader reader)
@@ -262,7 +262,7 @@ namespace Lorsalio
             // A float is always four bytes as Fixed32, so field 2 costs five bytes with its
             // header.
             ProtoWriter.WriteSingle(obj.multiplier, writer);
-            ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+            ProtoWriter.AppendExtensionData(obj, writer);
         }
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Analyzer", "IDE", Justification = "This is a generated method")]
         private static Lorsalio.Server.QuestRewardTierDefinition Read(Lorsalio.Server.QuestRewardTierDefinition obj, ProtoReader reader)
@@ -347,7 +347,7 @@ namespace Lorsalio
                 case 0:
                     break;
             }
-            ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+            ProtoWriter.AppendExtensionData(obj, writer);
         }
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Analyzer", "IDE", Justification = "This is a generated method")]
         private static Lorsalio.Server.QuestSetDefinition Read(Lorsalio.Server.QuestSetDefinition obj, ProtoReader reader)
@@ -445,7 +445,7 @@ namespace Lorsalio
                 case 0:
                     break;
             }
-            ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+            ProtoWriter.AppendExtensionData(obj, writer);
         }
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Analyzer", "IDE", Justification = "This is a generated method")]
         private static Lorsalio.Server.QueuePositionRequest Read(Lorsalio.Server.QueuePositionRequest obj, ProtoReader reader)
@@ -481,7 +481,7 @@ namespace Lorsalio
             ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
             // cardId is always written, even when 0, using zigzag to match the reader's Hint.
             ProtoWriter.WriteInt32(obj.cardId, writer);
-            ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+            ProtoWriter.AppendExtensionData(obj, writer);
         }
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Analyzer", "IDE", Justification = "This is a generated method")]
         private static Lorsalio.Server.QuickReleaseCommander Read(Lorsalio.Server.QuickReleaseCommander obj, ProtoReader reader)
@@ -519,7 +519,7 @@ namespace Lorsalio
             ProtoWriter.WriteInt32(obj.race, writer);
             ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt32(obj.affinity, writer);
-            ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+            ProtoWriter.AppendExtensionData(obj, writer);
         }
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Analyzer", "IDE", Justification = "This is a generated method")]
         private static Lorsalio.Server.RaceAffinity Read(Lorsalio.Server.RaceAffinity obj, ProtoReader reader)
@@ -638,7 +638,7 @@ namespace Lorsalio
                     break;
             }
             // Unknown fields kept from an earlier read are appended after the known ones.
-            ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+            ProtoWriter.AppendExtensionData(obj, writer);
         }
     }
 }

@@ -115,7 +115,7 @@ namespace Lorsalio {
             // A null list writes nothing, and an empty list also writes nothing, so on read both
             // come back as whatever list the target held, or null on a new instance.
             if (monsterTypeFilters != default(List<int>)) {
-                var e = (List<int>)monsterTypeFilters;
+                var e = monsterTypeFilters;
                 foreach (var f in e) {
                     // Each element gets its own header with zigzag encoding; the reader's
                     // SignedVariant hint for field 2 must stay in step with this wire type.
@@ -125,7 +125,7 @@ namespace Lorsalio {
             }
             var skillTypeFilters = obj.skillTypeFilters;
             if (skillTypeFilters != default(List<int>)) {
-                var e = (List<int>)skillTypeFilters;
+                var e = skillTypeFilters;
                 foreach (var f in e) {
                     ProtoWriter.WriteFieldHeader(3, WireType.SignedVariant, writer);
                     ProtoWriter.WriteInt32(f, writer);
@@ -179,7 +179,7 @@ namespace Lorsalio {
                     // Elements are appended to any list already on the instance, so reading into
                     // an existing object merges rather than replaces; a null list gets a fresh
                     // one.
-                    var e = (List<int>)obj.monsterTypeFilters ?? new List<int>();
+                    var e = obj.monsterTypeFilters ?? new List<int>();
                     // Accepts both encodings of the repeated field: a packed block
                     // (length-delimited) and one header per element. This writer emits the
                     // unpacked form, but a packed sender must still round-trip.
@@ -205,7 +205,7 @@ namespace Lorsalio {
                     break;
                     case 3:
                     if (obj == null) ProtoReader.NoteObject(obj = new global::Lorsalio.Server.RequestAuctionSearch(), reader);
-                    var g = (List<int>)obj.skillTypeFilters ?? new List<int>();
+                    var g = obj.skillTypeFilters ?? new List<int>();
                     if (reader.WireType == WireType.String) {
                         var token = ProtoReader.StartSubItem(reader);
                         while (ProtoReader.HasSubValue(WireType.SignedVariant, reader)) {

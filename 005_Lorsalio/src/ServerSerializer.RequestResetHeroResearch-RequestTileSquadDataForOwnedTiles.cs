@@ -46,15 +46,15 @@ namespace Lorsalio
         {
             // Only the exact type is accepted. A subclass instance throws here rather than being
             // written with a partial field set.
-            if(((object)instance).GetType() != typeof(global::Lorsalio.Server.RequestResourcePurchase)) { ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestResourcePurchase), ((object)instance).GetType()); }
+            if(instance.GetType() != typeof(global::Lorsalio.Server.RequestResourcePurchase)) { ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestResourcePurchase), instance.GetType()); }
             // Value-typed fields are always written, zero included. A receiver therefore always
             // sees field 1 and field 2, even at their defaults.
-            int num = (int)instance.resourceType;
+            int num = instance.resourceType;
                 // With zigzag, small negatives stay short: -1 encodes as 1, a single byte. Keep
                 // this wire type in step with the Hint in Read.
                 ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, dest);
                 ProtoWriter.WriteInt32(num, dest);
-            int quantity = (int)instance.quantity;
+            int quantity = instance.quantity;
                 // quantity is a plain varint, not zigzag. Any negative value takes ten bytes on
                 // the wire, because the int is sign-extended to 64 bits. Reading it back needs no
                 // hint.
@@ -84,7 +84,7 @@ namespace Lorsalio
                     // back as 1, not -1. The Hint here and the WireType at field 1 of Write must
                     // change together.
                     source.Hint(WireType.SignedVariant);
-                    instance.resourceType = (int)source.ReadInt32();
+                    instance.resourceType = source.ReadInt32();
                     break;
                 case 2:
                     if(instance == null)
@@ -94,7 +94,7 @@ namespace Lorsalio
                     }
                     // The value is a plain varint read, which matches the Variant header written
                     // for field 2.
-                    instance.quantity = (int)source.ReadInt32();
+                    instance.quantity = source.ReadInt32();
                     break;
                 default:
                     if(instance == null)
@@ -118,7 +118,7 @@ namespace Lorsalio
         }
         private static void Write(global::Lorsalio.Server.RequestResurrectHero instance, ProtoWriter dest)
         {
-            if(((object)instance).GetType() != typeof(global::Lorsalio.Server.RequestResurrectHero)) { ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestResurrectHero), ((object)instance).GetType()); }
+            if(instance.GetType() != typeof(global::Lorsalio.Server.RequestResurrectHero)) { ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestResurrectHero), instance.GetType()); }
             // RequestResurrectHero has no declared fields; only preserved extension data is
             // emitted. An instance that holds none writes zero bytes.
             ProtoWriter.AppendExtensionData(instance, dest);
@@ -145,7 +145,7 @@ namespace Lorsalio
         }
         private static void Write(global::Lorsalio.Server.RequestSacrificeHero instance, ProtoWriter dest)
         {
-            if(((object)instance).GetType() != typeof(global::Lorsalio.Server.RequestSacrificeHero)) { ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestSacrificeHero), ((object)instance).GetType()); }
+            if(instance.GetType() != typeof(global::Lorsalio.Server.RequestSacrificeHero)) { ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestSacrificeHero), instance.GetType()); }
             // A null playerId is omitted entirely, so on reading the field keeps whatever value
             // the instance already had. An empty string is still written, as a zero-length field.
             if(instance.playerId != null)
@@ -193,10 +193,10 @@ namespace Lorsalio
         }
         private static void Write(global::Lorsalio.Server.RequestScheduledDailyEntrenchment instance, ProtoWriter dest)
         {
-            if(((object)instance).GetType() != typeof(global::Lorsalio.Server.RequestScheduledDailyEntrenchment)) { ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestScheduledDailyEntrenchment), ((object)instance).GetType()); }
+            if(instance.GetType() != typeof(global::Lorsalio.Server.RequestScheduledDailyEntrenchment)) { ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestScheduledDailyEntrenchment), instance.GetType()); }
             // startTime goes out as a plain varint. A negative time takes ten bytes, and the
             // decode needs no hint because both sides use Variant.
-            long num = (long)instance.startTime;
+            long num = instance.startTime;
                 ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteInt64(num, dest);
             ProtoWriter.AppendExtensionData(instance, dest);
@@ -218,7 +218,7 @@ namespace Lorsalio
                     }
                     // This matches the plain Variant written for field 1. No zigzag hint is
                     // needed.
-                    instance.startTime = (long)source.ReadInt64();
+                    instance.startTime = source.ReadInt64();
                     break;
                 default:
                     if(instance == null)
@@ -238,18 +238,18 @@ namespace Lorsalio
         }
         private static void Write(global::Lorsalio.Server.RequestScheduledHolidayShield instance, ProtoWriter dest)
         {
-            if(((object)instance).GetType() != typeof(global::Lorsalio.Server.RequestScheduledHolidayShield)) { ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestScheduledHolidayShield), ((object)instance).GetType()); }
-            long num = (long)instance.startTime;
+            if(instance.GetType() != typeof(global::Lorsalio.Server.RequestScheduledHolidayShield)) { ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestScheduledHolidayShield), instance.GetType()); }
+            long num = instance.startTime;
                 ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteInt64(num, dest);
-            int resourceType = (int)instance.resourceType;
+            int resourceType = instance.resourceType;
                 ProtoWriter.WriteFieldHeader(2, WireType.SignedVariant, dest);
                 ProtoWriter.WriteInt32(resourceType, dest);
             // The flag is written only when true. A false value is absent on the wire and reads
             // back as the type's default.
             if(instance.completesTutorial != false)
             {
-                bool completesTutorial = (bool)instance.completesTutorial;
+                bool completesTutorial = instance.completesTutorial;
                     ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
                     ProtoWriter.WriteBoolean(completesTutorial, dest);
             }
@@ -270,7 +270,7 @@ namespace Lorsalio
                         global::Lorsalio.Server.RequestScheduledHolidayShield newinstance = new global::Lorsalio.Server.RequestScheduledHolidayShield();
                         ProtoReader.NoteObject(newinstance, source); instance = newinstance;
                     }
-                    instance.startTime = (long)source.ReadInt64();
+                    instance.startTime = source.ReadInt64();
                     break;
                 case 2:
                     if(instance == null)
@@ -281,7 +281,7 @@ namespace Lorsalio
                     // The same zigzag rule applies to field 2 here. The hint and the SignedVariant
                     // header written for resourceType must agree, or values come back altered.
                     source.Hint(WireType.SignedVariant);
-                    instance.resourceType = (int)source.ReadInt32();
+                    instance.resourceType = source.ReadInt32();
                     break;
                 case 3:
                     if(instance == null)
@@ -291,7 +291,7 @@ namespace Lorsalio
                     }
                     // Field 3 may be missing from the stream. In that case completesTutorial keeps
                     // its prior or default value.
-                    instance.completesTutorial = (bool)source.ReadBoolean();
+                    instance.completesTutorial = source.ReadBoolean();
                     break;
                 default:
                     if(instance == null)
@@ -311,10 +311,10 @@ namespace Lorsalio
         }
         private static void Write(global::Lorsalio.Server.RequestSelectAvatar instance, ProtoWriter dest)
         {
-            if(((object)instance).GetType() != typeof(global::Lorsalio.Server.RequestSelectAvatar)) { ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestSelectAvatar), ((object)instance).GetType()); }
+            if(instance.GetType() != typeof(global::Lorsalio.Server.RequestSelectAvatar)) { ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestSelectAvatar), instance.GetType()); }
             // avatarId is a plain varint and is always written, even when zero. A negative id
             // costs ten bytes.
-            int num = (int)instance.avatarId;
+            int num = instance.avatarId;
                 ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(num, dest);
             ProtoWriter.AppendExtensionData(instance, dest);
@@ -330,7 +330,7 @@ namespace Lorsalio
                         global::Lorsalio.Server.RequestSelectAvatar newinstance = new global::Lorsalio.Server.RequestSelectAvatar();
                         ProtoReader.NoteObject(newinstance, source); instance = newinstance;
                     }
-                    instance.avatarId = (int)source.ReadInt32();
+                    instance.avatarId = source.ReadInt32();
                     break;
                 default:
                     if(instance == null)
@@ -350,7 +350,7 @@ namespace Lorsalio
         }
         private static void Write(global::Lorsalio.Server.RequestShameHero instance, ProtoWriter dest)
         {
-            if(((object)instance).GetType() != typeof(global::Lorsalio.Server.RequestShameHero)) { ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestShameHero), ((object)instance).GetType()); }
+            if(instance.GetType() != typeof(global::Lorsalio.Server.RequestShameHero)) { ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestShameHero), instance.GetType()); }
             // Each string is written only when it is non-null. Either field can be absent
             // independently, and the reader leaves an absent one untouched.
             if(instance.playerId != null)
@@ -416,7 +416,7 @@ namespace Lorsalio
         }
         private static void Write(global::Lorsalio.Server.RequestSquadMovements instance, ProtoWriter dest)
         {
-            if(((object)instance).GetType() != typeof(global::Lorsalio.Server.RequestSquadMovements)) { ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestSquadMovements), ((object)instance).GetType()); }
+            if(instance.GetType() != typeof(global::Lorsalio.Server.RequestSquadMovements)) { ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestSquadMovements), instance.GetType()); }
             // There are no known fields, only extension data. The output is empty unless unknown
             // fields were captured earlier.
             ProtoWriter.AppendExtensionData(instance, dest);
@@ -444,7 +444,7 @@ namespace Lorsalio
         }
         private static void Write(global::Lorsalio.Server.RequestSquads instance, ProtoWriter dest)
         {
-            if(((object)instance).GetType() != typeof(global::Lorsalio.Server.RequestSquads)) { ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestSquads), ((object)instance).GetType()); }
+            if(instance.GetType() != typeof(global::Lorsalio.Server.RequestSquads)) { ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestSquads), instance.GetType()); }
             ProtoWriter.AppendExtensionData(instance, dest);
         }
         private static global::Lorsalio.Server.RequestSquads Read(global::Lorsalio.Server.RequestSquads instance, ProtoBuf.ProtoReader source)
@@ -469,7 +469,7 @@ namespace Lorsalio
         }
         private static void Write(global::Lorsalio.Server.RequestSquadSnapshot instance, ProtoWriter dest)
         {
-            if(((object)instance).GetType() != typeof(global::Lorsalio.Server.RequestSquadSnapshot)) { ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestSquadSnapshot), ((object)instance).GetType()); }
+            if(instance.GetType() != typeof(global::Lorsalio.Server.RequestSquadSnapshot)) { ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestSquadSnapshot), instance.GetType()); }
             // A null hash is omitted, so on reading snapshotHash stays as it was rather than
             // becoming null.
             if(instance.snapshotHash != null)
@@ -515,7 +515,7 @@ namespace Lorsalio
         }
         private static void Write(global::Lorsalio.Server.RequestSquadSnapshotResult instance, ProtoWriter dest)
         {
-            if(((object)instance).GetType() != typeof(global::Lorsalio.Server.RequestSquadSnapshotResult)) { ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestSquadSnapshotResult), ((object)instance).GetType()); }
+            if(instance.GetType() != typeof(global::Lorsalio.Server.RequestSquadSnapshotResult)) { ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestSquadSnapshotResult), instance.GetType()); }
             if(instance.battleSquad != null)
             {
                 global::Lorsalio.Server.BattleSquad obj = instance.battleSquad;
@@ -573,11 +573,11 @@ namespace Lorsalio
         }
         private static void Write(global::Lorsalio.Server.RequestStoreBundlePurchase instance, ProtoWriter dest)
         {
-            if(((object)instance).GetType() != typeof(global::Lorsalio.Server.RequestStoreBundlePurchase)) { ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestStoreBundlePurchase), ((object)instance).GetType()); }
-            int num = (int)instance.storeBundleId;
+            if(instance.GetType() != typeof(global::Lorsalio.Server.RequestStoreBundlePurchase)) { ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestStoreBundlePurchase), instance.GetType()); }
+            int num = instance.storeBundleId;
                 ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, dest);
                 ProtoWriter.WriteInt32(num, dest);
-            int quantity = (int)instance.quantity;
+            int quantity = instance.quantity;
                 ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(quantity, dest);
             if(instance.spendResources != null)
@@ -613,7 +613,7 @@ namespace Lorsalio
             // spendHardCurrency is sent only when true. Absence means false on the receiving side.
             if(instance.spendHardCurrency != false)
             {
-                bool spendHardCurrency = (bool)instance.spendHardCurrency;
+                bool spendHardCurrency = instance.spendHardCurrency;
                     ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
                     ProtoWriter.WriteBoolean(spendHardCurrency, dest);
             }
@@ -638,7 +638,7 @@ namespace Lorsalio
                     // SignedVariant header in Write. Otherwise negative ids decode wrongly: -1
                     // goes out as 1, 1 as 2, 2 as 4.
                     source.Hint(WireType.SignedVariant);
-                    instance.storeBundleId = (int)source.ReadInt32();
+                    instance.storeBundleId = source.ReadInt32();
                     break;
                 case 2:
                     if(instance == null)
@@ -646,7 +646,7 @@ namespace Lorsalio
                         global::Lorsalio.Server.RequestStoreBundlePurchase newinstance = new global::Lorsalio.Server.RequestStoreBundlePurchase();
                         ProtoReader.NoteObject(newinstance, source); instance = newinstance;
                     }
-                    instance.quantity = (int)source.ReadInt32();
+                    instance.quantity = source.ReadInt32();
                     break;
                 case 3:
                     if(instance == null)
@@ -685,7 +685,7 @@ namespace Lorsalio
                     }
                     // This is a plain varint boolean that matches the Variant header written for
                     // field 4.
-                    instance.spendHardCurrency = (bool)source.ReadBoolean();
+                    instance.spendHardCurrency = source.ReadBoolean();
                     break;
                 default:
                     if(instance == null)
@@ -705,7 +705,7 @@ namespace Lorsalio
         }
         private static void Write(global::Lorsalio.Server.RequestSwapSquads instance, ProtoWriter dest)
         {
-            if(((object)instance).GetType() != typeof(global::Lorsalio.Server.RequestSwapSquads)) { ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestSwapSquads), ((object)instance).GetType()); }
+            if(instance.GetType() != typeof(global::Lorsalio.Server.RequestSwapSquads)) { ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestSwapSquads), instance.GetType()); }
             // The two squad ids are written independently, and a null one is skipped. The reader
             // treats a missing id as "leave unchanged".
             if(instance.firstSquadId != null)
@@ -776,7 +776,7 @@ namespace Lorsalio
         /// </summary>
         private static void Write(global::Lorsalio.Server.RequestTileSquadDataForOwnedTiles instance, ProtoWriter dest)
         {
-            if(((object)instance).GetType() != typeof(global::Lorsalio.Server.RequestTileSquadDataForOwnedTiles)) { ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestTileSquadDataForOwnedTiles), ((object)instance).GetType()); }
+            if(instance.GetType() != typeof(global::Lorsalio.Server.RequestTileSquadDataForOwnedTiles)) { ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.RequestTileSquadDataForOwnedTiles), instance.GetType()); }
             ProtoWriter.AppendExtensionData(instance, dest);
         }
         #endregion 

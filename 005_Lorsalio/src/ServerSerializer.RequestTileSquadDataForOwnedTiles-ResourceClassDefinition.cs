@@ -104,7 +104,7 @@ namespace Lorsalio
                     // StartSubItem and EndSubItem wrap the nested message in a length prefix. Each
                     // call must be paired with the token it returned.
                     var tok = global::ProtoBuf.ProtoWriter.StartSubItem(c, writer);
-                        Write((Lorsalio.Server.VipTimeExtension)c, writer);
+                        Write(c, writer);
                     global::ProtoBuf.ProtoWriter.EndSubItem(tok, writer);
                 }
             }
@@ -128,7 +128,7 @@ namespace Lorsalio
                             var tok = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                             var nval = Read(oval, reader);
                             global::ProtoBuf.ProtoReader.EndSubItem(tok, reader);
-                            Lorsalio.Server.VipTimeExtension newItem = (Lorsalio.Server.VipTimeExtension)nval;
+                            Lorsalio.Server.VipTimeExtension newItem = nval;
                             // A null result leaves the previous value in place.
                             if (newItem != null) obj.extension = newItem;
                         }
@@ -161,7 +161,7 @@ namespace Lorsalio
                     c = oval;
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
                     var tok = global::ProtoBuf.ProtoWriter.StartSubItem(c, writer);
-                        Write((Lorsalio.Server.VipXpIncrease)c, writer);
+                        Write(c, writer);
                     global::ProtoBuf.ProtoWriter.EndSubItem(tok, writer);
                 }
             }
@@ -185,7 +185,7 @@ namespace Lorsalio
                             var tok = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                             var nval = Read(oval, reader);
                             global::ProtoBuf.ProtoReader.EndSubItem(tok, reader);
-                            Lorsalio.Server.VipXpIncrease newItem = (Lorsalio.Server.VipXpIncrease)nval;
+                            Lorsalio.Server.VipXpIncrease newItem = nval;
                             if (newItem != null) obj.increase = newItem;
                         }
                         continue;
@@ -224,14 +224,14 @@ namespace Lorsalio
                 // back as no entries.
                 if (lvalue != null)
                 {
-                    var list = (global::System.Collections.Generic.List<global::Lorsalio.Server.Label>)lvalue;
+                    var list = lvalue;
                     foreach (Lorsalio.Server.Label loopItem in list)
                     {
                         // Each element gets its own header and length prefix, so the list is sent
                         // unpacked as repeated field 2.
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
                         var tok = global::ProtoBuf.ProtoWriter.StartSubItem(loopItem, writer);
-                        Write((Lorsalio.Server.Label)loopItem, writer);
+                        Write(loopItem, writer);
                         global::ProtoBuf.ProtoWriter.EndSubItem(tok, writer);
                     }
                 }
@@ -251,14 +251,14 @@ namespace Lorsalio
                 var lvalue = obj.image;
                 if (lvalue != null)
                 {
-                    var list = (global::System.Collections.Generic.List<global::Lorsalio.Server.Image>)lvalue;
+                    var list = lvalue;
                     foreach (Lorsalio.Server.Image loopItem in list)
                     {
                         // Images are sent the same way as labels, one length-prefixed entry per
                         // element under field 4.
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
                         var tok = global::ProtoBuf.ProtoWriter.StartSubItem(loopItem, writer);
-                        Write((Lorsalio.Server.Image)loopItem, writer);
+                        Write(loopItem, writer);
                         global::ProtoBuf.ProtoWriter.EndSubItem(tok, writer);
                     }
                 }
@@ -277,14 +277,14 @@ namespace Lorsalio
                 var lvalue = obj.prerequisites;
                 if (lvalue != null)
                 {
-                    var list = (global::System.Collections.Generic.List<global::Lorsalio.Server.Prerequisite>)lvalue;
+                    var list = lvalue;
                     foreach (Lorsalio.Server.Prerequisite loopItem in list)
                     {
                         // Prerequisites are repeated under field 6, with each element
                         // length-prefixed.
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
                         var tok = global::ProtoBuf.ProtoWriter.StartSubItem(loopItem, writer);
-                        Write((Lorsalio.Server.Prerequisite)loopItem, writer);
+                        Write(loopItem, writer);
                         global::ProtoBuf.ProtoWriter.EndSubItem(tok, writer);
                     }
                 }
@@ -323,7 +323,7 @@ namespace Lorsalio
                             var loopVariable = reader.FieldNumber;
                             do
                             {
-                                var list = (global::System.Collections.Generic.List<global::Lorsalio.Server.Label>)lvalue;
+                                var list = lvalue;
                                 var tok = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                                 // Each element is read into a fresh object, not merged with any
                                 // existing one, and then appended to the list.
@@ -357,7 +357,7 @@ namespace Lorsalio
                             var loopVariable = reader.FieldNumber;
                             do
                             {
-                                var list = (global::System.Collections.Generic.List<global::Lorsalio.Server.Image>)lvalue;
+                                var list = lvalue;
                                 var tok = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                                 var loopItem = Read(default(Lorsalio.Server.Image), reader);
                                 global::ProtoBuf.ProtoReader.EndSubItem(tok, reader);
@@ -386,7 +386,7 @@ namespace Lorsalio
                             var loopVariable = reader.FieldNumber;
                             do
                             {
-                                var list = (global::System.Collections.Generic.List<global::Lorsalio.Server.Prerequisite>)lvalue;
+                                var list = lvalue;
                                 var tok = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                                 var loopItem = Read(default(Lorsalio.Server.Prerequisite), reader);
                                 global::ProtoBuf.ProtoReader.EndSubItem(tok, reader);

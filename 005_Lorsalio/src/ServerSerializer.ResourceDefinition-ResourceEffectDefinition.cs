@@ -17,24 +17,24 @@ namespace Lorsalio {
         // becomes 1 and 1 becomes 2, each one byte. Read must apply the same hint for the field,
         // or the value decodes wrongly.
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32((int)tmp1, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp1, writer);
       }
       var tmp2 = obj.behaviour;
       if((tmp2) != default(int)) {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.SignedVariant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32((int)tmp2, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp2, writer);
       }
       var tmp3 = obj.startAmount;
       if((tmp3) != default(int)) {
         // A plain Variant writes a negative int32 as ten bytes. Values that may be negative cost
         // far more here than in the zigzag fields.
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32((int)tmp3, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp3, writer);
       }
       var tmp4 = obj.tick;
       if((tmp4) != default(bool)) {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteBoolean((bool)tmp4, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp4, writer);
       }
       var tmp5 = obj.label;
       if(tmp5 != null) {
@@ -57,17 +57,17 @@ namespace Lorsalio {
       var tmp8 = obj.resourceRate;
       if((tmp8) != default(int)) {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32((int)tmp8, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp8, writer);
       }
       var tmp9 = obj.maxAmount;
       if((tmp9) != default(int)) {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32((int)tmp9, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp9, writer);
       }
       var tmp10 = obj.category;
       if((tmp10) != default(int)) {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.SignedVariant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32((int)tmp10, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp10, writer);
       }
       var tmp11 = obj.premiumCostMultiplier;
       // A float is compared with zero, so -0.0f is also skipped because it equals zero. NaN is not
@@ -85,7 +85,7 @@ namespace Lorsalio {
       var tmp13 = obj.premiumCurrency;
       if((tmp13) != default(int)) {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.SignedVariant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32((int)tmp13, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp13, writer);
       }
       var tmp14 = obj.image;
       if(tmp14 != null) {
@@ -119,7 +119,7 @@ namespace Lorsalio {
       var tmp20 = obj.mapResourceRate;
       if((tmp20) != default(int)) {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32((int)tmp20, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp20, writer);
       }
       if(obj.softCap) {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(17, global::ProtoBuf.WireType.Variant, writer);
@@ -144,7 +144,7 @@ namespace Lorsalio {
       var tmp21 = obj.sortOrder;
       if((tmp21) != default(int)) {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(22, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32((int)tmp21, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp21, writer);
       }
       if(obj.hideLabel) {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(23, global::ProtoBuf.WireType.Variant, writer);
@@ -191,26 +191,26 @@ namespace Lorsalio {
             // zigzag-decoded. Fields 3, 6, 7, 16 and 22 have no hint and are read as plain
             // varints, matching their writer.
             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-            int val = (int)source.ReadInt32();
+            int val = source.ReadInt32();
             obj.type = val;
             continue;
           }
           case 2: {
             if (obj == null) { obj = new Lorsalio.Server.ResourceDefinition(); global::ProtoBuf.ProtoReader.NoteObject(obj, source); }
             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-            int val = (int)source.ReadInt32();
+            int val = source.ReadInt32();
             obj.behaviour = val;
             continue;
           }
           case 3: {
             if (obj == null) { obj = new Lorsalio.Server.ResourceDefinition(); global::ProtoBuf.ProtoReader.NoteObject(obj, source); }
-            int val = (int)source.ReadInt32();
+            int val = source.ReadInt32();
             obj.startAmount = val;
             continue;
           }
           case 4: {
             if (obj == null) { obj = new Lorsalio.Server.ResourceDefinition(); global::ProtoBuf.ProtoReader.NoteObject(obj, source); }
-            bool val = (bool)source.ReadBoolean();
+            bool val = source.ReadBoolean();
             obj.tick = val;
             continue;
           }
@@ -222,12 +222,12 @@ namespace Lorsalio {
             }
             // num is reset to the current field number so the loop below can match the repeated
             // entries that follow.
-            num = (int)source.FieldNumber;
+            num = source.FieldNumber;
             do {
               global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoReader.StartSubItem(source);
               // Each element is read into a fresh instance, because null is passed rather than an
               // existing object.
-              Lorsalio.Server.Label val = (Lorsalio.Server.Label)Read((Lorsalio.Server.Label)null, source);
+              Lorsalio.Server.Label val = Read((Lorsalio.Server.Label)null, source);
               global::ProtoBuf.ProtoReader.EndSubItem(token1, source);
               tmp1.Add(val);
             } while(source.TryReadFieldHeader(num));
@@ -235,20 +235,20 @@ namespace Lorsalio {
           }
           case 6: {
             if (obj == null) { obj = new Lorsalio.Server.ResourceDefinition(); global::ProtoBuf.ProtoReader.NoteObject(obj, source); }
-            int val = (int)source.ReadInt32();
+            int val = source.ReadInt32();
             obj.resourceRate = val;
             continue;
           }
           case 7: {
             if (obj == null) { obj = new Lorsalio.Server.ResourceDefinition(); global::ProtoBuf.ProtoReader.NoteObject(obj, source); }
-            int val = (int)source.ReadInt32();
+            int val = source.ReadInt32();
             obj.maxAmount = val;
             continue;
           }
           case 8: {
             if (obj == null) { obj = new Lorsalio.Server.ResourceDefinition(); global::ProtoBuf.ProtoReader.NoteObject(obj, source); }
             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-            int val = (int)source.ReadInt32();
+            int val = source.ReadInt32();
             obj.category = val;
             continue;
           }
@@ -268,7 +268,7 @@ namespace Lorsalio {
           case 12: {
             if (obj == null) { obj = new Lorsalio.Server.ResourceDefinition(); global::ProtoBuf.ProtoReader.NoteObject(obj, source); }
             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-            int val = (int)source.ReadInt32();
+            int val = source.ReadInt32();
             obj.premiumCurrency = val;
             continue;
           }
@@ -278,10 +278,10 @@ namespace Lorsalio {
             if(tmp2 == null) {
                 tmp2 = new System.Collections.Generic.List<Lorsalio.Server.Image>();
             }
-            num = (int)source.FieldNumber;
+            num = source.FieldNumber;
             do {
               global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
-              Lorsalio.Server.Image val = (Lorsalio.Server.Image)Read((Lorsalio.Server.Image)null, source);
+              Lorsalio.Server.Image val = Read((Lorsalio.Server.Image)null, source);
               global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
               tmp2.Add(val);
             } while(source.TryReadFieldHeader(num));
@@ -289,7 +289,7 @@ namespace Lorsalio {
           }
           case 14: {
             if (obj == null) { obj = new Lorsalio.Server.ResourceDefinition(); global::ProtoBuf.ProtoReader.NoteObject(obj, source); }
-            bool val = (bool)source.ReadBoolean();
+            bool val = source.ReadBoolean();
             obj.purchasable = val;
             continue;
           }
@@ -299,10 +299,10 @@ namespace Lorsalio {
             if(tmp3 == null) {
                 tmp3 = new System.Collections.Generic.List<Lorsalio.Server.Flag>();
             }
-            num = (int)source.FieldNumber;
+            num = source.FieldNumber;
             do {
               global::ProtoBuf.SubItemToken token3 = global::ProtoBuf.ProtoReader.StartSubItem(source);
-              Lorsalio.Server.Flag val = (Lorsalio.Server.Flag)Read((Lorsalio.Server.Flag)null, source);
+              Lorsalio.Server.Flag val = Read((Lorsalio.Server.Flag)null, source);
               global::ProtoBuf.ProtoReader.EndSubItem(token3, source);
               tmp3.Add(val);
             } while(source.TryReadFieldHeader(num));
@@ -310,49 +310,49 @@ namespace Lorsalio {
           }
           case 16: {
             if (obj == null) { obj = new Lorsalio.Server.ResourceDefinition(); global::ProtoBuf.ProtoReader.NoteObject(obj, source); }
-            int val = (int)source.ReadInt32();
+            int val = source.ReadInt32();
             obj.mapResourceRate = val;
             continue;
           }
           case 17: {
             if (obj == null) { obj = new Lorsalio.Server.ResourceDefinition(); global::ProtoBuf.ProtoReader.NoteObject(obj, source); }
-            bool val = (bool)source.ReadBoolean();
+            bool val = source.ReadBoolean();
             obj.softCap = val;
             continue;
           }
           case 18: {
             if (obj == null) { obj = new Lorsalio.Server.ResourceDefinition(); global::ProtoBuf.ProtoReader.NoteObject(obj, source); }
-            bool val = (bool)source.ReadBoolean();
+            bool val = source.ReadBoolean();
             obj.convertWithBundles = val;
             continue;
           }
           case 19: {
             if (obj == null) { obj = new Lorsalio.Server.ResourceDefinition(); global::ProtoBuf.ProtoReader.NoteObject(obj, source); }
-            bool val = (bool)source.ReadBoolean();
+            bool val = source.ReadBoolean();
             obj.canDonate = val;
             continue;
           }
           case 20: {
             if (obj == null) { obj = new Lorsalio.Server.ResourceDefinition(); global::ProtoBuf.ProtoReader.NoteObject(obj, source); }
-            bool val = (bool)source.ReadBoolean();
+            bool val = source.ReadBoolean();
             obj.forAlliance = val;
             continue;
           }
           case 21: {
             if (obj == null) { obj = new Lorsalio.Server.ResourceDefinition(); global::ProtoBuf.ProtoReader.NoteObject(obj, source); }
-            bool val = (bool)source.ReadBoolean();
+            bool val = source.ReadBoolean();
             obj.canGift = val;
             continue;
           }
           case 22: {
             if (obj == null) { obj = new Lorsalio.Server.ResourceDefinition(); global::ProtoBuf.ProtoReader.NoteObject(obj, source); }
-            int val = (int)source.ReadInt32();
+            int val = source.ReadInt32();
             obj.sortOrder = val;
             continue;
           }
           case 23: {
             if (obj == null) { obj = new Lorsalio.Server.ResourceDefinition(); global::ProtoBuf.ProtoReader.NoteObject(obj, source); }
-            bool val = (bool)source.ReadBoolean();
+            bool val = source.ReadBoolean();
             obj.hideLabel = val;
             continue;
           }
@@ -362,10 +362,10 @@ namespace Lorsalio {
             if(tmp4 == null) {
                 tmp4 = new System.Collections.Generic.List<Lorsalio.Server.EffectDefinition>();
             }
-            num = (int)source.FieldNumber;
+            num = source.FieldNumber;
             do {
               global::ProtoBuf.SubItemToken token4 = global::ProtoBuf.ProtoReader.StartSubItem(source);
-              Lorsalio.Server.EffectDefinition val = (Lorsalio.Server.EffectDefinition)Read((Lorsalio.Server.EffectDefinition)null, source);
+              Lorsalio.Server.EffectDefinition val = Read((Lorsalio.Server.EffectDefinition)null, source);
               global::ProtoBuf.ProtoReader.EndSubItem(token4, source);
               tmp4.Add(val);
             } while(source.TryReadFieldHeader(num));
@@ -373,13 +373,13 @@ namespace Lorsalio {
           }
           case 25: {
             if (obj == null) { obj = new Lorsalio.Server.ResourceDefinition(); global::ProtoBuf.ProtoReader.NoteObject(obj, source); }
-            bool val = (bool)source.ReadBoolean();
+            bool val = source.ReadBoolean();
             obj.positiveReinforcementParticle = val;
             continue;
           }
           case 26: {
             if (obj == null) { obj = new Lorsalio.Server.ResourceDefinition(); global::ProtoBuf.ProtoReader.NoteObject(obj, source); }
-            bool val = (bool)source.ReadBoolean();
+            bool val = source.ReadBoolean();
             obj.hasLevels = val;
             continue;
           }
@@ -410,7 +410,7 @@ namespace Lorsalio {
       var tmp1 = obj.type;
       if((tmp1) != default(int)) {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32((int)tmp1, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp1, writer);
       }
       var tmp2 = obj.resourceType;
       if(tmp2 != null) {

@@ -8,18 +8,18 @@ namespace Lorsalio {
     private static void Write(global::Lorsalio.Server.Settings obj, ProtoWriter writer){
       // The exact type is required because the wire format carries no subtype marker, so a derived
       // instance would lose its extra state on the way out.
-      if((((object)obj).GetType() != typeof(global::Lorsalio.Server.Settings))) ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.Settings), ((object)obj).GetType());
+      if((obj.GetType() != typeof(global::Lorsalio.Server.Settings))) ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.Settings), obj.GetType());
 
       {
         int type = obj.type;
         // Variant is a plain varint: a negative type takes ten bytes.
-        ProtoWriter.WriteFieldHeader((int)1, WireType.Variant, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(type, writer);
       }
       {
         string value = obj.value;
         if(value != null){
-          ProtoWriter.WriteFieldHeader((int)2, WireType.String, writer);
+          ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
           ProtoWriter.WriteString(value, writer);
         }
       }
@@ -27,7 +27,7 @@ namespace Lorsalio {
         global::System.Collections.Generic.List<global::Lorsalio.Server.Image> images = obj.image;
         if(images != null){
           foreach(global::Lorsalio.Server.Image e in images){
-            ProtoWriter.WriteFieldHeader((int)3, WireType.String, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
             SubItemToken token = ProtoWriter.StartSubItem(e, writer);
             Write(e, writer);
             ProtoWriter.EndSubItem(token, writer);
@@ -38,7 +38,7 @@ namespace Lorsalio {
         global::System.Collections.Generic.List<global::Lorsalio.Server.Label> labels = obj.label;
         if(labels != null){
           foreach(global::Lorsalio.Server.Label g in labels){
-            ProtoWriter.WriteFieldHeader((int)4, WireType.String, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
             SubItemToken token = ProtoWriter.StartSubItem(g, writer);
             Write(g, writer);
             ProtoWriter.EndSubItem(token, writer);
@@ -50,7 +50,7 @@ namespace Lorsalio {
         // A zero valueType is not written. The reader then leaves the field at its initial value,
         // so zero survives only if that value is zero.
         if(valueType != default(int)){
-          ProtoWriter.WriteFieldHeader((int)5, WireType.Variant, writer);
+          ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
           ProtoWriter.WriteInt32(valueType, writer);
         }
       }
@@ -180,17 +180,17 @@ namespace Lorsalio {
     /// crc.
     /// </summary>
     private static void Write(global::Lorsalio.Server.Sfx obj, ProtoWriter writer){
-      if((((object)obj).GetType() != typeof(global::Lorsalio.Server.Sfx))) ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.Sfx), ((object)obj).GetType());
+      if((obj.GetType() != typeof(global::Lorsalio.Server.Sfx))) ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.Sfx), obj.GetType());
 
       {
         int type = obj.type;
-        ProtoWriter.WriteFieldHeader((int)1, WireType.SignedVariant, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, writer);
         ProtoWriter.WriteInt32(type, writer);
       }
       {
         int crc = obj.crc;
         // crc goes out as zigzag, like type. A negative checksum such as -2 is written as 3.
-        ProtoWriter.WriteFieldHeader((int)2, WireType.SignedVariant, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.SignedVariant, writer);
         ProtoWriter.WriteInt32(crc, writer);
       }
       ProtoWriter.AppendExtensionData(obj, writer);
@@ -243,24 +243,24 @@ namespace Lorsalio {
       return obj;
     }
     private static void Write(global::Lorsalio.Server.SimpleStatus obj, ProtoWriter writer){
-      if((((object)obj).GetType() != typeof(global::Lorsalio.Server.SimpleStatus))) ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.SimpleStatus), ((object)obj).GetType());
+      if((obj.GetType() != typeof(global::Lorsalio.Server.SimpleStatus))) ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.SimpleStatus), obj.GetType());
 
       {
         global::Lorsalio.Server.StatusCode statusCode = obj.statusCode;
         // The status code uses plain Variant, not zigzag, because every mapped wire number is
         // positive.
-        ProtoWriter.WriteFieldHeader((int)1, WireType.Variant, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         // Wire numbers are fixed here per member, not taken from the enum's numeric values, so
         // reordering or renumbering StatusCode leaves the format unchanged. For example, InvalidRequest
         // always travels as 401.
         switch(statusCode){
-          case global::Lorsalio.Server.StatusCode.Ok: ProtoWriter.WriteInt32(((int)1), writer); break;
-          case global::Lorsalio.Server.StatusCode.InvalidRequest: ProtoWriter.WriteInt32(((int)401), writer); break;
-          case global::Lorsalio.Server.StatusCode.DbConnection: ProtoWriter.WriteInt32(((int)501), writer); break;
-          case global::Lorsalio.Server.StatusCode.MapLoad: ProtoWriter.WriteInt32(((int)502), writer); break;
-          case global::Lorsalio.Server.StatusCode.AssetListError: ProtoWriter.WriteInt32(((int)503), writer); break;
-          case global::Lorsalio.Server.StatusCode.FullConnect: ProtoWriter.WriteInt32(((int)504), writer); break;
-          case global::Lorsalio.Server.StatusCode.QuickReconnect: ProtoWriter.WriteInt32(((int)505), writer); break;
+          case global::Lorsalio.Server.StatusCode.Ok: ProtoWriter.WriteInt32(1, writer); break;
+          case global::Lorsalio.Server.StatusCode.InvalidRequest: ProtoWriter.WriteInt32(401, writer); break;
+          case global::Lorsalio.Server.StatusCode.DbConnection: ProtoWriter.WriteInt32(501, writer); break;
+          case global::Lorsalio.Server.StatusCode.MapLoad: ProtoWriter.WriteInt32(502, writer); break;
+          case global::Lorsalio.Server.StatusCode.AssetListError: ProtoWriter.WriteInt32(503, writer); break;
+          case global::Lorsalio.Server.StatusCode.FullConnect: ProtoWriter.WriteInt32(504, writer); break;
+          case global::Lorsalio.Server.StatusCode.QuickReconnect: ProtoWriter.WriteInt32(505, writer); break;
           // A StatusCode value without a mapping throws instead of writing an unreadable number.
           default: ProtoWriter.ThrowEnumException(writer, statusCode); break;
         }
@@ -268,7 +268,7 @@ namespace Lorsalio {
       {
         global::Lorsalio.Server.OptionallyLocalisedString message = obj.message;
         if(message != null){
-          ProtoWriter.WriteFieldHeader((int)2, WireType.String, writer);
+          ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
           SubItemToken token = ProtoWriter.StartSubItem(message, writer);
           Write(message, writer);
           ProtoWriter.EndSubItem(token, writer);
@@ -277,7 +277,7 @@ namespace Lorsalio {
       {
         global::Lorsalio.Server.OptionallyLocalisedString header = obj.header;
         if(header != null){
-          ProtoWriter.WriteFieldHeader((int)3, WireType.String, writer);
+          ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
           SubItemToken token = ProtoWriter.StartSubItem(header, writer);
           Write(header, writer);
           ProtoWriter.EndSubItem(token, writer);
@@ -290,7 +290,7 @@ namespace Lorsalio {
           // An empty debugInfo is also skipped, so it reads back as whatever the field starts as,
           // not as an empty string.
           if(debugInfo != ""){
-            ProtoWriter.WriteFieldHeader((int)4, WireType.String, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
             ProtoWriter.WriteString(debugInfo, writer);
           }
         }
@@ -312,13 +312,13 @@ namespace Lorsalio {
             // could be assigned.
             global::Lorsalio.Server.StatusCode statusCode = default(global::Lorsalio.Server.StatusCode);
             switch(e){
-              case ((int)1): statusCode = global::Lorsalio.Server.StatusCode.Ok; break;
-              case ((int)401): statusCode = global::Lorsalio.Server.StatusCode.InvalidRequest; break;
-              case ((int)501): statusCode = global::Lorsalio.Server.StatusCode.DbConnection; break;
-              case ((int)502): statusCode = global::Lorsalio.Server.StatusCode.MapLoad; break;
-              case ((int)503): statusCode = global::Lorsalio.Server.StatusCode.AssetListError; break;
-              case ((int)504): statusCode = global::Lorsalio.Server.StatusCode.FullConnect; break;
-              case ((int)505): statusCode = global::Lorsalio.Server.StatusCode.QuickReconnect; break;
+              case 1: statusCode = global::Lorsalio.Server.StatusCode.Ok; break;
+              case 401: statusCode = global::Lorsalio.Server.StatusCode.InvalidRequest; break;
+              case 501: statusCode = global::Lorsalio.Server.StatusCode.DbConnection; break;
+              case 502: statusCode = global::Lorsalio.Server.StatusCode.MapLoad; break;
+              case 503: statusCode = global::Lorsalio.Server.StatusCode.AssetListError; break;
+              case 504: statusCode = global::Lorsalio.Server.StatusCode.FullConnect; break;
+              case 505: statusCode = global::Lorsalio.Server.StatusCode.QuickReconnect; break;
               // Any wire number outside the seven mapped values throws, so an unexpected status
               // fails the read rather than becoming a default code.
               default: reader.ThrowEnumException(typeof(global::Lorsalio.Server.StatusCode), e); break;
@@ -339,7 +339,7 @@ namespace Lorsalio {
             global::Lorsalio.Server.OptionallyLocalisedString message = obj.message;
             SubItemToken token = ProtoReader.StartSubItem(reader);
             global::Lorsalio.Server.OptionallyLocalisedString k = Read(message, reader);
-            global::Lorsalio.Server.OptionallyLocalisedString l = ((global::Lorsalio.Server.OptionallyLocalisedString)k);
+            global::Lorsalio.Server.OptionallyLocalisedString l = k;
             ProtoReader.EndSubItem(token, reader);
             // The existing message is overwritten only when the nested read produced an object.
             if(l != null){
@@ -358,7 +358,7 @@ namespace Lorsalio {
             global::Lorsalio.Server.OptionallyLocalisedString header = obj.header;
             SubItemToken token = ProtoReader.StartSubItem(reader);
             global::Lorsalio.Server.OptionallyLocalisedString p = Read(header, reader);
-            global::Lorsalio.Server.OptionallyLocalisedString q = ((global::Lorsalio.Server.OptionallyLocalisedString)p);
+            global::Lorsalio.Server.OptionallyLocalisedString q = p;
             ProtoReader.EndSubItem(token, reader);
             if(q != null){
               obj.header = q;
@@ -400,13 +400,13 @@ namespace Lorsalio {
       return obj;
     }
     private static void Write(global::Lorsalio.Server.Skill obj, ProtoWriter writer){
-      if((((object)obj).GetType() != typeof(global::Lorsalio.Server.Skill))) ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.Skill), ((object)obj).GetType());
+      if((obj.GetType() != typeof(global::Lorsalio.Server.Skill))) ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.Skill), obj.GetType());
 
       {
         // A null id is omitted and leaves the reader's id untouched.
         string id = obj.id;
         if(id != null){
-          ProtoWriter.WriteFieldHeader((int)1, WireType.String, writer);
+          ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
           ProtoWriter.WriteString(id, writer);
         }
       }
@@ -414,7 +414,7 @@ namespace Lorsalio {
         int activeSlot = obj.activeSlot;
         // A zero activeSlot is omitted, like valueType in Settings.
         if(activeSlot != default(int)){
-          ProtoWriter.WriteFieldHeader((int)2, WireType.SignedVariant, writer);
+          ProtoWriter.WriteFieldHeader(2, WireType.SignedVariant, writer);
           ProtoWriter.WriteInt32(activeSlot, writer);
         }
       }
@@ -468,47 +468,47 @@ namespace Lorsalio {
       return obj;
     }
     private static void Write(global::Lorsalio.Server.SkillInfo obj, ProtoWriter writer){
-      if((((object)obj).GetType() != typeof(global::Lorsalio.Server.SkillInfo))) ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.SkillInfo), ((object)obj).GetType());
+      if((obj.GetType() != typeof(global::Lorsalio.Server.SkillInfo))) ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.SkillInfo), obj.GetType());
 
       {
         int level = obj.level;
         // level, baseChance, maxChance, chance and nextLevelChance use plain Variant. A negative
         // value there costs ten bytes (for example, -1), while zero or 100 costs one.
-        ProtoWriter.WriteFieldHeader((int)1, WireType.Variant, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(level, writer);
       }
       {
         // nameCrc alone among the SkillInfo ints is zigzag encoded, so it must be read with the
         // SignedVariant hint.
         int nameCrc = obj.nameCrc;
-        ProtoWriter.WriteFieldHeader((int)2, WireType.SignedVariant, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.SignedVariant, writer);
         ProtoWriter.WriteInt32(nameCrc, writer);
       }
       {
         string databaseId = obj.databaseId;
         if(databaseId != null){
-          ProtoWriter.WriteFieldHeader((int)3, WireType.String, writer);
+          ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
           ProtoWriter.WriteString(databaseId, writer);
         }
       }
       {
         int baseChance = obj.baseChance;
-        ProtoWriter.WriteFieldHeader((int)4, WireType.Variant, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteInt32(baseChance, writer);
       }
       {
         int maxChance = obj.maxChance;
-        ProtoWriter.WriteFieldHeader((int)5, WireType.Variant, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
         ProtoWriter.WriteInt32(maxChance, writer);
       }
       {
         int chance = obj.chance;
-        ProtoWriter.WriteFieldHeader((int)6, WireType.Variant, writer);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
         ProtoWriter.WriteInt32(chance, writer);
       }
       {
         int nextLevelChance = obj.nextLevelChance;
-        ProtoWriter.WriteFieldHeader((int)7, WireType.Variant, writer);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
         ProtoWriter.WriteInt32(nextLevelChance, writer);
       }
       ProtoWriter.AppendExtensionData(obj, writer);
@@ -626,33 +626,33 @@ namespace Lorsalio {
       return obj;
     }
     private static void Write(global::Lorsalio.Server.SkillLevelEffectDefinition obj, ProtoWriter writer){
-      if((((object)obj).GetType() != typeof(global::Lorsalio.Server.SkillLevelEffectDefinition))) ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.SkillLevelEffectDefinition), ((object)obj).GetType());
+      if((obj.GetType() != typeof(global::Lorsalio.Server.SkillLevelEffectDefinition))) ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.SkillLevelEffectDefinition), obj.GetType());
 
       {
         // All five SkillLevelEffectDefinition ints are always written as zigzag, including zeros,
         // so each appears on the wire exactly once per object.
         int rarity = obj.rarity;
-        ProtoWriter.WriteFieldHeader((int)1, WireType.SignedVariant, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, writer);
         ProtoWriter.WriteInt32(rarity, writer);
       }
       {
         int slot = obj.slot;
-        ProtoWriter.WriteFieldHeader((int)2, WireType.SignedVariant, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.SignedVariant, writer);
         ProtoWriter.WriteInt32(slot, writer);
       }
       {
         int level = obj.level;
-        ProtoWriter.WriteFieldHeader((int)3, WireType.SignedVariant, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.SignedVariant, writer);
         ProtoWriter.WriteInt32(level, writer);
       }
       {
         int type = obj.type;
-        ProtoWriter.WriteFieldHeader((int)4, WireType.SignedVariant, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.SignedVariant, writer);
         ProtoWriter.WriteInt32(type, writer);
       }
       {
         int amount = obj.amount;
-        ProtoWriter.WriteFieldHeader((int)5, WireType.SignedVariant, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.SignedVariant, writer);
         ProtoWriter.WriteInt32(amount, writer);
       }
       {
@@ -661,7 +661,7 @@ namespace Lorsalio {
         global::System.Collections.Generic.List<global::Lorsalio.Server.Label> labels = obj.label;
         if(labels != null){
           foreach(global::Lorsalio.Server.Label h in labels){
-            ProtoWriter.WriteFieldHeader((int)6, WireType.String, writer);
+            ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
             SubItemToken token = ProtoWriter.StartSubItem(h, writer);
             Write(h, writer);
             ProtoWriter.EndSubItem(token, writer);
@@ -780,13 +780,13 @@ namespace Lorsalio {
       return obj;
     }
     private static void Write(global::Lorsalio.Server.SkillTypeDefinition obj, ProtoWriter writer){
-      if((((object)obj).GetType() != typeof(global::Lorsalio.Server.SkillTypeDefinition))) ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.SkillTypeDefinition), ((object)obj).GetType());
+      if((obj.GetType() != typeof(global::Lorsalio.Server.SkillTypeDefinition))) ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.SkillTypeDefinition), obj.GetType());
 
       {
         // type is always written. Images follow as repeated field 2, one length-delimited entry
         // per list item.
         int type = obj.type;
-        ProtoWriter.WriteFieldHeader((int)1, WireType.SignedVariant, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, writer);
         ProtoWriter.WriteInt32(type, writer);
       }
       {
@@ -794,7 +794,7 @@ namespace Lorsalio {
         if(images != null){
           // A null list writes nothing, which the reader cannot tell apart from an empty list.
           foreach(global::Lorsalio.Server.Image d in images){
-            ProtoWriter.WriteFieldHeader((int)2, WireType.String, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
             SubItemToken token = ProtoWriter.StartSubItem(d, writer);
             Write(d, writer);
             ProtoWriter.EndSubItem(token, writer);

@@ -25,7 +25,7 @@ namespace Lorsalio
             // decode the same way, so -1 arrives as the single byte 0x01 and is not misread as a
             // large positive number.
             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-            instance.type = (int)source.ReadInt32();
+            instance.type = source.ReadInt32();
             break;
           }
         case 2:
@@ -53,7 +53,7 @@ namespace Lorsalio
             if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SkillTypeDefinition(), source); }
             // Unknown field numbers are stored as extension data instead of being skipped, so a
             // later Write can emit them again.
-            source.AppendExtensionData((global::ProtoBuf.IExtensible)instance); break;
+            source.AppendExtensionData(instance); break;
           }
         case 0: if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SkillTypeDefinition(), source); }
             return instance;
@@ -120,7 +120,7 @@ namespace Lorsalio
         default:
           {
             if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SnapshotBattleLog(), source); }
-            source.AppendExtensionData((global::ProtoBuf.IExtensible)instance); break;
+            source.AppendExtensionData(instance); break;
           }
         case 0: if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SnapshotBattleLog(), source); }
             return instance;
@@ -164,7 +164,7 @@ namespace Lorsalio
         default:
           {
             if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SnapshotBattleLogResult(), source); }
-            source.AppendExtensionData((global::ProtoBuf.IExtensible)instance); break;
+            source.AppendExtensionData(instance); break;
           }
         case 0: if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SnapshotBattleLogResult(), source); }
             return instance;
@@ -207,7 +207,7 @@ namespace Lorsalio
         default:
           {
             if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SnapshotCard(), source); }
-            source.AppendExtensionData((global::ProtoBuf.IExtensible)instance); break;
+            source.AppendExtensionData(instance); break;
           }
         case 0: if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SnapshotCard(), source); }
             return instance;
@@ -250,7 +250,7 @@ namespace Lorsalio
         default:
           {
             if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SnapshotCardResult(), source); }
-            source.AppendExtensionData((global::ProtoBuf.IExtensible)instance); break;
+            source.AppendExtensionData(instance); break;
           }
         case 0: if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SnapshotCardResult(), source); }
             return instance;
@@ -307,34 +307,34 @@ namespace Lorsalio
             // Without this hint the zigzag value would be read as a plain varint, and 5 would come
             // back as 5 instead of -3.
             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-            instance.xMin = (int)source.ReadInt32();
+            instance.xMin = source.ReadInt32();
             break;
           }
         case 2:
           {
             if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SnapshotRegion(), source); }
             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-            instance.yMin = (int)source.ReadInt32();
+            instance.yMin = source.ReadInt32();
             break;
           }
         case 3:
           {
             if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SnapshotRegion(), source); }
             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-            instance.xMax = (int)source.ReadInt32();
+            instance.xMax = source.ReadInt32();
             break;
           }
         case 4:
           {
             if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SnapshotRegion(), source); }
             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-            instance.yMax = (int)source.ReadInt32();
+            instance.yMax = source.ReadInt32();
             break;
           }
         default:
           {
             if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SnapshotRegion(), source); }
-            source.AppendExtensionData((global::ProtoBuf.IExtensible)instance); break;
+            source.AppendExtensionData(instance); break;
           }
         case 0: if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SnapshotRegion(), source); }
             return instance;
@@ -377,7 +377,7 @@ namespace Lorsalio
         default:
           {
             if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SnapshotRegionResult(), source); }
-            source.AppendExtensionData((global::ProtoBuf.IExtensible)instance); break;
+            source.AppendExtensionData(instance); break;
           }
         case 0: if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SnapshotRegionResult(), source); }
             return instance;
@@ -420,7 +420,7 @@ namespace Lorsalio
         default:
           {
             if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SnapshotSquad(), source); }
-            source.AppendExtensionData((global::ProtoBuf.IExtensible)instance); break;
+            source.AppendExtensionData(instance); break;
           }
         case 0: if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SnapshotSquad(), source); }
             return instance;
@@ -463,7 +463,7 @@ namespace Lorsalio
         default:
           {
             if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SnapshotSquadResult(), source); }
-            source.AppendExtensionData((global::ProtoBuf.IExtensible)instance); break;
+            source.AppendExtensionData(instance); break;
           }
         case 0: if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SnapshotSquadResult(), source); }
             return instance;
@@ -499,13 +499,13 @@ namespace Lorsalio
           {
             if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.Speedup(), source); }
             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-            instance.type = (int)source.ReadInt32();
+            instance.type = source.ReadInt32();
             break;
           }
         default:
           {
             if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.Speedup(), source); }
-            source.AppendExtensionData((global::ProtoBuf.IExtensible)instance); break;
+            source.AppendExtensionData(instance); break;
           }
         case 0: if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.Speedup(), source); }
             return instance;
@@ -548,7 +548,7 @@ namespace Lorsalio
           {
             if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SpeedupCrafting(), source); }
             source.Hint(global::ProtoBuf.WireType.SignedVariant);
-            instance.speedupType = (int)source.ReadInt32();
+            instance.speedupType = source.ReadInt32();
             break;
           }
         case 2:
@@ -556,13 +556,13 @@ namespace Lorsalio
             if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SpeedupCrafting(), source); }
             // No hint is given here because field 2 is written as a plain varint. Adding the
             // zigzag hint would decode 300 as 150.
-            instance.amount = (int)source.ReadInt32();
+            instance.amount = source.ReadInt32();
             break;
           }
         default:
           {
             if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SpeedupCrafting(), source); }
-            source.AppendExtensionData((global::ProtoBuf.IExtensible)instance); break;
+            source.AppendExtensionData(instance); break;
           }
         case 0: if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SpeedupCrafting(), source); }
             return instance;
@@ -637,13 +637,13 @@ namespace Lorsalio
           {
             if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SpeedupMonsterProduction(), source); }
             // Read as a plain varint to match the writer's Variant wire type.
-            instance.amount = (int)source.ReadInt32();
+            instance.amount = source.ReadInt32();
             break;
           }
         default:
           {
             if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SpeedupMonsterProduction(), source); }
-            source.AppendExtensionData((global::ProtoBuf.IExtensible)instance); break;
+            source.AppendExtensionData(instance); break;
           }
         case 0: if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SpeedupMonsterProduction(), source); }
             return instance;
@@ -726,7 +726,7 @@ namespace Lorsalio
             if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SpendStatPoints(), source); }
             // Unknown fields are kept as extension data so they survive a read followed by a
             // write.
-            source.AppendExtensionData((global::ProtoBuf.IExtensible)instance); break;
+            source.AppendExtensionData(instance); break;
           }
         case 0: if(instance == null) { global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Lorsalio.Server.SpendStatPoints(), source); }
             return instance;

@@ -33,7 +33,7 @@ namespace Lorsalio
             {
                 // Elements go out in list order, one field-2 record each. Clients that build
                 // lookups by position rely on the server's list order being kept.
-                foreach(global::Lorsalio.Server.TerrainDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.TerrainDefinition>)terrain)
+                foreach(global::Lorsalio.Server.TerrainDefinition kvp in terrain)
                 {
                     // WireType.String is the protobuf length-delimited type, which embedded
                     // messages use. The header announces field 2, and the body is framed by the
@@ -57,7 +57,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.PartDefinition> parts = obj.parts;
             if(parts != default(global::System.Collections.Generic.List<global::Lorsalio.Server.PartDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.PartDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.PartDefinition>)parts)
+                foreach(global::Lorsalio.Server.PartDefinition kvp in parts)
                 {
                     // Parts use field 3. Each element is framed separately, so one part's bytes
                     // can never run into the next.
@@ -70,7 +70,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.CommanderDefinition> commanders = obj.commanders;
             if(commanders != default(global::System.Collections.Generic.List<global::Lorsalio.Server.CommanderDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.CommanderDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.CommanderDefinition>)commanders)
+                foreach(global::Lorsalio.Server.CommanderDefinition kvp in commanders)
                 {
                     // Commanders are field 4. The framing is the same as for terrain; only the
                     // number and the element type differ.
@@ -83,7 +83,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.MonsterDefinition> monsters = obj.monsters;
             if(monsters != default(global::System.Collections.Generic.List<global::Lorsalio.Server.MonsterDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.MonsterDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.MonsterDefinition>)monsters)
+                foreach(global::Lorsalio.Server.MonsterDefinition kvp in monsters)
                 {
                     // Monsters are field 5. Monster types are a separate list on field 25, so the
                     // two must not share a number.
@@ -96,7 +96,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.Rarity> rarities = obj.rarities;
             if(rarities != default(global::System.Collections.Generic.List<global::Lorsalio.Server.Rarity>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.Rarity kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.Rarity>)rarities)
+                foreach(global::Lorsalio.Server.Rarity kvp in rarities)
                 {
                     // Rarities are field 6.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
@@ -108,7 +108,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.Settings> globalSettings = obj.globalSettings;
             if(globalSettings != default(global::System.Collections.Generic.List<global::Lorsalio.Server.Settings>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.Settings kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.Settings>)globalSettings)
+                foreach(global::Lorsalio.Server.Settings kvp in globalSettings)
                 {
                     // Global settings are field 7. The same Settings type is also sent as alliance
                     // settings on field 15, so the field number alone tells a reader which list an
@@ -123,7 +123,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.TileStates> tileStates = obj.tileStates;
             if(tileStates != default(global::System.Collections.Generic.List<global::Lorsalio.Server.TileStates>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.TileStates kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.TileStates>)tileStates)
+                foreach(global::Lorsalio.Server.TileStates kvp in tileStates)
                 {
                     // Tile states are field 8.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, writer);
@@ -135,7 +135,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceDefinition> resources = obj.resources;
             if(resources != default(global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.ResourceDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceDefinition>)resources)
+                foreach(global::Lorsalio.Server.ResourceDefinition kvp in resources)
                 {
                     // Resources are field 9. Resource speedups (10), effects (11) and classes (50)
                     // are separate lists with their own numbers, even though they are related by
@@ -149,7 +149,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceSpeedupDefinition> resourceSpeedups = obj.resourceSpeedups;
             if(resourceSpeedups != default(global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceSpeedupDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.ResourceSpeedupDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceSpeedupDefinition>)resourceSpeedups)
+                foreach(global::Lorsalio.Server.ResourceSpeedupDefinition kvp in resourceSpeedups)
                 {
                     // Resource speedups are field 10.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.String, writer);
@@ -161,7 +161,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceEffectDefinition> resourceEffects = obj.resourceEffects;
             if(resourceEffects != default(global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceEffectDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.ResourceEffectDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceEffectDefinition>)resourceEffects)
+                foreach(global::Lorsalio.Server.ResourceEffectDefinition kvp in resourceEffects)
                 {
                     // Resource effects are field 11.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.String, writer);
@@ -173,7 +173,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.ResearchCategoryDefinition> researchCategories = obj.researchCategories;
             if(researchCategories != default(global::System.Collections.Generic.List<global::Lorsalio.Server.ResearchCategoryDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.ResearchCategoryDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.ResearchCategoryDefinition>)researchCategories)
+                foreach(global::Lorsalio.Server.ResearchCategoryDefinition kvp in researchCategories)
                 {
                     // Research categories are field 12.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.String, writer);
@@ -185,7 +185,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.AllianceMemberLevelDefinition> allianceMemberLevels = obj.allianceMemberLevels;
             if(allianceMemberLevels != default(global::System.Collections.Generic.List<global::Lorsalio.Server.AllianceMemberLevelDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.AllianceMemberLevelDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.AllianceMemberLevelDefinition>)allianceMemberLevels)
+                foreach(global::Lorsalio.Server.AllianceMemberLevelDefinition kvp in allianceMemberLevels)
                 {
                     // Alliance member levels are field 13.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.String, writer);
@@ -197,7 +197,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.AllianceRecruitStatusDefinition> allianceRecruitStatuses = obj.allianceRecruitStatuses;
             if(allianceRecruitStatuses != default(global::System.Collections.Generic.List<global::Lorsalio.Server.AllianceRecruitStatusDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.AllianceRecruitStatusDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.AllianceRecruitStatusDefinition>)allianceRecruitStatuses)
+                foreach(global::Lorsalio.Server.AllianceRecruitStatusDefinition kvp in allianceRecruitStatuses)
                 {
                     // Alliance recruit statuses are field 14.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.String, writer);
@@ -209,7 +209,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.Settings> allianceSettings = obj.allianceSettings;
             if(allianceSettings != default(global::System.Collections.Generic.List<global::Lorsalio.Server.Settings>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.Settings kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.Settings>)allianceSettings)
+                foreach(global::Lorsalio.Server.Settings kvp in allianceSettings)
                 {
                     // Alliance settings are field 15. They reuse the Settings element type from
                     // field 7, and only this number separates the two lists on the wire.
@@ -222,7 +222,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.ReportDefinition> reports = obj.reports;
             if(reports != default(global::System.Collections.Generic.List<global::Lorsalio.Server.ReportDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.ReportDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.ReportDefinition>)reports)
+                foreach(global::Lorsalio.Server.ReportDefinition kvp in reports)
                 {
                     // Report definitions are field 16. Battle report types (44) and context types
                     // (45) are sent separately.
@@ -235,7 +235,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.StoreItem> storeItems = obj.storeItems;
             if(storeItems != default(global::System.Collections.Generic.List<global::Lorsalio.Server.StoreItem>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.StoreItem kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.StoreItem>)storeItems)
+                foreach(global::Lorsalio.Server.StoreItem kvp in storeItems)
                 {
                     // Store items are field 17.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(17, global::ProtoBuf.WireType.String, writer);
@@ -247,7 +247,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.TroopProductionCost> troopProductionCosts = obj.troopProductionCosts;
             if(troopProductionCosts != default(global::System.Collections.Generic.List<global::Lorsalio.Server.TroopProductionCost>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.TroopProductionCost kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.TroopProductionCost>)troopProductionCosts)
+                foreach(global::Lorsalio.Server.TroopProductionCost kvp in troopProductionCosts)
                 {
                     // Troop production costs are field 18.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(18, global::ProtoBuf.WireType.String, writer);
@@ -259,7 +259,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.SquadStateDefinition> squadStates = obj.squadStates;
             if(squadStates != default(global::System.Collections.Generic.List<global::Lorsalio.Server.SquadStateDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.SquadStateDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.SquadStateDefinition>)squadStates)
+                foreach(global::Lorsalio.Server.SquadStateDefinition kvp in squadStates)
                 {
                     // Squad states are field 19.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, global::ProtoBuf.WireType.String, writer);
@@ -271,7 +271,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.AllianceJoinPrerequisiteDefinition> allianceJoinPrerequisites = obj.allianceJoinPrerequisites;
             if(allianceJoinPrerequisites != default(global::System.Collections.Generic.List<global::Lorsalio.Server.AllianceJoinPrerequisiteDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.AllianceJoinPrerequisiteDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.AllianceJoinPrerequisiteDefinition>)allianceJoinPrerequisites)
+                foreach(global::Lorsalio.Server.AllianceJoinPrerequisiteDefinition kvp in allianceJoinPrerequisites)
                 {
                     // Alliance join prerequisites are field 20.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(20, global::ProtoBuf.WireType.String, writer);
@@ -283,7 +283,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.BattleSkillAnimationSettings> battleSkillAnimationSettings = obj.battleSkillAnimationSettings;
             if(battleSkillAnimationSettings != default(global::System.Collections.Generic.List<global::Lorsalio.Server.BattleSkillAnimationSettings>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.BattleSkillAnimationSettings kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.BattleSkillAnimationSettings>)battleSkillAnimationSettings)
+                foreach(global::Lorsalio.Server.BattleSkillAnimationSettings kvp in battleSkillAnimationSettings)
                 {
                     // Battle skill animation settings are field 21.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(21, global::ProtoBuf.WireType.String, writer);
@@ -295,7 +295,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.BookmarkDefinition> bookmarkTypes = obj.bookmarkTypes;
             if(bookmarkTypes != default(global::System.Collections.Generic.List<global::Lorsalio.Server.BookmarkDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.BookmarkDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.BookmarkDefinition>)bookmarkTypes)
+                foreach(global::Lorsalio.Server.BookmarkDefinition kvp in bookmarkTypes)
                 {
                     // Bookmark types are field 22.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(22, global::ProtoBuf.WireType.String, writer);
@@ -307,7 +307,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.ArkLevelDefinition> arkLevels = obj.arkLevels;
             if(arkLevels != default(global::System.Collections.Generic.List<global::Lorsalio.Server.ArkLevelDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.ArkLevelDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.ArkLevelDefinition>)arkLevels)
+                foreach(global::Lorsalio.Server.ArkLevelDefinition kvp in arkLevels)
                 {
                     // Ark levels are field 23. Ark states follow on 24.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(23, global::ProtoBuf.WireType.String, writer);
@@ -319,7 +319,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.ArkStateDefinition> arkStates = obj.arkStates;
             if(arkStates != default(global::System.Collections.Generic.List<global::Lorsalio.Server.ArkStateDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.ArkStateDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.ArkStateDefinition>)arkStates)
+                foreach(global::Lorsalio.Server.ArkStateDefinition kvp in arkStates)
                 {
                     // Ark states are field 24.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(24, global::ProtoBuf.WireType.String, writer);
@@ -331,7 +331,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.MonsterTypeDefinition> monsterTypes = obj.monsterTypes;
             if(monsterTypes != default(global::System.Collections.Generic.List<global::Lorsalio.Server.MonsterTypeDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.MonsterTypeDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.MonsterTypeDefinition>)monsterTypes)
+                foreach(global::Lorsalio.Server.MonsterTypeDefinition kvp in monsterTypes)
                 {
                     // Monster types are field 25, distinct from the monster list on field 5.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(25, global::ProtoBuf.WireType.String, writer);
@@ -343,7 +343,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.LanguageDefinition> languages = obj.languages;
             if(languages != default(global::System.Collections.Generic.List<global::Lorsalio.Server.LanguageDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.LanguageDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.LanguageDefinition>)languages)
+                foreach(global::Lorsalio.Server.LanguageDefinition kvp in languages)
                 {
                     // Languages are field 26. The next field written is 28; 27 is not emitted by
                     // this method.
@@ -356,7 +356,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.MonumentTierDefinition> monumentTiers = obj.monumentTiers;
             if(monumentTiers != default(global::System.Collections.Generic.List<global::Lorsalio.Server.MonumentTierDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.MonumentTierDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.MonumentTierDefinition>)monumentTiers)
+                foreach(global::Lorsalio.Server.MonumentTierDefinition kvp in monumentTiers)
                 {
                     // Monument tiers are field 28.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(28, global::ProtoBuf.WireType.String, writer);
@@ -368,7 +368,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.EntityClassDefinition> entityClasses = obj.entityClasses;
             if(entityClasses != default(global::System.Collections.Generic.List<global::Lorsalio.Server.EntityClassDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.EntityClassDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.EntityClassDefinition>)entityClasses)
+                foreach(global::Lorsalio.Server.EntityClassDefinition kvp in entityClasses)
                 {
                     // Entity classes are field 29.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(29, global::ProtoBuf.WireType.String, writer);
@@ -380,7 +380,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.QuestDefinition> quests = obj.quests;
             if(quests != default(global::System.Collections.Generic.List<global::Lorsalio.Server.QuestDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.QuestDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.QuestDefinition>)quests)
+                foreach(global::Lorsalio.Server.QuestDefinition kvp in quests)
                 {
                     // Quests are field 30. Quest categories (31), sets (52) and reward tiers (53)
                     // are separate lists.
@@ -393,7 +393,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.QuestCategoryDefinition> questCategories = obj.questCategories;
             if(questCategories != default(global::System.Collections.Generic.List<global::Lorsalio.Server.QuestCategoryDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.QuestCategoryDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.QuestCategoryDefinition>)questCategories)
+                foreach(global::Lorsalio.Server.QuestCategoryDefinition kvp in questCategories)
                 {
                     // Quest categories are field 31.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(31, global::ProtoBuf.WireType.String, writer);
@@ -405,7 +405,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.EntityPreExistingDefinition> entityPreExisting = obj.entityPreExisting;
             if(entityPreExisting != default(global::System.Collections.Generic.List<global::Lorsalio.Server.EntityPreExistingDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.EntityPreExistingDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.EntityPreExistingDefinition>)entityPreExisting)
+                foreach(global::Lorsalio.Server.EntityPreExistingDefinition kvp in entityPreExisting)
                 {
                     // Pre-existing entity definitions are field 32.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(32, global::ProtoBuf.WireType.String, writer);
@@ -417,7 +417,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.NotificationDefinition> notificationTypes = obj.notificationTypes;
             if(notificationTypes != default(global::System.Collections.Generic.List<global::Lorsalio.Server.NotificationDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.NotificationDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.NotificationDefinition>)notificationTypes)
+                foreach(global::Lorsalio.Server.NotificationDefinition kvp in notificationTypes)
                 {
                     // Notification types are field 33. Notification categories are sent on field
                     // 41.
@@ -430,7 +430,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.EntityDefinition> entities = obj.entities;
             if(entities != default(global::System.Collections.Generic.List<global::Lorsalio.Server.EntityDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.EntityDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.EntityDefinition>)entities)
+                foreach(global::Lorsalio.Server.EntityDefinition kvp in entities)
                 {
                     // Entities are field 34.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(34, global::ProtoBuf.WireType.String, writer);
@@ -442,7 +442,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.VipLevelDefinition> vipLevels = obj.vipLevels;
             if(vipLevels != default(global::System.Collections.Generic.List<global::Lorsalio.Server.VipLevelDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.VipLevelDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.VipLevelDefinition>)vipLevels)
+                foreach(global::Lorsalio.Server.VipLevelDefinition kvp in vipLevels)
                 {
                     // VIP levels are field 35.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(35, global::ProtoBuf.WireType.String, writer);
@@ -454,7 +454,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.HeroLevelDefinition> heroLevels = obj.heroLevels;
             if(heroLevels != default(global::System.Collections.Generic.List<global::Lorsalio.Server.HeroLevelDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.HeroLevelDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.HeroLevelDefinition>)heroLevels)
+                foreach(global::Lorsalio.Server.HeroLevelDefinition kvp in heroLevels)
                 {
                     // Hero levels are field 36. Avatars (37), states (38) and equipment (59)
                     // follow as separate fields.
@@ -467,7 +467,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.HeroAvatarDefinition> heroAvatars = obj.heroAvatars;
             if(heroAvatars != default(global::System.Collections.Generic.List<global::Lorsalio.Server.HeroAvatarDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.HeroAvatarDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.HeroAvatarDefinition>)heroAvatars)
+                foreach(global::Lorsalio.Server.HeroAvatarDefinition kvp in heroAvatars)
                 {
                     // Hero avatars are field 37.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(37, global::ProtoBuf.WireType.String, writer);
@@ -479,7 +479,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.HeroStateDefinition> heroStates = obj.heroStates;
             if(heroStates != default(global::System.Collections.Generic.List<global::Lorsalio.Server.HeroStateDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.HeroStateDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.HeroStateDefinition>)heroStates)
+                foreach(global::Lorsalio.Server.HeroStateDefinition kvp in heroStates)
                 {
                     // Hero states are field 38.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(38, global::ProtoBuf.WireType.String, writer);
@@ -491,7 +491,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.AuctionSortTypeDefinition> auctionSortTypes = obj.auctionSortTypes;
             if(auctionSortTypes != default(global::System.Collections.Generic.List<global::Lorsalio.Server.AuctionSortTypeDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.AuctionSortTypeDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.AuctionSortTypeDefinition>)auctionSortTypes)
+                foreach(global::Lorsalio.Server.AuctionSortTypeDefinition kvp in auctionSortTypes)
                 {
                     // Auction sort types are field 39.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(39, global::ProtoBuf.WireType.String, writer);
@@ -503,7 +503,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.EntityTagDefinition> entityTags = obj.entityTags;
             if(entityTags != default(global::System.Collections.Generic.List<global::Lorsalio.Server.EntityTagDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.EntityTagDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.EntityTagDefinition>)entityTags)
+                foreach(global::Lorsalio.Server.EntityTagDefinition kvp in entityTags)
                 {
                     // Entity tags are field 40.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(40, global::ProtoBuf.WireType.String, writer);
@@ -515,7 +515,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.NotificationCategory> notificationCategories = obj.notificationCategories;
             if(notificationCategories != default(global::System.Collections.Generic.List<global::Lorsalio.Server.NotificationCategory>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.NotificationCategory kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.NotificationCategory>)notificationCategories)
+                foreach(global::Lorsalio.Server.NotificationCategory kvp in notificationCategories)
                 {
                     // Notification categories are field 41.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(41, global::ProtoBuf.WireType.String, writer);
@@ -527,7 +527,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.EnumIndexRemap> terrainIndexRemap = obj.terrainIndexRemap;
             if(terrainIndexRemap != default(global::System.Collections.Generic.List<global::Lorsalio.Server.EnumIndexRemap>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.EnumIndexRemap kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.EnumIndexRemap>)terrainIndexRemap)
+                foreach(global::Lorsalio.Server.EnumIndexRemap kvp in terrainIndexRemap)
                 {
                     // The terrain index remap is field 42. It is sent as a list of EnumIndexRemap
                     // elements, not as a map field, so element order is kept exactly as in the
@@ -541,7 +541,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.FTUETutorialDefinition> ftueTutorials = obj.ftueTutorials;
             if(ftueTutorials != default(global::System.Collections.Generic.List<global::Lorsalio.Server.FTUETutorialDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.FTUETutorialDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.FTUETutorialDefinition>)ftueTutorials)
+                foreach(global::Lorsalio.Server.FTUETutorialDefinition kvp in ftueTutorials)
                 {
                     // FTUE tutorials are field 43.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(43, global::ProtoBuf.WireType.String, writer);
@@ -553,7 +553,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.BattleReportTypeDefinition> battleReportTypes = obj.battleReportTypes;
             if(battleReportTypes != default(global::System.Collections.Generic.List<global::Lorsalio.Server.BattleReportTypeDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.BattleReportTypeDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.BattleReportTypeDefinition>)battleReportTypes)
+                foreach(global::Lorsalio.Server.BattleReportTypeDefinition kvp in battleReportTypes)
                 {
                     // Battle report types are field 44.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(44, global::ProtoBuf.WireType.String, writer);
@@ -565,7 +565,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.BattleReportContextTypeDefinition> battleReportContextTypes = obj.battleReportContextTypes;
             if(battleReportContextTypes != default(global::System.Collections.Generic.List<global::Lorsalio.Server.BattleReportContextTypeDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.BattleReportContextTypeDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.BattleReportContextTypeDefinition>)battleReportContextTypes)
+                foreach(global::Lorsalio.Server.BattleReportContextTypeDefinition kvp in battleReportContextTypes)
                 {
                     // Battle report context types are field 45.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(45, global::ProtoBuf.WireType.String, writer);
@@ -577,7 +577,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.BaseSubTypes> baseSubTypes = obj.baseSubTypes;
             if(baseSubTypes != default(global::System.Collections.Generic.List<global::Lorsalio.Server.BaseSubTypes>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.BaseSubTypes kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.BaseSubTypes>)baseSubTypes)
+                foreach(global::Lorsalio.Server.BaseSubTypes kvp in baseSubTypes)
                 {
                     // Base subtypes are field 46.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(46, global::ProtoBuf.WireType.String, writer);
@@ -589,7 +589,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.SkillTypeDefinition> skillTypes = obj.skillTypes;
             if(skillTypes != default(global::System.Collections.Generic.List<global::Lorsalio.Server.SkillTypeDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.SkillTypeDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.SkillTypeDefinition>)skillTypes)
+                foreach(global::Lorsalio.Server.SkillTypeDefinition kvp in skillTypes)
                 {
                     // Skill types are field 47.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(47, global::ProtoBuf.WireType.String, writer);
@@ -601,7 +601,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.ColourMap> skillColourStates = obj.skillColourStates;
             if(skillColourStates != default(global::System.Collections.Generic.List<global::Lorsalio.Server.ColourMap>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.ColourMap kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.ColourMap>)skillColourStates)
+                foreach(global::Lorsalio.Server.ColourMap kvp in skillColourStates)
                 {
                     // Skill colour states are field 48, sent as ColourMap elements.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(48, global::ProtoBuf.WireType.String, writer);
@@ -613,7 +613,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.StatDefinition> stats = obj.stats;
             if(stats != default(global::System.Collections.Generic.List<global::Lorsalio.Server.StatDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.StatDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.StatDefinition>)stats)
+                foreach(global::Lorsalio.Server.StatDefinition kvp in stats)
                 {
                     // Stat definitions are field 49.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(49, global::ProtoBuf.WireType.String, writer);
@@ -625,7 +625,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceClassDefinition> resourceClasses = obj.resourceClasses;
             if(resourceClasses != default(global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceClassDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.ResourceClassDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceClassDefinition>)resourceClasses)
+                foreach(global::Lorsalio.Server.ResourceClassDefinition kvp in resourceClasses)
                 {
                     // Resource classes are field 50.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(50, global::ProtoBuf.WireType.String, writer);
@@ -637,7 +637,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.SkillLevelEffectDefinition> skillLevelEffects = obj.skillLevelEffects;
             if(skillLevelEffects != default(global::System.Collections.Generic.List<global::Lorsalio.Server.SkillLevelEffectDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.SkillLevelEffectDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.SkillLevelEffectDefinition>)skillLevelEffects)
+                foreach(global::Lorsalio.Server.SkillLevelEffectDefinition kvp in skillLevelEffects)
                 {
                     // Skill level effects are field 51.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(51, global::ProtoBuf.WireType.String, writer);
@@ -649,7 +649,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.QuestSetDefinition> questSets = obj.questSets;
             if(questSets != default(global::System.Collections.Generic.List<global::Lorsalio.Server.QuestSetDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.QuestSetDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.QuestSetDefinition>)questSets)
+                foreach(global::Lorsalio.Server.QuestSetDefinition kvp in questSets)
                 {
                     // Quest sets are field 52.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(52, global::ProtoBuf.WireType.String, writer);
@@ -661,7 +661,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.QuestRewardTierDefinition> questRewardTiers = obj.questRewardTiers;
             if(questRewardTiers != default(global::System.Collections.Generic.List<global::Lorsalio.Server.QuestRewardTierDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.QuestRewardTierDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.QuestRewardTierDefinition>)questRewardTiers)
+                foreach(global::Lorsalio.Server.QuestRewardTierDefinition kvp in questRewardTiers)
                 {
                     // Quest reward tiers are field 53.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(53, global::ProtoBuf.WireType.String, writer);
@@ -673,7 +673,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.BuffLimitationDefinition> buffLimitations = obj.buffLimitations;
             if(buffLimitations != default(global::System.Collections.Generic.List<global::Lorsalio.Server.BuffLimitationDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.BuffLimitationDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.BuffLimitationDefinition>)buffLimitations)
+                foreach(global::Lorsalio.Server.BuffLimitationDefinition kvp in buffLimitations)
                 {
                     // Buff limitations are field 54.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(54, global::ProtoBuf.WireType.String, writer);
@@ -685,7 +685,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.EquipmentSlotDefinition> equipmentSlots = obj.equipmentSlots;
             if(equipmentSlots != default(global::System.Collections.Generic.List<global::Lorsalio.Server.EquipmentSlotDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.EquipmentSlotDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.EquipmentSlotDefinition>)equipmentSlots)
+                foreach(global::Lorsalio.Server.EquipmentSlotDefinition kvp in equipmentSlots)
                 {
                     // Equipment slots are field 55.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(55, global::ProtoBuf.WireType.String, writer);
@@ -697,7 +697,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.CraftingRecipeDefinition> craftingRecipes = obj.craftingRecipes;
             if(craftingRecipes != default(global::System.Collections.Generic.List<global::Lorsalio.Server.CraftingRecipeDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.CraftingRecipeDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.CraftingRecipeDefinition>)craftingRecipes)
+                foreach(global::Lorsalio.Server.CraftingRecipeDefinition kvp in craftingRecipes)
                 {
                     // Crafting recipes are field 56. Their per-level data is sent separately on
                     // 57.
@@ -710,7 +710,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.CraftingRecipeLevelDefinition> craftingRecipeLevels = obj.craftingRecipeLevels;
             if(craftingRecipeLevels != default(global::System.Collections.Generic.List<global::Lorsalio.Server.CraftingRecipeLevelDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.CraftingRecipeLevelDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.CraftingRecipeLevelDefinition>)craftingRecipeLevels)
+                foreach(global::Lorsalio.Server.CraftingRecipeLevelDefinition kvp in craftingRecipeLevels)
                 {
                     // Crafting recipe levels are field 57.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(57, global::ProtoBuf.WireType.String, writer);
@@ -722,7 +722,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.InterstitialDefinition> interstitialTypes = obj.interstitialTypes;
             if(interstitialTypes != default(global::System.Collections.Generic.List<global::Lorsalio.Server.InterstitialDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.InterstitialDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.InterstitialDefinition>)interstitialTypes)
+                foreach(global::Lorsalio.Server.InterstitialDefinition kvp in interstitialTypes)
                 {
                     // Interstitial types are field 58.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(58, global::ProtoBuf.WireType.String, writer);
@@ -734,7 +734,7 @@ namespace Lorsalio
             global::System.Collections.Generic.List<global::Lorsalio.Server.HeroEquipmentDefinition> heroEquipment = obj.heroEquipment;
             if(heroEquipment != default(global::System.Collections.Generic.List<global::Lorsalio.Server.HeroEquipmentDefinition>) /* null reference check */)
             {
-                foreach(global::Lorsalio.Server.HeroEquipmentDefinition kvp in (global::System.Collections.Generic.List<global::Lorsalio.Server.HeroEquipmentDefinition>)heroEquipment)
+                foreach(global::Lorsalio.Server.HeroEquipmentDefinition kvp in heroEquipment)
                 {
                     // Hero equipment is field 59, the highest number this message writes. A new
                     // list should take an unused number and keep the blocks in ascending order.

@@ -21,7 +21,7 @@ namespace Lorsalio {
             // header.
             if ((tmp1 != default(global::System.Collections.Generic.List<Lorsalio.Server.Gift>))) {
                 var tmp = tmp1;
-                foreach (var tmp0 in (global::System.Collections.Generic.List<Lorsalio.Server.Gift>)tmp) {
+                foreach (var tmp0 in tmp) {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
                     // StartSubItem and EndSubItem put a length prefix around the nested Gift. They
                     // must stay paired around the nested Write, or the framing of the enclosing
@@ -34,7 +34,7 @@ namespace Lorsalio {
             var tmp3 = obj.giftsRemoved;
             if ((tmp3 != default(global::System.Collections.Generic.List<string>))) {
                 var tmp2 = tmp3;
-                foreach (var tmp4 in (global::System.Collections.Generic.List<string>)tmp2) {
+                foreach (var tmp4 in tmp2) {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
                     global::ProtoBuf.ProtoWriter.WriteString(tmp4, writer);
                 }
@@ -55,7 +55,7 @@ namespace Lorsalio {
             var tmp1 = obj.added;
             if ((tmp1 != default(global::System.Collections.Generic.List<Lorsalio.Server.Interstitial>))) {
                 var tmp = tmp1;
-                foreach (var tmp0 in (global::System.Collections.Generic.List<Lorsalio.Server.Interstitial>)tmp) {
+                foreach (var tmp0 in tmp) {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
                     SubItemToken subToken1 = global::ProtoBuf.ProtoWriter.StartSubItem(tmp0, writer);
                     Write(tmp0, writer);
@@ -65,7 +65,7 @@ namespace Lorsalio {
             var tmp3 = obj.removed;
             if ((tmp3 != default(global::System.Collections.Generic.List<string>))) {
                 var tmp2 = tmp3;
-                foreach (var tmp4 in (global::System.Collections.Generic.List<string>)tmp2) {
+                foreach (var tmp4 in tmp2) {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
                     global::ProtoBuf.ProtoWriter.WriteString(tmp4, writer);
                 }
@@ -83,7 +83,7 @@ namespace Lorsalio {
             var tmp1 = obj.cardsAdded;
             if ((tmp1 != default(global::System.Collections.Generic.List<Lorsalio.Server.Card>))) {
                 var tmp = tmp1;
-                foreach (var tmp0 in (global::System.Collections.Generic.List<Lorsalio.Server.Card>)tmp) {
+                foreach (var tmp0 in tmp) {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
                     SubItemToken subToken1 = global::ProtoBuf.ProtoWriter.StartSubItem(tmp0, writer);
                     Write(tmp0, writer);
@@ -93,7 +93,7 @@ namespace Lorsalio {
             var tmp3 = obj.cardsRemoved;
             if ((tmp3 != default(global::System.Collections.Generic.List<string>))) {
                 var tmp2 = tmp3;
-                foreach (var tmp4 in (global::System.Collections.Generic.List<string>)tmp2) {
+                foreach (var tmp4 in tmp2) {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
                     global::ProtoBuf.ProtoWriter.WriteString(tmp4, writer);
                 }
@@ -108,14 +108,14 @@ namespace Lorsalio {
             if ((object)obj.GetType() != typeof(global::Lorsalio.Server.UpdateMapData)) {
                 TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.UpdateMapData), obj.GetType());
             }
-            string tmp0 = (string)obj.id;
+            string tmp0 = obj.id;
             // Only null is left out here. An empty id is still written, unlike playerId in
             // UpdatePlayerResources.
             if ((tmp0 != default(global::System.String))) {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
                 global::ProtoBuf.ProtoWriter.WriteString(tmp0, writer);
             }
-            Lorsalio.Server.Coord tmp1 = (Lorsalio.Server.Coord)obj.position;
+            Lorsalio.Server.Coord tmp1 = obj.position;
             // The position is written only when it differs from default(Coord). A default value is
             // not sent, and the reader then keeps the target's current one.
             if ((tmp1 != default(global::Lorsalio.Server.Coord))) {
@@ -127,14 +127,14 @@ namespace Lorsalio {
             var tmp3 = obj.baseLocations;
             if ((tmp3 != default(global::System.Collections.Generic.List<Lorsalio.Server.ObjectLocation>))) {
                 var tmp2 = tmp3;
-                foreach (var tmp4 in (global::System.Collections.Generic.List<Lorsalio.Server.ObjectLocation>)tmp2) {
+                foreach (var tmp4 in tmp2) {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
                     SubItemToken subToken1 = global::ProtoBuf.ProtoWriter.StartSubItem(tmp4, writer);
                     Write(tmp4, writer);
                     global::ProtoBuf.ProtoWriter.EndSubItem(subToken1, writer);
                 }
             }
-            Lorsalio.Server.UpdateBaseStates tmp5 = (Lorsalio.Server.UpdateBaseStates)obj.updateBaseStates;
+            Lorsalio.Server.UpdateBaseStates tmp5 = obj.updateBaseStates;
             // A default updateBaseStates is omitted. A present one is nested as a length-prefixed
             // sub-message under field 4.
             if ((tmp5 != default(global::Lorsalio.Server.UpdateBaseStates))) {
@@ -152,12 +152,12 @@ namespace Lorsalio {
             if ((object)obj.GetType() != typeof(global::Lorsalio.Server.UpdatePlayerBio)) {
                 TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.UpdatePlayerBio), obj.GetType());
             }
-            string tmp0 = (string)obj.playerId;
+            string tmp0 = obj.playerId;
             if ((tmp0 != default(global::System.String))) {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
                 global::ProtoBuf.ProtoWriter.WriteString(tmp0, writer);
             }
-            string tmp1 = (string)obj.bio;
+            string tmp1 = obj.bio;
             if ((tmp1 != default(global::System.String))) {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
                 global::ProtoBuf.ProtoWriter.WriteString(tmp1, writer);
@@ -175,7 +175,7 @@ namespace Lorsalio {
             var tmp1 = obj.players;
             if ((tmp1 != default(global::System.Collections.Generic.List<Lorsalio.Server.Player>))) {
                 var tmp = tmp1;
-                foreach (var tmp0 in (global::System.Collections.Generic.List<Lorsalio.Server.Player>)tmp) {
+                foreach (var tmp0 in tmp) {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
                     SubItemToken subToken = global::ProtoBuf.ProtoWriter.StartSubItem(tmp0, writer);
                     Write(tmp0, writer);
@@ -195,7 +195,7 @@ namespace Lorsalio {
             var tmp1 = obj.reports;
             if ((tmp1 != default(global::System.Collections.Generic.List<Lorsalio.Server.Report>))) {
                 var tmp = tmp1;
-                foreach (var tmp0 in (global::System.Collections.Generic.List<Lorsalio.Server.Report>)tmp) {
+                foreach (var tmp0 in tmp) {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
                     SubItemToken subToken = global::ProtoBuf.ProtoWriter.StartSubItem(tmp0, writer);
                     Write(tmp0, writer);
@@ -205,16 +205,16 @@ namespace Lorsalio {
             // newCount, totalCount and start are written on every call, even when zero, unlike
             // type and requested below. They use plain Variant, so a negative value is
             // sign-extended and takes ten bytes on the wire.
-            int tmp2 = (int)obj.newCount;
+            int tmp2 = obj.newCount;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmp2, writer);
-            int tmp3 = (int)obj.totalCount;
+            int tmp3 = obj.totalCount;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmp3, writer);
-            int tmp4 = (int)obj.start;
+            int tmp4 = obj.start;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmp4, writer);
-            int tmp5 = (int)obj.type;
+            int tmp5 = obj.type;
             if ((tmp5 != default(global::System.Int32))) {
                 // The type field uses zigzag encoding, so small negative numbers stay short. 0,
                 // -1, 1, -2 map to 0, 1, 2, 3, and -1 goes out as a single byte. Zero is not
@@ -223,7 +223,7 @@ namespace Lorsalio {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.SignedVariant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp5, writer);
             }
-            bool tmp6 = (bool)obj.requested;
+            bool tmp6 = obj.requested;
             // requested is written only when true. False is omitted, and the reader then keeps the
             // target's current value.
             if ((tmp6 != default(global::System.Boolean))) {
@@ -243,14 +243,14 @@ namespace Lorsalio {
             var tmp1 = obj.resources;
             if ((tmp1 != default(global::System.Collections.Generic.List<Lorsalio.Server.ResourceInventoryInfo>))) {
                 var tmp = tmp1;
-                foreach (var tmp0 in (global::System.Collections.Generic.List<Lorsalio.Server.ResourceInventoryInfo>)tmp) {
+                foreach (var tmp0 in tmp) {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
                     SubItemToken subToken = global::ProtoBuf.ProtoWriter.StartSubItem(tmp0, writer);
                     Write(tmp0, writer);
                     global::ProtoBuf.ProtoWriter.EndSubItem(subToken, writer);
                 }
             }
-            string tmp2 = (string)obj.playerId;
+            string tmp2 = obj.playerId;
             if ((tmp2 != default(global::System.String))) {
                 // Both null and the empty string are left out. An empty playerId therefore cannot
                 // be told apart from a missing one after a round trip, and the reader keeps
@@ -284,7 +284,7 @@ namespace Lorsalio {
                             global::ProtoBuf.ProtoReader.NoteObject(tmp, reader);
                             obj = tmp;
                         }
-                        var tmp0 = (global::System.Collections.Generic.List<global::Lorsalio.Server.Gift>)obj.giftsAdded;
+                        var tmp0 = obj.giftsAdded;
                         if ((tmp0 == default(global::System.Collections.Generic.List<global::Lorsalio.Server.Gift>))) {
                             tmp0 = new global::System.Collections.Generic.List<global::Lorsalio.Server.Gift>();
                         }
@@ -309,7 +309,7 @@ namespace Lorsalio {
                             global::ProtoBuf.ProtoReader.NoteObject(tmp, reader);
                             obj = tmp;
                         }
-                        var tmp2 = (global::System.Collections.Generic.List<string>)obj.giftsRemoved;
+                        var tmp2 = obj.giftsRemoved;
                         if ((tmp2 == default(global::System.Collections.Generic.List<string>))) {
                             tmp2 = new global::System.Collections.Generic.List<string>();
                         }
@@ -354,7 +354,7 @@ namespace Lorsalio {
                             global::ProtoBuf.ProtoReader.NoteObject(tmp, reader);
                             obj = tmp;
                         }
-                        var tmp0 = (global::System.Collections.Generic.List<global::Lorsalio.Server.Interstitial>)obj.added;
+                        var tmp0 = obj.added;
                         if ((tmp0 == default(global::System.Collections.Generic.List<global::Lorsalio.Server.Interstitial>))) {
                             tmp0 = new global::System.Collections.Generic.List<global::Lorsalio.Server.Interstitial>();
                         }
@@ -373,7 +373,7 @@ namespace Lorsalio {
                             global::ProtoBuf.ProtoReader.NoteObject(tmp, reader);
                             obj = tmp;
                         }
-                        var tmp2 = (global::System.Collections.Generic.List<string>)obj.removed;
+                        var tmp2 = obj.removed;
                         if ((tmp2 == default(global::System.Collections.Generic.List<string>))) {
                             tmp2 = new global::System.Collections.Generic.List<string>();
                         }
@@ -413,7 +413,7 @@ namespace Lorsalio {
                             global::ProtoBuf.ProtoReader.NoteObject(tmp, reader);
                             obj = tmp;
                         }
-                        var tmp0 = (global::System.Collections.Generic.List<global::Lorsalio.Server.Card>)obj.cardsAdded;
+                        var tmp0 = obj.cardsAdded;
                         if ((tmp0 == default(global::System.Collections.Generic.List<global::Lorsalio.Server.Card>))) {
                             tmp0 = new global::System.Collections.Generic.List<global::Lorsalio.Server.Card>();
                         }
@@ -432,7 +432,7 @@ namespace Lorsalio {
                             global::ProtoBuf.ProtoReader.NoteObject(tmp, reader);
                             obj = tmp;
                         }
-                        var tmp2 = (global::System.Collections.Generic.List<string>)obj.cardsRemoved;
+                        var tmp2 = obj.cardsRemoved;
                         if ((tmp2 == default(global::System.Collections.Generic.List<string>))) {
                             tmp2 = new global::System.Collections.Generic.List<string>();
                         }
@@ -488,7 +488,7 @@ namespace Lorsalio {
                         // can merge into it rather than start fresh.
                         Lorsalio.Server.Coord tmp2 = obj.position;
                         SubItemToken subToken = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                        Lorsalio.Server.Coord tmp3 = Read((Lorsalio.Server.Coord)tmp2, reader);
+                        Lorsalio.Server.Coord tmp3 = Read(tmp2, reader);
                         global::ProtoBuf.ProtoReader.EndSubItem(subToken, reader);
                         Lorsalio.Server.Coord tmp1 = tmp3;
                         // A result equal to default(Coord) is not assigned, which leaves the
@@ -503,7 +503,7 @@ namespace Lorsalio {
                             global::ProtoBuf.ProtoReader.NoteObject(tmp, reader);
                             obj = tmp;
                         }
-                        var tmp4 = (global::System.Collections.Generic.List<global::Lorsalio.Server.ObjectLocation>)obj.baseLocations;
+                        var tmp4 = obj.baseLocations;
                         if ((tmp4 == default(global::System.Collections.Generic.List<global::Lorsalio.Server.ObjectLocation>))) {
                             tmp4 = new global::System.Collections.Generic.List<global::Lorsalio.Server.ObjectLocation>();
                         }
@@ -528,7 +528,7 @@ namespace Lorsalio {
                         subToken = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                         // Same merge rule as position: the existing UpdateBaseStates is the read
                         // target, and a default result does not replace it.
-                        Lorsalio.Server.UpdateBaseStates tmp8 = Read((Lorsalio.Server.UpdateBaseStates)tmp7, reader);
+                        Lorsalio.Server.UpdateBaseStates tmp8 = Read(tmp7, reader);
                         global::ProtoBuf.ProtoReader.EndSubItem(subToken, reader);
                         Lorsalio.Server.UpdateBaseStates tmp6 = tmp8;
                         if ((tmp6 != default(global::Lorsalio.Server.UpdateBaseStates))) {
@@ -611,7 +611,7 @@ namespace Lorsalio {
                             global::ProtoBuf.ProtoReader.NoteObject(tmp, reader);
                             obj = tmp;
                         }
-                        var tmp0 = (global::System.Collections.Generic.List<global::Lorsalio.Server.Player>)obj.players;
+                        var tmp0 = obj.players;
                         if ((tmp0 == default(global::System.Collections.Generic.List<global::Lorsalio.Server.Player>))) {
                             tmp0 = new global::System.Collections.Generic.List<global::Lorsalio.Server.Player>();
                         }
@@ -655,7 +655,7 @@ namespace Lorsalio {
                             global::ProtoBuf.ProtoReader.NoteObject(tmp, reader);
                             obj = tmp;
                         }
-                        var tmp0 = (global::System.Collections.Generic.List<global::Lorsalio.Server.Report>)obj.reports;
+                        var tmp0 = obj.reports;
                         if ((tmp0 == default(global::System.Collections.Generic.List<global::Lorsalio.Server.Report>))) {
                             tmp0 = new global::System.Collections.Generic.List<global::Lorsalio.Server.Report>();
                         }
@@ -750,7 +750,7 @@ namespace Lorsalio {
                             global::ProtoBuf.ProtoReader.NoteObject(tmp, reader);
                             obj = tmp;
                         }
-                        var tmp0 = (global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceInventoryInfo>)obj.resources;
+                        var tmp0 = obj.resources;
                         if ((tmp0 == default(global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceInventoryInfo>))) {
                             tmp0 = new global::System.Collections.Generic.List<global::Lorsalio.Server.ResourceInventoryInfo>();
                         }

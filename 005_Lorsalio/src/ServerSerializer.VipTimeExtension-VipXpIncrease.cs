@@ -11,12 +11,12 @@ if (obj.GetType() != typeof(global::Lorsalio.Server.VipTimeExtension))
 global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.VipTimeExtension), obj.GetType());
 // Field 1 is written as a zigzag signed varint and field 2 as a plain varint; Read must hint
 // SignedVariant only for field 1, or a negative type decodes wrong.
-var value = (int)(obj.type);
+var value = obj.type;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
 // Both fields are always written, even when zero, so a reader never falls back to a default for
 // them.
 global::ProtoBuf.ProtoWriter.WriteInt32(value, writer);
-value = (int)(obj.amount);
+value = obj.amount;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteInt32(value, writer);
 // Unknown fields kept from an earlier Read are written back after the known ones, so they survive
@@ -55,10 +55,10 @@ private static void Write(global::Lorsalio.Server.VipXpIncrease obj, global::Pro
 {
 if (obj.GetType() != typeof(global::Lorsalio.Server.VipXpIncrease))
 global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Lorsalio.Server.VipXpIncrease), obj.GetType());
-var value = (int)(obj.type);
+var value = obj.type;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
 global::ProtoBuf.ProtoWriter.WriteInt32(value, writer);
-value = (int)(obj.amount);
+value = obj.amount;
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 global::ProtoBuf.ProtoWriter.WriteInt32(value, writer);
 global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
