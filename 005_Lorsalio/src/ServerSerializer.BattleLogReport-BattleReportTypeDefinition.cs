@@ -63,8 +63,8 @@ namespace Lorsalio
                             // The value is read as an int32 after hinting the SignedVariant (zigzag) wire type.
                             // It is stored as it comes, with no range check against any enum.
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
-                            int tmp19 = reader.ReadInt32();
-                            obj.cityEntity = tmp19;
+                            int cityEntity = reader.ReadInt32();
+                            obj.cityEntity = cityEntity;
                             continue;
                         }
                     case 4:
@@ -135,16 +135,16 @@ namespace Lorsalio
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
-                            int tmp28 = reader.ReadInt32();
-                            obj.attackerCommanderImage = tmp28;
+                            int attackerCommanderImage = reader.ReadInt32();
+                            obj.attackerCommanderImage = attackerCommanderImage;
                             continue;
                         }
                     case 13:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
-                            int tmp29 = reader.ReadInt32();
-                            obj.defenderCommanderImage = tmp29;
+                            int defenderCommanderImage = reader.ReadInt32();
+                            obj.defenderCommanderImage = defenderCommanderImage;
                             continue;
                         }
                     case 14:
@@ -153,16 +153,16 @@ namespace Lorsalio
                             // No hint here, unlike the SignedVariant-hinted integers, so the int32 is
                             // read in whatever wire type the field header carried. Both writer and
                             // reader must agree on that encoding.
-                            int tmp30 = reader.ReadInt32();
-                            obj.battleNumber = tmp30;
+                            int battleNumber = reader.ReadInt32();
+                            obj.battleNumber = battleNumber;
                             continue;
                         }
                     case 15:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             // Read the same way as battleNumber, with no wire-type hint.
-                            int tmp31 = reader.ReadInt32();
-                            obj.numBattlesThatHappened = tmp31;
+                            int numBattlesThatHappened = reader.ReadInt32();
+                            obj.numBattlesThatHappened = numBattlesThatHappened;
                             continue;
                         }
                     // No case exists for field 16. A field 16 on the wire falls to the default
@@ -171,124 +171,124 @@ namespace Lorsalio
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
-                            int tmp32 = reader.ReadInt32();
-                            obj.mapLocationTerrainType = tmp32;
+                            int mapLocationTerrainType = reader.ReadInt32();
+                            obj.mapLocationTerrainType = mapLocationTerrainType;
                             continue;
                         }
                     case 18:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
-                            int tmp33 = reader.ReadInt32();
-                            obj.mapLocationEntityType = tmp33;
+                            int mapLocationEntityType = reader.ReadInt32();
+                            obj.mapLocationEntityType = mapLocationEntityType;
                             continue;
                         }
                     case 19:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
-                            int tmp34 = reader.ReadInt32();
-                            obj.mapLocationEntityLevel = tmp34;
+                            int mapLocationEntityLevel = reader.ReadInt32();
+                            obj.mapLocationEntityLevel = mapLocationEntityLevel;
                             continue;
                         }
                     case 20:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             // Read as a varint boolean, where a nonzero value means true.
-                            bool tmp35 = reader.ReadBoolean();
-                            obj.defenderEntrenched = tmp35;
+                            bool defenderEntrenched = reader.ReadBoolean();
+                            obj.defenderEntrenched = defenderEntrenched;
                             continue;
                         }
                     case 21:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            bool tmp36 = reader.ReadBoolean();
-                            obj.defenderSubjugated = tmp36;
+                            bool defenderSubjugated = reader.ReadBoolean();
+                            obj.defenderSubjugated = defenderSubjugated;
                             continue;
                         }
                     case 22:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            bool tmp37 = reader.ReadBoolean();
-                            obj.defenderProtected = tmp37;
+                            bool defenderProtected = reader.ReadBoolean();
+                            obj.defenderProtected = defenderProtected;
                             continue;
                         }
                     case 23:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            bool tmp38 = reader.ReadBoolean();
-                            obj.defenderAllied = tmp38;
+                            bool defenderAllied = reader.ReadBoolean();
+                            obj.defenderAllied = defenderAllied;
                             continue;
                         }
                     case 24:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            bool tmp39 = reader.ReadBoolean();
-                            obj.defenderConqueror = tmp39;
+                            bool defenderConqueror = reader.ReadBoolean();
+                            obj.defenderConqueror = defenderConqueror;
                             continue;
                         }
                     case 25:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            bool tmp40 = reader.ReadBoolean();
-                            obj.defenderMonstersDefeated = tmp40;
+                            bool defenderMonstersDefeated = reader.ReadBoolean();
+                            obj.defenderMonstersDefeated = defenderMonstersDefeated;
                             continue;
                         }
                     case 26:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            bool tmp41 = reader.ReadBoolean();
-                            obj.attackerExceedsCost = tmp41;
+                            bool attackerExceedsCost = reader.ReadBoolean();
+                            obj.attackerExceedsCost = attackerExceedsCost;
                             continue;
                         }
                     case 27:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            bool tmp42 = reader.ReadBoolean();
-                            obj.attackerReignInsufficient = tmp42;
+                            bool attackerReignInsufficient = reader.ReadBoolean();
+                            obj.attackerReignInsufficient = attackerReignInsufficient;
                             continue;
                         }
                     case 28:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            bool tmp43 = reader.ReadBoolean();
-                            obj.linkedLand = tmp43;
+                            bool linkedLand = reader.ReadBoolean();
+                            obj.linkedLand = linkedLand;
                             continue;
                         }
                     case 29:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            bool tmp44 = reader.ReadBoolean();
-                            obj.nonTraversableLand = tmp44;
+                            bool nonTraversableLand = reader.ReadBoolean();
+                            obj.nonTraversableLand = nonTraversableLand;
                             continue;
                         }
                     case 30:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            bool tmp45 = reader.ReadBoolean();
-                            obj.guardianAbsent = tmp45;
+                            bool guardianAbsent = reader.ReadBoolean();
+                            obj.guardianAbsent = guardianAbsent;
                             continue;
                         }
                     case 31:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            bool tmp46 = reader.ReadBoolean();
-                            obj.unexpectedError = tmp46;
+                            bool unexpectedError = reader.ReadBoolean();
+                            obj.unexpectedError = unexpectedError;
                             continue;
                         }
                     case 32:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
-                            int tmp47 = reader.ReadInt32();
-                            obj.battleObjectiveType = tmp47;
+                            int battleObjectiveType = reader.ReadInt32();
+                            obj.battleObjectiveType = battleObjectiveType;
                             continue;
                         }
                     case 33:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            bool tmp48 = reader.ReadBoolean();
-                            obj.battleObjectiveDamaged = tmp48;
+                            bool battleObjectiveDamaged = reader.ReadBoolean();
+                            obj.battleObjectiveDamaged = battleObjectiveDamaged;
                             continue;
                         }
                     case 34:
@@ -296,54 +296,54 @@ namespace Lorsalio
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             // Same unhinted int32 read as battleNumber. The damage and HP values
                             // are stored without checking them against each other.
-                            int tmp49 = reader.ReadInt32();
-                            obj.battleObjectiveDamageReceived = tmp49;
+                            int battleObjectiveDamageReceived = reader.ReadInt32();
+                            obj.battleObjectiveDamageReceived = battleObjectiveDamageReceived;
                             continue;
                         }
                     case 35:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            int tmp50 = reader.ReadInt32();
-                            obj.battleObjectiveRemainingHP = tmp50;
+                            int battleObjectiveRemainingHP = reader.ReadInt32();
+                            obj.battleObjectiveRemainingHP = battleObjectiveRemainingHP;
                             continue;
                         }
                     case 36:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            int tmp51 = reader.ReadInt32();
-                            obj.battleObjectiveTotalHP = tmp51;
+                            int battleObjectiveTotalHP = reader.ReadInt32();
+                            obj.battleObjectiveTotalHP = battleObjectiveTotalHP;
                             continue;
                         }
                     case 37:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
-                            int tmp52 = reader.ReadInt32();
-                            obj.attackerHeroAvatarType = tmp52;
+                            int attackerHeroAvatarType = reader.ReadInt32();
+                            obj.attackerHeroAvatarType = attackerHeroAvatarType;
                             continue;
                         }
                     case 38:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
-                            int tmp53 = reader.ReadInt32();
-                            obj.defenderHeroAvatarType = tmp53;
+                            int defenderHeroAvatarType = reader.ReadInt32();
+                            obj.defenderHeroAvatarType = defenderHeroAvatarType;
                             continue;
                         }
                     case 39:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
-                            int tmp54 = reader.ReadInt32();
-                            obj.attackerHeroStateType = tmp54;
+                            int attackerHeroStateType = reader.ReadInt32();
+                            obj.attackerHeroStateType = attackerHeroStateType;
                             continue;
                         }
                     case 40:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
-                            int tmp55 = reader.ReadInt32();
-                            obj.defenderHeroStateType = tmp55;
+                            int defenderHeroStateType = reader.ReadInt32();
+                            obj.defenderHeroStateType = defenderHeroStateType;
                             continue;
                         }
                     case 41:
@@ -365,31 +365,31 @@ namespace Lorsalio
                     case 43:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            bool tmp58 = reader.ReadBoolean();
-                            obj.defenderNPC = tmp58;
+                            bool defenderNPC = reader.ReadBoolean();
+                            obj.defenderNPC = defenderNPC;
                             continue;
                         }
                     case 44:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            bool tmp59 = reader.ReadBoolean();
-                            obj.darkShrineOwned = tmp59;
+                            bool darkShrineOwned = reader.ReadBoolean();
+                            obj.darkShrineOwned = darkShrineOwned;
                             continue;
                         }
                     case 45:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
-                            int tmp60 = reader.ReadInt32();
-                            obj.battleType = tmp60;
+                            int battleType = reader.ReadInt32();
+                            obj.battleType = battleType;
                             continue;
                         }
                     case 46:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
-                            int tmp61 = reader.ReadInt32();
-                            obj.mapLocationBattleTerrainType = tmp61;
+                            int mapLocationBattleTerrainType = reader.ReadInt32();
+                            obj.mapLocationBattleTerrainType = mapLocationBattleTerrainType;
                             continue;
                         }
                     case 47:
@@ -412,8 +412,8 @@ namespace Lorsalio
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
-                            int tmp67 = reader.ReadInt32();
-                            obj.titleColourType = tmp67;
+                            int titleColourType = reader.ReadInt32();
+                            obj.titleColourType = titleColourType;
                             continue;
                         }
                     case 49:
@@ -434,29 +434,29 @@ namespace Lorsalio
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
-                            int tmp72 = reader.ReadInt32();
-                            obj.subTitleColourType = tmp72;
+                            int subTitleColourType = reader.ReadInt32();
+                            obj.subTitleColourType = subTitleColourType;
                             continue;
                         }
                     case 51:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            bool tmp73 = reader.ReadBoolean();
-                            obj.defenderVassal = tmp73;
+                            bool defenderVassal = reader.ReadBoolean();
+                            obj.defenderVassal = defenderVassal;
                             continue;
                         }
                     case 52:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            bool tmp74 = reader.ReadBoolean();
-                            obj.attackersPerspective = tmp74;
+                            bool attackersPerspective = reader.ReadBoolean();
+                            obj.attackersPerspective = attackersPerspective;
                             continue;
                         }
                     case 53:
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleLogReport(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                            bool tmp75 = reader.ReadBoolean();
-                            obj.expectedError = tmp75;
+                            bool expectedError = reader.ReadBoolean();
+                            obj.expectedError = expectedError;
                             continue;
                         }
                     case 54:
@@ -545,8 +545,8 @@ namespace Lorsalio
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
                             // Read as a SignedVariant-hinted int32, matching the SignedVariant
                             // header the writer uses for field 2.
-                            int tmp1 = reader.ReadInt32();
-                            obj.monsterNestCityTile = tmp1;
+                            int monsterNestCityTile = reader.ReadInt32();
+                            obj.monsterNestCityTile = monsterNestCityTile;
                             continue;
                         }
                     default:
@@ -613,8 +613,8 @@ namespace Lorsalio
                         {
                             if (obj is null) { obj = new Lorsalio.Server.BattleReportContextTypeDefinition(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                             reader.Hint(ProtoBuf.WireType.Variant);
-                            int tmp0 = reader.ReadInt32();
-                            obj.type = tmp0;
+                            int type = reader.ReadInt32();
+                            obj.type = type;
                             continue;
                         }
                     case 2:
