@@ -1,5 +1,5 @@
 // Stand-in for the Spine runtime (old 2.x API) and its Unity component, for the types the vendored
-// 006_MileRa/src/Spine files don't hold. Nothing is drawn: an AnimationState keeps tracks whose time
+// MileRa/src/Spine files don't hold. Nothing is drawn: an AnimationState keeps tracks whose time
 // runs on (Update) and whose end time is the animation's duration. Skeleton data lists the
 // animations (name, duration) whoever made the SkeletonDataAsset gave it.
 using System;

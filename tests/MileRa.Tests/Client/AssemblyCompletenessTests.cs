@@ -22,7 +22,7 @@ namespace MileRa.Tests.Client
         [Fact]
         public void EveryDeclaredClientTypeIsInTheAssembly()
         {
-            string client = Path.Combine(RepositoryRoot(), "006_MileRa");
+            string client = Path.Combine(RepositoryRoot(), "MileRa");
             var leftOut = new HashSet<string>(RemovedFile.Matches(File.ReadAllText(Path.Combine(client, "MileRa.csproj")))
                 .Select(m => Path.GetFullPath(Path.Combine(client, "src", m.Groups[1].Value))));
             var built = new HashSet<string>(typeof(GameServer4X).Assembly.GetTypes()
@@ -48,7 +48,7 @@ namespace MileRa.Tests.Client
         static string RepositoryRoot([CallerFilePath] string source = "")
         {
             string dir = Path.GetDirectoryName(source);
-            while (!Directory.Exists(Path.Combine(dir, "006_MileRa")))
+            while (!Directory.Exists(Path.Combine(dir, "MileRa")))
                 dir = Path.GetDirectoryName(dir);
             return dir;
         }
