@@ -215,9 +215,9 @@ namespace MileRa {
 						// on the tile still holds it; an inactive one is already considered released,
 						// and the tracker is dropped either way.
 						var removedTracker = manoeuvreList[i];
-						var hadTimer = removedTracker.CurrentTileTimerObject != null;
-						if (removedTracker.CurrentTileTimerObject != null && removedTracker.CurrentTileTimerObject.gameObject.activeInHierarchy) {
-							var timer = removedTracker.CurrentTileTimerObject;
+						var timer = removedTracker.CurrentTileTimerObject;
+						var hadTimer = timer != null;
+						if (hadTimer && timer.gameObject.activeInHierarchy) {
 							if (!manoeuvreList.Exists(other => other != removedTracker && other.CurrentTileTimerObject == timer)) {
 								MonoSingleton<TilePool>.Instance.DisposeOfTileOverlays(timer.gameObject);
 							}
