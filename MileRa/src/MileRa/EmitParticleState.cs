@@ -22,9 +22,8 @@ namespace MileRa
 
         public override void Enter(float elapsed, float timescale)
         {
-            rootEmitter.gameObject.SetActive(true);
-            // Read after SetActive(true), so this value is always true.
             previousActivityState = rootEmitter.gameObject.activeSelf;
+            rootEmitter.gameObject.SetActive(true);
             // Simulates at normal speed so that the elapsed offset is in real seconds.
             SetPlaybackTimeScale(1);
             
