@@ -115,7 +115,7 @@ namespace MileRa
             }
 
             Revert();
-            isAnimationValid = true;
+            isAnimationValid = matched;
             // Looping states report float.MaxValue, which blocks later steps until the timeline is
             // jumped or seeked.
             return isInfinite ? float.MaxValue : duration;
