@@ -542,7 +542,7 @@ namespace RENRONIX
               try
               {
                 Logger.Trace("==> Notifing write (success = false)", false);
-                m_writeCallback(false);
+                pendingWrite.Callback(false);
               }
               catch (Exception e)
               {

@@ -47,6 +47,35 @@ namespace MileRa.Tests.Client
         }
 
         [Fact]
+        public void AWriteQueuedBehindAFailedWriteGetsItsOwnFailure()
+        {
+            var inner = new FailingStream();
+            var stream = new AsyncStream(inner);
+            var firstResults = new List<bool>();
+            bool? second = null;
+            var secondDone = new ManualResetEventSlim();
+            stream.Write(new byte[] { 1 }, 0, 1, ok => firstResults.Add(ok));
+            // Queued while the first write is still in flight.
+            stream.Write(new byte[] { 2 }, 0, 1, ok => { second = ok; secondDone.Set(); });
+            inner.Release.Set();
+
+            Assert.True(secondDone.Wait(5000));
+            Assert.False(second);
+            Assert.Equal(new[] { false }, firstResults);
+        }
+
+        private class FailingStream : System.IO.MemoryStream
+        {
+            public readonly ManualResetEventSlim Release = new ManualResetEventSlim();
+
+            public override void Write(byte[] buffer, int offset, int count)
+            {
+                Release.Wait(5000);
+                throw new System.IO.IOException("write failed");
+            }
+        }
+
+        [Fact]
         public void AMessageSentInThreeFragmentsArrivesWhole()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
