@@ -125,9 +125,10 @@ namespace MileRa
             {
                 Pending.Value = itemStoreParams.Pending;
 
-                // Rebuild only when the requested tab differs or nothing is listed yet; otherwise
-                // the list from the last visit is kept.
-                if (itemStoreParams.Tab != currentTab || Bundles.Value.Count == 0)
+                // Rebuild when the requested tab differs, nothing is listed yet or nothing is
+                // pending (so an earlier visit's shortfalls and progress are cleared); otherwise the
+                // list from the last visit is kept.
+                if (itemStoreParams.Tab != currentTab || Bundles.Value.Count == 0 || Pending.Value == null)
                 {
                     SetTab(itemStoreParams.Tab);
                 }

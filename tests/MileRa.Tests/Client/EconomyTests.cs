@@ -30,6 +30,19 @@ namespace MileRa.Tests.Client
             Assert.Equal(new[] { StoreBundles.WoodPack1, StoreBundles.WoodPack2 }, generalStore.Bundles.Value.Select(b => b.StoreBundleId).OrderBy(b => b.ToString()));
             DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_general_store);
 
+            // Opened for the castle's upgrade, the store tracks how much of its cost is held; reopened
+            // on the same tab with nothing pending, it shows no progress and flags no shortfall.
+            Entity castle = EntityState.Instance.Entities.First(e => e.Type == Entities.Castle);
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_general_store, new ItemStorePage.ItemStorePageParameters(ItemStorePage.ItemStoreTabs.Wood, castle)));
+            Assert.True(StandInClient.Until(() => generalStore.Progress.Value > 0));
+            DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_general_store);
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_general_store, new ItemStorePage.ItemStorePageParameters(ItemStorePage.ItemStoreTabs.Wood)));
+            Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_general_store));
+            generalStore = StandInClient.WaitFor<ItemStorePage>();
+            Assert.Equal(0f, generalStore.Progress.Value);
+            Assert.False(generalStore.HasShortfall[ItemStorePage.ItemStoreTabs.Wood].Value);
+            DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_general_store);
+
             // The card store's resource and gold tabs list the bundles' entries, which buy them.
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_card_store, new CardStorePageParameters(StoreBundleItemTypes.Resource)));
             CardStorePage store = StandInClient.WaitFor<CardStorePage>();
