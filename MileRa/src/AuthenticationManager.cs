@@ -30,7 +30,7 @@ public class AuthenticationManager : MonoSingleton<AuthenticationManager>
 	/// </summary>
 	public AccountType AccountType { get; set; }
 	/// <summary>
-	/// Set once the login page has been shown or the player logged out; saved with the tokens.
+	/// Set when the player logs out, cleared once the login page has been shown; saved with the tokens.
 	/// </summary>
 	public bool ShouldPrompt { get; set; }
 	public string LastServerURL { get; set; }

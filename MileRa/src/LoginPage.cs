@@ -125,10 +125,10 @@ public class LoginPage : MonoBehaviour
 			m_password.text = AuthenticationManager.Instance.Password;
 
 			//After the first time displaying this menu, we no longer want to show this login prompt
-			if (!AuthenticationManager.Instance.ShouldPrompt)
+			if (AuthenticationManager.Instance.ShouldPrompt)
 			{
-				// ShouldPrompt is set once and saved so the change persists across sessions.
-				AuthenticationManager.Instance.ShouldPrompt = true;
+				// ShouldPrompt is cleared and saved so the change persists across sessions.
+				AuthenticationManager.Instance.ShouldPrompt = false;
 				PropertyStore.Save();
 			}
 		}

@@ -36,6 +36,17 @@ namespace MileRa.Tests.Client
             Assert.Equal(new OptionallyLocalisedString(Strings.MENU_CITY).ToString(), city.GetName());
             var firstPage = (GuiPageIdentifier)typeof(GameSequence).GetField("initialPlayerConnectionPage", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(GameSequence.Instance);
             Assert.True(StandInClient.Until(() => MenuSystem.Instance.CurrentlyOpenPage == firstPage));
+
+            // Logged out from the account page, the login page prompts that once: the flag is
+            // cleared and saved.
+            MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_guest_login));
+            StandInClient.WaitFor<GuestLoginPage>().Logout();
+            Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_confirmation));
+            StandInClient.WaitFor<ConfirmationDialog>().OnOK();
+            DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_confirmation);
+            Assert.True(StandInClient.Until(() => MenuSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_menu_login_page && Object.FindObjectOfType<LoginPage>() != null));
+            Assert.False(AuthenticationManager.Instance.ShouldPrompt);
+            Assert.Equal(bool.FalseString, PropertyList.FromJson(File.ReadAllText(PropertyStore.FilePath)).AsString("ShouldPrompt"));
         }
 
         [Fact]
