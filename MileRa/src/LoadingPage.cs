@@ -125,12 +125,12 @@ public class LoadingPage : MonoSingleton<LoadingPage>
         // The cast assumes the parent page carries LoadingPageParameters or null; any other type
         // throws.
         m_pageParameters = (LoadingPageParameters) gameObject.GetComponentInParent<GuiPage>().PageParameters;
+        // Every enable starts with detail hidden and the spinner on.
+        ShowDetail(false);
         if (m_pageParameters != null)
         {
             StartCoroutine(LoadWithEvent());
         }
-        // Every enable starts with detail hidden and the spinner on.
-        ShowDetail(false);
     }
 
     void Update()
