@@ -40,9 +40,9 @@ namespace MileRa
 			Location = new Vector2(serverBase.location.x, serverBase.location.y);
 			Type = (Entities)serverBase.baseType;
 			SubType = serverBase.subType;
-			// A scaffoldingType of 0 from the server is mapped to Entities.Scaffold, so a full
-			// server base always selects a scaffolding definition unless that value equals None.
-			scaffoldingType = serverBase.scaffoldingType == 0 ? Entities.Scaffold : (Entities)serverBase.scaffoldingType;
+			// A scaffoldingType of 0 (the field left unset) means no scaffolding, so it is mapped
+			// to Entities.None, which is not 0.
+			scaffoldingType = serverBase.scaffoldingType == 0 ? Entities.None : (Entities)serverBase.scaffoldingType;
 			UpgradeLevel = serverBase.upgradeLevel;
 			Hitpoints = serverBase.hitPoints;
 			MaxHitpoints = serverBase.maxHitPoints;
