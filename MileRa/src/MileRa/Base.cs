@@ -367,9 +367,10 @@ namespace MileRa
 			for (int i = 0; i < squadIds.Count; i++)
 			{
 				var squadId = squadIds[i];
-				// Unlike GetTroopCountWithProduction, this has no null check, so an unknown squad
-				// ID is dereferenced directly.
+				// As in GetTroopCountWithProduction, a squad ID that is not loaded is skipped.
 				var squad = MonoSingleton<SquadState>.Instance.Squads[squadId];
+				if (squad == null)
+					continue;
 				var squadCards = squad.SquadCards;
 				foreach (var squadCardPair in squadCards)
 				{
