@@ -63,15 +63,15 @@ namespace MileRa
 
 		#region Public Functions
 		/// <summary>
-		/// ShowLandPage is set after SetUpDetailedBinders, so Attackable reads the previous
-		/// ShowLandPage value.
+		/// ShowLandPage is set before SetUpDetailedBinders, so Attackable reads the given
+		/// selection.
 		/// </summary>
 		public virtual void RefreshTileView(Tile tile, bool landSelected)
 		{
 			//Tile Data
 			Refresh(tile);
-			SetUpDetailedBinders();
 			ShowLandPage.Value = landSelected;
+			SetUpDetailedBinders();
 			// MarkChanged notifies listeners even when the assigned value equals the old one.
 			ShowLandPage.MarkChanged();
 		}
@@ -134,8 +134,8 @@ namespace MileRa
 		}
 
 		/// <summary>
-		/// Order matters: Attackable depends on ShowLandPage, which the public refresh methods set
-		/// afterwards.
+		/// Order matters: Attackable depends on ShowLandPage, which RefreshTileView(Tile, bool)
+		/// sets before this and RefreshTileView(Tile) sets afterwards.
 		/// </summary>
 		protected virtual void SetUpDetailedBinders()
 		{

@@ -194,6 +194,16 @@ namespace MileRa.Tests.Client
             Squad squad = SquadState.Instance.Squads.Values.First(s => s.RealSquad && s.State == SquadStates.Idle && s.SquadCards.Count > 0);
             int gold = PlayerState.me.GetResourceCurrentAmount(Resources.Gold);
 
+            // The land under the level 2 nest, above the player's horde level, is attackable though
+            // the nest is not.
+            map.SelectTile(4, 16);
+            TileInfoDialog nest = StandInClient.WaitFor<TileInfoDialog>();
+            Assert.True(StandInClient.Until(() => nest.Base.Value != null && nest.Base.Value.ServerId == "nest-2"));
+            nest.AttackLand();
+            Assert.True(StandInClient.Until(() => DialogSystem.Instance.PageIsOpen(GuiPageIdentifier.s_dialog_squad_selection)));
+            Assert.True(GetField<LightweightTileInfo>(StandInClient.WaitFor<SquadSelectDialog>(), "tileInfo").Attackable.Value);
+            DialogSystem.Instance.CloseAllPages();
+
             map.SelectTile(14, 12);
             TileInfoDialog info = StandInClient.WaitFor<TileInfoDialog>();
             Assert.True(StandInClient.Until(() => info.Base.Value != null && info.Base.Value.ServerId == "raider-outpost"));
