@@ -129,9 +129,8 @@ namespace MileRa
         {
             if (FromBase.Value == null || !FromBase.Value.CanTransferSquads())
             {
-                // Execution continues after leaving the page, so the filter below still reads
-                // FromBase.Value.
                 MenuSystem.Instance.MoveToPreviousPage();
+                return;
             }
 
             otherBases.Value = MonoSingleton<BaseState>.Instance.GetBases(b =>

@@ -175,6 +175,17 @@ namespace MileRa.Tests.Client
             info.ReturnArkToBase();
             Assert.True(StandInClient.Until(() => BaseState.Instance.GetBase(ark.ServerId).ArkState == ArkStates.Returning));
             Assert.Equal(BaseState.Instance.City.Location, ArkMapState.Instance.Deployments[ark.ServerId].EndLocation);
+
+            // The unit transfer page of the demolished base, which BaseState no longer has, leaves
+            // the map without an error.
+            DialogSystem.Instance.CloseAllPages();
+            var errors = new System.Collections.Generic.List<string>();
+            Application.LogCallback log = (message, stack, type) => { if (type == LogType.Error || type == LogType.Exception) errors.Add(message); };
+            Application.logMessageReceived += log;
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_unit_transfer, new UnitTransferMenuParameters(BaseState.Instance.GetBase(built.ServerId))));
+            Assert.True(StandInClient.Until(() => DialogSystem.Instance.PageIsOpen(GuiPageIdentifier.s_dialog_unit_transfer) && MenuSystem.Instance.CurrentlyOpenPage != GuiPageIdentifier.s_menu_main_map));
+            Application.logMessageReceived -= log;
+            Assert.Empty(errors);
         }
 
         /// <summary>
