@@ -977,16 +977,19 @@ public class GameServer4X : MonoSingleton<GameServer4X>, IDispatchReceiver
 	public void OnPlayerPowerRanking (int messageId, PlayerPowerRanking ranking, DispatchComplete dispatchComplete)
 	{
 		_onPlayerPowerRanking (ranking);
+		dispatchComplete(null);
 	}
 
 	public void OnAlliancePowerRanking (int messageId, AlliancePowerRanking ranking, DispatchComplete dispatchComplete)
 	{
 		_onAlliancePowerRanking (ranking);
+		dispatchComplete(null);
 	}
 
 	public void OnAllianceMemberRanking (int messageId, AllianceMemberRanking ranking, DispatchComplete dispatchComplete)
 	{
 		_onAllianceMemberRanking (ranking);
+		dispatchComplete(null);
 	}
 
 // Client can't receive these packets, it's a server bug if this func gets called

@@ -166,8 +166,10 @@ namespace MileRa
 				}
 			}
 
-			// IsAllianceFull is read here before it is recomputed at the end of this method, so
-			// this check sees the value from the previous refresh.
+			// Computed before the join flags below read it; NoOfMembers and Stats are filled above,
+			// and the member count is compared against the MaxMembers stat.
+			IsAllianceFull.Value = NoOfMembers.Value >= (float)Stats[MileRa.Stats.MaxMembers];
+
 			bool affiliateToJoin = myAlliance == null && !PlayerHasRequestedToMerge.Value && !PlayerHasRequestedToJoin.Value && !IsAllianceFull.Value && !IsMyAlliance.Value;
 			PlayerCanInstantJoin.Value = affiliateToJoin && RecruitStatusEnum.Value == AllianceRecruitStatuses.Open;
 			PlayerCanRequestToJoin.Value = affiliateToJoin && RecruitStatusEnum.Value == AllianceRecruitStatuses.ByRequest;
@@ -199,10 +201,6 @@ namespace MileRa
 					JoinPrerequisiteType.Value = Item.JoinPrerequisitesStrings[type];
 				}
 			}
-
-			// Recomputed last because Stats is filled earlier in this method; the member count is
-			// compared against the MaxMembers stat.
-			IsAllianceFull.Value = NoOfMembers.Value >= (float)Stats[MileRa.Stats.MaxMembers];
 		}
 
 		public void SetDefinition(AllianceData alliance, Transform viewParent = null)
@@ -299,9 +297,9 @@ namespace MileRa
 
 		public void OpenJoinDialog()
 		{
-			// An open alliance always gets the instant join confirmation, even when a merge
-			// request would also be possible.
-			if (RecruitStatusEnum.Value == AllianceRecruitStatuses.Open)
+			// An open alliance gets the instant join confirmation unless the player may request a
+			// merge with it, in which case the merge confirmation below is shown.
+			if (RecruitStatusEnum.Value == AllianceRecruitStatuses.Open && !PlayerCanRequestToMerge.Value)
 			{
 				OpenInstantJoinDialog();
 				return;

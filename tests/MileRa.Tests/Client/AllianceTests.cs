@@ -50,6 +50,15 @@ namespace MileRa.Tests.Client
             Assert.Equal(PlayerState.me.PlayerId, menu.Alliance.Value.Leader.playerId);
             string allianceId = PlayerState.me.AllianceId;
 
+            AllianceView river = new GameObject("alliance").AddComponent<AllianceView>();
+            river.SetDefinition(FetchAlliance("alliance-river-guild"));
+            river.OpenJoinDialog();
+            Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_confirmation));
+            OptionallyLocalisedString merge = new OptionallyLocalisedString(Strings.ALLIANCE_MERGE_REQUEST_CONFIRM);
+            merge.AddParameter("River Guild");
+            Assert.Equal(merge.ToString(), StandInClient.WaitFor<ConfirmationDialog>().Info.Value);
+            DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_confirmation);
+
             using (OtherPlayer other = OtherPlayer.SignIn(servers, "alliance-" + Guid.NewGuid()))
             {
                 Assert.Equal(0, other.Send(new RequestJoinAlliance { allianceId = allianceId, message = "Room for one more?" }));
@@ -161,6 +170,15 @@ namespace MileRa.Tests.Client
             Assert.Equal(1350, alliances[0].power.total);
             Assert.Equal("Aldric", alliances[0].allianceLeaderName);
             Assert.True(StandInClient.Until(() => Rows<AllianceMemberRankingView>(board.allianceMemberTableContainer).Any(r => r.Item.playerId == PlayerState.me.PlayerId)));
+            foreach (Lorsalio.Websocket.IProtocolBufferData request in new Lorsalio.Websocket.IProtocolBufferData[] { new RequestPlayerPowerRanking { rankCount = 3 }, new RequestAlliancePowerRanking { rankCount = 3 }, new RequestAllianceMemberRanking { allianceId = PlayerState.me.AllianceId, rankCount = 3 } })
+            {
+                // The server sends the ranking before the request's ack, so by then its dispatch has completed and its bytes are counted.
+                int before = GameServer4X.Connection.TotalBytesReceived;
+                int? atAck = null;
+                GameServer4X.Send(request, (messageId, status) => atAck = GameServer4X.Connection.TotalBytesReceived);
+                Assert.True(StandInClient.Until(() => atAck != null));
+                Assert.True(atAck > before, request.GetType().Name);
+            }
 
             board.playerScrollRect.verticalNormalizedPosition = -0.1f;
             board.playerScrollRect.OnEndDrag(new UnityEngine.EventSystems.PointerEventData(null));
@@ -170,6 +188,48 @@ namespace MileRa.Tests.Client
             board.playerScrollRect.verticalNormalizedPosition = 1.1f;
             board.playerScrollRect.OnEndDrag(new UnityEngine.EventSystems.PointerEventData(null));
             Assert.True(StandInClient.Until(() => Rows<PlayerPowerRankingView>(board.playerTableContainer).Select(r => r.Item.rank).SequenceEqual(new[] { 1, 2, 3 })));
+        }
+
+        [Fact]
+        public void AnOpenAllianceOffersToJoinOnlyWhileItHasRoomAsItsMembersComeAndGo()
+        {
+            StandInServers servers = StandInClient.SignedIn();
+            LeaveAlliance();
+            const string river = "alliance-river-guild";
+            var others = new System.Collections.Generic.List<OtherPlayer>();
+            try
+            {
+                // River Guild has 2 members of its 30 places; other players take all but one.
+                while (others.Count < 27)
+                {
+                    others.Add(OtherPlayer.SignIn(servers, "river-" + Guid.NewGuid()));
+                    Assert.Equal(0, others[others.Count - 1].Send(new RequestJoinAlliance { allianceId = river, instantJoin = true }));
+                }
+                AllianceData alliance = FetchAlliance(river);
+                AllianceView view = new GameObject("alliance").AddComponent<AllianceView>();
+                view.SetDefinition(alliance);
+                Assert.True(view.PlayerCanInstantJoin.Value);
+
+                // The alliance on show is updated in place, which refreshes the view once.
+                others.Add(OtherPlayer.SignIn(servers, "river-" + Guid.NewGuid()));
+                Assert.Equal(0, others[others.Count - 1].Send(new RequestJoinAlliance { allianceId = river, instantJoin = true }));
+                Assert.Same(alliance, FetchAlliance(river));
+                Assert.True(view.IsAllianceFull.Value);
+                Assert.False(view.PlayerCanInstantJoin.Value);
+
+                Assert.Equal(0, others[others.Count - 1].Send(new LeaveAlliance { allianceId = river }));
+                FetchAlliance(river);
+                Assert.True(view.PlayerCanInstantJoin.Value);
+            }
+            finally
+            {
+                foreach (OtherPlayer other in others)
+                {
+                    other.Send(new LeaveAlliance { allianceId = river });
+                    other.Dispose();
+                }
+                FetchAlliance(river);
+            }
         }
 
         [Fact]
@@ -435,6 +495,17 @@ namespace MileRa.Tests.Client
             Assert.True(StandInClient.Until(() => DialogSystem.Instance.CurrentlyOpenPage == GuiPageIdentifier.s_dialog_confirmation));
             StandInClient.WaitFor<ConfirmationDialog>().OnOK();
             DialogSystem.Instance.CloseCurrentPage(GuiPageIdentifier.s_dialog_confirmation);
+        }
+
+        /// <summary>
+        /// The alliance as the client holds it once the server has sent it afresh.
+        /// </summary>
+        static AllianceData FetchAlliance(string allianceId)
+        {
+            AllianceData alliance = null;
+            AllianceState.Instance.RequestAllianceDefinition(allianceId, a => alliance = a);
+            Assert.True(StandInClient.Until(() => alliance != null), allianceId + " did not come");
+            return alliance;
         }
 
         /// <summary>
