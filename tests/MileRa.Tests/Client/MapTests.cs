@@ -338,6 +338,16 @@ namespace MileRa.Tests.Client
             Assert.True(StandInClient.Until(() => BookmarkState.Instance.Bookmarks.Values.Any(b => b.bookmarkName == "Rook's keep")));
             Assert.Equal(count + 1, BookmarkState.Instance.Bookmarks.Count);
             Assert.True(StandInClient.Until(() => !info.Bookmarkable.Value));
+            // Sharing it into the chat room shown is confirmed by a toast with the share's title
+            // over its message.
+            Assert.True(StandInClient.Until(() => ChatState.Instance.LoginCompleted));
+            ChatState.Instance.ShowRoom("room-kingdom");
+            naming.ShareDirectToChat();
+            ToastMessage shared = null;
+            for (ToastMessage next; (next = ToastSystem.Instance.ProcessToastQueue()) != null;) shared = next;
+            Assert.Equal(NotificationTypes.BookmarkShared, shared.Type);
+            Assert.Equal(new Lorsalio.Localisation.OptionallyLocalisedString(Strings.TOAST_BOOKMARK_SHARED).ToString(), shared.Title.ToString());
+            Assert.Equal(new Lorsalio.Localisation.OptionallyLocalisedString(Strings.TOAST_BOOKMARK_SHARED_MESSAGE).ToString(), shared.Message.ToString());
             DialogSystem.Instance.CloseAllPages();
 
             MenuSystem.Instance.MoveToPage(new GuiPageData(GuiPageIdentifier.s_menu_bookmark_page));

@@ -47,9 +47,9 @@ namespace Lorsalio.UI
     {
       var toastDefinition = GameDefinitions.ToastDefinitions[type];
       Type = type;
-      // The infoText parameter goes to Title and headingText to Message.
-      Title = infoText;
-      Message = headingText;
+      // The headingText parameter goes to Title and infoText to Message.
+      Title = headingText;
+      Message = infoText;
       SmallToast = toastDefinition?.SmallToast ?? false;
 
     }
