@@ -170,9 +170,15 @@ namespace MileRa.Tests.Client
             Assert.Equal(1350, alliances[0].power.total);
             Assert.Equal("Aldric", alliances[0].allianceLeaderName);
             Assert.True(StandInClient.Until(() => Rows<AllianceMemberRankingView>(board.allianceMemberTableContainer).Any(r => r.Item.playerId == PlayerState.me.PlayerId)));
-            foreach (Lorsalio.Websocket.IProtocolBufferData request in new Lorsalio.Websocket.IProtocolBufferData[] { new RequestPlayerPowerRanking { rankCount = 3 }, new RequestAlliancePowerRanking { rankCount = 3 }, new RequestAllianceMemberRanking { allianceId = PlayerState.me.AllianceId, rankCount = 3 } })
+            foreach (Lorsalio.Websocket.IProtocolBufferData request in new Lorsalio.Websocket.IProtocolBufferData[]
             {
-                // The server sends the ranking before the request's ack, so by then its dispatch has completed and its bytes are counted.
+                new RequestPlayerPowerRanking { rankCount = 3 },
+                new RequestAlliancePowerRanking { rankCount = 3 },
+                new RequestAllianceMemberRanking { allianceId = PlayerState.me.AllianceId, rankCount = 3 },
+            })
+            {
+                // The server sends the ranking before the request's ack, so by then its dispatch
+                // has completed and its bytes are counted.
                 int before = GameServer4X.Connection.TotalBytesReceived;
                 int? atAck = null;
                 GameServer4X.Send(request, (messageId, status) => atAck = GameServer4X.Connection.TotalBytesReceived);
