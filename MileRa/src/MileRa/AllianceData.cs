@@ -92,8 +92,8 @@ namespace MileRa {
                 return 0;
             }
 
-            // Throws if the stat is not in the dictionary; a missing dictionary alone gives zero.
-            return stats[stat];
+            // A stat missing from the dictionary, or a missing dictionary, gives zero.
+            return stats.ContainsKey(stat) ? stats[stat] : 0;
         }
 
         public Lorsalio.Server.Player Leader {

@@ -52,18 +52,19 @@ namespace MileRa
         }
 
         /// <summary>
-        /// Wraps around: with 3 bases, index 2 moves to 0. An empty list makes the modulo divide by
-        /// zero.
+        /// Wraps around: with 3 bases, index 2 moves to 0. With no other base it does nothing.
         /// </summary>
         public void NextBase()
         {
             int count = otherBases.Value.Count;
+            if (count == 0) return;
             OnBaseChanged((baseIndex + 1 + count) % count);
         }
 
         public void PreviousBase()
         {
             int count = otherBases.Value.Count;
+            if (count == 0) return;
             // Adding count keeps the result non-negative: with 3 bases, index 0 gives (0 - 1 + 3)
             // % 3 = 2.
             OnBaseChanged((baseIndex - 1 + count) % count);

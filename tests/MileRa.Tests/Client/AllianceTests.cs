@@ -212,6 +212,8 @@ namespace MileRa.Tests.Client
                     Assert.Equal(0, others[others.Count - 1].Send(new RequestJoinAlliance { allianceId = river, instantJoin = true }));
                 }
                 AllianceData alliance = FetchAlliance(river);
+                // An alliance known only by its id and name sorts alike while neither has a rank.
+                Assert.Equal(0, alliance.CompareTo(AllianceState.Instance.UpdateAlliance(new AllianceDefinition { allianceId = "alliance-" + Guid.NewGuid(), allianceName = "Summary" })));
                 AllianceView view = new GameObject("alliance").AddComponent<AllianceView>();
                 view.SetDefinition(alliance);
                 Assert.True(view.PlayerCanInstantJoin.Value);

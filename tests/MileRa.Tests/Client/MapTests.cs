@@ -186,6 +186,15 @@ namespace MileRa.Tests.Client
             Assert.True(StandInClient.Until(() => DialogSystem.Instance.PageIsOpen(GuiPageIdentifier.s_dialog_unit_transfer) && MenuSystem.Instance.CurrentlyOpenPage != GuiPageIdentifier.s_menu_main_map));
             Application.logMessageReceived -= log;
             Assert.Empty(errors);
+
+            // With no other base to take squads, next and previous keep the page as it is.
+            DialogSystem.Instance.CloseAllPages();
+            DialogSystem.Instance.ShowPage(new GuiPageData(GuiPageIdentifier.s_dialog_unit_transfer, new UnitTransferMenuParameters(BaseState.Instance.City)));
+            UnitTransferMenu transfer = StandInClient.WaitFor<UnitTransferMenu>();
+            Assert.Equal(0, transfer.OtherBasesCount.Value);
+            transfer.NextBase();
+            transfer.PreviousBase();
+            Assert.Null(transfer.ToBase.Value);
         }
 
         /// <summary>
